@@ -1,0 +1,3 @@
+namespace MyExcelEPPlus.FW.Classe
+{
+}

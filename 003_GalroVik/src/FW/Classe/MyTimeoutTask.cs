@@ -1,0 +1,53 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace GalroVik.FW.Classe
+{
+	public sealed class MyTimeoutTask : MyTimeoutTaskBase, IDisposable
+	{
+		public MyTimeoutTask(Action traitement, int timeout) : base(timeout)
+		{
+			this._Traitement = traitement;
+		}
+
+		public void ExecuteTask()
+		{
+			this._TraitementTask = new Task(this._Traitement);
+			this._TimeoutTask = new Task(delegate()
+			{
+				Thread.Sleep(this._Timeout);
+			});
+			this._WrapperTask = Task.Factory.ContinueWhenAny<bool>(new Task[]
+			{
+				this._TimeoutTask,
+				this._TraitementTask
+			}, (Task task) => this.IsTimedOut = (this._TimeoutTask.Id == task.Id));
+			base.ExecuteLogic(this._TraitementTask, this._TimeoutTask, this._WrapperTask);
+		}
+
+		public void Dispose()
+		{
+			if (this._TraitementTask != null)
+			{
+				this._TraitementTask.Dispose();
+			}
+			if (this._TimeoutTask != null)
+			{
+				this._TimeoutTask.Dispose();
+			}
+			if (this._WrapperTask != null)
+			{
+				this._WrapperTask.Dispose();
+			}
+		}
+
+		private readonly Action _Traitement;
+
+		private Task _TraitementTask;
+
+		private Task _TimeoutTask;
+
+		private Task _WrapperTask;
+	}
+}

@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+
+namespace GalroVik.FW.Extension
+{
+    public static class EnumerateurIndex
+    {
+        /// <summary>
+        /// Iterateur une collection en retournant le couple (valeur,indice)
+        /// </summary>
+        /// <typeparam name="T"></typeparam>
+        /// <param name="t"></param>
+        /// <returns></returns>
+        public static IEnumerable<MyIndex<T>> GetIndexedEnumerator<T>(this IEnumerable<T> t)
+        {
+            // Index counts from 0 in enumeration order; re-enumerating the result restarts it at
+            // 0.
+            int i = 0;
+            foreach (T value in t)
+                yield return new MyIndex<T>(value, i++);
+        }
+    }
+}

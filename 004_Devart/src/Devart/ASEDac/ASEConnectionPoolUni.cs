@@ -1,0 +1,105 @@
+using System;
+using System.Runtime.InteropServices;
+
+using Borland.Vcl;
+using Borland.Delphi;
+using Devart.Dac;
+using Devart.ASEDac.Units;
+
+namespace Devart.ASEDac
+{
+	[TUnitNameAttribute("Devart.ASEDac.ASEConnectionPoolUni")]
+	public partial class TASEConnectionPoolManager: TCRConnectionPoolManager
+	{
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public partial class ASEConnectionPoolManagerMeta:TCRConnectionPoolManager.ConnectionPoolManagerClass
+		{
+			/// <summary>
+			/// Class descriptor for the Sybase pool manager. Every Sybase connection request goes
+			/// through one shared manager.
+			/// </summary>
+			public ASEConnectionPoolManagerMeta()
+			{
+				FInstanceTypeHandle = typeof(TASEConnectionPoolManager).TypeHandle; 
+				FClassParent = TCRConnectionPoolManager.ConnectionPoolManagerClass.Instance; 
+			}
+
+			static ASEConnectionPoolManagerMeta()
+			{
+				Instance = new TASEConnectionPoolManager.ASEConnectionPoolManagerMeta();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TASEConnectionPoolManager).TypeHandle);
+			}
+
+			/// <summary>
+			/// The shared manager is created on first call under a lock, so two threads can't each
+			/// make one.
+			/// </summary>
+			public override TCRConnection GetConnection(TCRConnectionParameters ConnectionParameters, TCustomDASQLMonitor.MonitorClass SQLMonitorClass)
+			{
+				TCRConnection la;
+				ASEConnectionPoolUni.LockPoolManagerCreate.Enter();
+				try
+				{
+					// The SQL monitor class is taken only from the call that creates the manager;
+					// the values passed in later calls are ignored.
+					if (ASEConnectionPoolUni.ConnectionPoolManager == null)
+					{
+						ASEConnectionPoolUni.ConnectionPoolManager = new TASEConnectionPoolManager();
+						ASEConnectionPoolUni.ConnectionPoolManager.SQLMonitorClass = SQLMonitorClass;
+					}
+				}
+				finally
+				{
+					// The lock is released in finally, so a failing constructor doesn't leave it
+					// held and block later callers.
+					ASEConnectionPoolUni.LockPoolManagerCreate.Leave();
+				}
+				// This call runs outside the lock; the manager is never reset here, so once set it
+				// stays in place.
+				la = ASEConnectionPoolUni.ConnectionPoolManager.InternalGetConnection(ConnectionParameters);
+				return la;
+			}
+			/// <summary>
+			/// This makes a separate manager, not the shared one GetConnection uses.
+			/// </summary>
+			public override object CreateInstance()
+			{
+				object la;
+				la = new TASEConnectionPoolManager();
+				return la;
+			}
+		}
+	}
+	[TUnitNameAttribute("Devart.ASEDac.ASEConnectionPoolUni")]
+	public partial class TASELocalConnectionPool: TCRLocalConnectionPool
+	{
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public partial class ASELocalConnectionPoolMeta:TCRLocalConnectionPool.LocalConnectionPoolClassBase
+		{
+			/// <summary>
+			/// Class descriptor for the Sybase local pool; each pool is bound to a manager and one
+			/// set of connection parameters.
+			/// </summary>
+			public ASELocalConnectionPoolMeta()
+			{
+				FInstanceTypeHandle = typeof(TASELocalConnectionPool).TypeHandle; 
+				FClassParent = TCRLocalConnectionPool.LocalConnectionPoolClassBase.Instance; 
+			}
+
+			static ASELocalConnectionPoolMeta()
+			{
+				Instance = new TASELocalConnectionPool.ASELocalConnectionPoolMeta();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TASELocalConnectionPool).TypeHandle);
+			}
+
+			public override object CreateInstance(TCRConnectionPoolManager Manager, TCRConnectionParameters ConnectionParameters)
+			{
+				object la;
+				la = new TASELocalConnectionPool(Manager, ConnectionParameters);
+				return la;
+			}
+		}
+	}
+}

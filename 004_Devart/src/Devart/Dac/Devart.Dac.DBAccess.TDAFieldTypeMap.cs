@@ -1,0 +1,12 @@
+namespace Devart.Dac
+{
+  using Borland.Delphi;
+
+  /// <summary>
+  /// Adds no members. It exists so the access layer has its own type map class.
+  /// </summary>
+  [TUnitName("Devart.Dac.DBAccess")]
+  public class TDAFieldTypeMap : TFieldTypeMap
+  {
+  }
+}

@@ -1,0 +1,650 @@
+namespace Devart.ODBCDac {
+    using System;
+    using System.Reflection;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+    using Borland.Delphi;
+    using Borland.Vcl;
+    using Devart.Dac;
+    using Devart.Dac.Units;
+    using Devart.ODBCDac.Units;
+    
+    [TUnitName("Devart.ODBCDac.ODBCClassesUni")]
+    public partial class TMetaDataArgs {
+        
+        public string CatalogName;
+        
+        public string SchemaName;
+        
+        public string ObjectName;
+        
+        public string ObjectType;
+        
+        public string ColumnName;
+        
+        public short Param1;
+        
+        public short Param2;
+        
+        public short Param3;
+        
+        public void Free() {
+            TObjectHelper.Free(this);
+        }
+        
+        [return: TAliasType(typeof(DelphiClassRef))]
+        public DelphiClassRef ClassType() {
+            return TObjectHelper.ClassType(this);
+        }
+        
+        [TMethodAttribute(4u)]
+        public static string ClassName(MetaDataArgsFactory Self) {
+            return TObjectHelper.ClassName((DelphiClassRef)Self);
+        }
+        
+        [TMethodAttribute(4u)]
+        public static bool ClassNameIs(MetaDataArgsFactory Self, [In()] string Name) {
+            return TObjectHelper.ClassNameIs((DelphiClassRef)Self, Name);
+        }
+        
+        [TMethodAttribute(4u)]
+        [return: TAliasType(typeof(DelphiClassRef))]
+        public static DelphiClassRef ClassParent(MetaDataArgsFactory Self) {
+            return TObjectHelper.ClassParent((DelphiClassRef)Self);
+        }
+        
+        [TMethodAttribute(4u)]
+        public static Type ClassInfo(MetaDataArgsFactory Self) {
+            return TObjectHelper.ClassInfo((DelphiClassRef)Self);
+        }
+        
+        [TMethodAttribute(4u)]
+        public static bool InheritsFrom(MetaDataArgsFactory Self, DelphiClassRef AClass) {
+            return TObjectHelper.InheritsFrom((DelphiClassRef)Self, AClass);
+        }
+        
+        [TMethodAttribute(4u)]
+        public static MemberInfo MethodAddress(MetaDataArgsFactory Self, [In()] string AName) {
+            return TObjectHelper.MethodAddress((DelphiClassRef)Self, AName);
+        }
+        
+        [TMethodAttribute(4u)]
+        public static string MethodName(MetaDataArgsFactory Self, MemberInfo ACode) {
+            return TObjectHelper.MethodName((DelphiClassRef)Self, ACode);
+        }
+        
+        public object FieldAddress([In()] string AName) {
+            return TObjectHelper.FieldAddress(this, AName);
+        }
+        
+        public void Dispatch(ref object Message) {
+            TObjectHelper.Dispatch(this, ref Message);
+        }
+        
+        static TMetaDataArgs() {
+            RuntimeHelpers.RunClassConstructor(typeof(ODBCClassesUni).TypeHandle);
+        }
+        
+        public TMetaDataArgs() {
+        }
+    }
+    
+    [TUnitName("Devart.ODBCDac.ODBCClassesUni")]
+    public class TODBCTransaction : TCRTransaction {
+        
+        public override void StartTransaction() {
+            // Only the first connection in the list is used. With no connections there is nothing
+            // to start a transaction on.
+            if ((this.FConnections.Count == 0)) {
+                throw new Exception(Borland.Delphi.Units.System.LoadResString(typeof(DAConsts), "Devart.Dac.DAConsts:SNoConnectionsInTransaction"));
+            }
+            TODBCConnection Connection = (this.FConnections[0] as TODBCConnection);
+            if (!(Connection.GetConnected())) {
+                throw new Exception(Borland.Delphi.Units.System.LoadResString(typeof(DAConsts), "Devart.Dac.DAConsts:SConnectionInTransactionNotActive"));
+            }
+            // The values 1, 2, 4 and 8 are the ODBC isolation bitmask values for read uncommitted,
+            // read committed, repeatable read and serializable. Both ilIsolated and ilSnapshot map
+            // to serializable.
+            int IsolationLevel = 0;
+            switch (this.FIsolationLevel) {
+                case TCRIsolationLevel.ilReadUnCommitted:
+                    IsolationLevel = 1;
+                    break;
+                case TCRIsolationLevel.ilReadCommitted:
+                    IsolationLevel = 2;
+                    break;
+                case TCRIsolationLevel.ilRepeatableRead:
+                    IsolationLevel = 4;
+                    break;
+                case TCRIsolationLevel.ilIsolated:
+                case TCRIsolationLevel.ilSnapshot:
+                    IsolationLevel = 8;
+                    break;
+                default:
+                    throw new Exception(Borland.Delphi.Units.System.LoadResString(typeof(DAConsts), "Devart.Dac.DAConsts:SUnsupportedIsolationLevel"));
+            }
+            // The isolation level is set before autocommit is turned off, so the transaction the
+            // driver opens already runs at that level.
+            Connection.Check(Connection.Cli.SQLSetConnectAttrInt(Connection.FSQLHDbc, ODBCConsts.SQL_ATTR_TXN_ISOLATION, IsolationLevel, 0));
+            Connection.Check(Connection.Cli.SQLSetConnectAttrInt(Connection.FSQLHDbc, ODBCConsts.SQL_ATTR_AUTOCOMMIT, ODBCConsts.SQL_AUTOCOMMIT_OFF, 0));
+            this.FActive = true;
+            this.FNativeTransaction = true;
+        }
+        
+        public override void Commit() {
+            this.CheckActive();
+            TODBCConnection Connection = (this.FConnections[0] as TODBCConnection);
+            // SQLEndTran is only called when this object turned autocommit off itself. Autocommit
+            // is turned back on right after, so the connection returns to one-statement
+            // transactions.
+            if (this.FNativeTransaction) {
+                // Handle type 2 is SQL_HANDLE_DBC, so the commit applies to this connection's
+                // handle alone.
+                Connection.Check(Connection.Cli.SQLEndTran(2, Connection.FSQLHDbc, ODBCConsts.SQL_COMMIT));
+                Connection.Check(Connection.Cli.SQLSetConnectAttrInt(Connection.FSQLHDbc, ODBCConsts.SQL_ATTR_AUTOCOMMIT, ODBCConsts.SQL_AUTOCOMMIT_ON, 0));
+            }
+            this.FActive = false;
+        }
+        
+        public override void Rollback() {
+            this.CheckActive();
+            TODBCConnection Connection = (this.FConnections[0] as TODBCConnection);
+            if (this.FNativeTransaction) {
+                Connection.Check(Connection.Cli.SQLEndTran(2, Connection.FSQLHDbc, ODBCConsts.SQL_ROLLBACK));
+                Connection.Check(Connection.Cli.SQLSetConnectAttrInt(Connection.FSQLHDbc, ODBCConsts.SQL_ATTR_AUTOCOMMIT, ODBCConsts.SQL_AUTOCOMMIT_ON, 0));
+            }
+            this.FActive = false;
+        }
+        
+        public override void Savepoint([In()] string Name) {
+            this.CheckActive();
+            TODBCConnection Connection = (this.FConnections[0] as TODBCConnection);
+            // The savepoint name is joined into the SQL text unquoted. The same holds for release
+            // and rollback-to below, so the name has to be a valid identifier for the server.
+            Connection.ExecSQL(("SAVEPOINT " + Name));
+        }
+        
+        public override void ReleaseSavepoint([In()] string Name) {
+            this.CheckActive();
+            TODBCConnection Connection = (this.FConnections[0] as TODBCConnection);
+            Connection.ExecSQL(("RELEASE SAVEPOINT " + Name));
+        }
+        
+        public override void RollbackToSavepoint([In()] string Name) {
+            this.CheckActive();
+            TODBCConnection Connection = (this.FConnections[0] as TODBCConnection);
+            Connection.ExecSQL(("ROLLBACK TO SAVEPOINT " + Name));
+        }
+        
+        static TODBCTransaction() {
+            RuntimeHelpers.RunClassConstructor(typeof(ODBCClassesUni).TypeHandle);
+        }
+        
+        public TODBCTransaction() {
+        }
+    }
+    
+    [TUnitName("Devart.ODBCDac.ODBCServicesUni")]
+    public class TODBCServerEnumerator : TCRServerEnumerator, IDisposable {
+        
+        internal IODBCEnvironment FODBCEnv;
+        
+        protected internal bool Disposed_;
+        
+        public TODBCServerEnumerator() : 
+                base() {
+            this.FODBCEnv = null;
+        }
+        
+        public virtual void Dispose() {
+            if (!(this.Disposed_)) {
+                this.FODBCEnv = null;
+                this.Disposed_ = true;
+            }
+        }
+        
+        public override void GetServerList(TStrings List) {
+            short WRes;
+            IntPtr PServerName;
+            string ServerName;
+            short ServerNameLen = 0;
+            short Dummy2 = 0;
+            // The list is cleared first, so only the data sources found in this call remain in it.
+            List.Clear();
+            if ((this.FODBCEnv == null)) {
+                this.FODBCEnv = ODBCCallUni.GetODBCEnvironment();
+            }
+            if (!(this.FODBCEnv.IsInited())) {
+                this.FODBCEnv.InitEnvironment();
+            }
+            // The buffer has 512 bytes, and 256 is passed as its length in characters, so a server
+            // name of up to 255 wide characters plus its terminator fits.
+            PServerName = Marshal.AllocHGlobal(512);
+            try {
+                // The description buffer is given as IntPtr.Zero with length 0, so only the data
+                // source names are fetched.
+                WRes = this.FODBCEnv.Cli().SQLDataSources(this.FODBCEnv.SQLHEnv(), ODBCConsts.SQL_FETCH_FIRST, PServerName, 256, ref ServerNameLen, IntPtr.Zero, 0, ref Dummy2);
+                while (true) {
+                    // The return value 100 is SQL_NO_DATA, which ends the list. The cleared
+                    // LastError shows that reaching the end is not treated as an error. Any other
+                    // return code is read as a name.
+                    if ((WRes == 100)) {
+                        Borland.Delphi.Units.System.LastError = null;
+                        return;
+                    }
+                    ServerName = ODBCCallUni.PtrToXString(PServerName);
+                    List.Add(ServerName);
+                    WRes = this.FODBCEnv.Cli().SQLDataSources(this.FODBCEnv.SQLHEnv(), ODBCConsts.SQL_FETCH_NEXT, PServerName, 256, ref ServerNameLen, IntPtr.Zero, 0, ref Dummy2);
+                }
+            }
+            finally {
+                Marshal.FreeHGlobal(PServerName);
+            }
+        }
+        
+        static TODBCServerEnumerator() {
+            RuntimeHelpers.RunClassConstructor(typeof(ODBCServicesUni).TypeHandle);
+        }
+    }
+    
+    [TUnitName("Devart.ODBCDac.ODBCServicesUni")]
+    public class TCustomODBCDataSetService : TDADataSetService {
+        
+        protected internal override void CreateDataSetUpdater() {
+            this.SetDataSetUpdater(new TCustomODBCDataSetUpdater(this));
+        }
+        
+        protected internal override void CreateSQLGenerator() {
+            this.SetSQLGenerator(new TCustomODBCSQLGenerator(this));
+        }
+        
+        protected internal virtual bool KeysFromSpecialColumns() {
+            bool Result = false;
+            return Result;
+        }
+        
+        protected internal override bool DetectCanModify() {
+            bool Result;
+            // Modifying counts as allowed when the base check allows it, or when the dataset is
+            // not read-only and at least one field can be changed.
+            if ((!(base.DetectCanModify()) 
+                        && (this.FDataSet.ReadOnly 
+                        || !(this.FIsAnyFieldCanBeModified)))) {
+                Result = false;
+            }
+            else {
+                Result = true;
+            }
+            return Result;
+        }
+        
+        protected internal override bool ExtFieldsInfoIsInternal() {
+            bool Result = false;
+            return Result;
+        }
+        
+        protected internal virtual TCRRecordSet GetMetaDataRecordSet() {
+            TCRRecordSet Result = new TODBCMetaDataRecordSet();
+            Result.SetConnection(TDBAccessUtils.GetIConnection(TDBAccessUtils.DBAccessUtilsFactory.Ibc, this.UsedConnection()));
+            return Result;
+        }
+        
+        protected internal override bool PreventPSKeyFields(ref string PSKeyFields) {
+            bool Result = true;
+            return Result;
+        }
+        
+        protected internal override int GetRecCount() {
+            int Result = 0;
+            TCustomDADataSet Qry;
+            string SQLCount;
+            TCustomDASQLMonitor.MonitorClass SQLMonitor;
+            uint TimeStamp = 0;
+            SQLCount = this.FDataSet.FinalSQL;
+            SQLCount = DBAccess._SetOrderBy(SQLCount, "", TODBCParser.ODBCParserFactory.SqlParserClass);
+            // The ORDER BY is removed first and the query is wrapped as a derived table named t,
+            // so count(*) counts the rows of the whole query. For example, "SELECT a FROM x ORDER
+            // BY a" becomes "SELECT count(*) FROM (SELECT a FROM x) t".
+            SQLCount = (((("SELECT count(*) FROM (" + "\r\n") 
+                        + SQLCount) 
+                        + "\r\n") 
+                        + ") t");
+            (this.FUpdater as TCustomODBCDataSetUpdater).CheckUpdateQuery(TStatementType.stCustom);
+            Qry = (this.FUpdater.UpdateQuery as TCustomDADataSet);
+            Qry.SQL.Text = SQLCount;
+            // The count query reuses the dataset's parameters, so any parameter in the final SQL
+            // is bound with the same values as in the main query.
+            Qry.Params.Assign(this.FDataSet.Params);
+            SQLMonitor = (TDBAccessUtils.SQLMonitorClass(TDBAccessUtils.DBAccessUtilsFactory.Ibc, this.UsedConnection()) as TCustomDASQLMonitor.MonitorClass);
+            if ((TCustomDASQLMonitor.HasMonitor(SQLMonitor) 
+                        || this.FDataSet.Debug)) {
+                // The monitor gets two calls, one before the open (true) and one after (false),
+                // sharing TimeStamp, so that the second call can pair with the first.
+                TCustomDASQLMonitor.SQLExecute(SQLMonitor, this.FDataSet, SQLCount, Qry.Params, "Get RecordCount", ref TimeStamp, true);
+            }
+            Qry.Open();
+            // Only the first row of the wrapped query is read; if it returns no rows, the count
+            // stays 0.
+            if (!(Qry.Eof)) {
+                Result = Qry.Fields[0].AsInteger;
+            }
+            if ((TCustomDASQLMonitor.HasMonitor(SQLMonitor) 
+                        || this.FDataSet.Debug)) {
+                TCustomDASQLMonitor.SQLExecute(SQLMonitor, this.FDataSet, SQLCount, Qry.Params, "Get RecordCount", ref TimeStamp, false);
+            }
+            return Result;
+        }
+        
+        public TCustomODBCDataSetService(TMemDataSet AOwner) : 
+                base(AOwner) {
+        }
+        
+        public override string GetDBKeyList(string TableName, [DefaultParameterValue("")] string IndexName) {
+            string Result = null;
+            TODBCMetaDataRecordSet Metadata;
+            TMetaDataArgs MetaDataArgs;
+            TSQLInfo SQLInfo;
+            TODBCConnection Connection;
+            IntPtr P;
+            TExtTableInfo TableInfo = default(TExtTableInfo);
+            // Special-columns keys are used only when a subclass overrides KeysFromSpecialColumns.
+            // Here it returns false, so the base key lookup is used.
+            if (!(this.KeysFromSpecialColumns())) {
+                Result = base.GetDBKeyList(TableName, "");
+            }
+            else {
+                this.BeginConnection();
+                try {
+                    Connection = (TDBAccessUtils.GetIConnection(TDBAccessUtils.DBAccessUtilsFactory.Ibc, this.UsedConnection()) as TODBCConnection);
+                    SQLInfo = this.GetICommand().SQLInfo;
+                    SQLInfo.SplitObjectName(TableName, ref TableInfo);
+                    TableInfo.Table = SQLInfo.NormalizeName(TableInfo.Table, false, true);
+                    TableInfo.Schema = SQLInfo.NormalizeName(TableInfo.Schema, false, true);
+                    // An empty schema or catalog is filled from the connection's cached values, so
+                    // a name with no schema or catalog is looked up where the connection currently
+                    // points.
+                    if (string.IsNullOrEmpty(TableInfo.Schema)) {
+                        TableInfo.Schema = Connection.GetCachedSchema();
+                    }
+                    TableInfo.Catalog = SQLInfo.NormalizeName(TableInfo.Catalog, false, true);
+                    if (string.IsNullOrEmpty(TableInfo.Catalog)) {
+                        TableInfo.Catalog = Connection.GetCachedCatalog();
+                    }
+                    Metadata = new TODBCMetaDataRecordSet();
+                    try {
+                        Metadata.SetConnection(Connection);
+                        object FieldValue;
+                        TODBCMetaDataCommand MetaDataCommand = (Metadata.GetCommand() as TODBCMetaDataCommand);
+                        MetaDataCommand.MetaDataKind = TODBCMetaDataKind.mkSpecialColumns;
+                        MetaDataArgs = MetaDataCommand.MetaDataArgs;
+                        MetaDataArgs.CatalogName = TableInfo.Catalog;
+                        MetaDataArgs.SchemaName = TableInfo.Schema;
+                        MetaDataArgs.ObjectName = TableInfo.Table;
+                        // This requests the best row identifier valid for the whole session.
+                        // Param3 = 1 lets nullable columns be included.
+                        MetaDataArgs.Param1 = ODBCConsts.SQL_BEST_ROWID;
+                        MetaDataArgs.Param2 = ODBCConsts.SQL_SCOPE_SESSION;
+                        MetaDataArgs.Param3 = 1;
+                        Metadata.Open();
+                        Metadata.AllocRecBuf(out P);
+                        try {
+                            while (true) {
+                                Metadata.GetNextRecord(P);
+                                if (Metadata.Eof) {
+                                    break;
+                                }
+                                if (!string.IsNullOrEmpty(Result)) {
+                                    Result = (Result + ";");
+                                }
+                                // Field 2 of a special-columns row holds the column name. The
+                                // names are joined with ";" with no trailing separator; if no rows
+                                // come back, the result stays null.
+                                Metadata.GetFieldAsVariant(2, P, out FieldValue);
+                                Result = (Result + CRFunctions._VarToStr(FieldValue));
+                            }
+                        }
+                        finally {
+                            Metadata.FreeRecBuf(P);
+                        }
+                        Metadata.Close();
+                    }
+                    finally {
+                        Metadata.Free();
+                    }
+                }
+                finally {
+                    this.EndConnection();
+                }
+            }
+            return Result;
+        }
+        
+        private static bool LocateRecordByField(ref LocateContext Context, int FieldNo, string Value) {
+            bool Result;
+            ((TMemData)(Context.RecordSet)).SetToBegin();
+            object FieldValue;
+            do {
+                Context.RecordSet.GetNextRecord(Context.RecBuf);
+                if (Context.RecordSet.Eof) {
+                    Result = false;
+                    return Result;
+                }
+                Context.RecordSet.GetFieldAsVariant(((ushort)(FieldNo)), Context.RecBuf, out FieldValue);
+                // When IdentCase is not icMixed, the values must match exactly. For icMixed, the
+                // loop condition instead compares without regard to case.
+                if ((Context.IdentCase != TIdentCase.icMixed 
+                            && (CRFunctions._VarToStr(FieldValue) == (Value ?? "")))) {
+                    break;
+                }
+            }
+            while (Context.IdentCase != TIdentCase.icMixed || !CRFunctions._SameText(CRFunctions._VarToStr(FieldValue), Value));
+            Result = true;
+            return Result;
+        }
+        
+        static TCustomODBCDataSetService() {
+            RuntimeHelpers.RunClassConstructor(typeof(ODBCServicesUni).TypeHandle);
+        }
+    }
+    
+    [TUnitName("Devart.ODBCDac.ODBCServicesUni")]
+    public class TCustomODBCDataSetUpdater : TDADataSetUpdater {
+        
+        protected internal override void CheckUpdateQuery(TStatementType StatementType) {
+            base.CheckUpdateQuery(StatementType);
+        }
+        
+        protected internal override bool SavepointAllowed() {
+            bool Result = false;
+            return Result;
+        }
+        
+        protected internal override bool CanRefreshByLock() {
+            bool Result = false;
+            return Result;
+        }
+        
+        protected internal override bool BatchUpdate() {
+            bool Result = false;
+            return Result;
+        }
+        
+        protected internal override void SetUpdateQueryOptions(TStatementType StatementType) {
+            RecordSetPair2 RecordSets = default(RecordSetPair2);
+            this.CheckIRecordSet();
+            RecordSets.SourceRecordSet = this.GetIRecordSet();
+            RecordSets.DestRecordSet = TDBAccessUtils.GetIRecordSet(TDBAccessUtils.DBAccessUtilsFactory.Ibc, (TCustomDADataSet)this.FUpdateQuery);
+            // The update query takes property 1003 from the source record set, and property 51 is
+            // then set to false on it.
+            CopyRecordSetProp(ref RecordSets, 1003);
+            RecordSets.DestRecordSet.SetProp(51, false);
+        }
+        
+        static TCustomODBCDataSetUpdater() {
+            RuntimeHelpers.RunClassConstructor(typeof(ODBCServicesUni).TypeHandle);
+        }
+        
+        public TCustomODBCDataSetUpdater(TDataSetService AOwner) : 
+                base(AOwner) {
+        }
+        
+        private static void CopyRecordSetProp(ref RecordSetPair2 RecordSets, int Prop) {
+            object Value;
+            RecordSets.SourceRecordSet.GetProp(Prop, out Value);
+            RecordSets.DestRecordSet.SetProp(Prop, Value);
+        }
+    }
+    
+    [TUnitName("Devart.ODBCDac.ODBCServicesUni")]
+    public class TCustomODBCSQLGenerator : TDASQLGenerator {
+        
+        protected internal override void GenerateLockSQL(TKeyAndDataFields KeyAndDataFields, [DefaultParameterValue(-1)] int Index) {
+            TCRFieldDesc _DataFieldDesc;
+            UpdateSqlContext Context = default(UpdateSqlContext);
+            Context.KeyAndDataFields = KeyAndDataFields;
+            TCRFieldDesc[] DataFieldDescs = Context.KeyAndDataFields.DataFieldDescs;
+            // A lock statement is only built when there are at least two data fields. With one
+            // field or none, the builders stay empty.
+            if ((((DataFieldDescs != null ? DataFieldDescs.Length : 0) - 1) 
+                        > 0)) {
+                this.FHeaderSB.Append("UPDATE ");
+                this.FHeaderSB.Append(this.SQLInfo().NormalizeName(this.FTableInfo.TableNameFull, this.FDataSet.Options.QuoteNames, false));
+                this.FHeaderSB.Append("\r\nSET\r\n  ");
+                // Only the first data field is set to a parameter of itself. The statement changes
+                // no data and serves just to take the row lock.
+                _DataFieldDesc = Context.KeyAndDataFields.DataFieldDescs[0];
+                this.FFldSB.Append(_DataFieldDesc.ActualNameQuoted(this.SQLInfo(), this.FDataSet.Options.QuoteNames));
+                this.FFldSB.Append(" = ");
+                this.AddParam(this.FFldSB, _DataFieldDesc, TStatementType.stLock, TParamType.ptUnknown, Index, false);
+                this.FMiddleSB.Append("\r\nWHERE\r\n  ");
+                GenerateUpdateConditions(ref Context, this);
+            }
+        }
+        
+        protected internal override void GenerateInsertSQL(TKeyAndDataFields KeyAndDataFields, bool ModifiedFieldsOnly, [DefaultParameterValue(-1)] int Index) {
+            base.GenerateInsertSQL(KeyAndDataFields, ModifiedFieldsOnly, Index);
+            // If the insert is left with no fields because no field was modified, the builders are
+            // cleared and it is generated again with all fields, so the INSERT always has a field
+            // list.
+            if ((this.FFldSB.Length == 0)) {
+                this.Clear();
+                base.GenerateInsertSQL(KeyAndDataFields, false, Index);
+            }
+        }
+        
+        static TCustomODBCSQLGenerator() {
+            RuntimeHelpers.RunClassConstructor(typeof(ODBCServicesUni).TypeHandle);
+        }
+        
+        public TCustomODBCSQLGenerator(TDADataSetService AOwner) : 
+                base(AOwner) {
+        }
+        
+        private static void GenerateUpdateConditions(ref UpdateSqlContext Context, TCustomODBCSQLGenerator Self) {
+            int I;
+            TKeyAndDataFields KeyAndDataFields = default(TKeyAndDataFields);
+            // At design time only the key fields go into the WHERE conditions. Otherwise all data
+            // fields are used.
+            if (((TComponentHelper.get_ComponentState(Self.FDataSet) & TComponentState.csDesigning) 
+                        != 0)) {
+                KeyAndDataFields.DataFieldDescs = Context.KeyAndDataFields.KeyFieldDescs;
+            }
+            else {
+                KeyAndDataFields.DataFieldDescs = Context.KeyAndDataFields.DataFieldDescs;
+            }
+            TCRFieldDesc[] KeyFieldDescs = Context.KeyAndDataFields.KeyFieldDescs;
+            int KeyCount = (KeyFieldDescs != null ? KeyFieldDescs.Length : 0);
+            for (I = 0; I < KeyCount; I = (I + 1)) {
+                // Read-only key fields are added at the end of the condition fields, since they
+                // might not be among the data fields.
+                if (Context.KeyAndDataFields.KeyFieldDescs[I].ReadOnly) {
+                    TCRFieldDesc[] OldDescs = KeyAndDataFields.DataFieldDescs;
+                    int NewLength = ((OldDescs != null ? OldDescs.Length : 0) + 1);
+                    TCRFieldDesc[] NewDescs = new TCRFieldDesc[NewLength];
+                    if ((OldDescs != null)) {
+                        Array.Copy(OldDescs, NewDescs, OldDescs.Length);
+                    }
+                    NewDescs[(NewLength - 1)] = Context.KeyAndDataFields.KeyFieldDescs[I];
+                    KeyAndDataFields.DataFieldDescs = NewDescs;
+                }
+            }
+            // The key list is emptied so that GenerateConditions builds the WHERE clause from the
+            // collected fields alone.
+            KeyAndDataFields.KeyFieldDescs = new TCRFieldDesc[0];
+            Self.GenerateConditions(Self.FCondSB, TStatementType.stUpdate, false, KeyAndDataFields, -1);
+        }
+    }
+    
+    [TUnitName("Devart.ODBCDac.ODBCServicesUni")]
+    public class TODBCScriptProcessor : TDAScriptProcessor {
+        
+        protected internal override TSQLParser.SqlParserClass GetParserClass() {
+            TSQLParser.SqlParserClass Result = TODBCParser.ODBCParserFactory.SqlParserClass;
+            return Result;
+        }
+        
+        static TODBCScriptProcessor() {
+            RuntimeHelpers.RunClassConstructor(typeof(ODBCServicesUni).TypeHandle);
+        }
+        
+        public TODBCScriptProcessor(TDAScript Owner) : 
+                base(Owner) {
+        }
+    }
+    
+    [TUnitName("Devart.ODBCDac.ODBCClassesUni")]
+    public class TODBCLoader : TCRSimpleLoader {
+        
+        protected internal override void CreateCommand() {
+            FCommand = new TODBCCommand();
+        }
+        
+        public TODBCLoader() : 
+                base() {
+        }
+        
+        public override void Dispose() {
+            // The Disposed_ flag makes a second Dispose call do nothing.
+            if (!(this.Disposed_)) {
+                base.Dispose();
+                this.Disposed_ = true;
+            }
+        }
+        
+        public override bool SetProp(int Prop, [In()] [Variant()] object Value) {
+            bool Result = base.SetProp(Prop, Value);
+            return Result;
+        }
+        
+        public override bool GetProp(int Prop, [Variant()] ref object Value) {
+            bool Result = base.GetProp(Prop, ref Value);
+            return Result;
+        }
+        
+        static TODBCLoader() {
+            RuntimeHelpers.RunClassConstructor(typeof(ODBCClassesUni).TypeHandle);
+        }
+    }
+    
+    [TUnitName("Devart.ODBCDac.ODBCServicesUni")]
+    public class TCustomODBCDumpProcessor : TDADumpProcessor {
+        
+        protected internal override TCustomDADataSet CreateQuery() {
+            TCustomDADataSet Query = this.GetConnection().CreateDataSet();
+            // The dump query is read-only and one-way, since a dump reads each row once in order.
+            Query.ReadOnly = true;
+            Query.UniDirectional = true;
+            TDBAccessUtils.CheckConnection(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Query);
+            TDBAccessUtils.GetIRecordSet(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Query).SetProp(51, false);
+            return Query;
+        }
+        
+        static TCustomODBCDumpProcessor() {
+            RuntimeHelpers.RunClassConstructor(typeof(ODBCServicesUni).TypeHandle);
+        }
+        
+        public TCustomODBCDumpProcessor(TDADump Owner) : 
+                base(Owner) {
+        }
+    }
+}

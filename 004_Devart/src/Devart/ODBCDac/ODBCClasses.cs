@@ -1,0 +1,169 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Borland.Delphi;
+using Devart.Dac;
+
+namespace Devart.ODBCDac
+{
+	[TUnitName("Devart.ODBCDac.ODBCClassesUni")]
+	public partial class TODBCParamDesc : TParamDesc
+	{
+		[CLSCompliant(false)]
+		[ComVisible(false)]
+		public partial class ODBCParamDescFactory : TParamDesc.SelfClass
+		{
+			/// <summary>
+			/// Class reference for TODBCParamDesc. Its parent link mirrors TODBCParamDesc deriving
+			/// from TParamDesc.
+			/// </summary>
+			public ODBCParamDescFactory()
+			{
+				this.FInstanceTypeHandle = typeof(TODBCParamDesc).TypeHandle;
+				this.FClassParent = TParamDesc.SelfClass.Instance;
+			}
+
+			/// <summary>
+			/// Instance is assigned before the TODBCParamDesc type initializer is forced to run, so
+			/// that initializer already finds this reference set.
+			/// </summary>
+			static ODBCParamDescFactory()
+			{
+				ODBCParamDescFactory.Instance = new ODBCParamDescFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TODBCParamDesc).TypeHandle);
+			}
+
+			public override object CreateParamDesc()
+			{
+				object result = new TODBCParamDesc();
+				return result;
+			}
+		}
+	}
+	[TUnitName("Devart.ODBCDac.ODBCClassesUni")]
+	public partial class TODBCMetaDataRecordSet : TODBCRecordSet
+	{
+		[CLSCompliant(false)]
+		[ComVisible(false)]
+		public partial class ODBCMetaDataRecordSetFactory : TODBCRecordSet.FieldTypeRules
+		{
+			/// <summary>
+			/// Builds TODBCMetaDataRecordSet through the record-set class reference. Its parent is
+			/// the plain ODBC record-set reference.
+			/// </summary>
+			public ODBCMetaDataRecordSetFactory()
+			{
+				this.FInstanceTypeHandle = typeof(TODBCMetaDataRecordSet).TypeHandle;
+				this.FClassParent = TODBCRecordSet.FieldTypeRules.Instance;
+			}
+
+			static ODBCMetaDataRecordSetFactory()
+			{
+				ODBCMetaDataRecordSetFactory.Instance = new ODBCMetaDataRecordSetFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TODBCMetaDataRecordSet).TypeHandle);
+			}
+
+			public override object CreateInstance()
+			{
+				object result = new TODBCMetaDataRecordSet();
+				return result;
+			}
+		}
+	}
+	[TUnitName("Devart.ODBCDac.ODBCClassesUni")]
+	public partial class TODBCMetaDataCommand : TODBCCommand
+	{
+		[CLSCompliant(false)]
+		[ComVisible(false)]
+		public partial class ODBCMetaDataCommandFactory : TODBCCommand.ODBCCommandFactory
+		{
+			/// <summary>
+			/// Derives from the ODBC command factory, so anything not overridden here behaves as it
+			/// does for TODBCCommand.
+			/// </summary>
+			public ODBCMetaDataCommandFactory()
+			{
+				this.FInstanceTypeHandle = typeof(TODBCMetaDataCommand).TypeHandle;
+				this.FClassParent = TODBCCommand.ODBCCommandFactory.Instance;
+			}
+
+			static ODBCMetaDataCommandFactory()
+			{
+				ODBCMetaDataCommandFactory.Instance = new ODBCMetaDataCommandFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TODBCMetaDataCommand).TypeHandle);
+			}
+
+			public override object CreateInstance()
+			{
+				object result = new TODBCMetaDataCommand();
+				return result;
+			}
+		}
+	}
+	[TUnitName("Devart.ODBCDac.ODBCClassesUni")]
+	public partial class TMetaDataArgs
+	{
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public partial class MetaDataArgsFactory : DelphiClassRef
+		{
+			/// <summary>
+			/// Derives straight from DelphiClassRef, so unlike the other factories it has no
+			/// FClassParent to set.
+			/// </summary>
+			public MetaDataArgsFactory()
+			{
+				this.FInstanceTypeHandle = typeof(TMetaDataArgs).TypeHandle;
+			}
+
+			static MetaDataArgsFactory()
+			{
+				MetaDataArgsFactory.Instance = new MetaDataArgsFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TMetaDataArgs).TypeHandle);
+			}
+
+			/// <summary>
+			/// Declared virtual rather than override because this is the root creation method for
+			/// TMetaDataArgs references.
+			/// </summary>
+			public virtual object CreateMetaDataArgs()
+			{
+				object result = new TMetaDataArgs();
+				return result;
+			}
+		}
+	}
+	[TUnitName("Devart.ODBCDac.ODBCClassesUni")]
+	public partial class TODBCTransaction : TCRTransaction
+	{
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public partial class ODBCTransactionFactory : TCRTransaction.TransactionClass
+		{
+			/// <summary>
+			/// Class reference for TODBCTransaction, chained under the generic transaction
+			/// reference.
+			/// </summary>
+			public ODBCTransactionFactory()
+			{
+				this.FInstanceTypeHandle = typeof(TODBCTransaction).TypeHandle;
+				this.FClassParent = TCRTransaction.TransactionClass.Instance;
+			}
+
+			static ODBCTransactionFactory()
+			{
+				ODBCTransactionFactory.Instance = new ODBCTransactionFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TODBCTransaction).TypeHandle);
+			}
+
+			/// <summary>
+			/// Returns a new transaction on every call; nothing is shared between calls.
+			/// </summary>
+			public override object CreateTransaction()
+			{
+				object result = new TODBCTransaction();
+				return result;
+			}
+		}
+	}
+}

@@ -1,0 +1,87 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Runtime.InteropServices;
+using Borland.Vcl;
+using Borland.Delphi;
+using Devart;
+using Devart.Dac;
+
+namespace Devart.Odac {
+
+  [Borland.Delphi.TUnitName("Devart.Odac.OraObjects")]
+  public partial class TTableData : TMemData {
+    [System.CLSCompliant(false)]
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public partial class BlobTypeChecker : TMemData.MemDataFactory {
+      /// <summary>
+      /// Despite its name, this reference builds table data and chains to the in-memory data
+      /// reference.
+      /// </summary>
+      public BlobTypeChecker() {
+        FInstanceTypeHandle = typeof(TTableData).TypeHandle;
+        FClassParent = TMemData.MemDataFactory._instance;
+      }
+
+      static BlobTypeChecker() {
+        _instance = new TTableData.BlobTypeChecker();
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TTableData).TypeHandle);
+      }
+
+      public override object CreateInstance() {
+        object Result = new TTableData();
+        return Result;
+      }
+
+      /// <summary>
+      /// Blob classification is handed over to the record-set field-type checker, so both give the
+      /// same answer for every code.
+      /// </summary>
+      public override bool IsBlobFieldType(ushort DataType) {
+        bool Result = TOCIRecordSet.FieldTypeChecker._instance.IsBlobFieldType(DataType);
+        return Result;
+      }
+
+      /// <summary>
+      /// Complex classification is handed over to the same checker as well.
+      /// </summary>
+      public override bool IsComplexFieldType(ushort DataType) {
+        bool Result = TOCIRecordSet.FieldTypeChecker._instance.IsComplexFieldType(DataType);
+        return Result;
+      }
+    }
+  }
+
+  [Borland.Delphi.TUnitName("Devart.Odac.OraObjects")]
+  public partial class TRefData : TData {
+    [System.CLSCompliant(false)]
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public partial class RefBlobTypeChecker : TData.ComplexFieldSupport {
+      /// <summary>
+      /// This reference builds reference data and chains to the complex-field support reference.
+      /// </summary>
+      public RefBlobTypeChecker() {
+        FInstanceTypeHandle = typeof(TRefData).TypeHandle;
+        FClassParent = TData.ComplexFieldSupport._instance;
+      }
+
+      static RefBlobTypeChecker() {
+        _instance = new TRefData.RefBlobTypeChecker();
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRefData).TypeHandle);
+      }
+
+      public override object CreateInstance() {
+        object Result = new TRefData();
+        return Result;
+      }
+
+      /// <summary>
+      /// Complex classification comes from the record-set checker, the same one the table data
+      /// uses.
+      /// </summary>
+      public override bool IsComplexFieldType(ushort DataType) {
+        bool Result = TOCIRecordSet.FieldTypeChecker._instance.IsComplexFieldType(DataType);
+        return Result;
+      }
+    }
+  }
+}

@@ -1,0 +1,40 @@
+using Borland.Delphi;
+using Borland.Delphi.System;
+
+namespace Devart.PgDac
+{
+    [Borland.Delphi.TUnitNameAttribute("Devart.PgDac.PgObjectsUni")]
+    public partial class TPgBox : TPgPointsArray
+    {
+        [System.Runtime.InteropServices.ComVisibleAttribute(false)]
+        [System.CLSCompliantAttribute(false)]
+        public partial class BoxFactory : TPgPointsArray.PointsArrayFactory
+        {
+            /// <summary>
+            /// The parent link points at the points array reference, as for line segment, path and
+            /// polygon.
+            /// </summary>
+            public BoxFactory()
+            {
+                FInstanceTypeHandle = typeof(TPgBox).TypeHandle;
+                FClassParent = TPgPointsArray.PointsArrayFactory.PointsArraySharedInstance;
+            }
+
+            /// <summary>
+            /// BoxSharedInstance is assigned before TPgBox's static constructor runs.
+            /// </summary>
+            static BoxFactory()
+            {
+                BoxSharedInstance = new TPgBox.BoxFactory();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgBox).TypeHandle);
+            }
+
+            public override object CreateInstance()
+            {
+                object result = default(object);
+                result = new TPgBox();
+                return result;
+            }
+        }
+    }
+}

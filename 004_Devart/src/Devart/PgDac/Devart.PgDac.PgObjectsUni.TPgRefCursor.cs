@@ -1,0 +1,40 @@
+using Borland.Delphi;
+using Borland.Delphi.System;
+
+namespace Devart.PgDac
+{
+    [Borland.Delphi.TUnitNameAttribute("Devart.PgDac.PgObjectsUni")]
+    public partial class TPgRefCursor : TPgCursor
+    {
+        [System.Runtime.InteropServices.ComVisibleAttribute(false)]
+        [System.CLSCompliantAttribute(false)]
+        public partial class RefCursorFactory : TPgCursor.CursorFactory
+        {
+            /// <summary>
+            /// The parent link points at the cursor reference, so a ref cursor counts as a
+            /// TPgCursor.
+            /// </summary>
+            public RefCursorFactory()
+            {
+                FInstanceTypeHandle = typeof(TPgRefCursor).TypeHandle;
+                FClassParent = TPgCursor.CursorFactory.CursorSharedInstance;
+            }
+
+            /// <summary>
+            /// RefCursorSharedInstance is assigned before TPgRefCursor's static constructor runs.
+            /// </summary>
+            static RefCursorFactory()
+            {
+                RefCursorSharedInstance = new TPgRefCursor.RefCursorFactory();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgRefCursor).TypeHandle);
+            }
+
+            public override object CreateInstance()
+            {
+                object result = default(object);
+                result = new TPgRefCursor();
+                return result;
+            }
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using Borland.Delphi;
+using Borland.Delphi.System;
+
+namespace Devart.PgDac
+{
+    [Borland.Delphi.TUnitNameAttribute("Devart.PgDac.PgObjectsUni")]
+    public partial class TPgRow : Devart.Dac.TDBObject
+    {
+        [System.Runtime.InteropServices.ComVisibleAttribute(false)]
+        [System.CLSCompliantAttribute(false)]
+        public partial class RowFactory : Devart.Dac.TDBObject.DBObjectPrototypeBase
+        {
+            /// <summary>
+            /// The parent link points at the generic database object reference, so a row counts as
+            /// a TDBObject.
+            /// </summary>
+            public RowFactory()
+            {
+                FInstanceTypeHandle = typeof(TPgRow).TypeHandle;
+                FClassParent = Devart.Dac.TDBObject.DBObjectPrototypeBase.DBObjectSharedInstance;
+            }
+
+            /// <summary>
+            /// RowSharedInstance is assigned before TPgRow's static constructor runs.
+            /// </summary>
+            static RowFactory()
+            {
+                RowSharedInstance = new TPgRow.RowFactory();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgRow).TypeHandle);
+            }
+
+            /// <summary>
+            /// RowType defaults to null when omitted and is handed to the row constructor
+            /// unchanged.
+            /// </summary>
+            public override object CreateInstance([System.Runtime.InteropServices.DefaultParameterValue(null)] TPgRowType RowType)
+            {
+                object result = default(object);
+                result = new TPgRow(RowType);
+                return result;
+            }
+        }
+    }
+}

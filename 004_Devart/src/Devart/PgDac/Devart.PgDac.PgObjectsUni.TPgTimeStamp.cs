@@ -1,0 +1,40 @@
+using Borland.Delphi;
+using Borland.Delphi.System;
+
+namespace Devart.PgDac
+{
+    [Borland.Delphi.TUnitNameAttribute("Devart.PgDac.PgObjectsUni")]
+    public partial class TPgTimeStamp : TCustomPgTimeStamp
+    {
+        [System.Runtime.InteropServices.ComVisibleAttribute(false)]
+        [System.CLSCompliantAttribute(false)]
+        public partial class TimeStampFactory : TCustomPgTimeStamp.CustomTimeStampFactory
+        {
+            /// <summary>
+            /// The parent link points at the custom timestamp reference, as the date and time
+            /// references do.
+            /// </summary>
+            public TimeStampFactory()
+            {
+                FInstanceTypeHandle = typeof(TPgTimeStamp).TypeHandle;
+                FClassParent = TCustomPgTimeStamp.CustomTimeStampFactory.CustomTimeStampSharedInstance;
+            }
+
+            /// <summary>
+            /// TimeStampSharedInstance is assigned before TPgTimeStamp's static constructor runs.
+            /// </summary>
+            static TimeStampFactory()
+            {
+                TimeStampSharedInstance = new TPgTimeStamp.TimeStampFactory();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgTimeStamp).TypeHandle);
+            }
+
+            public override object CreateInstance()
+            {
+                object result = default(object);
+                result = new TPgTimeStamp();
+                return result;
+            }
+        }
+    }
+}

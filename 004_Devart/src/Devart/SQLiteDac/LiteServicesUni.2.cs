@@ -1,0 +1,55 @@
+namespace Devart.SQLiteDac
+{
+    public class TLiteScriptProcessor : Devart.Dac.TDAScriptProcessor
+    {
+        public TLiteScriptProcessor(Devart.Dac.TDAScript Owner) : base(Owner)
+        {
+        }
+
+        protected internal override Devart.Dac.TSQLParser.SqlParserClass GetParserClass()
+        {
+            return TLiteParser.LiteParserMeta.Instance;
+        }
+    }
+
+    public class TCustomLiteDumpProcessor : Devart.Dac.TDADumpProcessor
+    {
+        public TCustomLiteDumpProcessor(Devart.Dac.TDADump Owner) : base(Owner)
+        {
+        }
+
+        protected internal override Devart.Dac.TCustomDADataSet CreateQuery()
+        {
+            // The dump query only reads forward, so it is made read-only and unidirectional.
+            Devart.Dac.TCustomDADataSet query = GetConnection().CreateDataSet();
+            query.ReadOnly = true;
+            query.UniDirectional = true;
+            // The connection is checked before the record set is reached, since the record set is
+            // fetched from the connected query.
+            Devart.Dac.TDBAccessUtils.CheckConnection(Devart.Dac.TDBAccessUtils.DBAccessUtilsFactory.Ibc, query);
+            Devart.Dac.TDBAccessUtils.GetIRecordSet(Devart.Dac.TDBAccessUtils.DBAccessUtilsFactory.Ibc, query).SetProp(51, false);
+            return query;
+        }
+
+        protected internal override Devart.Dac.TCustomDADataSet CreateDataQuery()
+        {
+            Devart.Dac.TCustomDADataSet query = CreateQuery();
+            // Data queries differ from metadata queries only by this extra record set property.
+            Devart.Dac.TDBAccessUtils.GetIRecordSet(Devart.Dac.TDBAccessUtils.DBAccessUtilsFactory.Ibc, query).SetProp(1003, true);
+            return query;
+        }
+
+        protected internal override string GetFieldValueForDump(Borland.Vcl.TField Field)
+        {
+            // Every field value is written to the dump as its string form.
+            return Field.AsString;
+        }
+    }
+
+    public class TCustomLiteFieldTypeMap : Devart.Dac.TDAFieldTypeMap
+    {
+        public TCustomLiteFieldTypeMap()
+        {
+        }
+    }
+}

@@ -1,0 +1,1309 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Borland.Delphi;
+using Borland.Vcl;
+using Devart.Sdac;
+using Devart.Dac;
+
+namespace Devart.Sdac
+{
+	[TUnitName("Devart.Sdac.MSServicesUni")]
+	public partial class TCustomMSDataSetService : TDADataSetService
+	{
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class DataSetServiceFactory : TDADataSetService.DataSetServiceFactory
+		{
+			public DataSetServiceFactory()
+			{
+				// This factory stands for TCustomMSDataSetService as a class reference.
+				// FInstanceTypeHandle names the type it creates, and FClassParent links it to the
+				// base factory so the class chain matches the inheritance chain. Reading the base
+				// prototype here runs the base factory's static constructor first, so the parent
+				// is always built before the child.
+				FInstanceTypeHandle = typeof(TCustomMSDataSetService).TypeHandle;
+				FClassParent = TDADataSetService.DataSetServiceFactory.DataSetServicePrototype;
+			}
+			#region Class construction/destruction
+			private static DataSetServiceFactory DataSetServicePrototype;
+
+			/// <summary>
+			/// The order matters: the prototype is assigned before the instance type's class
+			/// constructor is forced to run. RunClassConstructor makes that static setup happen
+			/// now, not on first use of the type.
+			/// </summary>
+			static DataSetServiceFactory()
+			{
+				DataSetServicePrototype = new DataSetServiceFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TCustomMSDataSetService).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			/// <summary>
+			/// Returns object, so the caller casts the result to the type it expects. The owner is
+			/// passed straight to the constructor.
+			/// </summary>
+			public override object CreateInstance(TMemDataSet AOwner)
+			{
+				object result = new TCustomMSDataSetService(AOwner);
+				return result;
+			}
+			#endregion
+		}
+	}
+
+	[TUnitName("Devart.Sdac.MSServicesUni")]
+	public partial class TCustomMSDataSetUpdater : TDADataSetUpdater
+	{
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class DataSetUpdaterFactory : TDADataSetUpdater.DataSetUpdaterFactory
+		{
+			public DataSetUpdaterFactory()
+			{
+				// Same pattern as the data set service factory: the created type plus a link to
+				// the base updater factory's prototype.
+				FInstanceTypeHandle = typeof(TCustomMSDataSetUpdater).TypeHandle;
+				FClassParent = TDADataSetUpdater.DataSetUpdaterFactory.DataSetUpdaterPrototype;
+			}
+			#region Class construction/destruction
+			private static DataSetUpdaterFactory DataSetUpdaterPrototype;
+
+			static DataSetUpdaterFactory()
+			{
+				// The prototype is set before the updater type's static setup is forced to run.
+				DataSetUpdaterPrototype = new DataSetUpdaterFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TCustomMSDataSetUpdater).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			public override object CreateInstance(TDataSetService AOwner)
+			{
+				object result = new TCustomMSDataSetUpdater(AOwner);
+				return result;
+			}
+			#endregion
+		}
+	}
+
+	[TUnitName("Devart.Sdac.MSServicesUni")]
+	public partial class TCustomMSSQLGenerator : TDASQLGenerator
+	{
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class SqlGeneratorFactory : TDASQLGenerator.SQLGeneratorFactory
+		{
+			public SqlGeneratorFactory()
+			{
+				// Links the SQL Server generator to the base generator factory's prototype.
+				FInstanceTypeHandle = typeof(TCustomMSSQLGenerator).TypeHandle;
+				FClassParent = TDASQLGenerator.SQLGeneratorFactory.SQLGeneratorPrototype;
+			}
+			#region Class construction/destruction
+			private static SqlGeneratorFactory SqlGeneratorPrototype;
+
+			static SqlGeneratorFactory()
+			{
+				SqlGeneratorPrototype = new SqlGeneratorFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TCustomMSSQLGenerator).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			public override object CreateInstance(TDADataSetService Owner)
+			{
+				object result = new TCustomMSSQLGenerator(Owner);
+				return result;
+			}
+			#endregion
+		}
+	}
+}
+
+namespace Devart.Sdac
+{
+	[TUnitName("Devart.Sdac.MSScriptProcessorUni")]
+	public partial class TMSScriptProcessor : TDAScriptProcessor
+	{
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class ScriptProcessorFactory : TDAScriptProcessor.ScriptProcessorClass
+		{
+			public ScriptProcessorFactory()
+			{
+				// Links the script processor to the base processor class prototype, so class
+				// lookups walk up the chain.
+				FInstanceTypeHandle = typeof(TMSScriptProcessor).TypeHandle;
+				FClassParent = TDAScriptProcessor.ScriptProcessorClass.ScriptProcessorPrototype;
+			}
+			#region Class construction/destruction
+			private static ScriptProcessorFactory ScriptProcessorPrototype;
+
+			static ScriptProcessorFactory()
+			{
+				ScriptProcessorPrototype = new ScriptProcessorFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TMSScriptProcessor).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			public override object CreateInstance(TDAScript Owner)
+			{
+				object result = new TMSScriptProcessor(Owner);
+				return result;
+			}
+			#endregion
+		}
+	}
+}
+
+namespace Devart.Sdac
+{
+	[TUnitName("Devart.Sdac.OLEDBAccessUni")]
+	public partial class TOLEDBLoader : TCRLoader
+	{
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class LoaderFactory : TCRLoader.CRLoaderClass
+		{
+			public LoaderFactory()
+			{
+				// The bulk loader factory. It also supplies the column and record set classes the
+				// loader works with; see the overrides below.
+				FInstanceTypeHandle = typeof(TOLEDBLoader).TypeHandle;
+				FClassParent = TCRLoader.CRLoaderClass.CRLoaderPrototype;
+			}
+			#region Class construction/destruction
+			private static LoaderFactory LoaderPrototype;
+
+			static LoaderFactory()
+			{
+				LoaderPrototype = new LoaderFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TOLEDBLoader).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			public override object CreateInstance()
+			{
+				object result = new TOLEDBLoader();
+				return result;
+			}
+			#endregion
+
+			#region auxiliary users
+			/// <summary>
+			/// Gives the column factory this loader uses. It reads TOLEDBLoaderColumn's public
+			/// prototype, which is why that field is public while most prototypes are private.
+			/// Reading it runs that factory's static constructor if it has not run yet.
+			/// </summary>
+			public override TCRLoaderColumn.CRLoaderColumnClass GetColumnClass()
+			{
+				TCRLoaderColumn.CRLoaderColumnClass aClass;
+				aClass = TOLEDBLoaderColumn.LoaderColumnFactory.LoaderColumnPrototype;
+				return aClass;
+			}
+
+			/// <summary>
+			/// Gives the record set class this loader uses. Its prototype lives on
+			/// TOLEDBRecordSet.BlobTypeChecker.
+			/// </summary>
+			protected internal override TCRRecordSet.RecordSetClass GetRecordSetClass()
+			{
+				TCRRecordSet.RecordSetClass aClass;
+				aClass = TOLEDBRecordSet.BlobTypeChecker.RecordSetPrototype;
+				return aClass;
+			}
+			#endregion
+		}
+	}
+}
+
+namespace Devart.Sdac
+{
+	[TUnitName("Devart.Sdac.OLEDBAccessUni")]
+	public partial class TOLEDBLoaderColumn : TCRLoaderColumn
+	{
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class LoaderColumnFactory : TCRLoaderColumn.CRLoaderColumnClass
+		{
+			public LoaderColumnFactory()
+			{
+				FInstanceTypeHandle = typeof(TOLEDBLoaderColumn).TypeHandle;
+				FClassParent = TCRLoaderColumn.CRLoaderColumnClass.CRLoaderColumnPrototype;
+			}
+			#region Class construction/destruction
+			/// <summary>
+			/// Public because TOLEDBLoader.LoaderFactory.GetColumnClass reads it.
+			/// </summary>
+			public static LoaderColumnFactory LoaderColumnPrototype;
+
+			static LoaderColumnFactory()
+			{
+				LoaderColumnPrototype = new LoaderColumnFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TOLEDBLoaderColumn).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			public override object CreateInstance()
+			{
+				object result = new TOLEDBLoaderColumn();
+				return result;
+			}
+			#endregion
+		}
+	}
+}
+
+namespace Devart.Sdac
+{
+	[TUnitName("Devart.Sdac.MSServicesUni")]
+	public partial class TCustomMSDumpProcessor : TDADumpProcessor
+	{
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class DumpProcessorFactory : TDADumpProcessor.DADumpProcessorClass
+		{
+			public DumpProcessorFactory()
+			{
+				// Links the dump processor to the base dump processor class prototype.
+				FInstanceTypeHandle = typeof(TCustomMSDumpProcessor).TypeHandle;
+				FClassParent = TDADumpProcessor.DADumpProcessorClass.DADumpProcessorPrototype;
+			}
+			#region Class construction/destruction
+			private static DumpProcessorFactory DumpProcessorPrototype;
+
+			static DumpProcessorFactory()
+			{
+				DumpProcessorPrototype = new DumpProcessorFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TCustomMSDumpProcessor).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			public override object CreateInstance(TDADump Owner)
+			{
+				object result = new TCustomMSDumpProcessor(Owner);
+				return result;
+			}
+			#endregion
+		}
+	}
+}
+
+namespace Devart.Sdac
+{
+	[TUnitName("Devart.Sdac.OLEDBAccessUni")]
+	public partial class TOLEDBMetaData : TCRMetaData
+	{
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class MetaDataFactory : TCRMetaData.MetaDataFactory
+		{
+			public MetaDataFactory()
+			{
+				// Links the OLE DB metadata to the base metadata factory's prototype.
+				FInstanceTypeHandle = typeof(TOLEDBMetaData).TypeHandle;
+				FClassParent = TCRMetaData.MetaDataFactory.MetaDataPrototype;
+			}
+			#region Class construction/destruction
+			private static MetaDataFactory MetaDataPrototype;
+
+			static MetaDataFactory()
+			{
+				MetaDataPrototype = new MetaDataFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TOLEDBMetaData).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			public override object CreateInstance()
+			{
+				object result = new TOLEDBMetaData();
+				return result;
+			}
+			#endregion
+		}
+	}
+}
+
+namespace Devart.UniDac.SQLServer
+{
+	[TUnitName("Devart.UniDac.SQLServer.SQLServerUniProvider")]
+	public partial class TMSConnectDialogService : TConnectDialogService
+	{
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class ConnectDialogServiceFactory : TConnectDialogService.ConnectDialogServiceClass
+		{
+			public ConnectDialogServiceFactory()
+			{
+				// Links the SQL Server connect dialog service to the base dialog service class
+				// prototype.
+				FInstanceTypeHandle = typeof(TMSConnectDialogService).TypeHandle;
+				FClassParent = TConnectDialogService.ConnectDialogServiceClass.ConnectDialogServicePrototype;
+			}
+			#region Class construction/destruction
+			private static ConnectDialogServiceFactory ConnectDialogServicePrototype;
+
+			static ConnectDialogServiceFactory()
+			{
+				ConnectDialogServicePrototype = new ConnectDialogServiceFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TMSConnectDialogService).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			public override object CreateInstance()
+			{
+				object result = new TMSConnectDialogService();
+				return result;
+			}
+			#endregion
+		}
+	}
+}
+
+namespace Devart.Sdac
+{
+	[TUnitName("Devart.Sdac.MSServicesUni")]
+	public partial class TCustomMSFieldTypeMap : TDAFieldTypeMap
+	{
+		/// <summary>
+		/// Factory for the SQL Server field type map. It overrides two entries in each direction
+		/// and hands every other value to the base map.
+		/// </summary>
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class FieldTypeMapFactory : TDAFieldTypeMap.FieldTypeMapFactory
+		{
+			public FieldTypeMapFactory()
+			{
+				FInstanceTypeHandle = typeof(TCustomMSFieldTypeMap).TypeHandle;
+				FClassParent = TDAFieldTypeMap.FieldTypeMapFactory.FieldTypeMapPrototype;
+			}
+			#region Class construction/destruction
+			private static FieldTypeMapFactory FieldTypeMapPrototype;
+
+			static FieldTypeMapFactory()
+			{
+				FieldTypeMapPrototype = new FieldTypeMapFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TCustomMSFieldTypeMap).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			public override object CreateInstance()
+			{
+				object result = new TCustomMSFieldTypeMap();
+				return result;
+			}
+			#endregion
+
+			#region auxiliary users
+			/// <summary>
+			/// Maps a field type to a data type code. ftFmtMemo gives 1 and ftTimeStamp gives 31;
+			/// every other type uses the base mapping. This is not a mirror of GetFieldType: 1 is
+			/// not handled there, so whether ftFmtMemo comes back depends on the base map.
+			/// </summary>
+			public override int GetDataType(TFieldType FieldType)
+			{
+				int result;
+				if (FieldType == TFieldType.ftFmtMemo)
+					result = 1;
+				else
+					if (FieldType == TFieldType.ftTimeStamp)
+						result = 31;
+					else
+						result = base.GetDataType(FieldType);
+				return result;
+			}
+
+			/// <summary>
+			/// Maps a data type code back to a field type. 31 gives ftTimeStamp, the same code
+			/// GetDataType writes, so a time stamp round trips: ftTimeStamp -&gt; 31 -&gt;
+			/// ftTimeStamp. 100 gives ftMemo, although GetDataType never writes 100. Keep the 31 in
+			/// both methods in step.
+			/// </summary>
+			public override TFieldType GetFieldType(ushort DataType)
+			{
+				TFieldType result;
+				switch (DataType)
+				{
+					case 31: result = TFieldType.ftTimeStamp; break;
+					case 100: result = TFieldType.ftMemo; break;
+					default: result = base.GetFieldType(DataType); break;
+				}
+				return result;
+			}
+			#endregion
+		}
+	}
+}
+
+namespace Devart.UniDac.SQLServer
+{
+	[TUnitName("Devart.UniDac.SQLServer.SQLServerUniProvider")]
+	public partial class TMSSqlFormatter : TUniSqlFormatter
+	{
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class SqlFormatterFactory : TUniSqlFormatter.UniSqlFormatterClass
+		{
+			public SqlFormatterFactory()
+			{
+				// Links the SQL Server formatter to the base formatter class prototype.
+				FInstanceTypeHandle = typeof(TMSSqlFormatter).TypeHandle;
+				FClassParent = TUniSqlFormatter.UniSqlFormatterClass.UniSqlFormatterPrototype;
+			}
+			#region Class construction/destruction
+			private static SqlFormatterFactory SqlFormatterPrototype;
+
+			static SqlFormatterFactory()
+			{
+				SqlFormatterPrototype = new SqlFormatterFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TMSSqlFormatter).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			public override object CreateInstance()
+			{
+				object result = new TMSSqlFormatter();
+				return result;
+			}
+			#endregion
+		}
+	}
+}
+
+namespace Devart.MyDac
+{
+	[TUnitName("Devart.MyDac.MySqlApiUni")]
+	public partial class TMySQLAPIClient : TMySQLAPI, IDisposable
+	{
+		/// <summary>
+		/// Factory for the MySQL client library API. It is the parent of the embedded API factory
+		/// below, which is why its prototype field is public.
+		/// </summary>
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class ClientLibraryInfo : TMySQLAPI.MySQLAPIClass
+		{
+			public ClientLibraryInfo()
+			{
+				// Links to MySQLAPIClass's prototype, which is the root of the MySQL API chain.
+				FInstanceTypeHandle = typeof(TMySQLAPIClient).TypeHandle;
+				FClassParent = TMySQLAPI.MySQLAPIClass.MySqlApiPrototype;
+			}
+			#region Class construction/destruction
+			public static ClientLibraryInfo MySqlApiClientPrototype;
+
+			static ClientLibraryInfo()
+			{
+				MySqlApiClientPrototype = new ClientLibraryInfo();
+				RuntimeHelpers.RunClassConstructor(typeof(TMySQLAPIClient).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			public override object CreateInstance()
+			{
+				object result = new TMySQLAPIClient();
+				return result;
+			}
+			#endregion
+
+			#region auxiliary users
+			/// <summary>
+			/// The library name used for the client API. It is virtual so the embedded factory can
+			/// give a different one while inheriting the rest of the class.
+			/// </summary>
+			protected internal virtual string GetLibraryName()
+			{
+				string result;
+				result = "libmysql.dll";
+				return result;
+			}
+			#endregion
+		}
+	}
+
+	[TUnitName("Devart.MyDac.MySqlApiUni")]
+	public partial class TMySQLAPI
+	{
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class MySQLAPIClass : Borland.Delphi.DelphiClassRef
+		{
+			/// <summary>
+			/// The root of the MySQL API class chain. No FClassParent is set here, unlike the
+			/// derived factories.
+			/// </summary>
+			public MySQLAPIClass()
+			{
+				FInstanceTypeHandle = typeof(TMySQLAPI).TypeHandle;
+			}
+			#region Class construction/destruction
+			/// <summary>
+			/// Public because the client and direct API factories read it as their FClassParent.
+			/// </summary>
+			public static MySQLAPIClass MySqlApiPrototype;
+
+			static MySQLAPIClass()
+			{
+				MySqlApiPrototype = new MySQLAPIClass();
+				RuntimeHelpers.RunClassConstructor(typeof(TMySQLAPI).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			/// <summary>
+			/// Virtual so that each derived factory creates its own API type through the same class
+			/// reference.
+			/// </summary>
+			public virtual object CreateInstance()
+			{
+				object result = new TMySQLAPI();
+				return result;
+			}
+			#endregion
+		}
+	}
+
+	[TUnitName("Devart.MyDac.MySqlApiUni")]
+	public partial class TMySQLAPIEmbedded : TMySQLAPIClient
+	{
+		/// <summary>
+		/// Embedded variant. It derives from the client factory and differs only in the type
+		/// created and the library name.
+		/// </summary>
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class MySqlApiEmbeddedFactory : TMySQLAPIClient.ClientLibraryInfo
+		{
+			public MySqlApiEmbeddedFactory()
+			{
+				FInstanceTypeHandle = typeof(TMySQLAPIEmbedded).TypeHandle;
+				// The parent is the client factory's prototype, not the root API prototype, so the
+				// chain runs embedded -> client -> API.
+				FClassParent = TMySQLAPIClient.ClientLibraryInfo.MySqlApiClientPrototype;
+			}
+			#region Class construction/destruction
+			private static MySqlApiEmbeddedFactory MySqlApiEmbeddedPrototype;
+
+			static MySqlApiEmbeddedFactory()
+			{
+				MySqlApiEmbeddedPrototype = new MySqlApiEmbeddedFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TMySQLAPIEmbedded).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			public override object CreateInstance()
+			{
+				object result = new TMySQLAPIEmbedded();
+				return result;
+			}
+			#endregion
+
+			#region auxiliary users
+			/// <summary>
+			/// Overrides the client's "libmysql.dll" with "libmysqld.dll".
+			/// </summary>
+			protected internal override string GetLibraryName()
+			{
+				string result;
+				result = "libmysqld.dll";
+				return result;
+			}
+			#endregion
+		}
+	}
+
+	[TUnitName("Devart.MyDac.MySqlApiDirectUni")]
+	public partial class TMySQLAPIDirect : TMySQLAPI, IDisposable
+	{
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class MySqlApiDirectFactory : TMySQLAPI.MySQLAPIClass
+		{
+			/// <summary>
+			/// Direct API factory. Its parent is the root API prototype, so it sits beside the
+			/// client API, not under it.
+			/// </summary>
+			public MySqlApiDirectFactory()
+			{
+				FInstanceTypeHandle = typeof(TMySQLAPIDirect).TypeHandle;
+				FClassParent = TMySQLAPI.MySQLAPIClass.MySqlApiPrototype;
+			}
+			#region Class construction/destruction
+			private static MySqlApiDirectFactory MySqlApiDirectPrototype;
+
+			static MySqlApiDirectFactory()
+			{
+				MySqlApiDirectPrototype = new MySqlApiDirectFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TMySQLAPIDirect).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			public override object CreateInstance()
+			{
+				object result = new TMySQLAPIDirect();
+				return result;
+			}
+			#endregion
+		}
+	}
+
+	[TUnitName("Devart.MyDac.MySqlResultSetUni")]
+	public partial class TMySqlResultSet : IDisposable
+	{
+		/// <summary>
+		/// A root class reference with no FClassParent. Its three overloads mirror the result set
+		/// constructors.
+		/// </summary>
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class MySqlResultSetFactory : Borland.Delphi.DelphiClassRef
+		{
+			public MySqlResultSetFactory()
+			{
+				FInstanceTypeHandle = typeof(TMySqlResultSet).TypeHandle;
+			}
+			#region Class construction/destruction
+			private static MySqlResultSetFactory MySqlResultSetPrototype;
+
+			static MySqlResultSetFactory()
+			{
+				MySqlResultSetPrototype = new MySqlResultSetFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TMySqlResultSet).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			public virtual object CreateInstance(TMySqlSession session)
+			{
+				object result = new TMySqlResultSet(session);
+				return result;
+			}
+
+			/// <summary>
+			/// Passes the field array, count and binds through unchanged; the constructor alone
+			/// decides how they relate.
+			/// </summary>
+			public virtual object CreateInstance(TMySqlSession session, TMySqlFieldInfo[] fields, int fieldCount, TMySqlBinds resultBind)
+			{
+				object result = new TMySqlResultSet(session, fields, fieldCount, resultBind);
+				return result;
+			}
+
+			public virtual object CreateInstance()
+			{
+				object result = new TMySqlResultSet();
+				return result;
+			}
+			#endregion
+		}
+	}
+
+	[TUnitName("Devart.MyDac.MySqlSessionUni")]
+	public partial class TMySqlSession : IDisposable
+	{
+		/// <summary>
+		/// A root class reference for the session type.
+		/// </summary>
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class MySqlSessionFactory : Borland.Delphi.DelphiClassRef
+		{
+			public MySqlSessionFactory()
+			{
+				FInstanceTypeHandle = typeof(TMySqlSession).TypeHandle;
+			}
+			#region Class construction/destruction
+			private static MySqlSessionFactory MySqlSessionPrototype;
+
+			static MySqlSessionFactory()
+			{
+				MySqlSessionPrototype = new MySqlSessionFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TMySqlSession).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			public virtual object CreateInstance()
+			{
+				object result = new TMySqlSession();
+				return result;
+			}
+			#endregion
+		}
+	}
+
+	[TUnitName("Devart.MyDac.MySqlNetUni")]
+	public partial class TMySqlNet : IDisposable
+	{
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class MySqlNetFactory : Borland.Delphi.DelphiClassRef
+		{
+			public MySqlNetFactory()
+			{
+				FInstanceTypeHandle = typeof(TMySqlNet).TypeHandle;
+			}
+			#region Class construction/destruction
+			private static MySqlNetFactory MySqlNetPrototype;
+
+			static MySqlNetFactory()
+			{
+				MySqlNetPrototype = new MySqlNetFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TMySqlNet).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			public virtual object CreateInstance()
+			{
+				object result = new TMySqlNet();
+				return result;
+			}
+			#endregion
+		}
+	}
+
+	[TUnitName("Devart.MyDac.MySqlErrorsUni")]
+	public partial class EMySqlException : Exception
+	{
+		/// <summary>
+		/// A root class reference for the exception. Each overload forwards to the matching
+		/// EMySqlException constructor, so adding a constructor needs a matching overload here to
+		/// be reachable through the factory.
+		/// </summary>
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class MySqlExceptionFactory : Borland.Delphi.DelphiClassRef
+		{
+			public MySqlExceptionFactory()
+			{
+				FInstanceTypeHandle = typeof(EMySqlException).TypeHandle;
+			}
+			#region Class construction/destruction
+			private static MySqlExceptionFactory MySqlExceptionPrototype;
+
+			static MySqlExceptionFactory()
+			{
+				MySqlExceptionPrototype = new MySqlExceptionFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(EMySqlException).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			public virtual object CreateInstance(int ErrorCode)
+			{
+				object result = new EMySqlException(ErrorCode);
+				return result;
+			}
+
+			public virtual object CreateInstance(int ErrorCode, string Msg)
+			{
+				object result = new EMySqlException(ErrorCode, Msg);
+				return result;
+			}
+
+			/// <summary>
+			/// Argument order is ErrorCode, Args, Msg, as the constructor takes it, not the order
+			/// of the two-argument overload.
+			/// </summary>
+			public virtual object CreateInstance(int ErrorCode, object[] Args, string Msg)
+			{
+				object result = new EMySqlException(ErrorCode, Args, Msg);
+				return result;
+			}
+
+			public virtual object CreateInstance()
+			{
+				object result = new EMySqlException();
+				return result;
+			}
+
+			public virtual object CreateInstance(string message)
+			{
+				object result = new EMySqlException(message);
+				return result;
+			}
+
+			public virtual object CreateInstance(string message, Exception innerException)
+			{
+				object result = new EMySqlException(message, innerException);
+				return result;
+			}
+			#endregion
+		}
+	}
+
+	[TUnitName("Devart.MyDac.MySqlSessionUni")]
+	public partial class TSHA1Managed
+	{
+		/// <summary>
+		/// A root class reference for TSHA1Managed.
+		/// </summary>
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class Sha1ManagedFactory : Borland.Delphi.DelphiClassRef
+		{
+			public Sha1ManagedFactory()
+			{
+				FInstanceTypeHandle = typeof(TSHA1Managed).TypeHandle;
+			}
+			#region Class construction/destruction
+			private static Sha1ManagedFactory Sha1ManagedPrototype;
+
+			static Sha1ManagedFactory()
+			{
+				Sha1ManagedPrototype = new Sha1ManagedFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TSHA1Managed).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			public virtual object CreateInstance()
+			{
+				object result = new TSHA1Managed();
+				return result;
+			}
+			#endregion
+		}
+	}
+}
+
+namespace Devart.MyDac
+{
+	[TUnitName("Devart.MyDac.MySqlBindUni")]
+	public partial class TMySqlBinds : System.IDisposable
+	{
+		/// <summary>
+		/// A root class reference for the binds. Len goes to the constructor unchecked.
+		/// </summary>
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class MySqlBindsFactory : Borland.Delphi.DelphiClassRef
+		{
+			public MySqlBindsFactory()
+			{
+				FInstanceTypeHandle = typeof(TMySqlBinds).TypeHandle;
+			}
+			#region Class construction/destruction
+			private static MySqlBindsFactory MySqlBindsPrototype;
+
+			static MySqlBindsFactory()
+			{
+				MySqlBindsPrototype = new MySqlBindsFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TMySqlBinds).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			public virtual object CreateInstance(int Len)
+			{
+				object result = new TMySqlBinds(Len);
+				return result;
+			}
+			#endregion
+		}
+	}
+
+	[TUnitName("Devart.MyDac.MySqlBindUni")]
+	public partial class TMySqlBind
+	{
+		/// <summary>
+		/// A root class reference for a single bind.
+		/// </summary>
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class MySqlBindFactory : Borland.Delphi.DelphiClassRef
+		{
+			public MySqlBindFactory()
+			{
+				FInstanceTypeHandle = typeof(TMySqlBind).TypeHandle;
+			}
+			#region Class construction/destruction
+			private static MySqlBindFactory MySqlBindPrototype;
+
+			static MySqlBindFactory()
+			{
+				MySqlBindPrototype = new MySqlBindFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TMySqlBind).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			public virtual object CreateInstance()
+			{
+				object result = new TMySqlBind();
+				return result;
+			}
+			#endregion
+		}
+	}
+}
+
+namespace Devart.Dac
+{
+	[TUnitName("Devart.Dac.CRVio")]
+	public partial class TCRVioHandler : TCRVio
+	{
+		/// <summary>
+		/// Transport handler factory. It links to TCRVio's prototype, as the HTTP and pipe
+		/// transports do.
+		/// </summary>
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class VioHandlerFactory : TCRVio.TCRVioClass
+		{
+			public VioHandlerFactory()
+			{
+				FInstanceTypeHandle = typeof(TCRVioHandler).TypeHandle;
+				FClassParent = TCRVio.TCRVioClass.VioPrototype;
+			}
+			#region Class construction/destruction
+			private static VioHandlerFactory VioHandlerPrototype;
+
+			static VioHandlerFactory()
+			{
+				VioHandlerPrototype = new VioHandlerFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TCRVioHandler).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			/// <summary>
+			/// The host, port, IO handler and SSL file names go to the constructor unchanged; this
+			/// is not inherited, it is a new virtual.
+			/// </summary>
+			public virtual object CreateInstance(string hostname, int port, TCRIOHandler IOHandler, string SSL_key, string SSL_cert, string SSL_ca)
+			{
+				object result = new TCRVioHandler(hostname, port, IOHandler, SSL_key, SSL_cert, SSL_ca);
+				return result;
+			}
+			#endregion
+		}
+	}
+
+	[TUnitName("Devart.Dac.CRVioHttp")]
+	public partial class TCRVioHttp : TCRVio, IDisposable
+	{
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class VioHttpFactory : TCRVio.TCRVioClass
+		{
+			/// <summary>
+			/// HTTP transport factory. It sits beside the other TCRVio transports in the chain.
+			/// </summary>
+			public VioHttpFactory()
+			{
+				FInstanceTypeHandle = typeof(TCRVioHttp).TypeHandle;
+				FClassParent = TCRVio.TCRVioClass.VioPrototype;
+			}
+			#region Class construction/destruction
+			private static VioHttpFactory VioHttpPrototype;
+
+			static VioHttpFactory()
+			{
+				VioHttpPrototype = new VioHttpFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TCRVioHttp).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			/// <summary>
+			/// hostname is an AnsiString here, while the handler factory takes a string.
+			/// </summary>
+			public virtual object CreateInstance(THttpOptions HttpOptions, Borland.Delphi.AnsiString hostname, int port)
+			{
+				object result = new TCRVioHttp(HttpOptions, hostname, port);
+				return result;
+			}
+			#endregion
+		}
+	}
+
+	[TUnitName("Devart.Dac.CRDataBuffer")]
+	public partial class TDataBuffer : IDisposable
+	{
+		/// <summary>
+		/// A root class reference for the data buffer. ChunkSize goes to the constructor unchanged.
+		/// </summary>
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class DataBufferFactory : Borland.Delphi.DelphiClassRef
+		{
+			public DataBufferFactory()
+			{
+				FInstanceTypeHandle = typeof(TDataBuffer).TypeHandle;
+			}
+			#region Class construction/destruction
+			private static DataBufferFactory DataBufferPrototype;
+
+			static DataBufferFactory()
+			{
+				DataBufferPrototype = new DataBufferFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TDataBuffer).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			public virtual object CreateInstance(int ChunkSize)
+			{
+				object result = new TDataBuffer(ChunkSize);
+				return result;
+			}
+			#endregion
+		}
+	}
+
+	[TUnitName("Devart.Dac.CRBase64")]
+	public partial class TBase64
+	{
+		/// <summary>
+		/// A root class reference for TBase64.
+		/// </summary>
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class Base64Factory : Borland.Delphi.DelphiClassRef
+		{
+			public Base64Factory()
+			{
+				FInstanceTypeHandle = typeof(TBase64).TypeHandle;
+			}
+			#region Class construction/destruction
+			private static Base64Factory Base64Prototype;
+
+			static Base64Factory()
+			{
+				Base64Prototype = new Base64Factory();
+				RuntimeHelpers.RunClassConstructor(typeof(TBase64).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			public virtual object CreateInstance()
+			{
+				object result = new TBase64();
+				return result;
+			}
+			#endregion
+		}
+	}
+
+	[TUnitName("Devart.Dac.CRHttp")]
+	public partial class HttpException : Exception
+	{
+		/// <summary>
+		/// A root class reference for the HTTP exception. Its overloads mirror the standard
+		/// Exception constructors.
+		/// </summary>
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class HttpExceptionFactory : Borland.Delphi.DelphiClassRef
+		{
+			public HttpExceptionFactory()
+			{
+				FInstanceTypeHandle = typeof(HttpException).TypeHandle;
+			}
+			#region Class construction/destruction
+			private static HttpExceptionFactory HttpExceptionPrototype;
+
+			static HttpExceptionFactory()
+			{
+				HttpExceptionPrototype = new HttpExceptionFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(HttpException).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			public virtual object CreateInstance()
+			{
+				object result = new HttpException();
+				return result;
+			}
+
+			public virtual object CreateInstance(string message)
+			{
+				object result = new HttpException(message);
+				return result;
+			}
+
+			public virtual object CreateInstance(string message, Exception innerException)
+			{
+				object result = new HttpException(message, innerException);
+				return result;
+			}
+			#endregion
+		}
+	}
+}
+
+namespace Devart.Dac
+{
+	internal partial class WorkerThread : Borland.Vcl.TThread
+	{
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		protected internal class WorkerThreadFactory : Borland.Vcl.TThread.ThreadFactory
+		{
+			public WorkerThreadFactory()
+			{
+				FInstanceTypeHandle = typeof(WorkerThread).TypeHandle;
+				FClassParent = Borland.Vcl.TThread.ThreadFactory.ThreadPrototype;
+			}
+			#region Class construction/destruction
+			private static WorkerThreadFactory WorkerThreadPrototype;
+
+			static WorkerThreadFactory()
+			{
+				WorkerThreadPrototype = new WorkerThreadFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(WorkerThread).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			/// <summary>
+			/// Overrides the base thread factory's creation, so a class reference to this factory
+			/// builds a WorkerThread with both methods.
+			/// </summary>
+			public override object CreateInstance(TThreadMethod ExecuteMethod, TThreadMethod AbortMethod)
+			{
+				object result = new WorkerThread(ExecuteMethod, AbortMethod);
+				return result;
+			}
+			#endregion
+		}
+	}
+}
+
+namespace Devart.Dac
+{
+	[TUnitName("Devart.Dac.CRVioTcpSSL")]
+	public partial class TCRVioTcpSSL : TCRVioTcp
+	{
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class VioTcpSslFactory : TCRVioTcp.TCRVioTcpClass
+		{
+			/// <summary>
+			/// SSL TCP transport factory. Its parent is the plain TCP transport's prototype, so its
+			/// chain runs through TCRVioTcp, not TCRVio directly.
+			/// </summary>
+			public VioTcpSslFactory()
+			{
+				FInstanceTypeHandle = typeof(TCRVioTcpSSL).TypeHandle;
+				FClassParent = TCRVioTcp.TCRVioTcpClass.VioTcpPrototype;
+			}
+			#region Class construction/destruction
+			private static VioTcpSslFactory VioTcpSslPrototype;
+
+			static VioTcpSslFactory()
+			{
+				VioTcpSslPrototype = new VioTcpSslFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TCRVioTcpSSL).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			/// <summary>
+			/// Every SSL argument is an AnsiString and is passed unchanged, in the constructor's
+			/// order.
+			/// </summary>
+			public virtual object CreateInstance(Borland.Delphi.AnsiString hostname, int port, Borland.Delphi.AnsiString SSL_key, Borland.Delphi.AnsiString SSL_cert, Borland.Delphi.AnsiString SSL_ca, Borland.Delphi.AnsiString SSL_capath, Borland.Delphi.AnsiString SSL_cipher)
+			{
+				object result = new TCRVioTcpSSL(hostname, port, SSL_key, SSL_cert, SSL_ca, SSL_capath, SSL_cipher);
+				return result;
+			}
+			#endregion
+		}
+	}
+}
+
+namespace Devart.MyDac
+{
+	[TUnitName("Devart.MyDac.MySqlVioPipeUni")]
+	public partial class TMySqlVioPipe : TCRVio
+	{
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class VioPipeFactory : TCRVio.TCRVioClass
+		{
+			/// <summary>
+			/// Pipe transport factory. It links to TCRVio's prototype.
+			/// </summary>
+			public VioPipeFactory()
+			{
+				FInstanceTypeHandle = typeof(TMySqlVioPipe).TypeHandle;
+				FClassParent = TCRVio.TCRVioClass.VioPrototype;
+			}
+			#region Class construction/destruction
+			private static VioPipeFactory VioPipePrototype;
+
+			static VioPipeFactory()
+			{
+				VioPipePrototype = new VioPipeFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TMySqlVioPipe).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			/// <summary>
+			/// hostname is a string but unix_socket is an AnsiString, as the constructor takes
+			/// them.
+			/// </summary>
+			public virtual object CreateInstance(string hostname, int port, Borland.Delphi.AnsiString unix_socket)
+			{
+				object result = new TMySqlVioPipe(hostname, port, unix_socket);
+				return result;
+			}
+			#endregion
+		}
+	}
+
+	[TUnitName("Devart.MyDac.MySqlStmtUni")]
+	public partial class TMySqlStmt : IDisposable
+	{
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class MySqlStmtFactory : Borland.Delphi.DelphiClassRef
+		{
+			/// <summary>
+			/// A root class reference for statements. The session goes to the constructor
+			/// unchanged.
+			/// </summary>
+			public MySqlStmtFactory()
+			{
+				FInstanceTypeHandle = typeof(TMySqlStmt).TypeHandle;
+			}
+			#region Class construction/destruction
+			private static MySqlStmtFactory MySqlStmtPrototype;
+
+			static MySqlStmtFactory()
+			{
+				MySqlStmtPrototype = new MySqlStmtFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TMySqlStmt).TypeHandle);
+			}
+			#endregion
+
+			#region Constructors/Destructors
+			public virtual object CreateInstance(TMySqlSession session)
+			{
+				object result = new TMySqlStmt(session);
+				return result;
+			}
+			#endregion
+		}
+	}
+}

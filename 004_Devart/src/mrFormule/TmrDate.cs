@@ -1,0 +1,111 @@
+using System;
+using System.ComponentModel;
+namespace mrFormule
+{
+	[Borland.Delphi.TUnitName("mrFormule")]
+	public partial class TmrDate : TmrFormule
+	{
+		/// <summary>
+		/// A date constant, so it is never null and reads no source field.
+		/// </summary>
+		internal override mrConstante.TChampType GetTypeRetour()
+		{
+			mrConstante.TChampType Result = mrConstante.TChampType.ftmrDate;
+			return Result;
+		}
+		public TmrDate(System.ComponentModel.Component aOwner) : base(aOwner)
+		{
+			FType = TmrTypeFormule.mrDate;
+		}
+		/// <summary>
+		/// The text after any redundant parentheses is read with StrToDate, so the accepted format
+		/// follows the current locale's short date settings.
+		/// </summary>
+		public static TmrDate ClassConstruireFormule(TmrDate.DateFactory Self, System.ComponentModel.Component aOwner, string aTexte)
+		{
+			TmrDate Result = Self.CreateInstance(aOwner) as TmrDate;
+			aTexte = mrFormule.Units.mrFormule.OterParentheseInutile(aTexte);
+			try
+			{
+				Result.FElement = Borland.Vcl.Units.SysUtils.StrToDate(aTexte);
+			}
+			catch(Borland.Delphi.EConvertError)
+			{
+				string tmp = mrResourceString.Units.mrResourceString.rs_ValeurPasDate;
+				object[] tempvar = new object[1];
+				tempvar[0] = aTexte;
+				throw new System.Exception(Borland.Vcl.Units.SysUtils.Format(tmp, tempvar));
+			}
+			return Result;
+		}
+		
+		public override bool IsUtilisePreviousRecord()
+		{
+			bool Result = false;
+			return Result;
+		}
+
+		public override bool IsNull(mrChamp.TmrNoLigne aNoLigne)
+		{
+			bool Result = false;
+			return Result;
+		}
+
+		public override Borland.Delphi.TDateTime ResultatDateTime(mrChamp.TmrNoLigne aNoLigne)
+		{
+			// The stored date is returned unchanged for every row, since nothing depends on the
+			// line number.
+			Borland.Delphi.TDateTime Result = FElement;
+			return Result;
+		}
+		
+		public override void RemplirChampSourceUtilise(mrChamp.TmrChampList aChampList, bool aIsPourTable)
+		{
+		}
+		
+		public override void RemplirToutChampUtilise(mrChamp.TmrChampList aChampList, bool IsDescendDansChampBDD)
+		{
+		}
+		
+		[System.ComponentModel.Browsable(true)]
+		public Borland.Delphi.TDateTime Element
+		{
+			get
+			{
+				Borland.Delphi.TDateTime Result = FElement;
+				return Result;
+			}
+			set
+			{
+				FElement = value;
+			}
+		}
+		
+
+		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+		public class DateFactory : TmrFormule.ClassFactoryBase
+		{
+			public DateFactory() : base()
+			{
+				this.FInstanceTypeHandle = typeof(TmrDate).TypeHandle;
+				this.FClassParent = TmrFormule.ClassFactoryBase.RootInstance;
+			}
+			
+			static DateFactory()
+			{
+				gbk = new TmrDate.DateFactory();
+			}
+			
+			public override object CreateInstance(System.ComponentModel.Component aOwner)
+			{
+				return new TmrDate(aOwner);
+			}
+			
+			public override object CreateInstance()
+			{
+				return new TmrDate();
+			}
+		}
+		public TmrDate() {}
+	}
+}
