@@ -98,7 +98,7 @@ namespace GalroVik.Annexe
 						if (text.Contains(keyValuePair.Key))
 						{
 							flag = true;
-							text = Regex.Replace(text, string.Format("{0}=.*", keyValuePair.Key), "$1=" + keyValuePair.Value);
+							text = Regex.Replace(text, string.Format("({0})=.*", keyValuePair.Key), "$1=" + keyValuePair.Value);
 						}
 						stringBuilder2.AppendLine(text);
 					}

@@ -61,7 +61,7 @@ namespace GalroVik.Annexe
 
 		public void Valider()
 		{
-			Traduction.Initialiser(new CultureInfo(this.ISOCulture));
+			Traduction.ChangerCulture(new CultureInfo(this.ISOCulture));
 		}
 
 		public void EnregistrerCulture()

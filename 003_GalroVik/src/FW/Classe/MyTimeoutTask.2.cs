@@ -50,9 +50,10 @@ namespace GalroVik.FW.Classe
         /// </summary>
         public void Dispose()
         {
-            if (Task_Traitement != null) Task_Traitement.Dispose();
-            if (Task_Timeout != null) Task_Timeout.Dispose();
-            if (Task_TraitementEtTimeout != null) Task_TraitementEtTimeout.Dispose();
+            // Une tache encore en cours (le perdant de la course) ne peut pas etre liberee
+            if (Task_Traitement != null && Task_Traitement.IsCompleted) Task_Traitement.Dispose();
+            if (Task_Timeout != null && Task_Timeout.IsCompleted) Task_Timeout.Dispose();
+            if (Task_TraitementEtTimeout != null && Task_TraitementEtTimeout.IsCompleted) Task_TraitementEtTimeout.Dispose();
         }
     }
 }

@@ -28,15 +28,16 @@ namespace GalroVik.FW.Classe
 
 		public void Dispose()
 		{
-			if (this._TraitementTask != null)
+			// Une tache encore en cours (le perdant de la course) ne peut pas etre liberee
+			if (this._TraitementTask != null && this._TraitementTask.IsCompleted)
 			{
 				this._TraitementTask.Dispose();
 			}
-			if (this._TimeoutTask != null)
+			if (this._TimeoutTask != null && this._TimeoutTask.IsCompleted)
 			{
 				this._TimeoutTask.Dispose();
 			}
-			if (this._WrapperTask != null)
+			if (this._WrapperTask != null && this._WrapperTask.IsCompleted)
 			{
 				this._WrapperTask.Dispose();
 			}

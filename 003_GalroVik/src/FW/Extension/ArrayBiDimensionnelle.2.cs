@@ -5,7 +5,7 @@ namespace GalroVik.FW.Extension
     /// <summary>
     /// Extension de la classe T[array,array] ou T[,] 
     /// </summary>
-    public static class ArrayBiDimensionnelle
+    public static partial class ArrayBiDimensionnelle
     {
         /// <summary>
         /// Permet l'enumeration de T[]

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace GalroVik.FW.Extension
 {
-    public static class ArrayBiDimensionnelle
+    public static partial class ArrayBiDimensionnelle
     {
 
         /// <summary>

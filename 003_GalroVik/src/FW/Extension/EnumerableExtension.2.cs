@@ -7,7 +7,7 @@ namespace GalroVik.FW.Extension
     /// <summary>
     /// Extension de la classe IEnumerable
     /// </summary>
-    public static class EnumerableExtension
+    public static partial class EnumerableExtension
     {
         /// <summary>
         /// Permet de ne traiter que les elements non null dans IEnumerable<T>

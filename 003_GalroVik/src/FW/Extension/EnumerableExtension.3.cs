@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace GalroVik.FW.Extension
 {
-    public static class EnumerableExtension
+    public static partial class EnumerableExtension
     {
         /// <summary>
         /// appelle un action spécifique sur tous les éléments d'une liste ICollection<T>

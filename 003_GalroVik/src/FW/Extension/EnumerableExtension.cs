@@ -7,7 +7,7 @@ namespace GalroVik.FW.Extension
     /// <summary>
     /// Extension des méthodes sur les classes dérivant de IEnumerable
     /// </summary>
-    public static class EnumerableExtension
+    public static partial class EnumerableExtension
     {
         /// <summary>
         /// Exécute une action pour chaque élément d’un <see cref="System.Collections.Generic.IEnumerable"/>.

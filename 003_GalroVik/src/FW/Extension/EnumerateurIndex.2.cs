@@ -1,8 +1,9 @@
 using System.Collections.Generic;
+using GalroVik.FW.Model;
 
 namespace GalroVik.FW.Extension
 {
-    public static class EnumerateurIndex
+    public static partial class EnumerateurIndex
     {
         /// <summary>
         /// Iterateur une collection en retournant le couple (valeur,indice)

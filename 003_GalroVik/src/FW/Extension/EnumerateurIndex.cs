@@ -7,7 +7,7 @@ namespace GalroVik.FW.Extension
     /// <summary>
     /// Permet d'enumerer le contenu des indexs de n'importe quels type de liste
     /// </summary>
-    public static class EnumerateurIndex
+    public static partial class EnumerateurIndex
     {
         /// <summary>
         /// Enumerateur de liste<T> Retourne l'element 
