@@ -12,7 +12,7 @@ using System.Windows;
 
 namespace MyExcelEPPlus.FW.Classe
 {
-    public class MyRangeEPPlus : IMyRange, IDisposable
+    public partial class MyRangeEPPlus : IMyRange, IDisposable
     {
         private readonly MyTableurEPPlus tableur;
         private ExcelRangeBase range;

@@ -76,7 +76,7 @@ namespace MyExcelEPPlus.FW.Classe
 
         public override IMyRange GetCelluleCommentaireEC(Func<string, IReportDeTableur> getCommentaire = null)
         {
-            return new MyRangeEPPlus(this, feuilleActive.Cells[0, 0]);
+            return new MyRangeEPPlus(this, feuilleActive.Cells[1, 1]);
         }
 
         public override void AppliquerMasqueAffichage(IMyRange cellule, int decalageLigne, int decalageColonne, int nbLigne, int nbColonne, string masque)
@@ -128,10 +128,11 @@ namespace MyExcelEPPlus.FW.Classe
         protected override void InterneEcrire(IMyRange cellule, CelluleTableur[,] tableauDeCellule, bool isAvecMasque, 
             bool isAffecterFond, IFormat bordureExterieurLigne, IFormat bordureExterieurColonne, IFormat bordureExterieurIndicateur, IFormat bordureExterieurTotalLigne, IFormat bordureExterieurTotalColonne)
         {
-            // Formats are deduplicated so that each distinct IFormat gets exactly one named style.
+            // Formats are deduplicated so that each distinct IFormat gets exactly one named style;
+            // a cell without format gets no style.
             // Without Distinct, listeTraduction.Add below would throw on the second occurrence of
             // the same format.
-            var listeFormat = tableauDeCellule.Enumerer().Where(x => x != null).Select(x => x.Format).Distinct();
+            var listeFormat = tableauDeCellule.Enumerer().Where(x => x != null && x.Format != null).Select(x => x.Format).Distinct();
             CelluleTableur celtulle;
             int index;
 
@@ -171,31 +172,31 @@ namespace MyExcelEPPlus.FW.Classe
             {
                 for (var j = 1; j < tableauDeCellule.GetLength(1) + 1; j++)
                 {
-                    // The source array is 0-based while EPPlus cells are 1-based. Cell [i, j] of
-                    // the sheet receives element [i - 1, j - 1], so the table is always written
-                    // from A1 of the active sheet.
+                    // The source array is 0-based while EPPlus cells are 1-based. Element
+                    // [i - 1, j - 1] goes i - 1 rows and j - 1 columns from the given cell.
                     celtulle = tableauDeCellule[i - 1, j - 1];
                     if (celtulle != null)
                     {
-                        feuilleActive.Cells[i, j].Value = celtulle.Valeur;
+                        var celluleExcel = feuilleActive.Cells[cellule.Ligne + i - 1, cellule.Colonne + j - 1];
+                        celluleExcel.Value = celtulle.Valeur;
                         if (celtulle.Format != null)
                         {
                             // The named style is applied first. The number format set just below
                             // is applied to the cell on top of that style, so the mask wins over
                             // whatever the style carries.
-                            feuilleActive.Cells[i, j].StyleName = listeTraduction[celtulle.Format];
+                            celluleExcel.StyleName = listeTraduction[celtulle.Format];
                         }
 
                         if (celtulle.Masque != null)
                         {
                             var masque = TraduireMasqueEnEPPlus(celtulle.Masque);
-                            feuilleActive.Cells[i, j].Style.Numberformat.Format = masque;
+                            celluleExcel.Style.Numberformat.Format = masque;
                         }
                         if (celtulle.Alerte != null)
                         {
                             // Conditional formatting is added cell by cell, so one rule is created
                             // for each cell that has an alert.
-                            TraduireEnConditionnelExcel(feuilleActive.Cells[i, j], celtulle.Alerte);
+                            TraduireEnConditionnelExcel(celluleExcel, celtulle.Alerte);
                         }
                     }
                 }
@@ -205,29 +206,6 @@ namespace MyExcelEPPlus.FW.Classe
         private static string TraduireMasqueEnEPPlus(string masque)
         {
             var result = masque;
-            // Masks with no decimals, one decimal or two decimals, with or without a thousands
-            // separator, are widened to ten decimal places. Any other mask passes through
-            // unchanged.
-            if (masque == "0.0")
-            {
-                result = "0.0000000000";
-            }
-            else if (masque == "0.00")
-            {
-                result = "0.0000000000";
-            }
-            else if (masque == "#,##0.0")
-            {
-                result = "#,##0.0000000000";
-            }
-            else if (masque == "#,##0.00")
-            {
-                result = "#,##0.0000000000";
-            }
-            else if (masque == "#,##0")
-            {
-                result = "#,##0.0000000000";
-            }
             // The euro sign is replaced by the currency symbol of the current thread culture, so
             // the saved file depends on the culture of the machine that exports it.
             result = result.Replace("€", CultureInfo.CurrentCulture.NumberFormat.CurrencySymbol);
@@ -284,19 +262,19 @@ namespace MyExcelEPPlus.FW.Classe
 
             // A border colour is set only on sides that have a border. BorderColor must still have
             // a value whenever any side has a border, because .Value throws on null.
-            if (format.BordG != EnumEpaisseurBordure.AUCUNE)
+            if (format.BordG != EnumEpaisseurBordure.Aucune)
             {
                 styleExcel.Border.Left.Color.SetColor(format.BorderColor.Value);
             }
-            if (format.BordD != EnumEpaisseurBordure.AUCUNE)
+            if (format.BordD != EnumEpaisseurBordure.Aucune)
             {
                 styleExcel.Border.Right.Color.SetColor(format.BorderColor.Value);
             }
-            if (format.BordB != EnumEpaisseurBordure.AUCUNE)
+            if (format.BordB != EnumEpaisseurBordure.Aucune)
             {
                 styleExcel.Border.Bottom.Color.SetColor(format.BorderColor.Value);
             }
-            if (format.BordH != EnumEpaisseurBordure.AUCUNE)
+            if (format.BordH != EnumEpaisseurBordure.Aucune)
             {
                 styleExcel.Border.Top.Color.SetColor(format.BorderColor.Value);
             }
@@ -313,12 +291,12 @@ namespace MyExcelEPPlus.FW.Classe
 
 
             // Any other horizontal value maps to General. For vertical alignment, any value other
-            // than BAS or CENTRE maps to Top.
-            styleExcel.HorizontalAlignment = format.Horz == EnumAlignementHorizontal.CENTRE ? EPPlus.Style.ExcelHorizontalAlignment.Center :
-                format.Horz == EnumAlignementHorizontal.DROITE ? EPPlus.Style.ExcelHorizontalAlignment.Right :
-                format.Horz == EnumAlignementHorizontal.GAUCHE ? EPPlus.Style.ExcelHorizontalAlignment.Left : EPPlus.Style.ExcelHorizontalAlignment.General;
-            styleExcel.VerticalAlignment = format.Vert == EnumAlignementVertical.BAS ? EPPlus.Style.ExcelVerticalAlignment.Bottom :
-                format.Vert == EnumAlignementVertical.CENTRE ? EPPlus.Style.ExcelVerticalAlignment.Center : EPPlus.Style.ExcelVerticalAlignment.Top;
+            // than Bas or Centre maps to Top.
+            styleExcel.HorizontalAlignment = format.Horz == EnumAlignementHorizontal.Centre ? EPPlus.Style.ExcelHorizontalAlignment.Center :
+                format.Horz == EnumAlignementHorizontal.Droite ? EPPlus.Style.ExcelHorizontalAlignment.Right :
+                format.Horz == EnumAlignementHorizontal.Gauche ? EPPlus.Style.ExcelHorizontalAlignment.Left : EPPlus.Style.ExcelHorizontalAlignment.General;
+            styleExcel.VerticalAlignment = format.Vert == EnumAlignementVertical.Bas ? EPPlus.Style.ExcelVerticalAlignment.Bottom :
+                format.Vert == EnumAlignementVertical.Centre ? EPPlus.Style.ExcelVerticalAlignment.Center : EPPlus.Style.ExcelVerticalAlignment.Top;
 
             styleExcel.TextRotation = format.Degre.Value;
             styleExcel.WrapText = format.RenvoiL.HasValue && format.RenvoiL.Value;
@@ -342,15 +320,15 @@ namespace MyExcelEPPlus.FW.Classe
         {
             switch (bordure)
             {
-                // FINE maps to Thin, EPAISSE to Medium and TRES_EPAISSE to Double. Any other value
+                // Fine maps to Thin, Moyenne to Medium and Epaisse to Double. Any other value
                 // throws.
-                case EnumEpaisseurBordure.FINE:
+                case EnumEpaisseurBordure.Fine:
                     return EPPlus.Style.ExcelBorderStyle.Thin;
-                case EnumEpaisseurBordure.EPAISSE:
+                case EnumEpaisseurBordure.Moyenne:
                     return EPPlus.Style.ExcelBorderStyle.Medium;
-                case EnumEpaisseurBordure.TRES_EPAISSE:
+                case EnumEpaisseurBordure.Epaisse:
                     return EPPlus.Style.ExcelBorderStyle.Double;
-                case EnumEpaisseurBordure.AUCUNE:
+                case EnumEpaisseurBordure.Aucune:
                     return EPPlus.Style.ExcelBorderStyle.None;
                 default:
                     throw new NotImplementedException("Valeur: {0}");
@@ -363,25 +341,16 @@ namespace MyExcelEPPlus.FW.Classe
             {
                 switch (AlerteAvancedHelper.GetCategorie(alerte.TypeAlerteAvancee))
                 {
-                    case EnumCategorieAlerteAvancee.BARRE_DE_DONNEES:
+                    case EnumCategorieAlerteAvancee.Barre:
                         AjouterBarreDeDonnee(range, alerte);
                         break;
-                    case EnumCategorieAlerteAvancee.COULEUR_DEGRADE:
-                        AjouterCouleurDegrade(range, alerte);
-                        break;
-                    case EnumCategorieAlerteAvancee.ENSEMBLE_D_ICONES:
-                        AjouterEnsembleIcones(range, alerte);
-                        break;
-                    case EnumCategorieAlerteAvancee.TRIE_4_COULEURS:
-                        AjouterTrie4Couleurs(range, alerte);
-                        break;
-                    case EnumCategorieAlerteAvancee.TRIE_TROIS_COULEURS:
+                    case EnumCategorieAlerteAvancee.Nuance3Couleurs:
                         AjouterTrie3Couleurs(range, alerte);
                         break;
-                    case EnumCategorieAlerteAvancee.TRIE_DEUX_COULEURS:
+                    case EnumCategorieAlerteAvancee.Nuance2Couleurs:
                         AjouterTrie2Couleurs(range, alerte);
                         break;
-                    case EnumCategorieAlerteAvancee.TRIE_GRADUATION_VERT_JAUNE_ROUGE:
+                    case EnumCategorieAlerteAvancee.Icone:
                         AjouterGraduationVertJauneRouge(range, alerte);
                         break;
                     default:
@@ -390,7 +359,7 @@ namespace MyExcelEPPlus.FW.Classe
             }
             // Advanced and classic alerts are not exclusive. Both can add rules to the same cell.
             // Alerte1 is added whenever the alert is active, while Alerte2 and Alerte3 are added
-            // only when their own flag is set.
+            // only when their own flag is set (Alerte3 is null when there is no third alert).
             if (alerte.IsAlerte)
             {
                 TraduireEnConditionnelExcel(alerte.Alerte1, range);
@@ -398,7 +367,7 @@ namespace MyExcelEPPlus.FW.Classe
                 {
                     TraduireEnConditionnelExcel(alerte.Alerte2, range);
                 }
-                if (alerte.Alerte3.IsAlerte)
+                if (alerte.Alerte3 != null && alerte.Alerte3.IsAlerte)
                 {
                     TraduireEnConditionnelExcel(alerte.Alerte3, range);
                 }
@@ -449,38 +418,38 @@ namespace MyExcelEPPlus.FW.Classe
             }
             switch (alerte.OperateurTableur)
             {
-                case EnumOperateurTableur.EST_EGAL_A:
+                case EnumOperateurTableur.EgalA:
                     // Every rule targets the address of the given range on the active sheet. The
                     // range must therefore belong to feuilleActive.
                     var egal = feuilleActive.ConditionalFormatting.AddEqual(new EPPlus.ExcelAddress(range.Address));
                     egal.Formula = valeur1;
                     return egal;
-                case EnumOperateurTableur.EST_DIFFERENT_DE:
+                case EnumOperateurTableur.DifferentDe:
                     var different = feuilleActive.ConditionalFormatting.AddNotEqual(new EPPlus.ExcelAddress(range.Address));
                     different.Formula = valeur1;
                     return different;
-                case EnumOperateurTableur.EST_SUPERIEURE_A:
+                case EnumOperateurTableur.SuperieurA:
                     var superieur = feuilleActive.ConditionalFormatting.AddGreaterThan(new EPPlus.ExcelAddress(range.Address));
                     superieur.Formula = valeur1;
                     return superieur;
-                case EnumOperateurTableur.EST_SUPERIEURE_OU_EGALE_A:
+                case EnumOperateurTableur.SuperieurOuEgalA:
                     var superieurOuEgal = feuilleActive.ConditionalFormatting.AddGreaterThanOrEqual(new EPPlus.ExcelAddress(range.Address));
                     superieurOuEgal.Formula = valeur1;
                     return superieurOuEgal;
-                case EnumOperateurTableur.EST_INFERIEURE_A:
+                case EnumOperateurTableur.InferieurA:
                     var inferieur = feuilleActive.ConditionalFormatting.AddLessThan(new EPPlus.ExcelAddress(range.Address));
                     inferieur.Formula = valeur1;
                     return inferieur;
-                case EnumOperateurTableur.EST_INFERIEURE_OU_EGALE_A:
+                case EnumOperateurTableur.InferieurOuEgalA:
                     var inferieurOuEgal = feuilleActive.ConditionalFormatting.AddLessThanOrEqual(new EPPlus.ExcelAddress(range.Address));
                     inferieurOuEgal.Formula = valeur1;
                     return inferieurOuEgal;
-                case EnumOperateurTableur.EST_ENTRE:
+                case EnumOperateurTableur.ComprisEntre:
                     var entre = feuilleActive.ConditionalFormatting.AddBetween(new EPPlus.ExcelAddress(range.Address));
                     entre.Formula = valeur1;
                     entre.Formula2 = valeur2;
                     return entre;
-                case EnumOperateurTableur.EST_NON_ENTRE:
+                case EnumOperateurTableur.NonComprisEntre:
                     var nonEntre = feuilleActive.ConditionalFormatting.AddNotBetween(new EPPlus.ExcelAddress(range.Address));
                     nonEntre.Formula = valeur1;
                     nonEntre.Formula2 = valeur2;
@@ -545,13 +514,13 @@ namespace MyExcelEPPlus.FW.Classe
         {
             switch (alerte)
             {
-                case EnumAlerteAvanced.GRAPHIQUE_EN_POURCENTAGE:
+                case EnumAlerteAvanced.Icone8:
                     return OfficeOpenXml.ConditionalFormatting.eExcelconditionalFormatting5IconsSetType.Quarters;
-                case EnumAlerteAvanced.INDICATEUR_STANDARD:
+                case EnumAlerteAvanced.Icone9:
                     return OfficeOpenXml.ConditionalFormatting.eExcelconditionalFormatting5IconsSetType.ArrowsGray;
-                case EnumAlerteAvanced.GRAPHIQUE_DIRECTIONNEL:
+                case EnumAlerteAvanced.Icone16:
                     return OfficeOpenXml.ConditionalFormatting.eExcelconditionalFormatting5IconsSetType.Arrows;
-                case EnumAlerteAvanced.GRAPHIQUE_INDICATEUR:
+                case EnumAlerteAvanced.Icone17:
                     return OfficeOpenXml.ConditionalFormatting.eExcelconditionalFormatting5IconsSetType.Arrows;
                 default:
                     throw new Exception("Valeur inconnue d'EnumAlerteAvanced pour le tableur");
@@ -562,15 +531,15 @@ namespace MyExcelEPPlus.FW.Classe
         {
             switch (alerte)
             {
-                case EnumAlerteAvanced.FLECHES_GRISES_3_FORMES:
+                case EnumAlerteAvanced.Icone5:
                     return OfficeOpenXml.ConditionalFormatting.eExcelconditionalFormatting4IconsSetType.ArrowsGray;
-                case EnumAlerteAvanced.FORMES_4_VALEURS_NOIRE_GRISE_OMBRE:
+                case EnumAlerteAvanced.Icone6:
                     return OfficeOpenXml.ConditionalFormatting.eExcelconditionalFormatting4IconsSetType.RedToBlack;
-                case EnumAlerteAvanced.FORMES_4_VALEURS_ROUGE_JAUNE_COULEURS:
+                case EnumAlerteAvanced.Icone7:
                     return OfficeOpenXml.ConditionalFormatting.eExcelconditionalFormatting4IconsSetType.Arrows;
-                case EnumAlerteAvanced.RONDS_4_COULEURS:
+                case EnumAlerteAvanced.Icone14:
                     return OfficeOpenXml.ConditionalFormatting.eExcelconditionalFormatting4IconsSetType.TrafficLights;
-                case EnumAlerteAvanced.RONDS_ROUGE_JAUNE_COULEURS:
+                case EnumAlerteAvanced.Icone15:
                     return OfficeOpenXml.ConditionalFormatting.eExcelconditionalFormatting4IconsSetType.Rating;
                 default:
                     throw new Exception("Valeur inconnue d'EnumAlerteAvanced pour le tableur");
@@ -581,21 +550,21 @@ namespace MyExcelEPPlus.FW.Classe
         {
             switch (alerte)
             {
-                case EnumAlerteAvanced.BALLONS_REMPLI_EN_COULEUR:
+                case EnumAlerteAvanced.Icone1:
                     return OfficeOpenXml.ConditionalFormatting.eExcelconditionalFormatting3IconsSetType.TrafficLights1;
-                case EnumAlerteAvanced.BALLONS_REMPLI_SELON_NOIRE_CERCLE:
+                case EnumAlerteAvanced.Icone2:
                     return OfficeOpenXml.ConditionalFormatting.eExcelconditionalFormatting3IconsSetType.TrafficLights2;
-                case EnumAlerteAvanced.FLECHES_COULEURS:
+                case EnumAlerteAvanced.Icone3:
                     return OfficeOpenXml.ConditionalFormatting.eExcelconditionalFormatting3IconsSetType.Arrows;
-                case EnumAlerteAvanced.FORME_3_VALEURS_ORANGE_VERT_COULEURS:
+                case EnumAlerteAvanced.Icone4:
                     return OfficeOpenXml.ConditionalFormatting.eExcelconditionalFormatting3IconsSetType.Signs;
-                case EnumAlerteAvanced.FORMES_3_VALEURS_NOIRE_GRISE_OMBREE:
+                case EnumAlerteAvanced.Icone10:
                     return OfficeOpenXml.ConditionalFormatting.eExcelconditionalFormatting3IconsSetType.ArrowsGray;
-                case EnumAlerteAvanced.FORMES_3_VALEURS_ROUGE_JAUNE_VERTE:
+                case EnumAlerteAvanced.Icone11:
                     return OfficeOpenXml.ConditionalFormatting.eExcelconditionalFormatting3IconsSetType.Flags;
-                case EnumAlerteAvanced.RONDS_3_COULEURS:
+                case EnumAlerteAvanced.Icone12:
                     return OfficeOpenXml.ConditionalFormatting.eExcelconditionalFormatting3IconsSetType.Symbols;
-                case EnumAlerteAvanced.RONDS_ROUGE_JAUNE_VERT:
+                case EnumAlerteAvanced.Icone13:
                     return OfficeOpenXml.ConditionalFormatting.eExcelconditionalFormatting3IconsSetType.Symbols2;
                 default:
                     throw new Exception("Valeur inconnue d'EnumAlerteAvanced pour le tableur");
@@ -632,9 +601,9 @@ namespace MyExcelEPPlus.FW.Classe
 
         public override bool GetIsExcel2010OuSuperieur()
         {
-            // The package version property is read as a number. Only a value that parses as 14 or
+            // The application version property (AppVersion) is read as a number. Only a value that parses as 14 or
             // more counts as 2010 or later. A missing or non-numeric value gives false.
-            if (double.TryParse(package.Package.PackageProperties.Version, out var result) &&
+            if (double.TryParse(package.Workbook.Properties.AppVersion, out var result) &&
                 result >= 14)
             {
                 return true;

@@ -6,25 +6,6 @@ namespace MyTableur.FW.Classe
     public partial class TableauBiDimension<T> : IEnumerable<T>
     {
         /// <summary>
-        /// Yields row by row: every cell of row x (all y) before moving to row x+1.
-        /// </summary>
-        public IEnumerator<T> GetEnumerator()
-        {
-            for (int i = 0; i < CountX; i++)
-            {
-                for (int j = 0; j < CountY; j++)
-                {
-                    yield return _tableau[i, j];
-                }
-            }
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
-        }
-
-        /// <summary>
         /// Enumerates the cells at first index x, across all second indices; x past CountX throws
         /// on first read.
         /// </summary>
@@ -32,7 +13,7 @@ namespace MyTableur.FW.Classe
         {
             for (int j = 0; j < CountY; j++)
             {
-                yield return _tableau[x, j];
+                yield return valeurs[x, j];
             }
         }
 
@@ -40,7 +21,7 @@ namespace MyTableur.FW.Classe
         {
             for (int i = 0; i < CountX; i++)
             {
-                yield return _tableau[i, y];
+                yield return valeurs[i, y];
             }
         }
     }

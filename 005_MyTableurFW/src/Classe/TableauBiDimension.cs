@@ -7,7 +7,7 @@ namespace MyTableur.FW.Classe
     /// Fixed-size grid of CountX by CountY values; the size is set once in the constructor and
     /// never changes.
     /// </summary>
-    public class TableauBiDimension<T> : IEnumerable<T>
+    public partial class TableauBiDimension<T> : IEnumerable<T>
     {
         private T[,] valeurs;
 

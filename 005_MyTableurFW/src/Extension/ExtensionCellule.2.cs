@@ -1,13 +1,12 @@
 using MyTableur.FW.Classe;
-using MyTableur.FW.Tableur;
 using System;
 using System.Collections.Generic;
 
 namespace MyTableur.FW.Extension
 {
-    public static class ExtensionCellule
+    public static partial class ExtensionCellule
     {
-        public static Object PossessionvaleurSeul(this Cellule tableau, string value1, string value2)
+        public static Object PossessionvaleurSeul(this CelluleTableur tableau, string value1, string value2)
         {
             // Only the text after the first dot is used, as a '|'-separated list of property
             // names.

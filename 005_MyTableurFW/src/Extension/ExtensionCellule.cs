@@ -8,7 +8,7 @@ namespace MyTableur.FW.Extension
     /// <summary>
     /// Extension concernant les cellules d'un tableur
     /// </summary>
-    public static class ExtensionCellule
+    public static partial class ExtensionCellule
     {
         /// <summary>
         /// Keeps the grid shape and takes Item1 of each tuple; a null tuple entry throws.
