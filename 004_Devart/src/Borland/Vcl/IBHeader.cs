@@ -4,7 +4,7 @@ namespace Borland.Vcl {
     using Borland.Vcl.Units;
 
     [Borland.Delphi.TUnitNameAttribute("Borland.Vcl.IB")]
-    public class EIBClientError : EIBError {
+    public partial class EIBClientError : EIBError {
         /// <summary>
         /// Forces the class constructor of Borland.Vcl.Units.IB to run before this type is first
         /// used, so that unit's initialization has always happened when this error is raised. The
@@ -42,7 +42,7 @@ namespace Borland.Vcl {
         }
     }
     [Borland.Delphi.TUnitNameAttribute("Borland.Vcl.IB")]
-    public class EIBInterBaseError : EIBError {
+    public partial class EIBInterBaseError : EIBError {
         /// <summary>
         /// Runs the IB unit's initialization first, as in EIBClientError.
         /// </summary>
@@ -70,7 +70,7 @@ namespace Borland.Vcl {
         }
     }
     [Borland.Delphi.TUnitNameAttribute("Borland.Vcl.IB")]
-    public class EIBInterBaseRoleError : EIBError {
+    public partial class EIBInterBaseRoleError : EIBError {
         /// <summary>
         /// Runs the IB unit's initialization first, as in EIBClientError.
         /// </summary>

@@ -125,5 +125,8 @@ namespace Borland.Vcl
 		public void  Dispatch(ref object  Message)  {
 			TObjectHelper.Dispatch(this, ref Message);
 		}
+		public class PlaceholderHelperFactory : DelphiClassRef {
+			public PlaceholderHelperFactory() { FInstanceTypeHandle = typeof(PlaceholderHelper).TypeHandle; }
+		}
 	}
 }
