@@ -2297,16 +2297,19 @@ namespace Borland.Vcl
     public delegate void TThreadMethod();
 
     /// <summary>
-    /// Delphi TThread over System.Threading.Thread: Execute runs on its own thread. A thread created
-    /// not suspended starts in this constructor, before a derived constructor's body runs.
+    /// Delphi TThread over System.Threading.Thread: Execute runs on its own thread. As in Delphi, a
+    /// thread created not suspended starts in AfterConstruction, once the most derived constructor
+    /// has run: that constructor calls AfterConstruction at its end, and the class references'
+    /// CreateInstance call it on what they create (a second call does nothing).
     /// </summary>
     public class TThread : IDisposable
     {
         private static readonly object FSyncLock = new object();
         private readonly Thread FThread;
-        private readonly ManualResetEvent FStarted = new ManualResetEvent(false);
         private volatile bool FTerminated;
         private bool FSuspended;
+        private bool FCreateSuspended;
+        private bool FConstructed;
         private bool FFinished;
         private bool FFreeOnTerminate;
         private int FReturnValue;
@@ -2318,11 +2321,27 @@ namespace Borland.Vcl
         {
             FThread = new Thread(Run);
             FThread.IsBackground = true;
-            FSuspended = CreateSuspended;
-            if (!CreateSuspended) FThread.Start();
+            FSuspended = true;
+            FCreateSuspended = CreateSuspended;
         }
 
-        public TThread() : this(false) { }
+        /// <summary>What the constructor of a derived class that declares none reaches: it starts at once.</summary>
+        public TThread() : this(false) { AfterConstruction(); }
+
+        /// <summary>Starts a thread created not suspended; called once the object is fully constructed.</summary>
+        public virtual void AfterConstruction()
+        {
+            if (FConstructed) return;
+            FConstructed = true;
+            if (!FCreateSuspended) Resume();
+        }
+
+        /// <summary>What a class reference created: AfterConstruction is called on a thread.</summary>
+        internal static object Constructed(object Instance)
+        {
+            if (Instance is TThread) ((TThread)Instance).AfterConstruction();
+            return Instance;
+        }
 
         private void Run()
         {
@@ -2419,7 +2438,8 @@ namespace Borland.Vcl
 
             public ThreadClassRef() { FInstanceTypeHandle = typeof(TThread).TypeHandle; }
 
-            public virtual object CreateInstance(TStrings List, string Keywords) { return CreateOf(List, Keywords); }
+            public virtual object CreateInstance(TStrings List, string Keywords) { return Constructed(CreateOf(List, Keywords)); }
+            public override object CreateInstance(bool CreateSuspended = false) { return Constructed(CreateOf(CreateSuspended)); }
         }
 
         [System.Runtime.InteropServices.ComVisible(false)]
@@ -2438,7 +2458,7 @@ namespace Borland.Vcl
             public static ThreadFactory ThreadPrototype;
             static ThreadFactory() { ThreadPrototype = new ThreadFactory(); }
             public ThreadFactory() { FInstanceTypeHandle = typeof(TThread).TypeHandle; }
-            public virtual object CreateInstance(TThreadMethod ExecuteMethod, TThreadMethod AbortMethod) { return CreateOf(ExecuteMethod, AbortMethod); }
+            public virtual object CreateInstance(TThreadMethod ExecuteMethod, TThreadMethod AbortMethod) { return Constructed(CreateOf(ExecuteMethod, AbortMethod)); }
         }
 
         [System.Runtime.InteropServices.ComVisible(false)]

@@ -53,7 +53,7 @@ namespace Borland.Vcl.Units
 
         public static ushort DaysInAYear(ushort Year) { return (ushort)(SysUtils.IsLeapYear(Year) ? 366 : 365); }
         public static ushort DaysInYear(TDateTime D) { return DaysInAYear(YearOf(D)); }
-        public static ushort DaysInAMonth(ushort Year, ushort Month) { return (ushort)DateTime.DaysInMonth(Year, Month); }
+        private static ushort DaysInAMonth(ushort Year, ushort Month) { return (ushort)DateTime.DaysInMonth(Year, Month); }
         public static ushort DaysInMonth(TDateTime D) { return DaysInAMonth(YearOf(D), MonthOf(D)); }
 
         public static ushort MinuteOfTheDay(TDateTime D) { return (ushort)(HourOf(D) * 60 + MinuteOf(D)); }

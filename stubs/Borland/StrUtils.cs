@@ -65,12 +65,6 @@ namespace Borland.Vcl.Units
             return SysUtils.StringReplace(AText, AFromText, AToText, TReplaceFlags.rfReplaceAll);
         }
 
-        /// <summary>Every occurrence of AFromText replaced, case-insensitive.</summary>
-        public static string ReplaceText(string AText, string AFromText, string AToText)
-        {
-            return SysUtils.StringReplace(AText, AFromText, AToText, TReplaceFlags.rfReplaceAll | TReplaceFlags.rfIgnoreCase);
-        }
-
         public static string DupeString(string AText, int ACount)
         {
             if (string.IsNullOrEmpty(AText) || ACount <= 0) return "";

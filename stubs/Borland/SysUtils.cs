@@ -81,8 +81,7 @@ namespace Borland.Vcl
         public long Size;
         public int Attr;
         public string Name;
-        public int ExcludeAttr;
-        public string FindData;
+        internal int ExcludeAttr;
         internal string[] FEntries;
         internal int FIndex;
         internal int FAttr;
@@ -167,25 +166,21 @@ namespace Borland.Vcl.Units
         // ---------------------------------------------------------------- constants
 
         public const int faReadOnly = 0x01;
-        public const int faHidden = 0x02;
-        public const int faSysFile = 0x04;
-        public const int faVolumeID = 0x08;
+        internal const int faHidden = 0x02;
+        internal const int faSysFile = 0x04;
+        internal const int faVolumeID = 0x08;
         public const int faDirectory = 0x10;
         public const int faArchive = 0x20;
         public const int faAnyFile = 0x3F;
 
         public const int fmOpenRead = 0x0000;
-        public const int fmOpenWrite = 0x0001;
-        public const int fmOpenReadWrite = 0x0002;
         public const int fmShareDenyWrite = 0x0020;
         public const int fmShareDenyNone = 0x0040;
 
-        public const int HoursPerDay = 24;
-        public const int MinsPerDay = 24 * 60;
-        public const int SecsPerDay = MinsPerDay * 60;
+        public const int SecsPerDay = 24 * 60 * 60;
         public const int MSecsPerDay = SecsPerDay * 1000;
         /// <summary>Days between 0001-01-01 (TTimeStamp day 1 being that day) and 1899-12-30.</summary>
-        public const int DateDelta = 693594;
+        private const int DateDelta = 693594;
 
         public static readonly char PathDelim = Path.DirectorySeparatorChar;
         public static readonly char DriveDelim = ':';
@@ -413,7 +408,6 @@ namespace Borland.Vcl.Units
 
         public static int AnsiCompareText(string S1, string S2) { return string.Compare(S1 ?? "", S2 ?? "", StringComparison.CurrentCultureIgnoreCase); }
         public static int AnsiCompareStr(string S1, string S2) { return string.Compare(S1 ?? "", S2 ?? "", StringComparison.CurrentCulture); }
-        public static bool AnsiSameText(string S1, string S2) { return AnsiCompareText(S1, S2) == 0; }
         public static int WideCompareText(string S1, string S2) { return AnsiCompareText(S1, S2); }
         public static bool WideSameText(string S1, string S2) { return AnsiCompareText(S1, S2) == 0; }
 
@@ -611,9 +605,16 @@ namespace Borland.Vcl.Units
         private static bool ParseFloat(string S, string DecSep, out double Value)
         {
             Value = 0;
-            if (S == null) return false;
+            string n = NormalizeNumber(S, DecSep);
+            return n != null && double.TryParse(n, NumberStyles.Float, CultureInfo.InvariantCulture, out Value) && !double.IsInfinity(Value);
+        }
+
+        /// <summary>S in invariant notation when it is a Delphi float literal with DecSep, else null.</summary>
+        private static string NormalizeNumber(string S, string DecSep)
+        {
+            if (S == null) return null;
             string s = S.Trim();
-            if (s.Length == 0) return false;
+            if (s.Length == 0) return null;
             char dec = string.IsNullOrEmpty(DecSep) ? '.' : DecSep[0];
             StringBuilder sb = new StringBuilder(s.Length);
             int i = 0;
@@ -626,7 +627,7 @@ namespace Borland.Vcl.Units
                 i++;
                 while (i < s.Length && char.IsDigit(s[i])) { sb.Append(s[i++]); digits++; }
             }
-            if (digits == 0) return false;
+            if (digits == 0) return null;
             if (i < s.Length && (s[i] == 'e' || s[i] == 'E'))
             {
                 sb.Append('E');
@@ -634,10 +635,9 @@ namespace Borland.Vcl.Units
                 if (i < s.Length && (s[i] == '+' || s[i] == '-')) sb.Append(s[i++]);
                 int ed = 0;
                 while (i < s.Length && char.IsDigit(s[i])) { sb.Append(s[i++]); ed++; }
-                if (ed == 0) return false;
+                if (ed == 0) return null;
             }
-            if (i != s.Length) return false;
-            return double.TryParse(sb.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out Value) && !double.IsInfinity(Value);
+            return i == s.Length ? sb.ToString() : null;
         }
 
         public static double StrToFloat(string S)
@@ -722,8 +722,14 @@ namespace Borland.Vcl.Units
                 }
                 ip = g.ToString();
             }
-            bool neg = V < 0 && (ip.Trim('0', ',', '.', ' ').Length > 0 || fp.Trim('0').Length > 0);
+            bool neg = V < 0 && HasNonZeroDigit(ip + fp);
             return (neg ? "-" : "") + ip + (fp.Length > 0 ? DecSep + fp : "");
+        }
+
+        private static bool HasNonZeroDigit(string S)
+        {
+            foreach (char c in S) if (c >= '1' && c <= '9') return true;
+            return false;
         }
 
         /// <summary>Scientific notation: one digit, Precision-1 decimals, E, sign and three exponent digits.</summary>
@@ -744,19 +750,35 @@ namespace Borland.Vcl.Units
 
         // ---------------------------------------------------------------- currency
 
-        public static string CurrToStr(Currency Value) { return FormatGeneral(Value.ToDouble(), 19, DecimalSeparator); }
+        /// <summary>The value with as many decimals as it needs (at most four).</summary>
+        public static string CurrToStr(Currency Value)
+        {
+            string s = Value.ToDecimal().ToString("0.####", CultureInfo.InvariantCulture);
+            return s.Replace(".", DecimalSeparator);
+        }
+
+        private static bool TryStrToCurr(string S, out Currency Value)
+        {
+            Value = default(Currency);
+            string n = NormalizeNumber(S, DecimalSeparator);
+            decimal d;
+            if (n == null || !decimal.TryParse(n, NumberStyles.Float, CultureInfo.InvariantCulture, out d)) return false;
+            if (d > 922337203685477.5807m || d < -922337203685477.5808m) return false;
+            Value = new Currency(d);
+            return true;
+        }
 
         public static Currency StrToCurr(string S)
         {
-            double v;
-            if (!TryStrToFloat(S, out v)) throw new EConvertError(string.Format("'{0}' is not a valid floating point value", S));
-            return new Currency((decimal)v);
+            Currency v;
+            if (!TryStrToCurr(S, out v)) throw new EConvertError(string.Format("'{0}' is not a valid floating point value", S));
+            return v;
         }
 
         public static Currency StrToCurrDef(string S, Currency Default)
         {
-            double v;
-            return TryStrToFloat(S, out v) ? new Currency((decimal)v) : Default;
+            Currency v;
+            return TryStrToCurr(S, out v) ? v : Default;
         }
 
         // ---------------------------------------------------------------- Format
@@ -806,7 +828,7 @@ namespace Borland.Vcl.Units
                 char type = char.ToLowerInvariant(AFormat[i]);
                 i++;
                 if (argIndex >= Args.Length) throw FormatError(AFormat);
-                object arg = Args[argIndex++];
+                object arg = Borland.Vcl.Units.Variants.Unwrap(Args[argIndex++]);
                 string s = FormatArg(type, arg, prec, FS, AFormat);
                 if (width > s.Length) s = left ? s.PadRight(width) : s.PadLeft(width);
                 sb.Append(s);
@@ -921,7 +943,7 @@ namespace Borland.Vcl.Units
         {
             string num = FormatFixed(global::System.Math.Abs(V), Decimals, FS.DecimalSeparator ?? ".", FS.ThousandSeparator);
             string cur = FS.CurrencyString ?? "";
-            if (V >= 0 || num.Trim('0', ',', '.', ' ').Length == 0)
+            if (V >= 0 || !HasNonZeroDigit(num))
             {
                 switch (FS.CurrencyFormat)
                 {
@@ -944,7 +966,7 @@ namespace Borland.Vcl.Units
         public static TDateTime MinDateTime() { return new TDateTime(-693593.0); }
         public static int CurrentYear() { return DateTime.Now.Year; }
 
-        public static bool IsLeapYear(int Year) { return Year % 4 == 0 && (Year % 100 != 0 || Year % 400 == 0); }
+        internal static bool IsLeapYear(int Year) { return Year % 4 == 0 && (Year % 100 != 0 || Year % 400 == 0); }
 
         public static bool TryEncodeDate(int Year, int Month, int Day, out TDateTime Result)
         {
@@ -1395,7 +1417,6 @@ namespace Borland.Vcl.Units
         }
 
         public static bool FileExists(string FileName) { return !string.IsNullOrEmpty(FileName) && File.Exists(NativePath(FileName)); }
-        public static bool DirectoryExists(string Directory) { return !string.IsNullOrEmpty(Directory) && System.IO.Directory.Exists(NativePath(Directory)); }
 
         public static bool DeleteFile(string FileName)
         {
@@ -1448,24 +1469,10 @@ namespace Borland.Vcl.Units
             return i < 0 ? "" : FileName.Substring(0, i + 1);
         }
 
-        public static string ExtractFileDir(string FileName)
-        {
-            int i = LastPathDelim(FileName);
-            if (i > 0 && (FileName[i] == '\\' || FileName[i] == '/') && LastPathDelim(FileName.Substring(0, i)) != i - 1 && FileName[i - 1] != ':') return FileName.Substring(0, i);
-            return i < 0 ? "" : FileName.Substring(0, i + 1);
-        }
-
         public static string ExtractFileName(string FileName)
         {
             if (FileName == null) return "";
             return FileName.Substring(LastPathDelim(FileName) + 1);
-        }
-
-        public static string ExtractFileExt(string FileName)
-        {
-            if (FileName == null) return "";
-            int i = FileName.LastIndexOfAny(new char[] { '.', '\\', '/', ':' });
-            return i >= 0 && FileName[i] == '.' ? FileName.Substring(i) : "";
         }
 
         public static string ExpandFileName(string FileName)
@@ -1481,6 +1488,12 @@ namespace Borland.Vcl.Units
             S = S ?? "";
             if (S.Length > 0 && (S[S.Length - 1] == '\\' || S[S.Length - 1] == '/')) return S;
             return S + PathDelim;
+        }
+
+        public static string ExcludeTrailingPathDelimiter(string S)
+        {
+            S = S ?? "";
+            return S.Length > 0 && (S[S.Length - 1] == '\\' || S[S.Length - 1] == '/') ? S.Substring(0, S.Length - 1) : S;
         }
 
         public static string GetEnvironmentVariable(string Name) { return Environment.GetEnvironmentVariable(Name) ?? ""; }
@@ -1502,13 +1515,6 @@ namespace Borland.Vcl.Units
             catch (DirectoryNotFoundException) { return 3; }
             catch (UnauthorizedAccessException) { return 5; }
             catch (IOException) { return 32; }
-        }
-
-        public static int FileGetAttr(string FileName)
-        {
-            string p = NativePath(FileName);
-            if (!File.Exists(p) && !System.IO.Directory.Exists(p)) return -1;
-            return AttrOf(File.GetAttributes(p));
         }
 
         private static int AttrOf(FileAttributes a)

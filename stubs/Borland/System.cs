@@ -413,7 +413,7 @@ namespace Borland.Delphi
     {
         public long FValue; // the value times 10000
 
-        public static Currency FromScaled(long Scaled) { Currency c; c.FValue = Scaled; return c; }
+        internal static Currency FromScaled(long Scaled) { Currency c; c.FValue = Scaled; return c; }
 
         public Currency(decimal Value) { FValue = (long)decimal.Round(Value * 10000m, MidpointRounding.ToEven); }
         public Currency(double Value) { FValue = (long)Math.Round(Value * 10000.0, MidpointRounding.ToEven); }
@@ -908,7 +908,7 @@ namespace Borland.Delphi.Units
         }
 
         /// <summary>Runs the registered unit finalizations, last registered first, once each.</summary>
-        public static void RunFinalizers()
+        internal static void RunFinalizers()
         {
             while (true)
             {

@@ -123,6 +123,7 @@ namespace Borland.Vcl
     {
         /// <summary>A Variant read as the type its target needs (the Variant converts implicitly).</summary>
         public static Variant op_Implicit(object Value) { return new Variant(Value); }
+        public static Variant op_Implicit(Variant Value) { return Value; }
 
         public static object op_Implicit(bool Value) { return Value; }
         public static object op_Implicit(string Value) { return Value; }
@@ -162,6 +163,7 @@ namespace Borland.Vcl
     public static class OleVariantHelper
     {
         public static Variant op_Implicit(object Value) { return new Variant(Value); }
+        public static Variant op_Implicit(Variant Value) { return Value; }
         public static object op_Implicit(string Value) { return Value; }
         public static object op_Implicit(int Value) { return Value; }
         public static object op_Implicit(bool Value) { return Value; }
@@ -191,17 +193,8 @@ namespace Borland.Vcl.Units
         public const int varDouble = VarTypes.varDouble;
         public const int varCurrency = VarTypes.varCurrency;
         public const int varDate = VarTypes.varDate;
-        public const int varOleStr = VarTypes.varOleStr;
-        public const int varBoolean = VarTypes.varBoolean;
-        public const int varVariant = VarTypes.varVariant;
-        public const int varShortInt = VarTypes.varShortInt;
         public const int varByte = VarTypes.varByte;
         public const int varWord = VarTypes.varWord;
-        public const int varLongWord = VarTypes.varLongWord;
-        public const int varInt64 = VarTypes.varInt64;
-        public const int varString = VarTypes.varString;
-        public const int varArray = VarTypes.varArray;
-        public const int varTypeMask = VarTypes.varTypeMask;
 
         /// <summary>The value a Variant wrapper holds, or V itself.</summary>
         internal static object Unwrap(object V)
@@ -214,20 +207,20 @@ namespace Borland.Vcl.Units
 
         private static int ElementVarType(Type T)
         {
-            if (T == typeof(object)) return varVariant;
+            if (T == typeof(object)) return VarTypes.varVariant;
             if (T == typeof(short)) return varSmallint;
             if (T == typeof(int)) return varInteger;
             if (T == typeof(float)) return varSingle;
             if (T == typeof(double)) return varDouble;
             if (T == typeof(decimal) || T == typeof(Currency)) return varCurrency;
             if (T == typeof(DateTime) || T == typeof(TDateTime)) return varDate;
-            if (T == typeof(string) || T == typeof(char)) return varString;
-            if (T == typeof(bool)) return varBoolean;
-            if (T == typeof(sbyte)) return varShortInt;
+            if (T == typeof(string) || T == typeof(char)) return VarTypes.varString;
+            if (T == typeof(bool)) return VarTypes.varBoolean;
+            if (T == typeof(sbyte)) return VarTypes.varShortInt;
             if (T == typeof(byte)) return varByte;
             if (T == typeof(ushort)) return varWord;
-            if (T == typeof(uint)) return varLongWord;
-            if (T == typeof(long)) return varInt64;
+            if (T == typeof(uint)) return VarTypes.varLongWord;
+            if (T == typeof(long)) return VarTypes.varInt64;
             if (T == typeof(ulong)) return VarTypes.varUInt64;
             if (T.IsEnum) return ElementVarType(Enum.GetUnderlyingType(T));
             return VarTypes.varObject;
@@ -235,7 +228,7 @@ namespace Borland.Vcl.Units
 
         private static Type TypeOfVarType(int VarType)
         {
-            switch (VarType & varTypeMask)
+            switch (VarType & VarTypes.varTypeMask)
             {
                 case varSmallint: return typeof(short);
                 case varInteger: return typeof(int);
@@ -243,28 +236,28 @@ namespace Borland.Vcl.Units
                 case varDouble: return typeof(double);
                 case varCurrency: return typeof(decimal);
                 case varDate: return typeof(DateTime);
-                case varOleStr:
-                case varString:
+                case VarTypes.varOleStr:
+                case VarTypes.varString:
                 case 0x0102: return typeof(string);
-                case varBoolean: return typeof(bool);
-                case varShortInt: return typeof(sbyte);
+                case VarTypes.varBoolean: return typeof(bool);
+                case VarTypes.varShortInt: return typeof(sbyte);
                 case varByte: return typeof(byte);
                 case varWord: return typeof(ushort);
-                case varLongWord: return typeof(uint);
-                case varInt64: return typeof(long);
+                case VarTypes.varLongWord: return typeof(uint);
+                case VarTypes.varInt64: return typeof(long);
                 case VarTypes.varUInt64: return typeof(ulong);
                 default: return typeof(object);
             }
         }
 
-        /// <summary>The variant type code of V (varArray or'ed with the element type for arrays).</summary>
+        /// <summary>The variant type code of V (VarTypes.varArray or'ed with the element type for arrays).</summary>
         public static int VarType(object V)
         {
             V = Unwrap(V);
             if (V == null) return varEmpty;
             if (V is DBNull) return varNull;
             Array a = V as Array;
-            if (a != null) return varArray | ElementVarType(a.GetType().GetElementType());
+            if (a != null) return VarTypes.varArray | ElementVarType(a.GetType().GetElementType());
             return ElementVarType(V.GetType());
         }
 
@@ -308,10 +301,10 @@ namespace Borland.Vcl.Units
         public static object VarAsType(object V, int VarType)
         {
             V = Unwrap(V);
-            int t = VarType & varTypeMask;
+            int t = VarType & VarTypes.varTypeMask;
             if (t == varEmpty) return null;
             if (t == varNull) return DBNull.Value;
-            if (t == varVariant) return V;
+            if (t == VarTypes.varVariant) return V;
             Type target = TypeOfVarType(t);
             if (V == null) // Unassigned converts to the empty value of the type
                 return target == typeof(string) ? "" : target == typeof(DateTime) ? new DateTime(1899, 12, 30) : target.IsValueType ? Activator.CreateInstance(target) : null;
@@ -357,7 +350,6 @@ namespace Borland.Vcl.Units
         /// <summary>High bound of the 1-based dimension Dim.</summary>
         public static int VarArrayHighBound(object A, int Dim) { return AsArray(A).GetUpperBound(Dim - 1); }
         public static int VarArrayLowBound(object A, int Dim) { return AsArray(A).GetLowerBound(Dim - 1); }
-        public static int VarArrayDimCount(object A) { Array a = Unwrap(A) as Array; return a == null ? 0 : a.Rank; }
         public static object VarArrayGet(object A, int[] Indices) { return AsArray(A).GetValue(Indices); }
 
         private static Array AsArray(object A)

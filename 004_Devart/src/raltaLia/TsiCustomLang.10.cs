@@ -92,7 +92,7 @@ namespace raltaLia
                       }
                     if (I <= -1)
                     {
-                      S = siGetDfmValue(Self, StrVal);
+                      S = FindStringByText(Self, StrVal);
                       if (!System.String.IsNullOrEmpty(S))
                       {
                         // Keeps everything from the first delimiter on in the value returned by

@@ -364,7 +364,7 @@ namespace raltaLia
               CollectStrings(this, FMultiLines, TStringsType.stMultiLines);
               // Component strings are synced right after multi-line collection, before FTmpStrings
               // is cleared, so the sync still sees its contents.
-              this.SyncComponentStrings(this);
+              SyncComponentStrings(this);
               FTmpStrings.Clear();
               DelOldNames(FOthers, TStringsType.stOtherStrings);
               CollectStrings(this, FOthers, TStringsType.stOtherStrings);

@@ -492,7 +492,7 @@ namespace raltaLia
 				PropInfo = TypInfo.GetPropInfo(Edit.GetType(), "PasswordChar");
 				if (PropInfo != null)
 					TypInfo.SetOrdProp(Edit, PropInfo, APasswordChar);
-				((Edit as TEdit).SelectAll());
+				(Edit as TEdit).SelectAll();
 				ButtonTop = (Edit.Top + Edit.Height + 15);
 				ButtonHeight = (Windows.MulDiv(14, point.Y, 8));
 				OKButton = raltaLia.Units.raltaLia.MsgDlgButtonClass.CreateInstance(frResult) as TControl;

@@ -396,7 +396,7 @@ namespace raltaLia
                                     // With no entry for this key yet, a line with identical text
                                     // is searched for, so its translations can be copied rather
                                     // than left blank.
-                                    string p = FindDuplicateEntry(Self, n);
+                                    string p = FindStringByText(Self, n);
                                     if (!SameString(p, ""))
                                     {
                                         // Inside this branch the stMultiLines test is always true,
@@ -661,7 +661,7 @@ namespace raltaLia
             }
 
             string delim = ((char)FLangDelim).ToString();
-            string duplicate = FindDuplicateEntry(this, value);
+            string duplicate = FindStringByText(this, value);
             if (!SameString(duplicate, ""))
             {
                 // Reuses every language column of the duplicate's line after its key.

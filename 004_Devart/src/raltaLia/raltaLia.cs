@@ -34,7 +34,7 @@ namespace raltaLia
 				FClassParent = Borland.Vcl.TCollection.CollectionFactoryBase.collectionFactory;
 			}
 			
-		    public override Object CreateInstance(TsiExtendedItem.ExtendedItemClassRef ItemClass, Component AOwner)
+		    public virtual Object CreateInstance(TsiExtendedItem.ExtendedItemClassRef ItemClass, Component AOwner)
 			{
 				return new TsiExtendedItems(ItemClass, AOwner);
 			}
@@ -708,7 +708,7 @@ namespace raltaLia
 				FClassParent = TsiSortCollection.SortCollectionFactory.sortCollectionFactory;
 			}
 			
-		    public override Object CreateInstance(TsiStringsCollectionItem.StringsCollectionItemClassRef ItemClass, Component AOwner)
+		    public virtual Object CreateInstance(TsiStringsCollectionItem.StringsCollectionItemClassRef ItemClass, Component AOwner)
 			{
 				return new TsiStringsCollection(ItemClass, AOwner);
 			}
@@ -722,7 +722,7 @@ namespace raltaLia
 
 	}
 	
-	public class TsiSortCollection : TCollection
+	public partial class TsiSortCollection : TCollection
 	{
 		/// <summary>
 		/// Hoare-style quicksort. It recurses into the left part and loops on the right part. Items

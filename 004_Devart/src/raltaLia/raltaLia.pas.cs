@@ -196,7 +196,10 @@ namespace raltaLia {
     stLocales, 
     stCollections, 
     stCharSets, 
-    stListView_TreeView_Items
+    stListView_TreeView_Items,
+    stProperties,
+    stExtended = stProperties,
+    stMBCSCaptions
   };
 
   /// <summary>
@@ -221,7 +224,8 @@ namespace raltaLia {
     stListView_TreeView_Items = 2048
   };
   public enum DefaultFlag : byte {
-    None = 0
+    None = 0,
+    siWrite = 1
   };
   #endregion
 } // End of namespace raltaLia

@@ -1,0 +1,43 @@
+using System.IO;
+using Borland.Vcl;
+using raltaLia;
+using Xunit;
+
+namespace Devart.Tests
+{
+    /// <summary>The translation suite: a dispatcher loads a translation file into its component and switches language.</summary>
+    public class TraductionSuiteTests
+    {
+        [Fact]
+        public void DispatcherSwitchesTheLanguageOfTheTexts()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "traduction_" + System.Guid.NewGuid().ToString("N") + ".sil");
+            File.WriteAllText(file,
+                "[OPTIONS]\r\nDELIMITER=~!@#\r\n" +
+                "[Language names - for internal use only!]\r\nLanguage_1=Francais\r\nLanguage_2=English\r\n" +
+                "[Strings]\r\nTDataModule.strBonjour=Bonjour~!@#Hello\r\nTDataModule.strSeul=Seul~!@#\r\n");
+            try
+            {
+                var owner = new TDataModule(null);
+                var dispatcher = new TsiLangDispatcher(owner);
+                dispatcher.FileName = file;
+                var lang = new TsiCustomLang(owner);
+                lang.LangDispatcher = dispatcher;
+
+                Assert.Equal(2, dispatcher.NumOfLanguages);
+                Assert.Equal("Bonjour", lang.GetText("strBonjour"));
+
+                dispatcher.ActiveLanguage = 2;
+                Assert.Equal(2, lang.ActiveLanguage);
+                Assert.Equal("English", dispatcher.Language);
+                Assert.Equal("Hello", lang.GetText("strBonjour"));
+                Assert.Equal("", lang.GetText("strSeul"));
+                Assert.Equal("Seul", lang.GetTextOrDefault("strSeul"));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+    }
+}
