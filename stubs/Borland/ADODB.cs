@@ -10,6 +10,14 @@ using Borland.Delphi;
 
 namespace Borland.Vcl
 {
+    /// <summary>The error of the ADO components (its class reference is in 004's Borland.Vcl.Adodb.EADOError.cs).</summary>
+    public partial class EADOError : EDatabaseError
+    {
+        public EADOError() { }
+        public EADOError(string message) : base(message) { }
+        public EADOError(string message, Exception innerException) : base(message, innerException) { }
+    }
+
     public enum TCommandType { cmdUnknown, cmdText, cmdTable, cmdStoredProc, cmdFile, cmdTableDirect }
 
     /// <summary>The parameters of an ADO command.</summary>

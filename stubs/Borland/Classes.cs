@@ -1737,6 +1737,7 @@ namespace Borland.Vcl
             public CollectionFactoryBase() { FInstanceTypeHandle = typeof(TCollection).TypeHandle; }
 
             public virtual object CreateInstance(TCollectionItem.CollectionItemClassRef ItemClass) { return CreateOf(ItemClass); }
+            public virtual object CreateInstance(MarshalByRefObject Owner) { return CreateOf(Owner); }
         }
 
         [System.Runtime.InteropServices.ComVisible(false)]
@@ -1749,6 +1750,9 @@ namespace Borland.Vcl
             {
                 __nb235c1e93c71e7796b98d39c = new __n9b6f30f05d18bef4c68d63d9();
             }
+
+            /// <summary>The virtual constructor: a collection of ItemClass.</summary>
+            public virtual object __n44d8890f883820620ec58307(TCollectionItem.__n60825413b35711fca7359582 ItemClass) { return CreateOf(ItemClass); }
         }
     }
 
@@ -2302,7 +2306,7 @@ namespace Borland.Vcl
     /// has run: that constructor calls AfterConstruction at its end, and the class references'
     /// CreateInstance call it on what they create (a second call does nothing).
     /// </summary>
-    public class TThread : IDisposable
+    public partial class TThread : IDisposable
     {
         private static readonly object FSyncLock = new object();
         private readonly Thread FThread;
@@ -2425,7 +2429,7 @@ namespace Borland.Vcl
 
         [System.Runtime.InteropServices.ComVisible(false)]
         [CLSCompliant(false)]
-        public class ThreadClassRef : DelphiClassRef
+        public partial class ThreadClassRef : DelphiClassRef
         {
             public static ThreadClassRef Instance;
             public static ThreadClassRef Prototype;
@@ -2463,7 +2467,7 @@ namespace Borland.Vcl
 
         [System.Runtime.InteropServices.ComVisible(false)]
         [CLSCompliant(false)]
-        public class __n91075248e8f09c5a3bfe1d5a : DelphiClassRef
+        public partial class __n91075248e8f09c5a3bfe1d5a : DelphiClassRef
         {
             public static __n91075248e8f09c5a3bfe1d5a __nb235c1e93c71e7796b98d39c;
             static __n91075248e8f09c5a3bfe1d5a() { __nb235c1e93c71e7796b98d39c = new __n91075248e8f09c5a3bfe1d5a(); }

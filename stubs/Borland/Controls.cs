@@ -42,8 +42,6 @@ namespace Borland.Vcl
         private readonly TSizeConstraints FConstraints = new TSizeConstraints();
         protected internal bool Disposed_;
 
-        public TControl() { }
-
         public TControl(Component AOwner)
         {
             TComponentHelper.Create(this, AOwner);
@@ -157,7 +155,6 @@ namespace Borland.Vcl
     {
         internal readonly List<TControl> FControls = new List<TControl>();
 
-        public TWinControl() { }
         public TWinControl(Component AOwner) : base(AOwner) { }
 
         public int ControlCount { get { return FControls.Count; } }

@@ -11,9 +11,3 @@ namespace Borland.Vcl
         public TClientDataSet(Component AOwner) : base(AOwner) { }
     }
 }
-
-namespace Borland.Vcl.Units
-{
-    [TUnitName("Borland.Vcl.DBClient")]
-    public static class DBClient { }
-}

@@ -65,6 +65,7 @@ namespace Borland.Vcl
     public delegate void TFieldNotifyEvent(TField Sender);
     public delegate void TFieldGetTextEvent(TField Sender, ref string Text, bool DisplayText);
     public delegate void TFieldSetTextEvent(TField Sender, string Text);
+    public delegate void TConnectChangeEvent(object Sender, bool Connecting);
     public delegate void TUpdateErrorEvent(TDataSet DataSet, EDatabaseError E, TUpdateKind UpdateKind, ref TUpdateAction UpdateAction);
     public delegate void TUpdateRecordEvent(TDataSet DataSet, TUpdateKind UpdateKind, ref TUpdateAction UpdateAction);
 
@@ -455,7 +456,7 @@ namespace Borland.Vcl
                 f.FieldName = FieldName == "" ? FName : FieldName;
                 f.Size = FSize;
                 f.FFieldNo = FFieldNo;
-                if (CheckType && f.DataType != FDataType && f.DataType == TFieldType.ftUnknown) f.SetDataType(FDataType);
+                f.SetFieldType(FDataType);
                 f.Required = Required;
                 f.ReadOnly = (FAttributes & TFieldAttributes.faReadonly) != 0;
                 if (f is TBCDField) ((TBCDField)f).Precision = FPrecision;
@@ -892,7 +893,7 @@ namespace Borland.Vcl
     /// <summary>Delphi TParams: the parameter list of a query.</summary>
     public class TParams : TCollection
     {
-        private readonly MarshalByRefObject FOwner;
+        protected internal MarshalByRefObject FOwner;
 
         public TParams() : this((MarshalByRefObject)null) { }
 
@@ -970,7 +971,7 @@ namespace Borland.Vcl
 
             public ParamsFactory() { FInstanceTypeHandle = typeof(TParams).TypeHandle; }
 
-            public virtual object CreateInstance(MarshalByRefObject Owner) { return CreateOf(Owner); }
+            public override object CreateInstance(MarshalByRefObject Owner) { return CreateOf(Owner); }
             public override object CreateInstance() { return CreateOf(); }
         }
     }
@@ -1029,6 +1030,39 @@ namespace Borland.Vcl
         }
 
         public IEnumerator<TField> GetEnumerator() { return FList.GetEnumerator(); }
+    }
+
+    // ==================================================================== session bookkeeping of the unit
+
+    /// <summary>A handle the unit keeps for a database session (its class reference is in 004's Db_0x9301.cs).</summary>
+    internal partial class SessionHandle : IDisposable
+    {
+        public SessionHandle() { }
+
+        public void Dispose() { }
+
+        protected internal partial class SessionHandleFactory : DelphiClassRef
+        {
+            public static SessionHandleFactory eqm;
+        }
+    }
+
+    /// <summary>A client registered for connection changes: the client and the handler to call (class reference in 004's Db_0x9301.cs).</summary>
+    public partial class TClientEntry
+    {
+        public object Client;
+        public TConnectChangeEvent Method;
+
+        public TClientEntry(object AClient, TConnectChangeEvent AEvent)
+        {
+            Client = AClient;
+            Method = AEvent;
+        }
+
+        public partial class ClientEntryFactory : DelphiClassRef
+        {
+            public static ClientEntryFactory eqt;
+        }
     }
 }
 namespace Borland.Vcl
@@ -1090,7 +1124,8 @@ namespace Borland.Vcl
         public TFieldKind FieldKind { get { return FFieldKind; } set { FFieldKind = value; } }
         public TFieldType DataType { get { return FDataType; } }
         protected internal void SetDataType(TFieldType Value) { FDataType = Value; }
-        public virtual void SetFieldType(TFieldType Value) { }
+        /// <summary>Adapts the field to the definition's type (a plain TField takes it as its data type).</summary>
+        public virtual void SetFieldType(TFieldType Value) { if (GetType() == typeof(TField)) FDataType = Value; }
         public int Size { get { return FSize; } set { SetSize(value); } }
         protected internal virtual void SetSize(int Value) { FSize = Value; }
         public int DataSize { get { return GetDataSize(); } }
@@ -1099,6 +1134,9 @@ namespace Borland.Vcl
         public bool ReadOnly { get { return FReadOnly; } set { FReadOnly = value; } }
         public bool Required { get { return FRequired; } set { FRequired = value; } }
         public bool Visible { get { return FVisible; } set { FVisible = value; } }
+        private int FDisplayWidth;
+        /// <summary>The width to show the field in characters (its size, or 10, unless set).</summary>
+        public int DisplayWidth { get { return FDisplayWidth > 0 ? FDisplayWidth : FSize > 0 ? FSize : 10; } set { FDisplayWidth = value; } }
         public string DefaultExpression { get { return FDefaultExpression; } set { FDefaultExpression = value ?? ""; } }
         public string Origin { get { return FOrigin; } set { FOrigin = value ?? ""; } }
         public TAutoRefreshFlag AutoGenerateValue { get { return FAutoGenerateValue; } set { FAutoGenerateValue = value; } }
@@ -1284,6 +1322,25 @@ namespace Borland.Vcl
 
         protected internal virtual void SetVarValue(object Value) { throw AccessError("Variant"); }
 
+        /// <summary>Sets the value from a value of any type (Delphi's AssignValue of an array-of-const item).</summary>
+        public void AssignValue(object Value)
+        {
+            object v = Value is Variant ? ((Variant)Value).Value : Value;
+            if (v == null || v is DBNull) Clear();
+            else if (v is string) AsString = (string)v;
+            else if (v is int || v is short || v is sbyte || v is byte || v is ushort) AsInteger = Convert.ToInt32(v);
+            else if (v is long || v is uint) AsLargeInt = Convert.ToInt64(v);
+            else if (v is bool) AsBoolean = (bool)v;
+            else if (v is double || v is float) AsFloat = Convert.ToDouble(v);
+            else if (v is Currency) AsCurrency = (Currency)v;
+            else if (v is TDateTime) AsDateTime = (TDateTime)v;
+            else if (v is DateTime) AsDateTime = new TDateTime((DateTime)v);
+            else if (v is TBcd) AsBCD = (TBcd)v;
+            else if (v is TSQLTimeStamp) AsSQLTimeStamp = (TSQLTimeStamp)v;
+            else if (v is byte[]) AsBytes = (byte[])v;
+            else this.Value = v;
+        }
+
         public object OldValue { get { return FDataSet.GetStateFieldValue(TDataSetState.dsOldValue, this); } }
 
         public object NewValue
@@ -1370,6 +1427,7 @@ namespace Borland.Vcl
         public TStringField(Component AOwner) : base(AOwner) { SetDataType(TFieldType.ftString); Size = 20; }
 
         public bool FixedChar { get; set; }
+        public override void SetFieldType(TFieldType Value) { if (Value == TFieldType.ftFixedChar) FixedChar = true; }
         protected internal override int GetDataSize() { return Size + 1; }
 
         protected internal override string GetAsString()
@@ -2055,6 +2113,8 @@ namespace Borland.Vcl
 
         public bool Transliterate { get; set; }
 
+        public override void SetFieldType(TFieldType Value) { if (IsBlobType(Value)) BlobType = (TBlobType)(int)Value; }
+
         protected internal override int GetDataSize() { return 0; }
 
         protected internal override bool GetCanModify() { return base.GetCanModify(); }
@@ -2251,7 +2311,7 @@ namespace Borland.Vcl
     /// ...). Opening, closing, posting, cancelling and deleting call the Internal* virtuals; field
     /// values go through GetFieldData/SetFieldData.
     /// </summary>
-    public class TDataSet : Component
+    public class TDataSet : Component, IDisposable
     {
         private readonly TFields FFields;
         private TFieldDefs FFieldDefs;
@@ -2524,7 +2584,7 @@ namespace Borland.Vcl
         /// <summary>Brings the field definitions up to date: from the open cursor, or from a cursor opened for information only.</summary>
         public void InitFieldDefs()
         {
-            if (IsCursorOpen()) InternalInitFieldDefs();
+            if (IsCursorOpen() || FInOpen) InternalInitFieldDefs();
             else
             {
                 try { OpenCursor(true); }
@@ -2629,14 +2689,24 @@ namespace Borland.Vcl
             }
         }
 
+        private static int TypeFamily(TFieldType T)
+        {
+            switch (T)
+            {
+                case TFieldType.ftString: case TFieldType.ftFixedChar: case TFieldType.ftWideString: case TFieldType.ftGuid: return 1;
+                case TFieldType.ftSmallint: case TFieldType.ftInteger: case TFieldType.ftWord: case TFieldType.ftAutoInc: case TFieldType.ftLargeint: return 2;
+                case TFieldType.ftFloat: case TFieldType.ftCurrency: case TFieldType.ftBCD: case TFieldType.ftFMTBcd: return 3;
+                case TFieldType.ftDate: case TFieldType.ftTime: case TFieldType.ftDateTime: case TFieldType.ftTimeStamp: return 4;
+                case TFieldType.ftBytes: case TFieldType.ftVarBytes: return 5;
+                default: return TBlobField.IsBlobType(T) ? 6 : 100 + (int)T;
+            }
+        }
+
+        /// <summary>A persistent field must be of the definition's kind of type (text, integer, real, date, bytes, blob).</summary>
         protected internal virtual void CheckFieldCompatibility(TField Field, TFieldDef FieldDef)
         {
             TFieldType a = Field.DataType, b = FieldDef.DataType;
-            if (a == b || a == TFieldType.ftUnknown) return;
-            bool sa = a == TFieldType.ftString || a == TFieldType.ftFixedChar || a == TFieldType.ftWideString || a == TFieldType.ftGuid;
-            bool sb = b == TFieldType.ftString || b == TFieldType.ftFixedChar || b == TFieldType.ftWideString || b == TFieldType.ftGuid;
-            bool ia = a == TFieldType.ftInteger || a == TFieldType.ftAutoInc, ib = b == TFieldType.ftInteger || b == TFieldType.ftAutoInc;
-            if ((sa && sb) || (ia && ib) || (TBlobField.IsBlobType(a) && TBlobField.IsBlobType(b))) return;
+            if (a == b || a == TFieldType.ftUnknown || b == TFieldType.ftUnknown || TypeFamily(a) == TypeFamily(b)) return;
             Units.Db.DatabaseErrorFmt(Units.DBConsts.SFieldTypeMismatch, new object[] { Field.DisplayName, a.ToString().Substring(2), b.ToString().Substring(2) }, this);
         }
 
@@ -2904,6 +2974,7 @@ namespace Borland.Vcl
             FCalcBuffer = IntPtr.Zero;
             ClearBuffers();
             InternalClose();
+            FDefaultFields = false;
         }
 
         // ------------------------------------------------------------ record buffers
@@ -3225,8 +3296,7 @@ namespace Borland.Vcl
 
         protected internal bool BookmarkAvailable()
         {
-            return FActive && !IsEmpty() && FState == TDataSetState.dsBrowse || FState == TDataSetState.dsEdit
-                ? FActive && !IsEmpty() && GetBookmarkFlag(ActiveBuffer()) == TBookmarkFlag.bfCurrent : false;
+            return FActive && !IsEmpty() && GetBookmarkFlag(ActiveBuffer()) == TBookmarkFlag.bfCurrent;
         }
 
         public virtual IntPtr GetBookmark()
@@ -3538,12 +3608,24 @@ namespace Borland.Vcl
 
         // ------------------------------------------------------------ destruction
 
+        private bool FDestroying;
+
+        /// <summary>Closes the data set, leaves its data sources and frees its fields, then the component.</summary>
         public new virtual void Dispose()
         {
+            if (FDestroying) return;
+            FDestroying = true;
             if (FActive) Close();
             foreach (TDataSource ds in FDataSources.ToArray()) ds.DataSet = null;
             DestroyFields();
             base.Dispose();
+        }
+
+        /// <summary>Disposal by the owner (Component.Dispose) runs the virtual Dispose above.</summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && !FDestroying) { Dispose(); return; }
+            base.Dispose(disposing);
         }
 
         public void Free() { Dispose(); }

@@ -87,6 +87,9 @@ namespace Borland.Vcl
         }
 
         public override string ToString() { return Units.FMTBcd.BcdToStr(this); }
+
+        public static TBcd operator *(TBcd A, double B) { return Units.FMTBcd.Scaled(A, B, true); }
+        public static TBcd operator /(TBcd A, double B) { return Units.FMTBcd.Scaled(A, B, false); }
     }
 }
 
@@ -133,6 +136,37 @@ namespace Borland.Vcl.Units
                 if (i % 2 == 0) r.Fraction[i / 2] = (byte)(d << 4); else r.Fraction[i / 2] |= (byte)d;
             }
             return r;
+        }
+
+        /// <summary>
+        /// A times (or divided by) B: exact for a power of ten (the digits stay, the scale moves),
+        /// else in decimal arithmetic.
+        /// </summary>
+        internal static TBcd Scaled(TBcd A, double B, bool Multiply)
+        {
+            double lg = global::System.Math.Log10(global::System.Math.Abs(B));
+            int k = (int)global::System.Math.Round(lg);
+            if (B != 0 && global::System.Math.Pow(10, k) == global::System.Math.Abs(B) && k >= 0)
+            {
+                string digits = DigitsOf(A);
+                int scale = A.Scale;
+                bool neg = A.Negative != (B < 0);
+                if (Multiply)
+                {
+                    if (scale >= k) scale -= k;
+                    else { digits += new string('0', k - scale); scale = 0; }
+                }
+                else
+                {
+                    scale += k;
+                    if (digits.Length <= scale) digits = new string('0', scale - digits.Length + 1) + digits;
+                    while (scale > 63) { digits = digits.Substring(0, digits.Length - 1); scale--; }
+                }
+                return Make(digits, scale, neg, true);
+            }
+            decimal a = decimal.Parse(InvariantText(A), NumberStyles.Float, CultureInfo.InvariantCulture);
+            decimal r = Multiply ? a * (decimal)B : a / (decimal)B;
+            return StrToBcd(r.ToString(CultureInfo.InvariantCulture).Replace(".", DecimalSeparator()));
         }
 
         public static TBcd NullBcd()

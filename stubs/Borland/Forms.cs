@@ -76,7 +76,22 @@ namespace Borland.Vcl
             }
         }
 
-        public TMonitor Monitor { get { return global::Borland.Vcl.Units.Forms.Screen.get_Monitors(0); } }
+        /// <summary>The monitor that holds the form's top left corner, else the primary one.</summary>
+        public TMonitor Monitor
+        {
+            get
+            {
+                TScreen s = global::Borland.Vcl.Units.Forms.Screen;
+                TMonitor r = null;
+                for (int i = 0; i < s.MonitorCount; i++)
+                {
+                    TMonitor m = s.get_Monitors(i);
+                    if (Left >= m.Left && Left < m.Left + m.Width && Top >= m.Top && Top < m.Top + m.Height) return m;
+                    if (m.Primary || r == null) r = m;
+                }
+                return r;
+            }
+        }
 
         /// <summary>Shows the form until a button with a modal result, Esc or the close box ends it.</summary>
         public int ShowModal()

@@ -69,11 +69,4 @@ namespace Borland.Vcl.Units
             Db.DatabaseError("dbExpress drivers are not available on this system", Component);
         }
     }
-
-    /// <summary>Unit class of SqlConst (owner of the dbExpress messages).</summary>
-    [TUnitName("Borland.Vcl.SqlConst")]
-    public static class SqlConst
-    {
-        public const string SActiveTrans = "A user transaction is already in progress";
-    }
 }

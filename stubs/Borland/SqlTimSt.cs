@@ -60,23 +60,6 @@ namespace Borland.Vcl.Units
         /// <summary>The variant type code of a TSQLTimeStamp held in a variant.</summary>
         public const int varSQLTimeStamp = 0x0110;
 
-        /// <summary>The record as the code names it through the unit (the same value as Borland.Vcl.TSQLTimeStamp).</summary>
-        public struct TSQLTimeStamp
-        {
-            public Borland.Vcl.TSQLTimeStamp Value;
-
-            public static implicit operator TSQLTimeStamp(Borland.Vcl.TSQLTimeStamp V) { TSQLTimeStamp r; r.Value = V; return r; }
-            public static implicit operator Borland.Vcl.TSQLTimeStamp(TSQLTimeStamp V) { return V.Value; }
-
-            public short Year { get { return Value.Year; } set { Value.Year = value; } }
-            public ushort Month { get { return Value.Month; } set { Value.Month = value; } }
-            public ushort Day { get { return Value.Day; } set { Value.Day = value; } }
-            public ushort Hour { get { return Value.Hour; } set { Value.Hour = value; } }
-            public ushort Minute { get { return Value.Minute; } set { Value.Minute = value; } }
-            public ushort Second { get { return Value.Second; } set { Value.Second = value; } }
-            public uint Fractions { get { return Value.Fractions; } set { Value.Fractions = value; } }
-        }
-
         public static int VarSQLTimeStamp() { return varSQLTimeStamp; }
 
         public static Borland.Vcl.TSQLTimeStamp NullSQLTimeStamp() { return new Borland.Vcl.TSQLTimeStamp(); }
