@@ -68,6 +68,51 @@ namespace Start
             return grille;
         }
 
+        /// <summary>
+        /// La suite de traduction : un répartiteur charge un fichier de traductions dans son composant
+        /// de langue et passe de la langue 1 à la langue 2
+        /// </summary>
+        private static int ChangerLangue(string dossier)
+        {
+            var fichier = Path.Combine(dossier, "Start.sil");
+            File.WriteAllText(fichier,
+                "[OPTIONS]\r\nDELIMITER=~!@#\r\n" +
+                "[Language names - for internal use only!]\r\nLanguage_1=Francais\r\nLanguage_2=English\r\n" +
+                "[Strings]\r\nTDataModule.strTitre=Ventes~!@#Sales\r\n");
+            var proprietaire = new Borland.Vcl.TDataModule(null);
+            var repartiteur = new raltaLia.TsiLangDispatcher(proprietaire) { FileName = fichier };
+            var langue = new raltaLia.TsiCustomLang(proprietaire) { LangDispatcher = repartiteur };
+            var avant = langue.GetText("strTitre");
+            repartiteur.ActiveLanguage = 2;
+            var apres = langue.GetText("strTitre");
+            Console.WriteLine("Traduction : " + avant + " -> " + apres + " (" + repartiteur.Language + ")");
+            return Verifier("langue 2 active", avant == "Ventes" && apres == "Sales");
+        }
+
+        /// <summary>
+        /// Les noeuds de schéma XML : un schéma lu, ses éléments et ses énumérations listés
+        /// </summary>
+        private static int LireSchema(string dossier)
+        {
+            var fichier = Path.Combine(dossier, "Start.xsd");
+            File.WriteAllText(fichier,
+                "<?xml version=\"1.0\"?>\n<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\">\n" +
+                "  <xs:element name=\"Vente\"/>\n  <xs:element name=\"Produit\"/>\n" +
+                "  <xs:simpleType name=\"TStatut\"><xs:restriction base=\"xs:string\">" +
+                "<xs:enumeration value=\"Ouverte\"/><xs:enumeration value=\"Close\"/></xs:restriction></xs:simpleType>\n</xs:schema>\n");
+            var document = new Borland.Vcl.TXMLDocument((System.ComponentModel.Component)null);
+            document.LoadFromFile(fichier);
+            var racine = (Borland.Vcl.TXMLNode)document.DocumentElement;
+            var elements = (Borland.Vcl.TXMLElementDefs)Borland.Vcl.TXMLElementDefs.cdo.ggl.__nf13772e5a09d564c03722dfc(racine, default(Borland.Vcl.clv));
+            var restriction = (Borland.Vcl.TXMLNode)racine.ChildNodes["xs:simpleType"].ChildNodes["xs:restriction"];
+            var valeurs = (Borland.Vcl.TXMLEnumerationCollection)Borland.Vcl.TXMLEnumerationCollection.cdw.ggs.__nf13772e5a09d564c03722dfc(restriction, default(Borland.Vcl.clv));
+            var noms = Enumerable.Range(0, elements.Count).Select(i => ((Borland.Vcl.IXMLSchemaItem)elements.get_Nodes(i)).Name).ToList();
+            var enumeres = Enumerable.Range(0, valeurs.Count).Select(i => ((Borland.Vcl.IXMLEnumeration)valeurs.get_Nodes(i)).Value).ToList();
+            Console.WriteLine("Schéma : éléments " + string.Join(", ", noms) + " ; TStatut " + string.Join(", ", enumeres));
+            document.Free();
+            return Verifier("schéma relu", noms.SequenceEqual(new[] { "Vente", "Produit" }) && enumeres.SequenceEqual(new[] { "Ouverte", "Close" }));
+        }
+
         private static int Main(string[] args)
         {
             Console.WriteLine("Démarrage");
@@ -122,6 +167,9 @@ namespace Start
                     ((MyRangeEPPlus)origineReference).MyRange.Worksheet.ConditionalFormatting, montant.MyRange.Worksheet.ConditionalFormatting, out messageAlertes);
                 erreurs += Verifier("identique à la référence (" + message.Trim() + messageAlertes.Trim() + ")", isIdentique);
             }
+            var dossier = Path.GetDirectoryName(Path.GetFullPath(chemin));
+            erreurs += ChangerLangue(dossier);
+            erreurs += LireSchema(dossier);
             Console.WriteLine(erreurs == 0 ? "Vérification : OK" : "Vérification : " + erreurs + " écart(s)");
             return erreurs == 0 ? 0 : 1;
         }

@@ -439,6 +439,19 @@ namespace Borland.Vcl
 
         protected internal override string GetDisplayName() { return FName; }
 
+        public override void Assign(MarshalByRefObject Source)
+        {
+            TFieldDef d = Source as TFieldDef;
+            if (d == null) { base.Assign(Source); return; }
+            FName = d.FName;
+            FDataType = d.FDataType;
+            FSize = d.FSize;
+            FPrecision = d.FPrecision;
+            FAttributes = d.FAttributes;
+            FInternalCalcField = d.FInternalCalcField;
+            if (d.HasChildDefs()) ChildDefs.Assign(d.ChildDefs);
+        }
+
         /// <summary>The field class the data set uses for this type.</summary>
         public TField.aft FieldClass
         {
@@ -628,6 +641,19 @@ namespace Borland.Vcl
         public TIndexOptions Options { get { return FOptions; } set { FOptions = value; } }
 
         protected internal override string GetDisplayName() { return FName; }
+
+        public override void Assign(MarshalByRefObject Source)
+        {
+            TIndexDef d = Source as TIndexDef;
+            if (d == null) { base.Assign(Source); return; }
+            FName = d.FName;
+            FFields = d.FFields;
+            FDescFields = d.FDescFields;
+            FCaseInsFields = d.FCaseInsFields;
+            FExpression = d.FExpression;
+            FSource = d.FSource;
+            FOptions = d.FOptions;
+        }
 
         [ComVisible(false)]
         [CLSCompliant(false)]
@@ -834,7 +860,7 @@ namespace Borland.Vcl
         }
 
         /// <summary>Copies name, type, direction and value of another parameter, or takes a field's value.</summary>
-        public virtual void Assign(MarshalByRefObject Source)
+        public override void Assign(MarshalByRefObject Source)
         {
             TParam p = Source as TParam;
             if (p != null)
