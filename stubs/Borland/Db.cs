@@ -252,6 +252,33 @@ namespace Borland.Vcl
     public delegate void TDataChangeEvent(object Sender, TField Field);
 
     /// <summary>
+    /// Delphi TDBBufferList: native (unmanaged) buffers handed out to data sets, such as bookmarks;
+    /// it keeps each block it allocates until it is freed through it.
+    /// </summary>
+    public class TDBBufferList
+    {
+        private readonly HashSet<IntPtr> FBuffers = new HashSet<IntPtr>();
+
+        /// <summary>A zero-filled native block of Size bytes.</summary>
+        public IntPtr AllocHGlobal(int Size)
+        {
+            if (Size < 1) Size = 1;
+            IntPtr p = Marshal.AllocHGlobal(Size);
+            for (int i = 0; i < Size; i++) Marshal.WriteByte(p, i, 0);
+            lock (FBuffers) FBuffers.Add(p);
+            return p;
+        }
+
+        /// <summary>Frees a block allocated by AllocHGlobal; other pointers (and Zero) are left alone.</summary>
+        public void FreeHGlobal(IntPtr Buffer)
+        {
+            lock (FBuffers)
+                if (!FBuffers.Remove(Buffer)) return;
+            Marshal.FreeHGlobal(Buffer);
+        }
+    }
+
+    /// <summary>
     /// Delphi TDataLink: follows a data source. The data set's events arrive in DataEvent and are
     /// turned into calls of the virtual methods (ActiveChanged, RecordChanged, DataSetChanged ...).
     /// </summary>
@@ -2918,7 +2945,7 @@ namespace Borland.Vcl
             if (!FActive) Units.Db.DatabaseError(Units.DBConsts.SDataSetClosed, this);
         }
 
-        public void CheckInactive()
+        protected internal virtual void CheckInactive()
         {
             if (FActive)
             {

@@ -1,5 +1,6 @@
 // Stand-in for the Delphi for .NET RTL unit SysConst: its unit class, which the converted code
-// names only as the owner of resource-string keys (System.LoadResString(typeof(SysConst), key)).
+// names as the owner of resource-string keys (System.LoadResString(typeof(SysConst), key)); the
+// constants are the texts.
 using Borland.Delphi;
 
 namespace Borland.Vcl.Units
@@ -8,5 +9,6 @@ namespace Borland.Vcl.Units
     [TUnitName("Borland.Vcl.SysConst")]
     public static partial class SysConst
     {
+        public const string SAbstractError = "Abstract method called";
     }
 }

@@ -547,6 +547,9 @@ namespace Borland.Delphi.Units
         /// <summary>The exception object being acquired by an except block.</summary>
         public static object EAcquireException;
 
+        /// <summary>Resource string of the unit (see LoadResString).</summary>
+        public const string SInvalidFilename = "Invalid file name";
+
         // ---------------------------------------------------------------- string comparison
 
         /// <summary>Delphi string comparison (=, &lt;, &gt;): ordinal, a null string is empty.</summary>
@@ -802,6 +805,13 @@ namespace Borland.Delphi.Units
                     if (s != null) return s;
                 }
                 catch (global::System.Resources.MissingManifestResourceException) { }
+            }
+            // No resources: the unit class may hold the text itself, as a constant named after the key.
+            if (AUnit != null)
+            {
+                FieldInfo f = AUnit.GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static);
+                string text = f != null ? f.GetValue(null) as string : null;
+                if (!string.IsNullOrEmpty(text) && text != Key) return text;
             }
             return Key;
         }

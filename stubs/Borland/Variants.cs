@@ -223,6 +223,8 @@ namespace Borland.Vcl.Units
             if (T == typeof(long)) return VarTypes.varInt64;
             if (T == typeof(ulong)) return VarTypes.varUInt64;
             if (T.IsEnum) return ElementVarType(Enum.GetUnderlyingType(T));
+            if (T == typeof(TBcd)) return FMTBcd.varFMTBcd;
+            if (T == typeof(TSQLTimeStamp)) return SqlTimSt.varSQLTimeStamp;
             return VarTypes.varObject;
         }
 
