@@ -11,8 +11,8 @@ namespace OraNet
 {
     using System.Runtime.InteropServices;
     /// <summary>
-    /// Error list whose items are kept in FItems and not in the list's own storage; the indexer
-    /// reads from FItems.
+    /// Error list that owns its items; the indexer reads the list's own storage (FItems is never
+    /// filled).
     /// </summary>
     internal class OCIErrorItemList : Devart.Dac.TDAObjectList
     {
@@ -29,7 +29,7 @@ namespace OraNet
         {
             OCIErrorItem result = default(OCIErrorItem);
             // Returns null when the stored object is not an OCIErrorItem.
-            result = FItems[Index] as OCIErrorItem;
+            result = base[Index] as OCIErrorItem;
             return result;
         }
         #endregion Methods

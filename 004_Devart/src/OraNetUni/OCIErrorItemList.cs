@@ -6,15 +6,15 @@ using Borland.Vcl;
 namespace OraNetUni
 {
   /// <summary>
-  /// A list of OCIErrorItem entries. The indexer reads FItems, not the list's own storage. If an
-  /// entry is not an OCIErrorItem, the indexer returns null.
+  /// A list of OCIErrorItem entries. The indexer reads the list's own storage (FItems is never
+  /// filled). If an entry is not an OCIErrorItem, the indexer returns null.
   /// </summary>
   internal class OCIErrorItemList : Devart.Dac.TDAObjectList
   {
     internal Devart.Dac.TDAObjectList FItems;
     internal OCIErrorItem GetItem(int Index)
     {
-      OCIErrorItem Result = FItems[Index] as OCIErrorItem;
+      OCIErrorItem Result = base[Index] as OCIErrorItem;
       return Result;
     }
 

@@ -80,7 +80,7 @@ namespace OraNetUni
 		/// </summary>
 		[CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		protected internal class OraNetChannelPrototype: DelphiClassRef 
+		protected internal partial class OraNetChannelPrototype: DelphiClassRef 
 		{
 			public OraNetChannelPrototype()
 			{
@@ -142,7 +142,7 @@ namespace OraNetUni
 		/// </summary>
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[CLSCompliantAttribute(false)]
-		protected internal class OraNetBufferedChannelPrototype: OraNetUni.OraNetChannel.OraNetChannelPrototype 
+		protected internal partial class OraNetBufferedChannelPrototype: OraNetUni.OraNetChannel.OraNetChannelPrototype 
 		{
 			public OraNetBufferedChannelPrototype()
 			{
