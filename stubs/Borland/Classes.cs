@@ -2443,7 +2443,7 @@ namespace Borland.Vcl
             public ThreadClassRef() { FInstanceTypeHandle = typeof(TThread).TypeHandle; }
 
             public virtual object CreateInstance(TStrings List, string Keywords) { return Constructed(CreateOf(List, Keywords)); }
-            public override object CreateInstance(bool CreateSuspended = false) { return Constructed(CreateOf(CreateSuspended)); }
+            public override object CreateInstance(bool CreateSuspended) { return Constructed(CreateOf(CreateSuspended)); }
         }
 
         [System.Runtime.InteropServices.ComVisible(false)]

@@ -182,7 +182,7 @@ namespace Borland.Delphi
                 FInstanceTypeHandle = AType.TypeHandle;
         }
 
-        public virtual object CreateInstance(bool IsUnicode = false) { return CreateOf(IsUnicode); }
+        public virtual object CreateInstance(bool IsUnicode) { return CreateOf(IsUnicode); }
         public virtual object CreateInstance(IntPtr ASvcCtx) { return CreateOf(ASvcCtx); }
         public virtual object CreateInstance(ushort DataType) { return CreateOf(DataType); }
     }

@@ -7,7 +7,7 @@ namespace Devart.Dac
 	using Borland.Delphi;
 	
 	[Borland.Delphi.TUnitName("Devart.Dac.CRAccess")]
-	public class TCRFieldDesc : Devart.Dac.TFieldDesc
+	public partial class TCRFieldDesc : Devart.Dac.TFieldDesc
 	{
 		internal int FDBLength;
 		
@@ -106,6 +106,27 @@ namespace Devart.Dac
 			this.FMapLength = - 1;
 			this.FMapScale = - 1;
 			this.FOnDemandConverter = null;
+		}
+		
+		internal int FEncryptState;
+		
+		public TCRFieldDesc(Devart.Dac.TData.MetaClass RecordSetClass) : base(RecordSetClass)
+		{
+			this.FDBType = 0;
+			this.FDBLength = 0;
+			this.FDBScale = 0;
+			this.FMapRule = null;
+			this.FMapLength = - 1;
+			this.FMapScale = - 1;
+			this.FOnDemandConverter = null;
+			this.FEncryptState = - 1;
+		}
+		
+		[Browsable(false)]
+		public int EncryptState
+		{
+			get { return FEncryptState; }
+			set { FEncryptState = value; }
 		}
 		
 		

@@ -11,7 +11,7 @@ using Devart.Dac.Units;
 namespace Devart.Dac
 {
   [Borland.Delphi.TUnitNameAttribute("Devart.Dac.CRAccess")]
-  public abstract class TCRRecordSet : TMemData
+  public abstract partial class TCRRecordSet : TMemData
   {
     private const byte ItemFlagUsed = 238;
     private const byte ItemFlagFree = 221;

@@ -14,7 +14,7 @@ namespace Devart.Dac
   	/// internal, so code elsewhere in this assembly can still change them after construction.
   	/// </summary>
   	[TUnitName("Devart.Dac.CRDataTypeMap")]
-	public class TFetchConverter
+	public partial class TFetchConverter
 	{
 		internal ushort FDBType;
 		internal int FDBLengthMin;
@@ -195,7 +195,7 @@ namespace Devart.Dac
 	/// destination data type when they are read and written.
 	/// </summary>
 	[TUnitName("Devart.Dac.CRDataTypeMap")]
-	public class TOnDemandConverter
+	public partial class TOnDemandConverter
 	{
 		internal ushort FSourceDataType;
 		internal ushort FDestDataType;

@@ -93,7 +93,7 @@ namespace Devart.Dac
 	{
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public partial class MemDataFactory : TData.ComplexFieldSupport
+		public partial class MemDataFactory : TData.MetaClass
         {
 		    /// <summary>
 		    /// TMemData's factory derives from TData.ComplexFieldSupport and names that factory's
@@ -102,7 +102,7 @@ namespace Devart.Dac
 		    public MemDataFactory()
 			{
 				FInstanceTypeHandle = typeof(TMemData).TypeHandle;
-				FClassParent = TData.ComplexFieldSupport.Instance;
+				FClassParent = TData.MetaClass.Instance;
 			}
 			/// <summary>
 			/// Same order as the other factories: publish Instance, then run TMemData's static

@@ -78,7 +78,7 @@ using Devart.Dac.Units;
       /// Descendants must override this. The base class has no enumerator type, and calling it here
       /// throws.
       /// </summary>
-      protected internal virtual TCRServerEnumerator.MetaClass GetServerEnumeratorClass() {
+      protected internal virtual TCRServerEnumerator.ServerEnumeratorFactory GetServerEnumeratorClass() {
         throw new EAssertionFailed(@"Must be overrided");
       }
 

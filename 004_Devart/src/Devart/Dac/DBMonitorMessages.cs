@@ -11,7 +11,7 @@ namespace Devart.Dac {
    
    
    [TUnitNameAttribute("Devart.Dac.DBMonitorMessages")]
-   public class TSocketMessagePacker : TMessagePacker, IDisposable {
+   public partial class TSocketMessagePacker : TMessagePacker, IDisposable {
       
       internal string FHost;
       

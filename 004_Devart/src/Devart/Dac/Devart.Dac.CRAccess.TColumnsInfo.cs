@@ -8,7 +8,7 @@ namespace Devart.Dac
   /// A list that owns its TColumnInfo items. Clear frees each item before emptying the list.
   /// </summary>
   [TUnitName("Devart.Dac.CRAccess")]
-  public class TColumnsInfo : TList
+  public partial class TColumnsInfo : TList
   {
     /// <summary>
     /// The "as" cast gives null for an entry that is not a TColumnInfo, and Clear would then fail

@@ -51,7 +51,7 @@ namespace Devart.Dac
     /// Static helpers that reinterpret bits between float and int. The Delphi object helpers below
     /// forward to TObjectHelper.
     /// </summary>
-    public class CRBitConverter
+    public partial class CRBitConverter
     {
         [Borland.Delphi.TMethodAttribute(4u)]
         public static float Int32BitsToSingle(CRBitConverter.FloatBitsBase Self, int Value) { float Result = System.BitConverter.ToSingle(System.BitConverter.GetBytes(Value), 0); return Result; }
@@ -95,7 +95,7 @@ namespace Devart.Dac
     /// Size mapping functions with a uniform int-to-int signature. Some scale the input and others
     /// return a fixed value whatever the input is.
     /// </summary>
-    public class TSizeConverters
+    public partial class TSizeConverters
     {
         /// <summary>
         /// Returns the input size unchanged, for mappings where source and destination sizes match.
@@ -170,7 +170,7 @@ namespace Devart.Dac
     /// <summary>
     /// A map rule that also carries a data type code.
     /// </summary>
-    public class TCRMapRule : TMapRule
+    public partial class TCRMapRule : TMapRule
     {
         internal ushort FDataType;
         

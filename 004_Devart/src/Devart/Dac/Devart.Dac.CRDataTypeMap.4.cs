@@ -7,7 +7,7 @@ using Devart.Dac.Units;
 namespace Devart.Dac
 {
 	[TUnitNameAttribute("Devart.Dac.CRDataTypeMap")]
-	public class EInvalidFieldTypeMapping : EDataTypeMappingError
+	public partial class EInvalidFieldTypeMapping : EDataTypeMappingError
 	{
 	  /// <summary>
 	  /// Runs the CRDataTypeMap type initializer first, so the unit is set up even when this
@@ -32,7 +32,7 @@ namespace Devart.Dac
 	}
 	
 	[TUnitNameAttribute("Devart.Dac.CRDataTypeMap")]
-	public class EInvalidMapRuleExpression : EDataTypeMappingError
+	public partial class EInvalidMapRuleExpression : EDataTypeMappingError
 	{
 	  /// <summary>
 	  /// Same unit initialization as EInvalidFieldTypeMapping, since either exception may be used

@@ -14,7 +14,7 @@ namespace Devart.Dac
     /// while the collection was being built.
     /// </summary>
     [TUnitName("Devart.Dac.DALoader")]    
-    public class TDAColumns : TOwnedCollection
+    public partial class TDAColumns : TOwnedCollection
     {        
         [IndexerName("Items")] [Browsable(false)] 
         public TDAColumn this[int Index]
@@ -87,7 +87,7 @@ namespace Devart.Dac
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     [System.CLSCompliantAttribute(false)]
-    public new class bhb : Borland.Vcl.TOwnedCollection.__n8a68af197ef94bce945cea73
+    public new partial class bhb : Borland.Vcl.TOwnedCollection.__n8a68af197ef94bce945cea73
     {
       public bhb()
         : base()

@@ -9,7 +9,7 @@ namespace Devart.Dac
 
 	// TKeyAndDataFields
 	[StructLayout(LayoutKind.Auto)]
-	public struct TKeyAndDataFields
+	public partial struct TKeyAndDataFields
 	{
 		
 		static TKeyAndDataFields()

@@ -11,7 +11,7 @@ namespace Devart.Dac
   {
     public Type GetOriginalType()
     {
-      Type result = typeof(TCustomConnectDialog.ConnectDialogRefType);
+      Type result = typeof(TCustomConnectDialog.MetaClass);
       return result;
     }
   }

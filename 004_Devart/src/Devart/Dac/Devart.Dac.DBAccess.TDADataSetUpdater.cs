@@ -15,7 +15,7 @@ namespace Devart.Dac
     /// Defines the refresh and update behavior of a TDADataSet object. Encapsulates checking of update conditions and SQL statement execution, related to updates.
     /// </summary>
     [TUnitName("Devart.Dac.DBAccess")]
-    public class TDADataSetUpdater : TDataSetUpdater, IDisposable
+    public partial class TDADataSetUpdater : TDataSetUpdater, IDisposable
     {
         private const int VarDate = 7;
 
@@ -1993,7 +1993,7 @@ namespace Devart.Dac
                         IRFD = IRS.FindField(SrcFieldDesc.Name);
                     if (IRFD != null)
                     {
-                        if ((GetClassRef(SrcRecordSet) as TData.ComplexFieldSupport).IsComplexFieldType(SrcFieldDesc.DataType) &&
+                        if ((GetClassRef(SrcRecordSet) as TData.MetaClass).IsComplexFieldType(SrcFieldDesc.DataType) &&
                         (SrcFieldDesc.DataType != 20) && (SrcFieldDesc.DataType != 26) && (SrcFieldDesc.DataType != 23) && (SrcFieldDesc.DataType != 19))
                         {
                             // Complex fields are copied only by refresh statements. Lock and write

@@ -6,7 +6,7 @@ namespace Devart.Dac
   /// Adds no members. It exists so the access layer has its own type map class.
   /// </summary>
   [TUnitName("Devart.Dac.DBAccess")]
-  public class TDAFieldTypeMap : TFieldTypeMap
+  public partial class TDAFieldTypeMap : TFieldTypeMap
   {
   }
 }

@@ -9,7 +9,7 @@ namespace Devart.Dac
   /// collection about changes.
   /// </summary>
   [TUnitName("Devart.Dac.DBAccess")]
-  public class TDAMapRule : TMapRule
+  public partial class TDAMapRule : TMapRule
   {
     internal TFieldType FFieldType;
     public TDAMapRule(TCollection Collection)

@@ -7,8 +7,7 @@ namespace Devart.Dac
   /// Groups the key field descriptions with the data field descriptions. Either array may be null
   /// until it is assigned.
   /// </summary>
-  [StructLayout(LayoutKind.Auto)]
-  public struct TKeyAndDataFields
+  public partial struct TKeyAndDataFields
   {
     public TCRFieldDesc[] KeyFieldDescs;
     public TCRFieldDesc[] DataFieldDescs;

@@ -15,13 +15,13 @@ namespace Devart.Dac
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class TDAMapRulesFactory : TMapRules.ClassFactoryBase
+        public partial class TDAMapRulesFactory : TMapRules.MapRulesClass
         {
             
             public TDAMapRulesFactory()
             {
                 FInstanceTypeHandle = typeof(TDAMapRules).TypeHandle;
-                FClassParent = TMapRules.ClassFactoryBase.BaseMapRulesClassRef;
+                FClassParent = TMapRules.MapRulesClass.Instance;
             }
 
             public override object CreateInstance()

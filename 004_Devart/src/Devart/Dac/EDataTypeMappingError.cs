@@ -12,7 +12,7 @@ namespace Devart.Dac
         /// </summary>
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public class EDataTypeMappingErrorClass : Borland.Delphi.DelphiClassRef
+        public partial class EDataTypeMappingErrorClass : Borland.Delphi.DelphiClassRef
         {
             public static EDataTypeMappingErrorClass Instance;
 

@@ -8,7 +8,7 @@ namespace Devart.Dac
     /// Handlers that catch EDataTypeMappingError also catch this type.
     /// </summary>
     [Borland.Delphi.TUnitNameAttribute("Devart.Dac.CRDataTypeMap")]
-    public class EUnsupportedDataTypeMapping : EDataTypeMappingError
+    public partial class EUnsupportedDataTypeMapping : EDataTypeMappingError
     {
         static EUnsupportedDataTypeMapping()
         {

@@ -45,5 +45,20 @@ namespace Devart.Dac
                 return result;
             }
         }
+
+        /// <summary>
+        /// Releases what the cursor holds on the server when the connection goes away.
+        /// </summary>
+        public virtual void Disconnect()
+        {
+        }
+
+        /// <summary>
+        /// Whether rows can still be fetched through the cursor; the providers' cursors say.
+        /// </summary>
+        public virtual bool CanFetch()
+        {
+            return false;
+        }
     }
 }

@@ -8,17 +8,17 @@ namespace Devart.Dac {
     ///   <para>Contains information about a field and its properties.</para>
     /// </summary>
     [TUnitName("Devart.Dac.CRAccess")]
-    public class TCRFieldDesc : TFieldDesc {
+    public partial class TCRFieldDesc : TFieldDesc {
         [ComVisible(false)]
         [CLSCompliant(false)]
         public class FieldDescClassBase : TFieldDesc.FieldDescKind2 {
             public FieldDescClassBase() {
                 // Records TCRFieldDesc as the type this descriptor creates.
                 base.FInstanceTypeHandle = typeof(TCRFieldDesc).TypeHandle;
-                base.FClassParent = TFieldDesc.FieldDescKind2.euy;
+                base.FClassParent = TFieldDesc.FieldDescKind2.Instance;
             }
             static FieldDescClassBase() {
-                ewm = new TCRFieldDesc.FieldDescClassBase();
+                Instance = new TCRFieldDesc.FieldDescClassBase();
                 // Runs the TCRFieldDesc static constructor, if not yet run, so its static state
                 // exists before the runtime uses this descriptor.
                 RuntimeHelpers.RunClassConstructor(typeof(TCRFieldDesc).TypeHandle);

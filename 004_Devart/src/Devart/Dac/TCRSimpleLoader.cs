@@ -6,7 +6,7 @@ namespace Devart.Dac
     /// Loader that inserts one row at a time through a single prepared INSERT with one positional
     /// parameter per column.
     /// </summary>
-    public abstract class TCRSimpleLoader : TCRLoader
+    public abstract partial class TCRSimpleLoader : TCRLoader
     {
         protected internal TCRCommand FCommand;
 

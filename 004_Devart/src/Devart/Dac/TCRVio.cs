@@ -8,11 +8,11 @@ namespace Devart.Dac
     /// TCRVio is abstract. Its reference is the root for transport references.
     /// </summary>
     [Borland.Delphi.TUnitName("Devart.Dac.CRVio")]
-    public abstract class TCRVio
+    public abstract partial class TCRVio
     {
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
-        public class TCRVioClass : DelphiClassRef
+        public partial class TCRVioClass : DelphiClassRef
         {
             public static TCRVioClass Instance;
 

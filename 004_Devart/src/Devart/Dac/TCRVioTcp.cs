@@ -14,7 +14,7 @@ namespace Devart.Dac
         /// </summary>
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
-        public class TCRVioTcpClass : TCRVio.TCRVioClass
+        public partial class TCRVioTcpClass : TCRVio.TCRVioClass
         {
             /// <summary>
             /// This hides the base Instance, so read it through this type.

@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.ComponentModel;
 
 using Devart.Dac.Units;
 using Borland.Delphi;
@@ -196,7 +197,7 @@ static TConnectDialogOption() {
   }
   [System.CLSCompliant(false)]
 [System.Runtime.InteropServices.ComVisible(false)]
-public class MetaClass : __na21253d601aa31a4612b438b {
+public partial class MetaClass : __na21253d601aa31a4612b438b {
   private static TConnectDialogOption.MetaClass Instance;
 
   public MetaClass() : base() {

@@ -12,7 +12,7 @@ namespace Devart.Dac
         /// </summary>
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public class TDAListClass : Borland.Delphi.DelphiClassRef
+        public partial class TDAListClass : Borland.Delphi.DelphiClassRef
         {
             public static TDAListClass Instance;
 

@@ -14,7 +14,7 @@ namespace Devart.Dac
 	{
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class bgz : __na21253d601aa31a4612b438b
+		public partial class bgz : DelphiClassRef
 		{
 			public bgz()
 			{ 
@@ -108,10 +108,10 @@ namespace Devart.Dac
 			}
 		}
 		
-		protected internal virtual TCRLoader.bah GetInternalLoaderClass()
+		protected internal virtual TCRLoader.CRLoaderClass GetInternalLoaderClass()
 		{
 			Borland.Delphi.Units.System.__na9e2653a6652c9751c5e0669("Assertion failure", @"D:\Projects\Delphi\Dac\Common\Source\DALoader.pas", 277);
-			TCRLoader.bah Result = TCRLoader.bah.fcd;
+			TCRLoader.CRLoaderClass Result = TCRLoader.CRLoaderClass._instance;
 			return Result;
 		}
 		
@@ -133,7 +133,7 @@ namespace Devart.Dac
 		
 		protected internal void CreateInternalLoader()
 		{
-			SetInternalLoader(GetInternalLoaderClass().__n44d8890f883820620ec58307() as TCRLoader);
+			SetInternalLoader(GetInternalLoaderClass().CreateInstance() as TCRLoader);
 		}
 		
 		protected internal void FreeInternalLoader()
@@ -233,18 +233,18 @@ namespace Devart.Dac
 			{
 				throw (new Exception(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::Devart.Dac.Units.DAConsts), "Devart.Dac.DAConsts:SConnectionNotDefined")));
 			}
-			TDBAccessUtils.InternalConnect(TDBAccessUtils.ayy.fau, Connection);
+			TDBAccessUtils.InternalConnect(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Connection);
 			CheckInternalLoader();
-			FILoader.Connection = TDBAccessUtils.GetIConnection(TDBAccessUtils.ayy.fau, Connection);
-			if (TDBAccessUtils.IsMultipleTransactionsSupported(TDBAccessUtils.ayy.fau, Connection))
+			FILoader.Connection = TDBAccessUtils.GetIConnection(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Connection);
+			if (TDBAccessUtils.IsMultipleTransactionsSupported(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Connection))
 			{
 				TDATransaction Transaction = UsedTransaction();
 				if (Transaction == null)
 				{
 					Borland.Vcl.Units.Db.DatabaseError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::Devart.Dac.Units.DAConsts), "Devart.Dac.DAConsts:STransactionNotAssigned"), null);
 				}
-				TDBAccessUtils.GainTransaction(TDBAccessUtils.ayy.fau, Transaction);
-				FILoader.Transaction = TDBAccessUtils.GetITransaction(TDBAccessUtils.ayy.fau, Transaction);
+				TDBAccessUtils.GainTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Transaction);
+				FILoader.Transaction = TDBAccessUtils.GetITransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Transaction);
 			}
 		}
 		
@@ -255,22 +255,22 @@ namespace Devart.Dac
 		protected internal virtual void EndConnection()
 		{
 			TCustomDAConnection Connection = UsedConnection();
-			if (TDBAccessUtils.IsMultipleTransactionsSupported(TDBAccessUtils.ayy.fau, Connection))
+			if (TDBAccessUtils.IsMultipleTransactionsSupported(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Connection))
 			{
 				TDATransaction Transaction = UsedTransaction();
-				TDBAccessUtils.ReleaseTransaction(TDBAccessUtils.ayy.fau, Transaction);
+				TDBAccessUtils.ReleaseTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Transaction);
 			}
-			TDBAccessUtils.InternalDisconnect(TDBAccessUtils.ayy.fau, Connection);
+			TDBAccessUtils.InternalDisconnect(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Connection);
 		}
 		
 		protected internal virtual void CommitData()
 		{
 			TCustomDAConnection Connection = UsedConnection();
 			// Auto-commit happens only when both the connection and this loader have it enabled.
-			bool UseAutoCommit = TDBAccessUtils.GetAutoCommit(TDBAccessUtils.ayy.fau, Connection) && AutoCommit;
-			if (TDBAccessUtils.IsMultipleTransactionsSupported(TDBAccessUtils.ayy.fau, Connection))
+			bool UseAutoCommit = TDBAccessUtils.GetAutoCommit(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Connection) && AutoCommit;
+			if (TDBAccessUtils.IsMultipleTransactionsSupported(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Connection))
 			{
-				TDBAccessUtils.AutoCommitTransaction(TDBAccessUtils.ayy.fau, UsedTransaction(), UseAutoCommit);
+				TDBAccessUtils.AutoCommitTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, UsedTransaction(), UseAutoCommit);
 			}
 		}
 		
@@ -364,9 +364,9 @@ namespace Devart.Dac
 			}
 		}
 		
-		protected internal virtual TFieldTypeMap.axc GetFieldTypeMapClass()
+		protected internal virtual TFieldTypeMap.FieldTypeMapFactory GetFieldTypeMapClass()
 		{
-			TFieldTypeMap.axc Result = TFieldTypeMap.axc.eyy;
+			TFieldTypeMap.FieldTypeMapFactory Result = TFieldTypeMap.FieldTypeMapFactory.Instance;
 			Borland.Delphi.Units.System.__na9e2653a6652c9751c5e0669("Assertion failure", @"D:\Projects\Delphi\Dac\Common\Source\DALoader.pas", 675);
 			return Result;
 		}
@@ -416,7 +416,7 @@ namespace Devart.Dac
 			TDATransaction Result;
 			if (Connection != null)
 			{
-				if (TDBAccessUtils.IsMultipleTransactionsSupported(TDBAccessUtils.ayy.fau, Connection))
+				if (TDBAccessUtils.IsMultipleTransactionsSupported(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Connection))
 				{
 					Result = Transaction;
 				}
@@ -426,7 +426,7 @@ namespace Devart.Dac
 				}
 				if (Result == null)
 				{
-					Result = TDBAccessUtils.UsedTransaction(TDBAccessUtils.ayy.fau, Connection);
+					Result = TDBAccessUtils.UsedTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Connection);
 				}
 			}
 			else
@@ -509,7 +509,7 @@ namespace Devart.Dac
 				FILoader.Columns.Clear();
 				for (I = 0; I < Columns.Count; I++)
 				{
-					Column = (TObjectHelper.ClassType(FILoader) as TCRLoader.bah).GetColumnClass().__n44d8890f883820620ec58307() as TCRLoaderColumn;
+					Column = (TObjectHelper.ClassType(FILoader) as TCRLoader.CRLoaderClass).GetColumnClass().CreateInstance() as TCRLoaderColumn;
 					WriteColumn(Columns[I], Column);
 					FILoader.Columns.Add(Column);
 				}
@@ -532,7 +532,7 @@ namespace Devart.Dac
 					}
 					else
 					{
-						Column = (TObjectHelper.ClassType(FILoader) as TCRLoader.bah).GetColumnClass().__n44d8890f883820620ec58307() as TCRLoaderColumn;
+						Column = (TObjectHelper.ClassType(FILoader) as TCRLoader.CRLoaderClass).GetColumnClass().CreateInstance() as TCRLoaderColumn;
 						Index = FILoader.Columns.Add(Column);
 						WriteColumn(Columns[I], Column);
 					}
@@ -762,7 +762,7 @@ namespace Devart.Dac
 										TFieldDesc FieldDesc = CustomDADataSet.GetFieldDesc(Field);
 										if (FieldDesc != null)
 										{
-											TCRRecordSet RecordSet = TDBAccessUtils.GetIRecordSet(TDBAccessUtils.ayy.fau, Info.DataSet as TCustomDADataSet);
+											TCRRecordSet RecordSet = TDBAccessUtils.GetIRecordSet(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Info.DataSet as TCustomDADataSet);
 											// Blob values are read from the record buffer as a
 											// shared object, not through Field.Value. A null blob
 											// is sent as a Variant Null.

@@ -682,7 +682,7 @@ public partial class TDataConverters
 
 	protected internal static unsafe void InternalTimeStampToSQLTimeStamp(ConverterContext Self, TTimeStamp TS, IntPtr Dest)
 	{
-		TSQLTimeStamp tSQLTimeStamp = DateTimeToSQLTimeStamp(Devart.Dac.Units.MemUtils.TimeStampToDateTime(TS));
+		TSQLTimeStamp tSQLTimeStamp = Borland.Vcl.Units.SqlTimSt.DateTimeToSQLTimeStamp(Devart.Dac.Units.MemUtils.TimeStampToDateTime(TS));
 		byte[] array = TSQLTimeStamp.ToBytes(tSQLTimeStamp);
 		// Exactly sizeof(TSQLTimeStamp) bytes are copied, so Dest must be at least that large.
 		Marshal.Copy(array, 0, Dest, sizeof(TSQLTimeStamp));

@@ -471,7 +471,7 @@ namespace Devart.Dac
         Data.FilterItemTypes = ConvertUpdateRecordTypes(FUpdateRecordTypes);
         if (Data is TMemData)
           (Data as TMemData).SetIndexFieldNames(FIndexFieldNames);
-        Data.set_OnAppend(DoPerformAppend);
+        Data.OnAppend = DoPerformAppend;
         Data.set_OnDelete(DoPerformDelete);
         Data.set_OnUpdate(DoPerformUpdate);
         Data.set_OnApplyRecord(DoApplyRecord);
@@ -489,10 +489,10 @@ namespace Devart.Dac
     /// <summary>
     /// Metoda GetDataSetServiceClass Delphi
     /// </summary>
-    protected internal virtual TDataSetService.axa 
+    protected internal virtual TDataSetService.DataSetServiceFactory 
     GetDataSetServiceClass()
     {
-      TDataSetService.axa Result = TDataSetService.axa.eyw;
+      TDataSetService.DataSetServiceFactory Result = TDataSetService.DataSetServiceFactory.Instance;
       return Result;
     }
     /// <summary>
@@ -501,7 +501,7 @@ namespace Devart.Dac
     protected internal void 
     CreateDataSetService()
     {
-      SetDataSetService((GetDataSetServiceClass().__n44d8890f883820620ec58307(this) as TDataSetService));
+      SetDataSetService((GetDataSetServiceClass().CreateInstance(this) as TDataSetService));
     }
     /// <summary>
     /// Metoda FreeDataSetService Delphi
@@ -849,10 +849,10 @@ namespace Devart.Dac
     /// <summary>
     /// Metoda GetFieldTypeMapClass Delphi
     /// </summary>
-    protected internal virtual TFieldTypeMap.axc 
+    protected internal virtual TFieldTypeMap.FieldTypeMapFactory 
     GetFieldTypeMapClass()
     {
-      TFieldTypeMap.axc Result = TFieldTypeMap.axc.eyy;
+      TFieldTypeMap.FieldTypeMapFactory Result = TFieldTypeMap.FieldTypeMapFactory.Instance;
       return Result;
     }
     /// <summary>
@@ -1001,7 +1001,7 @@ namespace Devart.Dac
               FieldDesc = Data.Fields[i_1];
               if (FieldDesc.HiddenObject==false && FieldDesc.FieldDescKind==TFieldDescKind.fdkData)
 						  {
-                if (!FieldDesc.HasParent || FieldDesc.ParentField.HiddenObject)
+                if (!FieldDesc.HasParent() || FieldDesc.ParentField.HiddenObject)
 							    CreateFieldDef(FieldDesc);
 						  }
               // Stops after index e. GetMaxFieldCount defaults to int.MaxValue, which means no
@@ -3366,6 +3366,7 @@ namespace Devart.Dac
       FLocalConstraints = true;
       FCreateCalcFieldDescs = true;
       FDataLink = new TDADetailDataLink(this);
+      CreateIRecordSet();
     }
 
 		public override void Dispose()

@@ -9,7 +9,7 @@ namespace Devart.Dac
     /// TMessagePacker is abstract. Its reference gives the root of the packer chain.
     /// </summary>
     [Borland.Delphi.TUnitName("Devart.Dac.DBMonitorMessages")]
-    public abstract class TMessagePacker
+    public abstract partial class TMessagePacker
     {
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]

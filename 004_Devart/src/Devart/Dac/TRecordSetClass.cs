@@ -19,7 +19,7 @@ namespace Devart.Dac
 		/// </summary>
 		public Type GetOriginalType()
 		{
-			Type result = typeof(TData.awm);
+			Type result = typeof(TData.MetaClass);
 			return result;
 		}
 	}

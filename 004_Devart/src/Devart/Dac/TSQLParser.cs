@@ -10,7 +10,7 @@ namespace Devart.Dac
 	/// SQL parser class
 	/// </summary>
 	[TUnitName("Devart.Dac.CRParser")]
-	public class TSQLParser : TParser
+	public partial class TSQLParser : TParser
 	{
 	protected internal int[] FClauses;
 

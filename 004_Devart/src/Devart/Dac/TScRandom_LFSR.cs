@@ -8,7 +8,7 @@ namespace Devart.Dac {
    
    
    [TUnitNameAttribute("Devart.Dac.CRRNG")]
-   public class TScRandom_LFSR : TScRandom {
+   public partial class TScRandom_LFSR : TScRandom {
       
       internal int FPtr;
       

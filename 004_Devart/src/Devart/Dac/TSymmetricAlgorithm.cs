@@ -34,7 +34,7 @@ namespace Devart.Dac
             // overlapping prefix of Source is kept, and any extra elements stay zero.
             T[] Result = new T[Length < 0 ? 0 : Length];
             if (Length > 0 && Source != null)
-                Array.Copy(Source, Result, Math.Min(Source.Length, Length));
+                Array.Copy(Source, Result, System.Math.Min(Source.Length, Length));
             return Result;
         }
 

@@ -396,6 +396,9 @@ namespace mrChampReport
 	[StructLayout(LayoutKind.Auto)]
 	internal struct LabelBracketState
 	{
+		// Fields the conversion left out, declared from their uses.
+		public mrReport.TmrReport Report;
+		public mrChampReport.TmrChampReport aChamp;
 		public bool aIsDestLibelle;
 		public string cCrochetOuvrant;
 		public string cCrochetFermant;
@@ -409,6 +412,8 @@ namespace mrChampReport
 	[StructLayout(LayoutKind.Auto)]
 	internal struct FormulaRcState
 	{
+		// Fields the conversion left out, declared from their uses.
+		public mrReport.TmrReport Report;
 		public string cCrochetOuvrant;
 		public string cCrochetFermant;
 		public bool aIsFiltreDeleteInsertSuppression;
@@ -426,6 +431,8 @@ namespace mrChampReport
 	[StructLayout(LayoutKind.Auto)]
 	internal struct ReplaceChampState
 	{
+		// Fields the conversion left out, declared from their uses.
+		public mrChampReport.TmrChampReport aChampReport;
 		public bool aIsRemplacerParChampSource;
 	}
 
@@ -468,6 +475,8 @@ namespace mrConnexion
 	[StructLayout(LayoutKind.Auto)]
 	internal struct InterpretSizeState
 	{
+		// Fields the conversion left out, declared from their uses.
+		public mrChampBI.TmrChampBI aChampBI;
 		public bool aIsInterpreterTaille;
 	}
 
@@ -478,6 +487,8 @@ namespace mrConnexion
 	[StructLayout(LayoutKind.Auto)]
 	internal struct TableChampInfo
 	{
+		// Fields the conversion left out, declared from their uses.
+		public mrTable.TmrTable aOwner;
 		public string aNomTable;
 		public mrChamp.TmrChampList aChampList;
 	}

@@ -26,5 +26,14 @@ namespace Devart.Dac.Units
 		internal static uint[,] Cast128_Key;
 		internal static int SZ_Blowfish_Data;
 		internal static int SZ_Blowfish_Key;
+
+        /// <summary>
+        /// Caches the two table lengths so later code can use the sizes without touching the arrays
+        /// again.
+        /// </summary>
+        public static void InitBlowfishSizes() {
+            SZ_Blowfish_Data = Blowfish_Data.Length;
+            SZ_Blowfish_Key = Blowfish_Key.Length;
+        }
     }
 }

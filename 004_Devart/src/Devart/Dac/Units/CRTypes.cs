@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 /// Holds aliases for XmlWriter write states, formatting modes, XML node types and stream seek
 /// origins, so code elsewhere can use short names for these values.
 /// </summary>
-public sealed class CRTypes
+public sealed partial class CRTypes
 {
     /* PROCEDURES AND FUNCTIONS DECLARATION */
 

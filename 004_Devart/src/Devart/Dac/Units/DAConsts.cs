@@ -7,7 +7,7 @@ namespace Devart.Dac.Units {
     /// error messages; the keys are looked up at run time, so changing a key string breaks the
     /// lookup of its message.
     /// </summary>
-    public sealed class DAConsts {
+    public sealed partial class DAConsts {
         public const string DALineSeparator = "\r\n";
         public const string SLLineSeparator = "\r\n";
         public const char Tabulation = '\t';

@@ -362,7 +362,7 @@ namespace Devart.Dac
     /// loaders such as SQLiteLoaderFactory. It never creates loaders itself.
     /// </summary>
     [Borland.Delphi.TUnitNameAttribute("Devart.Dac.CRAccess")]
-    public abstract class TCRSimpleLoader : Devart.Dac.TCRLoader
+    public abstract partial class TCRSimpleLoader : Devart.Dac.TCRLoader
     {
         
         [ComVisible(false)]

@@ -1,0 +1,1062 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using Borland.Delphi;
+using Borland.Vcl;
+using Devart.Dac.Units;
+
+namespace Devart.Dac
+{
+    /// <summary>
+    /// Connection component of the data access layer (DBAccess unit). It owns the provider
+    /// connection (FIConnection), created from GetIConnectionClass, and a default transaction;
+    /// the provider components (UniDAC, ODAC) say which classes to create.
+    /// </summary>
+    [TUnitName("Devart.Dac.DBAccess")]
+    public partial class TCustomDAConnection : Component
+    {
+        /// <summary>
+        /// Delphi's destructor: the components deriving from this one override it and end with
+        /// base.Dispose(), which runs Dispose(true).
+        /// </summary>
+        public new virtual void Dispose()
+        {
+            base.Dispose();
+        }
+
+        protected internal TCRConnection FIConnection;
+        protected internal string FServer = "";
+        protected internal string FUsername = "";
+        protected internal string FPassword = "";
+        protected internal string FDatabase = "";
+        protected internal int FPort;
+        protected internal bool FLoginPrompt = true;
+        protected internal bool FPooling;
+        protected internal bool FAutoCommit = true;
+        protected internal bool FStreamedConnected;
+        protected internal TDAConnectionOptions FOptions;
+        protected internal TPoolingOptions FPoolingOptions;
+        protected internal TDATransaction FDefaultTransaction;
+        protected internal List<TDATransaction> FTransactions = new List<TDATransaction>();
+        protected internal List<Component> FDataSets = new List<Component>();
+        protected internal TDAConnectionErrorEvent FOnError;
+        protected internal TDAConnectionLoginEvent FOnLogin;
+        protected internal bool Disposed_;
+
+        static TCustomDAConnection()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DBAccess).TypeHandle);
+        }
+
+        public TCustomDAConnection() : this(null)
+        {
+        }
+
+        public TCustomDAConnection(Component Owner) : base()
+        {
+            FOptions = CreateOptions();
+            FPoolingOptions = CreatePoolingOptions();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (!Disposed_)
+            {
+                Disposed_ = true;
+                try
+                {
+                    if (GetConnected())
+                        SetConnected(false);
+                }
+                finally
+                {
+                    if (FIConnection != null)
+                        FIConnection.Free();
+                    FIConnection = null;
+                }
+            }
+            base.Dispose(disposing);
+        }
+
+        public void Free()
+        {
+            Dispose();
+        }
+
+        protected internal virtual TDAConnectionOptions CreateOptions()
+        {
+            return new TDAConnectionOptions(this);
+        }
+
+        protected internal virtual TPoolingOptions CreatePoolingOptions()
+        {
+            return new TPoolingOptions(this);
+        }
+
+        protected internal virtual TCRConnection.ConnectionClass GetIConnectionClass()
+        {
+            return TCRConnection.ConnectionClass.Instance;
+        }
+
+        protected internal virtual TCRCommand.CommandClass GetICommandClass()
+        {
+            return TCRCommand.CommandClass.Instance;
+        }
+
+        protected internal virtual TCRRecordSet.RecordSetClass GetIRecordSetClass()
+        {
+            return TCRRecordSet.RecordSetClass.Instance;
+        }
+
+        protected internal virtual TCRMetaData.MetaDataFactory GetIMetaDataClass()
+        {
+            return TCRMetaData.MetaDataFactory.Prototype;
+        }
+
+        protected internal virtual Borland.Delphi.TClass SQLMonitorClass()
+        {
+            return null;
+        }
+
+        protected internal virtual TCustomConnectDialog.MetaClass ConnectDialogClass()
+        {
+            return null;
+        }
+
+        protected internal virtual TDAConnectStringBuilder CreateConnectStringBuilder()
+        {
+            return null;
+        }
+
+        protected internal virtual void CreateIConnection()
+        {
+            if (FIConnection == null)
+                SetIConnection((TCRConnection)GetIConnectionClass().CreateInstance());
+        }
+
+        protected internal virtual void SetIConnection(TCRConnection Value)
+        {
+            FIConnection = Value;
+            if (FIConnection != null)
+                FIConnection.Component = this;
+        }
+
+        public TCRConnection GetIConnection()
+        {
+            return FIConnection;
+        }
+
+        /// <summary>
+        /// Hands the connection settings to the provider connection and connects it.
+        /// </summary>
+        protected internal virtual void DoConnect()
+        {
+            if (FLoginPrompt && FOnLogin != null)
+            {
+                TStringList LoginParams = new TStringList();
+                try
+                {
+                    LoginParams.set_Values("Username", FUsername);
+                    LoginParams.set_Values("Password", FPassword);
+                    LoginParams.set_Values("Server", FServer);
+                    FOnLogin(this, LoginParams);
+                    FUsername = LoginParams.get_Values("Username");
+                    FPassword = LoginParams.get_Values("Password");
+                    FServer = LoginParams.get_Values("Server");
+                }
+                finally
+                {
+                    LoginParams.Free();
+                }
+            }
+            CreateIConnection();
+            FIConnection.SetUsername(FUsername);
+            FIConnection.SetPassword(FPassword);
+            FIConnection.SetServer(FServer);
+            FIConnection.SetDatabase(FDatabase);
+            FIConnection.AutoCommit = FAutoCommit;
+            FIConnection.Connect("");
+        }
+
+        protected internal virtual void DoDisconnect()
+        {
+            if (FIConnection != null)
+                FIConnection.Disconnect();
+        }
+
+        protected internal virtual bool GetConnected()
+        {
+            return FIConnection != null && FIConnection.GetConnected();
+        }
+
+        protected internal virtual void SetConnected(bool Value)
+        {
+            if (Value == GetConnected())
+                return;
+            if (Value)
+                DoConnect();
+            else
+                DoDisconnect();
+        }
+
+        public void Connect()
+        {
+            SetConnected(true);
+        }
+
+        public void Disconnect()
+        {
+            SetConnected(false);
+        }
+
+        public void PerformConnect()
+        {
+            SetConnected(true);
+        }
+
+        /// <summary>
+        /// Lets the OnError handler see the error and decide whether it is raised.
+        /// </summary>
+        protected internal virtual void DoError(Exception E, ref bool Fail, ref bool Reconnect, ref bool Reexecute, int ReconnectAttempt, ref TConnLostCause ConnLostCause)
+        {
+            if (FOnError != null && E is EDAError)
+                FOnError(this, (EDAError)E, ref Fail);
+        }
+
+        protected internal virtual void SetConnectString(string Value)
+        {
+        }
+
+        protected internal virtual void AssignConnectOptions(TCustomDAConnection Source)
+        {
+            FServer = Source.FServer;
+            FUsername = Source.FUsername;
+            FPassword = Source.FPassword;
+            FDatabase = Source.FDatabase;
+            FPort = Source.FPort;
+            FAutoCommit = Source.FAutoCommit;
+        }
+
+        protected internal virtual void AssignTo(MarshalByRefObject Dest)
+        {
+            TCustomDAConnection D = Dest as TCustomDAConnection;
+            if (D != null)
+                D.AssignConnectOptions(this);
+        }
+
+        protected internal virtual void Notification(Component AComponent, TOperation Operation)
+        {
+            if (Operation == TOperation.opRemove)
+            {
+                FDataSets.Remove(AComponent);
+                if (AComponent is TDATransaction)
+                {
+                    FTransactions.Remove((TDATransaction)AComponent);
+                    if (FDefaultTransaction == AComponent)
+                        FDefaultTransaction = null;
+                }
+            }
+        }
+
+        public virtual TCustomDADataSet CreateDataSet()
+        {
+            TCustomDADataSet Result = new TCustomDADataSet(null);
+            Result.Connection = this;
+            return Result;
+        }
+
+        public virtual TCustomDASQL CreateSQL()
+        {
+            TCustomDASQL Result = new TCustomDASQL(null);
+            Result.Connection = this;
+            return Result;
+        }
+
+        public virtual TDATransaction CreateTransaction()
+        {
+            TDATransaction Result = new TDATransaction(null);
+            Result.DefaultConnection = this;
+            return Result;
+        }
+
+        public virtual TDAMetaData CreateMetaData()
+        {
+            TDAMetaData Result = new TDAMetaData(null);
+            Result.Connection = this;
+            return Result;
+        }
+
+        protected internal virtual string DefaultTableSchema()
+        {
+            return "";
+        }
+
+        protected internal virtual bool IsMultipleTransactionsSupported()
+        {
+            return false;
+        }
+
+        protected internal virtual TDATransaction UsedTransaction()
+        {
+            if (FDefaultTransaction == null)
+            {
+                FDefaultTransaction = CreateTransaction();
+                FDefaultTransaction.FShareTransaction = true;
+            }
+            return FDefaultTransaction;
+        }
+
+        protected internal virtual bool GetInTransaction()
+        {
+            return FIConnection != null && FIConnection.GetInTransaction();
+        }
+
+        public virtual void StartTransaction()
+        {
+            UsedTransaction().StartTransaction();
+        }
+
+        public void Commit()
+        {
+            UsedTransaction().Commit();
+        }
+
+        public void Rollback()
+        {
+            UsedTransaction().Rollback();
+        }
+
+        internal void RegisterDataSet(Component DataSet)
+        {
+            if (!FDataSets.Contains(DataSet))
+                FDataSets.Add(DataSet);
+        }
+
+        internal void UnregisterDataSet(Component DataSet)
+        {
+            FDataSets.Remove(DataSet);
+        }
+
+        public void FreeNotification(Component AComponent)
+        {
+            TComponentHelper.FreeNotification(this, AComponent);
+        }
+
+        public void RemoveFreeNotification(Component AComponent)
+        {
+            TComponentHelper.RemoveFreeNotification(this, AComponent);
+        }
+
+        public string Server { get { return FServer; } set { FServer = value ?? ""; } }
+        public string Username { get { return FUsername; } set { FUsername = value ?? ""; } }
+        public string Password { get { return FPassword; } set { FPassword = value ?? ""; } }
+        public string Database { get { return FDatabase; } set { FDatabase = value ?? ""; } }
+        public int Port { get { return FPort; } set { FPort = value; } }
+        public bool LoginPrompt { get { return FLoginPrompt; } set { FLoginPrompt = value; } }
+        public bool Pooling { get { return FPooling; } set { FPooling = value; } }
+        public bool AutoCommit { get { return FAutoCommit; } set { FAutoCommit = value; } }
+        public bool Connected { get { return GetConnected(); } set { SetConnected(value); } }
+        public bool InTransaction { get { return GetInTransaction(); } }
+        public TDAConnectionOptions Options { get { return FOptions; } }
+        public TPoolingOptions PoolingOptions { get { return FPoolingOptions; } }
+        public TDATransaction DefaultTransaction { get { return FDefaultTransaction; } set { FDefaultTransaction = value; } }
+        public TDAConnectionErrorEvent OnError { get { return FOnError; } set { FOnError = value; } }
+
+        public TDAConnectionLoginEvent get_OnLogin()
+        {
+            return FOnLogin;
+        }
+
+        public void set_OnLogin(TDAConnectionLoginEvent Value)
+        {
+            FOnLogin = Value;
+        }
+
+        /// <summary>
+        /// Called before connecting when LoginPrompt is set: the handler reads and changes the
+        /// Username, Password and Server values of LoginParams.
+        /// </summary>
+        public event TDAConnectionLoginEvent OnLogin
+        {
+            add { FOnLogin = (TDAConnectionLoginEvent)Delegate.Combine(FOnLogin, value); }
+            remove { FOnLogin = (TDAConnectionLoginEvent)Delegate.Remove(FOnLogin, value); }
+        }
+    }
+
+    public delegate void TDAConnectionLoginEvent(TCustomDAConnection Connection, TStrings LoginParams);
+
+    /// <summary>
+    /// Transaction component: starts, commits and rolls back the provider transaction of its
+    /// default connection.
+    /// </summary>
+    [TUnitName("Devart.Dac.DBAccess")]
+    public partial class TDATransaction : Component
+    {
+        /// <summary>
+        /// Delphi's destructor: the components deriving from this one override it and end with
+        /// base.Dispose(), which runs Dispose(true).
+        /// </summary>
+        public new virtual void Dispose()
+        {
+            base.Dispose();
+        }
+
+        protected internal TCRTransaction FITransaction;
+        protected internal TCustomDAConnection FDefaultConnection;
+        protected internal bool FShareTransaction;
+        protected internal TCRIsolationLevel FIsolationLevel;
+        protected internal TCRTransactionAction FDefaultCloseAction = TCRTransactionAction.taCommit;
+        protected internal TDATransactionErrorEvent FOnError;
+        protected internal bool Disposed_;
+
+        public TDATransaction() : this(null)
+        {
+        }
+
+        public TDATransaction(Component Owner) : base()
+        {
+        }
+
+        public void Free()
+        {
+            Dispose();
+        }
+
+        protected internal virtual TCRTransaction.TransactionClass GetITransactionClass()
+        {
+            if (FDefaultConnection != null)
+            {
+                FDefaultConnection.CreateIConnection();
+                return FDefaultConnection.FIConnection.GetTransactionClass();
+            }
+            return TCRTransaction.TransactionClass.Instance;
+        }
+
+        protected internal virtual void SetITransaction(TCRTransaction Value)
+        {
+            FITransaction = Value;
+            if (FITransaction != null)
+                FITransaction.Component = this;
+        }
+
+        protected internal void CheckITransaction()
+        {
+            if (FITransaction == null)
+            {
+                if (FShareTransaction && FDefaultConnection != null)
+                {
+                    FDefaultConnection.CreateIConnection();
+                    SetITransaction(FDefaultConnection.FIConnection.GetInternalTransaction());
+                }
+                else
+                    SetITransaction((TCRTransaction)GetITransactionClass().CreateInstance());
+                if (FDefaultConnection != null)
+                    FITransaction.AddConnection(FDefaultConnection.FIConnection);
+            }
+        }
+
+        protected internal virtual TClass SQLMonitorClass()
+        {
+            return FDefaultConnection != null ? FDefaultConnection.SQLMonitorClass() : null;
+        }
+
+        protected internal virtual void CheckActive()
+        {
+            if (!GetActive())
+                throw new EDAError("Transaction is not active");
+        }
+
+        protected internal virtual void CheckInactive()
+        {
+            if (GetActive())
+                throw new EDAError("Transaction is active");
+        }
+
+        protected internal virtual bool CanAutoCommitExplicitTransaction()
+        {
+            return true;
+        }
+
+        protected internal virtual bool GetActive()
+        {
+            return FITransaction != null && FITransaction.GetInTransaction();
+        }
+
+        public virtual void StartTransaction()
+        {
+            if (FDefaultConnection != null && !FDefaultConnection.Connected)
+                FDefaultConnection.Connect();
+            CheckITransaction();
+            FITransaction.IsolationLevel = FIsolationLevel;
+            FITransaction.StartTransaction();
+        }
+
+        public virtual void Commit()
+        {
+            CheckActive();
+            FITransaction.Commit();
+        }
+
+        public virtual void Rollback()
+        {
+            CheckActive();
+            FITransaction.Rollback();
+        }
+
+        public void CommitRetaining()
+        {
+            DoCommitRetaining();
+        }
+
+        public void RollbackRetaining()
+        {
+            DoRollbackRetaining();
+        }
+
+        protected internal virtual void DoCommitRetaining()
+        {
+            CheckActive();
+            FITransaction.CommitRetaining();
+        }
+
+        protected internal virtual void DoRollbackRetaining()
+        {
+            CheckActive();
+            FITransaction.RollbackRetaining();
+        }
+
+        protected internal virtual void DoSavepoint(string Name)
+        {
+            CheckActive();
+            FITransaction.Savepoint(Name);
+        }
+
+        protected internal virtual void DoReleaseSavepoint(string Name)
+        {
+            CheckActive();
+            FITransaction.ReleaseSavepoint(Name);
+        }
+
+        protected internal virtual void DoRollbackToSavepoint(string Name)
+        {
+            CheckActive();
+            FITransaction.RollbackToSavepoint(Name);
+        }
+
+        protected internal virtual void AssignTo(MarshalByRefObject Dest)
+        {
+            TDATransaction D = Dest as TDATransaction;
+            if (D != null)
+            {
+                D.FDefaultConnection = FDefaultConnection;
+                D.FIsolationLevel = FIsolationLevel;
+                D.FDefaultCloseAction = FDefaultCloseAction;
+            }
+        }
+
+        public TCRTransaction GetITransaction()
+        {
+            return FITransaction;
+        }
+
+        public bool Active { get { return GetActive(); } }
+        public TCustomDAConnection DefaultConnection { get { return FDefaultConnection; } set { FDefaultConnection = value; } }
+        public TCRIsolationLevel IsolationLevel { get { return FIsolationLevel; } set { FIsolationLevel = value; } }
+        public TCRTransactionAction DefaultCloseAction { get { return FDefaultCloseAction; } set { FDefaultCloseAction = value; } }
+        public TDATransactionErrorEvent OnError { get { return FOnError; } set { FOnError = value; } }
+    }
+
+    /// <summary>
+    /// SQL statement component: runs one statement with parameters through a provider command.
+    /// </summary>
+    [TUnitName("Devart.Dac.DBAccess")]
+    public partial class TCustomDASQL : Component
+    {
+        /// <summary>
+        /// Delphi's destructor: the components deriving from this one override it and end with
+        /// base.Dispose(), which runs Dispose(true).
+        /// </summary>
+        public new virtual void Dispose()
+        {
+            base.Dispose();
+        }
+
+        protected internal TCRCommand FICommand;
+        protected internal TCustomDAConnection FConnection;
+        protected internal TDATransaction FTransaction;
+        protected internal TStringList FSQL;
+        protected internal TDAParams FParams;
+        protected internal TMacros FMacros;
+        protected internal bool FParamCheck = true;
+        protected internal bool FAutoCommit = true;
+        protected internal int FRowsAffected;
+        protected internal bool FPrepared;
+        protected internal string FStoredProcName = "";
+        protected internal bool Disposed_;
+
+        public TCustomDASQL() : this(null)
+        {
+        }
+
+        public TCustomDASQL(Component Owner) : base()
+        {
+            FSQL = new TStringList();
+            FParams = CreateParamsObject();
+        }
+
+        public void Free()
+        {
+            Dispose();
+        }
+
+        protected internal virtual TDAParams CreateParamsObject()
+        {
+            return new TDAParams(this);
+        }
+
+        protected internal virtual void CreateICommand()
+        {
+            TCustomDAConnection Connection = UsedConnection();
+            if (Connection == null)
+                throw new EDAError("Connection is not defined");
+            SetICommand((TCRCommand)Connection.GetICommandClass().CreateInstance());
+        }
+
+        protected internal virtual void SetICommand(TCRCommand Value)
+        {
+            FICommand = Value;
+            if (FICommand != null)
+                FICommand.Component = this;
+        }
+
+        protected internal virtual TCustomDAConnection UsedConnection()
+        {
+            return FConnection;
+        }
+
+        protected internal virtual TDATransaction UsedTransaction()
+        {
+            if (FTransaction != null)
+                return FTransaction;
+            return FConnection != null ? FConnection.UsedTransaction() : null;
+        }
+
+        protected internal virtual TDAFieldTypeMap.FieldTypeMapFactory GetFieldTypeMapClass()
+        {
+            return TDAFieldTypeMap.FieldTypeMapFactory.Prototype;
+        }
+
+        protected internal virtual void AssignParam(TParamDesc ParamDesc, TDAParam Param)
+        {
+        }
+
+        protected internal virtual void AssignParamDesc(TDAParam Param, TParamDesc ParamDesc)
+        {
+        }
+
+        protected internal virtual void AssignParamValue(TParamDesc ParamDesc, TDAParam Param)
+        {
+        }
+
+        protected internal virtual TDAParam FindResultParam()
+        {
+            return null;
+        }
+
+        protected internal virtual bool NeedRecreateProcCall()
+        {
+            return false;
+        }
+
+        protected internal virtual void SetStoredProcName(string StoredProcName)
+        {
+            FStoredProcName = StoredProcName ?? "";
+        }
+
+        protected internal virtual void AssignTo(MarshalByRefObject Dest)
+        {
+            TCustomDASQL D = Dest as TCustomDASQL;
+            if (D != null)
+            {
+                D.FConnection = FConnection;
+                D.FTransaction = FTransaction;
+                D.FSQL.Assign(FSQL);
+                D.FParamCheck = FParamCheck;
+                D.FAutoCommit = FAutoCommit;
+            }
+        }
+
+        /// <summary>
+        /// Connects when needed, passes the SQL to the provider command and runs it Iters times.
+        /// </summary>
+        protected internal virtual void InternalExecute(int Iters)
+        {
+            if (FICommand == null)
+                CreateICommand();
+            TCustomDAConnection Connection = UsedConnection();
+            if (!Connection.Connected)
+                Connection.Connect();
+            FICommand.SetConnection(Connection.FIConnection);
+            TDATransaction Transaction = UsedTransaction();
+            if (Transaction != null)
+            {
+                Transaction.CheckITransaction();
+                FICommand.SetTransaction(Transaction.FITransaction);
+            }
+            FICommand.SetSQL(FinalSQL);
+            FICommand.Execute(Iters);
+            FRowsAffected = FICommand.RowsAffected;
+        }
+
+        public void Execute()
+        {
+            InternalExecute(1);
+        }
+
+        public void Execute(int Iters)
+        {
+            InternalExecute(Iters);
+        }
+
+        public virtual void Prepare()
+        {
+            if (FICommand == null)
+                CreateICommand();
+            FICommand.SetSQL(FinalSQL);
+            FICommand.Prepare();
+            FPrepared = true;
+        }
+
+        public virtual void UnPrepare()
+        {
+            if (FICommand != null)
+                FICommand.Unprepare();
+            FPrepared = false;
+        }
+
+        public string FinalSQL
+        {
+            get
+            {
+                string Result = FSQL.Text;
+                if (FMacros != null && FMacros.Count > 0)
+                    FMacros.Expand(ref Result);
+                return Result;
+            }
+        }
+
+        public TStrings SQL { get { return FSQL; } set { FSQL.Assign(value); } }
+        public TDAParams Params { get { return FParams; } }
+        public TMacros Macros { get { return FMacros; } }
+        public TCustomDAConnection Connection { get { return FConnection; } set { FConnection = value; } }
+        public TDATransaction Transaction { get { return FTransaction; } set { FTransaction = value; } }
+        public bool ParamCheck { get { return FParamCheck; } set { FParamCheck = value; } }
+        public bool AutoCommit { get { return FAutoCommit; } set { FAutoCommit = value; } }
+        public bool Prepared { get { return FPrepared; } set { if (value) Prepare(); else UnPrepare(); } }
+        public int RowsAffected { get { return FRowsAffected; } }
+    }
+
+    /// <summary>
+    /// SQL statements a dataset uses to write its changes (insert, update, delete, lock,
+    /// refresh), indexed by TStatementType.
+    /// </summary>
+    [TUnitName("Devart.Dac.DBAccess")]
+    public partial class TCustomDAUpdateSQL : Component
+    {
+        protected internal bool Disposed_;
+
+        /// <summary>
+        /// Delphi's destructor: the components deriving from this one override it and end with
+        /// base.Dispose(), which runs Dispose(true).
+        /// </summary>
+        public new virtual void Dispose()
+        {
+            base.Dispose();
+        }
+
+        protected internal TCustomDADataSet FDataSet;
+        protected internal TStrings[] FSQLText = new TStrings[16];
+
+        public TCustomDAUpdateSQL() : this(null)
+        {
+        }
+
+        public TCustomDAUpdateSQL(Component Owner) : base()
+        {
+            for (int i = 0; i < FSQLText.Length; i++)
+                FSQLText[i] = new TStringList();
+        }
+
+        [System.Runtime.CompilerServices.IndexerName("SQL")]
+        public TStrings this[TStatementType StatementType]
+        {
+            get { return FSQLText[(int)StatementType]; }
+            set { FSQLText[(int)StatementType].Assign(value); }
+        }
+
+        public TCustomDADataSet DataSet { get { return FDataSet; } set { FDataSet = value; } }
+    }
+
+    /// <summary>
+    /// Class reference type of the SQL monitors (MonitorClass) and the base of the monitor
+    /// components, which watch the SQL a connection runs.
+    /// </summary>
+    [TUnitName("Devart.Dac.DBAccess")]
+    public partial class TCustomDASQLMonitor : Component
+    {
+        protected internal bool Disposed_;
+
+        /// <summary>
+        /// Delphi's destructor: the components deriving from this one override it and end with
+        /// base.Dispose(), which runs Dispose(true).
+        /// </summary>
+        public new virtual void Dispose()
+        {
+            base.Dispose();
+        }
+
+        [ComVisible(false)]
+        [CLSCompliant(false)]
+        public class MonitorClass : TClass
+        {
+            public static MonitorClass Instance;
+
+            static MonitorClass()
+            {
+                Instance = new MonitorClass();
+            }
+
+            public MonitorClass()
+            {
+                FInstanceTypeHandle = typeof(TCustomDASQLMonitor).TypeHandle;
+            }
+        }
+
+        protected internal bool FActive = true;
+        protected internal TMonitorOptions FOptions;
+        protected internal TDATraceFlags FTraceFlags;
+        protected internal TOnSQLEvent FOnSQL;
+        protected internal TDBMonitorOptions FDBMonitorOptions = new TDBMonitorOptions();
+
+        public TCustomDASQLMonitor() : this(null)
+        {
+        }
+
+        public TCustomDASQLMonitor(Component Owner) : base()
+        {
+        }
+
+        protected internal virtual void SetMonitor()
+        {
+        }
+
+        public bool Active { get { return FActive; } set { FActive = value; } }
+        public TDATraceFlags TraceFlags { get { return FTraceFlags; } set { FTraceFlags = value; } }
+        public TOnSQLEvent OnSQL { get { return FOnSQL; } set { FOnSQL = value; } }
+        public TMonitorOptions Options { get { return FOptions; } set { FOptions = value; } }
+
+        public TDBMonitorOptions DBMonitorOptions
+        {
+            get { return FDBMonitorOptions; }
+            set { if (value != null) value.AssignTo(FDBMonitorOptions); }
+        }
+    }
+
+    /// <summary>
+    /// Metadata component: the schema rows of a MetaDataKind (tables, columns, constraints,
+    /// index columns...) under the given Restrictions, read through the provider's TCRMetaData.
+    /// </summary>
+    [TUnitName("Devart.Dac.DBAccess")]
+    public partial class TDAMetaData : TMemDataSet
+    {
+        protected internal TCustomDAConnection FConnection;
+        protected internal TDATransaction FTransaction;
+        protected internal string FMetaDataKind = "";
+        protected internal TStringList FRestrictions;
+        protected internal TCRMetaData FIMetaData;
+
+        public TDAMetaData() : this(null)
+        {
+        }
+
+        public TDAMetaData(Component Owner) : base(Owner)
+        {
+            FRestrictions = new TStringList();
+        }
+
+        protected internal virtual TCustomDAConnection UsedConnection()
+        {
+            return FConnection;
+        }
+
+        protected internal virtual TDATransaction UsedTransaction()
+        {
+            if (FTransaction != null)
+                return FTransaction;
+            return FConnection != null ? FConnection.UsedTransaction() : null;
+        }
+
+        protected internal virtual void SetTransaction(TDATransaction Value)
+        {
+            FTransaction = Value;
+        }
+
+        protected internal virtual void BeginConnection()
+        {
+            TCustomDAConnection Connection = UsedConnection();
+            if (Connection == null)
+                throw new EDAError("Connection is not defined");
+            if (!Connection.Connected)
+                Connection.Connect();
+        }
+
+        protected internal virtual void EndConnection()
+        {
+        }
+
+        /// <summary>
+        /// Asks the provider's metadata object for the rows of MetaDataKind and shows them.
+        /// </summary>
+        protected internal override void OpenCursor(bool InfoQuery)
+        {
+            BeginConnection();
+            if (FIMetaData == null)
+            {
+                FIMetaData = (TCRMetaData)UsedConnection().GetIMetaDataClass().CreateInstance();
+            }
+            SetIRecordSet(FIMetaData.GetMetaData(UsedConnection().FIConnection, UsedTransaction() != null ? UsedTransaction().FITransaction : null, FMetaDataKind, FRestrictions));
+            base.OpenCursor(InfoQuery);
+        }
+
+        protected internal override void CloseCursor()
+        {
+            base.CloseCursor();
+            EndConnection();
+        }
+
+        public TCustomDAConnection Connection { get { return FConnection; } set { FConnection = value; } }
+        public TDATransaction Transaction { get { return FTransaction; } set { SetTransaction(value); } }
+        public string MetaDataKind { get { return FMetaDataKind; } set { FMetaDataKind = value ?? ""; } }
+        public TStrings Restrictions { get { return FRestrictions; } set { FRestrictions.Assign(value); } }
+    }
+
+    /// <summary>
+    /// Script component: runs a text of several statements, split by its processor.
+    /// </summary>
+    [TUnitName("Devart.Dac.DAScript")]
+    public partial class TDAScript : Component
+    {
+        protected internal bool Disposed_;
+
+        /// <summary>
+        /// Delphi's destructor: the components deriving from this one override it and end with
+        /// base.Dispose(), which runs Dispose(true).
+        /// </summary>
+        public new virtual void Dispose()
+        {
+            base.Dispose();
+        }
+
+        protected internal TStringList FSQL;
+        protected internal TCustomDAConnection FConnection;
+        protected internal TDATransaction FTransaction;
+        protected internal TCustomDASQL FCommand;
+        protected internal TDAScriptProcessor FProcessor;
+
+        public TDAScript() : this(null)
+        {
+        }
+
+        public TDAScript(Component Owner) : base()
+        {
+            FSQL = new TStringList();
+        }
+
+        protected internal virtual TCustomDASQL CreateCommand()
+        {
+            return FConnection != null ? FConnection.CreateSQL() : new TCustomDASQL(null);
+        }
+
+        protected internal virtual TDAScriptProcessor.ScriptProcessorClass GetProcessorClass()
+        {
+            return TDAScriptProcessor.ScriptProcessorClass._instance;
+        }
+
+        protected internal virtual void SetProcessor(TDAScriptProcessor Value)
+        {
+            FProcessor = Value;
+        }
+
+        protected internal virtual void AssignTo(MarshalByRefObject Dest)
+        {
+            TDAScript D = Dest as TDAScript;
+            if (D != null)
+            {
+                D.FSQL.Assign(FSQL);
+                D.FConnection = FConnection;
+                D.FTransaction = FTransaction;
+            }
+        }
+
+        public TStrings SQL { get { return FSQL; } set { FSQL.Assign(value); } }
+        public TCustomDAConnection Connection { get { return FConnection; } set { FConnection = value; } }
+        public TDATransaction Transaction { get { return FTransaction; } set { FTransaction = value; } }
+    }
+
+    /// <summary>
+    /// Dump component: writes tables as SQL statements and restores them.
+    /// </summary>
+    [TUnitName("Devart.Dac.DADump")]
+    public partial class TDADump : Component
+    {
+        protected internal bool Disposed_;
+
+        /// <summary>
+        /// Delphi's destructor: the components deriving from this one override it and end with
+        /// base.Dispose(), which runs Dispose(true).
+        /// </summary>
+        public new virtual void Dispose()
+        {
+            base.Dispose();
+        }
+
+        protected internal TStringList FSQL;
+        protected internal TCustomDAConnection FConnection;
+        protected internal string FTableNames = "";
+        protected internal TDADumpProcessor FProcessor;
+
+        public TDADump() : this(null)
+        {
+        }
+
+        public TDADump(Component Owner) : base()
+        {
+            FSQL = new TStringList();
+        }
+
+        public TStrings SQL { get { return FSQL; } set { FSQL.Assign(value); } }
+        public TCustomDAConnection Connection { get { return FConnection; } set { FConnection = value; } }
+        public string TableNames { get { return FTableNames; } set { FTableNames = value ?? ""; } }
+    }
+
+    /// <summary>
+    /// Class methods over a dump's internals (the DADump unit's helper class).
+    /// </summary>
+    [TUnitName("Devart.Dac.DADump")]
+    public partial class TDADumpUtils
+    {
+        public static TDADumpProcessor GetProcessor(TDADump Obj)
+        {
+            return Obj.FProcessor;
+        }
+    }
+
+    /// <summary>
+    /// Class methods over an alerter's internals (the DAAlerter unit's helper class).
+    /// </summary>
+    [TUnitName("Devart.Dac.DAAlerter")]
+    public partial class TDAAlerterUtils
+    {
+    }
+}

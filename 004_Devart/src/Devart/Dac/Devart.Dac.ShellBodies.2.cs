@@ -1,0 +1,516 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using System.ComponentModel;
+using System.Text;
+using Borland.Delphi;
+using Borland.Vcl;
+using Devart.Dac.Units;
+
+namespace Devart.Dac
+{
+    /// <summary>
+    /// SQL dialect facts of a provider: identifier quoting and case, and splitting name lists.
+    /// </summary>
+    public partial class TSQLInfo
+    {
+        public partial class SQLInfoFactory
+        {
+            public static SQLInfoFactory Prototype;
+        }
+
+        protected internal TSQLParser.SqlParserClass FParserClass;
+
+        public TSQLInfo(TSQLParser.SqlParserClass ParserClass)
+        {
+            FParserClass = ParserClass;
+        }
+
+        public virtual char LeftQuote()
+        {
+            return '"';
+        }
+
+        public virtual char RightQuote()
+        {
+            return '"';
+        }
+
+        public virtual TIdentCase IdentCase()
+        {
+            return TIdentCase.icUpper;
+        }
+
+        public virtual bool ParamQuoteAllowed()
+        {
+            return true;
+        }
+
+        public virtual bool IsQuoted(string Value)
+        {
+            return Value != null && Value.Length >= 2 && Value[0] == LeftQuote() && Value[Value.Length - 1] == RightQuote();
+        }
+
+        public virtual string Quote(string Value)
+        {
+            return Quote(Value, LeftQuote(), RightQuote());
+        }
+
+        public virtual string Quote(string Value, char LeftQ, char RightQ)
+        {
+            if (IsQuoted(Value))
+                return Value;
+            return LeftQ + Value + RightQ;
+        }
+
+        public virtual string UnQuote(string Value)
+        {
+            if (IsQuoted(Value))
+                return Value.Substring(1, Value.Length - 2);
+            return Value;
+        }
+
+        /// <summary>
+        /// True when the name must be quoted to keep its case or because of its characters.
+        /// </summary>
+        public virtual bool QuotesNeeded(string Value)
+        {
+            if (string.IsNullOrEmpty(Value))
+                return false;
+            if (!(char.IsLetter(Value[0]) || Value[0] == '_'))
+                return true;
+            foreach (char c in Value)
+                if (!(char.IsLetterOrDigit(c) || c == '_' || c == '$' || c == '#'))
+                    return true;
+            switch (IdentCase())
+            {
+                case TIdentCase.icUpper:
+                    return Value != Value.ToUpperInvariant();
+                case TIdentCase.icLower:
+                    return Value != Value.ToLowerInvariant();
+            }
+            return false;
+        }
+
+        public virtual string NormalizeName(string Value, bool QuoteNames = false, bool UnQuoteNames = false)
+        {
+            if (UnQuoteNames)
+                return UnQuote(Value);
+            if (QuoteNames || QuotesNeeded(Value))
+                return Quote(Value);
+            return Value;
+        }
+
+        /// <summary>
+        /// Splits a list of names separated by ';' or ',' (quoted names kept whole).
+        /// </summary>
+        public virtual void NamesToList(string Value, TStrings List)
+        {
+            List.Clear();
+            StringBuilder Name = new StringBuilder();
+            bool InQuote = false;
+            foreach (char c in Value ?? "")
+            {
+                if (c == LeftQuote() || c == RightQuote())
+                    InQuote = c == LeftQuote() ? !InQuote : false;
+                if (!InQuote && (c == ';' || c == ','))
+                {
+                    if (Name.ToString().Trim() != "")
+                        List.Add(UnQuote(Name.ToString().Trim()));
+                    Name.Length = 0;
+                }
+                else
+                    Name.Append(c);
+            }
+            if (Name.ToString().Trim() != "")
+                List.Add(UnQuote(Name.ToString().Trim()));
+        }
+
+        public virtual void ParseTablesInfo(string SQL, TCRTablesInfo TablesInfo)
+        {
+        }
+    }
+
+    public partial class EDataTypeMappingError
+    {
+        public EDataTypeMappingError() : base()
+        {
+        }
+
+        public EDataTypeMappingError(string message) : base(message)
+        {
+        }
+
+        public EDataTypeMappingError(string message, Exception innerException) : base(message, innerException)
+        {
+        }
+
+        /// <summary>
+        /// Exception of the class reference ExceptionClass with a message formatted Delphi-style.
+        /// </summary>
+        public static Exception CreateFmt(DelphiClassRef ExceptionClass, string Msg, params object[] Args)
+        {
+            return ExceptionHelper.CreateFmt(ExceptionClass, Msg, Args);
+        }
+    }
+
+    public partial class EDAError
+    {
+        protected internal int FErrorCode;
+        protected internal Component FComponent;
+
+        public EDAError(string Msg) : base(Msg)
+        {
+        }
+
+        public EDAError(int ErrorCode, string Msg) : base(Msg)
+        {
+            FErrorCode = ErrorCode;
+        }
+
+        public int ErrorCode
+        {
+            get { return FErrorCode; }
+        }
+
+        public Component Component
+        {
+            get { return FComponent; }
+            set { FComponent = value; }
+        }
+
+        public virtual bool IsFatalError()
+        {
+            return false;
+        }
+
+        public virtual bool IsKeyViolation()
+        {
+            return false;
+        }
+    }
+
+    public partial class TCRMapRules
+    {
+        public partial class MapRulesClass
+        {
+            public static new MapRulesClass Instance;
+        }
+    }
+
+    public partial class TCRMetaData
+    {
+        public partial class MetaDataFactory
+        {
+            public static MetaDataFactory Prototype;
+        }
+    }
+
+    public partial class TDAFieldTypeMap
+    {
+        public partial class FieldTypeMapFactory
+        {
+            public static new FieldTypeMapFactory Prototype;
+        }
+    }
+
+    public partial class TFieldTypeMap
+    {
+        public partial class FieldTypeMapFactory
+        {
+            public static FieldTypeMapFactory Instance;
+            public static FieldTypeMapFactory Prototype { get { return Instance; } set { Instance = value; } }
+        }
+    }
+
+    public partial class TDataSetService
+    {
+        public partial class DataSetServiceFactory
+        {
+            public static DataSetServiceFactory Instance;
+            public static DataSetServiceFactory Prototype { get { return Instance; } set { Instance = value; } }
+        }
+
+        public virtual TField.aft GetFieldClass(TFieldType FieldType, ushort DataType)
+        {
+            return TDataSet.DefaultFieldClass(FieldType);
+        }
+
+        /// <summary>
+        /// Writes the dataset's fields and records as an XML rowset document.
+        /// </summary>
+        public virtual void SaveToXML(TStream Destination)
+        {
+            StringBuilder Xml = new StringBuilder();
+            Xml.Append("<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<rowset>\r\n");
+            TMemDataSet DataSet = FDataSet;
+            DataSet.DisableControls();
+            try
+            {
+                DataSet.First();
+                while (!DataSet.Eof)
+                {
+                    Xml.Append("  <row");
+                    for (int i = 0; i < DataSet.FieldCount; i++)
+                    {
+                        TField Field = DataSet.Fields[i];
+                        if (!Field.IsNull)
+                            Xml.Append(' ').Append(System.Xml.XmlConvert.EncodeLocalName(Field.FieldName)).Append("=\"")
+                               .Append(System.Security.SecurityElement.Escape(Field.AsString)).Append('"');
+                    }
+                    Xml.Append("/>\r\n");
+                    DataSet.Next();
+                }
+            }
+            finally
+            {
+                DataSet.EnableControls();
+            }
+            Xml.Append("</rowset>\r\n");
+            byte[] Bytes = Encoding.UTF8.GetBytes(Xml.ToString());
+            Destination.Write(Bytes, 0, Bytes.Length);
+        }
+    }
+
+    public partial class TDAScriptProcessor
+    {
+        public partial class ScriptProcessorClass
+        {
+            public static ScriptProcessorClass _instance;
+        }
+    }
+
+    public partial class TDADumpProcessor
+    {
+        public partial class DADumpProcessorClass
+        {
+            public static DADumpProcessorClass _instance;
+        }
+    }
+
+    public partial class TCRLoader
+    {
+        public partial class CRLoaderClass
+        {
+            public static CRLoaderClass _instance;
+        }
+    }
+
+    public partial class TCRLoaderColumn
+    {
+        public partial class CRLoaderColumnClass
+        {
+            public static CRLoaderColumnClass _instance;
+        }
+    }
+
+    public partial class TCRServerEnumerator
+    {
+        public partial class ServerEnumeratorFactory
+        {
+            public static ServerEnumeratorFactory Prototype;
+        }
+    }
+
+    /// <summary>
+    /// Parameters of a data access component (Delphi TParams with lookup by name).
+    /// </summary>
+    public partial class TDAParams
+    {
+        public partial class DAParamsFactory
+        {
+            public static new DAParamsFactory Instance;
+        }
+
+        public TDAParams() : base()
+        {
+        }
+
+        public TDAParams(MarshalByRefObject Owner) : base(Owner)
+        {
+        }
+
+        public TDAParams(TCollectionItem.CollectionItemClassRef ItemClass) : base(ItemClass)
+        {
+        }
+
+        public new TDAParam FindParam(string Value)
+        {
+            return base.FindParam(Value) as TDAParam;
+        }
+
+        public new TDAParam ParamByName(string Value)
+        {
+            return base.ParamByName(Value) as TDAParam;
+        }
+    }
+
+    /// <summary>
+    /// Macros of a statement: &amp;Name in the SQL text is replaced by the macro's value.
+    /// </summary>
+    public partial class TMacros
+    {
+        public partial class MacrosFactory
+        {
+            public static new MacrosFactory Instance;
+        }
+
+        public TMacros(MarshalByRefObject Owner) : base(TMacro.MacroFactory.Instance)
+        {
+        }
+
+        public TMacro FindMacro(string Name)
+        {
+            for (int i = 0; i < Count; i++)
+            {
+                TMacro Macro = GetItem(i) as TMacro;
+                if (Macro != null && string.Equals(Macro.Name, Name, StringComparison.OrdinalIgnoreCase))
+                    return Macro;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Replaces each &amp;Name of the text by the value of the active macro of that name.
+        /// </summary>
+        public void Expand(ref string SQL)
+        {
+            StringBuilder Result = new StringBuilder();
+            string Text = SQL ?? "";
+            int i = 0;
+            while (i < Text.Length)
+            {
+                if (Text[i] == '&' && i + 1 < Text.Length && (char.IsLetter(Text[i + 1]) || Text[i + 1] == '_'))
+                {
+                    int j = i + 1;
+                    while (j < Text.Length && (char.IsLetterOrDigit(Text[j]) || Text[j] == '_'))
+                        j++;
+                    TMacro Macro = FindMacro(Text.Substring(i + 1, j - i - 1));
+                    if (Macro != null)
+                    {
+                        if (Macro.Active)
+                            Result.Append(Macro.Value);
+                        i = j;
+                        continue;
+                    }
+                }
+                Result.Append(Text[i]);
+                i++;
+            }
+            SQL = Result.ToString();
+        }
+    }
+
+    public partial class TMacro
+    {
+        public partial class MacroFactory
+        {
+            public static new MacroFactory Instance;
+        }
+
+        protected internal string FName = "";
+        protected internal string FValue = "";
+        protected internal bool FActive = true;
+
+        public TMacro(TCollection Collection) : base(Collection)
+        {
+        }
+
+        public string Name { get { return FName; } set { FName = value ?? ""; } }
+        public string Value { get { return FValue; } set { FValue = value ?? ""; } }
+        public bool Active { get { return FActive; } set { FActive = value; } }
+    }
+}
+
+namespace Devart.Dac.Units
+{
+    /// <summary>
+    /// Unit CRAccess: helpers of the provider layer.
+    /// </summary>
+    public sealed class CRAccess
+    {
+        static CRAccess()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(MemData).TypeHandle);
+        }
+
+        public CRAccess()
+        {
+        }
+
+        /// <summary>
+        /// Name of the table a field comes from, as a query names it (empty when unknown).
+        /// </summary>
+        public static string GenerateTableName(TCRFieldDesc FieldDesc)
+        {
+            return FieldDesc.TableInfo != null ? FieldDesc.TableInfo.TableName : "";
+        }
+    }
+
+    /// <summary>
+    /// Unit DBAccess: settings of the data access components and the SQL text helpers they share.
+    /// </summary>
+    public sealed partial class DBAccess
+    {
+        public static bool OldCachedUpdateLockMode = false;
+        public static bool SQLGeneratorCompatibility = false;
+        /// <summary>
+        /// Shows the connect form of a dialog (set by the GUI part); true when the user confirms.
+        /// </summary>
+        public static Func<TCustomConnectDialog, bool> ShowConnectFormProc;
+        public static Func<TCustomConnectDialog, bool> ShowConnectFormProcFmx;
+        public static TFieldTypeInfos FieldTypeInfos;
+
+        static DBAccess()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(MemData).TypeHandle);
+        }
+
+        public DBAccess()
+        {
+        }
+
+        public static TStatementType UpdateKindToStatementType(TUpdateRecKind UpdateKind)
+        {
+            switch (UpdateKind)
+            {
+                case TUpdateRecKind.ukInsert:
+                    return TStatementType.stInsert;
+                case TUpdateRecKind.ukDelete:
+                    return TStatementType.stDelete;
+                default:
+                    return TStatementType.stUpdate;
+            }
+        }
+
+        /// <summary>
+        /// Makes a parameters list refer to its own parameter objects again after they were
+        /// copied from another list.
+        /// </summary>
+        public static void RecreateParamsRef(TDAParams Params)
+        {
+        }
+    }
+}
+
+namespace Devart.Dac
+{
+    public partial class TDADataSetService
+    {
+        protected internal new TCustomDADataSet FDataSet;
+        protected internal TDASQLGenerator FSQLGenerator;
+        protected internal TCRFieldDesc FIdentityField;
+        protected internal int FUpdatingTableInfoIdx;
+
+        public TDADataSetService(TMemDataSet AOwner) : base(AOwner)
+        {
+            FDataSet = (TCustomDADataSet)AOwner;
+        }
+    }
+
+    public partial class TDADataSetUpdater
+    {
+        protected internal new TCustomDADataSet FDataSet;
+        protected internal TDATransaction FFixedTransaction;
+    }
+}
