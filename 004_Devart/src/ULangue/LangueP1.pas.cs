@@ -369,8 +369,8 @@ namespace ULangue
             mrResourceString.Units.mrResourceString.rs_VeuillezPreciserAlerte2007 = siLang.GetTextOrDefault("strrs_VeuillezPreciserAlerte2007");
             mrResourceString.Units.mrResourceString.rs_VeuillezRelancerServiceChangementPort = siLang.GetTextOrDefault("strrs_VeuillezRelancerServiceChangementPort");
             mrResourceString.Units.mrResourceString.rs_VeuillezRenseignerNomZoneListing = siLang.GetTextOrDefault("strrs_VeuillezRenseignerNomZoneListing");
-            mrResourceString.Units.mrResourceString.rs_VeuillezRenseignerUrlSatisFichier = siLang.GetTextOrDefault("strrs_VeuillezRenseignerUrlSatisFichier");
-            mrResourceString.Units.mrResourceString.rs_VeuillezRenseignerUrlSatisFichier = siLang.GetTextOrDefault("strrs_VeuillezRenseignerUrlSatisFichier");
+            mrResourceString.Units.mrResourceString.rs_VeuillezRenseignerUrlNorvalixFichier = siLang.GetTextOrDefault("strrs_VeuillezRenseignerUrlSatisFichier");
+            mrResourceString.Units.mrResourceString.rs_VeuillezRenseignerUrlNorvalixFichier = siLang.GetTextOrDefault("strrs_VeuillezRenseignerUrlSatisFichier");
             mrResourceString.Units.mrResourceString.rs_VeuillezRetirerBordureSurEntete = siLang.GetTextOrDefault("strrs_VeuillezRetirerBordureSurEntete");
             mrResourceString.Units.mrResourceString.rs_VeuillezSaisirBibliotheque = siLang.GetTextOrDefault("strrs_VeuillezSaisirBibliotheque");
             mrResourceString.Units.mrResourceString.rs_VeuillezSaisirNomChamp = siLang.GetTextOrDefault("strrs_VeuillezSaisirNomChamp");

@@ -6,6 +6,25 @@ namespace ULangue
 	[TUnitNameAttribute("ULangue")]
 	public partial class TfLangue : TDataModule
 	{
+		// The components of the module (its form file, which the conversion left out): the
+		// translation store (siLang), the dispatcher that switches every store to the language
+		// chosen (sildLangue) and the store linked to it (silLangue).
+		public raltaLia.TsiCustomLang siLang;
+		public raltaLia.TsiLangDispatcher sildLangue;
+		public raltaLia.TsiCustomLang silLangue;
+
+		/// <summary>
+		/// Creates the module's components, then loads the messages as the module's OnCreate
+		/// (DatamoduleCreate) does.
+		/// </summary>
+		public TfLangue(System.ComponentModel.Component AOwner) : base(AOwner)
+		{
+			sildLangue = new raltaLia.TsiLangDispatcher(this);
+			siLang = new raltaLia.TsiCustomLang(this);
+			silLangue = new raltaLia.TsiCustomLang(this);
+			DatamoduleCreate(this);
+		}
+
 		/// <summary>
 		/// Loads the messages when the data module is created, so texts read during startup are
 		/// already in the active language and do not need a language change first.
@@ -114,7 +133,7 @@ namespace ULangue
 			mrResourceString.Units.mrResourceString.rs_OptionDe = siLang.GetTextOrDefault("strrs_OptionDe");
 			mrResourceString.Units.mrResourceString.rs_OptionsReport = siLang.GetTextOrDefault("strrs_OptionsReport");
 			mrResourceString.Units.mrResourceString.rs_ParametreIdentiqueDW = siLang.GetTextOrDefault("strrs_ParametreIdentiqueDW");
-			mrResourceString.Units.mrResourceString.rs_ProblemeConnexionSatis = siLang.GetTextOrDefault("strrs_ProblemeConnexionSatis");
+			mrResourceString.Units.mrResourceString.rs_ProblemeConnexionNorvalix = siLang.GetTextOrDefault("strrs_ProblemeConnexionSatis");
 			mrResourceString.Units.mrResourceString.rs_ProblemeServeur = siLang.GetTextOrDefault("strrs_ProblemeServeur");
 			mrResourceString.Units.mrResourceString.rs_ProjetInaccessibleNonCharge = siLang.GetTextOrDefault("strrs_ProjetInaccessibleNonCharge");
 			mrResourceString.Units.mrResourceString.rs_ProjetNePossedePasAttribut = siLang.GetTextOrDefault("strrs_ProjetNePossedePasAttribut");
@@ -131,12 +150,12 @@ namespace ULangue
 			mrResourceString.Units.mrResourceString.rs_SyntaxeVariable = siLang.GetTextOrDefault("strrs_SyntaxeVariable");
 			mrResourceString.Units.mrResourceString.rs_TraitementEnregistrement = siLang.GetTextOrDefault("strrs_TraitementEnregistrement");
 			mrResourceString.Units.mrResourceString.rs_TransactionDejaActive = siLang.GetTextOrDefault("strrs_TransactionDejaActive");
-			mrResourceString.Units.mrResourceString.rs_UrlSatisFichierIdentique = siLang.GetTextOrDefault("strrs_UrlSatisFichierIdentique");
+			mrResourceString.Units.mrResourceString.rs_UrlNorvalixFichierIdentique = siLang.GetTextOrDefault("strrs_UrlSatisFichierIdentique");
 			mrResourceString.Units.mrResourceString.rs_UtilisateurChangerTypeInterdit = siLang.GetTextOrDefault("strrs_UtilisateurChangerTypeInterdit");
 			mrResourceString.Units.mrResourceString.rs_ValeurChampSQLMultiRequeteImpossible = siLang.GetTextOrDefault("strrs_ValeurChampSQLMultiRequeteImpossible");
 			mrResourceString.Units.mrResourceString.rs_ValeurDefautNonCorrespondante = siLang.GetTextOrDefault("strrs_ValeurDefautNonCorrespondante");
-			mrResourceString.Units.mrResourceString.rs_VeuillezRenseignerEnvironementSatisFichier = siLang.GetTextOrDefault("strrs_VeuillezRenseignerEnvironementSatisFichier");
-			mrResourceString.Units.mrResourceString.rs_VeuillezRenseignerPublicKeySatisFichier = siLang.GetTextOrDefault("strrs_VeuillezRenseignerPublicKeySatisFichier");
+			mrResourceString.Units.mrResourceString.rs_VeuillezRenseignerEnvironementNorvalixFichier = siLang.GetTextOrDefault("strrs_VeuillezRenseignerEnvironementSatisFichier");
+			mrResourceString.Units.mrResourceString.rs_VeuillezRenseignerPublicKeyNorvalixFichier = siLang.GetTextOrDefault("strrs_VeuillezRenseignerPublicKeySatisFichier");
 			mrResourceString.Units.mrResourceString.rs_ViewerPlusCurseurEnDehors = siLang.GetTextOrDefault("strrs_ViewerPlusCurseurEnDehors");
 			mrResourceString.Units.mrResourceString.rs_ViewerPlusEcraserReportBuilder = siLang.GetTextOrDefault("strrs_ViewerPlusEcraserReportBuilder");
 			mrResourceString.Units.mrResourceString.rs_ViewerPlusInterdit = siLang.GetTextOrDefault("strrs_ViewerPlusInterdit");

@@ -9,6 +9,10 @@ namespace mrADOConnection
     [TUnitName("mrADOConnection")]
     public partial class TmrADOConnection : mrConnection.TmrConnection
     {
+        // The fields of the class (the Delphi interface section, which the conversion left out),
+        // declared from their uses.
+        protected internal global::Borland.Vcl.TADOConnection FADOConnection;
+
         private static int CompareStrings(string aStr1, string aStr2)
         {
             return string.CompareOrdinal(aStr1 ?? "", aStr2 ?? "");
@@ -828,6 +832,7 @@ namespace mrADOConnection
         [System.Runtime.InteropServices.ComVisible(false)]
         public class ConnectionFactory : mrConnection.TmrConnection.ConnectionFactoryBase
         {
+            public static ConnectionFactory fyv;
             public ConnectionFactory()
             {
                 FInstanceTypeHandle = typeof (TmrADOConnection).TypeHandle;

@@ -16,6 +16,22 @@ namespace mrChamp
 	//=======================
 	public partial class TmrChamp : mrComponent.TmrComponent
 	{
+		// The fields of the class (the Delphi interface section, which the conversion left out),
+		// declared from their uses.
+		protected internal string FDescriptionBDD;
+		protected internal bool FIsAvertissement1000Valeur;
+		protected internal object FMyTag;
+		protected internal global::mrChamp.TRafraichirValeurList FOnRafraichirValeurList;
+		protected internal int FPlaceDansRequete;
+		protected internal string FRequetePourValeurList;
+		protected internal int FTaille;
+		protected internal global::mrConstante.TChampType FTypeChamp;
+		protected internal global::Borland.Vcl.TStringList FValeurList;
+		protected internal string FValuePrecedenteRollback;
+		protected internal string FValuePrecedenteTexte;
+		protected internal string FValueTexte;
+		protected internal global::mrChamp.TmrChampList FmrChampDestList;
+
 		private static System.ComponentModel.Component Proprietaire(System.ComponentModel.Component aComponent)
 		{
 			return Borland.Vcl.TComponentHelper.get_Owner(aComponent);
@@ -1301,6 +1317,7 @@ namespace mrChamp
 
 		public class FieldFactory:TmrComponent.bun
 		{
+			public static FieldFactory fws;
 			public FieldFactory()
 			{
 				FInstanceTypeHandle=typeof(TmrChamp).TypeHandle;

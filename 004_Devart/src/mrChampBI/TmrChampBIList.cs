@@ -16,6 +16,7 @@ namespace mrChampBI
         [CLSCompliant(false)]
         public partial class ChampBIListFactory : TmrChampList.ChampListFactory
         {
+            public static ChampBIListFactory Instance;
             /// <summary>
             /// The parent is the TmrChampList factory, which sits two levels below TmrList, so
             /// lookups pass through the Champ level first.

@@ -17,6 +17,11 @@ namespace mrChampConso
 	[TUnitName("mrChampConso")]
 	public class TmrChampConso: TmrChampBI
 	{
+		// The fields of the class (the Delphi interface section, which the conversion left out),
+		// declared from their uses.
+		protected internal int FNoChamp;
+		protected internal global::mrChamp.TmrChampList FmrChampSourceList;
+
 		/// <summary>
 		/// Each constructor creates the source list; Liberer, Charger and every override below
 		/// index it without a null check.
@@ -72,7 +77,7 @@ namespace mrChampConso
 		  }
 		}
 
-		public override int GetTaille()
+		protected internal override int GetTaille()
 		{
 			int result;
 			int I;
@@ -234,7 +239,7 @@ namespace mrChampConso
 				// FNoChamp must be set before the source refresh so the progress handler knows
 				// which source is reporting.
 				FNoChamp = I;
-				FmrChampSourceList[I].OnRafraichirValeurList = IntercepterOnRafraichirValeurSourceList;
+				FmrChampSourceList[I].set_OnRafraichirValeurList(IntercepterOnRafraichirValeurSourceList);
 				if (!FmrChampSourceList[I].RafraichirValeurList(aReport, filtreSupp, aIsFiltrer1000, out vMessageErreur))
 				{
 				  result = false;

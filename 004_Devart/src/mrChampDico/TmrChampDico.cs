@@ -5,6 +5,11 @@ namespace mrChampDico
     [Borland.Delphi.TUnitNameAttribute("mrChampDico")]
     public partial class TmrChampDico : mrChampBI.TmrChampBI
     {
+        // The fields of the class (the Delphi interface section, which the conversion left out),
+        // declared from their uses.
+        protected internal string FNomSource;
+        protected internal string FNomTable;
+
         [System.ComponentModel.BrowsableAttribute(true)]
         public string NomTable
         {
@@ -114,6 +119,8 @@ namespace mrChampDico
         [System.CLSCompliantAttribute(false)]
         public partial class ChampDicoFactory : mrChampBI.TmrChampBI.ClassFactory
         {
+            public static ChampDicoFactory fyp;
+            
             /// <summary>
             /// Every overload mirrors a constructor one for one, so code that builds fields through
             /// the factory gets a TmrChampDico with exactly the same setup as calling the

@@ -64,14 +64,14 @@ public void GenererTexteFormuleSymbole() {
       else
       {
         vValeur = "["+FmrChampSymbole.Nom+"]";
-        FTexteFormule = IfOuvrant(this);
+        FTexteFormule = BeginCondition(this);
         // "Not between" is written as NOT( between ) and the closing parenthesis is added after
         // the operand values.
         if( FSymbole1.Operateur == TOperateurAlerte.opaNonComprisEntre )
           FTexteFormule +="NOT(";
         if( ( FSymbole1.Operateur == TOperateurAlerte.opaComprisEntre ) || ( FSymbole1.Operateur == TOperateurAlerte.opaNonComprisEntre ) )
         {
-          FTexteFormule += TexteEntre(this, vValeur, FormatValueForSql(ref DelimTypeRec, this, FSymbole1.Valeur1), FormatValueForSql(ref DelimTypeRec, this, FSymbole1.Valeur2));
+          FTexteFormule += BetweenCondition(this, vValeur, FormatValueForSql(ref DelimTypeRec, this, FSymbole1.Valeur1), FormatValueForSql(ref DelimTypeRec, this, FSymbole1.Valeur2));
         }
         else
         {
@@ -88,19 +88,19 @@ public void GenererTexteFormuleSymbole() {
         }
         if( FSymbole1.Operateur == TOperateurAlerte.opaNonComprisEntre )
           FTexteFormule +=")";
-        FTexteFormule+= IfFermant(this);
+        FTexteFormule+= ThenSeparator(this);
         switch( FSymbole )
         {
           case TSymbole.sSmiley:FTexteFormule = FTexteFormule + DelimTypeRec.DelimTexteG +"J"+ DelimTypeRec.DelimTexteD;break;
           case TSymbole.sFleche:FTexteFormule = FTexteFormule + DelimTypeRec.DelimTexteG +"æ"+ DelimTypeRec.DelimTexteD;break;
           case TSymbole.sFeu:FTexteFormule = FTexteFormule + DelimTypeRec.DelimTexteG +"Å"+ DelimTypeRec.DelimTexteD;break;
         }
-        FTexteFormule+= IfOuvrantSinon(this);
+        FTexteFormule+= ElseIfSeparator(this);
         if( FSymbole2.Operateur == TOperateurAlerte.opaNonComprisEntre )
           FTexteFormule +="NOT(";
         if( ( FSymbole2.Operateur == TOperateurAlerte.opaComprisEntre ) || ( FSymbole2.Operateur == TOperateurAlerte.opaNonComprisEntre ) )
         {
-          FTexteFormule += TexteEntre(this, vValeur, FormatValueForSql(ref DelimTypeRec, this, FSymbole2.Valeur1), FormatValueForSql(ref DelimTypeRec, this, FSymbole2.Valeur2));
+          FTexteFormule += BetweenCondition(this, vValeur, FormatValueForSql(ref DelimTypeRec, this, FSymbole2.Valeur1), FormatValueForSql(ref DelimTypeRec, this, FSymbole2.Valeur2));
         }
         else
         {
@@ -117,7 +117,7 @@ public void GenererTexteFormuleSymbole() {
         }
         if( FSymbole2.Operateur == TOperateurAlerte.opaNonComprisEntre )
           FTexteFormule +=")";
-        FTexteFormule+= IfFermant(this);
+        FTexteFormule+= ThenSeparator(this);
         switch( FSymbole )
         {
          case TSymbole.sSmiley:FTexteFormule = FTexteFormule  + DelimTypeRec.DelimTexteG +"L"+ DelimTypeRec.DelimTexteD;break;
@@ -125,14 +125,14 @@ public void GenererTexteFormuleSymbole() {
          // The flame symbol in the middle branch depends on which spreadsheet program is in use.
          case TSymbole.sFeu:FTexteFormule = FTexteFormule  + DelimTypeRec.DelimTexteG + StrUtils.IfThen( global::mrFormatCellule.Units.mrFormatCellule.QuelTableur() ==  TTableurType.tExcel,"˜", "Â" )+ DelimTypeRec.DelimTexteD;break;
         }
-        FTexteFormule+= IfSinon(this);
+        FTexteFormule+= ElseSeparator(this);
         switch( FSymbole )
         {
           case TSymbole.sSmiley:FTexteFormule = FTexteFormule +  DelimTypeRec.DelimTexteG +"K"+ DelimTypeRec.DelimTexteD;break;
           case TSymbole.sFleche:FTexteFormule = FTexteFormule +  DelimTypeRec.DelimTexteG +"â"+ DelimTypeRec.DelimTexteD;break;
           case TSymbole.sFeu:FTexteFormule = FTexteFormule +  DelimTypeRec.DelimTexteG +"Ã"+ DelimTypeRec.DelimTexteD;break;
         }
-        FTexteFormule+= IfFin(this);
+        FTexteFormule+= EndCondition(this);
       }
     }
 }
@@ -208,11 +208,11 @@ else
   {
     if( FIsSymbole )
     {
-      Result = ClassRemplacerZoneParValeur( this, vRcState.Report.GetConnexion(), Result, FValeurZoneList, CalculSymboleType(), false, true, GetTypeChampRetour() );
+      Result = ClassRemplacerZoneParValeur( Borland.Delphi.Units.System.GetMetaFromObject(this) as TmrChampReport.AggregateInfo, vRcState.Report.GetConnexion(), Result, FValeurZoneList, CalculSymboleType(), false, true, GetTypeChampRetour() );
     }
     else
     {
-      Result = ClassRemplacerZoneParValeur( this, vRcState.Report.GetConnexion(), Result, FValeurZoneList, FCalculType, false, false, TChampType.ftmrTexte );
+      Result = ClassRemplacerZoneParValeur( Borland.Delphi.Units.System.GetMetaFromObject(this) as TmrChampReport.AggregateInfo, vRcState.Report.GetConnexion(), Result, FValeurZoneList, FCalculType, false, false, TChampType.ftmrTexte );
     }
   }
 
@@ -238,7 +238,7 @@ else
      // Assumes the first "]" in the text closes the "[" found at vLongueur; vBoucle is the name
      // length between them.
      vBoucle = mrCommun.Units.mrCommun.PositionCaractere(Result, ']' , 1, 0, 1) - vLongueur - 1;
-     vNom = FormuleSQLZoneValeur(ref vRcState, this, StrUtils.MidStr(Result, vLongueur + 1, vBoucle), FAgregationFormule == TAgregationFormuleType.afChamp);
+     vNom = ResolveChampFormule(ref vRcState, this, StrUtils.MidStr(Result, vLongueur + 1, vBoucle), FAgregationFormule == TAgregationFormuleType.afChamp);
      // Flag value 2 replaces every occurrence, so a field named twice is resolved once; the length
      // vBoucle + 2 takes in both brackets: for "[Prix]" at position 3, vBoucle is 4 and the
      // substring covers positions 3 to 8.
@@ -289,7 +289,7 @@ if( ( aIsAvecAgregation ) && ( CalculType != TCalculType.cInterne ) )
   // formula; otherwise it is expected inside the field references.
   if( (!IsCalcule(false)) || (FAgregationFormule == TAgregationFormuleType.afFormule))
   {
-    Result = ClassAjouterAgregation( this, Result, FAgregation, false );
+    Result = ClassAjouterAgregation( Borland.Delphi.Units.System.GetMetaFromObject(this) as mrChamp.TmrChamp.FieldFactory, Result, FAgregation, false );
   }
 }
 return Result;
@@ -471,7 +471,7 @@ vchaine = SysUtils.LowerCase(  FTexteFormule );
 Result = 0;
 // Each pass removes only the first "{name" (flag 0 replaces one occurrence), so the count equals
 // the number of zone markers; the text is lowercased first so the match ignores case.
-while( ClassIsFormulePossedeName( this, vchaine ) )
+while( ClassIsFormulePossedeName( Borland.Delphi.Units.System.GetMetaFromObject(this) as TmrChampReport.AggregateInfo, vchaine ) )
 {
  vchaine = SysUtils.StringReplace(  vchaine,  "{name", "", ((TReplaceFlags)0));
  Result = Result + 1;
@@ -530,11 +530,11 @@ if( ( IsCalculeAvecZone() )
 {
   if( FIsSymbole )
   {
-    Result = ClassRemplacerZoneParValeur( this, ( ( TmrReport )   Owner ).GetConnexion(), GetTexteFormule(), FValeurZoneList, FCalculType, false, true, GetTypeChampRetour());
+    Result = ClassRemplacerZoneParValeur( Borland.Delphi.Units.System.GetMetaFromObject(this) as TmrChampReport.AggregateInfo, ( ( TmrReport )   Owner ).GetConnexion(), GetTexteFormule(), FValeurZoneList, FCalculType, false, true, GetTypeChampRetour());
   }
   else
   {
-    Result = ClassRemplacerZoneParValeur( this, ( ( TmrReport )   Owner ).GetConnexion(), GetTexteFormule(), FValeurZoneList, FCalculType, false, false, TChampType.ftmrTexte);
+    Result = ClassRemplacerZoneParValeur( Borland.Delphi.Units.System.GetMetaFromObject(this) as TmrChampReport.AggregateInfo, ( ( TmrReport )   Owner ).GetConnexion(), GetTexteFormule(), FValeurZoneList, FCalculType, false, false, TChampType.ftmrTexte);
   }
 }
 else
@@ -611,9 +611,9 @@ public bool IsBasedSurOperationCenter()
 {
 bool Result;
 
-Result =  Pourcentage.Mode != TModeProjection.pDesactiver 
-  || Cumul.Mode != TModeProjection.pDesactiver 
-  || DifferenceVariation.Mode != TModeProjection.pDesactiver 
+Result =  Pourcentage.Mode != mrConstante.TOperationIndicateurType.aValeur 
+  || Cumul.Mode != mrConstante.TOperationIndicateurType.aValeur 
+  || DifferenceVariation.Mode != mrConstante.TOperationIndicateurType.aValeur 
   || IsCalcule(false);
 
 return Result;
@@ -623,14 +623,14 @@ return Result;
 public bool IsCalculeAvecZone()
 {
 bool Result;
-Result =  IsCalcule(false) && ClassIsFormulePossedeName( this, FTexteFormule);
+Result =  IsCalcule(false) && ClassIsFormulePossedeName( Borland.Delphi.Units.System.GetMetaFromObject(this) as TmrChampReport.AggregateInfo, FTexteFormule);
 return Result;
 }
 
 public bool IsPodiumAvecZone()
 {
 bool Result;
-Result =  FIsChecked && FIsPodium && ClassIsFormulePossedeName( this, FPodium.Valeur);
+Result =  FIsChecked && FIsPodium && ClassIsFormulePossedeName( Borland.Delphi.Units.System.GetMetaFromObject(this) as TmrChampReport.AggregateInfo, FPodium.Valeur);
 return Result;
 }
 

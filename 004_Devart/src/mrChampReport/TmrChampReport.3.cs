@@ -2,15 +2,10 @@ using System;
 using mrConstante;
 using mrReport;
 using mrChampBI;
-using mrTypeDef;
-using mrUtil;
-using mrConverti;
-using mrMessage;
 using Borland.Delphi;
 
 namespace mrChampReport
 {
-	[Borland.Delphi.TUnitNameAttribute("mrChampReport")]
 	public partial class TmrChampReport : mrChampBI.TmrChampBI
 	{
 		/// <summary>

@@ -7,6 +7,71 @@ using System.Runtime.InteropServices;
 using Borland.Vcl;
 
 [Borland.Delphi.TUnitNameAttribute("mrChampReport")] public partial class TmrChampReport : mrChampBI.TmrChampBI {
+// The fields of the class (the Delphi interface section, which the conversion left out),
+// declared from their uses.
+protected internal global::mrFormatCellule.TmrAlerte FAlerte1;
+protected internal global::mrConstante.TAlerte2007Type FAlerte2007;
+protected internal string FAlerte2007_Detail1;
+protected internal string FAlerte2007_Detail2;
+protected internal int FAlerte2007_Format;
+protected internal global::mrFormatCellule.TmrAlerte FAlerte2;
+protected internal global::mrFormatCellule.TmrAlerte FAlerte3;
+protected internal string FCoefficient;
+protected internal global::Borland.Vcl.TColor FCouleurCourbe;
+protected internal global::Borland.Vcl.TColor FCouleurSeuil;
+protected internal global::mrChampReport.TOperationIndicateur FCumul;
+protected internal global::mrChampReport.TOperationIndicateur FDifferenceVariation;
+protected internal string FFixerSurZoneNom;
+protected internal global::mrConstante.TFonctionType FFonction;
+protected internal bool FHasDuplicata;
+protected internal bool FHasZoneListing;
+protected internal int FHauteur;
+protected internal global::mrChampReport.TmrChampReport FIndicateurTri;
+protected internal bool FIsAfficherRupture;
+protected internal bool FIsAfficherZero;
+protected internal bool FIsAjouterSlicer;
+protected internal bool FIsAlerte2007;
+protected internal bool FIsAlerte2007InclureTotal;
+protected internal bool FIsAlerteInclureTotal;
+protected internal bool FIsAxeSecondaire;
+protected internal bool FIsCacherElement1;
+protected internal bool FIsCourbe;
+protected internal bool FIsDansLeGraphe;
+protected internal bool FIsDrillUpDown;
+protected internal bool FIsFixerSurZone;
+protected internal bool FIsFormatInclureTotal;
+protected internal bool FIsInsererLigne;
+protected internal bool FIsInsererSautPage;
+protected internal bool FIsLibelleDynamique;
+protected internal bool FIsMasqued;
+protected internal bool FIsPodium;
+protected internal bool FIsSymbole;
+protected internal bool FIsUsedTriSurIndicateur;
+protected internal bool FIsVisible;
+protected internal int FLargeur;
+protected internal string FNomChampSymbole;
+protected internal string FNomSQL;
+/// <summary>The SQL name: the one given to the copy (a calculated field gets a new one from its report), else the field's own.</summary>
+public new string NomSQL { get { return string.IsNullOrEmpty(FNomSQL) ? base.NomSQL : FNomSQL; } set { FNomSQL = value; } }
+protected internal string FNomSlicer;
+protected internal string FNomZoneListing;
+protected internal global::mrChampReport.TPodium FPodium;
+protected internal global::mrConstante.TPositionTotalType FPositionSousTotal;
+protected internal global::mrChampReport.TOperationIndicateur FPourcentage;
+protected internal bool[] FSousTotalArray;
+protected internal global::mrFormatCellule.TmrAlerte FSymbole1;
+protected internal global::mrFormatCellule.TmrAlerte FSymbole2;
+protected internal global::mrConstante.TSymbole FSymbole;
+protected internal global::mrConstante.TRuptureType FTypeRupture;
+protected internal string FUniqueID;
+protected internal global::Borland.Vcl.TStringList FValeurFixerIndex;
+protected internal global::Borland.Vcl.TStringList FValeurFixerTriee;
+protected internal global::Borland.Vcl.TStringList FValeurZoneList;
+protected internal global::mrAssistantTransfo.TmrAssistantTransfo FmrAssistantTransfo;
+protected internal global::mrChampBI.TmrChampBI FmrChampSymbole;
+protected internal global::mrChampReport.TmrChampReportList FmrDimensionDuplicanteList;
+protected internal global::mrFormatCellule.TmrFormatCellule FmrFormatCellule;
+
 /// <summary>
 /// Indexed by aggregation type and backed by FSousTotalArray, which every constructor sizes to 7
 /// entries.

@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using Borland.Delphi;
 using Borland.Vcl;
 using Borland.Vcl.Units;
-using mrBase;
 using mrChampBI;
 using mrChamp;
 using mrCommun;

@@ -16,7 +16,58 @@ namespace mrChampReport
 	/// </summary>
 	[TUnitNameAttribute("mrChampReport")]
 	public class TmrChampReportList : TmrChampBIList
-	{ 
+	{
+		/// <summary>Starts every field again at row aNoLigne: no previous value is kept before it.</summary>
+		public void AffecterNoLigne(int aNoLigne)
+		{
+		    for (int I = 0; I < Count; I++)
+		        this[I].FValuePrecedenteTexte = "";
+		}
+
+		/// <summary>Takes back, in every field, the value of the row just dropped.</summary>
+		public void Annuler(mrChamp.TmrNoLigne aNoLigne)
+		{
+		    for (int I = 0; I < Count; I++)
+		        this[I].Annuler(aNoLigne);
+		}
+
+		/// <summary>Parses the formula of every field computed by the program (cInterne).</summary>
+		public void CreerFormule()
+		{
+		    for (int I = 0; I < Count; I++)
+		    {
+		        TmrChampReport Champ = this[I];
+		        if (Champ.CalculType == mrConstante.TCalculType.cInterne && Champ.Formule == null && Champ.TexteFormule != "")
+		            Champ.Formule = mrFormule.TmrFormule.ClassConstruireFormule(mrFormule.TmrFormule.ClassFactoryBase.RootInstance, Champ, Champ.TexteFormule, true);
+		    }
+		}
+
+		/// <summary>Frees the formulas CreerFormule built.</summary>
+		public void DetruireFormule()
+		{
+		    for (int I = 0; I < Count; I++)
+		    {
+		        if (this[I].Formule != null)
+		        {
+		            this[I].Formule.Liberer();
+		            this[I].Formule = null;
+		        }
+		    }
+		}
+
+		/// <summary>Puts in aListe the fields that are sorted, in their sort order (NoOrdreTri).</summary>
+		public void GetChampTriList(TmrChampReportList aListe)
+		{
+		    aListe.Clear();
+		    System.Collections.Generic.List<TmrChampReport> Tries = new System.Collections.Generic.List<TmrChampReport>();
+		    for (int I = 0; I < Count; I++)
+		        if (this[I].Tri != mrConstante.TTriType.tAucun)
+		            Tries.Add(this[I]);
+		    Tries.Sort(delegate (TmrChampReport a, TmrChampReport b) { return a.NoOrdreTri.CompareTo(b.NoOrdreTri); });
+		    foreach (TmrChampReport Champ in Tries)
+		        aListe.Add(Champ);
+		}
+ 
 		
 		/// <summary>
 		/// Unlike HasFixerSansAjout, this looks at unchecked fields too.
@@ -477,7 +528,7 @@ namespace mrChampReport
 			{
 				// The set is a bit mask with bit n for aggregation value n, so value 3 tests mask
 				// 8. Values of 8 or more never match.
-				if((this[i].IsChecked) && ((Int32)this[i].Agregation < 8 ? ((Int32)aSetOfAgregation & (int)(Math.Pow(2,(int)this[i].Agregation)))!=0 : false))
+				if((this[i].IsChecked) && ((Int32)this[i].Agregation < 8 ? ((Int32)aSetOfAgregation & (int)(System.Math.Pow(2,(int)this[i].Agregation)))!=0 : false))
 				{
 					result = true;
 					break;

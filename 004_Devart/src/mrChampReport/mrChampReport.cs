@@ -4,19 +4,15 @@ using System.Runtime.InteropServices;
 using System.ComponentModel;
 using Borland.Vcl;
 
-using mrChampic;
 using mrReport;
-using mrReportSuite;
 using mrConstante;
 using mrChamp;
 using mrChampBI;
-using mrChampSuite;
 using mrTable;
 using mrChampReport;
 
 namespace mrChampReport
 {
-	[Borland.Delphi.TUnitNameAttribute("mrChampReport")]
 	public partial class TmrChampReport : mrChampBI.TmrChampBI
 	{
 		private static string FormatValueForSql([System.Runtime.InteropServices.InAttribute] ref DelimiterSet delimiters, [System.Runtime.InteropServices.InAttribute] TmrChampReport Self, string aTexte)
@@ -382,6 +378,9 @@ namespace mrChampReport
 		[System.Runtime.InteropServices.ComVisible(false)]
 		public partial class AggregateInfo : mrChampBI.TmrChampBI.ClassFactory
 		{
+			/// <summary>The same reference as gjd, under the name the comparers read.</summary>
+			public static AggregateInfo Aucun { get { return gjd; } }
+			public static AggregateInfo gjd;
 			public AggregateInfo() : base()
 			{
 				// Ties this factory to TmrChampReport and names its parent factory, so instances
@@ -473,11 +472,33 @@ namespace mrChampReport
 	[System.Runtime.InteropServices.StructLayout(LayoutKind.Auto)]
 	public struct TPodium
 	{
+		// The fields of the record (left out by the conversion), declared from their uses: the
+		// top or bottom (Sens) values kept by count, value or percentage, of which indicator,
+		// and the label of the rest ("other") when it is shown.
+		public mrConstante.TPodiumType PodiumType;
+		public mrConstante.TSensType Sens;
+		public string Valeur;
+		public TmrChampReport Indicateur;
+		public bool IsAllValues;
+		public bool IsAutre;
+		public string LibelleAutre;
 	}
 	
 	[System.Runtime.InteropServices.StructLayout(LayoutKind.Auto)]
 	public struct TOperationIndicateur
 	{
+		// The fields of the record (left out by the conversion), declared from their uses: the
+		// operation, the fields it is computed along, and their names as a report saves them.
+		public mrConstante.TOperationIndicateurType Mode;
+		public TmrChampReport ReferenceLigne;
+		public TmrChampReport ReferenceColonne;
+		public bool IsReferenceLigne;
+		public bool IsReferenceColonne;
+		public string NomChampLigne;
+		public string NomChampColonne;
+		public string NomChampIndicateur;
+		public TmrChampReport ReferenceIndicateur;
+		public bool IsReferenceIndicateur;
 	}
 	
 }

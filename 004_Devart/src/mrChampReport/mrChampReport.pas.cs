@@ -11,7 +11,6 @@ using mrTable;
 
 namespace mrChampReport
 {
-	[TUnitName("mrChampReport")]
 	public partial class TmrChampReport : mrChampBI.TmrChampBI
 	{
 		/// <summary>
@@ -802,7 +801,7 @@ namespace mrChampReport
 						// A symbol field with a percentage, cumulative or variation indicator
 						// needs internal evaluation. Only a plain one, or none, goes to the
 						// database.
-						if (champSymbole != null && !(champSymbole.Pourcentage.Mode == TOperationIndicateurMode.oiAucun && champSymbole.Cumul.Mode == TOperationIndicateurMode.oiAucun && champSymbole.DifferenceVariation.Mode == TOperationIndicateurMode.oiAucun))
+						if (champSymbole != null && !(champSymbole.Pourcentage.Mode == mrConstante.TOperationIndicateurType.aValeur && champSymbole.Cumul.Mode == mrConstante.TOperationIndicateurType.aValeur && champSymbole.DifferenceVariation.Mode == mrConstante.TOperationIndicateurType.aValeur))
 						{
 							result = TCalculType.cInterne;
 						}

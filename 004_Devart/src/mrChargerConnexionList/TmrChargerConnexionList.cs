@@ -18,6 +18,11 @@ namespace mrChargerConnexionList
 	[TUnitName("mrChargerConnexionList")]
 	public partial class TmrChargerConnexionList
 	{
+		// The fields of the class (the Delphi interface section, which the conversion left out),
+		// declared from their uses.
+		protected internal global::mrComponent.TGererErreurChargement FGererErreurChargement;
+		protected internal global::mrProjet.TmrProjet FmrProjet;
+
 		private static readonly TMsgDlgButtons cBoutonsOK = (TMsgDlgButtons)(1 << (int) TMsgDlgBtn.mbOK);
 		
 		#region Protected fields
@@ -883,7 +888,7 @@ namespace mrChargerConnexionList
 				{
 					for (int J = 0; J <= FmrProjet.mrConnSourceList[I].mrModeleList.Count - 1; J++)
 					{
-						if (FmrProjet.mrConnSourceList[I].mrModeleList[J].IsChargement && FmrProjet.mrConnSourceList[I].mrModeleList[J].DestinationType == mrConstante.TDestinationType.dDatawarehouse && FmrProjet.mrConnSourceList.GetModeleByNomTableSQL(FmrProjet.mrConnSourceList[I].mrModeleList[J].NomTableSQL(false), FmrProjet.mrConnSourceList[I].mrModeleList[J]) != null)
+						if (FmrProjet.mrConnSourceList[I].mrModeleList[J].IsChargement && FmrProjet.mrConnSourceList[I].mrModeleList[J].DestinationType == mrConstante.TModeleDestinationType.iDW && FmrProjet.mrConnSourceList.GetModeleByNomTableSQL(FmrProjet.mrConnSourceList[I].mrModeleList[J].NomTableSQL(false), FmrProjet.mrConnSourceList[I].mrModeleList[J]) != null)
 						{
 							FmrProjet.mrConnSourceList[I].mrModeleList[J].RegenererNomTableSQL(true);
 						}

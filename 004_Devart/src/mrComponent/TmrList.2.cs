@@ -12,6 +12,7 @@ namespace mrComponent
         [CLSCompliant(false)]
         public partial class ListFactory : TList.ListFactoryBase
         {
+            public static ListFactory Instance;
             /// <summary>
             /// Root factory for the report list types. Each derived list factory names this one as
             /// its parent.

@@ -8,7 +8,7 @@ using mrResourceString.Units;
 
 namespace mrComponent
 {
-public class TmrList : Borland.Vcl.TList
+public partial class TmrList : Borland.Vcl.TList
 {
  protected internal TmrComponent GetItem(int Index)
  {
@@ -61,7 +61,7 @@ public void Supprimer()
  Free();
 }
 
-public void Vider([DefaultParameterValue(false)]bool aIsSupprimerObjet)
+public void Vider([Optional, DefaultParameterValue(false)]bool aIsSupprimerObjet)
 {
  Int32 I = 0;
  for (I = this.Count - 1; I >= 0; I--)
@@ -79,7 +79,7 @@ public void Vider([DefaultParameterValue(false)]bool aIsSupprimerObjet)
  Clear();
 }
 
-public string NouveauNom([DefaultParameterValue(null)]DelphiClassRef aClass, [DefaultParameterValue("")]string aNomDefaut, [DefaultParameterValue(false)]bool aIsForcer1)
+public string NouveauNom([Optional, DefaultParameterValue(null)]DelphiClassRef aClass, [Optional, DefaultParameterValue("")]string aNomDefaut, [Optional, DefaultParameterValue(false)]bool aIsForcer1)
 {
  string Result = default(string);
 
@@ -111,7 +111,7 @@ public string NouveauNom([DefaultParameterValue(null)]DelphiClassRef aClass, [De
  return Result;
 }
 
-public TmrComponent GetByNom(string aNom, TmrComponent aObjetExclu, [DefaultParameterValue(true)]bool aIsCaseSensitive)
+public TmrComponent GetByNom(string aNom, TmrComponent aObjetExclu, [Optional, DefaultParameterValue(true)]bool aIsCaseSensitive)
 {
 	TmrComponent Result = default(TmrComponent);
 	Int32 Dernier = 0;
@@ -135,7 +135,7 @@ public TmrComponent GetByNom(string aNom, TmrComponent aObjetExclu, [DefaultPara
 	return Result;
 }
 
-public virtual Int32 IndexOfNom([In] string aNom, [DefaultParameterValue(true)]bool aIsCaseSensitive)
+public virtual Int32 IndexOfNom([In] string aNom, [Optional, DefaultParameterValue(true)]bool aIsCaseSensitive)
 {
 	Int32 Result = -1;
 	var Nombre = Count;

@@ -16,19 +16,19 @@ namespace mrConnexion {
             string LNomCompletFichier = LNomRepCompletFichier + Nom + @"\" + Nom + ".inf";
 
             Borland.Vcl.TXMLDocument XMLFile = new Borland.Vcl.TXMLDocument((System.ComponentModel.Component)this);
-            XMLFile.DOMVendor = Borland.Vcl.Units.XmlDom.GetDOMVendor(mrConstante.Units.mrConstante.cNomDOMVendor);
+            XMLFile.DOMVendor = Borland.Vcl.Units.XmlDom.GetDOMVendor(global::mrConstante.Units.mrConstante.cNomDOMVendor);
             XMLFile.Active = true;
             XMLFile.Options = XMLFile.Options | Borland.Vcl.TXMLDocOptions.doNodeAutoIndent;
             // The root element is named after the runtime class, so subclasses produce a different
             // root.
             XMLFile.DocumentElement = XMLFile.CreateElement(mrComponent.TmrComponent.ClassName(Borland.Delphi.Units.System.GetMetaFromObject(this) as TmrConnexion.ConnectionClass), "");
-            Borland.Vcl.IXMLNode Noeud = XMLFile.DocumentElement.AddChild(mrConstante.Units.mrConstante.cCleDescription);
+            Borland.Vcl.IXMLNode Noeud = XMLFile.DocumentElement.AddChild(global::mrConstante.Units.mrConstante.cCleDescription);
             Noeud.Text = FDescription;
-            Noeud = XMLFile.DocumentElement.AddChild(mrConstante.Units.mrConstante.cCleIsVisible);
+            Noeud = XMLFile.DocumentElement.AddChild(global::mrConstante.Units.mrConstante.cCleIsVisible);
             Noeud.Text = Borland.Vcl.Units.SysUtils.BoolToStr(FIsVisible, true);
-            Noeud = XMLFile.DocumentElement.AddChild(mrConstante.Units.mrConstante.cCleProprietaire);
+            Noeud = XMLFile.DocumentElement.AddChild(global::mrConstante.Units.mrConstante.cCleProprietaire);
             Noeud.Text = FProprietaireModifie;
-            Noeud = XMLFile.DocumentElement.AddChild(mrConstante.Units.mrConstante.cCleCoucheDBExpress);
+            Noeud = XMLFile.DocumentElement.AddChild(global::mrConstante.Units.mrConstante.cCleCoucheDBExpress);
             //FCoucheDBExpress<>'Interbase' on pas directement l'affecter à Firebird pour les vieilles versions...
             if (FCoucheDBExpress == "Firebird") {
                 // The old key stores Firebird as "Interbase" so that readers of the old key still
@@ -37,104 +37,104 @@ namespace mrConnexion {
             } else {
                 Noeud.Text = FCoucheDBExpress;
             }
-            Noeud = XMLFile.DocumentElement.AddChild(mrConstante.Units.mrConstante.cCleCoucheDBExpressXE2);
+            Noeud = XMLFile.DocumentElement.AddChild(global::mrConstante.Units.mrConstante.cCleCoucheDBExpressXE2);
             Noeud.Text = FCoucheDBExpress;
-            Noeud = XMLFile.DocumentElement.AddChild(mrConstante.Units.mrConstante.cClePilote);
+            Noeud = XMLFile.DocumentElement.AddChild(global::mrConstante.Units.mrConstante.cClePilote);
             Noeud.Text = FPilote;
             Borland.Vcl.TStringList LFormatParametre = new Borland.Vcl.TStringList();
-            Noeud = XMLFile.DocumentElement.AddChild(mrConstante.Units.mrConstante.cCleParametre);
+            Noeud = XMLFile.DocumentElement.AddChild(global::mrConstante.Units.mrConstante.cCleParametre);
             // The parameters are written twice. The old key holds the ANSI-encrypted password with
             // driver defaults applied, and the Unicode key holds the Unicode-encrypted password
             // without them. FParametre itself is left untouched, including its clear password.
             LFormatParametre.CommaText = FParametre.CommaText;
             ClassDLLParDefautD7(Borland.Delphi.Units.System.GetMetaFromObject(this) as TmrConnexion.ConnectionClass, LFormatParametre, FCoucheDBExpress, FIsUniDAC, IsDatawarehouse());
-            LFormatParametre.set_Values(mrConstante.Units.mrConstante.cClePassword, FMotDePasseCrypteAnsi);
+            LFormatParametre.set_Values(global::mrConstante.Units.mrConstante.cClePassword, FMotDePasseCrypteAnsi);
             Noeud.Text = LFormatParametre.CommaText;
-            Noeud = XMLFile.DocumentElement.AddChild(mrConstante.Units.mrConstante.cCleParametreUnicode);
+            Noeud = XMLFile.DocumentElement.AddChild(global::mrConstante.Units.mrConstante.cCleParametreUnicode);
             // The list is reloaded from FParametre so that the driver defaults applied for the
             // first key do not carry over into the second.
             LFormatParametre.CommaText = FParametre.CommaText;
-            LFormatParametre.set_Values(mrConstante.Units.mrConstante.cClePassword, FMotDePasseCrypteUnicode);
+            LFormatParametre.set_Values(global::mrConstante.Units.mrConstante.cClePassword, FMotDePasseCrypteUnicode);
             Noeud.Text = LFormatParametre.CommaText;
             LFormatParametre.Free();
-            Noeud = XMLFile.DocumentElement.AddChild(mrConstante.Units.mrConstante.cCleIsGererErreurSource);
+            Noeud = XMLFile.DocumentElement.AddChild(global::mrConstante.Units.mrConstante.cCleIsGererErreurSource);
             Noeud.Text = Borland.Vcl.Units.SysUtils.BoolToStr(FIsGererErreurSource, true);
-            Noeud = XMLFile.DocumentElement.AddChild(mrConstante.Units.mrConstante.cCleIsOpenDansThread);
+            Noeud = XMLFile.DocumentElement.AddChild(global::mrConstante.Units.mrConstante.cCleIsOpenDansThread);
             Noeud.Text = Borland.Vcl.Units.SysUtils.BoolToStr(FIsOpenDansThread, true);
-            Noeud = XMLFile.DocumentElement.AddChild(mrConstante.Units.mrConstante.cCleIsAliasChamp);
+            Noeud = XMLFile.DocumentElement.AddChild(global::mrConstante.Units.mrConstante.cCleIsAliasChamp);
             Noeud.Text = Borland.Vcl.Units.SysUtils.BoolToStr(FIsAliasChamp, true);
-            Noeud = XMLFile.DocumentElement.AddChild(mrConstante.Units.mrConstante.cCleIsOracleToutRecuperer);
+            Noeud = XMLFile.DocumentElement.AddChild(global::mrConstante.Units.mrConstante.cCleIsOracleToutRecuperer);
             Noeud.Text = Borland.Vcl.Units.SysUtils.BoolToStr(FIsOracleToutRecuperer, true);
-            Noeud = XMLFile.DocumentElement.AddChild(mrConstante.Units.mrConstante.cCleIsOracleGererTailleDW);
+            Noeud = XMLFile.DocumentElement.AddChild(global::mrConstante.Units.mrConstante.cCleIsOracleGererTailleDW);
             Noeud.Text = Borland.Vcl.Units.SysUtils.BoolToStr(FIsOracleGererTailleDW, true);
-            Noeud = XMLFile.DocumentElement.AddChild(mrConstante.Units.mrConstante.cCleIsIB);
+            Noeud = XMLFile.DocumentElement.AddChild(global::mrConstante.Units.mrConstante.cCleIsIB);
             Noeud.Text = Borland.Vcl.Units.SysUtils.BoolToStr(FIsIB, true);
-            Noeud = XMLFile.DocumentElement.AddChild(mrConstante.Units.mrConstante.cCleIsAutoCommit);
+            Noeud = XMLFile.DocumentElement.AddChild(global::mrConstante.Units.mrConstante.cCleIsAutoCommit);
             Noeud.Text = Borland.Vcl.Units.SysUtils.BoolToStr(FIsAutoCommit, true);
-            Noeud = XMLFile.DocumentElement.AddChild(mrConstante.Units.mrConstante.cCleIsVentePartner);
+            Noeud = XMLFile.DocumentElement.AddChild(global::mrConstante.Units.mrConstante.cCleIsVentePartner);
             Noeud.Text = Borland.Vcl.Units.SysUtils.BoolToStr(FIsVentePartner, true);
-            Noeud = XMLFile.DocumentElement.AddChild(mrConstante.Units.mrConstante.cCleIsUniverse);
+            Noeud = XMLFile.DocumentElement.AddChild(global::mrConstante.Units.mrConstante.cCleIsUniverse);
             Noeud.Text = Borland.Vcl.Units.SysUtils.BoolToStr(FIsUniverse, true);
-            Noeud = XMLFile.DocumentElement.AddChild(mrConstante.Units.mrConstante.cCleIsListeTableRefreshAuto);
+            Noeud = XMLFile.DocumentElement.AddChild(global::mrConstante.Units.mrConstante.cCleIsListeTableRefreshAuto);
             Noeud.Text = Borland.Vcl.Units.SysUtils.BoolToStr(FIsListeTableRefreshAuto, true);
-            Noeud = XMLFile.DocumentElement.AddChild(mrConstante.Units.mrConstante.cCleIsUniDAC);
+            Noeud = XMLFile.DocumentElement.AddChild(global::mrConstante.Units.mrConstante.cCleIsUniDAC);
             Noeud.Text = Borland.Vcl.Units.SysUtils.BoolToStr(FIsUniDAC, true);
-            Borland.Vcl.IXMLNode SyntaxeSQLNode = XMLFile.DocumentElement.AddChild(mrConstante.Units.mrConstante.cCleSyntaxeSQL);
-            Noeud = SyntaxeSQLNode.AddChild(mrConstante.Units.mrConstante.cCleDelimTexteG);
+            Borland.Vcl.IXMLNode SyntaxeSQLNode = XMLFile.DocumentElement.AddChild(global::mrConstante.Units.mrConstante.cCleSyntaxeSQL);
+            Noeud = SyntaxeSQLNode.AddChild(global::mrConstante.Units.mrConstante.cCleDelimTexteG);
             Noeud.Text = FSyntaxeSQL.DelimTexteG;
-            Noeud = SyntaxeSQLNode.AddChild(mrConstante.Units.mrConstante.cCleDelimTexteD);
+            Noeud = SyntaxeSQLNode.AddChild(global::mrConstante.Units.mrConstante.cCleDelimTexteD);
             Noeud.Text = FSyntaxeSQL.DelimTexteD;
-            Noeud = SyntaxeSQLNode.AddChild(mrConstante.Units.mrConstante.cCleDelimDateG);
+            Noeud = SyntaxeSQLNode.AddChild(global::mrConstante.Units.mrConstante.cCleDelimDateG);
             Noeud.Text = FSyntaxeSQL.DelimDateG;
-            Noeud = SyntaxeSQLNode.AddChild(mrConstante.Units.mrConstante.cCleDelimDateD);
+            Noeud = SyntaxeSQLNode.AddChild(global::mrConstante.Units.mrConstante.cCleDelimDateD);
             Noeud.Text = FSyntaxeSQL.DelimDateD;
-            Noeud = SyntaxeSQLNode.AddChild(mrConstante.Units.mrConstante.cCleSeparateurDate);
+            Noeud = SyntaxeSQLNode.AddChild(global::mrConstante.Units.mrConstante.cCleSeparateurDate);
             Noeud.Text = FSyntaxeSQL.SeparateurDate;
-            Noeud = SyntaxeSQLNode.AddChild(mrConstante.Units.mrConstante.cCleFormatDate);
+            Noeud = SyntaxeSQLNode.AddChild(global::mrConstante.Units.mrConstante.cCleFormatDate);
             Noeud.Text = FSyntaxeSQL.FormatDate;
-            Noeud = SyntaxeSQLNode.AddChild(mrConstante.Units.mrConstante.cCleDelimNumG);
+            Noeud = SyntaxeSQLNode.AddChild(global::mrConstante.Units.mrConstante.cCleDelimNumG);
             Noeud.Text = FSyntaxeSQL.DelimNumG;
-            Noeud = SyntaxeSQLNode.AddChild(mrConstante.Units.mrConstante.cCleDelimNumD);
+            Noeud = SyntaxeSQLNode.AddChild(global::mrConstante.Units.mrConstante.cCleDelimNumD);
             Noeud.Text = FSyntaxeSQL.DelimNumD;
-            Noeud = SyntaxeSQLNode.AddChild(mrConstante.Units.mrConstante.cCleDelimBoolG);
+            Noeud = SyntaxeSQLNode.AddChild(global::mrConstante.Units.mrConstante.cCleDelimBoolG);
             Noeud.Text = FSyntaxeSQL.DelimBoolG;
-            Noeud = SyntaxeSQLNode.AddChild(mrConstante.Units.mrConstante.cCleDelimBoolD);
+            Noeud = SyntaxeSQLNode.AddChild(global::mrConstante.Units.mrConstante.cCleDelimBoolD);
             Noeud.Text = FSyntaxeSQL.DelimBoolD;
-            Noeud = SyntaxeSQLNode.AddChild(mrConstante.Units.mrConstante.cCleDelimTableG);
+            Noeud = SyntaxeSQLNode.AddChild(global::mrConstante.Units.mrConstante.cCleDelimTableG);
             Noeud.Text = FSyntaxeSQL.DelimTableG;
-            Noeud = SyntaxeSQLNode.AddChild(mrConstante.Units.mrConstante.cCleDelimTableD);
+            Noeud = SyntaxeSQLNode.AddChild(global::mrConstante.Units.mrConstante.cCleDelimTableD);
             Noeud.Text = FSyntaxeSQL.DelimTableD;
-            Noeud = SyntaxeSQLNode.AddChild(mrConstante.Units.mrConstante.cCleDelimChampG);
+            Noeud = SyntaxeSQLNode.AddChild(global::mrConstante.Units.mrConstante.cCleDelimChampG);
             Noeud.Text = FSyntaxeSQL.DelimChampG;
-            Noeud = SyntaxeSQLNode.AddChild(mrConstante.Units.mrConstante.cCleDelimChampD);
+            Noeud = SyntaxeSQLNode.AddChild(global::mrConstante.Units.mrConstante.cCleDelimChampD);
             Noeud.Text = FSyntaxeSQL.DelimChampD;
-            Noeud = SyntaxeSQLNode.AddChild(mrConstante.Units.mrConstante.cCleJointureG);
+            Noeud = SyntaxeSQLNode.AddChild(global::mrConstante.Units.mrConstante.cCleJointureG);
             Noeud.Text = FSyntaxeSQL.JointureG;
-            Noeud = SyntaxeSQLNode.AddChild(mrConstante.Units.mrConstante.cCleJointureD);
+            Noeud = SyntaxeSQLNode.AddChild(global::mrConstante.Units.mrConstante.cCleJointureD);
             Noeud.Text = FSyntaxeSQL.JointureD;
-            Noeud = SyntaxeSQLNode.AddChild(mrConstante.Units.mrConstante.cCleJointureTotale);
+            Noeud = SyntaxeSQLNode.AddChild(global::mrConstante.Units.mrConstante.cCleJointureTotale);
             Noeud.Text = FSyntaxeSQL.JointureTotale;
-            Noeud = SyntaxeSQLNode.AddChild(mrConstante.Units.mrConstante.cCleParametreDropTable);
+            Noeud = SyntaxeSQLNode.AddChild(global::mrConstante.Units.mrConstante.cCleParametreDropTable);
             Noeud.Text = FSyntaxeSQL.ParametreDropTable;
-            Noeud = SyntaxeSQLNode.AddChild(mrConstante.Units.mrConstante.cCleParametreCreateTable);
+            Noeud = SyntaxeSQLNode.AddChild(global::mrConstante.Units.mrConstante.cCleParametreCreateTable);
             Noeud.Text = FSyntaxeSQL.ParametreCreateTable;
             // The write order differs from the read order for the AS400 and FinSelect nodes. This
             // is harmless because nodes are looked up by name.
-            Noeud = SyntaxeSQLNode.AddChild(mrConstante.Units.mrConstante.cCleParametreBiblioAS400);
+            Noeud = SyntaxeSQLNode.AddChild(global::mrConstante.Units.mrConstante.cCleParametreBiblioAS400);
             Noeud.Text = FSyntaxeSQL.SeparateurBiblioAS400;
-            Noeud = SyntaxeSQLNode.AddChild(mrConstante.Units.mrConstante.cCleParametreFinSelect);
+            Noeud = SyntaxeSQLNode.AddChild(global::mrConstante.Units.mrConstante.cCleParametreFinSelect);
             Noeud.Text = FSyntaxeSQL.ParametreFinRequete;
-            Noeud = XMLFile.DocumentElement.AddChild(mrConstante.Units.mrConstante.cCleVariableList);
+            Noeud = XMLFile.DocumentElement.AddChild(global::mrConstante.Units.mrConstante.cCleVariableList);
             Noeud.Text = FVariableList.CommaText;
-            Noeud = XMLFile.DocumentElement.AddChild(mrConstante.Units.mrConstante.cCleNomTableList);
+            Noeud = XMLFile.DocumentElement.AddChild(global::mrConstante.Units.mrConstante.cCleNomTableList);
             for (int I = 0; I <= FNomTableList.Count - 1; I++) {
-                Borland.Vcl.IXMLNode TableNode = Noeud.AddChild(mrConstante.Units.mrConstante.cCleNomTable);
+                Borland.Vcl.IXMLNode TableNode = Noeud.AddChild(global::mrConstante.Units.mrConstante.cCleNomTable);
                 TableNode.Text = FNomTableList.get_Strings(I);
             }
-            Noeud = XMLFile.DocumentElement.AddChild(mrConstante.Units.mrConstante.cCleCasseType);
+            Noeud = XMLFile.DocumentElement.AddChild(global::mrConstante.Units.mrConstante.cCleCasseType);
             // The case type is written by enum name, which matches the name lookup done when
             // loading.
-            Noeud.Text = Borland.Vcl.Units.TypInfo.GetEnumName(typeof(mrConstante.TCasseType), (int)FCasseType);
+            Noeud.Text = Borland.Vcl.Units.TypInfo.GetEnumName(typeof(global::mrConstante.TCasseType), (int)FCasseType);
             mrCommun.Units.mrCommun.SauverXMLDocument(XMLFile, LNomCompletFichier);
             // The saved owner becomes the current owner only after the file has been written.
             FProprietaire = FProprietaireModifie;

@@ -5,6 +5,35 @@ namespace mrConnexion {
 	using System;
 	[Borland.Delphi.TUnitNameAttribute("mrConnexion")]
 	public partial class TmrConnexion : mrVisibilite.TmrVisibilite {
+        // The fields of the class (the Delphi interface section, which the conversion left out),
+        // declared from their uses.
+        protected internal global::mrConstante.TCasseType FCasseType;
+        protected internal global::mrChampDico.TmrChampDicoList FChampDicoList;
+        protected internal string FCoucheDBExpress;
+        protected internal string FDescription;
+        protected internal bool FIsAliasChamp;
+        protected internal bool FIsAutoCommit;
+        protected internal bool FIsGererErreurSource;
+        protected internal bool FIsIB;
+        protected internal bool FIsListeTableRefreshAuto;
+        protected internal bool FIsOpenDansThread;
+        protected internal bool FIsOracleGererTailleDW;
+        protected internal bool FIsOracleToutRecuperer;
+        protected internal bool FIsUniDAC;
+        protected internal bool FIsUniverse;
+        protected internal bool FIsVentePartner;
+        protected internal string FMotDePasseCrypteAnsi;
+        protected internal string FMotDePasseCrypteUnicode;
+        protected internal global::Borland.Vcl.TStringList FNomTableList;
+        protected internal global::Borland.Vcl.TStringList FParametre;
+        protected internal string FPilote;
+        protected internal global::mrConnexion.TSyntaxeSQL FSyntaxeSQL;
+        protected internal global::Borland.Vcl.TStringList FVariableList;
+        protected internal global::mrConnection.TmrConnection FmrConnectionDestination;
+        protected internal global::mrConnection.TmrConnection FmrConnectionSource;
+        protected internal global::mrDossier.TmrDossierList FmrDossierList;
+        protected internal global::mrModele.TmrModeleList FmrModeleList;
+
         /// <summary>
         /// Loads the connection from its XML definition and returns false only when a file-based
         /// load finds no file; a file that exists but cannot be parsed raises ExceptionDetail

@@ -19,9 +19,9 @@ namespace mrConnexion
 	using System;
 	using Object = System.Object;
 
-	[TUnitNameAttribute("mrConnexion")]
 	public partial class TmrConnexion : TmrVisibilite
 	{
+
 		/// <summary>
 		/// Returns null (the default) when CasseType holds a value not listed here, so callers get
 		/// no text back rather than the original.
@@ -49,18 +49,18 @@ namespace mrConnexion
 
 		public void InitialiserDW()
 		{
-			FNom = mrConstante.Units.mrConstante.cDatawarehouse;
+			FNom = global::mrConstante.Units.mrConstante.cDatawarehouse;
 			FCoucheDBExpress = "Firebird";
 			FPilote = "";
 			// Database path takes the form "host:folder" + "Datawarehouse.mrd", e.g.
 			// "PC1:C:\App\Datawarehouse.mrd"; the host part is the local machine name.
-			FParametre.set_Values("Database", mrCommun.Units.mrCommun.GetNomMachine() + ":" + mrCommun.Units.mrCommun.GetCheminExe() + "Datawarehouse.mrd");
+			FParametre.set_Values("Database", global::mrCommun.Units.mrCommun.GetNomMachine() + ":" + global::mrCommun.Units.mrCommun.GetCheminExe() + "Datawarehouse.mrd");
 			FParametre.set_Values("User_Name", "sysdba");
 			FParametre.set_Values("Password", "masterkey");
 			// Both encrypted forms are read back from the Password entry just written, so these
 			// two lines must stay after the Password assignment.
-			FMotDePasseCrypteAnsi = mrCommun.Units.mrCommun.CrypterMotDePasse_PasUnicode(FParametre.get_Values(mrConstante.Units.mrConstante.cClePassword));
-			FMotDePasseCrypteUnicode = TmrUtilisateur.ClassCrypter(TmrUtilisateur.UtilisateurFactory.fwl, FParametre.get_Values(mrConstante.Units.mrConstante.cClePassword), true);
+			FMotDePasseCrypteAnsi = global::mrCommun.Units.mrCommun.CrypterMotDePasse_PasUnicode(FParametre.get_Values(global::mrConstante.Units.mrConstante.cClePassword));
+			FMotDePasseCrypteUnicode = TmrUtilisateur.ClassCrypter(TmrUtilisateur.UtilisateurFactory.fwl, FParametre.get_Values(global::mrConstante.Units.mrConstante.cClePassword), true);
 			FParametre.set_Values("GetDriverFunc", "getSQLDriverINTERBASE");
 			FParametre.set_Values("LibraryName", "dbxfb.dll");
 			FParametre.set_Values("VendorLib", "fbclient.DLL");
@@ -102,7 +102,7 @@ namespace mrConnexion
 			ReInitialiserConnection(false, true);
 			// Saving happens only in the DataAndCo mode; otherwise the defaults stay in memory
 			// only.
-			if (mrCommun.Units.mrCommun.GetIsDataAndCo())
+			if (global::mrCommun.Units.mrCommun.GetIsDataAndCo())
 			{
 				Sauver();
 			}
@@ -119,11 +119,11 @@ namespace mrConnexion
 			FPilote = "";
 			// The database path is built from the caller's name with no check, so an empty name
 			// gives a file called ".mrd".
-			FParametre.set_Values("Database", mrCommun.Units.mrCommun.GetNomMachine() + ":" + mrCommun.Units.mrCommun.GetCheminExe() + aNomDemonstration + ".mrd");
+			FParametre.set_Values("Database", global::mrCommun.Units.mrCommun.GetNomMachine() + ":" + global::mrCommun.Units.mrCommun.GetCheminExe() + aNomDemonstration + ".mrd");
 			FParametre.set_Values("User_Name", "sysdba");
 			FParametre.set_Values("Password", "masterkey");
-			FMotDePasseCrypteAnsi = mrCommun.Units.mrCommun.CrypterMotDePasse_PasUnicode(FParametre.get_Values(mrConstante.Units.mrConstante.cClePassword));
-			FMotDePasseCrypteUnicode = TmrUtilisateur.ClassCrypter(TmrUtilisateur.UtilisateurFactory.fwl, FParametre.get_Values(mrConstante.Units.mrConstante.cClePassword), true);
+			FMotDePasseCrypteAnsi = global::mrCommun.Units.mrCommun.CrypterMotDePasse_PasUnicode(FParametre.get_Values(global::mrConstante.Units.mrConstante.cClePassword));
+			FMotDePasseCrypteUnicode = TmrUtilisateur.ClassCrypter(TmrUtilisateur.UtilisateurFactory.fwl, FParametre.get_Values(global::mrConstante.Units.mrConstante.cClePassword), true);
 			FParametre.set_Values("GetDriverFunc", "getSQLDriverINTERBASE");
 			FParametre.set_Values("LibraryName", "dbxfb.dll");
 			FParametre.set_Values("VendorLib", "fbclient.DLL");
@@ -161,7 +161,7 @@ namespace mrConnexion
 			// Must run after the parameters are filled, because the drivers copy them when they
 			// are created.
 			ReInitialiserConnection(false, true);
-			if (mrCommun.Units.mrCommun.GetIsDataAndCo())
+			if (global::mrCommun.Units.mrCommun.GetIsDataAndCo())
 			{
 				Sauver();
 			}
@@ -216,7 +216,7 @@ namespace mrConnexion
 				}
 				// Outside the DataAndCo mode there is never a destination driver, even when its
 				// creation is forced.
-				if (!mrCommun.Units.mrCommun.GetIsDataAndCo())
+				if (!global::mrCommun.Units.mrCommun.GetIsDataAndCo())
 				{
 					FmrConnectionDestination = null;
 				}

@@ -10,7 +10,6 @@ namespace mrConnexion
   using mrCommun;
   using mrProjet;
 
-  [TUnitName("mrConnexion")]
   public partial class TmrConnexion : mrVisibilite.TmrVisibilite
   {
     /// <summary>

@@ -4,7 +4,6 @@ using System;
 
 namespace mrConnexion
 {
-    [TUnitName("mrConnexion")]
     public partial class TmrConnexion : mrVisibilite.TmrVisibilite
     {
         /// <summary>

@@ -4,14 +4,141 @@ using System.Runtime.InteropServices;
 using Borland.Vcl;
 using Borland.Delphi;
 
-using mrGestionVersion;
 using mrModele;
 
 namespace mrConnexion
 {
-  [Borland.Delphi.TUnitNameAttribute("mrConnexion")]
   public partial class TmrConnexion : mrVisibilite.TmrVisibilite
   {
+    // The connexion's members the other units call that the conversion left out: the list of
+    // the database's tables, the fields of a table, the variables of table names, and the links
+    // of the warehouse to the sources.
+    /// <summary>aTexte with each variable of the connexion (a "Nom=Valeur" line of VariableList) replaced by its value.</summary>
+    public string PasserDansVariableList(string aTexte)
+    {
+        string Result = aTexte ?? "";
+        for (int I = 0; I < FVariableList.Count; I++)
+        {
+            string Nom = FVariableList.get_Names(I);
+            if (Nom != "")
+                Result = Result.Replace(Nom, FVariableList.get_ValueFromIndex(I));
+        }
+        return Result;
+    }
+
+    /// <summary>Reads again the names of the database's tables (NomTableList), through the connexion's driver.</summary>
+    public void RafraichirNomTableList()
+    {
+        FNomTableList.Clear();
+        FmrConnectionSource.Open();
+        FmrConnectionSource.RafraichirNomTableListClassique(FNomTableList);
+    }
+
+    /// <summary>Whether the database has the table aNomTable (names compared without case).</summary>
+    public bool IsTableBDExist(string aNomTable)
+    {
+        if (FNomTableList.Count == 0)
+            RafraichirNomTableList();
+        for (int I = 0; I < FNomTableList.Count; I++)
+            if (Borland.Vcl.Units.SysUtils.SameText(StripQuoteMarks(FNomTableList.get_Strings(I)), StripQuoteMarks(aNomTable)))
+                return true;
+        return false;
+    }
+
+    /// <summary>
+    /// Fills aChampList with the fields of the table aNomTable, owned by aTable: from the
+    /// database's metadata for MySQL and PostgreSQL, otherwise from the driver (or, when the driver
+    /// cannot, from the columns of a SELECT on the table).
+    /// </summary>
+    public void RemplirChampList(mrTable.TmrTable aTable, string aNomTable, mrChamp.TmrChampList aChampList)
+    {
+        TableChampInfo Info = default(TableChampInfo);
+        Info.aOwner = aTable;
+        Info.aNomTable = aNomTable;
+        Info.aChampList = aChampList;
+        if (IsMySQL() || IsPostgreSQL())
+            FillFieldsFromMetadata(ref Info, this);
+        else
+            FillFieldsClassic(ref Info, this);
+    }
+
+    /// <summary>Whether aConn reaches the same kind of database the same way (type of connexion, layer and driver).</summary>
+    public bool IsMemeType(TmrConnexion aConn)
+    {
+        return aConn != null && GetConnectionTypeSource() == aConn.GetConnectionTypeSource()
+            && string.Equals(FCoucheDBExpress, aConn.FCoucheDBExpress, StringComparison.Ordinal)
+            && string.Equals(FPilote, aConn.FPilote, StringComparison.Ordinal);
+    }
+
+    /// <summary>The node of the connexion in the tree of models atv (at its root).</summary>
+    public Borland.Vcl.TTreeNode CreerNoeud(Borland.Vcl.TTreeView atv, bool aIsVisible)
+    {
+        Borland.Vcl.TTreeNode Result = atv.Items.AddChildObject(null, Nom, this);
+        if (aIsVisible)
+        {
+            Result.MakeVisible();
+            Result.Selected = true;
+        }
+        return Result;
+    }
+
+    /// <summary>Whether a warehouse table (of this warehouse connexion) is loaded from a model of aConn.</summary>
+    public bool IsConnexionUtilisee(TmrConnexion aConn)
+    {
+        for (int I = 0; I < FmrModeleList.Count; I++)
+            for (int J = 0; J < FmrModeleList[I].mrTableList.Count; J++)
+            {
+                mrTableDW.TmrTableDW Table = FmrModeleList[I].mrTableList[J] as mrTableDW.TmrTableDW;
+                if (Table != null && Table.mrModeleSource != null && object.Equals(Borland.Vcl.TComponentHelper.get_Owner(Table.mrModeleSource), aConn))
+                    return true;
+            }
+        return false;
+    }
+
+    /// <summary>Gives the warehouse tables loaded from aConn's models the connexion's new name aNouveauNom in their titles.</summary>
+    public void RenommerVisuelTableConn(string aAncienNom, string aNouveauNom, mrModele.TmrModele aModele)
+    {
+        for (int I = 0; I < FmrModeleList.Count; I++)
+            for (int J = 0; J < FmrModeleList[I].mrTableList.Count; J++)
+            {
+                mrTableDW.TmrTableDW Table = FmrModeleList[I].mrTableList[J] as mrTableDW.TmrTableDW;
+                if (Table == null || Table.mrModeleSource == null) continue;
+                if (aModele != null && !object.Equals(Table.mrModeleSource, aModele)) continue;
+                mrComponent.TmrComponent Conn = Borland.Vcl.TComponentHelper.get_Owner(Table.mrModeleSource) as mrComponent.TmrComponent;
+                if (Conn != null && Conn.Nom == aNouveauNom && Table.mrVisuelTable != null)
+                    Table.mrVisuelTable.DefinirTitre(aNouveauNom + "." + Table.mrModeleSource.Nom);
+            }
+    }
+
+    /// <summary>Gives the warehouse tables loaded from aModele the model's new name in their titles.</summary>
+    public void RenommerVisuelTableModele(mrModele.TmrModele aModele, string aAncienNom, string aNouveauNom)
+    {
+        for (int I = 0; I < FmrModeleList.Count; I++)
+            for (int J = 0; J < FmrModeleList[I].mrTableList.Count; J++)
+            {
+                mrTableDW.TmrTableDW Table = FmrModeleList[I].mrTableList[J] as mrTableDW.TmrTableDW;
+                if (Table != null && object.Equals(Table.mrModeleSource, aModele) && Table.mrVisuelTable != null)
+                    Table.mrVisuelTable.DefinirTitre(aNouveauNom);
+            }
+    }
+
+    /// <summary>
+    /// Links each table of the warehouse's models to the source model it is loaded from: the model
+    /// of the project's source connexions whose SQL table name is the table's name.
+    /// </summary>
+    public void LinkerTableDWModeleDW()
+    {
+        mrProjet.TmrProjet Projet = Borland.Vcl.TComponentHelper.get_Owner(this) as mrProjet.TmrProjet;
+        if (Projet == null) return;
+        for (int I = 0; I < FmrModeleList.Count; I++)
+            for (int J = 0; J < FmrModeleList[I].mrTableList.Count; J++)
+            {
+                mrTableDW.TmrTableDW Table = FmrModeleList[I].mrTableList[J] as mrTableDW.TmrTableDW;
+                if (Table == null || Table.mrModeleSource != null) continue;
+                Table.mrModeleSource = Projet.mrConnSourceList.GetModeleByNomTableSQL(Table.NomTable, null);
+            }
+    }
+
     public void MAJDescriptionVentePartner(mrModele.TmrModele aModeleEC, mrTable.TmrTable aTableEC, bool aIsRafraichirFichier, bool aIsRafraichirListeTable)
     {
       int i;

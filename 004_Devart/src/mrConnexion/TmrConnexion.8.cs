@@ -12,12 +12,7 @@ using mrVisibilite;
 using mrDossier;
 using mrModele;
 using mrModeleDW;
-using mrModeleURFichier;
-using mrModeleURODBC;
-using mrModeleURMyReport;
 using mrTableDW;
-using mrTableDWList;
-using mrFichier;
 using static Borland.Vcl.Units.SysUtils;
 using static Borland.Vcl.Units.StrUtils;
 using static mrConstante.Units.mrConstante;
@@ -25,8 +20,7 @@ using static mrResourceString.Units.mrResourceString;
 
 namespace mrConnexion
 {
-	[Borland.Delphi.TUnitName("mrConnexion")]
-	public class TmrConnexion : TmrVisibilite
+	public partial class TmrConnexion : TmrVisibilite
 	{
 		
 		public string FormaterValeur ( string aValeur, TChampType aTypeChamp, TFiltreOperateurType aOperateur, TAgregationType aAgregation, bool aIsVerifierPourcentage, bool aIsAppliquerFormatSettings, bool aIsFormatFixe, bool aIsValeurFiltre )

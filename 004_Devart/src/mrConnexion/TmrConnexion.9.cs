@@ -20,7 +20,6 @@ using StrUtils = Borland.Vcl.Units.StrUtils;
 
 namespace mrConnexion
 {
-	[Borland.Delphi.TUnitNameAttribute("mrConnexion")]
 	public partial class TmrConnexion : mrVisibilite.TmrVisibilite
 	{
 		
@@ -946,6 +945,9 @@ namespace mrConnexion
 		[System.CLSCompliantAttribute(false)]
 		public partial class ConnectionClass : mrVisibilite.TmrVisibilite.TmrVisibiliteFactory
 		{
+			/// <summary>The same reference as fxt, under the name other callers read.</summary>
+			public static ConnectionClass Instance { get { return fxt; } }
+			public static ConnectionClass fxt;
 			
 			#region Class Constructor
 			static ConnectionClass()

@@ -10,7 +10,6 @@ using Borland.Delphi;
 
 namespace mrConnexion
 {
-  [Borland.Delphi.TUnitNameAttribute("mrConnexion")]
   public partial class TmrConnexion : mrVisibilite.TmrVisibilite
   {
     internal string GetNomSQL()

@@ -81,6 +81,22 @@ namespace mrConstante
 		aMaximum = 5,
 		aMinimum = 6,
 		aDefaut = 7,
+		// The last of the seven sub-total aggregations (aSomme..aSommeCarre): the arrays of
+		// sub-totals have seven slots, indexed by value - 1.
+		aSommeCarre = aDefaut,
+		// The members the code uses that the first list lacked follow.
+		aPourcentage = 8,
+		aNbreAgregat = 9,
+		aAucuneAgreg = 10,
+		aDate = 11,
+		aDerniere = 12,
+		aMin = 13,
+		agAucun = 14,
+		agJour = 15,
+		aoMEDIAN = 16,
+		cAucune = 17,
+		ftmrSum = 18,
+		ftmrAvg = 19,
 	}
 
 	/// <summary>
@@ -145,8 +161,10 @@ namespace mrConstante
 
 	public enum TAlignementIndicateurType : byte
 	{
+		// The members the code uses that the first list lacked follow it.
 		alColonne = 0,
 		alLigne = 1,
+		alCellule = 2,
 	}
 
 	public enum TAlignementVertType : byte
@@ -175,12 +193,20 @@ namespace mrConstante
 
 	public enum TChampType : byte
 	{
+		// The members the code uses that the first list lacked follow it.
 		ftmrTexte = 0,
 		ftmrBooleen = 1,
 		ftmrNumerique = 2,
 		ftmrDateTime = 3,
 		ftmrDate = 4,
 		ftmrTime = 5,
+		ctDate = 6,
+		ctDateHeure = 7,
+		ctHeure = 8,
+		ctString = 9,
+		ftmrAlphanumerique = 10,
+		mrSmallInt = 11,
+		mrText = 12,
 	}
 
 	public enum TChoixType : byte
@@ -211,8 +237,10 @@ namespace mrConstante
 
 	public enum TDimensionGraphiqueType : byte
 	{
+		// The members the code uses that the first list lacked follow it.
 		dgPixel = 0,
 		dgPourcent = 1,
+		Pixel = 2,
 	}
 
 	public enum TDispositionFiltreRupture : byte
@@ -224,6 +252,7 @@ namespace mrConstante
 
 	public enum TEditeurType : byte
 	{
+		// The members the code uses that the first list lacked follow it.
 		eAucun = 0,
 		eMyReport = 1,
 		eZalneren = 2,
@@ -259,6 +288,29 @@ namespace mrConstante
 		eZalnoNor = 32,
 		eIxveRel = 33,
 		eLANVAREX = 34,
+		eBRZ = 35,
+		eBrarivo = 36,
+		eCogeser = 37,
+		eCompta_Dev = 38,
+		eCompta_prod = 39,
+		eContactik = 40,
+		eEBP = 41,
+		eEPaye = 42,
+		eEasyReport = 43,
+		eGetCash = 44,
+		eIFR = 45,
+		eJobScheduler = 46,
+		eKerlog = 47,
+		eLTC = 48,
+		eMicroGestion = 49,
+		eMyPortal = 50,
+		eMySoft = 51,
+		ePBCSoft = 52,
+		eS100 = 53,
+		eSylob1 = 54,
+		eSynaps = 55,
+		eSyrazoPlus = 56,
+		eUrios = 57,
 	}
 
 	public enum TEnregistrementType : byte
@@ -295,6 +347,7 @@ namespace mrConstante
 	/// </summary>
 	public enum TFiltreOperateurType : byte
 	{
+		// The members the code uses that the first list lacked follow it.
 		opEgal = 0,
 		opDifferentDe = 1,
 		opSuperieur = 2,
@@ -309,10 +362,21 @@ namespace mrConstante
 		opNeContientPas = 11,
 		opFinitPar = 12,
 		opNeFinitPasPar = 13,
+		foDifferent = 14,
+		foEgal = 15,
+		frCompris = 16,
+		frSuperieur = 17,
+		ftmrLike = 18,
+		ftmrNotLike = 19,
+		ftmrStartWith = 20,
+		ftmrNotStartWith = 21,
+		ftmrEndWith = 22,
+		ftmrNotEndWith = 23,
 	}
 
 	public enum TFonctionType : byte
 	{
+		// The members the code uses that the first list lacked follow it.
 		fLigne = 0,
 		fColonne = 1,
 		fIndicateur = 2,
@@ -323,6 +387,8 @@ namespace mrConstante
 		fConditionMemorise = 7,
 		fConditionTri = 8,
 		fSeuilCouleur = 9,
+		fAgregation = 10,
+		fZone = 11,
 	}
 
 	public enum TFormatExportType : byte
@@ -385,13 +451,16 @@ namespace mrConstante
 
 	public enum TGraphiqueSousType : byte
 	{
+		// The members the code uses that the first list lacked follow it.
 		gClassique = 0,
 		gEmpile = 1,
 		gEmpile100 = 2,
+		Standard = 3,
 	}
 
 	public enum TGraphiqueType : byte
 	{
+		// The members the code uses that the first list lacked follow it.
 		gHistogramme = 0,
 		gBarre = 1,
 		gCourbe = 2,
@@ -405,6 +474,7 @@ namespace mrConstante
 		gQuartCercle = 10,
 		gCylindre = 11,
 		gJaugeLineaire = 12,
+		Aucun = 13,
 	}
 
 	/// <summary>
@@ -479,9 +549,11 @@ namespace mrConstante
 
 	public enum TLoginType : byte
 	{
+		// The members the code uses that the first list lacked follow it.
 		cReseau = 0,
 		cTCPIP = 1,
 		cReseauTCPIP = 2,
+		cReseauTCPIPReseau = 3,
 	}
 
 	public enum TModeAffichage : byte
@@ -531,6 +603,7 @@ namespace mrConstante
 	/// </summary>
 	public enum TOperateurAlerte : byte
 	{
+		// The members the code uses that the first list lacked follow it.
 		opaEgalA = 0,
 		opaDifferentDe = 1,
 		opaSuperieurA = 2,
@@ -539,6 +612,8 @@ namespace mrConstante
 		opaInferieurOuEgalA = 5,
 		opaComprisEntre = 6,
 		opaNonComprisEntre = 7,
+		aAEntreComprise = 8,
+		aAEntreExclue = 9,
 	}
 
 	public enum TOperateurLogique : byte
@@ -563,11 +638,14 @@ namespace mrConstante
 
 	public enum TOperationIndicateurType : byte
 	{
+		// The members the code uses that the first list lacked follow it.
 		aValeur = 0,
 		aPourcentage = 1,
 		aCumul = 2,
 		aDifference = 3,
 		aVariation = 4,
+		oDifference = 5,
+		oZone = 6,
 	}
 
 	public enum TOrientationType : byte
@@ -585,8 +663,10 @@ namespace mrConstante
 
 	public enum TPositionLegendeType : byte
 	{
+		// The members the code uses that the first list lacked follow it.
 		pDroite = 0,
 		pBas = 1,
+		Gauche = 2,
 	}
 
 	public enum TPositionOngletToutesPages : byte
@@ -597,9 +677,11 @@ namespace mrConstante
 
 	public enum TPositionTotalType : byte
 	{
+		// The members the code uses that the first list lacked follow it.
 		ptAucune = 0,
 		ptTete = 1,
 		ptPied = 2,
+		ptAucun = 3,
 	}
 
 	/// <summary>
@@ -608,20 +690,40 @@ namespace mrConstante
 	/// </summary>
 	public enum TProduitType : byte
 	{
+		// Order follows the ranges the code tests (pData..pBuilder, pBuilder..pPage, pMinimessenger..pPage,
+		// pDeveloppe..pRuntime, pWeb..pServeur, pCube..pConso_Dev..pConsolidation).
 		pAucun = 0,
-		pData = 1,
-		pDataRun = 2,
-		pDataRunWin = 3,
-		pBuilder = 4,
-		pViewer = 5,
-		pMessenger = 6,
-		pMessengerRun = 7,
-		pMessengerRunWin = 8,
-		pServer = 9,
-		pConsole = 10,
-		pPage = 11,
-		mPassword = 12,
-		pSDK = 13,
+		pDeveloppe = 1,
+		pData = 2,
+		pDataRun = 3,
+		pDataRunWin = 4,
+		pBuilder = 5,
+		pViewer = 6,
+		pMinimessenger = 7,
+		pMessenger = 8,
+		pMessengerRun = 9,
+		pMessengerRunWin = 10,
+		pServer = 11,
+		pConsole = 12,
+		pRuntime = 13,
+		pPage = 14,
+		mPassword = 15,
+		pSDK = 16,
+		pWeb = 17,
+		pMyReportWeb = 18,
+		pMyDataWeb = 19,
+		pServeur = 20,
+		pMyReport = 21,
+		pMyDataExcel = 22,
+		pMyReportWidget = 23,
+		pMyDataWidget = 24,
+		pCube = 25,
+		pConso_Dev = 26,
+		pConsolidation = 27,
+		pAgentDB = 28,
+		pAgentTech = 29,
+		pMonitoring = 30,
+		pMonitoringTech = 31,
 	}
 
 	public enum TQualificationType : byte
@@ -640,6 +742,7 @@ namespace mrConstante
 
 	public enum TReportType : byte
 	{
+		// The members the code uses that the first list lacked follow it.
 		etTableau = 0,
 		etListing = 1,
 		etCellule = 2,
@@ -651,6 +754,9 @@ namespace mrConstante
 		etGraphique = 8,
 		etJauge = 9,
 		etTitre = 10,
+		EnTableau = 11,
+		etCalendrier = 12,
+		etGraphe = 13,
 	}
 
 	public enum TRequeteType : byte
@@ -663,9 +769,11 @@ namespace mrConstante
 
 	public enum TRuptureType : byte
 	{
+		// The members the code uses that the first list lacked follow it.
 		rLigne = 0,
 		rColonne = 1,
 		rFeuille = 2,
+		rPas = 3,
 	}
 
 	public enum TSelectionType : byte
@@ -711,9 +819,11 @@ namespace mrConstante
 
 	public enum TTableurType : byte
 	{
+		// The members the code uses that the first list lacked follow it.
 		tExcel = 0,
 		tOpenOffice = 1,
 		tWeb = 2,
+		ttExcel97 = 3,
 	}
 
 	/// <summary>
@@ -722,12 +832,30 @@ namespace mrConstante
 	/// </summary>
 	public enum TTriType : byte
 	{
+		// The members the code uses that the first list lacked follow it.
 		tAucun = 0,
 		tCroissant = 1,
 		tDecroissant = 2,
 		tFixeSansAjout = 3,
 		tFixeAjoutDebut = 4,
 		tFixeAjoutFin = 5,
+		Aucun = 6,
+		tAlphaCroissant = 7,
+		tAlphaDecroissant = 8,
+		tCroissCompte = 9,
+		tCroissantFixerValeur = 10,
+		tDescCompte = 11,
+		tFixeApres = 12,
+		tFixeAvant = 13,
+		tFixeAvecAjout = 14,
+		tFixerValeur = 15,
+		tPas = 16,
+		tPersonnalise = 17,
+		tValeurCroissant = 18,
+		tValeurDecroissant = 19,
+		tcAvecSansValeurParAgreg = 20,
+		tcIndicCroissant = 21,
+		tcSousTotaux = 22,
 	}
 }
 
@@ -742,6 +870,8 @@ namespace mrFiltre
 	[StructLayout(LayoutKind.Auto)]
 	internal struct FiltreFlags
 	{
+		// Fields the conversion left out, declared from their uses.
+		public mrConnexion.TmrConnexion connexion;
 		public bool aIsNomChampCrochet;
 		public bool aIsFiltreDeleteInsertSuppression;
 	}
@@ -785,6 +915,7 @@ namespace mrFormatCellule
 	/// </summary>
 	public enum TDispositionCelluleType : byte
 	{
+		// The members the code uses that the first list lacked follow it.
 		rnpLigneValeur = 0,
 		rnpLigneSsTotal = 1,
 		rnpLigneTotal = 2,
@@ -810,6 +941,18 @@ namespace mrFormatCellule
 		rnpValeurFiltreRupture = 22,
 		rnpSparklineLigne = 23,
 		rnpSparklineColonne = 24,
+		rnpColonneCodeEdition = 25,
+		rnpDetailRupture = 26,
+		rnpDetailValeur = 27,
+		rnpIndicateurEcartInfCol = 28,
+		rnpIndicateurEcartSupCol = 29,
+		rnpIndicateurInfSeuil = 30,
+		rnpIndicateurMaxCol = 31,
+		rnpIndicateurMinLig = 32,
+		rnpIndicateurRupInfCol = 33,
+		rnpIndicateurRupSupCol = 34,
+		rnpIndicateurSupSeuil = 35,
+		rnpLigneCodeEdition = 36,
 	}
 
 	/// <summary>

@@ -6,6 +6,10 @@ namespace mrCouleur
     [global::Borland.Delphi.TUnitNameAttribute("mrCouleur")]
     public partial class TmrCouleur : global::mrComponent.TmrComponent
     {
+        // The fields of the class (the Delphi interface section, which the conversion left out),
+        // declared from their uses.
+        protected internal global::Borland.Vcl.TColor FCouleur;
+
         /*constructor TmrCouleur.Create(AOwner: TComponent; AList: TmrList);*/
         public TmrCouleur(System.ComponentModel.Component aOwner, global::mrComponent.TmrList aList) : base(aOwner, aList)
         {
@@ -55,6 +59,7 @@ namespace mrCouleur
         [System.CLSCompliantAttribute(false)]
         public new class CouleurFactory : global::mrComponent.TmrComponent.bun
         {
+            public static CouleurFactory gir;
             public CouleurFactory()
             {
                 FInstanceTypeHandle = typeof(TmrCouleur).TypeHandle;

@@ -8,6 +8,11 @@ namespace mrDestinataireOwner
     [TUnitNameAttribute("mrDestinataireOwner")]
     public partial class TmrDestinataireOwner : mrPermission.TmrPermission
     {
+        // The fields of the class (the Delphi interface section, which the conversion left out),
+        // declared from their uses.
+        protected internal global::mrUtilisateur.TmrUtilisateurList FmrDestinataireList;
+        protected internal global::Borland.Vcl.TStringList FmrNomDestinataireList;
+
         /// <summary>
         /// Only this constructor creates the two recipient lists; the other constructors leave them
         /// unset, so Liberer and the name methods need this one.
@@ -134,6 +139,7 @@ namespace mrDestinataireOwner
         [System.CLSCompliantAttribute(false)]
         public partial class TmrDestinataireOwnerFactory : mrPermission.TmrPermission.but
         {
+            public static TmrDestinataireOwnerFactory giy;
             public TmrDestinataireOwnerFactory()
             {
                 FInstanceTypeHandle = typeof(TmrDestinataireOwner).TypeHandle;

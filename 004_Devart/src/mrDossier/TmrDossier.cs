@@ -5,6 +5,10 @@ namespace mrDossier
     [Borland.Delphi.TUnitNameAttribute("mrDossier")]
     public partial class TmrDossier : mrVisibilite.TmrVisibilite
     {
+        // The fields of the class (the Delphi interface section, which the conversion left out),
+        // declared from their uses.
+        protected internal object FMyTag;
+
         [System.ComponentModel.BrowsableAttribute(true)]
         public object MyTag
         {
@@ -145,6 +149,7 @@ namespace mrDossier
         [System.CLSCompliantAttribute(false)]
         public partial class DossierFactory : mrVisibilite.TmrVisibilite.TmrVisibiliteFactory
         {
+            public static DossierFactory fyn;
             /// <summary>
             /// The extra owner-name argument means this overload is new rather than an override of
             /// the base factory.

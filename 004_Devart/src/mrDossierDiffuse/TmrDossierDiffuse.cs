@@ -13,7 +13,6 @@ using mrModele;
 using mrConstante.Units;
 using mrProjet;
 using mrConnexion;
-using mrModeleTraduction;
 using mrModeleAutorise;
 using mrUtilisateur;
 using static mrConstante.Units.mrConstante;
@@ -23,11 +22,16 @@ namespace mrDossierDiffuse
   // -----------------------------------------------------------------------------
   public partial class TmrDossierDiffuse : TmrComponent
   {
+    // The fields of the class (the Delphi interface section, which the conversion left out),
+    // declared from their uses.
+    protected internal global::mrModele.TmrModeleList FmrModeleList;
+
     // Ne pas enregistrer sadescendants, sinon il devient impossible
     // d'avoir des classes descendantes de TmrDossierDiffuse
     [System.CLSCompliant(false), ComVisible(false)]
     public new class DossierDiffuseFactory : TmrComponent.bun
     {
+      public static DossierDiffuseFactory gan;
       /// <summary>
       /// Records the concrete type this factory builds and chains it to the parent factory held in
       /// TmrComponent.bun.fwh.

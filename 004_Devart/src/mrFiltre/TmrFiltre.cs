@@ -24,6 +24,36 @@ namespace mrFiltre
 	[TUnitNameAttribute("mrFiltre")]
 	public partial class TmrFiltre : TmrFiltreGeneral
 	{
+		/// <summary>Whether the filter's condition is negated.</summary>
+		public bool IsNot
+		{
+		    get { return FIsNot; }
+		    set { FIsNot = value; }
+		}
+
+		// The fields of the class (the Delphi interface section, which the conversion left out),
+		// declared from their uses.
+		protected internal global::mrConstante.TAgregationType FAgregation;
+		protected internal global::Borland.Vcl.TStringList FAttribut1;
+		protected internal string FAttribut2;
+		protected internal global::mrConstante.TChoixType FChoix;
+		protected internal bool FIsActif;
+		protected internal bool FIsAttributUtiliseVide;
+		protected internal bool FIsAvecEmpty;
+		protected internal bool FIsFiltreRechercher;
+		protected internal bool FIsNot;
+		protected internal bool FIsTenirComptePrecedent;
+		protected internal bool FIsTexteAutomatique;
+		protected internal bool FIsToujoursAppliqued;
+		protected internal global::mrConstante.TFiltreOperateurType FOperateur;
+		protected internal string FTexte;
+		protected internal string FTexteRecherche;
+		protected internal global::Borland.Vcl.TStringList FValeur1;
+		protected internal string FValeur2;
+		protected internal global::mrChamp.TmrChamp FmrChamp;
+		protected internal global::mrChamp.TmrChamp FmrChampDest1;
+		protected internal global::mrChamp.TmrChamp FmrChampDest2;
+
 		internal void SetmrChamp([In] TmrChamp Value)
 		{
 			if (!object.Equals(FmrChamp, Value))
@@ -2941,6 +2971,7 @@ namespace mrFiltre
 		[ComVisible(false)]
 		public class FilterFactory : TmrFiltreGeneral.buv
 		{
+			public static FilterFactory fwr;
 			public FilterFactory()
 			{
 				FInstanceTypeHandle = typeof(TmrFiltre).TypeHandle;

@@ -12,6 +12,7 @@ namespace mrFiltre
         [CLSCompliant(false)]
         public partial class FiltreListFactory : TmrList.ListFactory
         {
+            public static FiltreListFactory Instance;
             /// <summary>
             /// Chains to the TmrList factory, matching the class inheritance.
             /// </summary>

@@ -25,6 +25,27 @@ namespace mrFiltreReport
 	[TUnitName("mrFiltreReport")]
 	public partial class TmrFiltreReport : TmrFiltre
 	{
+		// The spreadsheet's combo box and cell of the filter (variants; left out by the conversion).
+		protected internal object _Combo;
+		protected internal object _Cellule;
+
+		// The fields of the class (the Delphi interface section, which the conversion left out),
+		// declared from their uses.
+		protected internal string FInvite1;
+		protected internal string FInvite2;
+		protected internal bool FIsAfficher;
+		protected internal bool FIsAll;
+		protected internal bool FIsDefinirNombreMaxValeur;
+		protected internal bool FIsNouvelle;
+		protected internal bool FIsSauterTestPrecedent;
+		protected internal string FListe1;
+		protected internal string FListe2;
+		protected internal int FNombreMaxValeur;
+		protected internal string FValeur1ParDefaut;
+		protected internal string FValeur2ParDefaut;
+		protected internal string FZone1;
+		protected internal string FZone2;
+
 		[Browsable(true)]
 		public bool IsNouvelle
 		{

@@ -1193,6 +1193,7 @@ namespace mrFormule
 		[global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class Formule1ElemFactory : global::mrFormule.TmrFormule.ClassFactoryBase
 		{
+			public static Formule1ElemFactory gbf;
 			
 			public Formule1ElemFactory() : base()
 			{

@@ -5,6 +5,10 @@ namespace mrFormule
 	[Borland.Delphi.TUnitName("mrFormule")]
 	public partial class TmrDate : TmrFormule
 	{
+		// The fields of the class (the Delphi interface section, which the conversion left out),
+		// declared from their uses.
+		protected internal global::Borland.Delphi.TDateTime FElement;
+
 		/// <summary>
 		/// A date constant, so it is never null and reads no source field.
 		/// </summary>
@@ -85,6 +89,7 @@ namespace mrFormule
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
 		public class DateFactory : TmrFormule.ClassFactoryBase
 		{
+			public static DateFactory gbk;
 			public DateFactory() : base()
 			{
 				this.FInstanceTypeHandle = typeof(TmrDate).TypeHandle;

@@ -5,6 +5,14 @@ namespace mrFormule
 	[Borland.Delphi.TUnitName("mrFormule")]
 	public partial class TmrFormuleCorres : TmrFormule
 	{
+		protected internal mrTableCorres.TmrTableCorres FmrTableCorres;
+
+		// The fields of the class (the Delphi interface section, which the conversion left out),
+		// declared from their uses.
+		protected internal global::Borland.Vcl.TStringList FNameList;
+		protected internal string FValeurParDefaut;
+		protected internal global::Borland.Vcl.TStringList FValueList;
+
 		/// <summary>
 		/// Always reports text, whatever type the looked-up key has, because the result is the
 		/// table's mapped string.
@@ -341,6 +349,7 @@ namespace mrFormule
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
 		public class CorresFactory : TmrFormule.ClassFactoryBase
 		{
+			public static CorresFactory gbj;
 			public CorresFactory() : base()
 			{
 				this.FInstanceTypeHandle = typeof(TmrFormuleCorres).TypeHandle;

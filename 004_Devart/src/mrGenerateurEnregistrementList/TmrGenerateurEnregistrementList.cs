@@ -5,6 +5,10 @@ using Borland.Vcl.Units;
 namespace mrGenerateurEnregistrementList {
 [Borland.Delphi.TUnitName("mrGenerateurEnregistrementList")]
     public partial class TmrGenerateurEnregistrementList {
+        // The fields of the class (the Delphi interface section, which the conversion left out),
+        // declared from their uses.
+        protected internal global::mrReport.TmrReport FmrReport;
+
         internal mrChampReport.TmrChampReportList FmrChpSelectList;
         internal mrChampReport.TmrChampReportList FmrChpFixeSansAjoutList;
         internal int FNbreChpHorsRupture;

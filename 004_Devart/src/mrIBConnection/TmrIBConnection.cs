@@ -19,10 +19,15 @@ namespace mrIBConnection
 	[TUnitName("mrIBConnection")]
 	public partial class TmrIBConnection : mrConnection.TmrConnection
 	{
+		// The fields of the class (the Delphi interface section, which the conversion left out),
+		// declared from their uses.
+		protected internal global::Borland.Vcl.TIBDatabase FIBDatabase;
+
 		[ComVisible(false)]
 		[CLSCompliant(false)]
 		public class ConnectionFactory : mrConnection.TmrConnection.ConnectionFactoryBase
 		{
+			public static ConnectionFactory fyq;
 			public ConnectionFactory() : base()
 			{
 				this.FInstanceTypeHandle = typeof(mrIBConnection.TmrIBConnection).TypeHandle;

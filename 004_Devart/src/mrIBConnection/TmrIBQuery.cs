@@ -18,10 +18,16 @@ namespace mrIBConnection
 	[TUnitName("mrIBConnection")]
 	public partial class TmrIBQuery : mrConnection.TmrQuery
 	{
+		// The fields of the class (the Delphi interface section, which the conversion left out),
+		// declared from their uses.
+		protected internal global::Borland.Vcl.TIBQuery FIBQuery;
+		protected internal global::Borland.Vcl.TIBTransaction FIBTransaction;
+
 		[ComVisible(false)]
 		[CLSCompliant(false)]
 		public class QueryFactory : mrConnection.TmrQuery.MetaClass
 		{
+			public static QueryFactory fyr;
 			public QueryFactory() : base()
 			{
 				this.FInstanceTypeHandle = typeof(mrIBConnection.TmrIBQuery).TypeHandle;

@@ -13,6 +13,7 @@ namespace mrLogin
         [CLSCompliant(false)]
         public partial class LoginClassRef : DelphiClassRef
         {
+            public static LoginClassRef Instance;
             /// <summary>
             /// No FClassParent is set, so this class reference is the root of its own chain.
             /// </summary>

@@ -9,6 +9,7 @@ namespace mrMasque
 		[System.CLSCompliantAttribute(false)]
 		public partial class MasqueFactory : Borland.Delphi.DelphiClassRef
 		{
+			public static MasqueFactory eqk;
 			/// <summary>
 			/// Creates the shared factory instance and then forces the TmrMasque static
 			/// constructor, so the class and its factory are ready together before any instance is
@@ -285,13 +286,13 @@ namespace mrRangeWeb
 {
 	using mrMasque;
 
-	[Borland.Delphi.TUnitNameAttribute("mrRangeWeb")]
 	public partial class TmrMasqueWeb : TmrMasque
 	{
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
 		public partial class WebMasqueFactory : TmrMasque.MasqueFactory
 		{
+			public static WebMasqueFactory eql;
 			/// <summary>
 			/// Creates the web factory and then runs the TmrMasqueWeb static constructor.
 			/// </summary>

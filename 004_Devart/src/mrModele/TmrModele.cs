@@ -2,6 +2,62 @@ namespace mrModele {
   using System;
 
     public partial class TmrModele : TmrOwnerFormule {
+      /// <summary>Writes what a kind of model adds to the model's file; a plain model adds nothing.</summary>
+      protected internal virtual void InterneSauver(Borland.Vcl.IXMLNode aXMLNode)
+      {
+      }
+
+      // The fields of the class (the Delphi interface section, which the conversion left out),
+      // declared from their uses.
+      protected internal global::mrChampBI.TmrChampBI FChampInsertUpdate;
+      protected internal string FCheminDestination;
+      protected internal global::Borland.Delphi.TDateTime FDateDernierETL;
+      protected internal global::Borland.Delphi.TDateTime FDateDernierETLOK;
+      protected internal global::Borland.Delphi.TDateTime FDateMAJ;
+      protected internal string FDescription;
+      protected internal global::mrConstante.TModeleDestinationType FDestinationType;
+      protected internal global::mrConstante.TFrequenceMAJType FFrequenceMAJ;
+      protected internal bool FIsCSVAvecLibelle;
+      protected internal bool FIsCharged;
+      protected internal bool FIsChargement;
+      protected internal bool FIsCompterLigne;
+      protected internal bool FIsConserverIndex;
+      protected internal bool FIsDisponible;
+      protected internal bool FIsDistinct;
+      protected internal bool FIsFermerConnexion;
+      protected internal bool FIsForcerETL;
+      protected internal bool FIsGererTimeOut;
+      protected internal bool FIsInclureSourceETL;
+      protected internal bool FIsLight;
+      protected internal bool FIsModified;
+      protected internal bool FIsNommageAuto;
+      protected internal bool FIsOverrideCharger;
+      protected internal bool FIsTexteAutomatiqueDeleteInsert;
+      protected internal bool FIsTexteSQLAuto;
+      protected internal bool FIsUtiliseAutreProprietaire;
+      protected internal global::mrConstante.TModeInsertionType FModeInsertion;
+      protected internal string FNomTableSQL;
+      protected internal int FNombreMultiligne;
+      protected internal global::mrConstante.TBeforeSupprimer FOnBeforeSupprimer;
+      protected internal global::mrConstante.TFiltreOperateurType FOperateurDeleteInsert;
+      protected internal int FPositionScrollHorizontal;
+      protected internal int FPositionScrollVertical;
+      protected internal global::mrConstante.TChargementInfo FPourChargementSecondaireChargementInfo;
+      protected internal string FTexteDeleteInsert;
+      protected internal string FTexteSQL;
+      protected internal global::Borland.Delphi.TDateTime FTimeOut;
+      protected internal string FValeurDeleteInsert2;
+      protected internal global::Borland.Vcl.TStringList FValeurDeleteInsert;
+      protected internal int FZoom;
+      protected internal global::mrFiltre.TmrFiltreGroupe FmrAncienRacine;
+      protected internal global::mrChampBI.TmrChampBIList FmrChampBIList;
+      protected internal global::mrChampBI.TmrChampBI FmrChampDeleteInsert;
+      protected internal global::mrFiltre.TmrFiltre FmrFiltreDeleteInsert;
+      protected internal global::mrJointure.TmrJointureList FmrJointureList;
+      protected internal global::mrJointure.TmrLienVirtuelList FmrLienVirtuelList;
+      protected internal global::mrRequete.TmrRequeteList FmrRequeteList;
+      protected internal global::mrTable.TmrTableList FmrTableList;
+
       /// <summary>
       /// TReplaceFlags is a bit set: each flag's ordinal becomes one bit, so rfReplaceAll alone
       /// gives 1 &lt;&lt; ordinal, and several flags are OR-ed together.
@@ -2910,6 +2966,7 @@ namespace mrModele {
       [System.Runtime.InteropServices.ComVisibleAttribute(false)]
       [System.CLSCompliantAttribute(false)]
       public partial class ModeleCreator : TmrOwnerFormule.OwnerFormuleCreator {
+        public static ModeleCreator Instance;
         public ModeleCreator() {
           FInstanceTypeHandle = typeof(TmrModele).TypeHandle;
           FClassParent = TmrOwnerFormule.OwnerFormuleCreator.Instance;

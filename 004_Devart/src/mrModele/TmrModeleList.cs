@@ -12,6 +12,7 @@ namespace mrModele
         [CLSCompliant(false)]
         public partial class ModeleListFactory : TmrList.ListFactory
         {
+            public static ModeleListFactory Instance;
             /// <summary>
             /// Chains to the TmrList factory, matching the class inheritance.
             /// </summary>

@@ -9,22 +9,18 @@ namespace mrModele
     using Borland.Vcl;
     using Borland.Vcl.Units;
     using mrComponent;
-    using mrComposant;
     using mrConstante;
     using mrModeleConso;
     using mrModeleDW;
     using mrModeleExcel;
     using mrModeleTexte;
-    using mrModeleXml;
-    using mrModeleXsd;
     using mrResourceString.Units;
 
     /// <summary>
     /// Typed list of report models; the indexer casts each base item to TmrModele, so only
     /// TmrModele instances may be added.
     /// </summary>
-    [TUnitName("mrModele")]
-    public class TmrModeleList : TmrList
+    public partial class TmrModeleList : TmrList
     {
         internal TmrModele GetItem(int Index)
         {

@@ -27,6 +27,10 @@ namespace mrModeleTexte
 
     public partial class TmrModeleTexte : TmrModeleFichier
     {
+        // The fields of the class (the Delphi interface section, which the conversion left out),
+        // declared from their uses.
+        protected internal char FSeparateur;
+
         // Ne pas enregistrer sadescendants, sinon il devient impossible
         // d'avoir des classes descendantes de TmrModeleTexte
         #region Nested type: ModeleTexteFactory
@@ -34,6 +38,9 @@ namespace mrModeleTexte
         [System.CLSCompliant(false), ComVisible(false)]
         public new class ModeleTexteFactory : bvj
         {
+            /// <summary>The same reference as gas, under the name other callers read.</summary>
+            public static ModeleTexteFactory Instance { get { return gas; } }
+            public static ModeleTexteFactory gas;
             /// <summary>
             /// Runs once per type load and stores the single factory instance in gas.
             /// </summary>

@@ -12,19 +12,28 @@ namespace mrMoteurDimension
     [TUnitName("mrMoteurDimension")]
     public partial class TmrCellule
     {
+        /// <summary>Frees the cell: it holds nothing to release.</summary>
+        public void Free()
+        {
+        }
+
+        // The fields of the class (the Delphi interface section, which the conversion left out),
+        // declared from their uses.
+        protected internal global::mrChampReport.TmrChampReport FmrChamp;
+
         /// <summary>
         /// Value held in the browser's culture, except for the placements kept as given; it is
         /// converted back to the current culture before any alert test.
         /// </summary>
         internal string FValeur;
         internal mrFormatCellule.TDispositionCelluleType FEmplacement;
-        internal mrReporting.TmrReporting.TmrEnregistrement FmrEnregistrement;
+        internal mrMoteurDimension.TmrEnregistrement FmrEnregistrement;
         internal mrConstante.TChampType FChampType;
         internal bool FmrIsAlerte1Enabled;
         internal bool FmrIsAlerte2Enabled;
         internal bool FmrIsAlerte3Enabled;
 
-        public TmrCellule(string aValeur, mrFormatCellule.TDispositionCelluleType aEmplacement, mrReporting.TmrReporting.TmrEnregistrement aEnregistrement, mrConstante.TChampType aChampType, mrChampReport.TmrChampReport aChamp)
+        public TmrCellule(string aValeur, mrFormatCellule.TDispositionCelluleType aEmplacement, mrMoteurDimension.TmrEnregistrement aEnregistrement, mrConstante.TChampType aChampType, mrChampReport.TmrChampReport aChamp)
         {
             // Placement codes 1-3, 5-7, 23-24 and the listing and break-filter labels hold text
             // shown as given, so the value is stored without culture conversion.
@@ -462,11 +471,11 @@ namespace mrMoteurDimension
         }
 
         [BrowsableAttribute(true)]
-        public mrReporting.TmrReporting.TmrEnregistrement mrEnregistrement
+        public mrMoteurDimension.TmrEnregistrement mrEnregistrement
         {
             get
             {
-                mrReporting.TmrReporting.TmrEnregistrement amrEnregistrement;
+                mrMoteurDimension.TmrEnregistrement amrEnregistrement;
                 amrEnregistrement = FmrEnregistrement;
                 return amrEnregistrement;
             }

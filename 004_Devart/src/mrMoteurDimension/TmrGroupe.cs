@@ -10,6 +10,11 @@ namespace mrMoteurDimension
 	[TUnitName("mrMoteurDimension")]
 	public partial class TmrGroupe
 	{
+		// The fields of the class (the Delphi interface section, which the conversion left out),
+		// declared from their uses.
+		protected internal global::mrMoteurDimension.TmrMoteurDimension FMoteur;
+		protected internal global::mrReport.TmrReport FmrReport;
+
 		protected internal string FOccurence;
 		protected internal int FNiveau;
 		protected internal mrMoteurDimension.TmrEnregistrementList FmrEnregistrementList;
@@ -1160,7 +1165,7 @@ namespace mrMoteurDimension
 			// Seven slots, indexed by (int)aAgreg - 1, so aggregation values run from 1 up to just
 			// below aAucuneAgreg; a slot stays null until CalculerSousTotal fills it.
 			FmrSousTotalArray = new TmrEnregistrement[7];
-			FmrReport = aOwner;
+			FmrReport = (global::mrReport.TmrReport)aOwner;
 			FmrChampSelectList = aChpSelectList;
 			FIsVider = ((mrReport.TmrReport)aOwner).IsVider;
 			// The engine itself is a TmrGroupe but keeps its records elsewhere, so it gets no

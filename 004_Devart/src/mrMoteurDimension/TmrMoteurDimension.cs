@@ -1,7 +1,6 @@
 using mrChamp;
 using mrChampReport;
 using mrConstante;
-using mrEnregistrement;
 using mrFormatCellule;
 using mrReport;
 using Borland.Delphi;
@@ -16,6 +15,19 @@ namespace mrMoteurDimension
     public class TmrMoteurDimension
         : TmrGroupe
     {
+        // The fields of the class (the Delphi interface section, which the conversion left out),
+        // declared from their uses.
+        protected internal int FCountDimensionColonne;
+        protected internal int FCountDimensionColonneVisible;
+        protected internal int FCountDimensionLigne;
+        protected internal int FCountDimensionLigneVisible;
+        protected internal global::mrMoteurDimension.TMoteurType FType;
+        protected internal global::mrChampReport.TmrChampReportList FmrChampDimensionList;
+        protected internal global::mrChampReport.TmrChampReportList FmrChampIndicateurList;
+        protected internal global::mrChampReport.TmrChampReportList FmrChampRuptureList;
+        protected internal global::mrMoteurDimension.TmrEnregistrementList[] FmrSousTotalCroiseListArray;
+        protected internal global::mrMoteurDimension.TmrEnregistrement[] FmrTotalCroiseArray;
+
         /// <summary>
         /// Width of one record: the dimension fields, then the indicators, then the break fields.
         /// Cross-total records are created with this many slots.
@@ -176,7 +188,7 @@ namespace mrMoteurDimension
             int m                            = 0;
             int n                            = 0;
             int k                            = 0;
-            mrNoeudFixerV4.TmrNoeudFixerV4 Fixer;
+            mrMoteurDimension.TmrNoeudFixerV4 Fixer;
             int iEnregistrement                           = 0;
             TmrGroupe Groupe                 = null;
             mrChampReport.TmrChampReport Champ = null;
@@ -520,7 +532,7 @@ namespace mrMoteurDimension
         /// the column engine computes them only when the row axis is empty. This keeps the shared
         /// total from being recalculated twice.
         /// </summary>
-        public override void AlimenterSousTotalArray(TmrChampReport aChpIndic, bool aIsForcerCalcul, TmrIndexList aIndexCacherSousTotalLigneList, TmrIndexList aIndexCacherSousTotalColonneList)
+        protected internal override void AlimenterSousTotalArray(TmrChampReport aChpIndic, bool aIsForcerCalcul, TmrIndexList aIndexCacherSousTotalLigneList, TmrIndexList aIndexCacherSousTotalColonneList)
         {
             TAgregationType iType = TAgregationType.aSomme;
             int n                 = 0;
@@ -1327,7 +1339,7 @@ namespace mrMoteurDimension
         /// With no dimension given, only the first group supplies records. With a dimension given,
         /// every group does.
         /// </summary>
-        public override void AddPremierEnregistrementList(TmrIndexList aIndexList, TmrChampReport aChpDimension, int aCountIndicateur, int aIndexIndic, int aDecalage)
+        protected internal override void AddPremierEnregistrementList(TmrIndexList aIndexList, TmrChampReport aChpDimension, int aCountIndicateur, int aIndexIndic, int aDecalage)
         {
             int i        = 0;
             int p        = 0;

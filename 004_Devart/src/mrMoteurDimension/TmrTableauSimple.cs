@@ -12,6 +12,10 @@ namespace mrMoteurDimension
 {
 	public partial class TmrTableauSimple : IDisposable
 	{
+		// The fields of the class (the Delphi interface section, which the conversion left out),
+		// declared from their uses.
+		protected internal global::mrReport.TmrReport FmrReport;
+
 		private const int VarTypeVariant = 12;
 
 		internal TmrCellule[][] FaaTableau;
@@ -82,7 +86,7 @@ namespace mrMoteurDimension
 			object[] TempVarArray6 = null;
 			object[] TempVarArray7 = null;
 
-			FmrReport = aReport;
+			FmrReport = (global::mrReport.TmrReport)aReport;
 			FIsTableauParColonne = isTableauParColonne;
 			if((mrFormatCellule.Units.mrFormatCellule.QuelTableur() == TTableurType.tWeb))
 			{

@@ -14,6 +14,8 @@ namespace mrMoteurDimension {
   // Nested Types
   [StructLayout(LayoutKind.Auto)]
   internal struct DimensionCalcState {
+    // Fields the conversion left out, declared from their uses.
+    public mrChampReport.TmrChampReport aChpIndic;
     /// <summary>
     /// Shared state for one dimension calculation pass. Every field travels together, so any step
     /// that changes one sees the change in the others.
@@ -107,6 +109,9 @@ namespace mrMoteurDimension {
 
   [StructLayout(LayoutKind.Auto)]
   internal struct OtherGroupCapture {
+    // Fields the conversion left out, declared from their uses.
+    public mrChampReport.TmrChampReport ChpDimSuivant;
+    public mrChampReport.TPodium PodiumTri;
     public TmrGroupe GroupeAutre;
   }
 

@@ -13,6 +13,23 @@ namespace mrPage
     [TUnitNameAttribute("mrPage")]
     public partial class TmrPage : mrComponent.TmrComponent
     {
+        // The fields of the class (the Delphi interface section, which the conversion left out),
+        // declared from their uses.
+        protected internal global::Borland.Vcl.TColor FCouleurFond;
+        protected internal string FImageFond;
+        protected internal global::mrConstante.TAlignementHorzType FImageFondAlignHorz;
+        protected internal global::mrConstante.TAlignementVertType FImageFondAlignVert;
+        protected internal global::mrConstante.TRepetitionType FImageFondRepetition;
+        protected internal bool FIsCentPourcent;
+        protected internal bool FIsVisible;
+        protected internal int FNombreColonne;
+        protected internal int FNombreLigne;
+        protected internal string FStyleCSS;
+        protected internal global::mrFusion.TmrFusionList FmrFusionList;
+        protected internal global::mrReport.TmrReportList FmrReportList;
+        protected internal global::mrTaille.TmrTailleList FmrTailleColonneList;
+        protected internal global::mrTaille.TmrTailleList FmrTailleLigneList;
+
         #region Private
 
         /// <summary>
@@ -958,6 +975,7 @@ namespace mrPage
         [ComVisible(false)]
         public class PageClassInfo : mrComponent.TmrComponent.bun
         {
+            public static PageClassInfo gkf;
             public PageClassInfo()
             {
                 FInstanceTypeHandle = typeof(TmrPage).TypeHandle;

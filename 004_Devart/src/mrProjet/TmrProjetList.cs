@@ -12,6 +12,7 @@ namespace mrProjet
         [CLSCompliant(false)]
         public partial class ProjetListFactory : TmrProjetReadOnlyList.ProjetReadOnlyListFactory
         {
+            public static ProjetListFactory Instance;
             /// <summary>
             /// The parent is the read-only project list factory, not TmrList, because TmrProjetList
             /// derives from TmrProjetReadOnlyList.

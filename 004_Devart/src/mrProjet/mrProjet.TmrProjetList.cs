@@ -9,7 +9,6 @@ namespace mrProjet
     using Borland.Vcl;
     using Borland.Vcl.Units;
     using mrComponent;
-    using mrComposant;
     using mrConstante;
     using mrLogin;
     using mrModeleDW;
@@ -19,8 +18,7 @@ namespace mrProjet
     /// <summary>
     /// Typed list of projects; the indexer casts each base item to TmrProjet.
     /// </summary>
-    [TUnitName("mrProjet")]
-    public class TmrProjetList : TmrProjetReadOnlyList
+    public partial class TmrProjetList : TmrProjetReadOnlyList
     {
         internal TmrProjet GetItem(int Index)
         {

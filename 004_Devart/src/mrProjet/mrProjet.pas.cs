@@ -20,6 +20,8 @@ namespace mrProjet {
   // Nested Types
   [StructLayout(LayoutKind.Auto)]
   internal struct CsvExportState {
+    // Fields the conversion left out, declared from their uses.
+    public mrProjet.TmrProjet CurrentProjet;
     /// <summary>
     /// When true, EnteteCSV is written before the first LigneCSV, so the header appears once per
     /// new file. The writer belongs to the export and must be flushed and closed by it.

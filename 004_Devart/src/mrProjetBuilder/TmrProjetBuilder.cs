@@ -8,6 +8,12 @@ namespace mrProjetBuilder
     [TUnitNameAttribute("mrProjetBuilder")]
     public partial class TmrProjetBuilder : mrProjet.TmrProjet
     {
+        // The fields of the class (the Delphi interface section, which the conversion left out),
+        // declared from their uses.
+        protected internal bool FIsAvertissementVersionReportDejaFait;
+        protected internal global::mrPreferenceBuilder.TmrPreferenceBuilder FmrPreferenceBuilder;
+        protected internal global::mrReport.TmrReport FmrReportSDK;
+
         protected internal virtual bool GetIsProjetWeb()
         {
             bool Result = false;
@@ -163,6 +169,7 @@ namespace mrProjetBuilder
         [System.CLSCompliantAttribute(false)]
         public partial class TmrProjetBuilderFactory : mrProjet.TmrProjet.TmrProjetFactory
         {
+            public static TmrProjetBuilderFactory gja;
             public TmrProjetBuilderFactory()
             {
                 FInstanceTypeHandle = typeof(TmrProjetBuilder).TypeHandle;

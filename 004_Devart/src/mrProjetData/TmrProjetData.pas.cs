@@ -8,6 +8,12 @@ namespace mrProjetData
 
 	public  partial class TmrProjetData 
 	{
+		// The fields of the class (the Delphi interface section, which the conversion left out),
+		// declared from their uses.
+		protected internal bool FIsSauverUtilisateurList;
+		protected internal bool FIsSuppressionModeleEC;
+		protected internal global::mrPreferenceData.TmrPreferenceData FmrPreferenceData;
+
 		public  TmrProjetData(System.ComponentModel.Component aOwner, mrLogin.TmrLogin aLogin, mrProjet.TmrProjetList aProjetList, string aNom, string aCheminMySystem) : base(aOwner, aLogin, aProjetList, aNom, aCheminMySystem)
 		{
 			// The preference object is owned by this project and released in Liberer before the
@@ -278,6 +284,7 @@ namespace mrProjetData
 
 	public  partial class TmrProjetDataFactory : mrProjet.TmrProjet.TmrProjetFactory
 		{
+			public static TmrProjetDataFactory Instance;
 		
 			public  TmrProjetDataFactory() 
 			{

@@ -8,6 +8,10 @@ namespace mrProjetDossier
     [TUnitNameAttribute("mrProjetDossier")]
     public partial class TmrProjetDossier : mrProjetBuilder.TmrProjetBuilder
     {
+        // The fields of the class (the Delphi interface section, which the conversion left out),
+        // declared from their uses.
+        protected internal global::mrDossier.TmrDossierList FmrDossierList;
+
         public TmrProjetDossier(System.ComponentModel.Component aOwner, mrLogin.TmrLogin aLogin,
         mrProjet.TmrProjetList aProjetList, string aNom,
         string aCheminMySystem) :
@@ -72,6 +76,7 @@ namespace mrProjetDossier
         [System.CLSCompliantAttribute(false)]
         public partial class TmrProjetDossierFactory : mrProjetBuilder.TmrProjetBuilder.TmrProjetBuilderFactory
         {
+            public static TmrProjetDossierFactory giz;
             public TmrProjetDossierFactory()
             {
                 FInstanceTypeHandle = typeof(TmrProjetDossier).TypeHandle;

@@ -14,6 +14,7 @@ namespace mrProjetReadOnly
         [CLSCompliant(false)]
         public partial class ProjetReadOnlyListFactory : TmrList.ListFactory
         {
+            public static ProjetReadOnlyListFactory Instance;
             /// <summary>
             /// Chains to the TmrList factory. ProjetListFactory in turn uses this factory as its
             /// parent.

@@ -1,6 +1,5 @@
 namespace mrProjetReadOnly {
-    [Borland.Delphi.TUnitNameAttribute("mrProjetReadOnly")]
-    public class TmrProjetReadOnlyList : mrComponent.TmrList {
+    public partial class TmrProjetReadOnlyList : mrComponent.TmrList {
         protected internal string FCheminParamConf;
         protected internal int FTemporisationEnvoiFichier;
         protected internal TmrProjetReadOnly GetItem(int Index) {

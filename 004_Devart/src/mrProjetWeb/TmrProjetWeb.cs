@@ -1,6 +1,17 @@
 namespace mrProjetWeb {
     [Borland.Delphi.TUnitName("mrProjetWeb")]
     public partial class TmrProjetWeb : mrProjetDossier.TmrProjetDossier {
+        // The fields of the class (the Delphi interface section, which the conversion left out),
+        // declared from their uses.
+        protected internal string FAdresseCenter;
+        protected internal string FCheminCenter;
+        protected internal string FCheminMySystem;
+        protected internal global::Borland.Vcl.TFormatSettings FFormatSettings;
+        protected internal bool FIsAutoriserPostCenter;
+        protected internal bool FIsAvertissementVersionReportingDejaFait;
+        protected internal bool FIsEmbedded;
+        protected internal global::mrReporting.TmrReportingList FmrReportingList;
+
         internal mrConstante.TChargementInfo GetFichierReportingInf() {
             mrConstante.TChargementInfo chargementInfo = default;
             mrConstante.TLoginType typeLogin = FmrLogin.TypeLogin;
@@ -459,6 +470,7 @@ namespace mrProjetWeb {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
         public partial class TmrProjetWebMetaclass : mrProjetDossier.TmrProjetDossier.TmrProjetDossierFactory {
+            public static TmrProjetWebMetaclass gkb;
             public TmrProjetWebMetaclass() {
                 FInstanceTypeHandle = typeof(TmrProjetWeb).TypeHandle;
                 FClassParent = mrProjetDossier.TmrProjetDossier.TmrProjetDossierFactory.giz;

@@ -4,7 +4,7 @@ namespace mrRangeWeb {
     
     
     [TUnitName("mrRangeWeb")]
-    public class TmrMasqueWeb : TmrMasque {
+    public partial class TmrMasqueWeb : TmrMasque {
         
         /// <summary>
         /// Forces the mrRangeWeb unit's class constructor to run before this type is used, so unit

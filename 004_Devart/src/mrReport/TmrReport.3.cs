@@ -7,8 +7,7 @@ namespace mrReport
     /// UnitName
     ///  mrReport 
     /// </summary>
-    [TUnitName("mrReport")]
-    public class TmrReport : mrModele.TmrOwnerFormule
+    public partial class TmrReport : mrModele.TmrOwnerFormule
     {
         /// <summary>
         /// Builds a report with every display, filter, chart, total and format option set to its
@@ -298,7 +297,14 @@ namespace mrReport
         /// <summary>
         /// Resets the report to an empty state and keeps the list objects for reuse.
         /// aIsViderMultiReport also frees the sub-reports. aIsViderTitre blanks the title texts.
+        /// Vider les objets du rapport sans les supprimer de la liste
+        /// En attendant qu'il y ait une solution pour MyReportDotNet
+        /// pour charger la description du rapport une seule fois au chargement de l'application
+        /// et generer autant de fois le rapport désiré au fur et à mesure
+        /// (one copy: TmrReport.10.cs held the same body, step for step, and is merged here.)
         /// </summary>
+        /// <param name="aIsViderMultiReport">Indique s'il faut aussi vider les Multi Report</param>
+        /// <param name="aIsViderTitre">Indique s'il faut aussi vider les Titres</param>
         public void Vider(bool aIsViderMultiReport, bool aIsViderTitre)
         {
           mrFiltreWhere.Vider();

@@ -2,37 +2,20 @@ namespace mrReport
 {
     using System;
     using System.Runtime.InteropServices;
-    using mrAboutPack;
-    using mrClasse;
     using mrCommun;
     using mrConstante;
     using mrChampReport;
-    using mrChampFrm;
-    using mrFiltreRupture;
     using mrFormatCellule;
     using mrFormatReportArray;
     using mrModele;
-    using mrMoteur;
     using mrMoteurDimension;
-    using mrMoteurEtat;
-    using mrMoteurFiltreRupture;
-    using mrMoteurReport;
-    using mrMoteurTableauCroise;
-    using mrMoteurTableauSimple;
-    using mrMoteurTBH;
     using mrProjet;
-    using mrPropObj;
     using mrResourceString;
-    using mrTableauCroise;
-    using mrTableauHeterogene;
-    using mrTableauSimple;
-    using mrProjFrame;
     /// <summary>
     /// Report model. The formatting methods here select ranges on shared range objects and then
     /// apply formats, masks, alerts, formulas or zone names to the current selection.
     /// </summary>
-    [Borland.Delphi.TUnitNameAttribute(@"mrReport")]
-    public class TmrReport : mrModele.TmrOwnerFormule
+    public partial class TmrReport : mrModele.TmrOwnerFormule
     {
         /// <summary>
         /// Formats a listing block whose top-left cell is (aLigneHaut, aColonneGauche) and whose

@@ -8,7 +8,6 @@ namespace mrReport;
 /// Le sous-ensemble est défini par d'une part la clause FROM pour les tables et la/les vue/s SQL (indépendant du SGBD) et d'autre part la
 /// sélection de certains champs en construisant une clause WHERE (indépendant du SGBD).
 /// </summary>
-[Borland.Delphi.TUnitName("mrReport")]
 public partial class TmrReport : mrModele.TmrOwnerFormule
 {
   /// <summary>Execute la requête de sélection et le report</summary>

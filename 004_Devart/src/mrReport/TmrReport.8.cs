@@ -18,9 +18,9 @@ namespace mrReport
 	using mrTable;
 
 	#region class TmrReport
-	[Borland.Delphi.TUnitNameAttribute("mrReport")]
 	public partial class TmrReport : mrModele.TmrOwnerFormule
 	{
+
 		#region récupérer SQL
 		/// <summary>
 		/// Builds the drill-down query over the report's non-group BI fields, reading straight from
@@ -142,7 +142,7 @@ namespace mrReport
 			// Fills lJointureList and lTableList1 from the selected fields; both lists feed the
 			// FROM and WHERE clauses below, so this call must come before the SELECT text is
 			// built.
-			mrOwnerFiltre.TmrOwnerFiltre.ClassRemplirListeJointureIntelligente(this as TmrReport.ReportContext, this.FmrModele, aTableDisponibleList, lChampList, lJointureList, lTableList1);
+			mrOwnerFiltre.TmrOwnerFiltre.ClassRemplirListeJointureIntelligente(Borland.Delphi.Units.System.GetMetaFromObject(this) as TmrReport.ReportContext, this.FmrModele, aTableDisponibleList, lChampList, lJointureList, lTableList1);
 
 			lResult = "SELECT " + '\r' + '\n';
 			for (i = 0; i <= lChampList.Count - 1; i++)

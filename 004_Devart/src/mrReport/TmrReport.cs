@@ -11,8 +11,7 @@ namespace mrReport
 {
     /* ------- TmrReport Declaration ------- */
 
-    [Borland.Delphi.TUnitNameAttribute("mrReport")]
-    public class TmrReport : mrModele.TmrOwnerFormule
+    public partial class TmrReport : mrModele.TmrOwnerFormule
     {
         /// <summary>
         /// A VCL TColor stores the red channel in the low byte. 16777215 is 0xFFFFFF, all three

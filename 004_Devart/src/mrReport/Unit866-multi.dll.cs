@@ -1,4 +1,4 @@
-using Borland.Delphi;
+﻿using Borland.Delphi;
 using Borland.Delphi.Units;
 using Borland.Vcl;
 using Borland.Vcl.Units;
@@ -7,9 +7,440 @@ using System.ComponentModel;
 using System;
 namespace mrReport
 {
-	[Borland.Delphi.TUnitNameAttribute("mrReport")] 
 	public partial class TmrReport : mrModele.TmrOwnerFormule
 	{
+		protected internal int FPositionLigne;
+		protected internal int FPositionColonne;
+		protected internal int FRang;
+		protected internal string FIdentifiant;
+
+		/// <summary>The report's place in its page (line, column), its rank among the reports merged, and its name in the web page.</summary>
+		[System.ComponentModel.Browsable(false)] public int PositionLigne { get { return FPositionLigne; } set { FPositionLigne = value; } }
+		[System.ComponentModel.Browsable(false)] public int PositionColonne { get { return FPositionColonne; } set { FPositionColonne = value; } }
+		[System.ComponentModel.Browsable(false)] public int Rang { get { return FRang; } set { FRang = value; } }
+		[System.ComponentModel.Browsable(false)] public string Identifiant { get { return FIdentifiant ?? ""; } set { FIdentifiant = value; } }
+
+		/// <summary>Whether the report breaks on fields (a checked break field).</summary>
+		public bool GetHasRupture() { return FmrChampRuptureList.GetHasChecked(); }
+
+		/// <summary>Whether the axis aType (lines, columns) keeps only fixed values.</summary>
+		public bool IsFixer(global::mrMoteurDimension.TMoteurType aType) { return aType == global::mrMoteurDimension.TMoteurType.mLigne ? FIsFixerLigne : FIsFixerColonne; }
+
+		/// <summary>The default size of the report's graph.</summary>
+		public int GetDefautHauteurGraphique() { return global::mrConstante.Units.mrConstante.cDefautHauteurGrapheCommun; }
+		public int GetDefautLargeurGraphique() { return global::mrConstante.Units.mrConstante.cDefautLargeurGrapheCommun; }
+
+		/// <summary>The label of the total (sub-total of aOccurence) of the aggregation aAgregation, in the report's language.</summary>
+		public string NomTotalI18N(global::mrConstante.TAgregationType aAgregation)
+		{
+		    global::mrProjet.TmrProjet Projet = (global::mrProjet.TmrProjet)Borland.Vcl.TComponentHelper.get_Owner(this);
+		    return global::mrCommun.Units.mrCommun.NomTotal(aAgregation, Projet, Projet.IsLangueActif, FmrLangue);
+		}
+
+		public string NomSousTotalI18N(global::mrConstante.TAgregationType aAgregation, string aOccurence)
+		{
+		    global::mrProjet.TmrProjet Projet = (global::mrProjet.TmrProjet)Borland.Vcl.TComponentHelper.get_Owner(this);
+		    return global::mrCommun.Units.mrCommun.NomSousTotal(aAgregation, Projet, Projet.IsLangueActif, FmrLangue) + " " + aOccurence;
+		}
+
+		/// <summary>Writes the step the report is running to the journal when the journal is on.</summary>
+		public void QuandExecuter(object Sender, string aMessage)
+		{
+		    if (global::mrConstante.Units.mrConstante.GLOBAL_JOURNAL)
+		        global::mrCommun.Units.mrCommun.Journal(aMessage, "", "", false);
+		}
+
+		/// <summary>The format of the cells of the disposition aDispositionCellule.</summary>
+		public global::mrFormatCellule.TmrFormatCellule GetFormatReport(global::mrFormatCellule.TDispositionCelluleType aDispositionCellule) { return FmrFormatReportArray[(int)aDispositionCellule]; }
+
+		/// <summary>Whether the lines (columns) show the total of the aggregation aAgregation (sub-total slots, value - 1).</summary>
+		public bool GetTotalLigne(global::mrConstante.TAgregationType aAgregation) { return FTotalLigneArray[(int)aAgregation - 1]; }
+		public void SetTotalLigne(global::mrConstante.TAgregationType aAgregation, bool Value) { FTotalLigneArray[(int)aAgregation - 1] = Value; }
+		public bool GetTotalColonne(global::mrConstante.TAgregationType aAgregation) { return FTotalColonneArray[(int)aAgregation - 1]; }
+		public void SetTotalColonne(global::mrConstante.TAgregationType aAgregation, bool Value) { FTotalColonneArray[(int)aAgregation - 1] = Value; }
+
+		/// <summary>How many totals the lines (columns) show.</summary>
+		public int GetCountTotalLigne() { int Result = 0; foreach (bool b in FTotalLigneArray) if (b) Result++; return Result; }
+		public int GetCountTotalColonne() { int Result = 0; foreach (bool b in FTotalColonneArray) if (b) Result++; return Result; }
+
+		/// <summary>The report's WHERE and HAVING filter groups (report groups).</summary>
+		public global::mrFiltreReport.TmrFiltreReportGroupe GetmrFiltreWhere() { return FmrFiltreWhere as global::mrFiltreReport.TmrFiltreReportGroupe; }
+		public void SetmrFiltreWhere(global::mrFiltreReport.TmrFiltreReportGroupe Value) { FmrFiltreWhere = Value; }
+		public global::mrFiltreReport.TmrFiltreReportGroupe GetmrFiltreHaving() { return FmrFiltreHaving as global::mrFiltreReport.TmrFiltreReportGroupe; }
+		public void SetmrFiltreHaving(global::mrFiltreReport.TmrFiltreReportGroupe Value) { FmrFiltreHaving = Value; }
+
+		// The accessors of the report's fields that the other units read (the conversion left them out).
+		[System.ComponentModel.Browsable(false)] public int DistanceHauteurRupture { get { return FDistanceHauteurRupture; } set { FDistanceHauteurRupture = value; } }
+		[System.ComponentModel.Browsable(false)] public int DistanceLargeurRupture { get { return FDistanceLargeurRupture; } set { FDistanceLargeurRupture = value; } }
+		[System.ComponentModel.Browsable(false)] public string ErreurChargement { get { return FErreurChargement; } set { FErreurChargement = value; } }
+		[System.ComponentModel.Browsable(false)] public global::Borland.Vcl.TStringList ErreurLogCenter { get { return FErreurLogCenter; } set { FErreurLogCenter = value; } }
+		[System.ComponentModel.Browsable(false)] public bool HasZoneNomChamp { get { return FHasZoneNomChamp; } set { FHasZoneNomChamp = value; } }
+		[System.ComponentModel.Browsable(false)] public bool IsAllAAfficher { get { return FIsAllAAfficher; } set { FIsAllAAfficher = value; } }
+		[System.ComponentModel.Browsable(false)] public bool IsDetail { get { return FIsDetail; } set { FIsDetail = value; } }
+		[System.ComponentModel.Browsable(false)] public bool IsDistinct { get { return FIsDistinct; } set { FIsDistinct = value; } }
+		[System.ComponentModel.Browsable(false)] public bool IsEmptyAAfficher { get { return FIsEmptyAAfficher; } set { FIsEmptyAAfficher = value; } }
+		[System.ComponentModel.Browsable(false)] public bool IsHorodate { get { return FIsHorodate; } set { FIsHorodate = value; } }
+		[System.ComponentModel.Browsable(false)] public bool IsLangueUtilisateur { get { return FIsLangueUtilisateur; } set { FIsLangueUtilisateur = value; } }
+		[System.ComponentModel.Browsable(false)] public bool IsMultiReport { get { return FIsMultiReport; } set { FIsMultiReport = value; } }
+		[System.ComponentModel.Browsable(false)] public bool IsMultiReportFusionnerDetail { get { return FIsMultiReportFusionnerDetail; } set { FIsMultiReportFusionnerDetail = value; } }
+		[System.ComponentModel.Browsable(false)] public bool IsSousReport { get { return FIsSousReport; } set { FIsSousReport = value; } }
+		[System.ComponentModel.Browsable(false)] public global::mrConstante.TPositionTotalType PositionTotalColonne { get { return FPositionTotalColonne; } set { FPositionTotalColonne = value; } }
+		[System.ComponentModel.Browsable(false)] public global::mrConstante.TPositionTotalType PositionTotalLigne { get { return FPositionTotalLigne; } set { FPositionTotalLigne = value; } }
+		[System.ComponentModel.Browsable(false)] public global::mrConstante.TPositionTotalType SparklinePositionColonne { get { return FSparklinePositionColonne; } set { FSparklinePositionColonne = value; } }
+		[System.ComponentModel.Browsable(false)] public global::mrConstante.TPositionTotalType SparklinePositionLigne { get { return FSparklinePositionLigne; } set { FSparklinePositionLigne = value; } }
+		[System.ComponentModel.Browsable(false)] public string ValeurDefautCondition { get { return FValeurDefautCondition; } set { FValeurDefautCondition = value; } }
+		[System.ComponentModel.Browsable(false)] public global::mrChampBI.TmrChampBIList mrChampBIList { get { return FmrChampBIList; } set { FmrChampBIList = value; } }
+		[System.ComponentModel.Browsable(false)] public global::mrChampReport.TmrChampReportList mrChampCelluleList { get { return FmrChampCelluleList; } set { FmrChampCelluleList = value; } }
+		[System.ComponentModel.Browsable(false)] public global::mrChampReport.TmrChampReportList mrChampColonneList { get { return FmrChampColonneList; } set { FmrChampColonneList = value; } }
+		[System.ComponentModel.Browsable(false)] public global::mrChampReport.TmrChampReportList mrChampConditionList { get { return FmrChampConditionList; } set { FmrChampConditionList = value; } }
+		[System.ComponentModel.Browsable(false)] public global::mrChampReport.TmrChampReportList mrChampIndicateurList { get { return FmrChampIndicateurList; } set { FmrChampIndicateurList = value; } }
+		[System.ComponentModel.Browsable(false)] public global::mrChampReport.TmrChampReportList mrChampLigneList { get { return FmrChampLigneList; } set { FmrChampLigneList = value; } }
+		[System.ComponentModel.Browsable(false)] public global::mrChampReport.TmrChampReportList mrChampListingList { get { return FmrChampListingList; } set { FmrChampListingList = value; } }
+		[System.ComponentModel.Browsable(false)] public global::mrChampReport.TmrChampReportList mrChampRuptureList { get { return FmrChampRuptureList; } set { FmrChampRuptureList = value; } }
+		[System.ComponentModel.Browsable(false)] public global::mrChampReport.TmrChampReportList mrChampRuptureTrieeList { get { return FmrChampRuptureTrieeList; } set { FmrChampRuptureTrieeList = value; } }
+		[System.ComponentModel.Browsable(false)] public global::mrChampReport.TmrChampReportList mrChampSeuilCouleurList { get { return FmrChampSeuilCouleurList; } set { FmrChampSeuilCouleurList = value; } }
+		[System.ComponentModel.Browsable(false)] public global::mrChampReport.TmrChampReportList mrChampTrieeListingList { get { return FmrChampTrieeListingList; } set { FmrChampTrieeListingList = value; } }
+		[System.ComponentModel.Browsable(false)] public global::mrComponent.TmrLangue mrLangue { get { return FmrLangue; } set { FmrLangue = value; } }
+		[System.ComponentModel.Browsable(false)] public global::mrJointure.TmrLienVirtuelList mrLienVirtuelList { get { return FmrLienVirtuelList; } set { FmrLienVirtuelList = value; } }
+		[System.ComponentModel.Browsable(false)] public global::mrReport.TmrReport mrReportFinal { get { return FmrReportFinal; } set { FmrReportFinal = value; } }
+		[System.ComponentModel.Browsable(false)] public global::mrReport.TmrReportList mrSousReportList { get { return FmrSousReportList; } set { FmrSousReportList = value; } }
+
+		/// <summary>The kind of report (table, listing, cell, graph, ...).</summary>
+		public void SetEtatType(global::mrConstante.TReportType Value) { FEtatType = Value; }
+		public void SetIsMultiReport(bool Value) { FIsMultiReport = Value; }
+		public void SetmrModele(global::mrModele.TmrModele Value) { FmrModele = Value; }
+		public global::mrConstante.TGraphiqueType GetTypeGraphique() { return FTypeGraphique; }
+		/// <summary>The language the report is shown in; null: the user's (or none).</summary>
+		public global::mrComponent.TmrLangue GetmrLangue() { return FmrLangue; }
+
+		/// <summary>Adds aChamp to the fields a drill-down needs when it is checked (no check for duplicates, as the callers expect).</summary>
+		private void AjouterChampZoom(ref BIChampCapture aCapture, global::mrChampReport.TmrChampReport aChamp)
+		{
+			if (aChamp != null && aChamp.IsChecked)
+				aCapture.Result.Add(aChamp);
+		}
+
+		/// <summary>
+		/// The number of summary cells shown beside the report: the active filters shown (where
+		/// and having), the break fields of mrChampRuptureTrieeList and, with aIsAvecAlerte, the
+		/// active alerts shown of the report's fields (the alert cells come after the others).
+		/// </summary>
+		public int CountAfficherFiltreRuptureAlerte(bool aIsAvecAlerte)
+		{
+			int Result = 0;
+			global::mrFiltre.TmrFiltreList Filtres = new global::mrFiltre.TmrFiltreList();
+			try
+			{
+				if (FmrFiltreWhere != null) FmrFiltreWhere.GetmrFiltreRecursifList(Filtres, true, false);
+				if (FmrFiltreHaving != null) FmrFiltreHaving.GetmrFiltreRecursifList(Filtres, true, false);
+				for (int i = 0; i < Filtres.Count; i++)
+					if (Filtres[i] is global::mrFiltreReport.TmrFiltreReport && ((global::mrFiltreReport.TmrFiltreReport)Filtres[i]).IsAfficher)
+						Result++;
+			}
+			finally
+			{
+				Filtres.Free();
+			}
+			if (FmrChampRuptureTrieeList != null)
+				Result += FmrChampRuptureTrieeList.Count;
+			if (aIsAvecAlerte)
+			{
+				global::mrChampReport.TmrChampReportList Champs = new global::mrChampReport.TmrChampReportList();
+				try
+				{
+					RemplirChampSelectList(Champs);
+					for (int i = 0; i < Champs.Count; i++)
+					{
+						if (!Champs[i].IsChecked) continue;
+						if (Champs[i].Alerte1.IsActif && Champs[i].Alerte1.IsAfficher) Result++;
+						if (Champs[i].Alerte2.IsActif && Champs[i].Alerte2.IsAfficher) Result++;
+						if (Champs[i].Alerte3.IsActif && Champs[i].Alerte3.IsAfficher) Result++;
+					}
+				}
+				finally
+				{
+					Champs.Free();
+				}
+			}
+			return Result;
+		}
+
+		/// <summary>
+		/// The first break field (outermost first, as in mrChampRuptureTrieeList) whose value
+		/// differs between the reports aAvant and aApres; the innermost when none differs.
+		/// </summary>
+		private global::mrChampReport.TmrChampReport DonnerPremierChampRuptureChangeOccurence(global::mrMoteurDimension.TmrTableauSimple aAvant, global::mrMoteurDimension.TmrTableauSimple aApres)
+		{
+			for (int i = 0; i < FmrChampRuptureTrieeList.Count; i++)
+				if (!string.Equals(aAvant.get_ValeurRupture(i), aApres.get_ValeurRupture(i), StringComparison.Ordinal))
+					return FmrChampRuptureTrieeList[i];
+			return FmrChampRuptureTrieeList[FmrChampRuptureTrieeList.Count - 1];
+		}
+
+		/// <summary>
+		/// The sheet a report split by sheet breaks goes to: the values of its sheet-break fields,
+		/// separated by spaces, without the characters a sheet name cannot hold, at most 31 long.
+		/// </summary>
+		private static string DonnerAdresseRapport(TmrReport Self, global::mrMoteurDimension.TmrTableauSimple aTableau)
+		{
+			System.Text.StringBuilder Nom = new System.Text.StringBuilder();
+			for (int i = 0; i < Self.FmrChampRuptureTrieeList.Count; i++)
+				if (Self.FmrChampRuptureTrieeList[i].TypeRupture == global::mrConstante.TRuptureType.rFeuille)
+				{
+					if (Nom.Length > 0) Nom.Append(' ');
+					Nom.Append(aTableau.get_ValeurRupture(i));
+				}
+			foreach (char c in new char[] { '[', ']', ':', '*', '?', '/', '\\' })
+				Nom.Replace(c.ToString(), "");
+			string Result = Nom.ToString().Trim();
+			if (Result.Length > 31)
+				Result = Result.Substring(0, 31);
+			return Result == "" ? "_" : Result;
+		}
+
+		/// <summary>
+		/// The two field lists the homogeneous merge of a multi-report compares records on (set by
+		/// TmrFusionMultiReport before each sort, read by its comparers).
+		/// </summary>
+		protected internal global::mrChampReport.TmrChampReportList FmrMultiReport_ChpList1;
+		protected internal global::mrChampReport.TmrChampReportList FmrMultiReport_ChpList2;
+		[System.ComponentModel.Browsable(false)]
+		public global::mrChampReport.TmrChampReportList mrMultiReport_ChpList1 { get { return FmrMultiReport_ChpList1; } set { FmrMultiReport_ChpList1 = value; } }
+		[System.ComponentModel.Browsable(false)]
+		public global::mrChampReport.TmrChampReportList mrMultiReport_ChpList2 { get { return FmrMultiReport_ChpList2; } set { FmrMultiReport_ChpList2 = value; } }
+
+		/// <summary>
+		/// Fills mrChampRuptureTrieeList with the checked break fields, outermost first: sheet
+		/// breaks, then row breaks, then column breaks (each kind in the order of the break list).
+		/// The records are sorted on this order and the placement of the reports follows it.
+		/// </summary>
+		public void RemplirChampRuptureTrieeList()
+		{
+			FmrChampRuptureTrieeList.Clear();
+			global::mrConstante.TRuptureType[] Ordre = { global::mrConstante.TRuptureType.rFeuille, global::mrConstante.TRuptureType.rLigne, global::mrConstante.TRuptureType.rColonne };
+			foreach (global::mrConstante.TRuptureType Type in Ordre)
+				for (int i = 0; i < FmrChampRuptureList.Count; i++)
+					if (FmrChampRuptureList[i].IsChecked && FmrChampRuptureList[i].TypeRupture == Type)
+						FmrChampRuptureTrieeList.Add(FmrChampRuptureList[i]);
+		}
+
+		/// <summary>
+		/// A SQL name no field of the report uses yet, for a calculated field of function
+		/// aFonction: the function's name (without its prefix) followed by the first free number.
+		/// </summary>
+		public string NouveauNomSQL(global::mrConstante.TFonctionType aFonction)
+		{
+			global::mrChampReport.TmrChampReportList[] Listes = { FmrChampLigneList, FmrChampColonneList, FmrChampIndicateurList, FmrChampListingList, FmrChampCelluleList, FmrChampRuptureList, FmrChampConditionList, FmrChampSeuilCouleurList };
+			string Prefixe = aFonction.ToString();
+			if (Prefixe.Length > 1 && Prefixe[0] == 'f')
+				Prefixe = Prefixe.Substring(1);
+			for (int n = 1; ; n++)
+			{
+				string Result = Prefixe + n.ToString();
+				bool IsUtilise = false;
+				foreach (global::mrChampReport.TmrChampReportList Liste in Listes)
+				{
+					if (Liste == null) continue;
+					for (int i = 0; i < Liste.Count && !IsUtilise; i++)
+						IsUtilise = Borland.Vcl.Units.SysUtils.SameText(Liste[i].FNomSQL, Result);
+					if (IsUtilise) break;
+				}
+				if (!IsUtilise)
+					return Result;
+			}
+		}
+
+		/// <summary>Calls aTest on the fields the report is built from (RemplirChampSelectList); true when one passes.</summary>
+		private bool HasChampSelect(Func<global::mrChampReport.TmrChampReportList, bool> aTest)
+		{
+			global::mrChampReport.TmrChampReportList Liste = new global::mrChampReport.TmrChampReportList();
+			try
+			{
+				RemplirChampSelectList(Liste);
+				return aTest(Liste);
+			}
+			finally
+			{
+				Liste.Free();
+			}
+		}
+
+		/// <summary>A calculated field of the report takes a value from a zone ("{name...}" in its formula).</summary>
+		public bool HasChampCalculeAvecZone() { return HasChampSelect(l => l.HasCalculeAvecZone()); }
+		/// <summary>A field of the report has a symbol whose bounds come from a zone.</summary>
+		public bool HasSymboleBuilderAvecZone() { return HasChampSelect(l => l.HasSymboleBuilderAvecZone()); }
+		/// <summary>A field of the report has a web alert whose bounds come from a zone.</summary>
+		public bool HasAlerteWebAvecZone() { return HasChampSelect(l => l.HasAlerteWebAvecZone()); }
+		/// <summary>A field of the report has a podium whose size comes from a zone.</summary>
+		public bool HasPodiumAvecZone() { return HasChampSelect(l => l.HasPodiumAvecZone()); }
+
+		/// <summary>A checked field of the report fixes its values from a zone (IsFixerSurZone).</summary>
+		public bool HasChampFixerSurZone()
+		{
+			return HasChampSelect(delegate (global::mrChampReport.TmrChampReportList l)
+			{
+				for (int i = 0; i < l.Count; i++)
+					if (l[i].IsChecked && l[i].IsFixerSurZone)
+						return true;
+				return false;
+			});
+		}
+
+		/// <summary>
+		/// The date the data of aModele were loaded: the last good load of the warehouse (its
+		/// last load when none was good). A model with no load date is read in real time and
+		/// gives 0; a dated one clears aCapture.HasQueTempsReel.
+		/// </summary>
+		private TDateTime HorodaterModele(ref RealTimeCapture aCapture, global::mrModele.TmrModele aModele, bool aIsMax)
+		{
+			if (aModele == null)
+				return (TDateTime)0.0;
+			TDateTime Result = aModele.DateDernierETLOK;
+			if ((double)Result == 0.0)
+				Result = aModele.DateDernierETL;
+			if ((double)Result != 0.0)
+				aCapture.HasQueTempsReel = false;
+			return Result;
+		}
+
+		/// <summary>
+		/// The field of row aIndex of a cell report: the checked indicators come first, then the
+		/// checked colour-threshold fields.
+		/// </summary>
+		public global::mrChampReport.TmrChampReport GetChampIndicateur(int aIndex, global::mrChampReport.TmrChampReportList aIndicateurList, global::mrChampReport.TmrChampReportList aSeuilList)
+		{
+			int n = -1;
+			for (int i = 0; i < aIndicateurList.Count; i++)
+				if (aIndicateurList[i].IsChecked && ++n == aIndex)
+					return aIndicateurList[i];
+			for (int i = 0; i < aSeuilList.Count; i++)
+				if (aSeuilList[i].IsChecked && ++n == aIndex)
+					return aSeuilList[i];
+			return null;
+		}
+
+		/// <summary>
+		/// Writes 0 in the empty cells of aTableau whose field is one of the aggregated fields,
+		/// checked and set to show zeros. Cells the table holds no object for (no record at all)
+		/// are left as they are.
+		/// </summary>
+		private static void AppliquerAfficherZero(TmrReport Self, ref AggregatedFieldCapture o, global::mrMoteurDimension.TmrTableauSimple aTableau)
+		{
+			if (aTableau == null || o.ChpAgregedList == null)
+				return;
+			for (int i = 0; i < aTableau.GetHauteur(true); i++)
+				for (int j = 0; j < aTableau.GetLargeur(true); j++)
+				{
+					global::mrMoteurDimension.TmrCellule Cellule = aTableau[i, j];
+					if (Cellule == null || Cellule.mrChamp == null || !string.IsNullOrEmpty(Cellule.Valeur))
+						continue;
+					if (Cellule.mrChamp.IsChecked && Cellule.mrChamp.IsAfficherZero && o.ChpAgregedList.IndexOf(Cellule.mrChamp) != -1)
+						Cellule.Valeur = "0";
+				}
+		}
+
+		/// <summary>
+		/// The field of the report's model a comment names (a TRetrouverChamp): by its full name
+		/// (groups and name), else by its name; null when none.
+		/// </summary>
+		public global::mrChamp.TmrChamp RetrouverChamp(string aNom)
+		{
+			global::mrChampBI.TmrChampBI Result = mrChampBIList.GetByNomComplet(aNom);
+			if (Result == null)
+				Result = mrChampBIList.GetByNom(aNom, true, true);
+			return Result;
+		}
+
+		/// <summary>The listing shows a total row for aAgregation: a checked listing field uses it.</summary>
+		public bool GetIsAfficherTotalListing(global::mrConstante.TAgregationType aAgregation)
+		{
+			for (int i = 0; i < FmrChampListingList.Count; i++)
+				if (FmrChampListingList[i].IsChecked && FmrChampListingList[i][aAgregation])
+					return true;
+			return false;
+		}
+
+		/// <summary>The number of total rows at the foot of the listing (one per aggregation shown).</summary>
+		public int GetCountTotalListing()
+		{
+			int Result = 0;
+			for (global::mrConstante.TAgregationType k = global::mrConstante.TAgregationType.aSomme; k <= global::mrConstante.TAgregationType.aDerniere; k++)
+				if (GetIsAfficherTotalListing(k))
+					Result++;
+			return Result;
+		}
+
+		/// <summary>
+		/// The number of fields a record holds before its break values: the fields
+		/// RemplirChampSelectList gives (break fields are not among them).
+		/// </summary>
+		public int GetCountChampHorsRupture()
+		{
+			global::mrChampReport.TmrChampReportList Liste = new global::mrChampReport.TmrChampReportList();
+			try
+			{
+				RemplirChampSelectList(Liste);
+				return Liste.Count;
+			}
+			finally
+			{
+				Liste.Free();
+			}
+		}
+
+		[System.ComponentModel.Browsable(false)]
+		public int CountChampHorsRupture { get { return GetCountChampHorsRupture(); } }
+
+		/// <summary>A condition report (zone of fields, combo box, list): it feeds the other reports' filters.</summary>
+		public bool GetIsCondition()
+		{
+			return FEtatType == global::mrConstante.TReportType.etZoneChamp
+				|| FEtatType == global::mrConstante.TReportType.etComboBox
+				|| FEtatType == global::mrConstante.TReportType.etListe;
+		}
+
+		/// <summary>
+		/// The indicator labels are placed above the column fields: the option is set and it has
+		/// an effect (a table whose indicators, labelled, stand in columns).
+		/// </summary>
+		public bool GetIsPositionIndicateurAmontActif()
+		{
+			return FIsPositionIndicateurAmont__
+				&& FEtatType == global::mrConstante.TReportType.etTableau
+				&& FIsAfficheLibelleIndicateur
+				&& FAlignementIndicateurTableau == global::mrConstante.TAlignementIndicateurType.alColonne;
+		}
+
+		/// <summary>The indicator label row moves up among the column headers (there are column fields to pass).</summary>
+		public bool GetIsDecalageIndicateurAmontColonne()
+		{
+			return GetIsPositionIndicateurAmontActif() && FmrChampColonneList.CountCheckedVisible() > 0;
+		}
+
+		/// <summary>
+		/// What the spreadsheet reports back once the report is written (a TSetProprieteReport):
+		/// the names of its chart, zoom, pivot table and slicers, and the sparkline settings it
+		/// drew with (null leaves them as they are). The combo list is the spreadsheet's own.
+		/// </summary>
+		public void SetProprieteReport(string aNomGraphe, string aConfigurationZoom, string aNomTCD, TStringList aNomSlicerList, object aSparklineProprieteLigne, object aSparklineProprieteColonne, TStringList aListeCombo)
+		{
+			FNomGraphe = aNomGraphe ?? "";
+			FConfigurationZoom = aConfigurationZoom ?? "";
+			FNomTCD = aNomTCD ?? "";
+			if (aNomSlicerList != null)
+			{
+				if (FNomSlicerList == null)
+					FNomSlicerList = new TStringList();
+				FNomSlicerList.Assign(aNomSlicerList);
+			}
+			if (aSparklineProprieteLigne is TmrSparkline)
+				FSparklineProprieteLigne = (TmrSparkline)aSparklineProprieteLigne;
+			if (aSparklineProprieteColonne is TmrSparkline)
+				FSparklineProprieteColonne = (TmrSparkline)aSparklineProprieteColonne;
+		}
+		/// <summary>The connexion of the report's model.</summary>
+		public override global::mrConnexion.TmrConnexion GetConnexion() { return FmrModele == null ? null : Borland.Vcl.TComponentHelper.get_Owner(FmrModele) as global::mrConnexion.TmrConnexion; }
+
 		/// <summary>
 		/// Converts the decimal separators in numeric text to the form the target needs. Text that
 		/// is null or empty comes back as it is.

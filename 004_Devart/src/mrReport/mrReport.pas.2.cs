@@ -6,7 +6,6 @@ using mrMoteurDimension;
 
 namespace mrReport
 {
-	[TUnitNameAttribute("mrReport")]
 	public partial class TmrReport : TmrOwnerFormule
 	{
 		public void MergerColonne(TmrTableur aTableur, TmrIndexList aIndexTotalColonne, TmrIndexList aIndexSsTotalColonne, mrMoteurDimension.TmrTableauSimple aTableauSimple, int aIndexChamp, int aColonneDebut, int aColonneFin, int aLigne0, int aColonne0, int aDecalageLibelle, bool aIsMergerPourDeVrai, bool aIsAppliquerDrillColonne)
@@ -83,7 +82,7 @@ namespace mrReport
 							case TDispositionCelluleType.rnpColonneTotal:
 								if (aIsMergerPourDeVrai)
 								{
-									if (FIsAfficheLibelleIndicateur && (FAlignementIndicateurTableau == TPositionIndicateurType.cliTete))
+									if (FIsAfficheLibelleIndicateur && (FAlignementIndicateurTableau == TAlignementIndicateurType.alColonne /* cliTete in the source: indicator labels in the column headers */))
 									{
 										if (GetIsPositionIndicateurAmontActif() || (FmrChampColonneList.CountCheckedVisible() == 0))
 										{
@@ -105,7 +104,7 @@ namespace mrReport
 									{
 										FmrFormatReportArray[(int)aTableauSimple[aIndexChamp + aDecalageLibelle, i].Emplacement].mrRange.Merger(aTableur);
 									}
-									if (FIsAfficheLibelleIndicateur && (FAlignementIndicateurTableau == TPositionIndicateurType.cliTete))
+									if (FIsAfficheLibelleIndicateur && (FAlignementIndicateurTableau == TAlignementIndicateurType.alColonne /* cliTete in the source: indicator labels in the column headers */))
 									{
 										// The range is selected again after merging so that
 										// formatting also covers the indicator label row.

@@ -29,7 +29,16 @@ namespace mrReport {
     String aNomFeuille);
   // Nested Types
   [StructLayout(LayoutKind.Auto)]
+  internal struct SuppressionCapture {
+    // The user the unused models are looked for (the conversion left the struct out).
+    public mrUtilisateur.TmrUtilisateur aUtilisateur;
+  }
+
+  [StructLayout(LayoutKind.Auto)]
   internal struct DrillFlagsState {
+    // Fields the conversion left out, declared from their uses.
+    public mrComponent.TGererErreurChargement aGererErreurChargement;
+    public mrFormatCellule.TmrTableur aTableur;
     public bool HasDrillLigne;
     public bool HasDrillColonne;
     public bool IsCreerZoneParChamp;
@@ -117,11 +126,16 @@ namespace mrReport {
 
   [StructLayout(LayoutKind.Auto)]
   internal struct CelluleCapture {
+    // Fields the conversion left out, declared from their uses.
+    public mrFormatCellule.TmrTableur aTableur;
     public mrFormatCellule.TmrRange aCellule;
   }
 
   [StructLayout(LayoutKind.Auto)]
   internal struct SheetExportState {
+    // Fields the conversion left out, declared from their uses.
+    public mrProjet.TmrProjet aProjetOwner;
+    public mrFormatCellule.TmrTableur aTableur;
     /// <summary>
     /// IsTermine ends the sheet loop early. aIsVider empties each sheet before it is written.
     /// </summary>

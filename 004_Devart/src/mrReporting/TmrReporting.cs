@@ -7,6 +7,12 @@ namespace mrReporting {
     /// component
     /// </summary>
     public class TmrReporting : mrDestinataireOwner.TmrDestinataireOwner {
+        // The fields of the class (the Delphi interface section, which the conversion left out),
+        // declared from their uses.
+        protected internal bool FIsLangueUtilisateur;
+        protected internal bool FIsModified;
+        protected internal global::mrComponent.TmrLangue FmrLangue;
+
         /// <summary>
         /// A start date applies only when its flag is set and the date is after today; an end date
         /// applies only when its flag is set and the date is before today. The boundary days count
@@ -802,7 +808,7 @@ namespace mrReporting {
                         if (DernierChamp >= I) {
                             DernierChamp = (DernierChamp + 1);
                             do {
-                                if ((aReport.mrChampConditionList[I].CalculType != mrConstante.TFormuleType.Valeur)) {
+                                if ((aReport.mrChampConditionList[I].CalculType != mrConstante.TCalculType.cAucun)) {
                                     int B = 0;
                                     J = aReport.mrChampConditionList[I].CountZoneDansFormule() - 1;
                                     K = B;
@@ -2011,6 +2017,7 @@ namespace mrReporting {
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
         public class ReportingFactory : mrDestinataireOwner.TmrDestinataireOwner.TmrDestinataireOwnerFactory {
+            public static ReportingFactory gkd;
             public ReportingFactory() {
                 FInstanceTypeHandle = typeof(TmrReporting).TypeHandle;
                 FClassParent = giy;

@@ -7,6 +7,10 @@ namespace mrSQLConnection
 	[Borland.Delphi.TUnitNameAttribute("mrSQLConnection")]
 	public partial class TmrSQLConnection : mrConnection.TmrConnection
 	{
+		// The fields of the class (the Delphi interface section, which the conversion left out),
+		// declared from their uses.
+		protected internal global::Borland.Vcl.TSQLConnection FSQLConnection;
+
 		private static int CompareStrings(string aGauche, string aDroite)
 		{
 			// Null is treated as an empty string, so null and "" compare equal and never throw;

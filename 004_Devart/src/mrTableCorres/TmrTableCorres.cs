@@ -21,11 +21,21 @@ namespace mrTableCorres
   // -----------------------------------------------------------------------------
   public partial class TmrTableCorres : TmrComponent
   {
+    /// <summary>The name of the row that holds the default value in a ".cor" file.</summary>
+    protected internal const string cValeurParDefaut = "ValeurParDefaut";
+    // The fields of the class (the Delphi interface section, which the conversion left out),
+    // declared from their uses.
+    protected internal bool FIsCharged;
+    protected internal bool FIsModified;
+    protected internal global::Borland.Vcl.TStringList FValeur;
+    protected internal string FValeurParDefaut;
+
     // Ne pas enregistrer sadescendants, sinon il devient impossible
     // d'avoir des classes descendantes de TmrTableCorres
     [System.CLSCompliant(false), ComVisible(false)]
     public new class TableCorresFactory : TmrComponent.bun
     {
+      public static TableCorresFactory gaq;
       /// <summary>
       /// Records the concrete type this factory builds and chains it to the parent factory held in
       /// TmrComponent.bun.fwh.

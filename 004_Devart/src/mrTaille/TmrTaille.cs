@@ -8,6 +8,10 @@ namespace mrTaille
     [TUnitNameAttribute("mrTaille")]
     public partial class TmrTaille : mrComponent.TmrComponent
     {
+        // The fields of the class (the Delphi interface section, which the conversion left out),
+        // declared from their uses.
+        protected internal int FTaille;
+
         /// <summary>
         /// The size is set after the base constructor has run, so the base never sees it.
         /// </summary>
@@ -96,6 +100,7 @@ namespace mrTaille
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class TmrTailleFactory : mrComponent.TmrComponent.bun
         {
+            public static TmrTailleFactory giw;
             public TmrTailleFactory()
             {
                 FInstanceTypeHandle = typeof(TmrTaille).TypeHandle;

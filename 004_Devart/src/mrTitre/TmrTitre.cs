@@ -8,6 +8,11 @@ namespace mrTitre
     [TUnitNameAttribute("mrTitre")]
     public partial class TmrTitre : mrComponent.TmrComponent
     {
+        // The fields of the class (the Delphi interface section, which the conversion left out),
+        // declared from their uses.
+        protected internal string FIdLangue;
+        protected internal string FTitre;
+
         /// <summary>
         /// Returns the title as plain text: every tag from a '&lt;' to the next '&gt;' is dropped,
         /// a fixed set of HTML entities is decoded, line breaks are removed and the result is
@@ -278,6 +283,7 @@ namespace mrTitre
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class TmrTitreFactory : mrComponent.TmrComponent.bun
         {
+            public static TmrTitreFactory giv;
             public TmrTitreFactory()
             {
                 FInstanceTypeHandle = typeof(TmrTitre).TypeHandle;

@@ -22,10 +22,16 @@ namespace mrUniDACConnection
   [TUnitNameAttribute("mrUniDACConnection")]
   public class TmrUniDACConnection : TmrConnection 
   {
+    // The fields of the class (the Delphi interface section, which the conversion left out),
+    // declared from their uses.
+    protected internal int FFetchRows;
+    protected internal global::Devart.UniDac.TUniConnection FUniDACConnection;
+
     [CLSCompliantAttribute(false)]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public class ConnectionFactory : TmrConnection.ConnectionFactoryBase
     {
+      public static ConnectionFactory ClassInstance;
       public ConnectionFactory()
       {
         FInstanceTypeHandle = typeof(TmrUniDACConnection).TypeHandle;

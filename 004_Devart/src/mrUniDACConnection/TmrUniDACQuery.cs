@@ -12,6 +12,10 @@ namespace mrUniDACConnection
     [TUnitName("mrUniDACConnection")]
     public partial class TmrUniDACQuery : mrConnection.TmrQuery
     {
+        // The fields of the class (the Delphi interface section, which the conversion left out),
+        // declared from their uses.
+        protected internal global::Devart.UniDac.TUniQuery FUniDACQuery;
+
         /// <summary>
         /// Wraps a UniDAC query as a forward-only reader bound to the given connection; aConnection
         /// must be a TmrUniDACConnection or the casts below yield null and throw.
@@ -89,6 +93,7 @@ namespace mrUniDACConnection
         [CLSCompliant(false)]
         public partial class QueryMetaClass : mrConnection.TmrQuery.MetaClass
         {
+            public static QueryMetaClass Shared;
             public QueryMetaClass()
             {
                 FInstanceTypeHandle = typeof(TmrUniDACQuery).TypeHandle;

@@ -5,6 +5,39 @@ namespace mrUtilisateur
 	]
 	public partial class TmrUtilisateur : mrOwnerFiltre.TmrOwnerFiltre
 	{
+		// The fields of the class (the Delphi interface section, which the conversion left out),
+		// declared from their uses.
+		protected internal global::Borland.Vcl.TStringList FAttributList;
+		protected internal string FCountTentativeCrypte;
+		protected internal string FDateBlocageFiniCrypte;
+		protected internal string FDateGenerationMotDePasseCrypte;
+		protected internal string FEmail;
+		protected internal string FGuid;
+		protected internal string FIsBloqueCrypte;
+		protected internal string FIsBuilderCrypte;
+		protected internal string FIsCenterCrypte;
+		protected internal bool FIsComWeb;
+		protected internal string FIsConstructionViewerCrypte;
+		protected internal string FIsDataCrypte;
+		protected internal bool FIsFromActiveDirectory;
+		protected internal string FIsGestionModeleCrypte;
+		protected internal string FIsGestionPasswordCrypte;
+		protected internal string FIsGestionUtilisateurCrypte;
+		protected internal bool FIsGroupe;
+		protected internal string FIsMessengerCrypte;
+		protected internal string FIsPageCrypte;
+		protected internal bool FIsTraited;
+		protected internal string FIsViewerCrypte;
+		protected internal string FMotDePasseCrypteAnsi;
+		protected internal string FMotDePasseCrypteUnicode;
+		protected internal string FNomUtilisateurParent;
+		protected internal global::mrComponent.TmrLangue FmrLangueParDefaut;
+		protected internal global::mrModeleAutorise.TmrModeleAutoriseList FmrModeleAutoriseList;
+		protected internal global::mrModele.TmrModele FmrModeleEC;
+		protected internal global::Borland.Vcl.TStringList FmrMotDePasseHistoriqueClair;
+		protected internal global::Borland.Vcl.TStringList FmrMotDePasseHistoriqueCrypte;
+		protected internal global::mrUtilisateur.TmrUtilisateur FmrUtilisateurParent;
+
 		
 		
 		internal int GetCount()
@@ -1789,6 +1822,9 @@ namespace mrUtilisateur
 		[System.Runtime.InteropServices.ComVisible(false)]
 		public partial class UtilisateurFactory : mrOwnerFiltre.TmrOwnerFiltre.bus
 		{
+			/// <summary>The same reference as fwl, under the name other callers read.</summary>
+			public static UtilisateurFactory Instance { get { return fwl; } }
+			public static UtilisateurFactory fwl;
 			public UtilisateurFactory()
 			{
 				FInstanceTypeHandle = typeof(TmrUtilisateur).TypeHandle;

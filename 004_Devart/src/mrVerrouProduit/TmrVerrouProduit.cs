@@ -13,6 +13,18 @@ namespace mrVerrouProduit
   [Borland.Delphi.TUnitNameAttribute("mrVerrouProduit")]
   public partial class TmrVerrouProduit : mrVerrouLicence.TmrVerrouLicence
   {
+    // The fields of the class (the Delphi interface section, which the conversion left out),
+    // declared from their uses.
+    protected internal string FCleActivationDecryptee;
+    protected internal string FCleDesactivation;
+    protected internal double FDateDebutEval;
+    protected internal global::Borland.Delphi.TDateTime FDateLocatifInitialized;
+    protected internal bool FIsExpired;
+    protected internal bool FIsFlottante;
+    protected internal bool FIsOffline;
+    protected internal int FNbreJourOfflineLocatif;
+    protected internal int FNbreJourRestantLocatif;
+    protected internal global::mrVerrouProduit.TAfterChangerGamme FOnAfterChangerGamme;
 
     /// <summary>
     /// Days left in the 30-day evaluation. The result is 0 once expired or past the period.
@@ -956,6 +968,7 @@ namespace mrVerrouProduit
     [ComVisible(false)]
     public partial class ProductLockFactory : mrVerrouLicence.TmrVerrouLicence.LicenceLockFactory
     {
+      public static ProductLockFactory Instance;
       public ProductLockFactory()
       {
         FInstanceTypeHandle = typeof(TmrVerrouProduit).TypeHandle;

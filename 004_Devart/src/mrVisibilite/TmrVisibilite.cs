@@ -11,6 +11,9 @@ namespace mrVisibilite
 	[Borland.Delphi.TUnitNameAttribute("mrVisibilite")]
 	public partial class TmrVisibilite : mrPermission.TmrPermission
 	{
+		// The fields of the class (the Delphi interface section, which the conversion left out),
+		// declared from their uses.
+		protected internal bool FIsVisible;
 		
 		#region Property Methods
 		
@@ -101,6 +104,7 @@ namespace mrVisibilite
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class TmrVisibiliteFactory : mrPermission.TmrPermission.but
 		{
+			public static TmrVisibiliteFactory fxu;
 			
 			#region Class Constructor
 			static TmrVisibiliteFactory()

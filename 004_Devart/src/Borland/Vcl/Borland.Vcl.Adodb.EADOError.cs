@@ -1,7 +1,7 @@
 namespace Borland.Vcl
 {
     [global::Borland.Delphi.TUnitNameAttribute(@"Borland.Vcl.ADODB")]
-    public class EADOError : EDatabaseError
+    public partial class EADOError : EDatabaseError
     {
         [global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [global::System.CLSCompliantAttribute(false)]

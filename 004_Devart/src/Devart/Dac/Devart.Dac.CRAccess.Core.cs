@@ -104,7 +104,9 @@ namespace Devart.Dac
             }
         }
 
-        public abstract void Connect(string ConnectString);
+        public virtual void Connect(string ConnectString)
+        {
+        }
 
         public abstract void Disconnect();
 
@@ -218,6 +220,17 @@ namespace Devart.Dac
         public TCRConnectionPool Pool { get { return FPool; } set { FPool = value; } }
         public int PoolVersion { get { return FPoolVersion; } set { FPoolVersion = value; } }
         public TErrorProc OnError { get { return FOnError; } set { FOnError = value; } }
+        protected internal bool FEnableBCD;
+        protected internal bool FEnableFMTBCD;
+        public bool EnableBCD { get { return FEnableBCD; } set { FEnableBCD = value; } }
+        public bool EnableFMTBCD { get { return FEnableFMTBCD; } set { FEnableFMTBCD = value; } }
+    }
+
+    /// <summary>
+    /// Raised by a provider when the connection is lost and the operation is to be retried.
+    /// </summary>
+    public class EFailOver : Exception
+    {
     }
 
     /// <summary>
@@ -269,6 +282,8 @@ namespace Devart.Dac
         protected internal bool FScanParams = true;
         protected internal bool FEnableBCD;
         protected internal bool FEnableFMTBCD;
+        public bool EnableBCD { get { return FEnableBCD; } set { FEnableBCD = value; } }
+        public bool EnableFMTBCD { get { return FEnableFMTBCD; } set { FEnableFMTBCD = value; } }
         protected internal TCursorState FCursorState = TCursorState.csInactive;
         protected internal TAfterExecuteEvent FAfterExecute;
         protected internal object FComponent;
@@ -543,6 +558,14 @@ namespace Devart.Dac
             return FActive;
         }
 
+        /// <summary>
+        /// Takes over the state of the transaction of the connection this one shares.
+        /// </summary>
+        public virtual void AssignConnect(TCRTransaction Source)
+        {
+            FActive = Source != null && Source.FActive;
+        }
+
         public virtual bool SetProp(int Prop, object Value)
         {
             return false;
@@ -743,21 +766,24 @@ namespace Devart.Dac
             return Result;
         }
 
-        public int FindByName(string TableName)
+        public TCRTableInfo FindByName(string TableName)
         {
             for (int i = 0; i < FList.Count; i++)
-                if (string.Equals(FList[i].TableName, TableName, StringComparison.OrdinalIgnoreCase))
-                    return i;
-            return -1;
+                if (string.Equals(FList[i].TableName, TableName, FCaseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase))
+                    return FList[i];
+            return null;
         }
 
-        public int FindByAlias(string TableAlias)
+        public TCRTableInfo FindByAlias(string TableAlias)
         {
             for (int i = 0; i < FList.Count; i++)
-                if (string.Equals(FList[i].TableAlias, TableAlias, StringComparison.OrdinalIgnoreCase))
-                    return i;
-            return -1;
+                if (string.Equals(FList[i].TableAlias, TableAlias, FCaseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase))
+                    return FList[i];
+            return null;
         }
+
+        protected internal bool FCaseSensitive;
+        public bool CaseSensitive { get { return FCaseSensitive; } set { FCaseSensitive = value; } }
 
         public void Clear()
         {

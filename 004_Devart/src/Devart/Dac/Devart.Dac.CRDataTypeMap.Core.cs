@@ -189,6 +189,11 @@ namespace Devart.Dac
             {
                 return CreateOf();
             }
+
+            public virtual ushort GetDBProvider()
+            {
+                return 0;
+            }
         }
 
         protected internal List<TFetchConverter> FFetchConverters = new List<TFetchConverter>();

@@ -195,9 +195,21 @@ namespace Devart.Dac
             if (Value == GetConnected())
                 return;
             if (Value)
+            {
+                if (FBeforeConnect != null)
+                    FBeforeConnect(this);
                 DoConnect();
+                if (FAfterConnect != null)
+                    FAfterConnect(this);
+            }
             else
+            {
+                if (FBeforeDisconnect != null)
+                    FBeforeDisconnect(this);
                 DoDisconnect();
+                if (FAfterDisconnect != null)
+                    FAfterDisconnect(this);
+            }
         }
 
         public void Connect()
@@ -299,12 +311,7 @@ namespace Devart.Dac
 
         protected internal virtual TDATransaction UsedTransaction()
         {
-            if (FDefaultTransaction == null)
-            {
-                FDefaultTransaction = CreateTransaction();
-                FDefaultTransaction.FShareTransaction = true;
-            }
-            return FDefaultTransaction;
+            return DefaultTransaction;
         }
 
         protected internal virtual bool GetInTransaction()
@@ -360,7 +367,22 @@ namespace Devart.Dac
         public bool InTransaction { get { return GetInTransaction(); } }
         public TDAConnectionOptions Options { get { return FOptions; } }
         public TPoolingOptions PoolingOptions { get { return FPoolingOptions; } }
-        public TDATransaction DefaultTransaction { get { return FDefaultTransaction; } set { FDefaultTransaction = value; } }
+        /// <summary>The transaction set by the user, else the internal one shared with the connection.</summary>
+        public TDATransaction DefaultTransaction
+        {
+            get
+            {
+                if (FDefaultTransaction != null)
+                    return FDefaultTransaction;
+                if (FInternalDefTransaction == null)
+                {
+                    FInternalDefTransaction = CreateTransaction();
+                    FInternalDefTransaction.FShareTransaction = true;
+                }
+                return FInternalDefTransaction;
+            }
+            set { FDefaultTransaction = value; }
+        }
         public TDAConnectionErrorEvent OnError { get { return FOnError; } set { FOnError = value; } }
 
         public TDAConnectionLoginEvent get_OnLogin()
@@ -742,6 +764,7 @@ namespace Devart.Dac
                 string Result = FSQL.Text;
                 if (FMacros != null && FMacros.Count > 0)
                     FMacros.Expand(ref Result);
+                ExpandFinalSQL(ref Result);
                 return Result;
             }
         }

@@ -239,6 +239,19 @@ namespace Devart.Dac
             FRefreshIteration++;
         }
 
+        /// <summary>
+        /// Sets the data back to empty after FreeData: no items, before the first record.
+        /// </summary>
+        public virtual void InitData()
+        {
+            FirstItem = IntPtr.Zero;
+            LastItem = IntPtr.Zero;
+            CurrentItem = IntPtr.Zero;
+            FRecordCount = 0;
+            FBOF = true;
+            FEOF = true;
+        }
+
         public void ClearItemsOmittedStatus()
         {
             for (PItemHeader Item = FirstItem; Item != IntPtr.Zero; Item = Item.Next)

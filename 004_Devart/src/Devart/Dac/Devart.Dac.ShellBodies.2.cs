@@ -92,6 +92,16 @@ namespace Devart.Dac
             return false;
         }
 
+        public virtual string QuoteIfNeed(string Value)
+        {
+            return QuotesNeeded(Value) ? Quote(Value) : Value;
+        }
+
+        public void Free()
+        {
+            TObjectHelper.Free((object)this);
+        }
+
         public virtual string NormalizeName(string Value, bool QuoteNames = false, bool UnQuoteNames = false)
         {
             if (UnQuoteNames)

@@ -12,6 +12,7 @@ namespace Devart.Dac {
         [ComVisible(false)]
         [CLSCompliant(false)]
         public class FieldDescClassBase : TFieldDesc.FieldDescKind2 {
+            public static new FieldDescClassBase Instance;
             public FieldDescClassBase() {
                 // Records TCRFieldDesc as the type this descriptor creates.
                 base.FInstanceTypeHandle = typeof(TCRFieldDesc).TypeHandle;

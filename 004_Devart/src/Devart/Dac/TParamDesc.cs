@@ -282,7 +282,7 @@ namespace Devart.Dac
 		// Guards against freeing the encrypted blob twice when Dispose is called again.
 		if (!Disposed_)
 		{
-			FEncryptedBlob.Free();
+			FEncryptedBlob?.Free();
 			Disposed_ = true;
 		}
 	}

@@ -238,6 +238,14 @@ namespace Devart.SQLiteDac {
             else
                ErrorCode = 0;
         }
+        /// <summary>
+        /// True when the loaded library exports the column metadata functions (origin, table and
+        /// database name), which SQLite has only when built with SQLITE_ENABLE_COLUMN_METADATA.
+        /// </summary>
+        public bool IsMetaDataAPIAvailable()
+        {
+            return this.hLiteLib != 0 && Windows.GetProcAddress(this.hLiteLib, "sqlite3_column_origin_name") != IntPtr.Zero;
+        }
         public void GetLiteErrorMsg(ref string ErrorMsg)
         {
             AnsiString ansiMessage = new AnsiString();

@@ -10,7 +10,7 @@ namespace Devart.SQLiteDac
 	using Devart.SQLiteDac.Units;
 	
 	[TUnitName("Devart.SQLiteDac.LiteClassesUni")]
-	public class TSQLiteCommand : Devart.Dac.TCRCommand
+	public partial class TSQLiteCommand : Devart.Dac.TCRCommand
 	{
 		internal new TSQLiteConnection FConnection;
 		internal IntPtr FStmt;
@@ -419,12 +419,12 @@ namespace Devart.SQLiteDac
 					// FLockAfterExecute suppresses the after-execute callback on both failure and
 					// success.
 					if (!FLockAfterExecute && FAfterExecute != null)
-						FAfterExecute(false);
+						FAfterExecute(this, false);
 					
 					throw;
 				}
 				if (!FLockAfterExecute && FAfterExecute != null)
-					FAfterExecute(true);
+					FAfterExecute(this, true);
 			}
 			
 		}
@@ -527,17 +527,17 @@ namespace Devart.SQLiteDac
 	}
 
 	[TUnitName("Devart.SQLiteDac.LiteClassesUni")]
-	public class TSQLiteTableInfo : Devart.Dac.TCRTableInfo
+	public partial class TSQLiteTableInfo : Devart.Dac.TCRTableInfo
 	{
 		protected internal string FTableNameFull;
 
-		protected internal override string GetTableNameFull()
+		public override string GetTableNameFull()
 		{
 			string result = FTableNameFull;
 			return result;
 		}
 
-		protected internal override void SetTableNameFull([In] string Value)
+		public override void SetTableNameFull([In] string Value)
 		{
 			FTableNameFull = Value;
 		}

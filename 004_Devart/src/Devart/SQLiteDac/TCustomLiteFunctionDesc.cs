@@ -16,6 +16,7 @@ namespace Devart.SQLiteDac
         [CLSCompliant(false)]
         public partial class DelphiSelf : Borland.Delphi.DelphiClassRef
         {
+            public static DelphiSelf Instance;
             /// <summary>
             /// Class reference for TCustomLiteFunctionDesc; no parent link is set here.
             /// </summary>

@@ -15,6 +15,7 @@ namespace Devart.SQLiteDac
 		[ComVisible(false), CLSCompliant(false)]
 		public partial class LiteConverterManagerMeta : Devart.Dac.TConverterManager.ConverterManagerClass
 		{
+			public static new LiteConverterManagerMeta Instance;
 			/// <summary>
 			/// Class reference for TLiteConverterManager, parented to the generic converter manager
 			/// class.

@@ -26,7 +26,7 @@ namespace Devart.SQLiteDac {
         TConverterManager Result = Devart.SQLiteDac.Units.LiteDataTypeMapUni.LiteConverterManager;
         return Result;
       }
-      public override object CreateMapRules() {
+      public override object CreateInstance() {
         object Result = new TLiteMapRules();
         return Result;
       }

@@ -17,6 +17,7 @@ namespace Devart.SQLiteDac
 		[ComVisible(false), CLSCompliant(false)]
 		public partial class LiteParserMeta : Devart.Dac.TSQLParser.SqlParserClass
 		{
+			public static new LiteParserMeta Instance;
 			/// <summary>
 			/// Class reference for TLiteParser, parented to the generic SQL parser class.
 			/// </summary>
@@ -42,7 +43,7 @@ namespace Devart.SQLiteDac
 			/// AEncoding defaults to null; it is passed through unchanged to the stream
 			/// constructor.
 			/// </summary>
-			public override object CreateInstance([In] Borland.Vcl.TStream Stream, [DefaultParameterValue(null)] Encoding AEncoding)
+			public virtual object CreateInstance([In] Borland.Vcl.TStream Stream, [DefaultParameterValue(null)] Encoding AEncoding)
 			{
 				object Result =  new TLiteParser(Stream, AEncoding);
 				return Result;

@@ -6,7 +6,7 @@ namespace Devart.SQLiteDac
 	using Devart.Dac;
 	
 	[TUnitName("Devart.SQLiteDac.LiteParserUni")]
-	public class TLiteParser : Devart.Dac.TSQLParser
+	public partial class TLiteParser : Devart.Dac.TSQLParser
 	{
 		/// <summary>
 		/// Double quotes and backticks both quote identifiers in SQLite text.

@@ -16,6 +16,7 @@ namespace Devart.SQLiteDac
         [CLSCompliant(false)]
         public partial class InstancePointer : Borland.Delphi.DelphiClassRef
         {
+            public static InstancePointer Instance;
             /// <summary>
             /// Class reference for TSQLite3API; no parent link is set here.
             /// </summary>

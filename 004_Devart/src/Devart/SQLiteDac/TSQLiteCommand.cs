@@ -17,6 +17,7 @@ namespace Devart.SQLiteDac
         [ComVisible(false)]
         public partial class SqliteCommandMeta : Devart.Dac.TCRCommand.CommandClass
         {
+            public static new SqliteCommandMeta Instance;
             /// <summary>
             /// Class reference for TSQLiteCommand; it also names the SQLite companion classes that
             /// commands use.

@@ -17,6 +17,7 @@ namespace Devart.SQLiteDac
         [ComVisible(false)]
         public partial class SqliteConnectionMeta : Devart.Dac.TCRConnection.ConnectionClass
         {
+            public static new SqliteConnectionMeta Instance;
             /// <summary>
             /// Class reference for TSQLiteConnection, parented to the generic connection class.
             /// </summary>

@@ -10,7 +10,7 @@ using Devart.Dac.Units;
 namespace Devart.SQLiteDac
 {
 	[TUnitNameAttribute("Devart.SQLiteDac.LiteClassesUni")]
-	public class TSQLiteConnection : Devart.Dac.TCRConnection
+	public partial class TSQLiteConnection : Devart.Dac.TCRConnection
 	{
 		internal TSQLiteCommand FCommand;
 		
@@ -283,10 +283,10 @@ namespace Devart.SQLiteDac
 				if (!Disposed_)
 				{
 					Disconnect();
-					FFunctionManager.Free();
-					FCollationManager.Free();
-					FLiteTypes.Free();
-					FCommand.Free();
+					FFunctionManager?.Free();
+					FCollationManager?.Free();
+					FLiteTypes?.Free();
+					FCommand?.Free();
 					FAPI.Free();
 					base.Dispose();
 					Disposed_ = true;
@@ -577,7 +577,7 @@ namespace Devart.SQLiteDac
 				E = new ESQLiteError(ErrorCode, ErrorMsg);
 				try
 				{
-					E.Component = Component;
+					E.Component = Component as System.ComponentModel.Component;
 					Fail = true;
 					DoError(E, ref Fail);
 					if (Fail)

@@ -9,6 +9,15 @@ namespace Devart.SQLiteDac {
   /// SQLite SQL information: mixed-case identifiers, and parameter names may not be quoted.
   /// </summary>
   public class TSQLiteInfo : TSQLInfo {
+    /// <summary>
+    /// SQLite identifiers are quoted with square brackets, e.g. [order].
+    /// </summary>
+    override public Char LeftQuote() {
+      return '[';
+    }
+    override public Char RightQuote() {
+      return ']';
+    }
     override public TIdentCase IdentCase() {
       TIdentCase Result = TIdentCase.icMixed;
       return Result;
@@ -37,7 +46,7 @@ namespace Devart.SQLiteDac {
     public class LiteInfoClass : TSQLInfo.SQLInfoFactory {
       public LiteInfoClass() {
         FInstanceTypeHandle = typeof (TSQLiteInfo).TypeHandle;
-        FClassParent = TSQLInfo.SQLInfoFactory.Instance;
+        FClassParent = TSQLInfo.SQLInfoFactory.Prototype;
       }
       static public readonly LiteInfoClass Instance = new LiteInfoClass();
       static LiteInfoClass() {

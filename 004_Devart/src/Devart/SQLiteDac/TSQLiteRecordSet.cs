@@ -12,6 +12,7 @@ using Devart.Dac.Units;
 using Borland.Vcl.Units;
 using Borland.Vcl;
   using Devart.SQLiteDac.Units;
+  using TCommandType = Devart.Dac.TCommandType;
 
   [TUnitName("Devart.SQLiteDac.LiteClassesUni")]
   public class TSQLiteRecordSet : TCRRecordSet {
@@ -505,9 +506,9 @@ using Borland.Vcl;
             case 7:
             case 8:
               Str = FCommand.FConnection.DecodeStringW(new AnsiString { Data = Borland.Delphi.Units.System.ToAnsiText(Marshal.PtrToStringAnsi(FCommand.FConnection.FAPI.sqlite3_column_text(FCommand.FStmt, SQLColIndex))) });
-              TempSettings.DateSeparator = Borland.Delphi.Units.System.AnsiCharToChar(FCommand.FDateSeparator);
+              TempSettings.DateSeparator = FCommand.FDateSeparator.ToString();
               TempSettings.ShortDateFormat = FCommand.FShortDateFormat;
-              TempSettings.TimeSeparator = Borland.Delphi.Units.System.AnsiCharToChar(FCommand.FTimeSeparator);
+              TempSettings.TimeSeparator = FCommand.FTimeSeparator.ToString();
               TempSettings.ShortTimeFormat = FCommand.FShortTimeFormat;
               // Text that cannot be parsed with the command's date and time format yields 0
               // instead of raising an error.
@@ -962,12 +963,12 @@ using Borland.Vcl;
         // after the lock flag has been cleared.
         FCommand.FLockAfterExecute = false;
         if (FCommand.AfterExecute != null)
-          FCommand.AfterExecute(false);
+          FCommand.AfterExecute(FCommand, false);
         throw;
       } /* catch */
       FCommand.FLockAfterExecute = false;
       if (FCommand.AfterExecute != null)
-        FCommand.AfterExecute(true);
+        FCommand.AfterExecute(FCommand, true);
     }
 
     public override bool IsFullReopen () {

@@ -17,6 +17,7 @@ namespace Devart.SQLiteDac
         [ComVisible(false)]
         public partial class SqliteTableInfoMeta : Devart.Dac.TCRTableInfo.TableInfoClassBase
         {
+            public static new SqliteTableInfoMeta Instance;
             /// <summary>
             /// Class reference for TSQLiteTableInfo, parented to the generic table info class.
             /// </summary>

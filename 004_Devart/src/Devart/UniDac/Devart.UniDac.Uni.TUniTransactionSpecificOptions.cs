@@ -12,6 +12,7 @@ namespace Devart.UniDac
 
     public class TUniTransactionSpecificOptions : TSpecificOptionsHolder
     {
+        internal TUniTransaction FOwner;
         
         /// <summary>
         /// Pushes the changed option values onto the live transaction object when one exists. With

@@ -19,6 +19,7 @@ namespace Devart.UniDac
     [TUnitName("Devart.UniDac.UniScript")]
     public class TUniScript : TDAScript
     {
+        internal Borland.Vcl.TStringList FSpecificOptions;
         /// <summary>
         /// The default shown to the designer is 0, that is false, so AutoCommit is stored only when
         /// it is true.
@@ -165,12 +166,12 @@ namespace Devart.UniDac
         /// The processor class depends on the provider of the connection in use, so it cannot be
         /// chosen until a connection is set; without one, SConnectionNotDefined is thrown.
         /// </summary>
-        protected internal override TDAScriptProcessor.bad GetProcessorClass()
+        protected internal override TDAScriptProcessor.ScriptProcessorClass GetProcessorClass()
         {
             if (UsedConnection() == null) {
                 throw new System.Exception(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Devart.Dac.Units.DAConsts), "Devart.Dac.DAConsts:SConnectionNotDefined"));
             }
-            TDAScriptProcessor.bad result = TUniUtils.GetProvider(TUniUtils.bhd.fja, (UsedConnection() as TUniConnection)).GetScriptProcessorClass();
+            TDAScriptProcessor.ScriptProcessorClass result = TUniUtils.GetProvider(TUniUtils.UniUtilsClassInfo.Instance, (UsedConnection() as TUniConnection)).GetScriptProcessorClass();
             return result;
         }
 
@@ -182,7 +183,7 @@ namespace Devart.UniDac
         {
             base.SetProcessor(Value);
             if (FProcessor != null) {
-                TUniUtils.GetProvider(TUniUtils.bhd.fja, (UsedConnection() as TUniConnection)).SetObjectProps(FProcessor, FSpecificOptions, true);
+                TUniUtils.GetProvider(TUniUtils.UniUtilsClassInfo.Instance, (UsedConnection() as TUniConnection)).SetObjectProps(FProcessor, FSpecificOptions, true);
             }
         }
 
@@ -222,13 +223,14 @@ namespace Devart.UniDac
 
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
-        public new class bhl : Devart.Dac.TDAScript.bae
+        public new class bhl : Borland.Delphi.DelphiClassRef
         {
+            public static bhl fji;
+
             public bhl()
                 : base()
             {
                 FInstanceTypeHandle = typeof(Devart.UniDac.TUniScript).TypeHandle;
-                FClassParent = Devart.Dac.TDAScript.bae.fca;
             }
 
             static bhl()
@@ -237,7 +239,7 @@ namespace Devart.UniDac
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.UniDac.TUniScript).TypeHandle);
             }
 
-            public override object __n44d8890f883820620ec58307(System.ComponentModel.Component Owner)
+            public virtual object __n44d8890f883820620ec58307(System.ComponentModel.Component Owner)
             {
                 object result;
 

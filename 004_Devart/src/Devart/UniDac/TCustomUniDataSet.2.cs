@@ -195,9 +195,9 @@ namespace Devart.UniDac
 			SetCommand(new TUniSQL(this));
 		}
 		
-		protected internal override TDataSetService.axa GetDataSetServiceClass()
+		protected internal override TDataSetService.DataSetServiceFactory GetDataSetServiceClass()
 		{
-			TDataSetService.axa Result = GetProvider().GetDataSetServiceClass();
+			TDataSetService.DataSetServiceFactory Result = GetProvider().GetDataSetServiceClass();
 			return Result;
 		}
 		
@@ -400,9 +400,9 @@ namespace Devart.UniDac
 			GetPSTransaction().StartTransaction();
 		}
 		
-		protected internal override TFieldTypeMap.axc GetFieldTypeMapClass()
+		protected internal override TFieldTypeMap.FieldTypeMapFactory GetFieldTypeMapClass()
 		{
-			TFieldTypeMap.axc Result;
+			TFieldTypeMap.FieldTypeMapFactory Result;
 			if (CanGetProvider())
 				Result = GetProvider().GetFieldTypeMapClass();
 			else

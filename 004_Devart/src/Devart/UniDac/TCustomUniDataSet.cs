@@ -14,6 +14,10 @@ namespace Devart.UniDac
   [TUnitName("Devart.UniDac.Uni")]
   public partial class TCustomUniDataSet : TCustomDADataSet
   {
+    internal TUniDataSetSpecificOptions FSpecificOptions;
+    internal TUniTransaction FFixedUsedTransaction;
+    internal TCRCursor FCursor;
+    internal bool FLockFetchAll;
 
     /// <summary>
     /// Property ids passed to the record set's GetProp and SetProp.
@@ -39,12 +43,12 @@ namespace Devart.UniDac
 
     #endregion
 
-    internal TUniEncryptionOptions GetEncryption()
+    internal TUniEncryption GetEncryption()
     {
-      return base.Encryption as TUniEncryptionOptions;
+      return base.Encryption as TUniEncryption;
     }
 
-    internal void SetEncryption(TUniEncryptionOptions Value)
+    internal void SetEncryption(TUniEncryption Value)
     {
       GetEncryption().Assign(Value);
     }
@@ -246,9 +250,9 @@ namespace Devart.UniDac
       return new TUniDataSetOptions(this);
     }
 
-    protected internal override TDAEncryptionOptions CreateEncryption()
+    protected internal override TDAEncryption CreateEncryption()
     {
-      return new TUniEncryptionOptions(this);
+      return new TUniEncryption(this);
     }
 
     /// <summary>
@@ -327,6 +331,18 @@ namespace Devart.UniDac
       base.SetTransaction(Value);
     }
 
+    protected internal override TDATransaction GetTransaction()
+    {
+      TDATransaction Result = base.GetTransaction();
+      if (Result == null)
+      {
+        TCustomDAConnection Connection = UsedConnection();
+        if (Connection != null && (Connection as TUniConnection).DefaultTransaction != null)
+          Result = (Connection as TUniConnection).DefaultTransaction;
+      }
+      return Result;
+    }
+
     protected internal override TDATransaction UsedTransaction()
     {
       if (FFixedUsedTransaction != null)
@@ -402,7 +418,7 @@ namespace Devart.UniDac
         return base.GetFieldTypeMapClass();
     }
 
-    protected internal override TField.FieldClass GetFieldClass(TFieldType FieldType)
+    protected internal override TField.aft GetFieldClass(TFieldType FieldType)
     {
       if (FieldType == TFieldType.ftCursor)
         return TDACursorField.CursorFieldFactory.Instance;
@@ -708,7 +724,7 @@ namespace Devart.UniDac
     /// Contains the settings for encrypting and decrypting data when rendering with a component.
     /// </summary>
     [Browsable(false)]
-    public TUniEncryptionOptions Encryption
+    public TUniEncryption Encryption
     {
       get
       {

@@ -10,6 +10,14 @@ namespace Devart.UniDac
 	[TUnitName("Devart.UniDac.Uni")]
 	public partial class TUniConnection : TCustomDAConnection
 	{
+		internal TUniProvider FProvider;
+		internal string FProviderName = "";
+		internal TUniConnectionSpecificOptions FSpecificOptions;
+		internal TUniMacros FMacros;
+		internal Borland.Vcl.TStringList FMacroNames;
+		internal Borland.Vcl.TStringList FMacroValues;
+		internal bool FMacrosChanged;
+		internal TUniSqlFormatter FSQLFormatter;
 		[ComVisible(false)]
 		[CLSCompliant(false)]
 		public new partial class TClass : Devart.Dac.TCustomDAConnection.TClass
@@ -163,27 +171,27 @@ namespace Devart.UniDac
 		/// Unlike the other class getters, this one does not call CheckProvider, so FProvider must
 		/// already be set. CreateIConnection ensures that before calling it.
 		/// </summary>
-		protected internal override Devart.Dac.TCRConnection.TClass GetIConnectionClass()
+		protected internal override Devart.Dac.TCRConnection.ConnectionClass GetIConnectionClass()
 		{
-			Devart.Dac.TCRConnection.TClass __result = FProvider.GetConnectionClass();
+			Devart.Dac.TCRConnection.ConnectionClass __result = FProvider.GetConnectionClass();
 			return __result;
 		}
-		protected internal override Devart.Dac.TCRCommand.TClass GetICommandClass()
+		protected internal override Devart.Dac.TCRCommand.CommandClass GetICommandClass()
 		{
 			CheckProvider();
-			Devart.Dac.TCRCommand.TClass __result = FProvider.GetCommandClass();
+			Devart.Dac.TCRCommand.CommandClass __result = FProvider.GetCommandClass();
 			return __result;
 		}
-		protected internal override Devart.Dac.TCRRecordSet.TClass GetIRecordSetClass()
+		protected internal override Devart.Dac.TCRRecordSet.RecordSetClass GetIRecordSetClass()
 		{
 			CheckProvider();
-			Devart.Dac.TCRRecordSet.TClass __result = FProvider.GetRecordSetClass();
+			Devart.Dac.TCRRecordSet.RecordSetClass __result = FProvider.GetRecordSetClass();
 			return __result;
 		}
-		protected internal override Devart.Dac.TCRMetaData.TClass GetIMetaDataClass()
+		protected internal override Devart.Dac.TCRMetaData.MetaDataFactory GetIMetaDataClass()
 		{
 			CheckProvider();
-			Devart.Dac.TCRMetaData.TClass __result = FProvider.GetMetaDataClass();
+			Devart.Dac.TCRMetaData.MetaDataFactory __result = FProvider.GetMetaDataClass();
 			return __result;
 		}
 		public struct CreateIConnectionFrame
@@ -244,7 +252,7 @@ namespace Devart.UniDac
 						// connection (below). Differing options therefore select a different
 						// pooled connection.
 						FProvider.SetObjectProps(ConnectionParameters, SpecificOptions, true);
-						Frame.Connection = FProvider.GetConnectionPoolingManagerClass().GetConnection(ConnectionParameters, TUniSQLMonitor.TClass.ClassInstance);
+						Frame.Connection = FProvider.GetConnectionPoolingManagerClass().GetConnection(ConnectionParameters, TUniSQLMonitor.TUniSQLMonitorClassType.FTypeInfo);
 					}
 					finally
 					{
@@ -348,18 +356,18 @@ namespace Devart.UniDac
 		}
 		protected internal override Borland.Delphi.TClass SQLMonitorClass()
 		{
-			Borland.Delphi.TClass __result = TUniSQLMonitor.TClass.ClassInstance;
+			Borland.Delphi.TClass __result = TUniSQLMonitor.TUniSQLMonitorClassType.FTypeInfo;
 			return __result;
 		}
 		/// <summary>
 		/// Returns null when no default dialog class has been registered.
 		/// </summary>
-		protected internal override Devart.Dac.TCustomConnectDialog.TClass ConnectDialogClass()
+		protected internal override Devart.Dac.TCustomConnectDialog.MetaClass ConnectDialogClass()
 		{
-			Devart.Dac.TCustomConnectDialog.TClass __result;
+			Devart.Dac.TCustomConnectDialog.MetaClass __result;
 			if (Devart.UniDac.Units.Uni.DefConnectDialogClassProc != null)
 			{
-				__result = Devart.UniDac.Units.Uni.DefConnectDialogClassProc.Invoke() as Devart.Dac.TCustomConnectDialog.TClass;
+				__result = Devart.UniDac.Units.Uni.DefConnectDialogClassProc.Invoke() as Devart.Dac.TCustomConnectDialog.MetaClass;
 			}
 			else
 			{
@@ -478,7 +486,7 @@ namespace Devart.UniDac
 		/// </summary>
 		protected internal void CheckSqlFormatter()
 		{
-			TUniSqlFormatter.TClass SqlFormatterClass = FProvider.GetSqlFormatterClass();
+			TUniSqlFormatter.UniSqlFormatterClass SqlFormatterClass = FProvider.GetSqlFormatterClass();
 			if (!SqlFormatterClass.InstanceType().IsInstanceOfType(FSQLFormatter))
 			{
 				FSQLFormatter.Free();

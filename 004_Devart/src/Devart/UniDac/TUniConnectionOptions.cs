@@ -153,7 +153,7 @@ namespace Devart.UniDac
 
     [CLSCompliant(false)]
     [ComVisible(false)]
-        public partial class TUniConnectionOptionsFake: Devart.Dac.TDAConnectionOptions.TDAConnectionOptionsFake 
+        public partial class TUniConnectionOptionsFake: Devart.Dac.TDAConnectionOptions.ConnectionOptionsClass 
     {
       /// <summary>
       /// Descriptor chained to the base options descriptor. CreateInstance builds the real options
@@ -162,7 +162,7 @@ namespace Devart.UniDac
       public TUniConnectionOptionsFake()
       {
         FInstanceTypeHandle = typeof(TUniConnectionOptions).TypeHandle;
-                FClassParent = Devart.Dac.TDAConnectionOptions.TDAConnectionOptionsFake.FTypeInfo;
+                FClassParent = Devart.Dac.TDAConnectionOptions.ConnectionOptionsClass.FTypeInfo;
       }
             /// <summary>
             /// Sets this class's descriptor, then runs the outer options type's static setup.

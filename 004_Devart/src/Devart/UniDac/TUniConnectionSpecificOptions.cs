@@ -10,6 +10,7 @@ namespace Devart.UniDac
   [TUnitNameAttribute("Devart.UniDac.Uni")]
   public partial class TUniConnectionSpecificOptions : TSpecificOptionsHolder
   {
+    internal TUniConnection FOwner;
     /// <summary>
     /// Runs before the option values change. An open owner connection is closed first, so new
     /// provider settings only take effect on the next connect.

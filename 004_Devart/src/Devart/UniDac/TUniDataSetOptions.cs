@@ -10,8 +10,10 @@ namespace Devart.UniDac
     public class TUniDataSetOptions : TDADataSetOptions
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class MetaTUniDataSetOptions : ayx
+        public class MetaTUniDataSetOptions : DelphiClassRef
         {
+            public static MetaTUniDataSetOptions fgz;
+
             static MetaTUniDataSetOptions()
             {
                 fgz = new MetaTUniDataSetOptions();
@@ -22,10 +24,9 @@ namespace Devart.UniDac
             public MetaTUniDataSetOptions()
             {
                 FInstanceTypeHandle = typeof(TUniDataSetOptions).TypeHandle;
-                FClassParent = ayx.fat;
             }
 
-            public override object __n44d8890f883820620ec58307(TCustomDADataSet Owner)
+            public virtual object __n44d8890f883820620ec58307(TCustomDADataSet Owner)
             {
                 object Result = new TUniDataSetOptions(Owner);
                 return Result;

@@ -47,8 +47,9 @@ namespace Devart.UniDac
 		
 		[CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public partial class bfa : TDAEncryption.azh
+		public partial class bfa : TDAEncryption.MetaTDAEncryption
 		{
+			public static bfa fgx;
 			/// <summary>
 			/// Class reference that lets the framework create TUniEncryption through a virtual
 			/// constructor.
@@ -56,7 +57,7 @@ namespace Devart.UniDac
 			public bfa() : base()
 			{
 				FInstanceTypeHandle = (typeof(TUniEncryption)).TypeHandle;
-				FClassParent = TDAEncryption.azh.fbd;
+				FClassParent = TDAEncryption.MetaTDAEncryption.fbd;
 			}
 			
 			static bfa()

@@ -8,6 +8,10 @@ namespace Devart.UniDac
   [TUnitName("Devart.UniDac.Uni")]
   public class TUniEncryptor : TCREncryptor
   {
+    static TUniEncryptor()
+    {
+      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.UniDac.Units.Uni).TypeHandle);
+    }
 
     #region Public methods
 

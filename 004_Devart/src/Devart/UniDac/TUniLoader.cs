@@ -6,6 +6,7 @@ namespace Devart.UniDac
 	[Borland.Delphi.TUnitNameAttribute("Devart.UniDac.UniLoader")]
 	public partial class TUniLoader : Devart.Dac.TDALoader
 	{
+		internal TSpecificOptionsHolder FSpecificOptions;
 		internal TUniConnection GetConnection()
 		{
 			// Returns null when the base connection is not a TUniConnection.
@@ -44,7 +45,7 @@ namespace Devart.UniDac
 		
 		protected internal bool CanGetProvider()
 		{
-			bool result = TUniUtils.CanGetProvider(TUniUtils.__ClassType.ClassImage, FConnection as TUniConnection);
+			bool result = TUniUtils.CanGetProvider(TUniUtils.UniUtilsClassInfo.Instance, FConnection as TUniConnection);
 			return result;
 		}
 		
@@ -57,7 +58,7 @@ namespace Devart.UniDac
 				Borland.Vcl.Units.Db.DatabaseError(Borland.Delphi.Units.System.LoadResString(typeof(Devart.Dac.Units.DAConsts), "Devart.Dac.DAConsts:SConnectionNotDefined"), null);
 			}
 			
-			TUniProvider result = TUniUtils.GetProvider(TUniUtils.__ClassType.ClassImage, FConnection as TUniConnection);
+			TUniProvider result = TUniUtils.GetProvider(TUniUtils.UniUtilsClassInfo.Instance, FConnection as TUniConnection);
 			return result;
 		}
 		
@@ -73,9 +74,9 @@ namespace Devart.UniDac
 			}
 		}
 		
-		protected internal override Devart.Dac.TCRLoader.TCRLoaderClass GetInternalLoaderClass()
+		protected internal override Devart.Dac.TCRLoader.CRLoaderClass GetInternalLoaderClass()
 		{
-			Devart.Dac.TCRLoader.TCRLoaderClass result = GetProvider().GetLoaderClass();
+			Devart.Dac.TCRLoader.CRLoaderClass result = GetProvider().GetLoaderClass();
 			return result;
 		}
 		
@@ -93,9 +94,9 @@ namespace Devart.UniDac
 			}
 		}
 		
-		protected internal override Devart.Dac.TFieldTypeMap.TFieldTypeMapClass GetFieldTypeMapClass()
+		protected internal override Devart.Dac.TFieldTypeMap.FieldTypeMapFactory GetFieldTypeMapClass()
 		{
-			Devart.Dac.TFieldTypeMap.TFieldTypeMapClass result = GetProvider().GetFieldTypeMapClass();
+			Devart.Dac.TFieldTypeMap.FieldTypeMapFactory result = GetProvider().GetFieldTypeMapClass();
 			return result;
 		}
 		
@@ -349,12 +350,13 @@ namespace Devart.UniDac
 		}
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		new public partial class __ClassType : Devart.Dac.TDALoader.__ClassType
+		new public partial class __ClassType : Devart.Dac.TDALoader.bgz
 		{
+			public static __ClassType ClassImage;
 			public __ClassType()
 			{
 				FInstanceTypeHandle = typeof(TUniLoader).TypeHandle;
-				FClassParent = Devart.Dac.TDALoader.__ClassType.ClassImage;
+				FClassParent = Devart.Dac.TDALoader.bgz.fiw;
 			}
 			
 			static __ClassType()
@@ -368,13 +370,13 @@ namespace Devart.UniDac
 			/// <summary>
 			/// Makes Columns hold TUniLoaderColumn items, which ReadColumn and WriteColumn cast to.
 			/// </summary>
-			protected internal override Devart.Dac.TDAColumn.TDAColumnClass GetColumnClass()
+			protected internal override Devart.Dac.TDAColumn.bha GetColumnClass()
 			{
-				Devart.Dac.TDAColumn.TDAColumnClass result = TUniLoaderColumn.__ClassType.ClassImage;
+				Devart.Dac.TDAColumn.bha result = TUniLoaderColumn.__ClassType.ClassImage;
 				return result;
 			}
 			
-			public override Object __Instance(System.ComponentModel.Component Owner)
+			public override Object __n44d8890f883820620ec58307(System.ComponentModel.Component Owner)
 			{
 				Object result = new TUniLoader(Owner);
 				return result;

@@ -138,12 +138,13 @@ namespace Devart.UniDac
 
     [CLSCompliant(false)]
     [ComVisibleAttribute(false)]
-        public partial class TUniSQLMonitorClassType:Devart.Dac.TCustomDASQLMonitor.TCustomDASQLMonitorClassType 
+        public partial class TUniSQLMonitorClassType:Devart.Dac.TCustomDASQLMonitor.MonitorClass 
     {
+      public static TUniSQLMonitorClassType FTypeInfo;
       public TUniSQLMonitorClassType()
       {
                 FInstanceTypeHandle = typeof(TUniSQLMonitor).TypeHandle;
-                FClassParent = Devart.Dac.TCustomDASQLMonitor.TCustomDASQLMonitorClassType.FTypeInfo;
+                FClassParent = Devart.Dac.TCustomDASQLMonitor.MonitorClass.Instance;
       }
             /// <summary>
             /// Sets the descriptor first, then runs the outer monitor type's static setup.
@@ -158,13 +159,13 @@ namespace Devart.UniDac
     /// Returns the globally registered monitor, which may be null when none is registered or after
     /// it was disposed.
     /// </summary>
-    protected internal override Devart.Dac.TCustomDASQLMonitor GetMonitor()
+    protected internal virtual Devart.Dac.TCustomDASQLMonitor GetMonitor()
     {
       Devart.Dac.TCustomDASQLMonitor Result = Devart.UniDac.Units.UniSQLMonitor.UniMonitor;
       return Result;
     }
 
-      public override object CreateInstance(Component AOwner)
+      public virtual object CreateInstance(Component AOwner)
       {
         object Result = new TUniSQLMonitor(AOwner);
         return Result;
@@ -173,7 +174,7 @@ namespace Devart.UniDac
       /// <summary>
       /// Name shown for this monitor type.
       /// </summary>
-      public override string GetCaption()
+      public virtual string GetCaption()
       {
         string Result = "UniDAC";
         return Result;

@@ -18,6 +18,7 @@ namespace Devart.UniDac
   [TUnitNameAttribute("Devart.UniDac.Uni")]
     public partial class TUniTransaction : TDATransaction
     {
+        internal TUniTransactionSpecificOptions FSpecificOptions;
         internal TUniConnection GetDefaultConnection()
         {
             TUniConnection Result = DefaultConnection as TUniConnection;
@@ -79,9 +80,9 @@ namespace Devart.UniDac
     /// Native transactions use the transaction class that the provider supplies. Any other
     /// transaction type falls back to the base choice.
     /// </summary>
-    protected internal override TCRTransaction.TClass GetITransactionClass()
+    protected internal override TCRTransaction.TransactionClass GetITransactionClass()
     {
-      TCRTransaction.TClass Result;
+      TCRTransaction.TransactionClass Result;
       if (TransactionType == TTransactionType.ttNative)
         Result = GetProvider().GetTransactionClass();
       else
@@ -438,19 +439,20 @@ namespace Devart.UniDac
 
     [ComVisible(false)]
     [CLSCompliant(false)]
-        public partial class TUniTransactionFake: Devart.Dac.TDATransaction.TDATransactionFake 
+        public partial class TUniTransactionFake: Borland.Delphi.DelphiClassRef 
     {
+      public static TUniTransactionFake FTypeInfo;
+
       public TUniTransactionFake()
       {
         FInstanceTypeHandle = typeof(TUniTransaction).TypeHandle;
-                FClassParent = Devart.Dac.TDATransaction.TDATransactionFake.FTypeInfo;
       }
             static TUniTransactionFake()
             {
                 FTypeInfo = new TUniTransaction.TUniTransactionFake();
                 RuntimeHelpers.RunClassConstructor(typeof(TUniTransaction).TypeHandle);
             }
-      public override object CreateInstance(Component AOwner)
+      public virtual object CreateInstance(Component AOwner)
       {
         object Result = new TUniTransaction(AOwner);
         return Result;

@@ -85,6 +85,8 @@ namespace Devart.UniDac
 	[TUnitNameAttribute("Devart.UniDac.Uni")]
 	public partial class TUniMetaData : Devart.Dac.TDAMetaData
 	{
+		internal Devart.Dac.TDATransaction FFixedUsedTransaction;
+
 		/// <summary>
 		/// Returns null, not an exception, when the base connection is not a TUniConnection.
 		/// </summary>

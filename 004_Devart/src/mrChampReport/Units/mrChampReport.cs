@@ -27,7 +27,6 @@ using mrProjetBuilder;
 using mrReport;
 using mrResourceString;
 using mrTable;
-using Variants;
 
 namespace mrChampReport.Units
 {

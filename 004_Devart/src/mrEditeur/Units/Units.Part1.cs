@@ -1,13 +1,10 @@
 using System;
 using Borland.Vcl.Units;
-using mrPasswordDLL;
 using System.Runtime.CompilerServices;
 using mrProfil.Units;
 using mrLogin.Units;
 using mrCommun.Units;
-using mrLicence.Units;
 using mrVerrouProduit.Units;
-using mrLicenceProduit.Units;
 using mrConstante.Units;
 using mrResourceString.Units;
 using mrVerrouLicence.Units;

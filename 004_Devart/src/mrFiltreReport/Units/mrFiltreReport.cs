@@ -15,7 +15,6 @@ using mrComponent.Units;
 using mrConstante;
 using mrFormatCellule;
 using mrResourceString;
-using Variants;
 
 namespace mrFiltreReport.Units
 {

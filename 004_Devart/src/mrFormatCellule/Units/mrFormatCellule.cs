@@ -17,8 +17,6 @@ using mrMasque;
 using mrOwnerFiltre;
 using mrProjet;
 using mrRangeWeb;
-using UMM;
-using Variants;
 
 namespace mrFormatCellule.Units
 {

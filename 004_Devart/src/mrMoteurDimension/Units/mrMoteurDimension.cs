@@ -336,7 +336,7 @@ namespace mrMoteurDimension.Units
                     // Only average-aggregated columns are compared, in select-list order. The
                     // first difference wins, and 0 is returned when none differ or none are
                     // averages.
-                    if (object.Equals(mrChp[i].Agregation, mrChampReport.TmrChampReport.TAgregationType.atmrMoyenne))
+                    if (object.Equals(mrChp[i].Agregation, mrConstante.TAgregationType.aMoyenne))
                     {
                         result = mrChampReport.TmrChampReport.ClassCompareValeur(mrChampReport.TmrChampReport.AggregateInfo.Aucun, enregistrement1[i], enregistrement2[i], mrChp[i].TypeChamp, false);
                         if (result != 0) break;
@@ -665,7 +665,7 @@ namespace mrMoteurDimension.Units
             var mrTableListUtiliseResult = new mrTable.TmrTableList();
             // Works out the joins and the tables actually used from the collected fields. Both
             // lists feed the FROM and WHERE clauses.
-            mrOwnerFiltre.TmrOwnerFiltre.ClassRemplirListeJointureIntelligente(aContexte.Report as mrReport.TmrReport.ReportContext, aContexte.Report.mrModele, mrTableList, mrChampList, mrJointureList, mrTableListUtiliseResult);
+            mrOwnerFiltre.TmrOwnerFiltre.ClassRemplirListeJointureIntelligente(Borland.Delphi.Units.System.GetMetaFromObject(aContexte.Report) as mrReport.TmrReport.ReportContext, aContexte.Report.mrModele, mrTableList, mrChampList, mrJointureList, mrTableListUtiliseResult);
             var result = "SELECT " + aContexte.aChampIndic.FormuleSQL(true, false, 1, null, 0);
             if (((mrConnexion.TmrConnexion)GetOwner(aContexte.Report.mrModele)).IsAliasChamp)
             {

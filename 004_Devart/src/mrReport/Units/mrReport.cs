@@ -19,6 +19,9 @@ namespace mrReport.Units
 {
     public sealed class mrReport
     {
+        /// <summary>Called as a report runs, with the step under way (the host shows it).</summary>
+        public static global::mrReport.TExecuter mrReport_OnExecuter;
+
         public static TUpdatingReportList mrReport_OnUpdatingReportList = null;
         public static bool mrReport_IsZoom = false;
         internal static bool mrReport_IsAfficherTableur = true;

@@ -142,6 +142,14 @@ namespace Devart.Dac.Units
         }
 
         /// <summary>
+        /// Frees a string copied to unmanaged memory (Marshal.StringToHGlobalAnsi/Uni).
+        /// </summary>
+        public static void FreeString(IntPtr P)
+        {
+            System.Runtime.InteropServices.Marshal.FreeHGlobal(P);
+        }
+
+        /// <summary>
         /// Object behind a handle stored in a record buffer; null for a zero handle.
         /// </summary>
         public static object GetGCHandleTarget(IntPtr Handle)

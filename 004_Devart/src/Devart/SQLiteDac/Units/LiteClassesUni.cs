@@ -29,6 +29,7 @@ namespace Devart.SQLiteDac.Units
     public const UInt16 prForeignKeys = 1013;
     public const UInt16 prForceCreateDatabase = 1015;
     internal static TCriticalSection hLockConnectCount;
+    public static TSQLiteInfo SQLiteInfo;
 
     /// <summary>
     /// Registers the finalizer before creating state, so Finalization frees what InitializeState

@@ -1,0 +1,21 @@
+namespace mrPermission.Units
+{
+    /// <summary>
+    /// Unit mrPermission: its initialisation, which the units that use it start through
+    /// RunClassConstructor. The unit declares no routine of its own that the code calls.
+    /// </summary>
+    public sealed class mrPermission
+    {
+        /// <summary>Left empty; it is the hook the static constructor calls.</summary>
+        public static void InitializemrPermission()
+        {
+        }
+
+        static mrPermission()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(mrConstante.Units.mrConstante).TypeHandle);
+            InitializemrPermission();
+        }
+    }
+}

@@ -1,0 +1,21 @@
+namespace mrRangeWeb.Units
+{
+    /// <summary>
+    /// Unit mrRangeWeb: its initialisation, which the units that use it start through
+    /// RunClassConstructor. The unit declares no routine of its own that the code calls.
+    /// </summary>
+    public sealed class mrRangeWeb
+    {
+        /// <summary>Left empty; it is the hook the static constructor calls.</summary>
+        public static void InitializemrRangeWeb()
+        {
+        }
+
+        static mrRangeWeb()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(mrConstante.Units.mrConstante).TypeHandle);
+            InitializemrRangeWeb();
+        }
+    }
+}
