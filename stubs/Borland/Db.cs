@@ -2705,6 +2705,17 @@ namespace Borland.Vcl
 
         protected internal void DestroyFields() { FFields.Clear(); }
 
+        // ------------------------------------------------------------ provider support (IProviderSupport)
+
+        /// <summary>Whether a transaction of the data set's database is open; a plain data set has none.</summary>
+        protected internal virtual bool PSInTransaction() { return false; }
+
+        /// <summary>Starts a transaction for a provider's updates; a plain data set has none to start.</summary>
+        protected internal virtual void PSStartTransaction() { }
+
+        /// <summary>The index that gives the records' default order; none for a plain data set.</summary>
+        protected internal virtual TIndexDef PSGetDefaultOrder() { return null; }
+
         /// <summary>Ties the fields to the definitions (field numbers) and lays out the calculated fields.</summary>
         protected internal void BindFields(bool Binding)
         {

@@ -266,9 +266,30 @@ namespace Borland.Vcl.Units
                 h = dlopen(lpLibFileName, 2);
                 if (h == IntPtr.Zero && lpLibFileName.EndsWith(".dll", StringComparison.OrdinalIgnoreCase))
                     h = dlopen(Path.ChangeExtension(lpLibFileName, ".so"), 2);
+                if (h == IntPtr.Zero)
+                {
+                    string target = DllMapTarget(lpLibFileName);
+                    if (!string.IsNullOrEmpty(target)) h = dlopen(target, 2);
+                }
             }
             catch (Exception) { h = IntPtr.Zero; }
             return h == IntPtr.Zero ? 0 : NewHandle(new TLibrary { Handle = h });
+        }
+
+        /// <summary>The target that a dllmap entry of this assembly's .config file gives for the library Name (or its file name); null when none.</summary>
+        private static string DllMapTarget(string Name)
+        {
+            string config = typeof(Windows).Assembly.Location + ".config";
+            if (!File.Exists(config)) return null;
+            global::System.Xml.XmlDocument doc = new global::System.Xml.XmlDocument();
+            doc.Load(config);
+            foreach (global::System.Xml.XmlElement e in doc.GetElementsByTagName("dllmap"))
+            {
+                string dll = e.GetAttribute("dll");
+                if (string.Equals(dll, Name, StringComparison.OrdinalIgnoreCase) || string.Equals(dll, Path.GetFileName(Name), StringComparison.OrdinalIgnoreCase))
+                    return e.GetAttribute("target");
+            }
+            return null;
         }
 
         public static int LoadLibraryEx(string lpLibFileName, int hFile, int dwFlags) { return LoadLibrary(lpLibFileName); }
