@@ -20,6 +20,9 @@ namespace Borland.Vcl
 
     public enum TCommandType { cmdUnknown, cmdText, cmdTable, cmdStoredProc, cmdFile, cmdTableDirect }
 
+    /// <summary>The access an ADO connection asks for.</summary>
+    public enum TConnectMode { cmUnknown, cmRead, cmWrite, cmReadWrite, cmShareDenyRead, cmShareDenyWrite, cmShareExclusive, cmShareDenyNone }
+
     /// <summary>The parameters of an ADO command.</summary>
     public class TParameters : TCollection
     {
@@ -37,8 +40,12 @@ namespace Borland.Vcl
         public string Provider { get; set; }
         public bool LoginPrompt { get; set; }
         public int CommandTimeout { get; set; }
+        public TConnectMode Mode { get; set; }
         public bool Connected { get { return false; } set { if (value) Open(); } }
         public bool InTransaction { get { return FTransLevel > 0; } }
+
+        /// <summary>The tables of the database; reading them needs the connection, which opens first.</summary>
+        public void GetTableNames(TStrings List, bool SystemTables = false) { Open(); }
 
         public void Open() { Borland.Vcl.Units.ADODB.NoProvider(this); }
         public void Close() { FTransLevel = 0; }

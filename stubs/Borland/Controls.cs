@@ -106,6 +106,12 @@ namespace Borland.Vcl
         public TColor Color { get; set; } = TColor.clBtnFace;
         public bool Enabled { get; set; } = true;
         public bool Visible { get; set; } = true;
+
+        /// <summary>Makes the control visible (Visible := True); a form is drawn on screen only by ShowModal.</summary>
+        public void Show() { Visible = true; }
+
+        /// <summary>Makes the control invisible (Visible := False).</summary>
+        public void Hide() { Visible = false; }
         public string Hint { get; set; } = "";
         public THelpContext HelpContext { get; set; }
         public TBiDiMode BiDiMode { get; set; }

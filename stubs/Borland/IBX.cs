@@ -17,9 +17,13 @@ namespace Borland.Vcl
         public string DatabaseName { get; set; }
         public TStrings Params { get { return FParams; } }
         public bool LoginPrompt { get; set; }
+        public int SQLDialect { get; set; } = 3;
         public TIBTransaction DefaultTransaction { get; set; }
         public bool Connected { get { return false; } set { if (value) Open(); } }
         public void Open() { Borland.Vcl.Units.IBDatabase.NoClient(); }
+
+        /// <summary>The tables of the database; reading them needs the connection, which opens first.</summary>
+        public void GetTableNames(TStrings List, bool SystemTables = false) { Open(); }
         public void Close() { }
         public void Free() { TObjectHelper.Free(this); }
     }

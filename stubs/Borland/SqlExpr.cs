@@ -13,10 +13,21 @@ namespace Borland.Vcl
     {
         public TSQLConnection(Component AOwner) { TComponentHelper.Create(this, AOwner); }
 
+        private readonly TStringList FParams = new TStringList();
+
         public string ConnectionName { get; set; }
         public string DriverName { get; set; }
+        public string LibraryName { get; set; }
+        public string VendorLib { get; set; }
+        public string GetDriverFunc { get; set; }
         public bool LoginPrompt { get; set; }
         public TTableScopes TableScope { get; set; }
+        /// <summary>The driver's connection parameters (Name=Value lines).</summary>
+        public TStrings Params { get { return FParams; } }
+        public TNotifyEvent AfterConnect;
+
+        /// <summary>The tables of the database (TableScope); reading them needs the connection, which opens first.</summary>
+        public void GetTableNames(TStrings List, bool SystemObjects = false) { Open(); }
         public bool Connected { get { return false; } set { if (value) Open(); } }
         public void Open() { Borland.Vcl.Units.SqlExpr.NoDriver(this); }
         public void Close() { }

@@ -469,6 +469,18 @@ namespace Borland.Vcl
             }
         }
 
+        /// <summary>A variant key: by position when it holds a number, else by name.</summary>
+        public IXMLNode this[object IndexOrName]
+        {
+            get
+            {
+                object key = Borland.Vcl.Units.Variants.Unwrap(IndexOrName);
+                if (key is int || key is short || key is long || key is byte || key is sbyte || key is ushort || key is uint)
+                    return this[Convert.ToInt32(key)];
+                return this[Convert.ToString(key)];
+            }
+        }
+
         public IXMLNode FindNode(string NodeName)
         {
             int i = IndexOf(NodeName);

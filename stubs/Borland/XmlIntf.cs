@@ -42,6 +42,7 @@ namespace Borland.Vcl
         int Count { get; }
         IXMLNode this[int Index] { get; }
         IXMLNode this[string Name] { get; }
+        IXMLNode this[object IndexOrName] { get; }
         IXMLNode FindNode(string NodeName);
         int IndexOf(IXMLNode Node);
         int IndexOf(string Name);
