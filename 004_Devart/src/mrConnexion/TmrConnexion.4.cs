@@ -12,10 +12,14 @@ namespace mrConnexion
 	using mrIBConnection;
 	using mrProjet;
 	using mrSQLConnection;
+#if UNIDAC
 	using mrUniDACConnection;
+#endif
 	using mrUtilisateur;
 	using mrVisibilite;
+#if ODAC
 	using mrORAConnection;
+#endif
 	using System;
 	using Object = System.Object;
 
@@ -190,12 +194,18 @@ namespace mrConnexion
 				case TConnectionType.cSQL:
 					FmrConnectionSource = new TmrSQLConnection(this);
 					break;
+				// The UniDAC and Oracle (ODAC) drivers are built when their Devart layers are
+				// (Devart.csproj defines UNIDAC / ODAC); until then these types get no driver.
+#if UNIDAC
 				case TConnectionType.cUniDAC:
 					FmrConnectionSource = new TmrUniDACConnection(this);
 					break;
+#endif
+#if ODAC
 				case TConnectionType.cODAC:
 					FmrConnectionSource = new TmrOraConnection(this);
 					break;
+#endif
 				// An unknown source type leaves no source driver, and the AffecterConnection step
 				// below is skipped.
 				default:
@@ -233,12 +243,16 @@ namespace mrConnexion
 						case TConnectionType.cSQL:
 							FmrConnectionDestination = new TmrSQLConnection(this);
 							break;
+#if UNIDAC
 						case TConnectionType.cUniDAC:
 							FmrConnectionDestination = new TmrUniDACConnection(this);
 							break;
+#endif
+#if ODAC
 						case TConnectionType.cODAC:
 							FmrConnectionDestination = new TmrOraConnection(this);
 							break;
+#endif
 						default:
 							FmrConnectionDestination = null;
 							break;

@@ -84,6 +84,8 @@ namespace mrConstante
 		// The last of the seven sub-total aggregations (aSomme..aSommeCarre): the arrays of
 		// sub-totals have seven slots, indexed by value - 1.
 		aSommeCarre = aDefaut,
+		// The bound Charger reads the seven total flags of a table up to (aSomme..aoMEDIAN).
+		aoMEDIAN = aDefaut,
 		// The members the code uses that the first list lacked follow.
 		aPourcentage = 8,
 		aNbreAgregat = 9,
@@ -93,7 +95,6 @@ namespace mrConstante
 		aMin = 13,
 		agAucun = 14,
 		agJour = 15,
-		aoMEDIAN = 16,
 		cAucune = 17,
 		ftmrSum = 18,
 		ftmrAvg = 19,

@@ -139,7 +139,7 @@ namespace mrDossierDiffuse
       string nom;
       TmrConnexionList mrConnSourceList;
 
-      FNom = aXMLNode[cCleNom];
+      FNom = Borland.Vcl.OleVariantHelper.op_Implicit(aXMLNode[cCleNom]);
       // The owner must be a TmrProjet; the cast throws otherwise. Models are found by tree name
       // across all source connections.
       mrConnSourceList = ((TmrProjet)TComponentHelper.get_Owner(this)).mrConnSourceList;
@@ -149,7 +149,7 @@ namespace mrDossierDiffuse
       {
         if (System.String.Compare(aXMLNode.ChildNodes[i].NodeName, "TmrModele", false) == 0)
         {
-          nom = aXMLNode.ChildNodes[i][cCleNom];
+          nom = Borland.Vcl.OleVariantHelper.op_Implicit(aXMLNode.ChildNodes[i][cCleNom]);
           for (j = 0; j < (mrConnSourceList.Count - 1) + 1; j++)
           {
             for (k = 0; k < (mrConnSourceList[j].mrModeleList.Count - 1) + 1; k++)
@@ -181,7 +181,7 @@ namespace mrDossierDiffuse
       noeudTraduction = aXMLNode.ChildNodes[cCleTraduction];
       for (i = 0; i < (noeudTraduction.ChildNodes.Count-1) + 1; i++)
       {
-        FmrTraductionList.set_Values((string)(noeudTraduction.ChildNodes[i][cCleId]), noeudTraduction.ChildNodes[i][cCleValeur]);
+        FmrTraductionList.set_Values((string)(noeudTraduction.ChildNodes[i][cCleId]), Borland.Vcl.OleVariantHelper.op_Implicit(noeudTraduction.ChildNodes[i][cCleValeur]));
       }
       // Compatibilité avec la version 7.37
       if (FmrTraductionList.IndexOfName("None") != -1)

@@ -507,7 +507,7 @@ namespace mrFiltre
 					{
 						// A destination given with a table attribute is looked up in that table. A
 						// table alias that is not found raises an error on the field lookup.
-						TableTmp = ((TmrModele) TComponentHelper.get_Owner(this)).mrTableList.GetByAlias(aXMLNode.ChildNodes[mrConstante.Units.mrConstante.cCleChampDest1][mrConstante.Units.mrConstante.cCleTable]);
+						TableTmp = ((TmrModele) TComponentHelper.get_Owner(this)).mrTableList.GetByAlias(Borland.Vcl.OleVariantHelper.op_Implicit(aXMLNode.ChildNodes[mrConstante.Units.mrConstante.cCleChampDest1][mrConstante.Units.mrConstante.cCleTable]));
 						FmrChampDest1 = TableTmp.mrChampList.GetByNomSQL(aXMLNode.ChildNodes[mrConstante.Units.mrConstante.cCleChampDest1].Text);
 					}
 					else if (TComponentHelper.get_Owner(this) is TmrModele)
@@ -519,7 +519,7 @@ namespace mrFiltre
 				{
 					if (aXMLNode.ChildNodes[mrConstante.Units.mrConstante.cCleChampDest2].HasAttribute(mrConstante.Units.mrConstante.cCleTable))
 					{
-						TableTmp = ((TmrModele) TComponentHelper.get_Owner(this)).mrTableList.GetByAlias(aXMLNode.ChildNodes[mrConstante.Units.mrConstante.cCleChampDest2][mrConstante.Units.mrConstante.cCleTable]);
+						TableTmp = ((TmrModele) TComponentHelper.get_Owner(this)).mrTableList.GetByAlias(Borland.Vcl.OleVariantHelper.op_Implicit(aXMLNode.ChildNodes[mrConstante.Units.mrConstante.cCleChampDest2][mrConstante.Units.mrConstante.cCleTable]));
 						FmrChampDest2 = TableTmp.mrChampList.GetByNomSQL(aXMLNode.ChildNodes[mrConstante.Units.mrConstante.cCleChampDest2].Text);
 					}
 					else if (TComponentHelper.get_Owner(this) is TmrModele)

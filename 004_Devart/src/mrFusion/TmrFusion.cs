@@ -85,6 +85,21 @@ namespace mrFusion
         /// <summary>
         /// Compares row ranges only; the columns of either area play no part.
         /// </summary>
+        /// <summary>
+        /// Writes one TmrFusion child under aXMLNode, with the four bounds as attributes that
+        /// Charger reads back.
+        /// </summary>
+        public void Sauver(IXMLNode aXMLNode)
+        {
+            IXMLNode LXMLNode;
+
+            LXMLNode = aXMLNode.AddChild("TmrFusion", -1);
+            LXMLNode[mrConstante.Units.mrConstante.cClePremiereLigne] = SysUtils.IntToStr(FPremiereLigne);
+            LXMLNode[mrConstante.Units.mrConstante.cClePremiereColonne] = SysUtils.IntToStr(FPremiereColonne);
+            LXMLNode[mrConstante.Units.mrConstante.cCleDerniereLigne] = SysUtils.IntToStr(FDerniereLigne);
+            LXMLNode[mrConstante.Units.mrConstante.cCleDerniereColonne] = SysUtils.IntToStr(FDerniereColonne);
+        }
+
         public bool IsIncompatible(TmrFusion aFusion2)
         {
             bool Result = IsIncompatible(aFusion2.PremiereLigne, aFusion2.DerniereLigne);

@@ -84,6 +84,40 @@ namespace mrModeleFichier
             return "";
         }
 
+        /// <summary>
+        /// Makes the column labels read from a file usable as source field names: a blank label
+        /// becomes rs_Chp plus its one-based position, and a label met again gets "_" and a
+        /// number until it is unique (case-insensitive).
+        /// </summary>
+        public static void ClassRenommerChampSourceModeleFichier(bvj Self, Borland.Vcl.TStringList aLibelleList)
+        {
+            int I, N;
+            string Nom;
+            Borland.Vcl.TStringList Vus = new Borland.Vcl.TStringList();
+            try
+            {
+                for (I = 0; I <= aLibelleList.Count - 1; I++)
+                {
+                    Nom = Borland.Vcl.Units.SysUtils.Trim(aLibelleList.get_Strings(I));
+                    if (Nom == "")
+                        Nom = mrResourceString.Units.mrResourceString.rs_Chp + Borland.Vcl.Units.SysUtils.IntToStr(I + 1);
+                    N = 1;
+                    string Base = Nom;
+                    while (Vus.IndexOf(Borland.Vcl.Units.SysUtils.UpperCase(Nom)) != -1)
+                    {
+                        N++;
+                        Nom = Base + "_" + Borland.Vcl.Units.SysUtils.IntToStr(N);
+                    }
+                    Vus.Add(Borland.Vcl.Units.SysUtils.UpperCase(Nom));
+                    aLibelleList.set_Strings(I, Nom);
+                }
+            }
+            finally
+            {
+                Vus.Free();
+            }
+        }
+
         /// <summary>The class reference of TmrModeleFichier (fxd is its instance).</summary>
         [ComVisible(false)]
         [CLSCompliant(false)]

@@ -310,6 +310,38 @@ namespace mrMoteurDimension
         }
 
         /// <summary>
+        /// Computes the symbol field aChamp on every record: the other selected fields take the
+        /// record's values, then the symbol's formula is evaluated and written at the field's place.
+        /// </summary>
+        public void CalculerSymbole(mrChampReport.TmrChampReport aChamp)
+        {
+            mrChamp.TmrNoLigne NoLigne = new mrChamp.TmrNoLigne();
+            NoLigne.Incrementer();
+            try
+            {
+                for (int I = 0; I < Count; I++)
+                {
+                    TmrEnregistrement Enregistrement = this[I];
+                    if (FmrChampSelectList != null)
+                    {
+                        FmrChampSelectList.AffecterNoLigne(0);
+                        for (int J = 0; J < FmrChampSelectList.Count; J++)
+                        {
+                            mrChampReport.TmrChampReport Champ = FmrChampSelectList[J];
+                            if (!object.Equals(Champ, aChamp) && Champ.PlaceDansRequete >= 0 && Champ.PlaceDansRequete < Enregistrement.Taille())
+                                Champ.SetValeurTexte(Enregistrement[Champ.PlaceDansRequete]);
+                        }
+                    }
+                    Enregistrement.AffecterValeur(aChamp.PlaceDansRequete, aChamp.GetValeurTexte(NoLigne));
+                }
+            }
+            finally
+            {
+                NoLigne.Liberer();
+            }
+        }
+
+        /// <summary>
         /// Replaces, down the list in its order, the value of the indicator aIndic by the operation
         /// aOperation.Mode: its share of the total (percentage), the running total (cumul), the
         /// change from the previous record (difference) or that change relative to the previous

@@ -2621,6 +2621,129 @@ namespace mrMoteurDimension
 			return result;
 		}
 
+		/// <summary>
+		/// Computes, into aEtat.aEnregistrement at aIndex, the value of the indicator aIndicateur
+		/// for this group by the aggregation in force (the one asked for, else the indicator's
+		/// own): from the detail records, or from the subgroups when the average uses them. A
+		/// distinct count, or a value the engine does not hold, is asked of the database.
+		/// </summary>
+		private static void CalculerIndicateur([In] TmrGroupe Self, ref DimensionCalcState aEtat, mrChampReport.TmrChampReport aIndicateur, int aIndex)
+		{
+			TmrGroupe.TmrGroupeClass Classe = (TmrGroupe.TmrGroupeClass)mrMoteurDimension.TmrMoteurDimension.MoteurDimensionFactory.Instance;
+			aEtat.Agregation = (aEtat.aAgreg == mrConstante.TAgregationType.aDefaut) ? aIndicateur.Agregation : aEtat.aAgreg;
+			bool IsParGroupe = aEtat.aIsMoyenneUtiliseGroupe && (aEtat.aGroupeList != null) && (aEtat.aGroupeList.Count > 0);
+			TmrEnregistrementList Detail = (aEtat.aDetailEnregistrementList != null) ? aEtat.aDetailEnregistrementList : Self.FmrEnregistrementList;
+			bool IsFiltrerDupliqued = Self.IsFiltrerDupliqued(aIndicateur);
+			switch (aEtat.Agregation)
+			{
+				case mrConstante.TAgregationType.aSomme:
+					if (IsParGroupe) TmrGroupe.ClassCalculerSomme(Classe, aEtat.aEnregistrement, aEtat.aGroupeList, aIndex, aEtat.Agregation, aIndicateur.TypeChampRetour);
+					else TmrGroupe.ClassCalculerSomme(Classe, aEtat.aEnregistrement, Detail, aIndex, aIndicateur.TypeChampRetour, IsFiltrerDupliqued);
+					break;
+				case mrConstante.TAgregationType.aMoyenne:
+					if (IsParGroupe) TmrGroupe.ClassCalculerMoyenne(Classe, aEtat.aEnregistrement, aEtat.aGroupeList, aIndex, aEtat.Agregation, aIndicateur.TypeChampRetour);
+					else TmrGroupe.ClassCalculerMoyenne(Classe, aEtat.aEnregistrement, Detail, aIndex, aIndicateur.TypeChampRetour, IsFiltrerDupliqued);
+					break;
+				case mrConstante.TAgregationType.aNombreDe:
+					if (IsParGroupe) TmrGroupe.ClassCalculerNombreDe(Classe, aEtat.aEnregistrement, aEtat.aGroupeList, aIndex, aEtat.Agregation);
+					else TmrGroupe.ClassCalculerNombreDe(Classe, aEtat.aEnregistrement, Detail, aIndex, aIndicateur.TypeChampRetour, IsFiltrerDupliqued);
+					break;
+				case mrConstante.TAgregationType.aMaximum:
+					if (IsParGroupe) TmrGroupe.ClassCalculerMaximum(Classe, aEtat.aEnregistrement, aEtat.aGroupeList, aIndex, aEtat.Agregation, aIndicateur.TypeChampRetour);
+					else TmrGroupe.ClassCalculerMaximum(Classe, aEtat.aEnregistrement, Detail, aIndex, aIndicateur.TypeChampRetour);
+					break;
+				case mrConstante.TAgregationType.aMinimum:
+					if (IsParGroupe) TmrGroupe.ClassCalculerMinimum(Classe, aEtat.aEnregistrement, aEtat.aGroupeList, aIndex, aEtat.Agregation, aIndicateur.TypeChampRetour);
+					else TmrGroupe.ClassCalculerMinimum(Classe, aEtat.aEnregistrement, Detail, aIndex, aIndicateur.TypeChampRetour);
+					break;
+				default:
+					aEtat.aEnregistrement.AffecterValeur(aIndex, CalculerValeurIndicateur(ref aEtat, Self, aIndicateur));
+					break;
+			}
+		}
+
+		/// <summary>
+		/// Keeps, under this group and in each subgroup, only the podium of the next dimension
+		/// when it asks for one: the subgroups are sorted by the podium's indicator, the first
+		/// ones are kept (a count, the values at or beyond a value, or the share of the total up
+		/// to a percentage), and the records of the others are relabelled "other" or dropped.
+		/// Returns true when a group was removed, so that the caller rebuilds its groups.
+		/// </summary>
+		protected internal bool CalculerPodium()
+		{
+			bool Result = false;
+			int i;
+			int Niveau = FNiveau + 1;
+			int CountMemeNature = (FMoteur.FType == TMoteurType.mLigne) ? FMoteur.FCountDimensionLigne : FMoteur.FCountDimensionColonne;
+			if (FmrGroupeList.Count == 0 || Niveau >= CountMemeNature)
+				return false;
+			mrChampReport.TmrChampReport ChpDim = GetChampDimension(Niveau);
+			if (ChpDim != null && ChpDim.IsPodium && ChpDim.Podium.Indicateur != null && !ChpDim.Podium.IsAllValues)
+			{
+				mrChampReport.TPodium Podium = ChpDim.Podium;
+				((mrReport.TmrReport)FmrReport).PodiumTri = Podium;
+				FmrGroupeList.Sort(new Borland.Vcl.TListSortCompare(mrMoteurDimension.Units.mrMoteurDimension.CompareGroupeTriPodium));
+				int Index = Podium.Indicateur.PlaceDansRequete;
+				int Garder = FmrGroupeList.Count;
+				double Seuil = 0;
+				switch (Podium.PodiumType)
+				{
+					case mrConstante.TPodiumType.sCount:
+						Garder = System.Math.Min(FmrGroupeList.Count, Borland.Vcl.Units.SysUtils.StrToIntDef(Podium.Valeur, FmrGroupeList.Count));
+						break;
+					case mrConstante.TPodiumType.sValue:
+						ClassTryConvertir((TmrGroupeClass)mrMoteurDimension.TmrMoteurDimension.MoteurDimensionFactory.Instance, Podium.Valeur, ref Seuil, mrConstante.TChampType.ftmrNumerique);
+						Garder = 0;
+						for (i = 0; i <= FmrGroupeList.Count - 1; i++)
+						{
+							double Valeur = 0;
+							ClassTryConvertir((TmrGroupeClass)mrMoteurDimension.TmrMoteurDimension.MoteurDimensionFactory.Instance, FmrGroupeList[i].FmrSousTotalArray[6][Index], ref Valeur, mrConstante.TChampType.ftmrNumerique);
+							if ((Podium.Sens == mrConstante.TSensType.sHaut) ? Valeur >= Seuil : Valeur <= Seuil)
+								Garder = i + 1;
+							else
+								break;
+						}
+						break;
+					case mrConstante.TPodiumType.sPourcentage:
+						ClassTryConvertir((TmrGroupeClass)mrMoteurDimension.TmrMoteurDimension.MoteurDimensionFactory.Instance, Podium.Valeur, ref Seuil, mrConstante.TChampType.ftmrNumerique);
+						double Total = 0, Cumul = 0;
+						for (i = 0; i <= FmrGroupeList.Count - 1; i++)
+						{
+							double Valeur = 0;
+							ClassTryConvertir((TmrGroupeClass)mrMoteurDimension.TmrMoteurDimension.MoteurDimensionFactory.Instance, FmrGroupeList[i].FmrSousTotalArray[6][Index], ref Valeur, mrConstante.TChampType.ftmrNumerique);
+							Total += Valeur;
+						}
+						Garder = 0;
+						for (i = 0; i <= FmrGroupeList.Count - 1 && Total != 0; i++)
+						{
+							double Valeur = 0;
+							ClassTryConvertir((TmrGroupeClass)mrMoteurDimension.TmrMoteurDimension.MoteurDimensionFactory.Instance, FmrGroupeList[i].FmrSousTotalArray[6][Index], ref Valeur, mrConstante.TChampType.ftmrNumerique);
+							if (Cumul / Total * 100 >= Seuil)
+								break;
+							Cumul += Valeur;
+							Garder = i + 1;
+						}
+						break;
+				}
+				if (Garder < FmrGroupeList.Count)
+				{
+					OtherGroupCapture Capture = new OtherGroupCapture();
+					Capture.PodiumTri = Podium;
+					Capture.ChpDimSuivant = ChpDim;
+					Capture.GroupeAutre = new TmrGroupe(FmrReport, FMoteur, Niveau, Podium.LibelleAutre, this, FmrChampSelectList);
+					for (i = FmrGroupeList.Count - 1; i >= Garder; i--)
+						SupprimerGroupe(this, ref Capture, FmrGroupeList[i]);
+					// The relabelled records are grouped again when the caller rebuilds.
+					Capture.GroupeAutre.FmrEnregistrementList.Clear();
+					Capture.GroupeAutre.Liberer();
+					Result = true;
+				}
+			}
+			for (i = 0; i <= FmrGroupeList.Count - 1; i++)
+				Result = FmrGroupeList[i].CalculerPodium() || Result;
+			return Result;
+		}
+
 		private static bool IsIndicateurCalculBD(mrChampReport.TmrChampReport aIndicateur)
 		{
 			bool result;

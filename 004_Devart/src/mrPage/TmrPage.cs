@@ -670,6 +670,54 @@ namespace mrPage
         }
 
         /// <summary>
+        /// Writes the page as one TmrPage child of aXMLNode, in the form Charger reads: the name
+        /// as attribute, the settings as child texts, the reports (attributes name, row and column,
+        /// text the report's comment), merges, sizes and translations.
+        /// </summary>
+        public void Sauver(Borland.Vcl.IXMLNode aXMLNode)
+        {
+            int i;
+            Borland.Vcl.IXMLNode vPageNode;
+            Borland.Vcl.IXMLNode vXMLNode;
+            Borland.Vcl.IXMLNode vNoeud;
+            vPageNode = aXMLNode.AddChild("TmrPage", -1);
+            vPageNode[mrConstante.Units.mrConstante.cCleNom] = this.FNom;
+            vPageNode.AddChild(mrConstante.Units.mrConstante.cCleNombreLigne).Text = Borland.Vcl.Units.SysUtils.IntToStr(this.FNombreLigne);
+            vPageNode.AddChild(mrConstante.Units.mrConstante.cCleNombreColonne).Text = Borland.Vcl.Units.SysUtils.IntToStr(this.FNombreColonne);
+            vPageNode.AddChild(mrConstante.Units.mrConstante.cClePageIsVisible).Text = Borland.Vcl.Units.SysUtils.BoolToStr(this.FIsVisible, true);
+            vPageNode.AddChild(mrConstante.Units.mrConstante.cClePageIsCentPourcent).Text = Borland.Vcl.Units.SysUtils.BoolToStr(this.FIsCentPourcent, true);
+            vPageNode.AddChild(mrConstante.Units.mrConstante.cCleStyleCSS).Text = this.FStyleCSS;
+            vPageNode.AddChild(mrConstante.Units.mrConstante.cClePageCouleurFond).Text = Borland.Vcl.Units.SysUtils.IntToStr((int)this.FCouleurFond);
+            vPageNode.AddChild(mrConstante.Units.mrConstante.cClePageImageFond).Text = this.FImageFond;
+            vPageNode.AddChild(mrConstante.Units.mrConstante.cCleImageFondRepetition).Text = Borland.Vcl.Units.TypInfo.GetEnumName(typeof(mrConstante.TRepetitionType), (int)this.FImageFondRepetition);
+            vPageNode.AddChild(mrConstante.Units.mrConstante.cCleHorz).Text = Borland.Vcl.Units.TypInfo.GetEnumName(typeof(mrConstante.TAlignementHorzType), (int)this.FImageFondAlignHorz);
+            vPageNode.AddChild(mrConstante.Units.mrConstante.cCleVert).Text = Borland.Vcl.Units.TypInfo.GetEnumName(typeof(mrConstante.TAlignementVertType), (int)this.FImageFondAlignVert);
+            vXMLNode = vPageNode.AddChild(mrConstante.Units.mrConstante.cCleReportList);
+            for (i = 0; i <= this.FmrReportList.Count - 1; i++)
+            {
+                vNoeud = vXMLNode.AddChild("TmrReport");
+                vNoeud[mrConstante.Units.mrConstante.cCleNom] = this.FmrReportList[i].Nom;
+                vNoeud[mrConstante.Units.mrConstante.cCleLigne] = Borland.Vcl.Units.SysUtils.IntToStr(this.FmrReportList[i].PositionLigne);
+                vNoeud[mrConstante.Units.mrConstante.cCleColonne] = Borland.Vcl.Units.SysUtils.IntToStr(this.FmrReportList[i].PositionColonne);
+                vNoeud.Text = this.FmrReportList[i].Commentaire(1, 1, 1, 1, "", false, false, false);
+            }
+            this.FmrFusionList.Sauver(vPageNode);
+            vXMLNode = vPageNode.AddChild(mrConstante.Units.mrConstante.cCleTailleLigneList);
+            for (i = 0; i <= this.FmrTailleLigneList.Count - 1; i++)
+                vXMLNode.AddChild("TmrTaille")[mrConstante.Units.mrConstante.cCleTailleLigneColonne] = Borland.Vcl.Units.SysUtils.IntToStr(this.FmrTailleLigneList[i].Taille);
+            vXMLNode = vPageNode.AddChild(mrConstante.Units.mrConstante.cCleTailleColonneList);
+            for (i = 0; i <= this.FmrTailleColonneList.Count - 1; i++)
+                vXMLNode.AddChild("TmrTaille")[mrConstante.Units.mrConstante.cCleTailleLigneColonne] = Borland.Vcl.Units.SysUtils.IntToStr(this.FmrTailleColonneList[i].Taille);
+            vXMLNode = vPageNode.AddChild(mrConstante.Units.mrConstante.cCleTraduction);
+            for (i = 0; i <= this.FmrTraductionList.Count - 1; i++)
+            {
+                vNoeud = vXMLNode.AddChild(mrConstante.Units.mrConstante.cCleTraduction);
+                vNoeud[mrConstante.Units.mrConstante.cCleId] = this.FmrTraductionList.get_Names(i);
+                vNoeud[mrConstante.Units.mrConstante.cCleValeur] = this.FmrTraductionList.get_ValueFromIndex(i);
+            }
+        }
+
+        /// <summary>
         /// The new report takes the old report's name, list and cell. The old report is only
         /// removed from the list, not released.
         /// </summary>

@@ -282,6 +282,43 @@ namespace mrProjet
         }
 
         /// <summary>
+        /// Writes the list back where Charger reads it, under the connection key: the projects as
+        /// Name=Path comma text, and the paths of the ETL projects in list order.
+        /// </summary>
+        public void Enregistrer()
+        {
+            TStringList list = new TStringList();
+            TStringList listETL = new TStringList();
+            TRegistry registry = TmrProjet.ClassOuvrirRegistreConnexion(TmrProjet.TmrProjetFactory.Instance, true, true);
+            try
+            {
+                for (int i = 0; i <= this.Count - 1; i++)
+                {
+                    list.Add(this[i].Nom + "=" + this[i].CheminMySystem);
+                    if (this[i].IsETL)
+                    {
+                        listETL.Add(this[i].CheminMySystem);
+                    }
+                }
+                if (registry != null)
+                {
+                    registry.WriteString(mrEditeur.Units.mrEditeur.GetCleCheminMySystemList(), list.CommaText);
+                    registry.WriteString(mrEditeur.Units.mrEditeur.GetCleIsETLList(), listETL.CommaText);
+                    registry.CloseKey();
+                }
+            }
+            finally
+            {
+                if (registry != null)
+                {
+                    registry.Free();
+                }
+                listETL.Free();
+                list.Free();
+            }
+        }
+
+        /// <summary>
         /// Only projects whose Chargeable is 0 are listed. The selection is cleared when the wanted
         /// project is null or not loadable.
         /// </summary>

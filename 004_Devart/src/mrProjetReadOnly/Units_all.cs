@@ -175,3 +175,13 @@ namespace mrProjet {
         }
     }
 }
+namespace mrProjetReadOnly {
+    /// <summary>
+    /// The bounds of the editions that name their unnamed projects, as TmrProjetList.Charger
+    /// tests them (product values 9 up to, not including, 11).
+    /// </summary>
+    internal static class TProduit {
+        public const mrConstante.TProduitType prCommercial = mrConstante.TProduitType.pMessengerRun;
+        public const mrConstante.TProduitType prMiniBuilder = mrConstante.TProduitType.pServer;
+    }
+}

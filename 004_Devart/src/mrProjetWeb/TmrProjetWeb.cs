@@ -24,6 +24,11 @@ namespace mrProjetWeb {
             return chargementInfo;
         }
 
+        // Where the web project's properties are stored is not in the tree: the flags keep the
+        // values they were given.
+        protected internal void ChargerPropriete() {
+        }
+
         internal bool GetIsAutorisePostCenter() {
             // The properties are loaded before the flag is read, so the value is current.
             ChargerPropriete();

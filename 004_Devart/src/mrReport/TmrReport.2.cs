@@ -444,6 +444,7 @@ namespace mrReport
 			FmrVisuelTable = null;
 			FIsMultiReport = cDefautIsMultiReport;
 			FmrSousReportList = new TmrReportList();
+			FmrLienVirtuelList = new mrJointure.TmrLienVirtuelList();
 			FIsSousReport = cDefautIsSousReport;
 			FmrReportFinal = null;
 			FIsMultiReportFusionnerDetail = cDefautIsMultiReportFusionnerDetail;

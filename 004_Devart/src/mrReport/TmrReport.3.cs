@@ -116,6 +116,7 @@ namespace mrReport
           FmrVisuelTable = null;
           FIsMultiReport = mrConstante.Units.mrConstante.cDefautIsMultiReport;
           FmrSousReportList = new mrReport.TmrReportList();
+          FmrLienVirtuelList = new mrJointure.TmrLienVirtuelList();
           FIsSousReport = mrConstante.Units.mrConstante.cDefautIsSousReport;
           FmrReportFinal = null;
           FIsMultiReportFusionnerDetail = mrConstante.Units.mrConstante.cDefautIsMultiReportFusionnerDetail;

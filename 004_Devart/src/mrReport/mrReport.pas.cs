@@ -32,6 +32,8 @@ namespace mrReport {
   internal struct SuppressionCapture {
     // The user the unused models are looked for (the conversion left the struct out).
     public mrUtilisateur.TmrUtilisateur aUtilisateur;
+    // The models the scanned report comments read (MarquerModeleUtile).
+    public Borland.Vcl.TStringList ModeleUtileList;
   }
 
   [StructLayout(LayoutKind.Auto)]
