@@ -170,6 +170,7 @@ namespace Start
             var dossier = Path.GetDirectoryName(Path.GetFullPath(chemin));
             erreurs += ChangerLangue(dossier);
             erreurs += LireSchema(dossier);
+            erreurs += Moteur.Demarrer(dossier);
             Console.WriteLine(erreurs == 0 ? "Vérification : OK" : "Vérification : " + erreurs + " écart(s)");
             return erreurs == 0 ? 0 : 1;
         }
