@@ -465,6 +465,7 @@ namespace Borland.Vcl.Units
         public static int LastDelimiter(string Delimiters, string S)
         {
             if (string.IsNullOrEmpty(S) || string.IsNullOrEmpty(Delimiters)) return 0;
+            if (Delimiters.IndexOf(PathDelim) >= 0) Delimiters += "\\/"; // a path: the files write '\', this system '/'
             return S.LastIndexOfAny(Delimiters.ToCharArray()) + 1;
         }
 
@@ -472,6 +473,7 @@ namespace Borland.Vcl.Units
         public static bool IsDelimiter(string Delimiters, string S, int Index)
         {
             if (string.IsNullOrEmpty(S) || Index < 1 || Index > S.Length || Delimiters == null) return false;
+            if (Delimiters.IndexOf(PathDelim) >= 0) Delimiters += "\\/";
             return Delimiters.IndexOf(S[Index - 1]) >= 0;
         }
 

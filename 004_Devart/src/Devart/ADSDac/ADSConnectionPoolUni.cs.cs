@@ -25,6 +25,9 @@ namespace Devart.ADSDac
 [TUnitName("Devart.ADSDac.ADSConnectionPoolUni")]
 public partial class TADSConnectionParameters : TCRConnectionParameters
 {
+	public string Database;
+	public int ConnectionTimeout;
+	public string ServerTypes;
 
 	/// <summary>
 	/// Copies Database, ConnectionTimeout and ServerTypes only when Dest is a
@@ -41,7 +44,7 @@ public partial class TADSConnectionParameters : TCRConnectionParameters
 		}
 	}
 
-	protected internal override string ConnectParamsToString()
+	public override string ConnectParamsToString()
 	{
 		string _result = default(string);
 		// Only Database is appended, for example "Database=x\r". ConnectionTimeout and ServerTypes

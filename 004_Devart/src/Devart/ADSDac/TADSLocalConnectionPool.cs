@@ -11,7 +11,7 @@ namespace Devart.ADSDac {
 
 
     [TUnitName("Devart.ADSDac.ADSConnectionPoolUni")]
-    public class TADSLocalConnectionPool : TCRLocalConnectionPool {
+    public partial class TADSLocalConnectionPool : TCRLocalConnectionPool {
         protected internal override TCRConnection CreateNewConnector() {
             TCRConnection a = new TADSConnection();
             try {
@@ -26,7 +26,7 @@ namespace Devart.ADSDac {
                     a.SetProp(0x3ea, (object)VariantHelper.op_Implicit((ConnectionParameters as TADSConnectionParameters).
                         ConnectionTimeout));
                     a.SetProp(0x7d1, (object)VariantHelper.op_Implicit((ConnectionParameters as TADSConnectionParameters).ServerTypes));
-                    a.set_OnError(ConnectionParameters.OnError);
+                    a.OnError = ConnectionParameters.OnError;
                     a.SetUsername(ConnectionParameters.Username);
                     a.SetPassword(ConnectionParameters.Password);
                     a.Connect("");
@@ -37,7 +37,7 @@ namespace Devart.ADSDac {
                 // Objects thrown that do not derive from Exception arrive wrapped in
                 // RuntimeWrappedException, so the thrown object itself is unwrapped before it is
                 // stored as the last error.
-                object E = _e_ is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.
+                object E = _e_ is global::System.Runtime.CompilerServices.RuntimeWrappedException ? ((global::System.Runtime.
                     CompilerServices.RuntimeWrappedException)_e_).WrappedException : _e_;
                 Borland.Delphi.Units.System.LastError = E;
                 // Releases the connection that failed to open before the error is rethrown to the
@@ -53,7 +53,7 @@ namespace Devart.ADSDac {
         /// Makes sure the unit's class constructor has run before this pool is used.
         /// </summary>
         static TADSLocalConnectionPool() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.ADSDac.Units.ADSConnectionPoolUni).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.ADSDac.Units.ADSConnectionPoolUni).TypeHandle);
         }
 
         public TADSLocalConnectionPool(TCRConnectionPoolManager Manager, TCRConnectionParameters

@@ -11,12 +11,16 @@ namespace Devart.ASEDac
 
 	using DAConsts = Devart.Dac.Units.DAConsts;
 	using CRFunctions = Devart.Dac.Units.CRFunctions;
-	using CRDataTypeMap = Devart.Dac.Units.DataTypeMap;
+	using CRDataTypeMap = Devart.Dac.Units.CRDataTypeMap;
 	using ODBCConsts = Devart.ODBCDac.Units.ODBCConstsUni;
 	using SysUtils = Borland.Vcl.Units.SysUtils;
 
+	public enum TASEDriverType { ad12, ad15 }
+
+	public enum TASESelectMethod { smDirect, smCursor }
+
 	[Borland.Delphi.TUnitNameAttribute("Devart.ASEDac.ASEClassesUni")]
-	public class TASEConnection : TODBCConnection
+	public partial class TASEConnection : TODBCConnection
 	{
 		internal string FDatabase;
 
@@ -411,7 +415,7 @@ namespace Devart.ASEDac
 	}
 
 	[Borland.Delphi.TUnitNameAttribute("Devart.ASEDac.ASEClassesUni")]
-	public class TASECommand : TODBCCommand
+	public partial class TASECommand : TODBCCommand
 	{
 		/// <summary>
 		/// For parameters of data type 8 the precision is forced to 19; scale is left unchanged.
@@ -436,7 +440,7 @@ namespace Devart.ASEDac
 	}
 
 	[Borland.Delphi.TUnitNameAttribute("Devart.ASEDac.ASEParserUni")]
-	public class TASEParser : TSQLParser
+	public partial class TASEParser : TSQLParser
 	{
 		protected internal override void InitParser()
 		{
@@ -458,7 +462,7 @@ namespace Devart.ASEDac
 	}
 
 	[Borland.Delphi.TUnitNameAttribute("Devart.ASEDac.ASEClassesUni")]
-	public class TASEParamDesc : TODBCParamDesc
+	public partial class TASEParamDesc : TODBCParamDesc
 	{
 		public TASEParamDesc() : base()
 		{
@@ -468,7 +472,7 @@ namespace Devart.ASEDac
 	}
 
 	[Borland.Delphi.TUnitNameAttribute("Devart.ASEDac.ASEClassesUni")]
-	public class TASETransaction : TODBCTransaction
+	public partial class TASETransaction : TODBCTransaction
 	{
 		/// <summary>
 		/// Uses the first connection of the transaction; the name is appended unquoted.
@@ -498,7 +502,7 @@ namespace Devart.ASEDac
 	}
 
 	[Borland.Delphi.TUnitNameAttribute("Devart.ASEDac.ASEServicesUni")]
-	public class TASEServerEnumerator : TCRServerEnumerator
+	public partial class TASEServerEnumerator : TCRServerEnumerator
 	{
 		/// <summary>
 		/// Lists servers from sql.ini under the directory named in the SYBASE registry value. Each
@@ -581,7 +585,7 @@ namespace Devart.ASEDac
 	}
 
 	[Borland.Delphi.TUnitNameAttribute("Devart.ASEDac.ASEClassesUni")]
-	public class TASERecordSet : TODBCRecordSet
+	public partial class TASERecordSet : TODBCRecordSet
 	{
 		protected internal override void CreateCommand()
 		{
@@ -589,147 +593,11 @@ namespace Devart.ASEDac
 		}
 	}
 
-	[Borland.Delphi.TUnitNameAttribute("Devart.ASEDac.ASEServicesUni")]
-	public class TCustomASEDataSetService : TCustomODBCDataSetService
-	{
-		protected internal override void CreateDataSetUpdater()
-		{
-			this.SetDataSetUpdater(new TCustomASEDataSetUpdater(this));
-		}
 
-		/// <summary>
-		/// Key fields come from the driver's special-column metadata.
-		/// </summary>
-		protected internal override bool KeysFromSpecialColumns()
-		{
-			bool Result = default(bool);
-			Result = true;
-			return Result;
-		}
 
-		/// <summary>
-		/// Returns the first auto-increment field belonging to the table being updated, or null
-		/// when there is none.
-		/// </summary>
-		protected internal override TCRFieldDesc DetectIdentityField()
-		{
-			TCRFieldDesc Result = default(TCRFieldDesc);
-			TCRFieldDesc LField = default(TCRFieldDesc);
-			int i = default(int);
-			int LLast = default(int);
-			TCRRecordSet LRecordSet = this.GetIRecordSet();
-			int TempBounds = 0;
-			LLast = LRecordSet.FieldCount - 1;
-			for (i = TempBounds; i <= LLast; i += 1)
-			{
-				LField = LRecordSet.Fields[i] as TCRFieldDesc;
-				if (LField.IsAutoIncrement && System.Object.Equals(LField.TableInfo, this.UpdatingTableInfo))
-				{
-					Result = LField;
-					return Result;
-				}
-			}
-			Result = null;
-			return Result;
-		}
-
-		protected internal override bool IdentityFieldIsData()
-		{
-			bool Result = default(bool);
-			Result = true;
-			return Result;
-		}
-
-		/// <summary>
-		/// Inside an active transaction metadata is read through the service connection, so the
-		/// queries run on a separate session.
-		/// </summary>
-		protected internal override TCRRecordSet GetMetaDataRecordSet()
-		{
-			TCRRecordSet Result = default(TCRRecordSet);
-			Result = base.GetMetaDataRecordSet();
-			if (this.GetICommand() != null && this.GetICommand().GetTransaction() != null && this.GetICommand().GetTransaction().GetInTransaction())
-			{
-				Result.SetConnection((this.GetIConnection() as TASEConnection).GetServiceConnection());
-			}
-			return Result;
-		}
-
-		public TCustomASEDataSetService(TMemDataSet AOwner) : base(AOwner)
-		{
-		}
-	}
-
-	[Borland.Delphi.TUnitNameAttribute("Devart.ASEDac.ASEServicesUni")]
-	public class TCustomASEDataSetUpdater : TCustomODBCDataSetUpdater
-	{
-		protected internal override bool GetIdentityFieldValue([Borland.Vcl.Variant] out object Value)
-		{
-			bool Result = default(bool);
-			// @@IDENTITY holds the last identity inserted on this session, which is why the read
-			// follows the insert on the same connection.
-			Value = this.SelectDbValue("Get identity value", "SELECT @@IDENTITY");
-			Result = true;
-			return Result;
-		}
-
-		public TCustomASEDataSetUpdater(TDataSetService AOwner) : base(AOwner)
-		{
-		}
-	}
-
-	[Borland.Delphi.TUnitNameAttribute("Devart.ASEDac.ASEServicesUni")]
-	public class TASEScriptProcessor : TODBCScriptProcessor
-	{
-		internal int FPrevLexem;
-
-		/// <summary>
-		/// The previous lexem is reset for each statement so detection does not carry over between
-		/// statements.
-		/// </summary>
-		protected internal override bool ExecuteNext()
-		{
-			bool Result = default(bool);
-			this.FPrevLexem = 0;
-			Result = base.ExecuteNext();
-			return Result;
-		}
-
-		protected internal override TSQLParser.SqlParserClass GetParserClass()
-		{
-			TSQLParser.SqlParserClass Result = default(TSQLParser.SqlParserClass);
-			Result = TASEParser.ASEParserMeta.Instance;
-			return Result;
-		}
-
-		/// <summary>
-		/// Marks the statement with type 32768 when lexem 103 is followed by anything other than
-		/// lexem 141.
-		/// </summary>
-		protected internal override void CheckLexem(int Code, ref int StatementType, ref bool Omit)
-		{
-			if (this.FPrevLexem == 103 && Code != 141)
-			{
-				StatementType = 32768;
-			}
-			this.FPrevLexem = Code;
-		}
-
-		protected internal override bool GetReady(int Code)
-		{
-			bool Result = default(bool);
-			// Only code 1000 ends a statement as ready.
-			Result = Code == 1000;
-			return Result;
-		}
-
-		public TASEScriptProcessor(TDAScript Owner) : base(Owner)
-		{
-		}
-	}
 
 	[Borland.Delphi.TUnitNameAttribute("Devart.ASEDac.ASEClassesUni")]
-	public class TASELoader : TODBCLoader
+	public partial class TASELoader : TODBCLoader
 	{
 		protected internal override void CreateCommand()
 		{
@@ -738,7 +606,7 @@ namespace Devart.ASEDac
 	}
 
 	[Borland.Delphi.TUnitNameAttribute("Devart.ASEDac.ASEClassesUni")]
-	public class TASEMetaData : TODBCMetaData
+	public partial class TASEMetaData : TODBCMetaData
 	{
 		protected internal TASERecordSet FRecordSet2;
 		protected internal override void InternalGetMetaDataKindsList(TStringList List)

@@ -70,7 +70,7 @@ namespace Devart.ASEDac
 			public override TSQLInfo.SQLInfoFactory GetSQLInfoClass()
 			{
 				TSQLInfo.SQLInfoFactory la;
-				la = TASESQLInfo.ASESQLInfoClass.Instance;
+				la = TASESQLInfo.ASESQLInfoClass.SharedInstance;
 				return la;
 			}
 
@@ -127,7 +127,7 @@ namespace Devart.ASEDac
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TASEParamDesc).TypeHandle);
 			}
 
-			public override object CreateParamDesc()
+			public override object CreateInstance()
 			{
 				object la;
 				la = new TASEParamDesc();
@@ -157,7 +157,7 @@ namespace Devart.ASEDac
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TASETransaction).TypeHandle);
 			}
 
-			public override object CreateTransaction()
+			public override object CreateInstance()
 			{
 				object la;
 				la = new TASETransaction();

@@ -103,3 +103,53 @@ namespace Devart.ASEDac
 		}
 	}
 }
+
+namespace Devart.ASEDac {
+    using System.Runtime.CompilerServices;
+
+  public partial class TASEConnectionPoolManager : Devart.Dac.TCRConnectionPoolManager {
+    protected internal override Devart.Dac.TCRConnectionPool CreateCRConnectionPool(Devart.Dac.TCRConnectionParameters ConnectionParameters) {
+      Devart.Dac.TCRConnectionPool RET;
+      RET = new Devart.ASEDac.TASELocalConnectionPool(this, ConnectionParameters);
+      return RET;
+    }
+    public static void Clear() {
+      if ((Devart.ASEDac.Units.ASEConnectionPoolUni.ConnectionPoolManager != null)) {
+        Devart.ASEDac.Units.ASEConnectionPoolUni.ConnectionPoolManager.InternalClear();
+      }
+    }
+    static TASEConnectionPoolManager() {
+      RuntimeHelpers.RunClassConstructor(typeof(Devart.ASEDac.Units.ASEConnectionPoolUni).TypeHandle);
+    }
+    public TASEConnectionPoolManager() : 
+        base() {
+    }
+  }
+
+
+  public partial class TASELocalConnectionPool {
+    public TASELocalConnectionPool(Devart.Dac.TCRConnectionPoolManager Manager, Devart.Dac.TCRConnectionParameters ConnectionParameters) :
+        base(Manager, ConnectionParameters) {
+    }
+
+    // An ASE connection opened with the pooled parameters (as TODBCLocalConnectionPool does for ODBC).
+    protected internal override Devart.Dac.TCRConnection CreateNewConnector() {
+      TASEConnectionParameters Params = (TASEConnectionParameters)this.ConnectionParameters;
+      Devart.Dac.TCRConnection Result = new TASEConnection();
+      try {
+        Result.SetProp(38, Params.Database);
+        Result.SetProp(39, Params.Port);
+        Result.SetProp(1002, Params.ConnectionTimeout);
+        Result.OnError = Params.OnError;
+        Result.SetUsername(Params.Username);
+        Result.SetPassword(Params.Password);
+        Result.SetServer(Params.Server);
+        Result.Connect("");
+      } catch {
+        Result.Free();
+        throw;
+      }
+      return Result;
+    }
+  }
+}

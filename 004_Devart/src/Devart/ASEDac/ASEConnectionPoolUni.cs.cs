@@ -25,6 +25,14 @@ namespace Devart.ASEDac
 [TUnitName("Devart.ASEDac.ASEConnectionPoolUni")]
 public partial class TASEConnectionParameters : TCRConnectionParameters
 {
+	public string Database;
+	public int Port;
+	public int ConnectionTimeout;
+
+	public TASEConnectionParameters() : base()
+	{
+	}
+
 
 	/// <summary>
 	/// Copies Database, Port and ConnectionTimeout only when Dest is also a
@@ -41,7 +49,7 @@ public partial class TASEConnectionParameters : TCRConnectionParameters
 		}
 	}
 
-	protected internal override string ConnectParamsToString()
+	public override string ConnectParamsToString()
 	{
 		string _result = default(string);
 		// Appends Port and Database, each ended by a carriage return, to the base string. For

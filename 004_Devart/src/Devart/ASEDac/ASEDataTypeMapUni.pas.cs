@@ -29,7 +29,7 @@ namespace Devart.ASEDac
 			public ASEMapRulesClass() : base()
 			{
 				this.FInstanceTypeHandle = typeof(TASEMapRules).TypeHandle;
-				this.FClassParent = Devart.Dac.TCRMapRules.MapRulesClass.SharedInstance;
+				this.FClassParent = Devart.Dac.TCRMapRules.MapRulesClass.Instance;
 			}
 
 			static ASEMapRulesClass()

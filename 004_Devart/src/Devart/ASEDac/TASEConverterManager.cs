@@ -61,3 +61,17 @@ namespace Devart.ASEDac
 		}
 	}
 }
+
+namespace Devart.ASEDac {
+    using System.Runtime.CompilerServices;
+
+  public partial class TASEConverterManager : Devart.ODBCDac.TODBCConverterManager {
+    static TASEConverterManager() {
+      RuntimeHelpers.RunClassConstructor(typeof(Devart.ASEDac.Units.ASEDataTypeMapUni).TypeHandle);
+    }
+    public TASEConverterManager() : 
+        base() {
+    }
+  }
+
+}

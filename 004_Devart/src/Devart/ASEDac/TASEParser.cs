@@ -42,7 +42,7 @@ namespace Devart.ASEDac
 			/// The stream overload passes the encoding through; null is the default when none is
 			/// given.
 			/// </summary>
-			public override object CreateInstance([In]TStream Stream, [DefaultParameterValue(null)]Encoding AEncoding)
+			public virtual object CreateInstance([In]TStream Stream, [DefaultParameterValue(null)]Encoding AEncoding)
 			{
 				object la;
 				la = new TASEParser(Stream, AEncoding);

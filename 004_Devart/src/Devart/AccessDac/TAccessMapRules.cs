@@ -25,11 +25,13 @@ namespace Devart.AccessDac
     [CLSCompliant(false)]
     public partial class AccessMapRulesFactory : Devart.Dac.TCRMapRules.MapRulesClass
     {
+      public static new AccessMapRulesFactory Instance;
+
       public AccessMapRulesFactory()
         : base()
       {
         FInstanceTypeHandle = typeof(TAccessMapRules).TypeHandle;
-        FClassParent = Devart.Dac.TCRMapRules.MapRulesClass.ett;
+        FClassParent = Devart.Dac.TCRMapRules.MapRulesClass.Instance;
       }
 
       /// <summary>
@@ -38,7 +40,7 @@ namespace Devart.AccessDac
       /// </summary>
       static AccessMapRulesFactory()
       {
-        fvu = new TAccessMapRules.AccessMapRulesFactory();
+        Instance = new TAccessMapRules.AccessMapRulesFactory();
         RuntimeHelpers.RunClassConstructor(typeof(TAccessMapRules).TypeHandle);
       }
 
@@ -50,7 +52,7 @@ namespace Devart.AccessDac
         return global::Devart.AccessDac.Units.AccessDataTypeMapUni.AccessConverterManager;
       }
 
-      public override object CreateMapRules()
+      public override object CreateInstance()
       {
         return new TAccessMapRules();
       }

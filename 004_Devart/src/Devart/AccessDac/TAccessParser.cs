@@ -14,6 +14,8 @@ namespace Devart.AccessDac
         [CLSCompliant(false)]
         public partial class ParserFactory : TSQLParser.SqlParserClass
         {
+            public static new ParserFactory Instance;
+
             /// <summary>
             /// The parser factory chains to the base SQL parser class.
             /// </summary>
@@ -42,7 +44,7 @@ namespace Devart.AccessDac
             /// <summary>
             /// A null AEncoding is passed on to the parser constructor unchanged.
             /// </summary>
-            public override object CreateInstance(TStream Stream, Encoding AEncoding = null)
+            public virtual object CreateInstance(TStream Stream, Encoding AEncoding = null)
             {
                 object result = new TAccessParser(Stream, AEncoding);
                 return result;
@@ -54,5 +56,17 @@ namespace Devart.AccessDac
                 return result;
             }
         }
+
+		public TAccessParser(string Text) : base(Text)
+		{
+		}
+
+		public TAccessParser(TStream Stream, Encoding AEncoding) : base(Stream, AEncoding)
+		{
+		}
+
+		public TAccessParser() : base()
+		{
+		}
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using Devart.Dac;
-using Devart.Common;
 using System.Data.Common;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
@@ -48,6 +47,8 @@ namespace Devart.AccessDac
     [CLSCompliant(false)]
     public partial class AccessSQLInfoFactory : Devart.ODBCDac.TODBCSQLInfo.ODBCSQLInfoClass
     {
+      public static AccessSQLInfoFactory Instance;
+
       public AccessSQLInfoFactory()
         : base()
       {
@@ -60,7 +61,7 @@ namespace Devart.AccessDac
       /// </summary>
       static AccessSQLInfoFactory()
       {
-        fvs = new TAccessSQLInfo.AccessSQLInfoFactory();
+        Instance = new TAccessSQLInfo.AccessSQLInfoFactory();
         RuntimeHelpers.RunClassConstructor(typeof(TAccessSQLInfo).TypeHandle);
       }
 

@@ -14,6 +14,8 @@ namespace Devart.DB2Dac
 		[CLSCompliant(false)]
 		public partial class DB2EnvironmentFactory : TODBCEnvironment.ODBCEnvironmentFactory
 		{
+			public static DB2EnvironmentFactory Instance;
+
 			/// <summary>
 			/// DB2 environment reference, chained under the ODBC environment reference so it can be
 			/// used wherever an ODBC environment reference is expected.
@@ -21,7 +23,7 @@ namespace Devart.DB2Dac
 			public DB2EnvironmentFactory()
 			{
 				this.FInstanceTypeHandle = typeof(TDB2Environment).TypeHandle;
-				this.FClassParent = TODBCEnvironment.ODBCEnvironmentFactory.Instance;
+				this.FClassParent = TODBCEnvironment.ODBCEnvironmentFactory.SharedInstance;
 			}
 
 			static DB2EnvironmentFactory()
@@ -48,10 +50,12 @@ namespace Devart.DB2Dac
 		[CLSCompliant(false)]
 		public partial class DB2CliAPIFactory : TODBCCliAPI.ODBCCliAPIObject
 		{
+			public static DB2CliAPIFactory Instance;
+
 			public DB2CliAPIFactory()
 			{
 				this.FInstanceTypeHandle = typeof(TDB2CliAPI).TypeHandle;
-				this.FClassParent = TODBCCliAPI.ODBCCliAPIObject.Instance;
+				this.FClassParent = TODBCCliAPI.ODBCCliAPIObject.SharedInstance;
 			}
 
 			static DB2CliAPIFactory()
@@ -69,6 +73,36 @@ namespace Devart.DB2Dac
 				object result = new TDB2CliAPI(ODBCEnv);
 				return result;
 			}
+		}
+	}
+
+	/// <summary>The DB2 call level interface environment, as the DB2 connection asks for it.</summary>
+	public interface IDB2Environment : IODBCEnvironment
+	{
+	}
+
+	public partial class TDB2Environment
+	{
+		public TDB2Environment(TCriticalSection Lock) : base(Lock)
+		{
+		}
+
+		/// <summary>The DB2 client library instead of the ODBC driver manager.</summary>
+		protected internal override string GetLibName()
+		{
+			return Units.DB2CallUni.DB2DLLName;
+		}
+
+		protected internal override TODBCCliAPI CreateAPI()
+		{
+			return new TDB2CliAPI(this);
+		}
+	}
+
+	public partial class TDB2CliAPI
+	{
+		public TDB2CliAPI(TODBCEnvironment ODBCEnv) : base(ODBCEnv)
+		{
 		}
 	}
 }

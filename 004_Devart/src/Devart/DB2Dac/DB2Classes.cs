@@ -99,7 +99,7 @@ namespace Devart.DB2Dac
 				RuntimeHelpers.RunClassConstructor(typeof(TDB2Transaction).TypeHandle);
 			}
 
-			public override object CreateTransaction()
+			public override object CreateInstance()
 			{
 				object result = new TDB2Transaction();
 				return result;

@@ -58,7 +58,7 @@ namespace Devart.DB2Dac
 			/// <summary>
 			/// Returns a separate manager, not the shared one that GetConnection uses.
 			/// </summary>
-			public override object CreateConnectionPoolManager()
+			public override object CreateInstance()
 			{
 				object result = new TDB2ConnectionPoolManager();
 				return result;
@@ -87,11 +87,44 @@ namespace Devart.DB2Dac
 			/// <summary>
 			/// The local pool is bound to the given manager and connection parameters.
 			/// </summary>
-			public override object CreateLocalConnectionPool(TCRConnectionPoolManager Manager, TCRConnectionParameters ConnectionParameters)
+			public override object CreateInstance(TCRConnectionPoolManager Manager, TCRConnectionParameters ConnectionParameters)
 			{
 				object result = new TDB2LocalConnectionPool(Manager, ConnectionParameters);
 				return result;
 			}
+		}
+	}
+
+	public partial class TDB2LocalConnectionPool
+	{
+		public TDB2LocalConnectionPool(TCRConnectionPoolManager Manager, TCRConnectionParameters ConnectionParameters) : base(Manager, ConnectionParameters)
+		{
+		}
+
+		/// <summary>A DB2 connection opened with the pooled parameters (as TODBCLocalConnectionPool does for ODBC).</summary>
+		protected internal override TCRConnection CreateNewConnector()
+		{
+			TDB2ConnectionParameters Params = (TDB2ConnectionParameters)this.ConnectionParameters;
+			TCRConnection Result = new TDB2Connection();
+			try
+			{
+				Result.SetProp(38, Params.Database);
+				Result.SetProp(39, Params.Port);
+				Result.SetProp(1002, Params.ConnectionTimeout);
+				Result.SetProp(2001, Params.Schema);
+				Result.SetProp(2002, Params.FunctionPath);
+				Result.OnError = Params.OnError;
+				Result.SetUsername(Params.Username);
+				Result.SetPassword(Params.Password);
+				Result.SetServer(Params.Server);
+				Result.Connect("");
+			}
+			catch
+			{
+				Result.Free();
+				throw;
+			}
+			return Result;
 		}
 	}
 }

@@ -10,7 +10,7 @@ using System.Runtime.CompilerServices;
 namespace Devart.DB2Dac {
 using Devart.ODBCDac;
 
-  public class TDB2ConnectionPoolManager : Devart.Dac.TCRConnectionPoolManager {
+  public partial class TDB2ConnectionPoolManager : Devart.Dac.TCRConnectionPoolManager {
     protected internal override Devart.Dac.TCRConnectionPool CreateCRConnectionPool(Devart.Dac.TCRConnectionParameters ConnectionParameters) {
       Devart.Dac.TCRConnectionPool RET;
       RET = new Devart.DB2Dac.TDB2LocalConnectionPool(this, ConnectionParameters);
@@ -29,7 +29,7 @@ using Devart.ODBCDac;
     }
   }
 
-  public class TDB2Connection : Devart.ODBCDac.TODBCConnection {
+  public partial class TDB2Connection : Devart.ODBCDac.TODBCConnection {
     internal string FDatabase;
     internal int FPort;
     internal string FSchema;
@@ -246,7 +246,7 @@ using Devart.ODBCDac;
     }
   }
 
-  public class TDB2Command : Devart.ODBCDac.TODBCCommand {
+  public partial class TDB2Command : Devart.ODBCDac.TODBCCommand {
     protected internal override short GetCDataType(ushort DataType, ushort SubDataType) {
       short RET;
       RET = base.GetCDataType(DataType, SubDataType);
@@ -265,7 +265,7 @@ using Devart.ODBCDac;
     }
   }
 
-  public class TDB2Transaction : Devart.ODBCDac.TODBCTransaction {
+  public partial class TDB2Transaction : Devart.ODBCDac.TODBCTransaction {
     public override void Savepoint([In]string Name) {
       this.CheckActive();
       (this.FConnections[0] as Devart.DB2Dac.TDB2Connection).ExecSQL(("SAVEPOINT " + Name + " ON ROLLBACK RETAIN CURSORS"));
@@ -278,7 +278,7 @@ using Devart.ODBCDac;
     }
   }
 
-  public class TDB2RecordSet : Devart.ODBCDac.TODBCRecordSet {
+  public partial class TDB2RecordSet : Devart.ODBCDac.TODBCRecordSet {
     protected internal override void CreateCommand() {
       this.SetCommand(new Devart.DB2Dac.TDB2Command());
     }
@@ -308,7 +308,7 @@ using Devart.ODBCDac;
     }
   }
 
-  public class TDB2ServerEnumerator : Devart.Dac.TCRServerEnumerator {
+  public partial class TDB2ServerEnumerator : Devart.Dac.TCRServerEnumerator {
     public override void GetServerList(Borland.Vcl.TStrings List) {
       // The list is always left empty, so no servers are ever enumerated.
       List.Clear();
@@ -321,192 +321,7 @@ using Devart.ODBCDac;
     }
   }
 
-  public class TCustomDB2DataSetService : Devart.ODBCDac.TCustomODBCDataSetService {
-    internal string FKeySequence;
-    internal Devart.DB2Dac.TDB2SequenceMode FSequenceMode;
-    protected internal override void CreateDataSetUpdater() {
-      this.SetDataSetUpdater(new Devart.DB2Dac.TCustomDB2DataSetUpdater(this));
-    }
-    protected internal override void CreateSQLGenerator() {
-      this.SetSQLGenerator(new Devart.DB2Dac.TCustomDB2SQLGenerator(this));
-    }
-    protected internal override string GetCurrentSchema() {
-      string RET;
-      RET = (Devart.Dac.TDBAccessUtils.GetIConnection(Devart.Dac.TDBAccessUtils.DBAccessUtilsFactory.Ibc, this.UsedConnection()) as Devart.DB2Dac.TDB2Connection).GetCachedSchema();
-      // The cached schema is wrapped in double quotes here; embedded quotes are not escaped.
-      RET = "\"" + RET + "\"";
-      return RET;
-    }
-    protected internal override Devart.Dac.TCRFieldDesc DetectIdentityField() {
-      Devart.Dac.TCRFieldDesc RET;
-      Devart.Dac.TCRRecordSet SourceRecordSet;
-      int I;
-      Devart.Dac.TCRFieldDesc FD;
-      SourceRecordSet = this.GetIRecordSet();
-      for (I = 0; I <= (SourceRecordSet.FieldCount - 1); I++) {
-        FD = SourceRecordSet.Fields[I] as Devart.Dac.TCRFieldDesc;
-        // A field is the identity only if it is auto-increment and belongs to the table being
-        // updated, so identity columns from joined tables are skipped. The first match wins.
-        if (FD.IsAutoIncrement && object.Equals((object)FD.TableInfo, (object)this.UpdatingTableInfo)) {
-          RET = FD;
-          return RET;
-        }
-      }
-      RET = null;
-      return RET;
-    }
-    protected internal override bool IdentityFieldIsData() {
-      bool RET;
-      RET = true;
-      return RET;
-    }
-    protected internal override Borland.Vcl.TField DetectKeyGeneratorField() {
-      Borland.Vcl.TField RET;
-      Devart.Dac.TCRFieldDesc FD;
-      string FN;
-      int Pos;
-      RET = null;
-      // A key field is looked for only when both a non-blank sequence name and key fields are set.
-      // Only the first name in the key field list is used.
-      if ((global::Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(this.FKeySequence), "") != 0) && (global::Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.GetKeyFields(), "") != 0)) {
-        Pos = 1;
-        FN = Borland.Vcl.Units.Db.ExtractFieldName(this.GetKeyFields(), ref Pos);
-        FN = this.SQLGenerator.SQLInfo().NormalizeName(FN, false, true);
-        FD = this.GetIRecordSet().FindFieldByName(FN) as Devart.Dac.TCRFieldDesc;
-        if (FD == null) {
-          // If the field cannot be found by its display name, the actual column name is tried
-          // next.
-          FD = this.GetIRecordSet().FindFieldByActualName(FN) as Devart.Dac.TCRFieldDesc;
-        }
-        if (FD != null) {
-          RET = this.FDataSet.GetField(FD);
-        }
-      }
-      return RET;
-    }
-    public override bool SetProp(int Prop, [In]object Value) {
-      bool RET;
-      RET = true;
-      switch (Prop) {
-        case 101 :
-          this.FKeySequence = Convert.ToString(Value);
-          break;
-        case 102 :
-          this.FSequenceMode = ((Devart.DB2Dac.TDB2SequenceMode) (Value));
-          break;
-        default :
-          RET = base.SetProp(Prop, Value);
-          break;
-      }
-      return RET;
-    }
-    static TCustomDB2DataSetService() {
-      RuntimeHelpers.RunClassConstructor(typeof(Devart.DB2Dac.Units.DB2ServicesUni).TypeHandle);
-    }
-    public TCustomDB2DataSetService(Devart.Dac.TMemDataSet AOwner) : 
-        base(AOwner) {
-    }
-  }
-
-  public class TCustomDB2DataSetUpdater : Devart.ODBCDac.TCustomODBCDataSetUpdater {
-    protected internal Devart.DB2Dac.TCustomDB2DataSetService FDataSetService;
-    internal void GetSequenceNextVal() {
-      // Both callers check for a key generator field first, so reaching this branch means a caller
-      // broke that precondition.
-      if ((FDataSetService.KeyGeneratorField == null)) {
-        global::Borland.Delphi.Units.System.__na9e2653a6652c9751c5e0669("Assertion failure", "D:\\Projects\\Delphi\\Dac\\DB2\\Source\\DB2Services.pas", 168);
-      }
-      // The sequence name is spliced into the SQL as stored, without quoting.
-      FDataSetService.KeyGeneratorField.NewValue = this.SelectDbValue("Get sequence value", ("VALUES (NEXT VALUE FOR " + FDataSetService.FKeySequence + ")"));
-    }
-    protected internal override bool IsNeedInsertPreconnect() {
-      bool RET;
-      // In smInsert mode the sequence value is fetched when the row is appended, so a connection
-      // is needed at that point. In smPost mode it is fetched only when the row is posted.
-      RET = (FDataSetService.FSequenceMode == TDB2SequenceMode.smInsert);
-      return RET;
-    }
-    protected internal override void PrepareAppend() {
-      if ((FDataSetService.KeyGeneratorField != null) && (FDataSetService.FSequenceMode == TDB2SequenceMode.smInsert)) {
-        this.GetSequenceNextVal();
-      }
-    }
-    protected internal override bool PerformAppend() {
-      bool RET;
-      if ((FDataSetService.KeyGeneratorField != null) && (FDataSetService.FSequenceMode == TDB2SequenceMode.smPost)) {
-        this.GetSequenceNextVal();
-      }
-      RET = base.PerformAppend();
-      return RET;
-    }
-    protected internal override bool GetIdentityFieldValue([Variant]out object Value) {
-      // IDENTITY_VAL_LOCAL returns the value generated by the most recent insert in this session,
-      // so it has to run after the insert on the same connection.
-      Value = this.SelectDbValue("Get identity value", "VALUES (IDENTITY_VAL_LOCAL())");
-      bool RET;
-      RET = true;
-      return RET;
-    }
-    public TCustomDB2DataSetUpdater(Devart.Dac.TDataSetService AOwner) : 
-        base(AOwner) {
-      this.FDataSetService = AOwner as Devart.DB2Dac.TCustomDB2DataSetService;
-    }
-    static TCustomDB2DataSetUpdater() {
-      RuntimeHelpers.RunClassConstructor(typeof(Devart.DB2Dac.Units.DB2ServicesUni).TypeHandle);
-    }
-  }
-
-  public class TCustomDB2SQLGenerator : Devart.Dac.TDASQLGenerator {
-    protected internal override string GenerateIndexName(string Name) {
-      string RET;
-      // The prefix has to stay "F__" to match DecodeFieldIndex. For example, "7" becomes "F__7",
-      // and decoding "F__7" gives 7.
-      RET = "F__" + Name;
-      return RET;
-    }
-    protected internal override int DecodeFieldIndex(string FieldName) {
-      int RET;
-      int Error = 0;
-      RET = -1;
-      // Names shorter than four characters, without the prefix, or with a suffix that does not
-      // convert to an integer all decode to -1.
-      if ((FieldName != null) && (FieldName.Length >= 4) && (global::Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(global::Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(FieldName, 1, 3), "F__") == 0)) {
-        RET = global::Borland.Delphi.Units.System.__ndd13dd50ccc03bb80af9f485(global::Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(FieldName, 4, int.MaxValue), ref Error);
-        if ((Error != 0)) {
-          RET = -1;
-        }
-      }
-      return RET;
-    }
-    public override string GenerateSelectValues([In]string ValuesList) {
-      string RET;
-      RET = "VALUES (" + ValuesList + ")";
-      return RET;
-    }
-    static TCustomDB2SQLGenerator() {
-      RuntimeHelpers.RunClassConstructor(typeof(Devart.DB2Dac.Units.DB2ServicesUni).TypeHandle);
-    }
-    public TCustomDB2SQLGenerator(Devart.Dac.TDADataSetService AOwner) : 
-        base(AOwner) {
-    }
-  }
-
-  public class TDB2ScriptProcessor : Devart.ODBCDac.TODBCScriptProcessor {
-    protected internal override void CheckLexem(int Code, ref int StatementType, ref bool Omit) {
-      // Lexem code 103 sets the statement type to 32768. Omit is never changed here.
-      if ((Code == 103)) {
-        StatementType = 32768;
-      }
-    }
-    static TDB2ScriptProcessor() {
-      RuntimeHelpers.RunClassConstructor(typeof(Devart.DB2Dac.Units.DB2ServicesUni).TypeHandle);
-    }
-    public TDB2ScriptProcessor(Devart.Dac.TDAScript Owner) : 
-        base(Owner) {
-    }
-  }
-
-  public class TDB2Loader : Devart.ODBCDac.TODBCLoader {
+  public partial class TDB2Loader : Devart.ODBCDac.TODBCLoader {
     protected internal override void CreateCommand() {
       FCommand = new Devart.DB2Dac.TDB2Command();
     }
@@ -514,50 +329,6 @@ using Devart.ODBCDac;
       RuntimeHelpers.RunClassConstructor(typeof(Devart.DB2Dac.Units.DB2ClassesUni).TypeHandle);
     }
     public TDB2Loader() : 
-        base() {
-    }
-  }
-}
-
-namespace Devart.UniDac.DB2 {
-  public class TDB2Formatter : TUniSqlFormatter {
-    public TDB2Formatter() : 
-        base() {
-      FFunctions = Devart.UniDac.DB2.Units.DB2UniProvider.DB2Functions;
-      FPredefinedMacros = Devart.UniDac.DB2.Units.DB2UniProvider.DB2Macros;
-    }
-    static TDB2Formatter() {
-      RuntimeHelpers.RunClassConstructor(typeof(Devart.UniDac.DB2.Units.DB2UniProvider).TypeHandle);
-    }
-  }
-}
-
-namespace Devart.ASEDac {
-
-  public class TASEConverterManager : Devart.ODBCDac.TODBCConverterManager {
-    static TASEConverterManager() {
-      RuntimeHelpers.RunClassConstructor(typeof(Devart.ASEDac.Units.ASEDataTypeMapUni).TypeHandle);
-    }
-    public TASEConverterManager() : 
-        base() {
-    }
-  }
-
-  public class TASEConnectionPoolManager : Devart.Dac.TCRConnectionPoolManager {
-    protected internal override Devart.Dac.TCRConnectionPool CreateCRConnectionPool(Devart.Dac.TCRConnectionParameters ConnectionParameters) {
-      Devart.Dac.TCRConnectionPool RET;
-      RET = new Devart.ASEDac.TASELocalConnectionPool(this, ConnectionParameters);
-      return RET;
-    }
-    public static void Clear() {
-      if ((Devart.ASEDac.Units.ASEConnectionPoolUni.ConnectionPoolManager != null)) {
-        Devart.ASEDac.Units.ASEConnectionPoolUni.ConnectionPoolManager.InternalClear();
-      }
-    }
-    static TASEConnectionPoolManager() {
-      RuntimeHelpers.RunClassConstructor(typeof(Devart.ASEDac.Units.ASEConnectionPoolUni).TypeHandle);
-    }
-    public TASEConnectionPoolManager() : 
         base() {
     }
   }

@@ -8,6 +8,12 @@ namespace Devart.DB2Dac
 	[TUnitName("Devart.DB2Dac.DB2ConnectionPoolUni")]
 	public class TDB2ConnectionParameters : Devart.Dac.TCRConnectionParameters
 	{
+		public string Database;
+		public int Port;
+		public string Schema;
+		public string FunctionPath;
+		public int ConnectionTimeout;
+
 		static TDB2ConnectionParameters()
 		{
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.DB2Dac.Units.DB2ConnectionPoolUni).TypeHandle);
@@ -99,12 +105,12 @@ namespace Devart.DB2Dac
 		System.CLSCompliant(false)]
 		public class DB2ConnectionParametersClass : Devart.Dac.TCRConnectionParameters.ConnectionParametersClass
 		{
-			public static new DB2ConnectionParametersClass SharedInstance;
+			public static DB2ConnectionParametersClass SharedInstance;
 
 			public DB2ConnectionParametersClass() : base()
 			{
 				this.FInstanceTypeHandle = typeof(TDB2ConnectionParameters).TypeHandle;
-				this.FClassParent = Devart.Dac.TCRConnectionParameters.ConnectionParametersClass.SharedInstance;
+				this.FClassParent = Devart.Dac.TCRConnectionParameters.ConnectionParametersClass.Instance;
 			}
 
 			static DB2ConnectionParametersClass()

@@ -29,7 +29,7 @@ namespace Devart.DB2Dac
 			public DB2MapRulesClass() : base()
 			{
 				this.FInstanceTypeHandle = typeof(TDB2MapRules).TypeHandle;
-				this.FClassParent = Devart.Dac.TCRMapRules.MapRulesClass.SharedInstance;
+				this.FClassParent = Devart.Dac.TCRMapRules.MapRulesClass.Instance;
 			}
 
 			static DB2MapRulesClass()

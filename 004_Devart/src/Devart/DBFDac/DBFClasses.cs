@@ -8,14 +8,14 @@ namespace Devart.DBFDac
 	using System.Runtime.InteropServices;
 
 	using CRFunctions = Devart.Dac.Units.CRFunctions;
-	using CRDataTypeMap = Devart.Dac.Units.DataTypeMap;
+	using CRDataTypeMap = Devart.Dac.Units.CRDataTypeMap;
 	using SysUtils = Borland.Vcl.Units.SysUtils;
 
 	/// <summary>
 	/// ODBC connection for dBase files through the Microsoft dBase driver.
 	/// </summary>
 	[Borland.Delphi.TUnitNameAttribute("Devart.DBFDac.DBFClassesUni")]
-	public class TDBFConnection : TODBCConnection
+	public partial class TDBFConnection : TODBCConnection
 	{
 		internal string FDatabase;
 
@@ -98,12 +98,12 @@ namespace Devart.DBFDac
 	}
 
 	[Borland.Delphi.TUnitNameAttribute("Devart.DBFDac.DBFClassesUni")]
-	public class TDBFCommand : TODBCCommand
+	public partial class TDBFCommand : TODBCCommand
 	{
 	}
 
 	[Borland.Delphi.TUnitNameAttribute("Devart.DBFDac.DBFClassesUni")]
-	public class TDBFRecordSet : TODBCRecordSet
+	public partial class TDBFRecordSet : TODBCRecordSet
 	{
 		protected internal override void CreateCommand()
 		{

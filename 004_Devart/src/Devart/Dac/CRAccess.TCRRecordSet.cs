@@ -545,6 +545,8 @@ namespace Devart.Dac
       TStrings Strings;
       TOnDemandConverter Converter;
       TCRMapRule MapRule;
+      // A record set describes its fields from the statement each time.
+      ClearFields();
       base.InitFields();
       if (FDataTypeMap.Enabled)
       {

@@ -91,7 +91,8 @@ namespace Devart.Dac
 
         public virtual TSQLInfo CreateSQLInfo()
         {
-            return new TSQLInfo(TSQLParser.SqlParserClass.Instance);
+            TCRCommand.CommandClass CommandClass = GetCommandClass();
+            return (TSQLInfo)CommandClass.GetSQLInfoClass().CreateInstance(CommandClass.GetParserClass());
         }
 
         public TSQLInfo SQLInfo

@@ -51,6 +51,10 @@ namespace Devart.Dac
         protected internal bool FOmitInlineComment;
         protected internal bool FQuotedString;
         protected internal bool FUppered = true;
+        protected internal string CommentBegin = "/*";
+        protected internal string CommentEnd = "*/";
+        // $tag$ ... $tag$ strings (PostgreSQL)
+        protected internal bool DollarQuoting;
         protected internal int FCurrLine;
         protected internal int FPrevLine;
         protected internal bool Disposed_;
@@ -171,7 +175,7 @@ namespace Devart.Dac
 
         protected internal virtual bool IsCommentStart(int Pos)
         {
-            return TextLength >= Pos + 2 && this[Pos] == '/' && this[Pos + 1] == '*';
+            return string.CompareOrdinal(FText, Pos, CommentBegin, 0, CommentBegin.Length) == 0;
         }
 
         public bool IsSymbolCode(int Code)
@@ -225,6 +229,36 @@ namespace Devart.Dac
             return Code;
         }
 
+        /// <summary>
+        /// Position of the scan (0-based) as the quote scanners see it.
+        /// </summary>
+        protected internal int Pos
+        {
+            get { return FPos; }
+            set { FPos = value; }
+        }
+
+        /// <summary>
+        /// Moves Pos onto the quote that closes a quoted lexem (a doubled quote is part of the
+        /// text), or to the end of the text.
+        /// </summary>
+        protected internal virtual void ToRightQuoteP(char RightQuote)
+        {
+            while (FPos < FText.Length)
+            {
+                if (FText[FPos] == RightQuote)
+                {
+                    if (FPos + 1 < FText.Length && FText[FPos + 1] == RightQuote)
+                    {
+                        FPos += 2;
+                        continue;
+                    }
+                    break;
+                }
+                FPos++;
+            }
+        }
+
         protected internal int InternalGetNext(out string Lexem)
         {
             FPrevPos = FPos;
@@ -254,29 +288,30 @@ namespace Devart.Dac
             }
             if (IsCommentStart(FPos))
             {
-                int End = FText.IndexOf("*/", FPos + 2, StringComparison.Ordinal);
-                FPos = End < 0 ? FText.Length : End + 2;
+                int End = FText.IndexOf(CommentEnd, FPos + CommentBegin.Length, StringComparison.Ordinal);
+                FPos = End < 0 ? FText.Length : End + CommentEnd.Length;
                 Lexem = FText.Substring(Start, FPos - Start);
                 return CRParser.lcComment;
+            }
+            if (DollarQuoting && Ch == '$')
+            {
+                int TagEnd = FText.IndexOf('$', FPos + 1);
+                string Tag = TagEnd < 0 ? null : FText.Substring(FPos, TagEnd - FPos + 1);
+                if (Tag != null && (Tag.Length == 2 || IsAlpha(Tag[1])) && Tag.IndexOfAny(new char[] { ' ', '\t', '\r', '\n' }) < 0)
+                {
+                    int End = FText.IndexOf(Tag, TagEnd + 1, StringComparison.Ordinal);
+                    FPos = End < 0 ? FText.Length : End + Tag.Length;
+                    Lexem = FText.Substring(Start, FPos - Start);
+                    return CRParser.lcString;
+                }
             }
             if (IsStringQuote(Ch) || IsIdentQuote(Ch))
             {
                 bool Ident = !IsStringQuote(Ch);
                 FPos++;
-                while (FPos < FText.Length)
-                {
-                    if (FText[FPos] == Ch)
-                    {
-                        if (FPos + 1 < FText.Length && FText[FPos + 1] == Ch)
-                        {
-                            FPos += 2;
-                            continue;
-                        }
-                        FPos++;
-                        break;
-                    }
+                ToRightQuoteP(Ch);
+                if (FPos < FText.Length)
                     FPos++;
-                }
                 Lexem = FText.Substring(Start, FPos - Start);
                 return Ident ? CRParser.lcIdent : CRParser.lcString;
             }

@@ -51,6 +51,9 @@ namespace Devart.Dac
         public bool stored_Password() { return FPassword != ""; }
         protected internal bool IsConnectedStored() { return Connected; }
 
+        public void Open() { Connect(); }
+        public void Close() { Disconnect(); }
+
         public int TransactionCount { get { return FTransactions.Count; } }
         public TDATransaction this[int Index] { get { return FTransactions[Index]; } }
 
@@ -116,6 +119,37 @@ namespace Devart.Dac
             }
         }
 
+        /// <summary>
+        /// Fills List with the table names the provider's metadata gives ("Tables"); with
+        /// AllTables each name carries its schema, with OnlyTables views are left out.
+        /// </summary>
+        public void GetTableNames(TStrings List, bool AllTables = false, bool OnlyTables = false)
+        {
+            TDAMetaData MetaData = CreateMetaData();
+            try
+            {
+                MetaData.MetaDataKind = "Tables";
+                if (OnlyTables)
+                    MetaData.Restrictions.Add("TABLE_TYPE=TABLE");
+                MetaData.Open();
+                TField Schema = MetaData.FindField("TABLE_SCHEMA");
+                TField Name = MetaData.FieldByName("TABLE_NAME");
+                List.Clear();
+                while (!MetaData.Eof)
+                {
+                    if (AllTables && Schema != null && Schema.AsString != "")
+                        List.Add(Schema.AsString + "." + Name.AsString);
+                    else
+                        List.Add(Name.AsString);
+                    MetaData.Next();
+                }
+            }
+            finally
+            {
+                MetaData.Free();
+            }
+        }
+
         protected internal void DoCommitRetaining() { UsedTransaction().DoCommitRetaining(); }
         protected internal void DoRollbackRetaining() { UsedTransaction().DoRollbackRetaining(); }
         protected internal void DoSavepoint(string Name) { UsedTransaction().DoSavepoint(Name); }
@@ -168,6 +202,11 @@ namespace Devart.Dac
                 if (!Result.Contains(Connection))
                     Result.Add(Connection);
             return Result;
+        }
+
+        protected internal virtual TCustomDAConnection UsedConnection()
+        {
+            return FDefaultConnection;
         }
 
         protected internal void DoAddConnection(TCustomDAConnection Connection)
@@ -246,13 +285,39 @@ namespace Devart.Dac
     public partial class TDADataSetOptions
     {
         public bool SetFieldsReadOnly = true;
-        public bool DetailDelay;
+        public int DetailDelay;
         public bool CacheCalcFields;
     }
 
     public partial class TCustomDADataSet
     {
         public bool DMLRefresh { get { return FDMLRefresh; } set { FDMLRefresh = value; } }
+
+        /// <summary>Sets SQL to the provider's call of stored procedure Name.</summary>
+        protected internal void InternalCreateProcCall(string Name, bool NeedDescribe, bool IsQuery)
+        {
+            BeginConnection();
+            try
+            {
+                CheckIRecordSet();
+                SQL.Text = FICommand.CreateProcCall(Name, NeedDescribe, IsQuery);
+            }
+            finally
+            {
+                EndConnection();
+            }
+        }
+
+        /// <summary>Opens the next result set of the statement; false when the provider has none.</summary>
+        protected internal virtual bool DoOpenNext()
+        {
+            return false;
+        }
+
+        protected internal void InternalRefreshQuick(bool CheckDeleted)
+        {
+            Refresh();
+        }
         public TCRCursor Cursor { get { return GetCRCursor(); } set { SetCRCursor(value); } }
     }
 
@@ -268,6 +333,11 @@ namespace Devart.Dac
 
 namespace Devart.Dac.Units
 {
+    /// <summary>The unit of the connection pools (its classes are in Devart.Dac.CRConnectionPool.cs).</summary>
+    public sealed partial class CRConnectionPool
+    {
+    }
+
     /// <summary>
     /// The clauses of a SELECT text, found with the provider's SQL parser at parenthesis depth 0:
     /// read or replace the FROM table, the WHERE condition and the ORDER BY list.

@@ -328,6 +328,14 @@ namespace Devart.Dac
             return Result;
         }
 
+        /// <summary>
+        /// Takes a copy of Source's content.
+        /// </summary>
+        public void Assign(TBlob Source)
+        {
+            AsBytes = Source.AsBytes;
+        }
+
         public TBlob Clone()
         {
             TBlob Result = (TBlob)Activator.CreateInstance(GetType(), new object[] { FIsUnicode });
@@ -526,7 +534,9 @@ namespace Devart.Dac
         public int Offset { get { return FOffset; } set { FOffset = value; } }
         public int AttributeNo { get { return FAttributeNo; } set { FAttributeNo = value; } }
         public TObjectType ObjectType { get { return FObjectType; } set { FObjectType = value; } }
-        public TObjectType Owner { get { return FOwner; } }
+        public TObjectType Owner { get { return FOwner; } set { FOwner = value; } }
+        public ushort SubDataType;
+        public bool Fixed;
     }
 
     /// <summary>

@@ -136,6 +136,21 @@ namespace Devart.Dac
                 List.Add(UnQuote(Name.ToString().Trim()));
         }
 
+        /// <summary>
+        /// Value as an SQL string literal, quotes doubled.
+        /// </summary>
+        public string ToStringConst(string Value)
+        {
+            return "'" + (Value ?? "").Replace("'", "''") + "'";
+        }
+
+        /// <summary>
+        /// Hook for a provider to read what follows a column name in a select list.
+        /// </summary>
+        protected internal virtual void ParseExtColumnName(TSQLParser Parser, ref int Code, ref string Str)
+        {
+        }
+
         public virtual void ParseTablesInfo(string SQL, TCRTablesInfo TablesInfo)
         {
         }

@@ -456,13 +456,6 @@ namespace Devart.Dac
             Dispose();
         }
 
-        /// <summary>
-        /// Rows of one kind of schema information, read by the provider.
-        /// </summary>
-        public virtual TData GetMetaData(TCRConnection Connection, TCRTransaction Transaction, string MetaDataKind, TStrings Restrictions)
-        {
-            throw new NotSupportedException("Metadata kind is not supported: " + MetaDataKind);
-        }
     }
 
     public partial class TCRVioHttp

@@ -1,3 +1,6 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using System.Text;
 
 namespace Devart.Dac
@@ -120,4 +123,38 @@ namespace Devart.Dac
             base.Finish();
         }
     }
+}
+
+namespace Devart.Dac
+{
+    /// <summary>
+    /// TCRSimpleLoader is abstract, so this factory is used only as the parent link for concrete
+    /// loaders such as SQLiteLoaderFactory. It never creates loaders itself.
+    /// </summary>
+    [Borland.Delphi.TUnitNameAttribute("Devart.Dac.CRAccess")]
+    public abstract partial class TCRSimpleLoader : Devart.Dac.TCRLoader
+    {
+        
+        [ComVisible(false)]
+        [CLSCompliant(false)]
+        public class  SimpleLoaderFactory : Devart.Dac.TCRLoader.CRLoaderClass 
+        {
+            public static SimpleLoaderFactory SharedInstance;
+            
+            public SimpleLoaderFactory () 
+            {
+                FInstanceTypeHandle = typeof(TCRSimpleLoader).TypeHandle;
+                FClassParent = Devart.Dac.TCRLoader.CRLoaderClass._instance;
+            }
+            
+            static SimpleLoaderFactory ()
+            {
+                SharedInstance = new TCRSimpleLoader.SimpleLoaderFactory();
+                RuntimeHelpers.RunClassConstructor(typeof(TCRSimpleLoader).TypeHandle);
+            }
+            
+        }
+        
+    }
+    
 }

@@ -3373,7 +3373,7 @@ namespace Devart.Dac
 		{
       if (!Disposed_)
 			{
-				FDetailRefreshTimer.Free();
+				if (FDetailRefreshTimer != null) FDetailRefreshTimer.Free();
 				FDataLink.Free();
 				base.Dispose();
 				UnPrepare();

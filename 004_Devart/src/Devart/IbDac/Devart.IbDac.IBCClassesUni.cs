@@ -445,7 +445,7 @@ namespace Devart.IbDac
 			}
 		}
 
-		protected internal override ushort GetIndicatorSize()
+		public override ushort GetIndicatorSize()
 		{
 			// Each field has a two-byte null indicator, so the size is FieldCount * 2.
 			ushort result = (ushort)(FieldCount << 1);

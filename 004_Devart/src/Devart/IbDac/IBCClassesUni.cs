@@ -10,102 +10,9 @@ namespace Devart.IbDac
   using static Borland.Vcl.Units.SysUtils;
   using static Borland.Vcl.Units.TypInfo;
   using static Devart.IbDac.Units.IBCConnectionPoolUni;
+  using Devart.Dac.IbDacProvider;
   
 	
-  [TUnitName("Devart.IbDac.IBCClassesUni")]
-  public partial class TIBCSQLInfo : TSQLInfo
-  {
-    static TIBCSQLInfo()
-    {
-      // Forces the unit's static initialization to run before this class is used.
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.IbDac.Units.IBCClassesUni).TypeHandle);
-    }
-    
-    public TIBCSQLInfo(TSQLParser.TSQLParserMeta ParserClass) : base(ParserClass)
-    {
-    }
-    
-    [CLSCompliantAttribute(false)]
-    [ComVisibleAttribute(false)]
-    public partial class TIBCSQLInfoMeta : Devart.Dac.TSQLInfo.TSQLInfoMeta
-    {
-      public TIBCSQLInfoMeta()
-      {
-        FInstanceTypeHandle = typeof(TIBCSQLInfo).TypeHandle;
-        FClassParent = Devart.Dac.TSQLInfo.TSQLInfoMeta.Instance;
-      }
-      
-      static TIBCSQLInfoMeta()
-      {
-        // The singleton is assigned before the class constructor of TIBCSQLInfo runs, so Instance
-        // is available during its initialization.
-        Instance = new TIBCSQLInfoMeta();
-        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TIBCSQLInfo).TypeHandle);
-      }
-      
-      public override object CreateInstance(TSQLParser.TSQLParserMeta ParserClass)
-      {
-        object result;
-        result = new TIBCSQLInfo(ParserClass);
-        return result;
-      }
-    }
-    
-    /// <summary>
-    /// Unquoted identifiers are always treated as upper case for this server family.
-    /// </summary>
-    public override TIdentCase IdentCase()
-    {
-      TIdentCase _result;
-      _result = TIdentCase.icUpper;
-      return _result;
-    }
-  }
-  
-  [TUnitName("Devart.IbDac.IBCDataTypeMapUni")]
-  public partial class TIBCMapRules : TCRMapRules
-  {
-    static TIBCMapRules()
-    {
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.IbDac.Units.IBCDataTypeMapUni).TypeHandle);
-    }
-    public TIBCMapRules()
-    {
-    }
-    
-    [CLSCompliantAttribute(false)]
-    [ComVisibleAttribute(false)]
-    public partial class TIBCMapRulesMeta : Devart.Dac.TCRMapRules.TCRMapRulesMeta
-    {
-      public TIBCMapRulesMeta()
-      {
-        FInstanceTypeHandle = typeof(TIBCMapRules).TypeHandle;
-        FClassParent = Devart.Dac.TCRMapRules.TCRMapRulesMeta.Instance;
-      }
-      
-      static TIBCMapRulesMeta()
-      {
-        Instance = new TIBCMapRulesMeta();
-        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TIBCMapRules).TypeHandle);
-      }
-      
-      public override Devart.Dac.TConverterManager GetConverterManager()
-      {
-        Devart.Dac.TConverterManager result;
-        // Every mapping-rule instance of this class shares one converter manager held by the unit.
-        result = Devart.IbDac.Units.IBCDataTypeMapUni.IBCConverterManager;
-        return result;
-      }
-      
-      public override object CreateInstance()
-      {
-        object result;
-        result = new TIBCMapRules();
-        return result;
-      }
-    }
-  }
-  
   [TUnitName("Devart.IbDac.IBCClassesUni")]
   public partial class TIBCFieldDesc : TCRFieldDesc
   {
@@ -114,32 +21,8 @@ namespace Devart.IbDac
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.IbDac.Units.IBCClassesUni).TypeHandle);
     }
     
-    public TIBCFieldDesc(TData.TDataMeta RecordSetClass) : base(RecordSetClass)
+    public TIBCFieldDesc(TData.MetaClass RecordSetClass) : base(RecordSetClass)
     {
-    }
-    
-    [CLSCompliantAttribute(false)]
-    [ComVisibleAttribute(false)]
-    public partial class TIBCFieldDescMeta : Devart.Dac.TCRFieldDesc.TCRFieldDescMeta
-    {
-      public TIBCFieldDescMeta()
-      {
-        FInstanceTypeHandle = typeof(TIBCFieldDesc).TypeHandle;
-        FClassParent = Devart.Dac.TCRFieldDesc.TCRFieldDescMeta.Instance;
-      }
-      
-      static TIBCFieldDescMeta()
-      {
-        Instance = new TIBCFieldDescMeta();
-        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TIBCFieldDesc).TypeHandle);
-      }
-      
-      public override object CreateInstance(TData.TDataMeta RecordSetClass)
-      {
-        object result;
-        result = new TIBCFieldDesc(RecordSetClass);
-        return result;
-      }
     }
     
     protected internal override void SetDataType(ushort Value)
@@ -256,12 +139,12 @@ namespace Devart.IbDac
     
     [CLSCompliantAttribute(false)]
     [ComVisibleAttribute(false)]
-    public partial class TIBCConnectionParametersMeta : Devart.Dac.TCRConnectionParameters.TCRConnectionParametersMeta
+    public partial class TIBCConnectionParametersMeta : Devart.Dac.TCRConnectionParameters.ConnectionParametersClass
     {
       public TIBCConnectionParametersMeta()
       {
         FInstanceTypeHandle = typeof(TIBCConnectionParameters).TypeHandle;
-        FClassParent = Devart.Dac.TCRConnectionParameters.TCRConnectionParametersMeta.Instance;
+        FClassParent = Devart.Dac.TCRConnectionParameters.ConnectionParametersClass.Instance;
       }
       
       static TIBCConnectionParametersMeta()
@@ -298,7 +181,7 @@ namespace Devart.IbDac
       base.AssignTo(Dest);
     }
     
-    protected internal override string ConnectParamsToString()
+    public override string ConnectParamsToString()
     {
       string result;
       // Produces lines separated by carriage returns and appended to the base text. For example,

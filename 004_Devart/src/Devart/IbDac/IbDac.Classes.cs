@@ -21,7 +21,7 @@ using Devart.IbDac.Units;
     #endregion Using directives
 
     [TUnitName("Devart.IbDac.IBCClassesUni")]
-    public class TGDSCommand : Devart.Dac.TCRCommand
+    public partial class TGDSCommand : Devart.Dac.TCRCommand
     {
         internal ushort FSQLType;
 

@@ -15,7 +15,7 @@ using Borland.Delphi.Units;
 namespace Devart.IbDac
 {
   [Borland.Delphi.TUnitNameAttribute("Devart.IbDac.IBCServicesUni")]
-  public class TCustomIBCDataSetService : TDADataSetService
+  public partial class TCustomIBCDataSetService : TDADataSetService
   {
 
     protected internal TCustomIBCDataSetUpdater FUpdater;
@@ -68,7 +68,7 @@ namespace Devart.IbDac
       base.SetAutoCommit(Value);
     }
 
-    protected internal override void SetNumberRange(TFieldDef FieldDef)
+    public override void SetNumberRange(TFieldDef FieldDef)
     {
       TField Field = FDataSet.FindField(FieldDef.Name);
       if (Field is TNumericField)

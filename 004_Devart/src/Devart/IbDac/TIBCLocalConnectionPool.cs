@@ -11,7 +11,7 @@ namespace Devart.IbDac
 	using Devart.Dac;
 	
 	[Borland.Delphi.TUnitNameAttribute("Devart.IbDac.IBCConnectionPoolUni")]
-	public class TIBCLocalConnectionPool : Devart.Dac.TCRLocalConnectionPool
+	public partial class TIBCLocalConnectionPool : Devart.Dac.TCRLocalConnectionPool
 	{
 		protected internal override Devart.Dac.TCRConnection CreateNewConnector()
 		{

@@ -8,7 +8,7 @@ using Devart.Dac.Units;
 namespace Devart.IbDac
 {
 	[TUnitName("Devart.IbDac.IBCParserUni")]
-	public class TIBCParser : TSQLParser
+	public partial class TIBCParser : TSQLParser
 	{
 		protected internal override void InitParser()
 		{

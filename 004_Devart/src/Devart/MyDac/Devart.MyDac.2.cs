@@ -86,7 +86,7 @@ namespace Devart.MyDac {
         /// Joins names with ", " and no trailing separator. An empty list gives "". Each name
         /// passes through NormalizeName first.
         /// </summary>
-        public override string NamesFromList(TStrings List) {
+        public virtual string NamesFromList(TStrings List) {
             int I;
             int tmp0;
             string result;
@@ -150,20 +150,20 @@ namespace Devart.MyDac {
             RuntimeHelpers.RunClassConstructor(typeof(Devart.MyDac.Units.MyClassesUni).TypeHandle);
         }
 
-        public TMySQLInfo(TSQLParser.TSQLParserClass ParserClass) : 
+        public TMySQLInfo(TSQLParser.SqlParserClass ParserClass) : 
                 base(ParserClass) {
         }
 
         [ComVisibleAttribute(false)]
         [CLSCompliantAttribute(false)]
-        public partial class TMySQLInfoClass : TSQLInfo.TSQLInfoClass {
+        public partial class TMySQLInfoClass : TSQLInfo.SQLInfoFactory {
             /// <summary>
             /// Links this class reference to its parent's singleton. The parent's Instance must
             /// already exist for ClassParent chains to work.
             /// </summary>
             public TMySQLInfoClass() {
                 FInstanceTypeHandle = typeof(TMySQLInfo).TypeHandle;
-                FClassParent = TSQLInfo.TSQLInfoClass.Instance;
+                FClassParent = TSQLInfo.SQLInfoFactory.Prototype;
             }
 
             /// <summary>
@@ -174,7 +174,7 @@ namespace Devart.MyDac {
                 RuntimeHelpers.RunClassConstructor(typeof(TMySQLInfo).TypeHandle);
             }
 
-            public override object CreateInstance(TSQLParser.TSQLParserClass ParserClass) {
+            public override object CreateInstance(TSQLParser.SqlParserClass ParserClass) {
                 object result = new TMySQLInfo(ParserClass);
                 return result;
             }
@@ -231,20 +231,20 @@ namespace Devart.MyDac {
             RuntimeHelpers.RunClassConstructor(typeof(Devart.MyDac.Units.MyClassesUni).TypeHandle);
         }
 
-        public TMySQLFieldDesc(TData.TDataClass RecordSetClass) : 
+        public TMySQLFieldDesc(TData.MetaClass RecordSetClass) : 
                 base(RecordSetClass) {
         }
 
         [ComVisibleAttribute(false)]
         [CLSCompliantAttribute(false)]
-        public partial class TMySQLFieldDescClass : TCRFieldDesc.TCRFieldDescClass {
+        public partial class TMySQLFieldDescClass : TCRFieldDesc.FieldDescClassBase {
             /// <summary>
             /// Class reference for the field description. The parent link lets InheritsFrom checks
             /// walk up to TCRFieldDesc.
             /// </summary>
             public TMySQLFieldDescClass() {
                 FInstanceTypeHandle = typeof(TMySQLFieldDesc).TypeHandle;
-                FClassParent = TCRFieldDesc.TCRFieldDescClass.Instance;
+                FClassParent = TCRFieldDesc.FieldDescClassBase.Instance;
             }
 
             static TMySQLFieldDescClass() {
@@ -252,8 +252,8 @@ namespace Devart.MyDac {
                 RuntimeHelpers.RunClassConstructor(typeof(TMySQLFieldDesc).TypeHandle);
             }
 
-            public override object CreateInstance(TData.TDataClass RecordSetClass) {
-                object result = new TMySQLFieldDesc(RecordSetClass);
+            public override object CreateInstance() {
+                object result = new TMySQLFieldDesc(null);
                 return result;
             }
         }
@@ -270,10 +270,10 @@ namespace Devart.MyDac {
 
         [ComVisibleAttribute(false)]
         [CLSCompliantAttribute(false)]
-        public partial class TMyMapRulesClass : TCRMapRules.TCRMapRulesClass {
+        public partial class TMyMapRulesClass : TCRMapRules.MapRulesClass {
             public TMyMapRulesClass() {
                 FInstanceTypeHandle = typeof(TMyMapRules).TypeHandle;
-                FClassParent = TCRMapRules.TCRMapRulesClass.Instance;
+                FClassParent = TCRMapRules.MapRulesClass.Instance;
             }
 
             static TMyMapRulesClass() {
@@ -338,7 +338,7 @@ namespace Devart.MyDac {
         /// The text is the base part with "Port=%d\rDatabase=%s\r" appended, lines split by CR. For
         /// example, Port 3306 and Database "db" add "Port=3306\rDatabase=db\r".
         /// </summary>
-        protected internal override string ConnectParamsToString() {
+        public override string ConnectParamsToString() {
             string result;
             result = (base.ConnectParamsToString() + SysUtils.Format("Port=%d\rDatabase=%s\r", new object[] {
                         Port,
@@ -509,14 +509,14 @@ namespace Devart.MyDac {
 
         [ComVisibleAttribute(false)]
         [CLSCompliantAttribute(false)]
-        public partial class TMyConnectionParametersClass : TCRConnectionParameters.TCRConnectionParametersClass {
+        public partial class TMyConnectionParametersClass : TCRConnectionParameters.ConnectionParametersClass {
             /// <summary>
             /// Class reference for the connection parameters. Its parent is the base parameters
             /// class reference.
             /// </summary>
             public TMyConnectionParametersClass() {
                 FInstanceTypeHandle = typeof(TMyConnectionParameters).TypeHandle;
-                FClassParent = TCRConnectionParameters.TCRConnectionParametersClass.Instance;
+                FClassParent = TCRConnectionParameters.ConnectionParametersClass.Instance;
             }
 
             static TMyConnectionParametersClass() {

@@ -36,7 +36,7 @@ namespace Devart.MyDac
 		
 		protected internal bool FFieldsAsString;
 		
-		protected internal override Devart.Dac.TCustomDADataSet CreateQuery()
+		public override Devart.Dac.TCustomDADataSet CreateQuery()
 		{
 			Devart.Dac.TCustomDADataSet query = this.GetConnection().CreateDataSet();
 			Devart.Dac.TDBAccessUtils.CheckConnection(Devart.Dac.TDBAccessUtils.DBAccessUtilsFactory.Ibc, query);

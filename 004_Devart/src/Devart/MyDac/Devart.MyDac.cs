@@ -358,7 +358,10 @@ namespace Devart.MyDac {
       p = Devart.MyDac.Units.MySqlApiUni.Client_mysql_fetch_lengths(p);
       if ((Lens != null ? Lens.Length : 0) != i)
         throw new System.Exception(@"Invalid fields count");
-      System.Runtime.InteropServices.Marshal.Copy(p, Lens, 0, i);
+      // The lengths are C unsigned longs: 4 bytes on Windows, pointer-sized on 64-bit Linux.
+      int Size = System.Environment.OSVersion.Platform == System.PlatformID.Win32NT ? 4 : System.IntPtr.Size;
+      for (int k = 0; k < i; k++)
+        Lens[k] = Size == 8 ? (int)System.Runtime.InteropServices.Marshal.ReadInt64(p, k * 8) : System.Runtime.InteropServices.Marshal.ReadInt32(p, k * 4);
     }
     public override bool LoadedMySQLLib() {
       bool Result;
@@ -400,7 +403,7 @@ namespace Devart.MyDac {
           material_2 = @"MySQL client library couldn't be loaded. Please place " + Copy_LibName + @" file to system folder (included to PATH) or to the folder with executable unit of main program.";
           Err = new Borland.Vcl.EOSError(material_2);
         }
-        Err.ErrorCode = FLastError;
+        Err.ErrorCode = (int)FLastError;
         throw Err;
       };
       

@@ -19,7 +19,7 @@ namespace Devart.MyDac
     /// </para>
     /// </summary>
     [Borland.Delphi.TUnitNameAttribute("Devart.MyDac.MyClassesUni")]
-    public class TMySQLConnection : TCRConnection
+    public partial class TMySQLConnection : TCRConnection
     {
         /// <summary>
         /// Forces the unit's static initialization to run before any instance is used, so the
@@ -425,7 +425,7 @@ namespace Devart.MyDac
         /// reconnect and re-execute both false. Any values the handler writes back to those flags
         /// are ignored here.
         /// </summary>
-        protected internal override void DoError(Exception E, ref bool Fail)
+        public override void DoError(Exception E, ref bool Fail)
         {
             bool Reconnect = default(bool);
             bool Reexecute = default(bool);
@@ -436,8 +436,8 @@ namespace Devart.MyDac
             {
                 Reconnect = false;
                 Reexecute = false;
-                if (get_OnError() != null)
-                    get_OnError().Invoke(E, ref Fail, ref Reconnect, ref Reexecute, 0, ref ConnLostCause);
+                if (OnError != null)
+                    OnError.Invoke(E, ref Fail, ref Reconnect, ref Reexecute, 0, ref ConnLostCause);
             }
         
         }
@@ -505,14 +505,14 @@ namespace Devart.MyDac
         public override TCRCommand.CommandClass GetCommandClass()
         {
             TCRCommand.CommandClass Result = default(TCRCommand.CommandClass);
-            Result = TMySQLCommand.MySQLCommandClass.Instance;
+            Result = TMySQLCommand.MySQLCommandClass.Default;
             return Result;
         }
 
         public override TCRTransaction.TransactionClass GetTransactionClass()
         {
             TCRTransaction.TransactionClass Result = default(TCRTransaction.TransactionClass);
-            Result = TMySQLTransaction.MySQLTransactionClass.Instance;
+            Result = TMySQLTransaction.MySQLTransactionClass.Default;
             return Result;
         }
 
@@ -643,12 +643,12 @@ namespace Devart.MyDac
             E = new EMyError((int)ErrCode, ErrMessage);
             try
             {
-                E.Component = Component;
+                E.Component = Component as System.ComponentModel.Component;
                 // Fail starts true. If an OnError handler sets it false, a silent Abort is raised
                 // instead of the error, and the unused exception object is freed in the finally
                 // block.
                 Fail = true;
-                if (get_OnError() != null)
+                if (OnError != null)
                     this.DoError(E, ref Fail);
                 if (Fail)
                     throw E;
@@ -700,9 +700,9 @@ namespace Devart.MyDac
             else
                 ErrMessage = FromAnsiString(tmpString);
             E = new EMyError((int)ErrCode, ErrMessage);
-            E.Component = Component;
+            E.Component = Component as System.ComponentModel.Component;
             Fail = true;
-            if (this.get_OnError() != null)
+            if (this.OnError != null)
                 DoError(E, ref Fail);
             if (Fail)
                 throw E;

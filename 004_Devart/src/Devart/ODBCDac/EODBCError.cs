@@ -9,7 +9,7 @@ namespace Devart.ODBCDac
     /// <summary>
     /// Carries the SQLSTATE and the driver's native code next to the usual error code and message.
     /// </summary>
-    public class EODBCError : EDAError, IDisposable
+    public partial class EODBCError : EDAError, IDisposable
     {
         internal string FState;
         internal int FNativeErrorCode;
@@ -33,6 +33,11 @@ namespace Devart.ODBCDac
         /// <summary>
         /// Never fatal, so callers treat every ODBC error as recoverable.
         /// </summary>
+        public void Free()
+        {
+            Dispose();
+        }
+
         public override bool IsFatalError()
         {
             bool Result = false;

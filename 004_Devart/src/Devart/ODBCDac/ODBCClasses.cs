@@ -9,10 +9,15 @@ namespace Devart.ODBCDac
 	[TUnitName("Devart.ODBCDac.ODBCClassesUni")]
 	public partial class TODBCParamDesc : TParamDesc
 	{
+		/// <summary>Date-time values are sent with their milliseconds.</summary>
+		protected internal bool FEnableMSec = true;
+
 		[CLSCompliant(false)]
 		[ComVisible(false)]
 		public partial class ODBCParamDescFactory : TParamDesc.SelfClass
 		{
+			public static new ODBCParamDescFactory Instance;
+
 			/// <summary>
 			/// Class reference for TODBCParamDesc. Its parent link mirrors TODBCParamDesc deriving
 			/// from TParamDesc.
@@ -33,7 +38,7 @@ namespace Devart.ODBCDac
 				RuntimeHelpers.RunClassConstructor(typeof(TODBCParamDesc).TypeHandle);
 			}
 
-			public override object CreateParamDesc()
+			public override object CreateInstance()
 			{
 				object result = new TODBCParamDesc();
 				return result;
@@ -47,6 +52,8 @@ namespace Devart.ODBCDac
 		[ComVisible(false)]
 		public partial class ODBCMetaDataRecordSetFactory : TODBCRecordSet.FieldTypeRules
 		{
+			public static new ODBCMetaDataRecordSetFactory Instance;
+
 			/// <summary>
 			/// Builds TODBCMetaDataRecordSet through the record-set class reference. Its parent is
 			/// the plain ODBC record-set reference.
@@ -54,7 +61,7 @@ namespace Devart.ODBCDac
 			public ODBCMetaDataRecordSetFactory()
 			{
 				this.FInstanceTypeHandle = typeof(TODBCMetaDataRecordSet).TypeHandle;
-				this.FClassParent = TODBCRecordSet.FieldTypeRules.Instance;
+				this.FClassParent = TODBCRecordSet.FieldTypeRules.SharedInstance;
 			}
 
 			static ODBCMetaDataRecordSetFactory()
@@ -77,6 +84,8 @@ namespace Devart.ODBCDac
 		[ComVisible(false)]
 		public partial class ODBCMetaDataCommandFactory : TODBCCommand.ODBCCommandFactory
 		{
+			public static new ODBCMetaDataCommandFactory Instance;
+
 			/// <summary>
 			/// Derives from the ODBC command factory, so anything not overridden here behaves as it
 			/// does for TODBCCommand.
@@ -84,7 +93,7 @@ namespace Devart.ODBCDac
 			public ODBCMetaDataCommandFactory()
 			{
 				this.FInstanceTypeHandle = typeof(TODBCMetaDataCommand).TypeHandle;
-				this.FClassParent = TODBCCommand.ODBCCommandFactory.Instance;
+				this.FClassParent = TODBCCommand.ODBCCommandFactory.SharedInstance;
 			}
 
 			static ODBCMetaDataCommandFactory()
@@ -107,6 +116,8 @@ namespace Devart.ODBCDac
 		[CLSCompliant(false)]
 		public partial class MetaDataArgsFactory : DelphiClassRef
 		{
+			public static MetaDataArgsFactory Instance;
+
 			/// <summary>
 			/// Derives straight from DelphiClassRef, so unlike the other factories it has no
 			/// FClassParent to set.
@@ -140,6 +151,8 @@ namespace Devart.ODBCDac
 		[CLSCompliant(false)]
 		public partial class ODBCTransactionFactory : TCRTransaction.TransactionClass
 		{
+			public static new ODBCTransactionFactory Instance;
+
 			/// <summary>
 			/// Class reference for TODBCTransaction, chained under the generic transaction
 			/// reference.
@@ -159,7 +172,7 @@ namespace Devart.ODBCDac
 			/// <summary>
 			/// Returns a new transaction on every call; nothing is shared between calls.
 			/// </summary>
-			public override object CreateTransaction()
+			public override object CreateInstance()
 			{
 				object result = new TODBCTransaction();
 				return result;

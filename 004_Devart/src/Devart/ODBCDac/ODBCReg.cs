@@ -13,13 +13,15 @@ namespace Devart.ODBCDac
 		[CLSCompliant(false)]
 		public partial class ODBCLoaderFactory : TCRSimpleLoader.SimpleLoaderFactory
 		{
+			public static ODBCLoaderFactory Instance;
+
 			/// <summary>
 			/// Class reference for TODBCLoader, chained under the simple loader reference.
 			/// </summary>
 			public ODBCLoaderFactory()
 			{
 				this.FInstanceTypeHandle = typeof(TODBCLoader).TypeHandle;
-				this.FClassParent = TCRSimpleLoader.SimpleLoaderFactory.Instance;
+				this.FClassParent = TCRSimpleLoader.SimpleLoaderFactory.SharedInstance;
 			}
 
 			static ODBCLoaderFactory()
@@ -34,42 +36,13 @@ namespace Devart.ODBCDac
 			/// </summary>
 			protected internal override TCRRecordSet.RecordSetClass GetRecordSetClass()
 			{
-				TCRRecordSet.RecordSetClass result = TODBCRecordSet.FieldTypeRules.Instance;
+				TCRRecordSet.RecordSetClass result = TODBCRecordSet.FieldTypeRules.SharedInstance;
 				return result;
 			}
 
 			public override object CreateInstance()
 			{
 				object result = new TODBCLoader();
-				return result;
-			}
-		}
-	}
-	[TUnitName("Devart.ODBCDac.ODBCServicesUni")]
-	public partial class TCustomODBCDumpProcessor : TDADumpProcessor
-	{
-		[ComVisible(false)]
-		[CLSCompliant(false)]
-		public partial class ODBCDumpProcessorFactory : TDADumpProcessor.DADumpProcessorClass
-		{
-			public ODBCDumpProcessorFactory()
-			{
-				this.FInstanceTypeHandle = typeof(TCustomODBCDumpProcessor).TypeHandle;
-				this.FClassParent = TDADumpProcessor.DADumpProcessorClass.Instance;
-			}
-
-			static ODBCDumpProcessorFactory()
-			{
-				ODBCDumpProcessorFactory.Instance = new ODBCDumpProcessorFactory();
-				RuntimeHelpers.RunClassConstructor(typeof(TCustomODBCDumpProcessor).TypeHandle);
-			}
-
-			/// <summary>
-			/// One dump processor is created for each dump component passed as Owner.
-			/// </summary>
-			public override object CreateInstance(TDADump Owner)
-			{
-				object result = new TCustomODBCDumpProcessor(Owner);
 				return result;
 			}
 		}
@@ -81,10 +54,12 @@ namespace Devart.ODBCDac
 		[CLSCompliant(false)]
 		public partial class ODBCMetaDataFactory : TCRMetaData.MetaDataFactory
 		{
+			public static ODBCMetaDataFactory Instance;
+
 			public ODBCMetaDataFactory()
 			{
 				this.FInstanceTypeHandle = typeof(TODBCMetaData).TypeHandle;
-				this.FClassParent = TCRMetaData.MetaDataFactory.Instance;
+				this.FClassParent = TCRMetaData.MetaDataFactory.Prototype;
 			}
 
 			static ODBCMetaDataFactory()

@@ -10,7 +10,7 @@ using System.Runtime.InteropServices;
 
 namespace Devart.ODBCDac
 {
-    public class TODBCConnection : TCRConnection
+    public partial class TODBCConnection : TCRConnection
     {
         internal IODBCEnvironment FODBCEnv;
         internal IntPtr FSQLHDbc;
@@ -107,7 +107,7 @@ namespace Devart.ODBCDac
             return Result;
         }
 
-        protected internal override TSQLInfo CreateSQLInfo()
+        public override TSQLInfo CreateSQLInfo()
         {
             TSQLInfo Result = base.CreateSQLInfo();
             (Result as TODBCSQLInfo).FConnection = this;
@@ -198,7 +198,7 @@ namespace Devart.ODBCDac
         {
             if (FRecordSet == null)
             {
-                FRecordSet = (GetRecordSetClass().__n44d8890f883820620ec58307() as TCRRecordSet) as TODBCRecordSet;
+                FRecordSet = (GetRecordSetClass().CreateInstance() as TCRRecordSet) as TODBCRecordSet;
                 FRecordSet.SetConnection(this);
             }
         }
@@ -295,19 +295,19 @@ namespace Devart.ODBCDac
 
         public override TCRCommand.CommandClass GetCommandClass()
         {
-            TCRCommand.CommandClass Result = TODBCCommand.ODBCCommandFactory.fsc;
+            TCRCommand.CommandClass Result = TODBCCommand.ODBCCommandFactory.SharedInstance;
             return Result;
         }
 
         public override TCRTransaction.TransactionClass GetTransactionClass()
         {
-            TCRTransaction.TransactionClass Result = TODBCTransaction.ODBCTransactionFactory.fsk;
+            TCRTransaction.TransactionClass Result = TODBCTransaction.ODBCTransactionFactory.Instance;
             return Result;
         }
 
         public virtual TCRRecordSet.RecordSetClass GetRecordSetClass()
         {
-            TCRRecordSet.RecordSetClass Result = TODBCRecordSet.FieldTypeRules.fsb;
+            TCRRecordSet.RecordSetClass Result = TODBCRecordSet.FieldTypeRules.SharedInstance;
             return Result;
         }
 
@@ -394,7 +394,7 @@ namespace Devart.ODBCDac
             bool Fail;
             try
             {
-                EODBCError.Component = Component;
+                EODBCError.Component = Component as System.ComponentModel.Component;
                 Fail = true;
                 DoError(EODBCError, ref Fail);
                 if (Fail)

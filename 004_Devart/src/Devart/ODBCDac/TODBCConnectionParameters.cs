@@ -14,9 +14,13 @@ namespace Devart.ODBCDac
 	[TUnitName("Devart.ODBCDac.ODBCConnectionPoolUni")]
 	public class TODBCConnectionParameters : Devart.Dac.TCRConnectionParameters
 	{
+		public TDSNType DSNType;
+		public int ConnectionTimeout;
+
 		[CLSCompliant(false), ComVisible(false)]
 		public class ODBCConnectionParametersClass : Devart.Dac.TCRConnectionParameters.ConnectionParametersClass
 		{
+			public static ODBCConnectionParametersClass SharedInstance;
 			
 			public override object CreateInstance()
 			{
@@ -27,7 +31,7 @@ namespace Devart.ODBCDac
 			public ODBCConnectionParametersClass() : base()
 			{
 				FInstanceTypeHandle = typeof(Devart.ODBCDac.TODBCConnectionParameters).TypeHandle;
-				this.FClassParent = Devart.Dac.TCRConnectionParameters.ConnectionParametersClass.SharedInstance;
+				this.FClassParent = Devart.Dac.TCRConnectionParameters.ConnectionParametersClass.Instance;
 			}
 			
 			static ODBCConnectionParametersClass()

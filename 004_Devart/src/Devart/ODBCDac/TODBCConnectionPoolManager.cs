@@ -7,7 +7,7 @@ namespace Devart.ODBCDac
     /// <summary>
     /// Hands out pools that create ODBC connections for each distinct set of connection parameters.
     /// </summary>
-    public class TODBCConnectionPoolManager : TCRConnectionPoolManager
+    public partial class TODBCConnectionPoolManager : TCRConnectionPoolManager
     {
         protected internal override TCRConnectionPool CreateCRConnectionPool(TCRConnectionParameters ConnectionParameters)
         {

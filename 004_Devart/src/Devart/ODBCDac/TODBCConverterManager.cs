@@ -7,7 +7,7 @@ namespace Devart.ODBCDac
     /// <summary>
     /// Adds no conversions of its own; it only gives the ODBC layer its own manager type.
     /// </summary>
-    public class TODBCConverterManager : TConverterManager
+    public partial class TODBCConverterManager : TConverterManager
     {
         public TODBCConverterManager() : base()
         {

@@ -2,7 +2,7 @@ using System;
 
 namespace Devart.ODBCDac
 {
-    public class TODBCEnvironment : IODBCEnvironment, IDisposable
+    public partial class TODBCEnvironment : IODBCEnvironment, IDisposable
     {
         /// <summary>
         /// Module handle of the driver manager; zero means not loaded.

@@ -6,7 +6,7 @@ namespace Devart.ODBCDac {
     
     
     [TUnitNameAttribute("Devart.ODBCDac.ODBCConnectionPoolUni")]
-    public class TODBCLocalConnectionPool : TCRLocalConnectionPool {
+    public partial class TODBCLocalConnectionPool : TCRLocalConnectionPool {
         static TODBCLocalConnectionPool() {
             // Runs the unit's class initializer before this type is first used.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.ODBCDac.Units.ODBCConnectionPoolUni).TypeHandle);

@@ -16,6 +16,7 @@ namespace Devart.ODBCDac
 		[CLSCompliant(false), ComVisible(false)]
 		public class ODBCMapRulesClass : Devart.Dac.TCRMapRules.MapRulesClass
 		{
+			public static ODBCMapRulesClass SharedInstance;
 			
 			/// <summary>
 			/// Returns the single converter manager held by the unit, so every instance of these
@@ -36,7 +37,7 @@ namespace Devart.ODBCDac
 			public ODBCMapRulesClass() : base()
 			{
 				FInstanceTypeHandle = typeof(Devart.ODBCDac.TODBCMapRules).TypeHandle;
-				this.FClassParent = Devart.Dac.TCRMapRules.MapRulesClass.SharedInstance;
+				this.FClassParent = Devart.Dac.TCRMapRules.MapRulesClass.Instance;
 			}
 			
 			static ODBCMapRulesClass()

@@ -14,6 +14,8 @@ namespace Devart.ODBCDac
 		[CLSCompliant(false)]
 		public partial class ODBCParserFactory : TSQLParser.SqlParserClass
 		{
+			public static TSQLParser.SqlParserClass SqlParserClass;
+
 			/// <summary>
 			/// Class reference that builds TODBCParser objects. FClassParent records the generic
 			/// parser reference, mirroring the class inheritance.
@@ -34,23 +36,35 @@ namespace Devart.ODBCDac
 			/// Each overload builds a new parser on every call and returns it as object, so callers
 			/// must cast.
 			/// </summary>
-			public override object CreateParser([In] string Text)
+			public override object CreateInstance([In] string Text)
 			{
 				object result = new TODBCParser(Text);
 				return result;
 			}
 
-			public override object CreateParser([In] TStream Stream, [DefaultParameterValue(null)] System.Text.Encoding AEncoding)
+			public virtual object CreateInstance([In] TStream Stream, [DefaultParameterValue(null)] System.Text.Encoding AEncoding)
 			{
 				object result = new TODBCParser(Stream, AEncoding);
 				return result;
 			}
 
-			public override object CreateParser()
+			public override object CreateInstance()
 			{
 				object result = new TODBCParser();
 				return result;
 			}
+		}
+
+		public TODBCParser([In] string Text) : base(Text)
+		{
+		}
+
+		public TODBCParser([In] TStream Stream, [DefaultParameterValue(null)] System.Text.Encoding AEncoding) : base(Stream, AEncoding)
+		{
+		}
+
+		public TODBCParser() : base()
+		{
 		}
 	}
 }

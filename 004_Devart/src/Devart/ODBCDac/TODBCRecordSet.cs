@@ -8,6 +8,7 @@ namespace Devart.ODBCDac
   using Devart.Dac;
   using Devart.Dac.Units;
   using Devart.ODBCDac.Units;
+  using TCommandType = Devart.Dac.TCommandType;
 
   [TUnitNameAttribute(@"Devart.ODBCDac.ODBCClassesUni")]
   public partial class TODBCRecordSet : TCRRecordSet {
@@ -487,7 +488,7 @@ namespace Devart.ODBCDac
       return result;
     }
 
-    internal protected override unsafe ushort GetIndicatorSize() {
+    public override unsafe ushort GetIndicatorSize() {
       // One pointer-sized indicator per field, matching the stride used by GetNull, SetNull and
       // BindColumns.
       ushort Result = unchecked((ushort)(FieldCount * sizeof(IntPtr)));
@@ -554,13 +555,13 @@ namespace Devart.ODBCDac
         // cleared before either call.
         FCommand.FRecordSetExec = false;
         if (FCommand.AfterExecute != null) {
-          FCommand.AfterExecute.Invoke(false);
+          FCommand.AfterExecute.Invoke(FCommand, false);
         }
         throw;
       }
       FCommand.FRecordSetExec = false;
       if (FCommand.AfterExecute != null) {
-        FCommand.AfterExecute.Invoke(true);
+        FCommand.AfterExecute.Invoke(FCommand, true);
       }
     }
 

@@ -13,9 +13,12 @@ namespace Devart.ODBCDac
 	[TUnitName("Devart.ODBCDac.ODBCClassesUni")]
 	public class TODBCSQLInfo : Devart.Dac.TSQLInfo
 	{
+		protected internal TODBCConnection FConnection;
+
 		[CLSCompliant(false), ComVisible(false)]
 		public class ODBCSQLInfoClass : Devart.Dac.TSQLInfo.SQLInfoFactory
 		{
+			public static ODBCSQLInfoClass SharedInstance;
 			
 			public override object CreateInstance(Devart.Dac.TSQLParser.SqlParserClass ParserClass)
 			{
@@ -26,7 +29,7 @@ namespace Devart.ODBCDac
 			public ODBCSQLInfoClass() : base()
 			{
 				FInstanceTypeHandle = typeof(Devart.ODBCDac.TODBCSQLInfo).TypeHandle;
-				this.FClassParent = Devart.Dac.TSQLInfo.SQLInfoFactory.SharedInstance;
+				this.FClassParent = Devart.Dac.TSQLInfo.SQLInfoFactory.Prototype;
 			}
 			
 			static ODBCSQLInfoClass()

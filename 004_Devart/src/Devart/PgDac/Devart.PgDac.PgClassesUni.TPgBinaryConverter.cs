@@ -10,6 +10,8 @@ namespace Devart.PgDac
         [System.CLSCompliantAttribute(false)]
         public partial class BinaryConverterFactory : TPgBufferConverter.BufferConverterFactory
         {
+            public static new BinaryConverterFactory Instance;
+
             /// <summary>
             /// The parent link points at the buffer converter reference, matching
             /// TPgBinaryConverter's base class.
@@ -17,16 +19,16 @@ namespace Devart.PgDac
             public BinaryConverterFactory()
             {
                 FInstanceTypeHandle = typeof(TPgBinaryConverter).TypeHandle;
-                FClassParent = TPgBufferConverter.BufferConverterFactory.BufferConverterSharedInstance;
+                FClassParent = TPgBufferConverter.BufferConverterFactory.Instance;
             }
 
             /// <summary>
-            /// BinaryConverterSharedInstance is assigned before TPgBinaryConverter's static
+            /// Instance is assigned before TPgBinaryConverter's static
             /// constructor runs.
             /// </summary>
             static BinaryConverterFactory()
             {
-                BinaryConverterSharedInstance = new TPgBinaryConverter.BinaryConverterFactory();
+                Instance = new TPgBinaryConverter.BinaryConverterFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgBinaryConverter).TypeHandle);
             }
 

@@ -10,6 +10,8 @@ namespace Devart.PgDac
         [System.CLSCompliantAttribute(false)]
         public partial class BufferConverterFactory : Borland.Delphi.DelphiClassRef
         {
+            public static new BufferConverterFactory Instance;
+
             /// <summary>
             /// This is the root reference for buffer converters; TPgBinaryConverter's reference
             /// uses it as its parent.
@@ -20,12 +22,12 @@ namespace Devart.PgDac
             }
 
             /// <summary>
-            /// BufferConverterSharedInstance is assigned first, so derived references can read it
+            /// Instance is assigned first, so derived references can read it
             /// as their parent.
             /// </summary>
             static BufferConverterFactory()
             {
-                BufferConverterSharedInstance = new TPgBufferConverter.BufferConverterFactory();
+                Instance = new TPgBufferConverter.BufferConverterFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgBufferConverter).TypeHandle);
             }
 

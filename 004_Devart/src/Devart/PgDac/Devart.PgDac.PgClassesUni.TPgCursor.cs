@@ -10,6 +10,8 @@ namespace Devart.PgDac
         [System.CLSCompliantAttribute(false)]
         public partial class CursorFactory : Devart.Dac.TCRCursor.TCRCursorClass
         {
+            public static new CursorFactory Instance;
+
             /// <summary>
             /// The parent link points at the generic cursor reference; RefCursorFactory builds on
             /// this one.
@@ -17,16 +19,16 @@ namespace Devart.PgDac
             public CursorFactory()
             {
                 FInstanceTypeHandle = typeof(TPgCursor).TypeHandle;
-                FClassParent = Devart.Dac.TCRCursor.TCRCursorClass.CRCursorSharedInstance;
+                FClassParent = Devart.Dac.TCRCursor.TCRCursorClass.Instance;
             }
 
             /// <summary>
-            /// CursorSharedInstance has to exist before derived cursor references read it as their
+            /// Instance has to exist before derived cursor references read it as their
             /// parent.
             /// </summary>
             static CursorFactory()
             {
-                CursorSharedInstance = new TPgCursor.CursorFactory();
+                Instance = new TPgCursor.CursorFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgCursor).TypeHandle);
             }
 

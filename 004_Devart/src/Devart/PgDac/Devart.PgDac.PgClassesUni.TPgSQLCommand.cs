@@ -10,6 +10,8 @@ namespace Devart.PgDac
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class CommandFactory : Devart.Dac.TCRCommand.CommandClass
         {
+            public static new CommandFactory Instance;
+
             /// <summary>
             /// FClassParent links this reference to the generic command reference, so walking the
             /// parent chain reaches TCRCommand.
@@ -17,16 +19,16 @@ namespace Devart.PgDac
             public CommandFactory()
             {
                 FInstanceTypeHandle = typeof(TPgSQLCommand).TypeHandle;
-                FClassParent = Devart.Dac.TCRCommand.CommandClass.CRCommandSharedInstance;
+                FClassParent = Devart.Dac.TCRCommand.CommandClass.Instance;
             }
 
             /// <summary>
             /// The shared instance is set first and the command's static constructor is forced
-            /// afterwards, so code in that constructor finds CommandSharedInstance ready.
+            /// afterwards, so code in that constructor finds Instance ready.
             /// </summary>
             static CommandFactory()
             {
-                CommandSharedInstance = new TPgSQLCommand.CommandFactory();
+                Instance = new TPgSQLCommand.CommandFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgSQLCommand).TypeHandle);
             }
 
@@ -44,21 +46,21 @@ namespace Devart.PgDac
             public override Devart.Dac.TSQLInfo.SQLInfoFactory GetSQLInfoClass()
             {
                 Devart.Dac.TSQLInfo.SQLInfoFactory result = default(Devart.Dac.TSQLInfo.SQLInfoFactory);
-                result = TPgSQLInfo.PgSQLInfoFactory.SQLInfoSharedInstance;
+                result = TPgSQLInfo.PgSQLInfoFactory.Instance;
                 return result;
             }
 
             public override Devart.Dac.TSQLParser.SqlParserClass GetParserClass()
             {
                 Devart.Dac.TSQLParser.SqlParserClass result = default(Devart.Dac.TSQLParser.SqlParserClass);
-                result = TPgParser.ParserFactory.ParserSharedInstance;
+                result = TPgParser.ParserFactory.Instance;
                 return result;
             }
 
             public override Devart.Dac.TCRMapRules.MapRulesClass GetMapRulesClass()
             {
                 Devart.Dac.TCRMapRules.MapRulesClass result = default(Devart.Dac.TCRMapRules.MapRulesClass);
-                result = TPgMapRules.PgMapRulesFactory.MapRulesSharedInstance;
+                result = TPgMapRules.PgMapRulesFactory.Instance;
                 return result;
             }
         }

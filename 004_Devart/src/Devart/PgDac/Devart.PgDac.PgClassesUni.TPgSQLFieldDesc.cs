@@ -10,6 +10,8 @@ namespace Devart.PgDac
         [System.CLSCompliantAttribute(false)]
         public partial class FieldDescFactory : Devart.Dac.TCRFieldDesc.FieldDescClassBase
         {
+            public static new FieldDescFactory Instance;
+
             /// <summary>
             /// The parent link points at the generic field description reference, so the PostgreSQL
             /// field description counts as a TCRFieldDesc.
@@ -17,15 +19,15 @@ namespace Devart.PgDac
             public FieldDescFactory()
             {
                 FInstanceTypeHandle = typeof(TPgSQLFieldDesc).TypeHandle;
-                FClassParent = Devart.Dac.TCRFieldDesc.FieldDescClassBase.CRFieldDescSharedInstance;
+                FClassParent = Devart.Dac.TCRFieldDesc.FieldDescClassBase.Instance;
             }
 
             /// <summary>
-            /// FieldDescSharedInstance is set before TPgSQLFieldDesc's static constructor runs.
+            /// Instance is set before TPgSQLFieldDesc's static constructor runs.
             /// </summary>
             static FieldDescFactory()
             {
-                FieldDescSharedInstance = new TPgSQLFieldDesc.FieldDescFactory();
+                Instance = new TPgSQLFieldDesc.FieldDescFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgSQLFieldDesc).TypeHandle);
             }
 

@@ -10,6 +10,8 @@ namespace Devart.PgDac
         [System.CLSCompliantAttribute(false)]
         public partial class MetaDataFactory : Devart.Dac.TCRMetaData.MetaDataFactory
         {
+            public static new MetaDataFactory Instance;
+
             /// <summary>
             /// The parent link points at the generic metadata reference, so the PostgreSQL metadata
             /// counts as a TCRMetaData.
@@ -17,15 +19,15 @@ namespace Devart.PgDac
             public MetaDataFactory()
             {
                 FInstanceTypeHandle = typeof(TPgSQLMetaData).TypeHandle;
-                FClassParent = Devart.Dac.TCRMetaData.MetaDataFactory.CRMetaDataSharedInstance;
+                FClassParent = Devart.Dac.TCRMetaData.MetaDataFactory.Prototype;
             }
 
             /// <summary>
-            /// MetaDataSharedInstance is assigned before TPgSQLMetaData's static constructor runs.
+            /// Instance is assigned before TPgSQLMetaData's static constructor runs.
             /// </summary>
             static MetaDataFactory()
             {
-                MetaDataSharedInstance = new TPgSQLMetaData.MetaDataFactory();
+                Instance = new TPgSQLMetaData.MetaDataFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgSQLMetaData).TypeHandle);
             }
 

@@ -10,6 +10,8 @@ namespace Devart.PgDac
         [System.CLSCompliantAttribute(false)]
         public partial class ParamDescFactory : Devart.Dac.TParamDesc.SelfClass
         {
+            public static new ParamDescFactory Instance;
+
             /// <summary>
             /// The parent link points at the generic parameter description reference, so a
             /// PostgreSQL parameter description counts as a TParamDesc.
@@ -17,16 +19,16 @@ namespace Devart.PgDac
             public ParamDescFactory()
             {
                 FInstanceTypeHandle = typeof(TPgSQLParamDesc).TypeHandle;
-                FClassParent = Devart.Dac.TParamDesc.SelfClass.DacParamDescSharedInstance;
+                FClassParent = Devart.Dac.TParamDesc.SelfClass.Instance;
             }
 
             /// <summary>
-            /// ParamDescSharedInstance is assigned before TPgSQLParamDesc's static constructor
+            /// Instance is assigned before TPgSQLParamDesc's static constructor
             /// runs.
             /// </summary>
             static ParamDescFactory()
             {
-                ParamDescSharedInstance = new TPgSQLParamDesc.ParamDescFactory();
+                Instance = new TPgSQLParamDesc.ParamDescFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgSQLParamDesc).TypeHandle);
             }
 

@@ -10,6 +10,8 @@ namespace Devart.PgDac
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class ComplexFieldOwner : Devart.Dac.TCRRecordSet.RecordSetClass
         {
+            public static new ComplexFieldOwner Instance;
+
             /// <summary>
             /// The parent link points at the generic record set reference, so the base type checks
             /// below come from TCRRecordSet.
@@ -17,15 +19,15 @@ namespace Devart.PgDac
             public ComplexFieldOwner()
             {
                 FInstanceTypeHandle = typeof(TPgSQLRecordSet).TypeHandle;
-                FClassParent = Devart.Dac.TCRRecordSet.RecordSetClass.CRRecordSetSharedInstance;
+                FClassParent = Devart.Dac.TCRRecordSet.RecordSetClass.Instance;
             }
 
             /// <summary>
-            /// RecordSetSharedInstance is set before TPgSQLRecordSet's static constructor runs.
+            /// Instance is set before TPgSQLRecordSet's static constructor runs.
             /// </summary>
             static ComplexFieldOwner()
             {
-                RecordSetSharedInstance = new TPgSQLRecordSet.ComplexFieldOwner();
+                Instance = new TPgSQLRecordSet.ComplexFieldOwner();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgSQLRecordSet).TypeHandle);
             }
 
@@ -39,12 +41,12 @@ namespace Devart.PgDac
             /// <summary>
             /// Type 108 is a blob here on top of whatever the base class already counts as a blob.
             /// </summary>
-            public override bool IsBlobFieldType(ushort DataType)
+            public virtual bool IsBlobFieldType(ushort DataType)
             {
                 bool result = default(bool);
                 int isBlob;
                 // Not a blob only when the type is neither 108 nor a base blob type.
-                if (DataType != 108 && !(base.IsBlobFieldType(DataType)))
+                if (DataType != 108 && !(Devart.Dac.Units.MemData.IsBlobFieldType(DataType)))
                 {
                     isBlob = 0;
                 }

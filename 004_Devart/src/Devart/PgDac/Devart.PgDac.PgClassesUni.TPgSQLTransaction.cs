@@ -10,6 +10,8 @@ namespace Devart.PgDac
         [System.CLSCompliantAttribute(false)]
         public partial class TransactionFactory : Devart.Dac.TCRTransaction.TransactionClass
         {
+            public static new TransactionFactory Instance;
+
             /// <summary>
             /// The parent link points at the generic transaction reference, so a PostgreSQL
             /// transaction counts as a TCRTransaction.
@@ -17,16 +19,16 @@ namespace Devart.PgDac
             public TransactionFactory()
             {
                 FInstanceTypeHandle = typeof(TPgSQLTransaction).TypeHandle;
-                FClassParent = Devart.Dac.TCRTransaction.TransactionClass.CRTransactionSharedInstance;
+                FClassParent = Devart.Dac.TCRTransaction.TransactionClass.Instance;
             }
 
             /// <summary>
-            /// TransactionSharedInstance is assigned before TPgSQLTransaction's static constructor
+            /// Instance is assigned before TPgSQLTransaction's static constructor
             /// runs.
             /// </summary>
             static TransactionFactory()
             {
-                TransactionSharedInstance = new TPgSQLTransaction.TransactionFactory();
+                Instance = new TPgSQLTransaction.TransactionFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgSQLTransaction).TypeHandle);
             }
 

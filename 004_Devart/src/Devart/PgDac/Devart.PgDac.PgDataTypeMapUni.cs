@@ -10,6 +10,8 @@ namespace Devart.PgDac
         [System.CLSCompliantAttribute(false)]
         public partial class ConverterManagerFactory : Devart.Dac.TConverterManager.ConverterManagerClass
         {
+            public static new ConverterManagerFactory Instance;
+
             /// <summary>
             /// The parent link points at the generic converter manager reference, so lookups that
             /// miss here can go on up the chain.
@@ -17,7 +19,7 @@ namespace Devart.PgDac
             public ConverterManagerFactory()
             {
                 FInstanceTypeHandle = typeof(TPgConverterManager).TypeHandle;
-                FClassParent = Devart.Dac.TConverterManager.ConverterManagerClass.DacConverterManagerSharedInstance;
+                FClassParent = Devart.Dac.TConverterManager.ConverterManagerClass.Instance;
             }
 
             /// <summary>
@@ -26,7 +28,7 @@ namespace Devart.PgDac
             /// </summary>
             static ConverterManagerFactory()
             {
-                ConverterManagerSharedInstance = new TPgConverterManager.ConverterManagerFactory();
+                Instance = new TPgConverterManager.ConverterManagerFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgConverterManager).TypeHandle);
             }
 

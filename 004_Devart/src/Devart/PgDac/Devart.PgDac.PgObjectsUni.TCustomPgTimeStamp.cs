@@ -10,6 +10,8 @@ namespace Devart.PgDac
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class CustomTimeStampFactory : Devart.Dac.TSharedObject.TSharedObjectClass
         {
+            public static new CustomTimeStampFactory Instance;
+
             /// <summary>
             /// This reference stands for an abstract class; date, time and timestamp references use
             /// it as their parent.
@@ -17,12 +19,12 @@ namespace Devart.PgDac
             public CustomTimeStampFactory()
             {
                 FInstanceTypeHandle = typeof(TCustomPgTimeStamp).TypeHandle;
-                FClassParent = Devart.Dac.TSharedObject.TSharedObjectClass.SharedObjectSharedInstance;
+                FClassParent = Devart.Dac.TSharedObject.TSharedObjectClass.Instance;
             }
 
             static CustomTimeStampFactory()
             {
-                CustomTimeStampSharedInstance = new TCustomPgTimeStamp.CustomTimeStampFactory();
+                Instance = new TCustomPgTimeStamp.CustomTimeStampFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCustomPgTimeStamp).TypeHandle);
             }
 

@@ -6,10 +6,14 @@ namespace Devart.PgDac
     [Borland.Delphi.TUnitNameAttribute("Devart.PgDac.PgObjectsUni")]
     public partial class TPgAttribute : Devart.Dac.TAttribute
     {
+        public int TypeOID;
+
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
-        public partial class AttributeFactory : Devart.Dac.TAttribute.AttributeClass
+        public partial class AttributeFactory : Borland.Delphi.DelphiClassRef
         {
+            public static new AttributeFactory Instance;
+
             /// <summary>
             /// The parent link points at the generic attribute reference, so a PostgreSQL attribute
             /// counts as a TAttribute.
@@ -17,15 +21,14 @@ namespace Devart.PgDac
             public AttributeFactory()
             {
                 FInstanceTypeHandle = typeof(TPgAttribute).TypeHandle;
-                FClassParent = Devart.Dac.TAttribute.AttributeClass.DacAttributeSharedInstance;
             }
 
             /// <summary>
-            /// AttributeSharedInstance is assigned before TPgAttribute's static constructor runs.
+            /// Instance is assigned before TPgAttribute's static constructor runs.
             /// </summary>
             static AttributeFactory()
             {
-                AttributeSharedInstance = new TPgAttribute.AttributeFactory();
+                Instance = new TPgAttribute.AttributeFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgAttribute).TypeHandle);
             }
 

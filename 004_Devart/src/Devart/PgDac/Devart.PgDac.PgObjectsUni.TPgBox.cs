@@ -10,6 +10,8 @@ namespace Devart.PgDac
         [System.CLSCompliantAttribute(false)]
         public partial class BoxFactory : TPgPointsArray.PointsArrayFactory
         {
+            public static new BoxFactory Instance;
+
             /// <summary>
             /// The parent link points at the points array reference, as for line segment, path and
             /// polygon.
@@ -17,15 +19,15 @@ namespace Devart.PgDac
             public BoxFactory()
             {
                 FInstanceTypeHandle = typeof(TPgBox).TypeHandle;
-                FClassParent = TPgPointsArray.PointsArrayFactory.PointsArraySharedInstance;
+                FClassParent = TPgPointsArray.PointsArrayFactory.Instance;
             }
 
             /// <summary>
-            /// BoxSharedInstance is assigned before TPgBox's static constructor runs.
+            /// Instance is assigned before TPgBox's static constructor runs.
             /// </summary>
             static BoxFactory()
             {
-                BoxSharedInstance = new TPgBox.BoxFactory();
+                Instance = new TPgBox.BoxFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgBox).TypeHandle);
             }
 

@@ -10,21 +10,23 @@ namespace Devart.PgDac
         [System.CLSCompliantAttribute(false)]
         public partial class CircleFactory : TPgGeometric.GeometricFactory
         {
+            public static new CircleFactory Instance;
+
             /// <summary>
             /// Circle derives directly from the geometric reference, not from the points array one.
             /// </summary>
             public CircleFactory()
             {
                 FInstanceTypeHandle = typeof(TPgCircle).TypeHandle;
-                FClassParent = TPgGeometric.GeometricFactory.GeometricSharedInstance;
+                FClassParent = TPgGeometric.GeometricFactory.Instance;
             }
 
             /// <summary>
-            /// CircleSharedInstance is assigned before TPgCircle's static constructor runs.
+            /// Instance is assigned before TPgCircle's static constructor runs.
             /// </summary>
             static CircleFactory()
             {
-                CircleSharedInstance = new TPgCircle.CircleFactory();
+                Instance = new TPgCircle.CircleFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgCircle).TypeHandle);
             }
 

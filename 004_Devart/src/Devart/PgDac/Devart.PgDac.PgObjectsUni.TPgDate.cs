@@ -10,6 +10,8 @@ namespace Devart.PgDac
         [System.CLSCompliantAttribute(false)]
         public partial class DateFactory : TCustomPgTimeStamp.CustomTimeStampFactory
         {
+            public static new DateFactory Instance;
+
             /// <summary>
             /// The parent link points at the custom timestamp reference, so date objects share its
             /// base.
@@ -17,15 +19,15 @@ namespace Devart.PgDac
             public DateFactory()
             {
                 FInstanceTypeHandle = typeof(TPgDate).TypeHandle;
-                FClassParent = TCustomPgTimeStamp.CustomTimeStampFactory.CustomTimeStampSharedInstance;
+                FClassParent = TCustomPgTimeStamp.CustomTimeStampFactory.Instance;
             }
 
             /// <summary>
-            /// DateSharedInstance is assigned before TPgDate's static constructor runs.
+            /// Instance is assigned before TPgDate's static constructor runs.
             /// </summary>
             static DateFactory()
             {
-                DateSharedInstance = new TPgDate.DateFactory();
+                Instance = new TPgDate.DateFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgDate).TypeHandle);
             }
 

@@ -10,6 +10,8 @@ namespace Devart.PgDac
         [System.CLSCompliantAttribute(false)]
         public partial class GeometricFactory : Devart.Dac.TSharedObject.TSharedObjectClass
         {
+            public static new GeometricFactory Instance;
+
             /// <summary>
             /// This reference stands for an abstract class; point, points array and circle
             /// references use it as their parent.
@@ -17,12 +19,12 @@ namespace Devart.PgDac
             public GeometricFactory()
             {
                 FInstanceTypeHandle = typeof(TPgGeometric).TypeHandle;
-                FClassParent = Devart.Dac.TSharedObject.TSharedObjectClass.SharedObjectSharedInstance;
+                FClassParent = Devart.Dac.TSharedObject.TSharedObjectClass.Instance;
             }
 
             static GeometricFactory()
             {
-                GeometricSharedInstance = new TPgGeometric.GeometricFactory();
+                Instance = new TPgGeometric.GeometricFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgGeometric).TypeHandle);
             }
 

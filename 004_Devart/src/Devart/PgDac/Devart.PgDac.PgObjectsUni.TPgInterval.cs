@@ -10,6 +10,8 @@ namespace Devart.PgDac
         [System.CLSCompliantAttribute(false)]
         public partial class IntervalFactory : Devart.Dac.TSharedObject.TSharedObjectClass
         {
+            public static new IntervalFactory Instance;
+
             /// <summary>
             /// Interval derives directly from the shared object reference, not from the timestamp
             /// reference.
@@ -17,15 +19,15 @@ namespace Devart.PgDac
             public IntervalFactory()
             {
                 FInstanceTypeHandle = typeof(TPgInterval).TypeHandle;
-                FClassParent = Devart.Dac.TSharedObject.TSharedObjectClass.SharedObjectSharedInstance;
+                FClassParent = Devart.Dac.TSharedObject.TSharedObjectClass.Instance;
             }
 
             /// <summary>
-            /// IntervalSharedInstance is assigned before TPgInterval's static constructor runs.
+            /// Instance is assigned before TPgInterval's static constructor runs.
             /// </summary>
             static IntervalFactory()
             {
-                IntervalSharedInstance = new TPgInterval.IntervalFactory();
+                Instance = new TPgInterval.IntervalFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgInterval).TypeHandle);
             }
 

@@ -10,6 +10,8 @@ namespace Devart.PgDac
         [System.CLSCompliantAttribute(false)]
         public partial class LSegFactory : TPgPointsArray.PointsArrayFactory
         {
+            public static new LSegFactory Instance;
+
             /// <summary>
             /// The parent link points at the points array reference, not directly at the geometric
             /// one.
@@ -17,15 +19,15 @@ namespace Devart.PgDac
             public LSegFactory()
             {
                 FInstanceTypeHandle = typeof(TPgLSeg).TypeHandle;
-                FClassParent = TPgPointsArray.PointsArrayFactory.PointsArraySharedInstance;
+                FClassParent = TPgPointsArray.PointsArrayFactory.Instance;
             }
 
             /// <summary>
-            /// LSegSharedInstance is assigned before TPgLSeg's static constructor runs.
+            /// Instance is assigned before TPgLSeg's static constructor runs.
             /// </summary>
             static LSegFactory()
             {
-                LSegSharedInstance = new TPgLSeg.LSegFactory();
+                Instance = new TPgLSeg.LSegFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgLSeg).TypeHandle);
             }
 

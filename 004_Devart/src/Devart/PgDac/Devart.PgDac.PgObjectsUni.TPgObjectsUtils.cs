@@ -10,6 +10,8 @@ namespace Devart.PgDac
         [System.CLSCompliantAttribute(false)]
         public partial class ObjectsUtilsFactory : Borland.Delphi.DelphiClassRef
         {
+            public static new ObjectsUtilsFactory Instance;
+
             /// <summary>
             /// This reference has no parent link; it derives straight from DelphiClassRef.
             /// </summary>
@@ -19,12 +21,12 @@ namespace Devart.PgDac
             }
 
             /// <summary>
-            /// ObjectsUtilsSharedInstance is assigned before TPgObjectsUtils's static constructor
+            /// Instance is assigned before TPgObjectsUtils's static constructor
             /// runs.
             /// </summary>
             static ObjectsUtilsFactory()
             {
-                ObjectsUtilsSharedInstance = new TPgObjectsUtils.ObjectsUtilsFactory();
+                Instance = new TPgObjectsUtils.ObjectsUtilsFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgObjectsUtils).TypeHandle);
             }
 

@@ -10,6 +10,8 @@ namespace Devart.PgDac
         [System.CLSCompliantAttribute(false)]
         public partial class PathFactory : TPgPointsArray.PointsArrayFactory
         {
+            public static new PathFactory Instance;
+
             /// <summary>
             /// The parent link points at the points array reference, as for line segment, box and
             /// polygon.
@@ -17,15 +19,15 @@ namespace Devart.PgDac
             public PathFactory()
             {
                 FInstanceTypeHandle = typeof(TPgPath).TypeHandle;
-                FClassParent = TPgPointsArray.PointsArrayFactory.PointsArraySharedInstance;
+                FClassParent = TPgPointsArray.PointsArrayFactory.Instance;
             }
 
             /// <summary>
-            /// PathSharedInstance is assigned before TPgPath's static constructor runs.
+            /// Instance is assigned before TPgPath's static constructor runs.
             /// </summary>
             static PathFactory()
             {
-                PathSharedInstance = new TPgPath.PathFactory();
+                Instance = new TPgPath.PathFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgPath).TypeHandle);
             }
 

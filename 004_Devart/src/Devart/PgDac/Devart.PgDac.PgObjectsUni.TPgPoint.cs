@@ -10,21 +10,23 @@ namespace Devart.PgDac
         [System.CLSCompliantAttribute(false)]
         public partial class PointFactory : TPgGeometric.GeometricFactory
         {
+            public static new PointFactory Instance;
+
             /// <summary>
             /// The parent link points at the geometric reference, so points share its base.
             /// </summary>
             public PointFactory()
             {
                 FInstanceTypeHandle = typeof(TPgPoint).TypeHandle;
-                FClassParent = TPgGeometric.GeometricFactory.GeometricSharedInstance;
+                FClassParent = TPgGeometric.GeometricFactory.Instance;
             }
 
             /// <summary>
-            /// PointSharedInstance is assigned before TPgPoint's static constructor runs.
+            /// Instance is assigned before TPgPoint's static constructor runs.
             /// </summary>
             static PointFactory()
             {
-                PointSharedInstance = new TPgPoint.PointFactory();
+                Instance = new TPgPoint.PointFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgPoint).TypeHandle);
             }
 

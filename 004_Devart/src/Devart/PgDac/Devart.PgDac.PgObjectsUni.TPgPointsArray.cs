@@ -10,6 +10,8 @@ namespace Devart.PgDac
         [System.CLSCompliantAttribute(false)]
         public partial class PointsArrayFactory : TPgGeometric.GeometricFactory
         {
+            public static new PointsArrayFactory Instance;
+
             /// <summary>
             /// The points array reference is the parent of the line segment, box, path and polygon
             /// references.
@@ -17,16 +19,16 @@ namespace Devart.PgDac
             public PointsArrayFactory()
             {
                 FInstanceTypeHandle = typeof(TPgPointsArray).TypeHandle;
-                FClassParent = TPgGeometric.GeometricFactory.GeometricSharedInstance;
+                FClassParent = TPgGeometric.GeometricFactory.Instance;
             }
 
             /// <summary>
-            /// PointsArraySharedInstance has to be assigned before derived references read it as
+            /// Instance has to be assigned before derived references read it as
             /// their parent.
             /// </summary>
             static PointsArrayFactory()
             {
-                PointsArraySharedInstance = new TPgPointsArray.PointsArrayFactory();
+                Instance = new TPgPointsArray.PointsArrayFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgPointsArray).TypeHandle);
             }
 

@@ -10,6 +10,8 @@ namespace Devart.PgDac
         [System.CLSCompliantAttribute(false)]
         public partial class PolygonFactory : TPgPointsArray.PointsArrayFactory
         {
+            public static new PolygonFactory Instance;
+
             /// <summary>
             /// The parent link points at the points array reference, as for line segment, box and
             /// path.
@@ -17,15 +19,15 @@ namespace Devart.PgDac
             public PolygonFactory()
             {
                 FInstanceTypeHandle = typeof(TPgPolygon).TypeHandle;
-                FClassParent = TPgPointsArray.PointsArrayFactory.PointsArraySharedInstance;
+                FClassParent = TPgPointsArray.PointsArrayFactory.Instance;
             }
 
             /// <summary>
-            /// PolygonSharedInstance is assigned before TPgPolygon's static constructor runs.
+            /// Instance is assigned before TPgPolygon's static constructor runs.
             /// </summary>
             static PolygonFactory()
             {
-                PolygonSharedInstance = new TPgPolygon.PolygonFactory();
+                Instance = new TPgPolygon.PolygonFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgPolygon).TypeHandle);
             }
 

@@ -10,6 +10,8 @@ namespace Devart.PgDac
         [System.CLSCompliantAttribute(false)]
         public partial class RefCursorFactory : TPgCursor.CursorFactory
         {
+            public static new RefCursorFactory Instance;
+
             /// <summary>
             /// The parent link points at the cursor reference, so a ref cursor counts as a
             /// TPgCursor.
@@ -17,15 +19,15 @@ namespace Devart.PgDac
             public RefCursorFactory()
             {
                 FInstanceTypeHandle = typeof(TPgRefCursor).TypeHandle;
-                FClassParent = TPgCursor.CursorFactory.CursorSharedInstance;
+                FClassParent = TPgCursor.CursorFactory.Instance;
             }
 
             /// <summary>
-            /// RefCursorSharedInstance is assigned before TPgRefCursor's static constructor runs.
+            /// Instance is assigned before TPgRefCursor's static constructor runs.
             /// </summary>
             static RefCursorFactory()
             {
-                RefCursorSharedInstance = new TPgRefCursor.RefCursorFactory();
+                Instance = new TPgRefCursor.RefCursorFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgRefCursor).TypeHandle);
             }
 

@@ -8,8 +8,10 @@ namespace Devart.PgDac
     {
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
-        public partial class RowFactory : Devart.Dac.TDBObject.DBObjectPrototypeBase
+        public partial class RowFactory : Devart.Dac.TSharedObject.TSharedObjectClass
         {
+            public static new RowFactory Instance;
+
             /// <summary>
             /// The parent link points at the generic database object reference, so a row counts as
             /// a TDBObject.
@@ -17,15 +19,15 @@ namespace Devart.PgDac
             public RowFactory()
             {
                 FInstanceTypeHandle = typeof(TPgRow).TypeHandle;
-                FClassParent = Devart.Dac.TDBObject.DBObjectPrototypeBase.DBObjectSharedInstance;
+                FClassParent = Devart.Dac.TSharedObject.TSharedObjectClass.Instance;
             }
 
             /// <summary>
-            /// RowSharedInstance is assigned before TPgRow's static constructor runs.
+            /// Instance is assigned before TPgRow's static constructor runs.
             /// </summary>
             static RowFactory()
             {
-                RowSharedInstance = new TPgRow.RowFactory();
+                Instance = new TPgRow.RowFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgRow).TypeHandle);
             }
 
@@ -33,7 +35,7 @@ namespace Devart.PgDac
             /// RowType defaults to null when omitted and is handed to the row constructor
             /// unchanged.
             /// </summary>
-            public override object CreateInstance([System.Runtime.InteropServices.DefaultParameterValue(null)] TPgRowType RowType)
+            public virtual object CreateInstance([System.Runtime.InteropServices.DefaultParameterValue(null)] TPgRowType RowType)
             {
                 object result = default(object);
                 result = new TPgRow(RowType);

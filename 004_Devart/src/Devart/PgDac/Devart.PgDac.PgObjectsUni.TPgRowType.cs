@@ -8,8 +8,10 @@ namespace Devart.PgDac
     {
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
-        public partial class RowTypeFactory : Devart.Dac.TObjectType.ObjectTypePrototypeBase
+        public partial class RowTypeFactory : Devart.Dac.TSharedObject.TSharedObjectClass
         {
+            public static new RowTypeFactory Instance;
+
             /// <summary>
             /// The parent link points at the generic object type reference, so a row type counts as
             /// a TObjectType.
@@ -17,15 +19,15 @@ namespace Devart.PgDac
             public RowTypeFactory()
             {
                 FInstanceTypeHandle = typeof(TPgRowType).TypeHandle;
-                FClassParent = Devart.Dac.TObjectType.ObjectTypePrototypeBase.ObjectTypeSharedInstance;
+                FClassParent = Devart.Dac.TSharedObject.TSharedObjectClass.Instance;
             }
 
             /// <summary>
-            /// RowTypeSharedInstance is assigned before TPgRowType's static constructor runs.
+            /// Instance is assigned before TPgRowType's static constructor runs.
             /// </summary>
             static RowTypeFactory()
             {
-                RowTypeSharedInstance = new TPgRowType.RowTypeFactory();
+                Instance = new TPgRowType.RowTypeFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgRowType).TypeHandle);
             }
 

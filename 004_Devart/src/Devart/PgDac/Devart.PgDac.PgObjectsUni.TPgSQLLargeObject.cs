@@ -10,6 +10,8 @@ namespace Devart.PgDac
         [System.CLSCompliantAttribute(false)]
         public partial class LargeObjectFactory : Devart.Dac.TCompressedBlob.CompressedBlobFactory
         {
+            public static new LargeObjectFactory Instance;
+
             /// <summary>
             /// The parent link points at the compressed blob reference, so large objects keep the
             /// compressed blob base.
@@ -17,19 +19,19 @@ namespace Devart.PgDac
             public LargeObjectFactory()
             {
                 FInstanceTypeHandle = typeof(TPgSQLLargeObject).TypeHandle;
-                FClassParent = Devart.Dac.TCompressedBlob.CompressedBlobFactory.CompressedBlobSharedInstance;
+                FClassParent = Devart.Dac.TCompressedBlob.CompressedBlobFactory.Instance;
             }
 
             static LargeObjectFactory()
             {
-                LargeObjectSharedInstance = new TPgSQLLargeObject.LargeObjectFactory();
+                Instance = new TPgSQLLargeObject.LargeObjectFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgSQLLargeObject).TypeHandle);
             }
 
             /// <summary>
             /// A large object is always created bound to the connection passed in.
             /// </summary>
-            public override object CreateInstance(TPgSQLConnection Connection)
+            public virtual object CreateInstance(TPgSQLConnection Connection)
             {
                 object result = default(object);
                 result = new TPgSQLLargeObject(Connection);

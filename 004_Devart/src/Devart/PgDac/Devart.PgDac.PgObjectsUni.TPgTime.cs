@@ -10,6 +10,8 @@ namespace Devart.PgDac
         [System.CLSCompliantAttribute(false)]
         public partial class TimeFactory : TCustomPgTimeStamp.CustomTimeStampFactory
         {
+            public static new TimeFactory Instance;
+
             /// <summary>
             /// The parent link points at the custom timestamp reference, as the date and timestamp
             /// references do.
@@ -17,15 +19,15 @@ namespace Devart.PgDac
             public TimeFactory()
             {
                 FInstanceTypeHandle = typeof(TPgTime).TypeHandle;
-                FClassParent = TCustomPgTimeStamp.CustomTimeStampFactory.CustomTimeStampSharedInstance;
+                FClassParent = TCustomPgTimeStamp.CustomTimeStampFactory.Instance;
             }
 
             /// <summary>
-            /// TimeSharedInstance is assigned before TPgTime's static constructor runs.
+            /// Instance is assigned before TPgTime's static constructor runs.
             /// </summary>
             static TimeFactory()
             {
-                TimeSharedInstance = new TPgTime.TimeFactory();
+                Instance = new TPgTime.TimeFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgTime).TypeHandle);
             }
 

@@ -10,6 +10,8 @@ namespace Devart.PgDac
         [System.CLSCompliantAttribute(false)]
         public partial class TimeStampFactory : TCustomPgTimeStamp.CustomTimeStampFactory
         {
+            public static new TimeStampFactory Instance;
+
             /// <summary>
             /// The parent link points at the custom timestamp reference, as the date and time
             /// references do.
@@ -17,15 +19,15 @@ namespace Devart.PgDac
             public TimeStampFactory()
             {
                 FInstanceTypeHandle = typeof(TPgTimeStamp).TypeHandle;
-                FClassParent = TCustomPgTimeStamp.CustomTimeStampFactory.CustomTimeStampSharedInstance;
+                FClassParent = TCustomPgTimeStamp.CustomTimeStampFactory.Instance;
             }
 
             /// <summary>
-            /// TimeStampSharedInstance is assigned before TPgTimeStamp's static constructor runs.
+            /// Instance is assigned before TPgTimeStamp's static constructor runs.
             /// </summary>
             static TimeStampFactory()
             {
-                TimeStampSharedInstance = new TPgTimeStamp.TimeStampFactory();
+                Instance = new TPgTimeStamp.TimeStampFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgTimeStamp).TypeHandle);
             }
 

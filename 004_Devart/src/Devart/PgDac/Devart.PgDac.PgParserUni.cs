@@ -13,6 +13,8 @@ namespace Devart.PgDac
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class ParserFactory : Devart.Dac.TSQLParser.SqlParserClass
         {
+            public static new ParserFactory Instance;
+
             /// <summary>
             /// The parent link points at the base SQL parser reference, so the PostgreSQL parser
             /// counts as a kind of TSQLParser.
@@ -20,16 +22,16 @@ namespace Devart.PgDac
             public ParserFactory()
             {
                 FInstanceTypeHandle = typeof(TPgParser).TypeHandle;
-                FClassParent = Devart.Dac.TSQLParser.SqlParserClass.SQLParserSharedInstance;
+                FClassParent = Devart.Dac.TSQLParser.SqlParserClass.Instance;
             }
 
             /// <summary>
-            /// ParserSharedInstance is assigned before TPgParser's static constructor runs, so that
+            /// Instance is assigned before TPgParser's static constructor runs, so that
             /// constructor can use it.
             /// </summary>
             static ParserFactory()
             {
-                ParserSharedInstance = new TPgParser.ParserFactory();
+                Instance = new TPgParser.ParserFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgParser).TypeHandle);
             }
 
@@ -47,7 +49,7 @@ namespace Devart.PgDac
             /// <summary>
             /// AEncoding defaults to null when omitted and is handed to the parser unchanged.
             /// </summary>
-            public override object CreateInstance([System.Runtime.InteropServices.In] Borland.Vcl.TStream Stream, [System.Runtime.InteropServices.DefaultParameterValue(null)] Encoding AEncoding)
+            public virtual object CreateInstance([System.Runtime.InteropServices.In] Borland.Vcl.TStream Stream, [System.Runtime.InteropServices.DefaultParameterValue(null)] Encoding AEncoding)
             {
                 object result = default(object);
                 result = new TPgParser(Stream, AEncoding);

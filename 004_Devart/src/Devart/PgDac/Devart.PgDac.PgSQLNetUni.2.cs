@@ -11,6 +11,8 @@ namespace Devart.PgDac
         [System.CLSCompliantAttribute(false)]
         public partial class ClassRefHandle : Borland.Delphi.DelphiClassRef
         {
+            public static new ClassRefHandle Instance;
+
             /// <summary>
             /// Class reference for TPgSQLNet, with no parent reference set; it derives straight
             /// from DelphiClassRef.
@@ -22,11 +24,11 @@ namespace Devart.PgDac
 
             /// <summary>
             /// The shared instance is assigned before RunClassConstructor, so the static setup of
-            /// TPgSQLNet can already read NetSharedInstance.
+            /// TPgSQLNet can already read Instance.
             /// </summary>
             static ClassRefHandle()
             {
-                NetSharedInstance = new TPgSQLNet.ClassRefHandle();
+                Instance = new TPgSQLNet.ClassRefHandle();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgSQLNet).TypeHandle);
             }
 

@@ -11,7 +11,7 @@ namespace Devart.PgDac
 	using Devart.PgDac.Units;
 
 	[TUnitName("Devart.PgDac.PgSQLNetUni")]
-	public class TPgSQLNet : System.IDisposable
+	public partial class TPgSQLNet : System.IDisposable
 	{
 		internal TCRVio FVio;
 		internal System.IO.MemoryStream FReadBuffer;
@@ -694,6 +694,18 @@ namespace Devart.PgDac
 		/// Creates the result stream lazily, sized 512 for terminated reads or Count for counted
 		/// ones, then appends bytes p up to i of the current buffer.
 		/// </summary>
+		/// <summary>
+		/// Frame of ReadStringToStream shared with its nested FlushScanSegment.
+		/// </summary>
+		private struct StringScanState
+		{
+			public int Count;
+			public System.IO.MemoryStream Result;
+			public int p;
+			public int i;
+			public byte[] Buf;
+		}
+
 		private static void FlushScanSegment([In] ref StringScanState State)
 		{
 			if (State.Result == null)

@@ -11,6 +11,8 @@ namespace Devart.PgDac
         [System.CLSCompliantAttribute(false)]
         public partial class ResultSetFactory : Borland.Delphi.DelphiClassRef
         {
+            public static new ResultSetFactory Instance;
+
             /// <summary>
             /// Class reference for TPgSQLResultSet, so callers can create a result set through a
             /// shared factory object instead of naming the type directly.
@@ -26,7 +28,7 @@ namespace Devart.PgDac
             /// </summary>
             static ResultSetFactory()
             {
-                ResultSetSharedInstance = new TPgSQLResultSet.ResultSetFactory();
+                Instance = new TPgSQLResultSet.ResultSetFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgSQLResultSet).TypeHandle);
             }
 

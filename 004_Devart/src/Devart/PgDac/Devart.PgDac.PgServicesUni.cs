@@ -9,7 +9,7 @@ namespace Devart.PgDac
   /// first use.
   /// </summary>
   [TUnitName("Devart.PgDac.PgServicesUni")]
-  public class TCustomPgFieldTypeMap : TDAFieldTypeMap
+  public partial class TCustomPgFieldTypeMap : TDAFieldTypeMap
   {
     static TCustomPgFieldTypeMap()
     {

@@ -6,7 +6,7 @@ using Borland.Delphi;
 namespace Devart.PgDac
 {
 [TUnitName("Devart.PgDac.PgClassesUni")]
-public class TPgSQLMetaData : Devart.Dac.TCRMetaData
+public partial class TPgSQLMetaData : Devart.Dac.TCRMetaData
 {
 protected internal TPgSQLConnection  GetConnection()
 {
@@ -123,7 +123,7 @@ protected internal override Devart.Dac.TData  GetTables(Borland.Vcl.TStrings  Re
 		{
 			Where = Where + " AND ";
 		}
-		Where = Where + "(n.nspname in (" + GetConnection().GetSchemaNamesForSQL(false) + "))";
+		Where = Where + "(n.nspname in (" + GetConnection().GetSchemaNamesForSQL(0) + "))";
 	}
 	AddWhere(ref Where, "c.relname", TableName, false);
 	AddWhere(ref Where, "c.oid", TableOID, false);
@@ -253,7 +253,7 @@ protected internal override Devart.Dac.TData  GetProcedures(Borland.Vcl.TStrings
 		{
 			Where = Where + " AND ";
 		}
-		Where = Where + "(n.nspname in (" + GetConnection().GetSchemaNamesForSQL(false) + "))";
+		Where = Where + "(n.nspname in (" + GetConnection().GetSchemaNamesForSQL(0) + "))";
 	}
 	AddWhere(ref Where, "p.proname", ProcedureName, false);
 	// Here the template has no WHERE of its own, so the keyword is prefixed only when at least one
@@ -325,7 +325,7 @@ protected internal override Devart.Dac.TData  GetProcedureParameters(Borland.Vcl
 	}
 	else
 	{
-		ProcedureSchema = GetConnection().GetSchemaNamesForSQL(false);
+		ProcedureSchema = GetConnection().GetSchemaNamesForSQL(0);
 	}
 	ProcedureName = Borland.Vcl.Units.SysUtils.Trim(Restrictions.get_Values("PROCEDURE_NAME"));
 	ProcedureName = Devart.PgDac.Units.PgClassesUni.PgSQLInfo.NormalizeName(ProcedureName, false, true);

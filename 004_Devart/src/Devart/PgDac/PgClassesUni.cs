@@ -114,17 +114,19 @@ namespace Devart.PgDac
 		[CLSCompliant(false), ComVisible(false)]
 		public partial class PgSQLInfoFactory : TSQLInfo.SQLInfoFactory
 		{
+		    public static new PgSQLInfoFactory Instance;
+
 			public PgSQLInfoFactory()
 			{
 				FInstanceTypeHandle = typeof(TPgSQLInfo).TypeHandle;
-				FClassParent = TSQLInfo.SQLInfoFactory.SharedInstance;
+				FClassParent = TSQLInfo.SQLInfoFactory.Prototype;
 			}
 
 			static PgSQLInfoFactory()
 			{
 				// The factory registers itself as the shared instance before forcing TPgSQLInfo's
 				// static constructor, which in turn initialises the unit.
-				SQLInfoSharedInstance = new TPgSQLInfo.PgSQLInfoFactory();
+				Instance = new TPgSQLInfo.PgSQLInfoFactory();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgSQLInfo).TypeHandle);
 			}
 
@@ -162,17 +164,19 @@ namespace Devart.PgDac
 		[CLSCompliant(false), ComVisible(false)]
 		public partial class PgMapRulesFactory : TCRMapRules.MapRulesClass
 		{
+		    public static new PgMapRulesFactory Instance;
+
 			public PgMapRulesFactory()
 			{
 				FInstanceTypeHandle = typeof(TPgMapRules).TypeHandle;
-				FClassParent = TCRMapRules.MapRulesClass.SharedInstance;
+				FClassParent = TCRMapRules.MapRulesClass.Instance;
 			}
 
 			static PgMapRulesFactory()
 			{
 				// Same registration order as the other factories: set the shared instance first,
 				// then run the rules class initialiser.
-				MapRulesSharedInstance = new TPgMapRules.PgMapRulesFactory();
+				Instance = new TPgMapRules.PgMapRulesFactory();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgMapRules).TypeHandle);
 			}
 
@@ -227,7 +231,7 @@ namespace Devart.PgDac
 			}
 		}
 
-		protected internal override String ConnectParamsToString()
+		public override String ConnectParamsToString()
 		{
 			String result;
 			// Only Port and Database are added to the base description; the rest of the settings
@@ -331,17 +335,19 @@ namespace Devart.PgDac
 		[CLSCompliant(false), ComVisible(false)]
 		public partial class PgConnectionParametersFactory : TCRConnectionParameters.ConnectionParametersClass
 		{
+		    public static new PgConnectionParametersFactory Instance;
+
 			public PgConnectionParametersFactory()
 			{
 				FInstanceTypeHandle = typeof(TPgConnectionParameters).TypeHandle;
-				FClassParent = TCRConnectionParameters.ConnectionParametersClass.SharedInstance;
+				FClassParent = TCRConnectionParameters.ConnectionParametersClass.Instance;
 			}
 
 			static PgConnectionParametersFactory()
 			{
 				// Registers this factory as the shared one for connection parameters before the
 				// parameters class is initialised.
-				ConnectionParamsSharedInstance = new TPgConnectionParameters.PgConnectionParametersFactory();
+				Instance = new TPgConnectionParameters.PgConnectionParametersFactory();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgConnectionParameters).TypeHandle);
 			}
 

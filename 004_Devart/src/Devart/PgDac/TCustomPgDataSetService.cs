@@ -10,6 +10,10 @@ namespace Devart.PgDac
     [Borland.Delphi.TUnitName("Devart.PgDac.PgServicesUni")]
     public partial class TCustomPgDataSetService : Devart.Dac.TDADataSetService
     {
+        public TCustomPgDataSetService(Devart.Dac.TMemDataSet AOwner) : base(AOwner)
+        {
+        }
+
 
         #region Class TCustomPgDataSetService
 
@@ -17,6 +21,8 @@ namespace Devart.PgDac
         [ComVisible(false)]
         public partial class DataSetServiceMeta : Devart.Dac.TDADataSetService.DataSetServiceFactory
         {
+            public static new DataSetServiceMeta Instance;
+
             /// <summary>
             /// Class reference for the PostgreSQL dataset service, parented to the generic dataset
             /// service factory.

@@ -10,6 +10,10 @@ namespace Devart.PgDac
     [Borland.Delphi.TUnitName("Devart.PgDac.PgServicesUni")]
     public partial class TCustomPgDataSetUpdater : Devart.Dac.TDADataSetUpdater
     {
+        public TCustomPgDataSetUpdater(Devart.Dac.TDataSetService AOwner) : base(AOwner)
+        {
+        }
+
 
         #region Class TCustomPgDataSetUpdater
 
@@ -17,6 +21,8 @@ namespace Devart.PgDac
         [ComVisible(false)]
         public partial class DataSetUpdaterMeta : Devart.Dac.TDADataSetUpdater.DataSetUpdaterFactory
         {
+            public static new DataSetUpdaterMeta Instance;
+
             /// <summary>
             /// Class reference for the PostgreSQL dataset updater, parented to the generic updater
             /// factory.

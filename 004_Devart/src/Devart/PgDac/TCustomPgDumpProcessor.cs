@@ -10,6 +10,10 @@ namespace Devart.PgDac
     [Borland.Delphi.TUnitName("Devart.PgDac.PgServicesUni")]
     public partial class TCustomPgDumpProcessor : Devart.Dac.TDADumpProcessor
     {
+        public TCustomPgDumpProcessor(Devart.Dac.TDADump Owner) : base(Owner)
+        {
+        }
+
 
         #region Class TCustomPgDumpProcessor
 
@@ -17,6 +21,8 @@ namespace Devart.PgDac
         [ComVisible(false)]
         public partial class DumpProcessorMeta : Devart.Dac.TDADumpProcessor.DADumpProcessorClass
         {
+            public static new DumpProcessorMeta Instance;
+
             /// <summary>
             /// Class reference for the PostgreSQL dump processor, parented to the generic dump
             /// processor class.
@@ -24,7 +30,7 @@ namespace Devart.PgDac
             public DumpProcessorMeta()
             {
                 FInstanceTypeHandle = typeof(TCustomPgDumpProcessor).TypeHandle;
-                FClassParent = Devart.Dac.TDADumpProcessor.DADumpProcessorClass.Instance;
+                FClassParent = Devart.Dac.TDADumpProcessor.DADumpProcessorClass._instance;
             }
             /// <summary>
             /// Assigns Instance, then runs the TCustomPgDumpProcessor type initializer.

@@ -17,6 +17,8 @@ namespace Devart.PgDac
         [ComVisible(false)]
         public partial class FieldTypeMapMeta : Devart.Dac.TDAFieldTypeMap.FieldTypeMapFactory
         {
+            public static new FieldTypeMapMeta Instance;
+
             /// <summary>
             /// Class reference for the PostgreSQL field type map; it overrides a single code and
             /// defers every other one to the base map.

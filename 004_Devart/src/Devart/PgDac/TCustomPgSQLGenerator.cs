@@ -10,6 +10,10 @@ namespace Devart.PgDac
     [Borland.Delphi.TUnitName("Devart.PgDac.PgServicesUni")]
     public partial class TCustomPgSQLGenerator : Devart.Dac.TDASQLGenerator
     {
+        public TCustomPgSQLGenerator(Devart.Dac.TDADataSetService AOwner) : base(AOwner)
+        {
+        }
+
 
         #region Class TCustomPgSQLGenerator
 
@@ -17,6 +21,8 @@ namespace Devart.PgDac
         [ComVisible(false)]
         public partial class SqlGeneratorMeta : Devart.Dac.TDASQLGenerator.SQLGeneratorFactory
         {
+            public static new SqlGeneratorMeta Instance;
+
             /// <summary>
             /// Class reference for the PostgreSQL SQL generator, parented to the generic generator
             /// factory.
@@ -24,7 +30,7 @@ namespace Devart.PgDac
             public SqlGeneratorMeta()
             {
                 FInstanceTypeHandle = typeof(TCustomPgSQLGenerator).TypeHandle;
-                FClassParent = Devart.Dac.TDASQLGenerator.SQLGeneratorFactory.Instance;
+                FClassParent = Devart.Dac.TDASQLGenerator.SQLGeneratorFactory.Prototype;
             }
             /// <summary>
             /// Sets the singleton meta and then forces TCustomPgSQLGenerator static setup.

@@ -4,15 +4,13 @@ using System.Reflection;
 using System.Security;
 using System.Security.Cryptography;
 
-using Devart.Common;
 using Devart.Dac;
-using Devart.PgDac.Utils;
 
 namespace Devart.PgDac {
 using PgDac;
 
   [Borland.Delphi.TUnitNameAttribute("Devart.PgDac.PgClassesUni")]
-  public class TPgBufferConverter {
+  public partial class TPgBufferConverter {
     static TPgBufferConverter() {
       // Runs the unit's class constructor first, so unit-level setup is done before any converter
       // method runs.
@@ -109,7 +107,7 @@ using PgDac;
               PgDate = (TSharedObject) NewPgDate;
               NeedFree = true;
               {
-                Borland.Vcl.Units.SqlTimSt.TSQLTimeStamp SQLTimeStamp = Borland.Vcl.Units.SqlTimSt.VarToSQLTimeStamp(Value); TPgDate.FromSQLTimeStamp( TPgDate.DateFactory.Instance, SQLTimeStamp, ref Days );
+                Borland.Vcl.TSQLTimeStamp SQLTimeStamp = Borland.Vcl.Units.SqlTimSt.VarToSQLTimeStamp(Value); TPgDate.FromSQLTimeStamp( TPgDate.DateFactory.Instance, SQLTimeStamp, ref Days );
               }
               NewPgDate.Days = Days;
             }
@@ -192,7 +190,7 @@ using PgDac;
               PgTime = (TSharedObject) NewPgTime;
               NeedFree = true;
               {
-                Borland.Vcl.Units.SqlTimSt.TSQLTimeStamp SQLTimeStamp = Borland.Vcl.Units.SqlTimSt.VarToSQLTimeStamp(Value); TPgTime.FromSQLTimeStamp( TPgTime.TimeFactory.Instance, SQLTimeStamp, ref Ticks );
+                Borland.Vcl.TSQLTimeStamp SQLTimeStamp = Borland.Vcl.Units.SqlTimSt.VarToSQLTimeStamp(Value); TPgTime.FromSQLTimeStamp( TPgTime.TimeFactory.Instance, SQLTimeStamp, ref Ticks );
               }
               NewPgTime.Ticks = Ticks;
 
@@ -273,7 +271,7 @@ using PgDac;
               PgTimeStamp = (TSharedObject) NewPgTimeStamp;
               NeedFree = true;
               {
-                Borland.Vcl.Units.SqlTimSt.TSQLTimeStamp SQLTimeStamp = Borland.Vcl.Units.SqlTimSt.VarToSQLTimeStamp(Value); TPgTimeStamp.FromSQLTimeStamp( TPgTimeStamp.TimeStampFactory.Instance, SQLTimeStamp, ref Days, ref Ticks );
+                Borland.Vcl.TSQLTimeStamp SQLTimeStamp = Borland.Vcl.Units.SqlTimSt.VarToSQLTimeStamp(Value); TPgTimeStamp.FromSQLTimeStamp( TPgTimeStamp.TimeStampFactory.Instance, SQLTimeStamp, ref Days, ref Ticks );
               }
               NewPgTimeStamp.Days = Days;
               NewPgTimeStamp.Ticks = Ticks;

@@ -16,6 +16,8 @@ namespace Devart.PgDac
         [CLSCompliant(false)]
         public partial class ConnectionPoolManagerMeta : Devart.Dac.TCRConnectionPoolManager.ConnectionPoolManagerClass
         {
+            public static new ConnectionPoolManagerMeta Instance;
+
             /// <summary>
             /// Class reference for the PostgreSQL pool manager, parented to the generic pool
             /// manager class.

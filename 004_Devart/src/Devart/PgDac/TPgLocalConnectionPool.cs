@@ -9,6 +9,10 @@ namespace Devart.PgDac
     [Borland.Delphi.TUnitName("Devart.PgDac.PgConnectionPoolUni")]
     public partial class TPgLocalConnectionPool : Devart.Dac.TCRLocalConnectionPool
     {
+        public TPgLocalConnectionPool(Devart.Dac.TCRConnectionPoolManager Manager, Devart.Dac.TCRConnectionParameters ConnectionParameters) : base(Manager, ConnectionParameters)
+        {
+        }
+
 
         #region Class TPgLocalConnectionPool
 
@@ -16,6 +20,8 @@ namespace Devart.PgDac
         [ComVisible(false)]
         public partial class LocalConnectionPoolMeta : Devart.Dac.TCRLocalConnectionPool.LocalConnectionPoolClassBase
         {
+            public static new LocalConnectionPoolMeta Instance;
+
             /// <summary>
             /// Class reference for the PostgreSQL local pool, parented to the generic local pool
             /// class.

@@ -10,6 +10,10 @@ namespace Devart.PgDac
     [Borland.Delphi.TUnitName("Devart.PgDac.PgServicesUni")]
     public partial class TPgParamInfo : Devart.Dac.TDAParamInfo
     {
+        public TPgParamInfo(Borland.Vcl.TCollection Collection) : base(Collection)
+        {
+        }
+
 
         #region Class TPgParamInfo
 
@@ -17,6 +21,8 @@ namespace Devart.PgDac
         [CLSCompliant(false)]
         public partial class ParamInfoMeta : Devart.Dac.TDAParamInfo.ParamInfoFactory
         {
+            public static new ParamInfoMeta Instance;
+
             /// <summary>
             /// Class reference for TPgParamInfo, parented to the generic param info factory.
             /// </summary>

@@ -13,7 +13,7 @@ namespace Devart.PgDac
 	/// where a backslash escapes the closing quote.
 	/// </summary>
 	[TUnitName("Devart.PgDac.PgParserUni")]
-	public class TPgParser : TSQLParser
+	public partial class TPgParser : TSQLParser
 	{
 		protected internal override void InitParser()
 		{

@@ -10,7 +10,7 @@ using Devart.PgDac.Units;
 namespace Devart.PgDac
 {
   [TUnitName("Devart.PgDac.PgObjectsUni")]
-  public class TPgRefCursor : TPgCursor
+  public partial class TPgRefCursor : TPgCursor
   {
     internal TPgSQLConnection FConnection;
     internal string FCursorName;

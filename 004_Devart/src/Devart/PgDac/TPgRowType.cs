@@ -15,7 +15,7 @@ using Devart.PgDac.Units;
 namespace Devart.PgDac
 {
   [TUnitName("Devart.PgDac.PgObjectsUni")]
-  public class TPgRowType : TObjectType
+  public partial class TPgRowType : TObjectType
   {
     internal int FTypeOID;
     internal int FTableOID;
@@ -172,6 +172,14 @@ namespace Devart.PgDac
       // This adds one extra byte per attribute to the summed sizes. For example, sizes 4 and 8
       // give FSize 12, two attributes, and a BufferSize of 14.
       FBufferSize = FSize + AttributeCount;
+    }
+
+    /// <summary>
+    /// Frame of DescribeAttributes shared with its nested AddAttribute.
+    /// </summary>
+    private struct ConnectionContext
+    {
+      public TPgSQLConnection Connection;
     }
 
     private static void AddAttribute(ref ConnectionContext Context, TPgRowType Self, string Name, int TypeOID, int TypeModifier)

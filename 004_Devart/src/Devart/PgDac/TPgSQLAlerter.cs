@@ -17,6 +17,8 @@ namespace Devart.PgDac
         [ComVisible(false)]
         public partial class SqlAlerterMeta : Devart.Dac.TCRAlerter.AlerterClass
         {
+            public static new SqlAlerterMeta Instance;
+
             /// <summary>
             /// Class reference for TPgSQLAlerter, parented to the generic alerter class.
             /// </summary>

@@ -15,7 +15,7 @@ using Runtime = Borland.Delphi.Units.System;
 namespace Devart.PgDac
 {
     [TUnitNameAttribute("Devart.PgDac.PgClassesUni")]
-    public class TPgSQLCommand : TCRCommand
+    public partial class TPgSQLCommand : TCRCommand
     {
         protected internal bool EnableBCD
         {
@@ -887,7 +887,7 @@ namespace Devart.PgDac
                                     throw ExceptionHelper.CreateFmt(Runtime.GetClassRef(typeof(Exception).TypeHandle), s2, Args);
                                 }
 
-                                if (TempRecordSet.GetNull(TempRecordSetFields.ActualFieldNo, Buf))
+                                if (TempRecordSet.GetNull((ushort)TempRecordSetFields.ActualFieldNo, Buf))
                                 {
                                     theParamDesc.SetNull(true);
                                 }
@@ -900,7 +900,7 @@ namespace Devart.PgDac
                                     // values.
                                     if ((Runtime.GetClassType(TempRecordSet) as TPgSQLRecordSet.ComplexFieldOwner).IsComplexFieldType(TypeOnServer) && TypeOnServer != 20 && TypeOnServer != 26)
                                     {
-                                        TempObject = TempRecordSet.InternalGetObject(TempRecordSetFields.ActualFieldNo, Buf);
+                                        TempObject = TempRecordSet.InternalGetObject((ushort)TempRecordSetFields.ActualFieldNo, Buf);
                                         switch (TypeOnServer)
                                         {
                                             case 13:
@@ -949,7 +949,7 @@ namespace Devart.PgDac
                                     }
                                     else
                                     {
-                                        TempRecordSet.GetFieldAsVariant(TempRecordSetFields.ActualFieldNo, Buf, out Variant);
+                                        TempRecordSet.GetFieldAsVariant((ushort)TempRecordSetFields.ActualFieldNo, Buf, out Variant);
                                         ParamDataType = theParamDesc.GetDataType();
                                         // A returned refcursor name (type 32) is bound to the
                                         // parameter's cursor object; a large object (type 108)
@@ -1273,6 +1273,14 @@ namespace Devart.PgDac
             }
 
             return Result;
+        }
+
+        /// <summary>
+        /// Frame of ParseSQL shared with its nested FindParamIndexByName.
+        /// </summary>
+        private struct ParseState
+        {
+            public TParamDescs Params;
         }
 
         private static int FindParamIndexByName([In] ref ParseState PP, string Name)
@@ -1750,7 +1758,7 @@ namespace Devart.PgDac
                     Runtime.LastError = X;
                     if (FRecordSet == null && FAfterExecute != null)
                     {
-                        FAfterExecute(false);
+                        FAfterExecute(this, false);
                     }
 
                     throw;
@@ -1758,7 +1766,7 @@ namespace Devart.PgDac
 
                 if (FRecordSet == null && FAfterExecute != null)
                 {
-                    FAfterExecute(true);
+                    FAfterExecute(this, true);
                 }
             }
         }

@@ -91,7 +91,7 @@ namespace Devart.PgDac
 		internal void ProcessInternalException(EPgError E, object Component)
 		{
 			EPgError a = this.DecodeError(E);
-			a.Component = Component;
+			a.Component = Component as System.ComponentModel.Component;
 			bool b;
 			try
 			{
@@ -465,6 +465,35 @@ namespace Devart.PgDac
 		{
 			TCRTransaction.TransactionClass a = TPgSQLTransaction.TransactionFactory.Instance;
 			return a;
+		}
+
+		/// <summary>
+		/// Sets a connection option by the codes GetProp and TPgConnectionParameters use.
+		/// </summary>
+		public override bool SetProp(int Prop, [Variant] object Value)
+		{
+			switch (Prop)
+			{
+				case 38: this.FDatabase = Convert.ToString(Value); break;
+				case 39: this.FPort = Convert.ToInt32(Value); break;
+				case 1001: this.FSchema = Convert.ToString(Value); break;
+				case 1002: this.FUseUnicode = Convert.ToBoolean(Value); break;
+				case 1003: this.FCharset = Convert.ToString(Value); break;
+				case 1004: this.FConnectionTimeout = Convert.ToInt32(Value); break;
+				case 1005: this.FEnablePgTimeStamps = Convert.ToBoolean(Value); break;
+				case 1006: this.FIntervalAsString = Convert.ToBoolean(Value); break;
+				case 1007: this.FEnableGeometrics = Convert.ToBoolean(Value); break;
+				case 1008: this.FEnableComposites = Convert.ToBoolean(Value); break;
+				case 1017: this.FProtocolVersion = (TProtocolVersion)Value; break;
+				case 1018: this.FSSL_Mode = (TSSLMode)Value; break;
+				case 1019: this.FSSL_CACert = Convert.ToString(Value); break;
+				case 1020: this.FSSL_Cert = Convert.ToString(Value); break;
+				case 1021: this.FSSL_Key = Convert.ToString(Value); break;
+				case 1022: this.FSSL_CipherList = Convert.ToString(Value); break;
+				case 1029: this.FApplicationName = Convert.ToString(Value); break;
+				default: return base.SetProp(Prop, Value);
+			}
+			return true;
 		}
 
 		public override bool GetProp(int Prop, [Variant] out object Value)
@@ -989,7 +1018,7 @@ namespace Devart.PgDac
 			try
 			{
 				TPgSQLProtocol a;
-				Self.FProtocol.SetSSLOptions((_TSSLMode)Self.FSSL_Mode, Self.FIOHandler, Self.FSSL_CACert, Self.FSSL_Cert, Self.FSSL_Key, Self.FSSL_CipherList);
+				Self.FProtocol.SetSSLOptions((_TSSLMode)Self.FSSL_Mode, Self.IOHandler, Self.FSSL_CACert, Self.FSSL_Cert, Self.FSSL_Key, Self.FSSL_CipherList);
 				Port = Self.FPort;
 				// A port of zero means not set, so the PostgreSQL default 5432 is used.
 				if (Port == 0)

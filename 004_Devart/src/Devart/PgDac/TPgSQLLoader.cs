@@ -17,13 +17,15 @@ namespace Devart.PgDac
         [ComVisible(false)]
         public partial class SqlLoaderMeta : Devart.Dac.TCRLoader.CRLoaderClass
         {
+            public static new SqlLoaderMeta Instance;
+
             /// <summary>
             /// Class reference for TPgSQLLoader, parented to the generic loader class.
             /// </summary>
             public SqlLoaderMeta()
             {
                 FInstanceTypeHandle = typeof(TPgSQLLoader).TypeHandle;
-                FClassParent = Devart.Dac.TCRLoader.CRLoaderClass.Instance;
+                FClassParent = Devart.Dac.TCRLoader.CRLoaderClass._instance;
             }
             /// <summary>
             /// Instance is set before the TPgSQLLoader static constructor runs.

@@ -17,13 +17,15 @@ namespace Devart.PgDac
         [ComVisible(false)]
         public partial class SqlLoaderColumnMeta : Devart.Dac.TCRLoaderColumn.CRLoaderColumnClass
         {
+            public static new SqlLoaderColumnMeta Instance;
+
             /// <summary>
             /// Class reference for TPgSQLLoaderColumn, parented to the generic loader column class.
             /// </summary>
             public SqlLoaderColumnMeta()
             {
                 FInstanceTypeHandle = typeof(TPgSQLLoaderColumn).TypeHandle;
-                FClassParent = Devart.Dac.TCRLoaderColumn.CRLoaderColumnClass.Instance;
+                FClassParent = Devart.Dac.TCRLoaderColumn.CRLoaderColumnClass._instance;
             }
             /// <summary>
             /// Sets Instance, then forces the TPgSQLLoaderColumn type initializer.

@@ -17,6 +17,8 @@ namespace Devart.PgDac
         [CLSCompliant(false)]
         public partial class NotificationMeta : Borland.Delphi.DelphiClassRef
         {
+            public static new NotificationMeta Instance;
+
             /// <summary>
             /// Class reference for TPgSQLNotification; no parent link is assigned here.
             /// </summary>

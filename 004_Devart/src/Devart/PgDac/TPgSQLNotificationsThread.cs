@@ -9,6 +9,10 @@ namespace Devart.PgDac
     [Borland.Delphi.TUnitName("Devart.PgDac.PgClassesUni")]
     public partial class TPgSQLNotificationsThread : Borland.Vcl.TThread
     {
+        public TPgSQLNotificationsThread(bool CreateSuspended) : base(CreateSuspended)
+        {
+        }
+
 
         #region Class TPgSQLNotificationsThread
 
@@ -16,6 +20,8 @@ namespace Devart.PgDac
         [CLSCompliant(false)]
         public partial class NotificationsThreadMeta : Borland.Vcl.TThread.ThreadClassRef
         {
+            public static new NotificationsThreadMeta Instance;
+
             /// <summary>
             /// Thread class reference; the parent is the base TThread class reference.
             /// </summary>

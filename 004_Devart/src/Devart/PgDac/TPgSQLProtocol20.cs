@@ -16,6 +16,8 @@ namespace Devart.PgDac
         [CLSCompliant(false)]
         public partial class ProtocolV20Meta : TPgSQLProtocol.ProtocolMeta
         {
+            public static new ProtocolV20Meta Instance;
+
             /// <summary>
             /// Class reference for TPgSQLProtocol20; its parent link points at the base protocol
             /// meta so class-hierarchy checks walk upward.
@@ -47,5 +49,9 @@ namespace Devart.PgDac
 
         #endregion
 
+        protected internal override int ProtocolVersionCode()
+        {
+            return 2 << 16;
+        }
     }
 }

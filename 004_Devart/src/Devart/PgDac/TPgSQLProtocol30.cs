@@ -16,6 +16,8 @@ namespace Devart.PgDac
         [ComVisible(false)]
         public partial class ProtocolV30Meta : TPgSQLProtocol.ProtocolMeta
         {
+            public static new ProtocolV30Meta Instance;
+
             /// <summary>
             /// Class reference for TPgSQLProtocol30; the parent link is the shared base protocol
             /// meta, as with the 2.0 variant.
@@ -47,5 +49,9 @@ namespace Devart.PgDac
 
         #endregion
 
+        protected internal override int ProtocolVersionCode()
+        {
+            return 3 << 16;
+        }
     }
 }

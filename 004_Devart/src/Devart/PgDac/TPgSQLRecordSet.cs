@@ -347,6 +347,9 @@ public partial class TPgSQLRecordSet : TCRRecordSet
 				}
 			}
 		}
+		else if (CommandType == TCommandType.ctUnknown)
+			// a cursor another command has executed (output parameters, a refcursor) becomes the fetch cursor
+			InitFetchCursor();
 
 		TPgSQLItemDesc[] ItemDesc = null;
 		try
@@ -633,12 +636,12 @@ public partial class TPgSQLRecordSet : TCRRecordSet
 		{
 			// A describe-only execution from InternalInitFields does not raise AfterExecute.
 			if (!FDescribeExecute && (FCommand.AfterExecute != null))
-				FCommand.AfterExecute(false);
+				FCommand.AfterExecute(FCommand, false);
 			throw;
 		}
 
 		if (!FDescribeExecute && (FCommand.AfterExecute != null))
-			FCommand.AfterExecute(true);
+			FCommand.AfterExecute(FCommand, true);
 	}
 
 	public override bool IsFullReopen() {
@@ -830,6 +833,118 @@ public partial class TPgSQLRecordSet : TCRRecordSet
 	private static void SetDefaultExpr(TPgSQLFieldDesc FieldDesc, string DefValue)
 	{
 		FieldDesc.DefaultExpr = DefValue;
+	}
+
+	/// <summary>
+	/// Frame shared with the nested FindRecordByFieldValue: the record set scanned and its record buffer.
+	/// </summary>
+	private struct RecordCursor
+	{
+		public TPgSQLRecordSet RecordSet;
+		public IntPtr RecBuf;
+	}
+
+	/// <summary>
+	/// Reads the columns of the tables the result comes from (Columns metadata by TABLE_OID) and
+	/// sets NOT NULL as Required and the column default as DefaultExpr on the matching fields.
+	/// Runs only when extended fields info or default values are asked for.
+	/// </summary>
+	protected internal void GetExtFieldsInfo()
+	{
+		FNeedExtFieldsInfo = false;
+		if (!FExtendedFieldsInfo && !FDefaultValues)
+			return;
+		System.Collections.Generic.List<int> TableOIDs = new System.Collections.Generic.List<int>();
+		for (int i = 0; i < FFields.Count; i++)
+		{
+			TPgSQLFieldDesc Field = FFields[i] as TPgSQLFieldDesc;
+			if (Field != null && Field.TableOID != 0 && Field.TableCol > 0 && !TableOIDs.Contains(Field.TableOID))
+				TableOIDs.Add(Field.TableOID);
+		}
+		if (TableOIDs.Count == 0)
+			return;
+		TPgSQLMetaData Meta = new TPgSQLMetaData();
+		try
+		{
+			foreach (int TableOID in TableOIDs)
+			{
+				TStringList Restrictions = new TStringList();
+				Restrictions.Text = "TABLE_OID=" + TableOID;
+				TPgSQLRecordSet Columns = Meta.GetMetaData(UsedConnection(), UsedConnection().GetInternalTransaction(), "Columns", Restrictions) as TPgSQLRecordSet;
+				RecordCursor Cursor;
+				Cursor.RecordSet = Columns;
+				Columns.AllocRecBuf(out Cursor.RecBuf);
+				try
+				{
+					ushort PositionNo = Columns.Fields.FieldByName("POSITION").FieldNo;
+					ushort NullableNo = Columns.Fields.FieldByName("NULLABLE").FieldNo;
+					ushort DefaultNo = Columns.Fields.FieldByName("DEFAULT_VALUE").FieldNo;
+					for (int i = 0; i < FFields.Count; i++)
+					{
+						TPgSQLFieldDesc Field = FFields[i] as TPgSQLFieldDesc;
+						if (Field == null || Field.TableOID != TableOID || Field.TableCol <= 0)
+							continue;
+						if (!FindRecordByFieldValue(ref Cursor, PositionNo, Field.TableCol.ToString()))
+							continue;
+						object Value;
+						Columns.GetFieldAsVariant(NullableNo, Cursor.RecBuf, out Value);
+						if (FExtendedFieldsInfo && Value != null)
+							Field.Required = Convert.ToInt32(Value) == 0;
+						Columns.GetFieldAsVariant(DefaultNo, Cursor.RecBuf, out Value);
+						if (FDefaultValues && Value != null)
+							SetDefaultExpr(Field, CRFunctions._VarToStr(Value));
+					}
+				}
+				finally
+				{
+					Columns.FreeRecBuf(Cursor.RecBuf);
+				}
+			}
+		}
+		finally
+		{
+			Meta.Free();
+		}
+	}
+
+	/// <summary>
+	/// Adds the attributes of a composite field as its child fields, named Parent.Attribute.
+	/// </summary>
+	protected internal void InitObjectFields(TObjectType ObjectType, TFieldDesc Parent)
+	{
+		if (ObjectType == null)
+			return;
+		for (int i = 0; i < ObjectType.AttributeCount; i++)
+		{
+			TAttribute Attr = ObjectType[i];
+			TPgSQLFieldDesc Field = GetFieldDescType().CreateInstance() as TPgSQLFieldDesc;
+			Field.Name = Parent.Name + "." + Attr.Name;
+			Field.ActualName = Field.Name;
+			Field.DataType = Attr.DataType;
+			Field.SubDataType = Attr.SubDataType;
+			Field.Length = Attr.Length;
+			Field.Scale = Attr.Scale;
+			Field.Size = Attr.Size;
+			Field.Fixed = Attr.Fixed;
+			Field.ObjectType = Attr.ObjectType;
+			Field.ParentField = Parent;
+			Field.FieldNo = (ushort)(FFields.Count + 1);
+			FFields.Add(Field);
+			if (Attr.DataType == 15)
+				InitObjectFields(Attr.ObjectType, Field);
+		}
+	}
+
+	/// <summary>
+	/// A child field is null when its row is missing or the row's attribute is null.
+	/// </summary>
+	protected internal bool GetChildFieldIsNull(TFieldDesc Field, IntPtr RecBuf)
+	{
+		TFieldDesc Root = Field;
+		while (Root.ParentField != null)
+			Root = Root.ParentField;
+		TPgRow Row = MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(RecBuf, Root.Offset)) as TPgRow;
+		return Row == null || Row.GetAttrIsNull(Field.Name.Substring(Root.Name.Length + 1));
 	}
 
 	/// <summary>
@@ -1250,6 +1365,28 @@ public partial class TPgSQLRecordSet : TCRRecordSet
 		// The end position is known only after every row is fetched.
 		FetchAll();
 		base.SetToEnd();
+	}
+
+	/// <summary>
+	/// Sets an option by the codes GetProp reads; command options go to the command.
+	/// </summary>
+	public override bool SetProp(int Prop, object Value)
+	{
+		switch (Prop)
+		{
+			case 1009: FCommand.FForceSimpleProtocol = Convert.ToBoolean(Value); break;
+			case 1010: FCommand.FOIDAsInt = Convert.ToBoolean(Value); break;
+			case 1011: FCacheBlobs = Convert.ToBoolean(Value); break;
+			case 1012: FDeferredBlobRead = Convert.ToBoolean(Value); break;
+			case 1013: FCommand.FCommandTimeout = Convert.ToInt32(Value); break;
+			case 1014: FCursorAsString = Convert.ToBoolean(Value); break;
+			case 1015: FUnknownAsString = Convert.ToBoolean(Value); break;
+			case 1023: FCommand.FFieldsAsText = Convert.ToBoolean(Value); break;
+			case 1027: FCommand.FUseParamTypes = Convert.ToBoolean(Value); break;
+			case 1028: FCursorWithHold = Convert.ToBoolean(Value); break;
+			default: return base.SetProp(Prop, Value);
+		}
+		return true;
 	}
 
 	public override bool GetProp(int Prop, out object Value)

@@ -10,6 +10,10 @@ namespace Devart.PgDac
     [Borland.Delphi.TUnitName("Devart.PgDac.PgScriptProcessorUni")]
     public partial class TPgScriptProcessor : Devart.Dac.TDAScriptProcessor
     {
+        public TPgScriptProcessor(Devart.Dac.TDAScript Owner) : base(Owner)
+        {
+        }
+
 
         #region Class TPgScriptProcessor
 
@@ -17,6 +21,8 @@ namespace Devart.PgDac
         [CLSCompliant(false)]
         public partial class ScriptProcessorMeta : Devart.Dac.TDAScriptProcessor.ScriptProcessorClass
         {
+            public static new ScriptProcessorMeta Instance;
+
             /// <summary>
             /// Class reference for TPgScriptProcessor, parented to the generic script processor
             /// class.
@@ -24,7 +30,7 @@ namespace Devart.PgDac
             public ScriptProcessorMeta()
             {
                 FInstanceTypeHandle = typeof(TPgScriptProcessor).TypeHandle;
-                FClassParent = Devart.Dac.TDAScriptProcessor.ScriptProcessorClass.Instance;
+                FClassParent = Devart.Dac.TDAScriptProcessor.ScriptProcessorClass._instance;
             }
             /// <summary>
             /// Assigns Instance, then runs the TPgScriptProcessor type initializer.

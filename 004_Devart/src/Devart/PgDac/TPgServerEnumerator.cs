@@ -17,6 +17,8 @@ namespace Devart.PgDac
         [ComVisible(false)]
         public partial class ServerEnumeratorMeta : Devart.Dac.TCRServerEnumerator.ServerEnumeratorFactory
         {
+            public static new ServerEnumeratorMeta Instance;
+
             /// <summary>
             /// Class reference for TPgServerEnumerator, parented to the generic server enumerator
             /// factory.
@@ -24,7 +26,7 @@ namespace Devart.PgDac
             public ServerEnumeratorMeta()
             {
                 FInstanceTypeHandle = typeof(TPgServerEnumerator).TypeHandle;
-                FClassParent = Devart.Dac.TCRServerEnumerator.ServerEnumeratorFactory.Instance;
+                FClassParent = Devart.Dac.TCRServerEnumerator.ServerEnumeratorFactory.Prototype;
             }
             /// <summary>
             /// Sets Instance before running TPgServerEnumerator's static initialization.

@@ -16,6 +16,8 @@ namespace Devart.PgDac
         [CLSCompliant(false)]
         public partial class UnixCryptMeta : Borland.Delphi.DelphiClassRef
         {
+            public static new UnixCryptMeta Instance;
+
             /// <summary>
             /// Class reference for TUnixCrypt, with no parent link set here.
             /// </summary>

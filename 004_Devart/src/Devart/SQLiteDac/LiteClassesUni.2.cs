@@ -38,7 +38,7 @@ namespace Devart.SQLiteDac
         public bool IsDesc;
     }
 
-    public class TSQLiteLoader : Devart.Dac.TCRSimpleLoader
+    public partial class TSQLiteLoader : Devart.Dac.TCRSimpleLoader
     {
         public TSQLiteLoader()
         {

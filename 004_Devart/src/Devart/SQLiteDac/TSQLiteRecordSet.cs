@@ -15,7 +15,7 @@ using Borland.Vcl;
   using TCommandType = Devart.Dac.TCommandType;
 
   [TUnitName("Devart.SQLiteDac.LiteClassesUni")]
-  public class TSQLiteRecordSet : TCRRecordSet {
+  public partial class TSQLiteRecordSet : TCRRecordSet {
     internal TSQLiteCommand FCommand;
     internal int FRowsFetched;
     internal bool FDumpData;

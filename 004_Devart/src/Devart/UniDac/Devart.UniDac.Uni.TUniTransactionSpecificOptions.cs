@@ -21,7 +21,7 @@ namespace Devart.UniDac
         protected internal override void ValuesChanged(object Sender)
         {
             base.ValuesChanged(Sender);
-            TCRTransaction Transaction = TDBAccessUtils.GetITransaction(TDBAccessUtils.ayy.fau, FOwner);
+            TCRTransaction Transaction = TDBAccessUtils.GetITransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, FOwner);
             if (Transaction != null)
             {
                 Values.GetProvider().SetObjectProps(Transaction, Values, true);

@@ -83,6 +83,24 @@ namespace Devart.UniDac
         {
         }        
 
+        [System.CLSCompliant(false)]
+        [System.Runtime.InteropServices.ComVisible(false)]
+        public class __ClassType : TDAColumn.bha
+        {
+            public static __ClassType ClassImage = new __ClassType();
+
+            public __ClassType()
+            {
+                FInstanceTypeHandle = typeof(TUniLoaderColumn).TypeHandle;
+                FClassParent = TDAColumn.bha.fix;
+            }
+
+            public override object CreateInstance(TCollection Collection)
+            {
+                return new TUniLoaderColumn(Collection);
+            }
+        }
+
     } /* TUniLoaderColumn */
     
 }

@@ -118,7 +118,7 @@ namespace Devart.UniDac
 
     internal void SetParams(TUniParams Value)
     {
-      base.Params = Value;
+      base.Params.Assign(Value);
     }
 
     #endregion
@@ -395,7 +395,7 @@ namespace Devart.UniDac
     {
       TDATransaction Result = UsedUpdateTransaction();
       TUniConnection Connection = UsedConnection() as TUniConnection;
-      if (Equals(Result, Connection.FInternalTransaction))
+      if (Equals(Result, Connection.FInternalDefTransaction))
         Result = Connection.DefaultTransaction;
       return Result;
     }
@@ -612,7 +612,7 @@ namespace Devart.UniDac
       if (!Disposed_)
       {
         FSpecificOptions.Free();
-        FCursor.Free();
+        if (FCursor != null) FCursor.Free();
         base.Dispose();
         Disposed_ = true;
       }

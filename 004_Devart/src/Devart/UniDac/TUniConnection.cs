@@ -138,7 +138,7 @@ namespace Devart.UniDac
 		}
 		internal void SetOptions(Devart.UniDac.TUniConnectionOptions Value)
 		{
-			base.Options = Value;
+			base.Options.Assign(Value);
 		}
 		internal void SetMacros(TUniMacros Value)
 		{
@@ -350,7 +350,7 @@ namespace Devart.UniDac
 				(Dest as Devart.UniDac.TUniConnection).ProviderName = ProviderName;
 				(Dest as Devart.UniDac.TUniConnection).Database = Database;
 				(Dest as Devart.UniDac.TUniConnection).Port = Port;
-				(Dest as Devart.UniDac.TUniConnection).Macros.Assign(Macros);
+				(Dest as Devart.UniDac.TUniConnection).get_Macros().Assign(get_Macros());
 				(Dest as Devart.UniDac.TUniConnection).SpecificOptions.Assign(SpecificOptions);
 			}
 		}
@@ -489,7 +489,7 @@ namespace Devart.UniDac
 			TUniSqlFormatter.UniSqlFormatterClass SqlFormatterClass = FProvider.GetSqlFormatterClass();
 			if (!SqlFormatterClass.InstanceType().IsInstanceOfType(FSQLFormatter))
 			{
-				FSQLFormatter.Free();
+				if (FSQLFormatter != null) FSQLFormatter.Free();
 				FSQLFormatter = SqlFormatterClass.Create() as TUniSqlFormatter;
 				FSQLFormatter.SetUserMacros(FMacroNames, FMacroValues);
 				FSQLFormatter.SetParserClass(FProvider.GetParserClass());
@@ -516,14 +516,14 @@ namespace Devart.UniDac
 			try
 			{
 				int First = 0;
-				MacroCount = (Macros.Count - 1);
+				MacroCount = (get_Macros().Count - 1);
 				MacroIndex = First;
 				if (MacroCount >= MacroIndex)
 				{
 					MacroCount = (MacroCount + 1);
 					do
 					{
-						Macro = Macros[MacroIndex];
+						Macro = get_Macros()[MacroIndex];
 						string Condition;
 						string CurMacroName;
 						Condition = Borland.Vcl.Units.SysUtils.Trim(Borland.Vcl.Units.SysUtils.AnsiUpperCase(Macro.Condition));
@@ -595,7 +595,7 @@ namespace Devart.UniDac
 		/// </summary>
 		private static bool IsConditionActive([In] Devart.UniDac.TUniConnection Self, int Depth, [In] string MacroName)
 		{
-			if (Depth > Self.Macros.Count)
+			if (Depth > Self.get_Macros().Count)
 			{
 				throw new System.Exception(Borland.Delphi.Units.System.LoadResString(typeof(Devart.UniDac.Units.UniConsts), "Devart.UniDac.UniConsts:SCyclicConditions"));
 			}
@@ -606,14 +606,14 @@ namespace Devart.UniDac
 			if (!Found)
 			{
 				int First = 0;
-				MacroCount = (Self.Macros.Count - 1);
+				MacroCount = (Self.get_Macros().Count - 1);
 				i = First;
 				if (MacroCount >= i)
 				{
 					MacroCount = (MacroCount + 1);
 					do
 					{
-						Macro = Self.Macros[i];
+						Macro = Self.get_Macros()[i];
 						string CurMacroName = Borland.Vcl.Units.SysUtils.AnsiUpperCase(Macro.Name);
 						if (Borland.Delphi.Units.System.WStrCmp(CurMacroName, MacroName) == 0)
 						{
@@ -701,7 +701,7 @@ namespace Devart.UniDac
 				FMacros.Free();
 				FMacroNames.Free();
 				FMacroValues.Free();
-				FSQLFormatter.Free();
+				if (FSQLFormatter != null) FSQLFormatter.Free();
 				base.Dispose();
 				Disposed_ = true;
 			}
@@ -718,7 +718,7 @@ namespace Devart.UniDac
 			__result.Connection = this;
 			__result.SQL.Text = "";
 			// SQL objects made here run with AutoCommit on, whatever the connection's own setting.
-			Devart.Dac.TDBAccessUtils.SetAutoCommit(Devart.Dac.TDBAccessUtils._prop_TCustomDASQL_AutoCommit.FAU, __result, true);
+			Devart.Dac.TDBAccessUtils.SetAutoCommit(Devart.Dac.TDBAccessUtils.DBAccessUtilsFactory.Ibc, __result, true);
 			return __result;
 		}
 		public override Devart.Dac.TDATransaction CreateTransaction()
@@ -1004,7 +1004,7 @@ namespace Devart.UniDac
 			}
 			set
 			{
-				base.PoolingOptions = value;
+				base.PoolingOptions.Assign(value);
 			}
 		}
 		[Browsable(true)]
@@ -1245,13 +1245,13 @@ namespace Devart.UniDac
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public Devart.Dac.TDAConnectionErrorEvent get_OnError()
 		{
-			Devart.Dac.TDAConnectionErrorEvent __result = base.get_OnError();
+			Devart.Dac.TDAConnectionErrorEvent __result = base.OnError;
 			return __result;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnError(Devart.Dac.TDAConnectionErrorEvent Value)
 		{
-			base.set_OnError(Value);
+			base.OnError = Value;
 		}
 		public event Devart.Dac.TDAConnectionErrorEvent OnError
 		{

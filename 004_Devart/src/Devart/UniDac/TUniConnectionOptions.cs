@@ -155,6 +155,7 @@ namespace Devart.UniDac
     [ComVisible(false)]
         public partial class TUniConnectionOptionsFake: Devart.Dac.TDAConnectionOptions.ConnectionOptionsClass 
     {
+      public static TUniConnectionOptionsFake FTypeInfo;
       /// <summary>
       /// Descriptor chained to the base options descriptor. CreateInstance builds the real options
       /// object.
@@ -162,7 +163,7 @@ namespace Devart.UniDac
       public TUniConnectionOptionsFake()
       {
         FInstanceTypeHandle = typeof(TUniConnectionOptions).TypeHandle;
-                FClassParent = Devart.Dac.TDAConnectionOptions.ConnectionOptionsClass.FTypeInfo;
+                FClassParent = Devart.Dac.TDAConnectionOptions.ConnectionOptionsClass.ConnectionOptionsClassInstance;
       }
             /// <summary>
             /// Sets this class's descriptor, then runs the outer options type's static setup.

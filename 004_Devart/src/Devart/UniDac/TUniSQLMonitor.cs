@@ -111,14 +111,14 @@ namespace Devart.UniDac
         [MethodImpl(MethodImplOptions.Synchronized)]
         public Devart.Dac.TOnSQLEvent get_OnSQL()
         {
-            Devart.Dac.TOnSQLEvent Result = base.get_OnSQL();
+            Devart.Dac.TOnSQLEvent Result = base.OnSQL;
             return Result;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnSQL(Devart.Dac.TOnSQLEvent Value)
         {
-            base.set_OnSQL(Value);
+            base.OnSQL = Value;
         }
 
         public event Devart.Dac.TOnSQLEvent OnSQL

@@ -346,14 +346,14 @@ namespace Devart.UniDac
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TDATransactionErrorEvent get_OnError()
         {
-            TDATransactionErrorEvent Result = base.get_OnError();
+            TDATransactionErrorEvent Result = base.OnError;
             return Result;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnError(TDATransactionErrorEvent Value)
         {
-            base.set_OnError(Value);
+            base.OnError = Value;
         }
 
         public event TDATransactionErrorEvent OnError

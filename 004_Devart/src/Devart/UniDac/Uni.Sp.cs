@@ -94,13 +94,13 @@ namespace Devart.UniDac {
     /// </summary>
     protected internal void SetNativeCursor(Devart.Dac.TCRCursor Value) {
       if (!object.Equals(Value, FNativeCursor)) {
-        FNativeCursor.Free();
+        if (FNativeCursor != null) FNativeCursor.Free();
         FNativeCursor = Value;
       }
     }
     public override void Dispose() {
       if (!Disposed_) {
-        FNativeCursor.Free();
+        if (FNativeCursor != null) FNativeCursor.Free();
         base.Dispose();
         Disposed_ = true;
       }
@@ -129,7 +129,7 @@ namespace Devart.UniDac {
     /// </summary>
     internal void SetNativeBlob(Devart.Dac.TBlob Value) {
       if (!object.Equals(Value, FNativeBlob)) {
-        FNativeBlob.Free();
+        if (FNativeBlob != null) FNativeBlob.Free();
         FNativeBlob = Value;
         if (FNativeBlob != null) {
           FNativeBlob.SetData(FData);
@@ -138,7 +138,7 @@ namespace Devart.UniDac {
     }
     public override void Dispose() {
       if (!Disposed_) {
-        FNativeBlob.Free();
+        if (FNativeBlob != null) FNativeBlob.Free();
         base.Dispose();
         Disposed_ = true;
       }

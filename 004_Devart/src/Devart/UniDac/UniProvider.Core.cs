@@ -11,12 +11,6 @@ namespace Devart.UniDac
 	/// <summary>Returns the provider an options holder resolves its option names against.</summary>
 	public delegate TUniProvider TGetUniProviderFunc();
 
-	/// <summary>Sets property Prop of Obj to Value; true when Obj knows the property.</summary>
-	public delegate bool TSetPropFunc(object Obj, int Prop, [Variant] object Value);
-
-	/// <summary>Assigns an option value to an object that has no SetProp for it.</summary>
-	public delegate void TOnAssignValue(object InternalObject, [Variant] object Value);
-
 	/// <summary>
 	/// Base of every back-end: names the engine classes (connection, command, record set, ...) the
 	/// universal components create, and the option lists that reach them through SetObjectProps.
@@ -117,12 +111,12 @@ namespace Devart.UniDac
 		public virtual TCRConnectionParameters.ConnectionParametersClass GetConnectionParametersClass() { return TCRConnectionParameters.ConnectionParametersClass.Instance; }
 		public virtual TCRConnectionPoolManager.ConnectionPoolManagerClass GetConnectionPoolingManagerClass() { return TCRConnectionPoolManager.ConnectionPoolManagerClass.Instance; }
 		public virtual TCRServerEnumerator.ServerEnumeratorFactory GetServerEnumeratorClass() { return TCRServerEnumerator.ServerEnumeratorFactory.Prototype; }
-		public virtual TDADataSetService.DataSetServiceFactory GetDataSetServiceClass() { return TDADataSetService.DataSetServiceFactory.Instance; }
+		public virtual TDADataSetService.DataSetServiceFactory GetDataSetServiceClass() { return new TDADataSetService.DataSetServiceFactory(); }
 		public virtual TDAScriptProcessor.ScriptProcessorClass GetScriptProcessorClass() { return TDAScriptProcessor.ScriptProcessorClass._instance; }
 		public virtual TCRLoader.CRLoaderClass GetLoaderClass() { return TCRLoader.CRLoaderClass._instance; }
 		public virtual TDADumpProcessor.DADumpProcessorClass GetDumpProcessorClass() { return TDADumpProcessor.DADumpProcessorClass._instance; }
 		public virtual TCRAlerter.AlerterClass GetAlerterClass() { return TCRDummyAlerter.DummyAlerterClass._instance; }
-		public virtual TDAFieldTypeMap.FieldTypeMapFactory GetFieldTypeMapClass() { return TDAFieldTypeMap.FieldTypeMapFactory.Instance; }
+		public virtual TDAFieldTypeMap.FieldTypeMapFactory GetFieldTypeMapClass() { return new TDAFieldTypeMap.FieldTypeMapFactory(); }
 		public virtual TConverterManager.ConverterManagerClass GetConverterManagerClass() { return TConverterManager.ConverterManagerClass.Instance; }
 		public virtual TConnectDialogService.ConnectDialogServiceClass GetConnectDialogServiceClass() { return TConnectDialogService.ConnectDialogServiceClass._instance; }
 		public virtual TUniSqlFormatter.UniSqlFormatterClass GetSqlFormatterClass() { return TUniSqlFormatter.UniSqlFormatterClass._instance; }
@@ -214,6 +208,11 @@ namespace Devart.UniDac
 	/// <summary>One registered back-end: its names, the unit that registers it, and the shared instance.</summary>
 	public partial class TUniProviderDesc
 	{
+		public partial class UniProviderDescClass
+		{
+			public static UniProviderDescClass _instance;
+		}
+
 		public string ProviderName = "";
 		public string ProviderShortName = "";
 		public string PackageName = "";

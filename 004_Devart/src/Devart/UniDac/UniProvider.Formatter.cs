@@ -10,6 +10,11 @@ namespace Devart.UniDac
 	/// <summary>What the connect dialog offers for a provider; providers turn fields off.</summary>
 	public partial class TConnectDialogService
 	{
+		public partial class ConnectDialogServiceClass
+		{
+			public static ConnectDialogServiceClass _instance;
+		}
+
 		public virtual bool ServerEnabled() { return true; }
 		public virtual bool UsernameEnabled() { return true; }
 		public virtual bool PasswordEnabled() { return true; }
@@ -26,6 +31,11 @@ namespace Devart.UniDac
 	/// </summary>
 	public partial class TUniSqlFormatter
 	{
+		public partial class UniSqlFormatterClass
+		{
+			public static UniSqlFormatterClass _instance;
+		}
+
 		protected internal TStringList FFunctions;
 		protected internal TStringList FPredefinedMacros;
 		protected internal TStrings FUserMacroNames;

@@ -11,6 +11,11 @@ namespace Devart.UniDac
 	/// </summary>
 	public partial class TOption
 	{
+		public partial class OptionClass
+		{
+			public static OptionClass _instance;
+		}
+
 		protected internal string FOptionName = "";
 		protected internal int FInternalIndex;
 		protected internal __na21253d601aa31a4612b438b[] FInternalClasses = new __na21253d601aa31a4612b438b[0];
@@ -84,6 +89,7 @@ namespace Devart.UniDac
 		}
 	}
 
+	[TUnitName("Devart.UniDac.UniProvider")]
 	public class TStringOption : TOption
 	{
 		public TStringOption([In] string OptionName, int InternalIndex, __na21253d601aa31a4612b438b[] InternalClasses, [Variant] object DefaultValue,
@@ -93,6 +99,7 @@ namespace Devart.UniDac
 		}
 	}
 
+	[TUnitName("Devart.UniDac.UniProvider")]
 	public class TIntegerOption : TOption
 	{
 		public TIntegerOption([In] string OptionName, int InternalIndex, __na21253d601aa31a4612b438b[] InternalClasses, [Variant] object DefaultValue,
@@ -107,6 +114,7 @@ namespace Devart.UniDac
 		}
 	}
 
+	[TUnitName("Devart.UniDac.UniProvider")]
 	public class TBooleanOption : TOption
 	{
 		public TBooleanOption([In] string OptionName, int InternalIndex, __na21253d601aa31a4612b438b[] InternalClasses, [Variant] object DefaultValue,
@@ -133,6 +141,7 @@ namespace Devart.UniDac
 	}
 
 	/// <summary>An option whose values are the names of an enumeration.</summary>
+	[TUnitName("Devart.UniDac.UniProvider")]
 	public class TEnumeratorOption : TOption
 	{
 		protected internal Type FEnumType;
@@ -206,6 +215,7 @@ namespace Devart.UniDac
 	/// The "Name=Value" lines of a component's SpecificOptions. Its changes are reported to the
 	/// owning holder, and GetProvider names the provider the options are meant for.
 	/// </summary>
+	[TUnitName("Devart.UniDac.UniProvider")]
 	public class TSpecificOptionsList : TStringList
 	{
 		protected internal TGetUniProviderFunc FGetProviderFunc;
@@ -228,6 +238,7 @@ namespace Devart.UniDac
 	}
 
 	/// <summary>Owns a component's SpecificOptions and tracks whether they changed since last applied.</summary>
+	[TUnitName("Devart.UniDac.UniProvider")]
 	public class TSpecificOptionsHolder : IDisposable
 	{
 		[CLSCompliant(false), ComVisible(false)]

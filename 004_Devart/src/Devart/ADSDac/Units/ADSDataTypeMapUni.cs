@@ -2,7 +2,6 @@ using System;
 using Borland.Delphi;
 using Borland.Vcl;
 using Devart.Dac.Units;
-using Devart.UniDac.Units;
 
 namespace Devart.ADSDac.Units
 {

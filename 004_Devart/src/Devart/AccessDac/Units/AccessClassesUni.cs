@@ -1,6 +1,5 @@
 namespace Devart.AccessDac.Units
 {
-  using CLRClasses;
   using Borland.Vcl.Units;
   using Borland.Delphi;
   using Borland.Delphi.Units;

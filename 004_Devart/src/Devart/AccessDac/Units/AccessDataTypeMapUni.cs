@@ -1,6 +1,5 @@
 namespace Devart.AccessDac.Units
 {
-  using CLRClasses;
   using System;
   using Borland.Vcl.Units;
   using Borland.Delphi;

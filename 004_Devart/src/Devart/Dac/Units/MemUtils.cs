@@ -166,6 +166,34 @@ namespace Devart.Dac.Units
             return GCHandle.ToIntPtr(GCHandle.Alloc(Obj));
         }
 
+        /// <summary>Copies the zero-terminated bytes at Source, at most MaxLen of them, to Dest and ends them with a zero.</summary>
+        public static void StrLCopy(IntPtr Dest, IntPtr Source, int MaxLen)
+        {
+            int i = 0;
+            for (; i < MaxLen; i++)
+            {
+                byte b = Marshal.ReadByte(Source, i);
+                if (b == 0)
+                    break;
+                Marshal.WriteByte(Dest, i, b);
+            }
+            Marshal.WriteByte(Dest, i, 0);
+        }
+
+        /// <summary>A handle of Obj, pinned when Pinned so that its address stays fixed.</summary>
+        public static IntPtr AllocGCHandle(object Obj, bool Pinned)
+        {
+            if (Obj == null)
+                return IntPtr.Zero;
+            return GCHandle.ToIntPtr(GCHandle.Alloc(Obj, Pinned ? GCHandleType.Pinned : GCHandleType.Normal));
+        }
+
+        /// <summary>The address of the object a pinned handle holds.</summary>
+        public static IntPtr GetAddrOfPinnedObject(IntPtr Handle)
+        {
+            return GCHandle.FromIntPtr(Handle).AddrOfPinnedObject();
+        }
+
         public static void FreeGCHandle(IntPtr Handle)
         {
             if (Handle != IntPtr.Zero)
@@ -199,6 +227,21 @@ namespace Devart.Dac.Units
                 }
             }
             return Value1.Equals(Value2);
+        }
+
+        public static string AnsiUpperCase(string S)
+        {
+            return (S ?? "").ToUpper();
+        }
+
+        public static int AnsiCompareStr(string S1, string S2)
+        {
+            return string.Compare(S1 ?? "", S2 ?? "", StringComparison.CurrentCulture);
+        }
+
+        public static int AnsiCompareText(string S1, string S2)
+        {
+            return string.Compare(S1 ?? "", S2 ?? "", StringComparison.CurrentCultureIgnoreCase);
         }
     }
 }

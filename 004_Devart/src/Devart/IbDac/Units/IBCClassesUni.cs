@@ -9,6 +9,7 @@ namespace Devart.IbDac.Units
     using Borland.Vcl;
     using Borland.Vcl.Units;
     using Devart.Dac.Units;
+    using Devart.Dac.IbDacProvider;
 
     public sealed partial class IBCClassesUni
     {

@@ -304,6 +304,24 @@ namespace Devart.PgDac.Units
 			return Result;
 		}
 		
+		internal enum DateOrder
+		{
+			doMDY,
+			doDMY,
+			doYMD
+		}
+
+		/// <summary>
+		/// Frame of ScanTime shared with its nested ScanMeridiem and ScanTimeParts.
+		/// </summary>
+		internal struct TimeScanState
+		{
+			public string S;
+			public int BaseHour;
+			public char TimeSep;
+			public char DecSep;
+		}
+
 		internal static DateOrder GetDateOrder([System.Runtime.InteropServices.In] string DateFormat)
 		{
 			DateOrder Result;

@@ -42,3 +42,20 @@ namespace Devart.UniDac.DB2
 
 	}
 }
+
+namespace Devart.UniDac.DB2 {
+    using System.Runtime.CompilerServices;
+    using Devart.UniDac;
+
+  public partial class TDB2Formatter : TUniSqlFormatter {
+    public TDB2Formatter() : 
+        base() {
+      FFunctions = Devart.UniDac.DB2.Units.DB2UniProvider.DB2Functions;
+      FPredefinedMacros = Devart.UniDac.DB2.Units.DB2UniProvider.DB2Macros;
+    }
+    static TDB2Formatter() {
+      RuntimeHelpers.RunClassConstructor(typeof(Devart.UniDac.DB2.Units.DB2UniProvider).TypeHandle);
+    }
+  }
+
+}

@@ -130,23 +130,3 @@ namespace Devart.UniDac.SQLServer
   }
 
 } // .net namespace
-namespace Devart.MyDac
-{
-  /// <summary>
-  /// Fields are laid out in declaration order with 8-byte packing, so reordering them changes the
-  /// record layout.
-  /// </summary>
-  [StructLayout(LayoutKind.Sequential, Pack=8)]
-  public struct TMYSQL_FIELD3
-  {
-    public Borland.Delphi.AnsiString name;
-    public Borland.Delphi.AnsiString table;
-    public IntPtr def;
-    public TMySqlFieldType _type;
-    public uint length;
-    public uint max_length;
-    public uint flags;
-    public uint decimals;
-  }
-
-} // .net namespace

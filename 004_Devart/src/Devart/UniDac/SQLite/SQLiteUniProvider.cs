@@ -1,6 +1,6 @@
 namespace Devart.UniDac.SQLite
 {
-    public class TLiteConnectDialogService : TConnectDialogService
+    public partial class TLiteConnectDialogService : TConnectDialogService
     {
         public TLiteConnectDialogService()
         {
@@ -31,7 +31,7 @@ namespace Devart.UniDac.SQLite
         }
     }
 
-    public class TLiteFormatter : TUniSqlFormatter
+    public partial class TLiteFormatter : TUniSqlFormatter
     {
         public TLiteFormatter()
         {

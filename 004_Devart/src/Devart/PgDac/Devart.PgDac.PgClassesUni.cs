@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+using Borland.Delphi;
+using Devart.Dac;
+
+namespace Devart.PgDac
+{
+    /// <summary>
+    /// Frontend/backend protocol spoken with the server: 2.0 (before PostgreSQL 7.4) or 3.0.
+    /// </summary>
+    public enum TProtocolVersion
+    {
+        pv20,
+        pv30
+    }
+
+    /// <summary>
+    /// The libpq sslmode values, in the same order.
+    /// </summary>
+    public enum TSSLMode
+    {
+        smDisable,
+        smRequire,
+        smPrefer,
+        smAllow
+    }
+
+    /// <summary>
+    /// What the parser found first in a statement: a query that returns rows, a cursor, or other.
+    /// </summary>
+    public enum TParsedStmtType
+    {
+        stUnknown,
+        stSelect,
+        stCursor
+    }
+
+    /// <summary>
+    /// Where a parameter marker stands in the SQL text (Position up to EndPosition) and which parameter it is.
+    /// </summary>
+    public struct TParamPlaceHolder
+    {
+        public int Position;
+        public int EndPosition;
+        public TPgSQLParamDesc ParamRef;
+    }
+
+    /// <summary>
+    /// What pg_proc holds about a function's parameters: their type OIDs, modes and names.
+    /// </summary>
+    public struct TProcParamsInfo
+    {
+        public string Schema;
+        public int RetTypeOID;
+        public bool IsReturnSet;
+        public int[] TypeOIDs;
+        public string[] Modes;
+        public string[] Names;
+    }
+
+    /// <summary>
+    /// Creates the object that a complex field of this data type holds (blob, large object, cursor, row).
+    /// </summary>
+    public delegate TSharedObject TCreateFieldObjectFunc(ushort DataType);
+
+    /// <summary>
+    /// A NOTIFY received on a LISTEN channel: channel name, sending backend and payload.
+    /// </summary>
+    public delegate void TPgSQLNotificationEvent(string Name, int PID, string Message);
+
+    /// <summary>
+    /// Constants of the PgClasses unit.
+    /// </summary>
+    public static class PgClassesConsts
+    {
+        /// <summary>
+        /// Separators of a schema list by its use: an IN list (0) or the WHEN branches of a CASE (1).
+        /// </summary>
+        public static readonly string[] ListDelimiters = new string[] { ", ", " " };
+    }
+
+    /// <summary>
+    /// The cursor of a command: its statement on the server and how far it has got.
+    /// </summary>
+    public partial class TPgCursor
+    {
+        protected internal TPgSQLStatement FStmtHandle;
+        protected internal TCursorState FState;
+
+        public TCursorState State
+        {
+            get { return FState; }
+            set { FState = value; }
+        }
+
+        public void CreateStatement()
+        {
+            if (FStmtHandle == null)
+                FStmtHandle = new TPgSQLStatement();
+        }
+
+        public void FreeStatement()
+        {
+            FStmtHandle = null;
+        }
+    }
+
+    public partial class TPgSQLFieldDesc
+    {
+        public int TableOID;
+        public short TableCol;
+        protected internal bool FIsTextMode;
+    }
+
+    public partial class TPgSQLParamDesc
+    {
+        public TPgCursor GetAsCursor()
+        {
+            return GetObject() as TPgCursor;
+        }
+    }
+
+    public partial class TPgSQLRecordSet
+    {
+        public partial class ComplexFieldOwner
+        {
+            /// <summary>
+            /// The shared class reference under the name the object units use.
+            /// </summary>
+            public static ComplexFieldOwner fon { get { return Instance; } }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Devart.PgDac.Units
+{
+    /// <summary>
+    /// The PgServicesUni unit; it has no globals.
+    /// </summary>
+    public sealed partial class PgServicesUni
+    {
+    }
+}
