@@ -66,7 +66,7 @@ namespace Start
 
             // J14 : le module de traduction du programme (ULangue.fLangue), créé par l'hôte
             if (Essayer("module de traduction", () => ULangue.Units.ULangue.fLangue = new ULangue.TfLangue(null)))
-                Console.WriteLine("Langue : " + ULangue.Units.ULangue.fLangue.siLang.Language);
+                Console.WriteLine("Langue : " + ULangue.Units.ULangue.fLangue.siLang.Language + " (répartiteur lié " + (ULangue.Units.ULangue.fLangue.siLang.LangDispatcher == ULangue.Units.ULangue.fLangue.sildLangue) + ")");
 
             if (File.Exists(journal))
                 foreach (var ligne in File.ReadAllLines(journal).Where(l => !l.TrimEnd().EndsWith(":")))

@@ -8,7 +8,8 @@ namespace ULangue
 	{
 		// The components of the module (its form file, which the conversion left out): the
 		// translation store (siLang), the dispatcher that switches every store to the language
-		// chosen (sildLangue) and the store linked to it (silLangue).
+		// chosen (sildLangue) and the store linked to it (silLangue). The suite allows one store
+		// per module, so the linked store is siLang itself.
 		public raltaLia.TsiCustomLang siLang;
 		public raltaLia.TsiLangDispatcher sildLangue;
 		public raltaLia.TsiCustomLang silLangue;
@@ -21,7 +22,9 @@ namespace ULangue
 		{
 			sildLangue = new raltaLia.TsiLangDispatcher(this);
 			siLang = new raltaLia.TsiCustomLang(this);
-			silLangue = new raltaLia.TsiCustomLang(this);
+			siLang.LangDispatcher = sildLangue;
+			siLang.OnChangeLanguage += siLangChangeLanguage;
+			silLangue = siLang;
 			DatamoduleCreate(this);
 		}
 

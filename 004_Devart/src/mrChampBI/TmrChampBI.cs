@@ -372,8 +372,26 @@ namespace mrChampBI
         }
 
         /// <summary>
+        /// Reads the field, then its source field as the consolidated fields read theirs: the child
+        /// mrChampSource holds the column's SQL name, its attribute mrTableSource the alias of the
+        /// model's table that has it.
+        /// </summary>
+        public override void Charger(IXMLNode aXMLNode)
+        {
+            base.Charger(aXMLNode);
+            IXMLNode Noeud = aXMLNode.ChildNodes.FindNode("mrChampSource");
+            mrModele.TmrModele Modele = Borland.Vcl.TComponentHelper.get_Owner(this) as mrModele.TmrModele;
+            if (Noeud == null || Modele == null)
+                return;
+            mrTable.TmrTable Table = Modele.mrTableList.GetByAlias(Convert.ToString(Noeud["mrTableSource"]));
+            if (Table != null)
+                FmrChampSource = Table.mrChampList.GetByNomSQL(Noeud.Text);
+        }
+
+        /// <summary>
         /// Writes the field under aXMLNode: a child node named after the field with its name,
-        /// type, size, formula, aggregation, index settings and translations. Returns that node
+        /// type, size, formula, aggregation, index settings, translations and source field (as
+        /// Charger reads it). Returns that node
         /// for the descendants to add theirs.
         /// </summary>
         public virtual IXMLNode Sauver(IXMLNode aXMLNode)
@@ -386,6 +404,12 @@ namespace mrChampBI
             Result.ChildNodes[mrConstante.Units.mrConstante.cCleAgregation].Text = SysUtils.IntToStr((int)FAgregation);
             Result.ChildNodes[mrConstante.Units.mrConstante.cCleIsIB].Text = SysUtils.BoolToStr(FIsIndex, true);
             Result.ChildNodes[mrConstante.Units.mrConstante.cCleTraduction].Text = GetmrTraductionListCommaText();
+            if (FmrChampSource != null && Borland.Vcl.TComponentHelper.get_Owner(FmrChampSource) is mrTable.TmrTable)
+            {
+                IXMLNode Source = Result.AddChild("mrChampSource");
+                Source.Text = FmrChampSource.NomSQL;
+                Source["mrTableSource"] = ((mrTable.TmrTable)Borland.Vcl.TComponentHelper.get_Owner(FmrChampSource)).Alias;
+            }
             return Result;
         }
 

@@ -52,14 +52,18 @@ namespace mrModeleAutorise
 
         /// <summary>
         /// The authorised models of the user aUtilisateur saved under aXMLNode: one child each, its
-        /// text the model's name, found again when the models are loaded.
+        /// text the model's name and its Dossier attribute the shared folder of the project that
+        /// gives it; the model is taken from that folder when the models are loaded, else found
+        /// again by name while they load.
         /// </summary>
         public void Charger(mrUtilisateur.TmrUtilisateur aUtilisateur, Borland.Vcl.IXMLNode aXMLNode, bool aIsJusteLesNoms)
         {
             Vider(false);
+            mrProjet.TmrProjet Projet = (mrProjet.TmrProjet)Borland.Vcl.TComponentHelper.get_Owner(aUtilisateur);
             for (int I = 0; I < aXMLNode.ChildNodes.Count; I++)
             {
-                TmrModeleAutorise ModeleAutorise = new TmrModeleAutorise(aUtilisateur, null, null);
+                mrDossierDiffuse.TmrDossierDiffuse Dossier = Projet.mrDossierDiffuseList.GetByNom(Borland.Vcl.OleVariantHelper.op_Implicit(aXMLNode.ChildNodes[I][mrConstante.Units.mrConstante.cCleDossier]), null);
+                TmrModeleAutorise ModeleAutorise = new TmrModeleAutorise(aUtilisateur, Dossier, Dossier == null ? null : Dossier.GetModeleByNomArbre(aXMLNode.ChildNodes[I].Text));
                 ModeleAutorise.NomModele = aXMLNode.ChildNodes[I].Text;
                 Add(ModeleAutorise);
             }

@@ -302,10 +302,10 @@ namespace mrProjet
         }
 
         /// <summary>
-        /// Loads the whole project: the product's preferences, the users, the shared folders, then
-        /// every connexion of the Modele folder with its models (TmrChargerConnexionList), and the
-        /// tables of correspondence when asked. The home form aAccueil shows meanwhile when
-        /// aIsAfficherAccueil is set.
+        /// Loads the whole project: the product's preferences, the users, every connexion of the
+        /// Modele folder with its models (TmrChargerConnexionList), then the shared folders (which
+        /// find their models by name among them), and the tables of correspondence when asked. The
+        /// home form aAccueil shows meanwhile when aIsAfficherAccueil is set.
         /// </summary>
         public virtual void ChargerTout(UAccueil.TfAccueil aAccueil, bool aIsChargerAvecUtilisateur, bool aIsAfficherAccueil, string aCompteurProjet,
             bool aIsServeurCrypte, mrComponent.TGererErreurChargement aGererErreurChargement, bool aIsChargerCorrespondance)
@@ -317,7 +317,6 @@ namespace mrProjet
                 ChargerPreference();
                 if (aIsChargerAvecUtilisateur)
                     ChargerUtilisateurList(false, true);
-                ChargerDossierDiffuseList();
                 int Temporisation = FmrProjetList == null ? mrConstante.Units.mrConstante.cDefautTemporisationEnvoiFichier : FmrProjetList.TemporisationEnvoiFichier;
                 mrChargerConnexionList.TmrChargerConnexionList Chargeur = new mrChargerConnexionList.TmrChargerConnexionList(this, aCompteurProjet,
                     aIsChargerAvecUtilisateur, true, aIsServeurCrypte, FIsUnicode, aGererErreurChargement, Temporisation);
@@ -329,6 +328,7 @@ namespace mrProjet
                 {
                     Chargeur.Liberer();
                 }
+                ChargerDossierDiffuseList();
                 if (aIsChargerCorrespondance)
                     FmrTableCorresList.Charger(this, CheminCorrespondance());
             }

@@ -5,7 +5,6 @@ namespace mrProjetWeb {
         // declared from their uses.
         protected internal string FAdresseCenter;
         protected internal string FCheminCenter;
-        protected internal string FCheminMySystem;
         protected internal global::Borland.Vcl.TFormatSettings FFormatSettings;
         protected internal bool FIsAutoriserPostCenter;
         protected internal bool FIsAvertissementVersionReportingDejaFait;

@@ -82,12 +82,22 @@ namespace mrTable
             FmrVisuelTable = null;
         }
 
-        /// <summary>Reads the table's name, database name and alias under aXMLNode.</summary>
+        /// <summary>
+        /// Reads the table's name, database name and alias under aXMLNode, and its fields: each
+        /// cCleChamp child, read by the field.
+        /// </summary>
         public virtual void Charger(Borland.Vcl.IXMLNode aXMLNode)
         {
             FNom = aXMLNode.ChildNodes[mrConstante.Units.mrConstante.cCleNom].Text;
             FNomTable = aXMLNode.ChildNodes[mrConstante.Units.mrConstante.cCleNomTable].Text;
             FAlias = aXMLNode.ChildNodes[mrConstante.Units.mrConstante.cCleTable].Text;
+            for (int I = 0; I < aXMLNode.ChildNodes.Count; I++)
+                if (aXMLNode.ChildNodes[I].NodeName == mrConstante.Units.mrConstante.cCleChamp)
+                {
+                    mrChamp.TmrChamp Champ = new mrChamp.TmrChamp(this, FmrChampList);
+                    FmrChampList.Add(Champ);
+                    Champ.Charger(aXMLNode.ChildNodes[I]);
+                }
         }
 
         public override void Liberer()

@@ -13,7 +13,7 @@ namespace mrLogin.Units
             Result.IsStream = false;
             Result.IsStreamVide = false;
             Result.Fichier = aFichier ?? "";
-            Result.Nom = "";
+            Result.Nom = mrCommun.Units.mrCommun.DonnerFichierSansExtension(Result.Fichier);
             return Result;
         }
 
