@@ -18,7 +18,7 @@ namespace Devart.SQLiteDac
         {
         }
 
-        protected internal override Devart.Dac.TCustomDADataSet CreateQuery()
+        public override Devart.Dac.TCustomDADataSet CreateQuery()
         {
             // The dump query only reads forward, so it is made read-only and unidirectional.
             Devart.Dac.TCustomDADataSet query = GetConnection().CreateDataSet();

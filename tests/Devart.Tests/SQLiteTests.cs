@@ -1,0 +1,114 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Devart.Dac;
+using Devart.SQLiteDac;
+using Devart.SQLiteDac.Units;
+using Xunit;
+
+namespace Devart.Tests
+{
+    /// <summary>
+    /// The SQLite engine over Debian's libsqlite3: a connection on a file database, commands with
+    /// parameters, and a record set that fetches the rows into the in-memory record engine.
+    /// </summary>
+    public class SQLiteTests
+    {
+        private static TSQLiteConnection Connect(string FileName)
+        {
+            TSQLiteConnection Connection = new TSQLiteConnection();
+            Connection.SetProp(LiteClassesUni.prForceCreateDatabase, true);
+            Connection.SetProp(38, FileName);
+            Connection.Connect("");
+            return Connection;
+        }
+
+        private static void Execute(TSQLiteConnection Connection, string SQL, params object[] Values)
+        {
+            TSQLiteCommand Command = new TSQLiteCommand();
+            Command.SetConnection(Connection);
+            Command.SetSQL(SQL);
+            Command.ParseSQL(SQL, Command.Params, true, "");
+            for (int i = 0; i < Values.Length; i++)
+            {
+                Command.Params[i].SetDataType(Values[i] is int ? (ushort)3 : Values[i] is double ? (ushort)5 : (ushort)1);
+                Command.Params[i].SetValue(Values[i]);
+            }
+            Command.Execute(1);
+            Command.Free();
+        }
+
+        private static List<object[]> Select(TSQLiteConnection Connection, string SQL)
+        {
+            List<object[]> Rows = new List<object[]>();
+            TSQLiteRecordSet RecordSet = new TSQLiteRecordSet();
+            RecordSet.SetConnection(Connection);
+            RecordSet.SetSQL(SQL);
+            RecordSet.Open();
+            IntPtr RecBuf;
+            RecordSet.AllocRecBuf(out RecBuf);
+            RecordSet.SetToBegin();
+            while (true)
+            {
+                RecordSet.GetNextRecord(RecBuf);
+                if (RecordSet.Eof)
+                    break;
+                object[] Row = new object[RecordSet.Fields.Count];
+                for (int i = 0; i < Row.Length; i++)
+                    RecordSet.GetFieldAsVariant(RecordSet.Fields[i], RecBuf, out Row[i]);
+                Rows.Add(Row);
+            }
+            RecordSet.FreeRecBuf(RecBuf);
+            RecordSet.Close();
+            RecordSet.Free();
+            return Rows;
+        }
+
+        [Fact]
+        public void RowsInsertedWithParametersAreReadBackThroughTheRecordSet()
+        {
+            string FileName = Path.Combine(Path.GetTempPath(), "sqlite-" + Guid.NewGuid().ToString("N") + ".db");
+            TSQLiteConnection Connection = Connect(FileName);
+            try
+            {
+                Assert.True(Connection.GetConnected());
+                Execute(Connection, "CREATE TABLE ITEMS (ID INTEGER PRIMARY KEY, NAME VARCHAR(20), PRICE DOUBLE)");
+                Execute(Connection, "INSERT INTO ITEMS (ID, NAME, PRICE) VALUES (:ID, :NAME, :PRICE)", 2, "bravo", 2.5);
+                Execute(Connection, "INSERT INTO ITEMS (ID, NAME, PRICE) VALUES (:ID, :NAME, :PRICE)", 1, "alpha", 1.25);
+                Execute(Connection, "INSERT INTO ITEMS (ID, NAME, PRICE) VALUES (:ID, :NAME, NULL)", 3, "charlie");
+
+                List<object[]> Rows = Select(Connection, "SELECT ID, NAME, PRICE FROM ITEMS ORDER BY ID");
+                Assert.Equal(3, Rows.Count);
+                Assert.Equal(new object[] { 1, "alpha", 1.25 }, Rows[0]);
+                Assert.Equal(new object[] { 2, "bravo", 2.5 }, Rows[1]);
+                Assert.Equal(3, Convert.ToInt32(Rows[2][0]));
+                Assert.True(Rows[2][2] == null || Rows[2][2] is DBNull);
+            }
+            finally
+            {
+                Connection.Disconnect();
+                Connection.Free();
+                File.Delete(FileName);
+            }
+        }
+
+        [Fact]
+        public void AnSQLiteErrorIsRaisedWithItsCodeAndMessage()
+        {
+            string FileName = Path.Combine(Path.GetTempPath(), "sqlite-" + Guid.NewGuid().ToString("N") + ".db");
+            TSQLiteConnection Connection = Connect(FileName);
+            try
+            {
+                ESQLiteError E = Assert.Throws<ESQLiteError>(() => Execute(Connection, "SELECT * FROM MISSING"));
+                Assert.Equal(1, E.ErrorCode);
+                Assert.Contains("no such table", E.Message);
+            }
+            finally
+            {
+                Connection.Disconnect();
+                Connection.Free();
+                File.Delete(FileName);
+            }
+        }
+    }
+}
