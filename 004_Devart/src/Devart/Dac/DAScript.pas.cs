@@ -63,3 +63,47 @@ namespace Devart.Dac {
     }
   }
 }
+
+namespace Devart.Dac {
+
+  /// <summary>
+  /// Splits a script into statements as its parser reads them; descendants give the
+  /// provider's parser and the lexems that change the delimiter or the statement kind.
+  /// </summary>
+  public partial class TDAScriptProcessor {
+    protected internal TDelimiterState FDelimiterState;
+
+    protected internal virtual TSQLParser.SqlParserClass GetParserClass() {
+      return TSQLParser.SqlParserClass.Instance;
+    }
+
+    protected internal TCustomDAConnection UsedConnection() {
+      return FOwner.UsedConnection();
+    }
+
+    /// <summary>
+    /// Before each statement.
+    /// </summary>
+    protected internal virtual void Reset() {
+      FDelimiterState = TDelimiterState.dsNone;
+    }
+
+    /// <summary>
+    /// Each lexem of a statement passes here; descendants mark the statement kind or a
+    /// delimiter change, or omit it.
+    /// </summary>
+    protected internal virtual void CheckLexem(int Code, ref int StatementType, ref bool Omit) {
+    }
+
+    /// <summary>
+    /// Whether the statement may run joined with others; the base runs each on its own.
+    /// </summary>
+    protected internal virtual bool CanOptimize(string SQL, int StatementType) {
+      return false;
+    }
+
+    protected internal virtual bool IsBlankEndsDelimeter() {
+      return false;
+    }
+  }
+}

@@ -286,7 +286,10 @@ namespace Devart.Dac
             {
                 BeginConnection();
                 if (FIRecordSet != null)
+                {
                     FIRecordSet.SetSQL(FinalSQL);
+                    WriteParams();
+                }
             }
             base.OpenCursor(InfoQuery);
         }
@@ -304,6 +307,7 @@ namespace Devart.Dac
             try
             {
                 FIRecordSet.SetSQL(FinalSQL);
+                WriteParams();
                 FIRecordSet.ExecCommand();
                 FRowsAffected = FICommand != null ? FICommand.RowsAffected : 0;
             }
@@ -372,7 +376,7 @@ namespace Devart.Dac
         {
             IntPtr RecBuf;
             if (Old)
-                RecBuf = OldCacheRecBuf != IntPtr.Zero ? OldCacheRecBuf : ActiveBuffer();
+                RecBuf = GetOldRecBuf();
             else
                 GetActiveRecBuf(out RecBuf);
             object Value;

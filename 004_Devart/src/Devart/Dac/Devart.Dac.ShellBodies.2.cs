@@ -347,11 +347,14 @@ namespace Devart.Dac
             public static new DAParamsFactory Instance;
         }
 
-        public TDAParams() : base()
+        public TDAParams() : this((MarshalByRefObject)null)
         {
         }
 
-        public TDAParams(MarshalByRefObject Owner) : base(Owner)
+        /// <summary>
+        /// Items are TDAParam, as the indexer and the components read them.
+        /// </summary>
+        public TDAParams(MarshalByRefObject Owner) : base(Owner, TDAParam.TDAParamClass.Instance)
         {
         }
 
@@ -522,14 +525,22 @@ namespace Devart.Dac
 {
     public partial class TDADataSetService
     {
-        protected internal new TCustomDADataSet FDataSet;
         protected internal TDASQLGenerator FSQLGenerator;
         protected internal TCRFieldDesc FIdentityField;
-        protected internal int FUpdatingTableInfoIdx;
+        protected internal int FUpdatingTableInfoIdx = -1;
+
+        /// <summary>
+        /// The owner as a TCustomDADataSet; read through the base field, which the base
+        /// constructor sets before it creates the updater.
+        /// </summary>
+        protected internal new TCustomDADataSet FDataSet
+        {
+            get { return (TCustomDADataSet)base.FDataSet; }
+        }
 
         public TDADataSetService(TMemDataSet AOwner) : base(AOwner)
         {
-            FDataSet = (TCustomDADataSet)AOwner;
+            CreateSQLGenerator();
         }
     }
 

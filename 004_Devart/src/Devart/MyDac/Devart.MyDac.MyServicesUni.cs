@@ -859,3 +859,76 @@ namespace Devart.MyDac
 		}
 	}
 }
+
+namespace Devart.MyDac
+{
+	/// <summary>
+	/// How a record is locked: at once with an exclusive row lock, or delayed with a shared one.
+	/// </summary>
+	public enum TLockRecordTypeI { ilrImmediately, ilrDelayed }
+
+	/// <summary>
+	/// Dataset service of the MySQL engine: its SQL generator and updater, the lock type and the
+	/// MySQL connection they work on.
+	/// </summary>
+	[TUnitName("Devart.MyDac.MyServicesUni")]
+	public class TCustomMyDataSetService : Devart.Dac.TDADataSetService
+	{
+		protected internal TLockRecordTypeI FLockType;
+
+		public TCustomMyDataSetService(Devart.Dac.TMemDataSet AOwner) : base(AOwner)
+		{
+		}
+
+		protected internal override void CreateDataSetUpdater()
+		{
+			SetDataSetUpdater(new TCustomMyDataSetUpdater(this));
+		}
+
+		protected internal override void CreateSQLGenerator()
+		{
+			SetSQLGenerator(new TCustomMySQLGenerator(this));
+		}
+
+		public new TMySQLConnection GetIConnection()
+		{
+			return (TMySQLConnection)base.GetIConnection();
+		}
+	}
+
+	internal struct DumpState
+	{
+		public string Query;
+		public TMySQLConnection IConnection;
+		public object v;
+		public bool UseUnicode;
+		public int TableCount;
+	}
+
+	internal struct TableStatusState
+	{
+		public Devart.Dac.TCustomDADataSet MyQueryView;
+	}
+
+	internal struct InsertState
+	{
+		public Devart.Dac.TKeyAndDataFields KeyAndDataFields;
+		public bool NeedBackslashes;
+		public string Charset;
+		public string FieldName;
+	}
+
+	internal struct RowBuildState
+	{
+		public System.Text.StringBuilder CurrentRowSB;
+		public int OldCurrentRowSBLen;
+	}
+}
+
+namespace Devart.MyDac.Units
+{
+	[TUnitName("Devart.MyDac.MyServicesUni")]
+	public sealed class MyServicesUni
+	{
+	}
+}

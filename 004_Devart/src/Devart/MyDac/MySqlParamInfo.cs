@@ -15,5 +15,17 @@ namespace Devart.MyDac {
         public MySqlParamInfo(TCollection Collection) : 
                 base(Collection) {
         }
+        [System.Runtime.InteropServices.ComVisible(false)]
+        [System.CLSCompliant(false)]
+        public class ParamInfoClasses : Devart.Dac.TDAParamInfo.ParamInfoFactory {
+            public static ParamInfoClasses fnp = new ParamInfoClasses();
+            public ParamInfoClasses() {
+                FInstanceTypeHandle = typeof(MySqlParamInfo).TypeHandle;
+                FClassParent = Devart.Dac.TDAParamInfo.ParamInfoFactory.Prototype;
+            }
+            public override object CreateInstance(TCollection Collection) {
+                return new MySqlParamInfo(Collection);
+            }
+        }
     }
 }

@@ -70,11 +70,11 @@ namespace Devart.MyDac {
                         int Index;
                         int Offset;
                         TMySQLCommand MySQLCommand;
-                        if (CRFunctions.IsClass(FUpdateQuery, Devart.Dac.TCustomDADataSet.CustomDataSetClassFactory.euw)) {
+                        if (CRFunctions.IsClass(FUpdateQuery, Devart.Dac.TCustomDADataSet.CustomDataSetClassFactory.Instance)) {
                             MySQLCommand = TDBAccessUtils.GetICommand(TDBAccessUtils.DBAccessUtilsFactory.Ibc, FUpdateQuery as TCustomDADataSet) as TMySQLCommand;
                         }
                         else {
-                            if (CRFunctions.IsClass(FUpdateQuery, Devart.Dac.TCustomDASQL.SqlClassId.etl)) {
+                            if (CRFunctions.IsClass(FUpdateQuery, Devart.Dac.TCustomDASQL.SqlClassId.Instance)) {
                                 MySQLCommand = TDBAccessUtils.GetICommand(TDBAccessUtils.DBAccessUtilsFactory.Ibc, FUpdateQuery as TCustomDASQL) as TMySQLCommand;
                             }
                             else {
@@ -177,5 +177,12 @@ namespace Devart.MyDac {
             Pair.SourceRecordSet.GetProp(Prop, out V);
             Pair.DestRecordSet.SetProp(Prop, V);
         }
+    }
+}
+
+namespace Devart.MyDac {
+    internal struct RecordSetPair {
+        public Devart.Dac.TCRRecordSet SourceRecordSet;
+        public Devart.Dac.TCRRecordSet DestRecordSet;
     }
 }

@@ -274,3 +274,10 @@ namespace Devart.MyDac {
         }
     }
 }
+
+namespace Devart.MyDac {
+    internal struct UpdateKeyContext {
+        public Devart.Dac.TKeyAndDataFields KeyAndDataFields;
+        public int Major;
+    }
+}

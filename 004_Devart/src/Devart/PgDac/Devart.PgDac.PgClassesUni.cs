@@ -130,4 +130,68 @@ namespace Devart.PgDac
             public static ComplexFieldOwner fon { get { return Instance; } }
         }
     }
+
+    /// <summary>
+    /// A transaction block on the connection: BEGIN with the isolation level, COMMIT, ROLLBACK
+    /// and savepoints.
+    /// </summary>
+    public partial class TPgSQLTransaction
+    {
+        private void Exec(string SQL)
+        {
+            for (int i = 0; i < ConnectionsCount; i++)
+                ((TPgSQLConnection)GetConnection(i)).ExecCommand(SQL);
+        }
+
+        private void SetInTransaction(bool Value)
+        {
+            for (int i = 0; i < ConnectionsCount; i++)
+                ((TPgSQLConnection)GetConnection(i)).FInTransaction = Value;
+        }
+
+        public override void StartTransaction()
+        {
+            string Level;
+            switch (FIsolationLevel)
+            {
+                case TCRIsolationLevel.ilReadUnCommitted: Level = "READ UNCOMMITTED"; break;
+                case TCRIsolationLevel.ilRepeatableRead: Level = "REPEATABLE READ"; break;
+                case TCRIsolationLevel.ilIsolated:
+                case TCRIsolationLevel.ilSnapshot: Level = "SERIALIZABLE"; break;
+                default: Level = "READ COMMITTED"; break;
+            }
+            Exec("BEGIN ISOLATION LEVEL " + Level + (FReadOnly ? " READ ONLY" : ""));
+            SetInTransaction(true);
+            base.StartTransaction();
+        }
+
+        public override void Commit()
+        {
+            Exec("COMMIT");
+            SetInTransaction(false);
+            base.Commit();
+        }
+
+        public override void Rollback()
+        {
+            Exec("ROLLBACK");
+            SetInTransaction(false);
+            base.Rollback();
+        }
+
+        public override void Savepoint(string Name)
+        {
+            Exec("SAVEPOINT " + Units.PgClassesUni.PgSQLInfo.QuoteIfNeed(Name));
+        }
+
+        public override void ReleaseSavepoint(string Name)
+        {
+            Exec("RELEASE SAVEPOINT " + Units.PgClassesUni.PgSQLInfo.QuoteIfNeed(Name));
+        }
+
+        public override void RollbackToSavepoint(string Name)
+        {
+            Exec("ROLLBACK TO SAVEPOINT " + Units.PgClassesUni.PgSQLInfo.QuoteIfNeed(Name));
+        }
+    }
 }

@@ -74,6 +74,12 @@ namespace Devart.PgDac
         protected internal bool FNextResult;
         protected internal string FCommandTag = "";
         protected internal bool FPendingRow;
+        // a portal read FetchRows rows at a time: its name, whether the server suspended it and
+        // whether its messages are still on the wire
+        protected internal string FPortal = "";
+        protected internal int FMaxRows;
+        protected internal bool FSuspended;
+        protected internal bool FOnWire;
 
         public TPgSQLResultSet(TPgSQLProtocol Protocol)
         {
@@ -434,9 +440,12 @@ namespace Devart.PgDac
             DrainActiveResult();
             TPgSQLItemDesc[] Params = Stmt.FParams ?? new TPgSQLItemDesc[0];
             TPgSQLItemDesc[] Fields = Stmt.FResultSet != null && Stmt.FResultSet.FFields != null ? Stmt.FResultSet.FFields : new TPgSQLItemDesc[0];
+            // FetchAll off: a named portal read FetchRows rows at a time (it lives until the
+            // transaction ends, so the caller keeps one open)
+            string Portal = !Stmt.FetchAll && Stmt.FetchRows > 0 ? "dac_p" + (++FStmtCounter) : "";
             FNet.WriteByte((byte)'B');
             FNet.EnterSizeBlock();
-            FNet.WriteByte(0);
+            WriteCString(Portal);
             WriteCString(Stmt.FName);
             FNet.WriteInt16((short)Params.Length);
             for (int i = 0; i < Params.Length; i++)
@@ -448,13 +457,10 @@ namespace Devart.PgDac
             for (int i = 0; i < Fields.Length; i++)
                 FNet.WriteInt16(Fields[i].FormatCode);
             FNet.LeaveSizeBlock(true);
-            FNet.WriteByte((byte)'E');
-            FNet.EnterSizeBlock();
-            FNet.WriteByte(0);
-            FNet.WriteInt32(0);
-            FNet.LeaveSizeBlock(true);
-            WriteSync();
             TPgSQLResultSet Result = new TPgSQLResultSet(this);
+            Result.FPortal = Portal;
+            Result.FMaxRows = Portal != "" ? Stmt.FetchRows : 0;
+            WriteExecute(Result);
             Result.FFields = Stmt.FResultSet != null ? Stmt.FResultSet.FFields : null;
             Stmt.FResultSet = Result;
             ReadResult(Result);
@@ -468,8 +474,17 @@ namespace Devart.PgDac
         {
             TPgSQLResultSet Result = Stmt.FResultSet;
             int Rows = 0;
-            while (Result != null && Result.FRowsPending && Rows < FetchRows)
+            if (Result != null)
+                Result.FNextResult = false;
+            while (Result != null && Result.FRowsPending && !Result.FNextResult && Rows < FetchRows)
             {
+                if (!Result.FOnWire)
+                {
+                    // a suspended portal: ask for its next rows
+                    DrainActiveResult();
+                    WriteExecute(Result);
+                    FActiveResult = Result;
+                }
                 char Type = 'D';
                 int Len = 0;
                 if (Result.FPendingRow)
@@ -497,7 +512,7 @@ namespace Devart.PgDac
 
         public bool NoData(TPgSQLStatement Stmt)
         {
-            return Stmt.FResultSet == null || !Stmt.FResultSet.FRowsPending;
+            return Stmt.FResultSet == null || !Stmt.FResultSet.FRowsPending || Stmt.FResultSet.FNextResult;
         }
 
         public bool HasMoreResultSets()
@@ -554,8 +569,21 @@ namespace Devart.PgDac
         /// </summary>
         public void CloseStmt(TPgSQLStatement Stmt)
         {
-            if (Stmt.FResultSet != null && Stmt.FResultSet == FActiveResult)
+            TPgSQLResultSet Result = Stmt.FResultSet;
+            if (Result != null && Result == FActiveResult)
                 DrainActiveResult();
+            if (Result != null && Result.FSuspended)
+            {
+                FNet.WriteByte((byte)'C');
+                FNet.EnterSizeBlock();
+                FNet.WriteByte((byte)'P');
+                WriteCString(Result.FPortal);
+                FNet.LeaveSizeBlock(true);
+                WriteSync();
+                Result.FSuspended = false;
+                Result.FRowsPending = false;
+                ReadUntilReady(null);
+            }
         }
 
         public void Free()
@@ -603,6 +631,21 @@ namespace Devart.PgDac
             FNet.WriteByte((byte)'S');
             FNet.WriteInt32(4);
             FNet.FlushSend();
+        }
+
+        /// <summary>
+        /// Execute of the result's portal (all rows, or FMaxRows) and Sync.
+        /// </summary>
+        private void WriteExecute(TPgSQLResultSet Result)
+        {
+            FNet.WriteByte((byte)'E');
+            FNet.EnterSizeBlock();
+            WriteCString(Result.FPortal);
+            FNet.WriteInt32(Result.FMaxRows);
+            FNet.LeaveSizeBlock(true);
+            WriteSync();
+            Result.FSuspended = false;
+            Result.FOnWire = true;
         }
 
         private void SendPassword(byte[] Data)
@@ -765,7 +808,8 @@ namespace Devart.PgDac
         {
             FActiveResult = Result;
             Result.FRowsPending = true;
-            while (Result.FRowsPending && !Result.FNextResult)
+            Result.FOnWire = true;
+            while (Result.FOnWire && !Result.FNextResult)
             {
                 char Type = (char)FNet.ReadByte();
                 int Len = FNet.ReadInt32() - 4;
@@ -800,11 +844,17 @@ namespace Devart.PgDac
                     EPgError Error = ReadError();
                     ReadUntilReady(null);
                     Result.FRowsPending = false;
+                    Result.FSuspended = false;
+                    Result.FOnWire = false;
                     FActiveResult = null;
                     throw Error;
+                case 's':
+                    Result.FSuspended = true;
+                    break;
                 case 'Z':
                     ReadBody(Len);
-                    Result.FRowsPending = false;
+                    Result.FRowsPending = Result.FSuspended;
+                    Result.FOnWire = false;
                     FActiveResult = null;
                     break;
                 default:
@@ -820,7 +870,7 @@ namespace Devart.PgDac
         private void DrainActiveResult()
         {
             TPgSQLResultSet Result = FActiveResult;
-            while (Result != null && Result.FRowsPending)
+            while (Result != null && Result.FOnWire)
             {
                 if (Result.FPendingRow)
                 {

@@ -1165,9 +1165,9 @@ namespace Devart.PgDac
                             j = Lex.GetNext(out Part);
                             if (FirstKeyword)
                             {
-                                // Only token code 138 as the first keyword marks the statement as
+                                // Only SELECT as the first keyword marks the statement as
                                 // stSelect; every other statement stays stUnknown.
-                                if (j == 138)
+                                if (string.Equals(Part, "SELECT", StringComparison.OrdinalIgnoreCase))
                                 {
                                     FParsedStmtType = TParsedStmtType.stSelect;
                                 }
@@ -1180,7 +1180,7 @@ namespace Devart.PgDac
                                 }
                             }
 
-                            if (j == 3)
+                            if (Part == ":")
                             {
                                 string SaveStr = Part;
                                 j = Lex.GetNext(out Part);

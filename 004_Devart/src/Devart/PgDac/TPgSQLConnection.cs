@@ -108,7 +108,10 @@ namespace Devart.PgDac
 			}
 			finally
 			{
-				a.Free();
+				if (a != null)
+				{
+					a.Free();
+				}
 			}
 			if (b)
 			{

@@ -129,6 +129,7 @@ public partial class TPgSQLRecordSet : TCRRecordSet
 		PBlockHeader pHBlock;
 		// A unidirectional set keeps one block and reuses it. Its previous complex objects must be
 		// freed before the slots are overwritten.
+		CheckBlockMan();
 		bool NewBlock = ((IntPtr)BlockMan.FirstBlock == IntPtr.Zero || !FUniDirectional);
 		if (NewBlock)
 			BlockMan.AllocBlock(out pHBlock, (ushort)FFetchRows);

@@ -16,7 +16,6 @@ namespace Devart.SQLiteDac
 		internal IntPtr FStmt;
 		internal TCursorState FCursorState;
 		internal int FExecResult;
-		internal int FRowsAffected;
 		internal bool FLockAfterExecute;
 		internal char FDateSeparator;
 		internal string FShortDateFormat;

@@ -1,6 +1,6 @@
 namespace Devart.SQLiteDac
 {
-    public class TLiteScriptProcessor : Devart.Dac.TDAScriptProcessor
+    public partial class TLiteScriptProcessor : Devart.Dac.TDAScriptProcessor
     {
         public TLiteScriptProcessor(Devart.Dac.TDAScript Owner) : base(Owner)
         {
@@ -12,7 +12,7 @@ namespace Devart.SQLiteDac
         }
     }
 
-    public class TCustomLiteDumpProcessor : Devart.Dac.TDADumpProcessor
+    public partial class TCustomLiteDumpProcessor : Devart.Dac.TDADumpProcessor
     {
         public TCustomLiteDumpProcessor(Devart.Dac.TDADump Owner) : base(Owner)
         {
@@ -46,10 +46,18 @@ namespace Devart.SQLiteDac
         }
     }
 
-    public class TCustomLiteFieldTypeMap : Devart.Dac.TDAFieldTypeMap
+    public partial class TCustomLiteFieldTypeMap : Devart.Dac.TDAFieldTypeMap
     {
         public TCustomLiteFieldTypeMap()
         {
         }
+    }
+}
+
+namespace Devart.SQLiteDac.Units
+{
+    [Borland.Delphi.TUnitName("Devart.SQLiteDac.LiteServicesUni")]
+    public sealed class LiteServicesUni
+    {
     }
 }

@@ -10,7 +10,7 @@ using Devart.Dac.Units;
 namespace Devart.SQLiteDac
 {
   [TUnitName("Devart.SQLiteDac.LiteServicesUni")]
-  public class TCustomLiteDataSetService : TDADataSetService
+  public partial class TCustomLiteDataSetService : TDADataSetService
   {
     protected internal override void CreateDataSetUpdater()
     {
@@ -138,7 +138,7 @@ namespace Devart.SQLiteDac
     {
       int themresult = 0;
       string query = this.FDataSet.FinalSQL;
-      query = DBAccess._SetOrderBy(query, "", TLiteParser.LiteParserMeta.fqs);
+      query = DBAccess._SetOrderBy(query, "", TLiteParser.LiteParserMeta.Instance);
       // The final SQL is wrapped as a subquery, so count(*) counts the rows the dataset's own
       // query returns. The ORDER BY is stripped first because it does not change the count.
       query = "SELECT count(*) FROM (\r\n" + query + "\r\n" + ")";
@@ -199,7 +199,7 @@ namespace Devart.SQLiteDac
   }
   
   [TUnitName("Devart.SQLiteDac.LiteServicesUni")]
-  public class TCustomLiteDataSetUpdater : TDADataSetUpdater
+  public partial class TCustomLiteDataSetUpdater : TDADataSetUpdater
   {
     protected internal override void CheckUpdateQuery(TStatementType StatementType)
     {
@@ -249,7 +249,7 @@ namespace Devart.SQLiteDac
   }
   
   [TUnitName("Devart.SQLiteDac.LiteServicesUni")]
-  public class TCustomLiteSQLGenerator : TDASQLGenerator
+  public partial class TCustomLiteSQLGenerator : TDASQLGenerator
   {
     protected internal override void GenerateInsertSQL(TKeyAndDataFields KeyAndDataFields, bool ModifiedFieldsOnly, [DefaultParameterValue(-1)][Optional] int Index)
     {

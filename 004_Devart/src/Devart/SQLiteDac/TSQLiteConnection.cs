@@ -20,7 +20,6 @@ namespace Devart.SQLiteDac
 		
 		internal TSQLiteFunctionManager FFunctionManager;
 		
-		internal string FDatabase;
 		
 		internal string FClientLibrary;
 		
