@@ -14,6 +14,31 @@ namespace Devart.Tests
     /// </summary>
     public class SQLiteTests
     {
+        // The SQLite classes as a provider hands them to the data access components.
+        private class TLiteDAConnection : TCustomDAConnection
+        {
+            protected override TCRConnection.ConnectionClass GetIConnectionClass() { return TSQLiteConnection.SqliteConnectionMeta.Instance; }
+            protected override TCRCommand.CommandClass GetICommandClass() { return TSQLiteCommand.SqliteCommandMeta.Instance; }
+            protected override TCRRecordSet.RecordSetClass GetIRecordSetClass() { return new LiteRecordSetRef(); }
+        }
+
+        private class LiteRecordSetRef : TCRRecordSet.RecordSetClass
+        {
+            public LiteRecordSetRef() { FInstanceTypeHandle = typeof(TSQLiteRecordSet).TypeHandle; }
+            public override object CreateInstance() { return new TSQLiteRecordSet(); }
+        }
+
+        private class LiteServiceRef : TDADataSetService.DataSetServiceFactory
+        {
+            public LiteServiceRef() { FInstanceTypeHandle = typeof(TCustomLiteDataSetService).TypeHandle; }
+            public override object CreateInstance(Devart.Dac.TMemDataSet AOwner) { return new TCustomLiteDataSetService(AOwner); }
+        }
+
+        private class TLiteQuery : TCustomDADataSet
+        {
+            protected override TDataSetService.DataSetServiceFactory GetDataSetServiceClass() { return new LiteServiceRef(); }
+        }
+
         private static TSQLiteConnection Connect(string FileName)
         {
             TSQLiteConnection Connection = new TSQLiteConnection();
@@ -105,6 +130,47 @@ namespace Devart.Tests
             }
             finally
             {
+                Connection.Disconnect();
+                Connection.Free();
+                File.Delete(FileName);
+            }
+        }
+        [Fact]
+        public void EditsPostedThroughADataSetAreWrittenToTheTable()
+        {
+            string FileName = Path.Combine(Path.GetTempPath(), "sqlite-" + Guid.NewGuid().ToString("N") + ".db");
+            TSQLiteConnection Connection = Connect(FileName);
+            Execute(Connection, "CREATE TABLE ITEMS (ID INTEGER PRIMARY KEY, NAME VARCHAR(20))");
+            Execute(Connection, "INSERT INTO ITEMS (ID, NAME) VALUES (1, 'alpha')");
+            Execute(Connection, "INSERT INTO ITEMS (ID, NAME) VALUES (2, 'bravo')");
+            TLiteDAConnection DAConnection = new TLiteDAConnection();
+            TLiteQuery Query = new TLiteQuery();
+            try
+            {
+                DAConnection.Database = FileName;
+                DAConnection.Connect();
+                Query.Connection = DAConnection;
+                Query.SQL.Text = "SELECT ID, NAME FROM ITEMS ORDER BY ID";
+                Query.Open();
+                Query.Edit();
+                Query.FieldByName("NAME").AsString = "ALPHA";
+                Query.Post();
+                Query.Append();
+                Query.FieldByName("ID").AsInteger = 3;
+                Query.FieldByName("NAME").AsString = "charlie";
+                Query.Post();
+                Assert.True(Query.Locate("ID", 2, 0));
+                Query.Delete();
+
+                List<object[]> Rows = Select(Connection, "SELECT ID, NAME FROM ITEMS ORDER BY ID");
+                Assert.Equal(2, Rows.Count);
+                Assert.Equal(new object[] { 1, "ALPHA" }, Rows[0]);
+                Assert.Equal(new object[] { 3, "charlie" }, Rows[1]);
+            }
+            finally
+            {
+                Query.Close();
+                DAConnection.Disconnect();
                 Connection.Disconnect();
                 Connection.Free();
                 File.Delete(FileName);
