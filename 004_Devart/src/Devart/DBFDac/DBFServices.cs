@@ -8,7 +8,7 @@ namespace Devart.DBFDac
 
 
 	[Borland.Delphi.TUnitNameAttribute("Devart.DBFDac.DBFServicesUni")]
-	public class TCustomDBFDataSetService : TCustomODBCDataSetService
+	public partial class TCustomDBFDataSetService : TCustomODBCDataSetService
 	{
 		protected internal override void CreateDataSetUpdater()
 		{
@@ -57,7 +57,7 @@ namespace Devart.DBFDac
 	}
 
 	[Borland.Delphi.TUnitNameAttribute("Devart.DBFDac.DBFServicesUni")]
-	public class TCustomDBFDataSetUpdater : TCustomODBCDataSetUpdater
+	public partial class TCustomDBFDataSetUpdater : TCustomODBCDataSetUpdater
 	{
 		protected internal override bool GetIdentityFieldValue([Borland.Vcl.Variant] out object Value)
 		{

@@ -139,6 +139,9 @@ namespace Devart.Dac
             return FSocket != null && FSocket.Connected;
         }
 
+        /// <summary>The handle of the connected socket; zero when not connected.</summary>
+        public IntPtr GetSocket() { return FSocket == null ? IntPtr.Zero : FSocket.Handle; }
+
         /// <summary>
         /// Reads Count bytes; fewer only when the connection closes (0 with LastError set on a
         /// failure).

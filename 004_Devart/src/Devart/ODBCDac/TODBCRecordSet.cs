@@ -780,7 +780,12 @@ namespace Devart.ODBCDac
           Marshal.WriteInt64(Dest, BitConverter.DoubleToInt64Bits((double)fDateTime));
           break;
         case 8:
-          fDateTime = SysUtils.MinDateTime();
+          TSQLTimeStampStruct sts = (TSQLTimeStampStruct)Marshal.PtrToStructure(Source, typeof(TSQLTimeStampStruct));
+          TDateTime fTime;
+          if (!SysUtils.TryEncodeDate((ushort)sts.Year, sts.Month, sts.Day, out fDateTime))
+            fDateTime = SysUtils.MinDateTime();
+          else if (SysUtils.TryEncodeTime(sts.Hour, sts.Minute, sts.Second, (int)(sts.Fraction / 1000000), out fTime))
+            fDateTime = (double)fDateTime + (double)fTime;
           Marshal.WriteInt64(Dest, BitConverter.DoubleToInt64Bits((double)fDateTime));
           break;
         case 27:

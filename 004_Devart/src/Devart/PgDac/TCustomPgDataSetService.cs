@@ -7,6 +7,9 @@ using Devart.PgDac;
 
 namespace Devart.PgDac
 {
+    /// <summary>When a key field takes its sequence value: on insert or on post.</summary>
+    public enum _TSequenceMode { _smInsert, _smPost }
+
     [Borland.Delphi.TUnitName("Devart.PgDac.PgServicesUni")]
     public partial class TCustomPgDataSetService : Devart.Dac.TDADataSetService
     {

@@ -14,6 +14,13 @@ namespace Devart.PgDac
 	[TUnitName("Devart.PgDac.PgClassesUni")]
 	public class TPgSQLConnection : TCRConnection
 	{
+		/// <summary>The class reference the UniDAC PostgreSQL provider creates its connections from.</summary>
+		public class SqlConnectionClass : TCRConnection.ConnectionClass
+		{
+			public static new SqlConnectionClass Instance = new SqlConnectionClass();
+			public SqlConnectionClass() { FInstanceTypeHandle = typeof(TPgSQLConnection).TypeHandle; FClassParent = TCRConnection.ConnectionClass.Instance; }
+		}
+
 		internal string FDatabase;
 		internal int FPort;
 		internal TProtocolVersion FProtocolVersion;

@@ -9,7 +9,7 @@ namespace Devart.UniDac.PostgreSQL
   /// Connect-dialog defaults used when the selected provider is PostgreSQL.
   /// </summary>
   [TUnitName("Devart.UniDac.PostgreSQL.PostgreSQLUniProvider")]
-  public class TPgConnectDialogService : TConnectDialogService
+  public partial class TPgConnectDialogService : TConnectDialogService
   {
     /// <summary>
     /// Forces the unit's class constructor to run first, so the provider's shared tables exist
@@ -38,7 +38,7 @@ namespace Devart.UniDac.PostgreSQL
   /// SQL formatter that uses the PostgreSQL function and macro tables.
   /// </summary>
   [TUnitName("Devart.UniDac.PostgreSQL.PostgreSQLUniProvider")]
-  public class TPgSqlFormatter : TUniSqlFormatter
+  public partial class TPgSqlFormatter : TUniSqlFormatter
   {
     static TPgSqlFormatter()
     {

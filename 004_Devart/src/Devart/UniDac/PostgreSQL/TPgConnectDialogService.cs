@@ -17,6 +17,7 @@ namespace Devart.UniDac.PostgreSQL
         [CLSCompliant(false)]
         public partial class ConnectDialogServiceMeta : TConnectDialogService.ConnectDialogServiceClass
         {
+            public static ConnectDialogServiceMeta Instance;
             /// <summary>
             /// Class reference for TPgConnectDialogService, parented to the generic connect dialog
             /// service class.
@@ -24,7 +25,7 @@ namespace Devart.UniDac.PostgreSQL
             public ConnectDialogServiceMeta()
             {
                 FInstanceTypeHandle = typeof(TPgConnectDialogService).TypeHandle;
-                FClassParent = TConnectDialogService.ConnectDialogServiceClass.Instance;
+                FClassParent = TConnectDialogService.ConnectDialogServiceClass._instance;
             }
             /// <summary>
             /// Sets Instance before forcing TPgConnectDialogService static construction.

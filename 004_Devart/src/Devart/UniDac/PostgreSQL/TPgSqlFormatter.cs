@@ -17,13 +17,14 @@ namespace Devart.UniDac.PostgreSQL
         [CLSCompliant(false)]
         public partial class SqlFormatterMeta : TUniSqlFormatter.UniSqlFormatterClass
         {
+            public static SqlFormatterMeta Instance;
             /// <summary>
             /// Class reference for TPgSqlFormatter, parented to the generic SQL formatter class.
             /// </summary>
             public SqlFormatterMeta()
             {
                 FInstanceTypeHandle = typeof(TPgSqlFormatter).TypeHandle;
-                FClassParent = TUniSqlFormatter.UniSqlFormatterClass.Instance;
+                FClassParent = TUniSqlFormatter.UniSqlFormatterClass._instance;
             }
             /// <summary>
             /// Sets Instance, then runs TPgSqlFormatter's type initializer.

@@ -47,128 +47,128 @@ namespace Devart.UniDac.PostgreSQL
     /// creates its engine objects from these, so each return type must stay the matching base
     /// metaclass.
     /// </summary>
-    public override TSQLParser.MetaClass GetParserClass()
+    public override TSQLParser.SqlParserClass GetParserClass()
     {
-      TSQLParser.MetaClass Result = TPgParser.MetaClass.Instance;
+      TSQLParser.SqlParserClass Result = TPgParser.ParserFactory.Instance;
       
       return Result;
     }
 
-    public override TCRConnectionParameters.MetaClass GetConnectionParametersClass()
+    public override TCRConnectionParameters.ConnectionParametersClass GetConnectionParametersClass()
     {
-      TCRConnectionParameters.MetaClass Result = TPgConnectionParameters.MetaClass.Instance;
+      TCRConnectionParameters.ConnectionParametersClass Result = TPgConnectionParameters.PgConnectionParametersFactory.Instance;
       
       return Result;
     }
 
-    public override TCRConnectionPoolManager.MetaClass GetConnectionPoolingManagerClass()
+    public override TCRConnectionPoolManager.ConnectionPoolManagerClass GetConnectionPoolingManagerClass()
     {
-      TCRConnectionPoolManager.MetaClass Result = TPgConnectionPoolManager.MetaClass.Instance;
+      TCRConnectionPoolManager.ConnectionPoolManagerClass Result = TPgConnectionPoolManager.ConnectionPoolManagerMeta.Instance;
       
       return Result;
     }
 
-    public override TCRConnection.MetaClass GetConnectionClass()
+    public override TCRConnection.ConnectionClass GetConnectionClass()
     {
-      TCRConnection.MetaClass Result = TPgSQLConnection.MetaClass.Instance;
+      TCRConnection.ConnectionClass Result = TPgSQLConnection.SqlConnectionClass.Instance;
       
       return Result;
     }
 
-    public override TCRServerEnumerator.MetaClass GetServerEnumeratorClass()
+    public override TCRServerEnumerator.ServerEnumeratorFactory GetServerEnumeratorClass()
     {
-      TCRServerEnumerator.MetaClass Result = TPgServerEnumerator.MetaClass.Instance;
+      TCRServerEnumerator.ServerEnumeratorFactory Result = TPgServerEnumerator.ServerEnumeratorMeta.Instance;
       
       return Result;
     }
 
-    public override TCRTransaction.MetaClass GetTransactionClass()
+    public override TCRTransaction.TransactionClass GetTransactionClass()
     {
-      TCRTransaction.MetaClass Result = TPgSQLTransaction.MetaClass.Instance;
+      TCRTransaction.TransactionClass Result = TPgSQLTransaction.TransactionFactory.Instance;
       
       return Result;
     }
 
-    public override TCRCommand.MetaClass GetCommandClass()
+    public override TCRCommand.CommandClass GetCommandClass()
     {
-      TCRCommand.MetaClass Result = TPgSQLCommand.MetaClass.Instance;
+      TCRCommand.CommandClass Result = TPgSQLCommand.CommandFactory.Instance;
       
       return Result;
     }
 
-    public override TCRRecordSet.MetaClass GetRecordSetClass()
+    public override TCRRecordSet.RecordSetClass GetRecordSetClass()
     {
-      TCRRecordSet.MetaClass Result = TPgSQLRecordSet.MetaClass.Instance;
+      TCRRecordSet.RecordSetClass Result = TPgSQLRecordSet.ComplexFieldOwner.Instance;
       
       return Result;
     }
 
-    public override TDADataSetService.MetaClass GetDataSetServiceClass()
+    public override TDADataSetService.DataSetServiceFactory GetDataSetServiceClass()
     {
-      TDADataSetService.MetaClass Result = TCustomPgDataSetService.MetaClass.Instance;
+      TDADataSetService.DataSetServiceFactory Result = TCustomPgDataSetService.DataSetServiceMeta.Instance;
       
       return Result;
     }
 
-    public override TDAScriptProcessor.MetaClass GetScriptProcessorClass()
+    public override TDAScriptProcessor.ScriptProcessorClass GetScriptProcessorClass()
     {
-      TDAScriptProcessor.MetaClass Result = TPgScriptProcessor.MetaClass.Instance;
+      TDAScriptProcessor.ScriptProcessorClass Result = TPgScriptProcessor.ScriptProcessorMeta.Instance;
       
       return Result;
     }
 
-    public override TCRLoader.MetaClass GetLoaderClass()
+    public override TCRLoader.CRLoaderClass GetLoaderClass()
     {
-      TCRLoader.MetaClass Result = TPgSQLLoader.MetaClass.Instance;
+      TCRLoader.CRLoaderClass Result = TPgSQLLoader.SqlLoaderMeta.Instance;
       
       return Result;
     }
 
-    public override TCRAlerter.MetaClass GetAlerterClass()
+    public override TCRAlerter.AlerterClass GetAlerterClass()
     {
-      TCRAlerter.MetaClass Result = TPgSQLAlerter.MetaClass.Instance;
+      TCRAlerter.AlerterClass Result = TPgSQLAlerter.SqlAlerterMeta.Instance;
       
       return Result;
     }
 
-    public override TDADumpProcessor.MetaClass GetDumpProcessorClass()
+    public override TDADumpProcessor.DADumpProcessorClass GetDumpProcessorClass()
     {
-      TDADumpProcessor.MetaClass Result = TCustomPgDumpProcessor.MetaClass.Instance;
+      TDADumpProcessor.DADumpProcessorClass Result = TCustomPgDumpProcessor.DumpProcessorMeta.Instance;
       
       return Result;
     }
 
-    public override TCRMetaData.MetaClass GetMetaDataClass()
+    public override TCRMetaData.MetaDataFactory GetMetaDataClass()
     {
-      TCRMetaData.MetaClass Result = TPgSQLMetaData.MetaClass.Instance;
+      TCRMetaData.MetaDataFactory Result = TPgSQLMetaData.MetaDataFactory.Instance;
       
       return Result;
     }
 
-    public override TConnectDialogService.MetaClass GetConnectDialogServiceClass()
+    public override TConnectDialogService.ConnectDialogServiceClass GetConnectDialogServiceClass()
     {
-      TConnectDialogService.MetaClass Result = TPgConnectDialogService.MetaClass.Instance;
+      TConnectDialogService.ConnectDialogServiceClass Result = TPgConnectDialogService.ConnectDialogServiceMeta.Instance;
       
       return Result;
     }
 
-    public override TDAFieldTypeMap.MetaClass GetFieldTypeMapClass()
+    public override TDAFieldTypeMap.FieldTypeMapFactory GetFieldTypeMapClass()
     {
-      TDAFieldTypeMap.MetaClass Result = TCustomPgFieldTypeMap.MetaClass.Instance;
+      TDAFieldTypeMap.FieldTypeMapFactory Result = TCustomPgFieldTypeMap.FieldTypeMapMeta.Instance;
       
       return Result;
     }
 
-    public override TUniSqlFormatter.MetaClass GetSqlFormatterClass()
+    public override TUniSqlFormatter.UniSqlFormatterClass GetSqlFormatterClass()
     {
-      TUniSqlFormatter.MetaClass Result = TPgSqlFormatter.MetaClass.Instance;
+      TUniSqlFormatter.UniSqlFormatterClass Result = TPgSqlFormatter.SqlFormatterMeta.Instance;
       
       return Result;
     }
 
-    public override TConverterManager.MetaClass GetConverterManagerClass()
+    public override TConverterManager.ConverterManagerClass GetConverterManagerClass()
     {
-      TConverterManager.MetaClass Result = TPgConverterManager.MetaClass.Instance;
+      TConverterManager.ConverterManagerClass Result = TPgConverterManager.ConverterManagerFactory.Instance;
       
       return Result;
     }
@@ -177,10 +177,10 @@ namespace Devart.UniDac.PostgreSQL
     /// Cursor and large-object parameters need PostgreSQL value holders. Every other data type uses
     /// the default from the base provider.
     /// </summary>
-    [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-    public override __na21253d601aa31a4612b438b GetParamObjectClass(TDAParam Param)
+    [return: TAliasType(typeof(DelphiClassRef))]
+    public override DelphiClassRef GetParamObjectClass(TDAParam Param)
     {
-      __na21253d601aa31a4612b438b Result = null;
+      DelphiClassRef Result = null;
       
       // This switch must name the same data types as the one in CreateParamObject. Otherwise the
       // declared class and the created object would not match.
@@ -188,11 +188,11 @@ namespace Devart.UniDac.PostgreSQL
       {
         case TFieldType.ftCursor :
           
-		 Result = TPgRefCursor.MetaClass.Instance;
+		 Result = TPgRefCursor.RefCursorFactory.Instance;
           break;
         case TFieldType.ftOraBlob :
           
-		 Result = TPgSQLLargeObject.MetaClass.Instance;
+		 Result = TPgSQLLargeObject.LargeObjectFactory.Instance;
           break;
         default :
           
@@ -266,22 +266,22 @@ namespace Devart.UniDac.PostgreSQL
         FConnectionOptions = new TOptionsList((Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TPostgreSQLUniProvider.MetaClass).GetProviderName());
         // Each option gives its name, a property id, the classes that accept it, a default and a
         // flag. ApplicationName is the only connection option here with the flag set to false.
-        FConnectionOptions.Add(new TStringOption("ApplicationName", 1029, new __na21253d601aa31a4612b438b[] { TPgSQLConnection.MetaClass.Instance, TPgConnectionParameters.MetaClass.Instance }, VariantHelper.op_Implicit(""), false, null));
-        FConnectionOptions.Add(new TStringOption("Charset", 1003, new __na21253d601aa31a4612b438b[] { TPgSQLConnection.MetaClass.Instance, TPgConnectionParameters.MetaClass.Instance }, VariantHelper.op_Implicit(""), true, null));
+        FConnectionOptions.Add(new TStringOption("ApplicationName", 1029, new __na21253d601aa31a4612b438b[] { TPgSQLConnection.SqlConnectionClass.Instance, TPgConnectionParameters.PgConnectionParametersFactory.Instance }, VariantHelper.op_Implicit(""), false, null));
+        FConnectionOptions.Add(new TStringOption("Charset", 1003, new __na21253d601aa31a4612b438b[] { TPgSQLConnection.SqlConnectionClass.Instance, TPgConnectionParameters.PgConnectionParametersFactory.Instance }, VariantHelper.op_Implicit(""), true, null));
         // The default timeout is 15. It is stored as an sbyte, so a default above 127 would need a
         // wider type.
-        FConnectionOptions.Add(new TIntegerOption("ConnectionTimeout", 5, new __na21253d601aa31a4612b438b[] { TPgSQLConnection.MetaClass.Instance, TPgConnectionParameters.MetaClass.Instance }, VariantHelper.op_Implicit((sbyte) 15), true, null));
-        FConnectionOptions.Add(new TEnumeratorOption("ProtocolVersion", 1017, new __na21253d601aa31a4612b438b[] { TPgSQLConnection.MetaClass.Instance, TPgConnectionParameters.MetaClass.Instance }, TProtocolVersion.pv30, typeof(TProtocolVersion), true));
-        FConnectionOptions.Add(new TEnumeratorOption("ProtocolVersion", 1017, new __na21253d601aa31a4612b438b[] { TPgSQLConnection.MetaClass.Instance, TPgConnectionParameters.MetaClass.Instance }, TProtocolVersion.pv30, typeof(TProtocolVersion), true));
-        FConnectionOptions.Add(new TStringOption("Schema", 1001, new __na21253d601aa31a4612b438b[] { TPgSQLConnection.MetaClass.Instance, TPgConnectionParameters.MetaClass.Instance }, VariantHelper.op_Implicit(""), true, null));
-        FConnectionOptions.Add(new TBooleanOption("UseUnicode", 1002, new __na21253d601aa31a4612b438b[] { TPgSQLConnection.MetaClass.Instance, TPgConnectionParameters.MetaClass.Instance }, VariantHelper.op_Implicit(false), true, null));
+        FConnectionOptions.Add(new TIntegerOption("ConnectionTimeout", 5, new __na21253d601aa31a4612b438b[] { TPgSQLConnection.SqlConnectionClass.Instance, TPgConnectionParameters.PgConnectionParametersFactory.Instance }, VariantHelper.op_Implicit((sbyte) 15), true, null));
+        FConnectionOptions.Add(new TEnumeratorOption("ProtocolVersion", 1017, new __na21253d601aa31a4612b438b[] { TPgSQLConnection.SqlConnectionClass.Instance, TPgConnectionParameters.PgConnectionParametersFactory.Instance }, TProtocolVersion.pv30, typeof(TProtocolVersion), true));
+        FConnectionOptions.Add(new TEnumeratorOption("ProtocolVersion", 1017, new __na21253d601aa31a4612b438b[] { TPgSQLConnection.SqlConnectionClass.Instance, TPgConnectionParameters.PgConnectionParametersFactory.Instance }, TProtocolVersion.pv30, typeof(TProtocolVersion), true));
+        FConnectionOptions.Add(new TStringOption("Schema", 1001, new __na21253d601aa31a4612b438b[] { TPgSQLConnection.SqlConnectionClass.Instance, TPgConnectionParameters.PgConnectionParametersFactory.Instance }, VariantHelper.op_Implicit(""), true, null));
+        FConnectionOptions.Add(new TBooleanOption("UseUnicode", 1002, new __na21253d601aa31a4612b438b[] { TPgSQLConnection.SqlConnectionClass.Instance, TPgConnectionParameters.PgConnectionParametersFactory.Instance }, VariantHelper.op_Implicit(false), true, null));
         // SSL is disabled by default. The SSL file and cipher options below only matter once
         // SSLMode is changed.
-        FConnectionOptions.Add(new TEnumeratorOption("SSLMode", 1018, new __na21253d601aa31a4612b438b[] { TPgSQLConnection.MetaClass.Instance, TPgConnectionParameters.MetaClass.Instance }, TSSLMode.smDisable, typeof(TSSLMode), true));
-        FConnectionOptions.Add(new TStringOption("SSLCACert", 1019, new __na21253d601aa31a4612b438b[] { TPgSQLConnection.MetaClass.Instance, TPgConnectionParameters.MetaClass.Instance }, VariantHelper.op_Implicit(""), true, null));
-        FConnectionOptions.Add(new TStringOption("SSLCert", 1020, new __na21253d601aa31a4612b438b[] { TPgSQLConnection.MetaClass.Instance, TPgConnectionParameters.MetaClass.Instance }, VariantHelper.op_Implicit(""), true, null));
-        FConnectionOptions.Add(new TStringOption("SSLKey", 1021, new __na21253d601aa31a4612b438b[] { TPgSQLConnection.MetaClass.Instance, TPgConnectionParameters.MetaClass.Instance }, VariantHelper.op_Implicit(""), true, null));
-        FConnectionOptions.Add(new TStringOption("SSLCipherList", 1022, new __na21253d601aa31a4612b438b[] { TPgSQLConnection.MetaClass.Instance, TPgConnectionParameters.MetaClass.Instance }, VariantHelper.op_Implicit(""), true, null));
+        FConnectionOptions.Add(new TEnumeratorOption("SSLMode", 1018, new __na21253d601aa31a4612b438b[] { TPgSQLConnection.SqlConnectionClass.Instance, TPgConnectionParameters.PgConnectionParametersFactory.Instance }, TSSLMode.smDisable, typeof(TSSLMode), true));
+        FConnectionOptions.Add(new TStringOption("SSLCACert", 1019, new __na21253d601aa31a4612b438b[] { TPgSQLConnection.SqlConnectionClass.Instance, TPgConnectionParameters.PgConnectionParametersFactory.Instance }, VariantHelper.op_Implicit(""), true, null));
+        FConnectionOptions.Add(new TStringOption("SSLCert", 1020, new __na21253d601aa31a4612b438b[] { TPgSQLConnection.SqlConnectionClass.Instance, TPgConnectionParameters.PgConnectionParametersFactory.Instance }, VariantHelper.op_Implicit(""), true, null));
+        FConnectionOptions.Add(new TStringOption("SSLKey", 1021, new __na21253d601aa31a4612b438b[] { TPgSQLConnection.SqlConnectionClass.Instance, TPgConnectionParameters.PgConnectionParametersFactory.Instance }, VariantHelper.op_Implicit(""), true, null));
+        FConnectionOptions.Add(new TStringOption("SSLCipherList", 1022, new __na21253d601aa31a4612b438b[] { TPgSQLConnection.SqlConnectionClass.Instance, TPgConnectionParameters.PgConnectionParametersFactory.Instance }, VariantHelper.op_Implicit(""), true, null));
       }
       
       Result = FConnectionOptions;
@@ -300,9 +300,9 @@ namespace Devart.UniDac.PostgreSQL
       {
         FSQLOptions = new TOptionsList((Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TPostgreSQLUniProvider.MetaClass).GetProviderName());
         // The default CommandTimeout is 0.
-        FSQLOptions.Add(new TIntegerOption("CommandTimeout", 1013, new __na21253d601aa31a4612b438b[] { TPgSQLCommand.MetaClass.Instance }, VariantHelper.op_Implicit((sbyte) 0), false, null));
-        FSQLOptions.Add(new TBooleanOption("UnpreparedExecute", 1009, new __na21253d601aa31a4612b438b[] { TPgSQLCommand.MetaClass.Instance }, VariantHelper.op_Implicit(false), false, null));
-        FSQLOptions.Add(new TBooleanOption("UseParamTypes", 1027, new __na21253d601aa31a4612b438b[] { TPgSQLCommand.MetaClass.Instance }, VariantHelper.op_Implicit(false), false, null));
+        FSQLOptions.Add(new TIntegerOption("CommandTimeout", 1013, new __na21253d601aa31a4612b438b[] { TPgSQLCommand.CommandFactory.Instance }, VariantHelper.op_Implicit((sbyte) 0), false, null));
+        FSQLOptions.Add(new TBooleanOption("UnpreparedExecute", 1009, new __na21253d601aa31a4612b438b[] { TPgSQLCommand.CommandFactory.Instance }, VariantHelper.op_Implicit(false), false, null));
+        FSQLOptions.Add(new TBooleanOption("UseParamTypes", 1027, new __na21253d601aa31a4612b438b[] { TPgSQLCommand.CommandFactory.Instance }, VariantHelper.op_Implicit(false), false, null));
       }
       
       Result = FSQLOptions;
@@ -322,22 +322,22 @@ namespace Devart.UniDac.PostgreSQL
       if ((FDataSetOptions == null))
       {
         FDataSetOptions = new TOptionsList((Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TPostgreSQLUniProvider.MetaClass).GetProviderName());
-        FDataSetOptions.Add(new TBooleanOption("AutoDeleteBlob", 101, new __na21253d601aa31a4612b438b[] { TCustomPgDataSetService.MetaClass.Instance }, VariantHelper.op_Implicit(true), false, null));
-        FDataSetOptions.Add(new TBooleanOption("CacheBlobs", 1011, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.MetaClass.Instance }, VariantHelper.op_Implicit(true), false, null));
+        FDataSetOptions.Add(new TBooleanOption("AutoDeleteBlob", 101, new __na21253d601aa31a4612b438b[] { TCustomPgDataSetService.DataSetServiceMeta.Instance }, VariantHelper.op_Implicit(true), false, null));
+        FDataSetOptions.Add(new TBooleanOption("CacheBlobs", 1011, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit(true), false, null));
         // CommandTimeout, UnpreparedExecute and UseParamTypes share their ids with the SQL
         // options. The only difference is that these target the record set instead of the command.
-        FDataSetOptions.Add(new TIntegerOption("CommandTimeout", 1013, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.MetaClass.Instance }, VariantHelper.op_Implicit((sbyte) 0), false, null));
-        FDataSetOptions.Add(new TBooleanOption("DeferredBlobRead", 1012, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.MetaClass.Instance }, VariantHelper.op_Implicit(false), false, null));
-        FDataSetOptions.Add(new TBooleanOption("ExtendedFieldsInfo", 51, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.MetaClass.Instance }, VariantHelper.op_Implicit(true), false, null));
-        FDataSetOptions.Add(new TBooleanOption("FetchAll", 22, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.MetaClass.Instance }, VariantHelper.op_Implicit(true), false, null));
-        FDataSetOptions.Add(new TStringOption("KeySequence", 102, new __na21253d601aa31a4612b438b[] { TCustomPgDataSetService.MetaClass.Instance }, VariantHelper.op_Implicit(""), false, null));
-        FDataSetOptions.Add(new TBooleanOption("OIDAsInt", 1010, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.MetaClass.Instance }, VariantHelper.op_Implicit(false), false, null));
+        FDataSetOptions.Add(new TIntegerOption("CommandTimeout", 1013, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit((sbyte) 0), false, null));
+        FDataSetOptions.Add(new TBooleanOption("DeferredBlobRead", 1012, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit(false), false, null));
+        FDataSetOptions.Add(new TBooleanOption("ExtendedFieldsInfo", 51, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit(true), false, null));
+        FDataSetOptions.Add(new TBooleanOption("FetchAll", 22, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit(true), false, null));
+        FDataSetOptions.Add(new TStringOption("KeySequence", 102, new __na21253d601aa31a4612b438b[] { TCustomPgDataSetService.DataSetServiceMeta.Instance }, VariantHelper.op_Implicit(""), false, null));
+        FDataSetOptions.Add(new TBooleanOption("OIDAsInt", 1010, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit(false), false, null));
         // By default a sequence is used when a record is posted.
-        FDataSetOptions.Add(new TEnumeratorOption("SequenceMode", 103, new __na21253d601aa31a4612b438b[] { TCustomPgDataSetService.MetaClass.Instance }, _TSequenceMode._smPost, typeof(_TSequenceMode), false));
-        FDataSetOptions.Add(new TBooleanOption("UnknownAsString", 1015, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.MetaClass.Instance }, VariantHelper.op_Implicit(false), false, null));
-        FDataSetOptions.Add(new TBooleanOption("UnpreparedExecute", 1009, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.MetaClass.Instance }, VariantHelper.op_Implicit(false), false, null));
-        FDataSetOptions.Add(new TBooleanOption("UseParamTypes", 1027, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.MetaClass.Instance }, VariantHelper.op_Implicit(false), false, null));
-        FDataSetOptions.Add(new TBooleanOption("CursorWithHold", 1028, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.MetaClass.Instance }, VariantHelper.op_Implicit(false), false, null));
+        FDataSetOptions.Add(new TEnumeratorOption("SequenceMode", 103, new __na21253d601aa31a4612b438b[] { TCustomPgDataSetService.DataSetServiceMeta.Instance }, _TSequenceMode._smPost, typeof(_TSequenceMode), false));
+        FDataSetOptions.Add(new TBooleanOption("UnknownAsString", 1015, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit(false), false, null));
+        FDataSetOptions.Add(new TBooleanOption("UnpreparedExecute", 1009, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit(false), false, null));
+        FDataSetOptions.Add(new TBooleanOption("UseParamTypes", 1027, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit(false), false, null));
+        FDataSetOptions.Add(new TBooleanOption("CursorWithHold", 1028, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit(false), false, null));
       }
       
       Result = FDataSetOptions;
@@ -371,9 +371,9 @@ namespace Devart.UniDac.PostgreSQL
       if ((FLoaderOptions == null))
       {
         FLoaderOptions = new TOptionsList((Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TPostgreSQLUniProvider.MetaClass).GetProviderName());
-        FLoaderOptions.Add(new TBooleanOption("TextMode", 1026, new __na21253d601aa31a4612b438b[] { TPgSQLLoader.MetaClass.Instance }, VariantHelper.op_Implicit(false), false, null));
+        FLoaderOptions.Add(new TBooleanOption("TextMode", 1026, new __na21253d601aa31a4612b438b[] { TPgSQLLoader.SqlLoaderMeta.Instance }, VariantHelper.op_Implicit(false), false, null));
         // 8192 fits in a short, but not in the sbyte used for the smaller defaults above.
-        FLoaderOptions.Add(new TIntegerOption("BufferSize", 1025, new __na21253d601aa31a4612b438b[] { TPgSQLLoader.MetaClass.Instance }, VariantHelper.op_Implicit((short) 8192), false, null));
+        FLoaderOptions.Add(new TIntegerOption("BufferSize", 1025, new __na21253d601aa31a4612b438b[] { TPgSQLLoader.SqlLoaderMeta.Instance }, VariantHelper.op_Implicit((short) 8192), false, null));
       }
       
       Result = FLoaderOptions;
@@ -395,10 +395,10 @@ namespace Devart.UniDac.PostgreSQL
             "vider.pas", 327);
       }
       
-      TPgSQLConnection FPgSQLConnection = (TPgSQLConnection) TDBAccessUtils.GetIConnection(TDBAccessUtils.MetaClass.Instance, Connection);
+      TPgSQLConnection FPgSQLConnection = (TPgSQLConnection) TDBAccessUtils.GetIConnection(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Connection);
       // This cast assumes the protocol's transport is a TCP object. A different transport type
       // would make the cast fail.
-      IntPtr Result = ((TCRVioTcp) FPgSQLConnection.GetProtocol().Net.Vio).GetSocket();
+      IntPtr Result = ((TCRVioTcp) FPgSQLConnection.GetProtocol().FNet.FVio).GetSocket();
       
       return Result;
     }
@@ -424,12 +424,14 @@ namespace Devart.UniDac.PostgreSQL
     
     [ComVisible(false)]
     [global::System.CLSCompliant(false)]
-    public partial class MetaClass : TUniProvider.MetaClass
+    public partial class MetaClass : TUniProvider.UniProviderClass
     {
+      public static new MetaClass Instance;
+
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TPostgreSQLUniProvider).TypeHandle;
-        FClassParent = TUniProvider.MetaClass.Instance;
+        FClassParent = TUniProvider.UniProviderClass.Instance;
       }
 
       /// <summary>
@@ -453,14 +455,14 @@ namespace Devart.UniDac.PostgreSQL
       /// <summary>
       /// Creates an owned provider. The overload below creates one with no owner.
       /// </summary>
-      public override object __n44d8890f883820620ec58307(global::System.ComponentModel.Component AOwner)
+      public override object CreateInstance(global::System.ComponentModel.Component AOwner)
       {
         object Result = new TPostgreSQLUniProvider(AOwner);
         
         return Result;
       }
 
-      public override object __n44d8890f883820620ec58307()
+      public override object CreateInstance()
       {
         object Result = new TPostgreSQLUniProvider();
         

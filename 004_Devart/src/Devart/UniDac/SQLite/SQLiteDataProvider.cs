@@ -33,7 +33,7 @@ namespace Devart.UniDac.SQLite
                 FInstanceTypeHandle = typeof(TLiteConnectDialogService).TypeHandle;
                 // Reading the base reference here runs the base factory's static constructor
                 // first, so the parent link is never null.
-                FClassParent = Devart.UniDac.TConnectDialogService.ConnectDialogServiceClass.fdt;
+                FClassParent = Devart.UniDac.TConnectDialogService.ConnectDialogServiceClass._instance;
             }
             
             static ConnectDialogServiceFactory ()
@@ -78,7 +78,7 @@ namespace Devart.SQLiteDac
             public SQLiteRecordSetFactory () 
             {
                 FInstanceTypeHandle = typeof(TSQLiteRecordSet).TypeHandle;
-                FClassParent = Devart.Dac.TCRRecordSet.RecordSetClass.evv;
+                FClassParent = Devart.Dac.TCRRecordSet.RecordSetClass.Instance;
             }
             
             static SQLiteRecordSetFactory ()
@@ -109,7 +109,7 @@ namespace Devart.SQLiteDac
             public DataSetServiceFactory () 
             {
                 FInstanceTypeHandle = typeof(TCustomLiteDataSetService).TypeHandle;
-                FClassParent = Devart.Dac.TDADataSetService.DataSetServiceFactory.ewo;
+                FClassParent = Devart.Dac.TDADataSetService.DataSetServiceFactory.Prototype;
             }
             
             static DataSetServiceFactory ()
@@ -144,7 +144,7 @@ namespace Devart.SQLiteDac
             public DataSetUpdaterFactory () 
             {
                 FInstanceTypeHandle = typeof(TCustomLiteDataSetUpdater).TypeHandle;
-                FClassParent = Devart.Dac.TDADataSetUpdater.DataSetUpdaterFactory.ewp;
+                FClassParent = Devart.Dac.TDADataSetUpdater.DataSetUpdaterFactory.Prototype;
             }
             
             static DataSetUpdaterFactory ()
@@ -178,7 +178,7 @@ namespace Devart.SQLiteDac
             public SqlGeneratorFactory () 
             {
                 FInstanceTypeHandle = typeof(TCustomLiteSQLGenerator).TypeHandle;
-                FClassParent = Devart.Dac.TDASQLGenerator.SQLGeneratorFactory.ewy;
+                FClassParent = Devart.Dac.TDASQLGenerator.SQLGeneratorFactory.Prototype;
             }
             
             static SqlGeneratorFactory ()
@@ -217,7 +217,7 @@ namespace Devart.SQLiteDac
             public SQLiteMetaDataFactory () 
             {
                 FInstanceTypeHandle = typeof(TSQLiteMetaData).TypeHandle;
-                FClassParent = Devart.Dac.TCRMetaData.MetaDataFactory.ewt;
+                FClassParent = Devart.Dac.TCRMetaData.MetaDataFactory.Prototype;
             }
             
             static SQLiteMetaDataFactory ()
@@ -232,6 +232,69 @@ namespace Devart.SQLiteDac
                 return result;
             }
             
+        }
+
+        protected internal override Devart.Dac.TCRRecordSet CreateRecordSet()
+        {
+            return new TSQLiteRecordSet();
+        }
+
+        /// <summary>
+        /// Columns of the table named by the TABLE_NAME restriction, read from SQLite's table_info
+        /// pragma; NULLABLE is 0 for a NOT NULL column.
+        /// </summary>
+        protected internal override Devart.Dac.TData GetColumns(Borland.Vcl.TStrings Restrictions)
+        {
+            string Table = Restrictions.get_Values("TABLE_NAME").Trim();
+            string SQL = "SELECT name, type, \"notnull\", dflt_value FROM pragma_table_info(:TABLE_NAME) ORDER BY cid";
+            FRecordSet.SetSQL(SQL);
+            Devart.Dac.TCRCommand Command = FRecordSet.GetCommand();
+            Command.ParseSQL(SQL, Command.Params, true, "");
+            Command.Params[0].SetDataType(Devart.Dac.Units.MemData.dtString);
+            Command.Params[0].SetValue(Table);
+            FRecordSet.Open();
+            FMemData.Fields.Clear();
+            AddField("TABLE_NAME", Devart.Dac.Units.MemData.dtString, 100);
+            AddField("COLUMN_NAME", Devart.Dac.Units.MemData.dtString, 100);
+            AddField("POSITION", Devart.Dac.Units.MemData.dtInteger, -1);
+            AddField("DATA_TYPE", Devart.Dac.Units.MemData.dtString, 100);
+            AddField("NULLABLE", Devart.Dac.Units.MemData.dtInteger, -1);
+            AddField("DEFAULT_VALUE", Devart.Dac.Units.MemData.dtString, 1000);
+            FMemData.InitFields();
+            FMemData.Open();
+            FMemDataHelper.AllocBuffer();
+            IntPtr RecBuf;
+            FRecordSet.AllocRecBuf(out RecBuf);
+            try
+            {
+                FRecordSet.SetToBegin();
+                for (int Position = 1; ; Position++)
+                {
+                    FRecordSet.GetNextRecord(RecBuf);
+                    if (FRecordSet.Eof)
+                        break;
+                    object Value;
+                    FMemDataHelper.InitRecord();
+                    FMemDataHelper[1] = Table;
+                    FRecordSet.GetFieldAsVariant(1, RecBuf, out Value);
+                    FMemDataHelper[2] = Value;
+                    FMemDataHelper[3] = Position;
+                    FRecordSet.GetFieldAsVariant(2, RecBuf, out Value);
+                    FMemDataHelper[4] = Value;
+                    FRecordSet.GetFieldAsVariant(3, RecBuf, out Value);
+                    FMemDataHelper[5] = Convert.ToInt32(Value) == 0 ? 1 : 0;
+                    FRecordSet.GetFieldAsVariant(4, RecBuf, out Value);
+                    FMemDataHelper[6] = Value;
+                    FMemDataHelper.AppendRecord();
+                }
+            }
+            finally
+            {
+                FRecordSet.FreeRecBuf(RecBuf);
+                FRecordSet.Close();
+            }
+            FMemData.SetToBegin();
+            return FMemData;
         }
         
     }
@@ -248,7 +311,7 @@ namespace Devart.SQLiteDac
             public ScriptProcessorFactory () 
             {
                 FInstanceTypeHandle = typeof(TLiteScriptProcessor).TypeHandle;
-                FClassParent = Devart.Dac.TDAScriptProcessor.ScriptProcessorClass.fdg;
+                FClassParent = Devart.Dac.TDAScriptProcessor.ScriptProcessorClass._instance;
             }
             
             static ScriptProcessorFactory ()
@@ -335,7 +398,7 @@ namespace Devart.SQLiteDac
             public ServerEnumeratorFactory () 
             {
                 FInstanceTypeHandle = typeof(TLiteServerEnumerator).TypeHandle;
-                FClassParent = Devart.Dac.TCRServerEnumerator.ServerEnumeratorFactory.exd;
+                FClassParent = Devart.Dac.TCRServerEnumerator.ServerEnumeratorFactory.Prototype;
             }
             
             static ServerEnumeratorFactory ()
@@ -370,7 +433,7 @@ namespace Devart.SQLiteDac
             public DumpProcessorFactory () 
             {
                 FInstanceTypeHandle = typeof(TCustomLiteDumpProcessor).TypeHandle;
-                FClassParent = Devart.Dac.TDADumpProcessor.DADumpProcessorClass.fdo;
+                FClassParent = Devart.Dac.TDADumpProcessor.DADumpProcessorClass._instance;
             }
             
             static DumpProcessorFactory ()
@@ -413,7 +476,7 @@ namespace Devart.SQLiteDac
             public FieldTypeMapFactory () 
             {
                 FInstanceTypeHandle = typeof(TCustomLiteFieldTypeMap).TypeHandle;
-                FClassParent = Devart.Dac.TDAFieldTypeMap.FieldTypeMapFactory.exe;
+                FClassParent = Devart.Dac.TDAFieldTypeMap.FieldTypeMapFactory.Prototype;
             }
             
             static FieldTypeMapFactory ()
@@ -451,7 +514,7 @@ namespace Devart.UniDac.SQLite
             public LiteFormatterFactory () 
             {
                 FInstanceTypeHandle = typeof(TLiteFormatter).TypeHandle;
-                FClassParent = Devart.UniDac.TUniSqlFormatter.UniSqlFormatterClass.fdu;
+                FClassParent = Devart.UniDac.TUniSqlFormatter.UniSqlFormatterClass._instance;
             }
             
             static LiteFormatterFactory ()

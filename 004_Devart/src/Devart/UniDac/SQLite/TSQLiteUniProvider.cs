@@ -22,6 +22,7 @@ namespace Devart.UniDac.SQLite
 		[CLSCompliant(false), ComVisible(false)]
 		public class SQLiteProviderClass : TUniProvider.UniProviderClass
 		{
+			public static SQLiteProviderClass SharedInstance;
 			
 			public override string GetProviderName()
 			{
@@ -47,7 +48,7 @@ namespace Devart.UniDac.SQLite
 				// class reference, so type checks walking FClassParent treat this as a
 				// TUniProvider class.
 				FInstanceTypeHandle = typeof(Devart.UniDac.SQLite.TSQLiteUniProvider).TypeHandle;
-				this.FClassParent = TUniProvider.UniProviderClass.SharedInstance;
+				this.FClassParent = TUniProvider.UniProviderClass.Instance;
 			}
 			
 			static SQLiteProviderClass()
@@ -91,25 +92,25 @@ namespace Devart.UniDac.SQLite
 		
 		public override Devart.Dac.TSQLParser.SqlParserClass GetParserClass()
 		{
-			Devart.Dac.TSQLParser.SqlParserClass Result = Devart.SQLiteDac.TLiteParser.LiteParserMeta.SharedInstance;
+			Devart.Dac.TSQLParser.SqlParserClass Result = Devart.SQLiteDac.TLiteParser.LiteParserMeta.Instance;
 			return Result;
 		}
 		
 		public override Devart.Dac.TCRConnectionParameters.ConnectionParametersClass GetConnectionParametersClass()
 		{
-			Devart.Dac.TCRConnectionParameters.ConnectionParametersClass Result = Devart.Dac.TCRConnectionParameters.ConnectionParametersClass.SharedInstance;
+			Devart.Dac.TCRConnectionParameters.ConnectionParametersClass Result = Devart.Dac.TCRConnectionParameters.ConnectionParametersClass.Instance;
 			return Result;
 		}
 		
 		public override Devart.Dac.TCRConnectionPoolManager.ConnectionPoolManagerClass GetConnectionPoolingManagerClass()
 		{
-			Devart.Dac.TCRConnectionPoolManager.ConnectionPoolManagerClass Result = Devart.Dac.TCRConnectionPoolManager.ConnectionPoolManagerClass.SharedInstance;
+			Devart.Dac.TCRConnectionPoolManager.ConnectionPoolManagerClass Result = Devart.Dac.TCRConnectionPoolManager.ConnectionPoolManagerClass.Instance;
 			return Result;
 		}
 		
 		public override Devart.Dac.TCRConnection.ConnectionClass GetConnectionClass()
 		{
-			Devart.Dac.TCRConnection.ConnectionClass Result = Devart.SQLiteDac.TSQLiteConnection.SqliteConnectionMeta.SharedInstance;
+			Devart.Dac.TCRConnection.ConnectionClass Result = Devart.SQLiteDac.TSQLiteConnection.SqliteConnectionMeta.Instance;
 			return Result;
 		}
 		
@@ -121,13 +122,13 @@ namespace Devart.UniDac.SQLite
 		
 		public override Devart.Dac.TCRTransaction.TransactionClass GetTransactionClass()
 		{
-			Devart.Dac.TCRTransaction.TransactionClass Result = Devart.SQLiteDac.TSQLiteTransaction.SQLiteTransactionFactory.SharedInstance;
+			Devart.Dac.TCRTransaction.TransactionClass Result = Devart.SQLiteDac.TSQLiteTransaction.SQLiteTransactionFactory.Instance;
 			return Result;
 		}
 		
 		public override Devart.Dac.TCRCommand.CommandClass GetCommandClass()
 		{
-			Devart.Dac.TCRCommand.CommandClass Result = Devart.SQLiteDac.TSQLiteCommand.SqliteCommandMeta.SharedInstance;
+			Devart.Dac.TCRCommand.CommandClass Result = Devart.SQLiteDac.TSQLiteCommand.SqliteCommandMeta.Instance;
 			return Result;
 		}
 		
@@ -187,7 +188,7 @@ namespace Devart.UniDac.SQLite
 		
 		public override Devart.Dac.TConverterManager.ConverterManagerClass GetConverterManagerClass()
 		{
-			Devart.Dac.TConverterManager.ConverterManagerClass Result = Devart.SQLiteDac.TLiteConverterManager.LiteConverterManagerMeta.SharedInstance;
+			Devart.Dac.TConverterManager.ConverterManagerClass Result = Devart.SQLiteDac.TLiteConverterManager.LiteConverterManagerMeta.Instance;
 			return Result;
 		}
 		
@@ -204,7 +205,7 @@ namespace Devart.UniDac.SQLite
 				case TFieldType.ftBlob:
 				case TFieldType.ftMemo:
 				{
-					Result = Devart.Dac.TCompressedBlob.CompressedBlobFactory.SharedInstance;
+					Result = Devart.Dac.TCompressedBlob.CompressedBlobFactory.Instance;
 					return Result;
 				}
 			}
@@ -251,20 +252,20 @@ namespace Devart.UniDac.SQLite
 				// Each option carries a numeric property id that is passed to the listed
 				// connection class when set; the ids must match what that class expects, and the
 				// last argument is the default used when the option is absent.
-				FConnectionOptions.Add(new TBooleanOption("ASCIIDataBase", 1005, new Borland.Delphi.DelphiClassRef[]{Devart.SQLiteDac.TSQLiteConnection.SqliteConnectionMeta.SharedInstance}, false));
+				FConnectionOptions.Add(new TBooleanOption("ASCIIDataBase", 1005, new Borland.Delphi.DelphiClassRef[]{Devart.SQLiteDac.TSQLiteConnection.SqliteConnectionMeta.Instance}, false));
 				// A default of 0 is passed through unchanged; its meaning is decided by the
 				// connection class.
-				FConnectionOptions.Add(new TIntegerOption("BusyTimeout", 1007, new Borland.Delphi.DelphiClassRef[]{Devart.SQLiteDac.TSQLiteConnection.SqliteConnectionMeta.SharedInstance}, 0));
-				FConnectionOptions.Add(new TStringOption("ClientLibrary", 1002, new Borland.Delphi.DelphiClassRef[]{Devart.SQLiteDac.TSQLiteConnection.SqliteConnectionMeta.SharedInstance}, ""));
-				FConnectionOptions.Add(new TStringOption("DateFormat", 1011, new Borland.Delphi.DelphiClassRef[]{Devart.SQLiteDac.TSQLiteConnection.SqliteConnectionMeta.SharedInstance}, ""));
-				FConnectionOptions.Add(new TBooleanOption("DefaultCollations", 1010, new Borland.Delphi.DelphiClassRef[]{Devart.SQLiteDac.TSQLiteConnection.SqliteConnectionMeta.SharedInstance}, true));
-				FConnectionOptions.Add(new TBooleanOption("EnableSharedCache", 1006, new Borland.Delphi.DelphiClassRef[]{Devart.SQLiteDac.TSQLiteConnection.SqliteConnectionMeta.SharedInstance}, false));
-				FConnectionOptions.Add(new TStringOption("EncryptionKey", 1004, new Borland.Delphi.DelphiClassRef[]{Devart.SQLiteDac.TSQLiteConnection.SqliteConnectionMeta.SharedInstance}, ""));
-				FConnectionOptions.Add(new TBooleanOption("ReadUncommitted", 1008, new Borland.Delphi.DelphiClassRef[]{Devart.SQLiteDac.TSQLiteConnection.SqliteConnectionMeta.SharedInstance}, false));
-				FConnectionOptions.Add(new TBooleanOption("ForeignKeys", 1013, new Borland.Delphi.DelphiClassRef[]{Devart.SQLiteDac.TSQLiteConnection.SqliteConnectionMeta.SharedInstance}, true));
-				FConnectionOptions.Add(new TStringOption("TimeFormat", 1012, new Borland.Delphi.DelphiClassRef[]{Devart.SQLiteDac.TSQLiteConnection.SqliteConnectionMeta.SharedInstance}, ""));
-				FConnectionOptions.Add(new TBooleanOption("UseUnicode", 1001, new Borland.Delphi.DelphiClassRef[]{Devart.SQLiteDac.TSQLiteConnection.SqliteConnectionMeta.SharedInstance}, false));
-				FConnectionOptions.Add(new TBooleanOption("ForceCreateDatabase", 1015, new Borland.Delphi.DelphiClassRef[]{Devart.SQLiteDac.TSQLiteConnection.SqliteConnectionMeta.SharedInstance}, false));
+				FConnectionOptions.Add(new TIntegerOption("BusyTimeout", 1007, new Borland.Delphi.DelphiClassRef[]{Devart.SQLiteDac.TSQLiteConnection.SqliteConnectionMeta.Instance}, 0));
+				FConnectionOptions.Add(new TStringOption("ClientLibrary", 1002, new Borland.Delphi.DelphiClassRef[]{Devart.SQLiteDac.TSQLiteConnection.SqliteConnectionMeta.Instance}, ""));
+				FConnectionOptions.Add(new TStringOption("DateFormat", 1011, new Borland.Delphi.DelphiClassRef[]{Devart.SQLiteDac.TSQLiteConnection.SqliteConnectionMeta.Instance}, ""));
+				FConnectionOptions.Add(new TBooleanOption("DefaultCollations", 1010, new Borland.Delphi.DelphiClassRef[]{Devart.SQLiteDac.TSQLiteConnection.SqliteConnectionMeta.Instance}, true));
+				FConnectionOptions.Add(new TBooleanOption("EnableSharedCache", 1006, new Borland.Delphi.DelphiClassRef[]{Devart.SQLiteDac.TSQLiteConnection.SqliteConnectionMeta.Instance}, false));
+				FConnectionOptions.Add(new TStringOption("EncryptionKey", 1004, new Borland.Delphi.DelphiClassRef[]{Devart.SQLiteDac.TSQLiteConnection.SqliteConnectionMeta.Instance}, ""));
+				FConnectionOptions.Add(new TBooleanOption("ReadUncommitted", 1008, new Borland.Delphi.DelphiClassRef[]{Devart.SQLiteDac.TSQLiteConnection.SqliteConnectionMeta.Instance}, false));
+				FConnectionOptions.Add(new TBooleanOption("ForeignKeys", 1013, new Borland.Delphi.DelphiClassRef[]{Devart.SQLiteDac.TSQLiteConnection.SqliteConnectionMeta.Instance}, true));
+				FConnectionOptions.Add(new TStringOption("TimeFormat", 1012, new Borland.Delphi.DelphiClassRef[]{Devart.SQLiteDac.TSQLiteConnection.SqliteConnectionMeta.Instance}, ""));
+				FConnectionOptions.Add(new TBooleanOption("UseUnicode", 1001, new Borland.Delphi.DelphiClassRef[]{Devart.SQLiteDac.TSQLiteConnection.SqliteConnectionMeta.Instance}, false));
+				FConnectionOptions.Add(new TBooleanOption("ForceCreateDatabase", 1015, new Borland.Delphi.DelphiClassRef[]{Devart.SQLiteDac.TSQLiteConnection.SqliteConnectionMeta.Instance}, false));
 			}
 			Result = FConnectionOptions;
 			return Result;
