@@ -37,6 +37,11 @@ namespace Devart.Dac
             {
                 return CreateOf(Text);
             }
+
+            public virtual object CreateInstance(TStream Stream, System.Text.Encoding AEncoding = null)
+            {
+                return CreateOf(Stream, AEncoding);
+            }
         }
 
         protected internal string FText = "";

@@ -848,41 +848,6 @@ namespace Devart.IbDac
         }
     }
 }
-namespace Devart.UniDac
-{
-    using Devart.UniDac;
-    using System;
-    using System.Runtime.CompilerServices;
-    using System.Runtime.InteropServices;
-
-    [Borland.Delphi.TUnitName("Devart.UniDac.Uni")]
-    public partial class TUniUtils
-    {
-        [ComVisible(false), CLSCompliant(false)]
-        public partial class UniUtilsClassInfo : Borland.Delphi.DelphiClassRef
-        {
-            /// <summary>
-            /// This descriptor belongs to the Devart.UniDac namespace but follows the same pattern:
-            /// it sets the type handle and has no parent descriptor.
-            /// </summary>
-            public UniUtilsClassInfo()
-            {
-                FInstanceTypeHandle = typeof(TUniUtils).TypeHandle;
-            }
-
-            static UniUtilsClassInfo()
-            {
-                Instance = new TUniUtils.UniUtilsClassInfo();
-                RuntimeHelpers.RunClassConstructor(typeof(TUniUtils).TypeHandle);
-            }
-
-            public virtual object CreateInstance()
-            {
-                return new TUniUtils();
-            }
-        }
-    }
-}
 namespace Devart.IbDac
 {
     using Devart.Dac;

@@ -11,6 +11,13 @@ namespace Devart.MyDac
 	[TUnitName("Devart.MyDac.MyServicesUni")]
 	public class TCustomMyDumpProcessor : Devart.Dac.TDADumpProcessor
 	{
+		/// <summary>The class reference the UniDAC MySQL provider names.</summary>
+		public class CustomMyDumpProcessorClass : Devart.Dac.TDADumpProcessor.DADumpProcessorClass
+		{
+		    public static CustomMyDumpProcessorClass Default = new CustomMyDumpProcessorClass();
+		    public CustomMyDumpProcessorClass() { FInstanceTypeHandle = typeof(TCustomMyDumpProcessor).TypeHandle; }
+		}
+
 		
 		protected internal bool FBackupTables;
 		
@@ -874,6 +881,13 @@ namespace Devart.MyDac
 	[TUnitName("Devart.MyDac.MyServicesUni")]
 	public class TCustomMyDataSetService : Devart.Dac.TDADataSetService
 	{
+		/// <summary>The class reference the UniDAC MySQL provider names.</summary>
+		public class CustomMyDataSetServiceClass : Devart.Dac.TDADataSetService.DataSetServiceFactory
+		{
+		    public static CustomMyDataSetServiceClass Default = new CustomMyDataSetServiceClass();
+		    public CustomMyDataSetServiceClass() { FInstanceTypeHandle = typeof(TCustomMyDataSetService).TypeHandle; }
+		}
+
 		protected internal TLockRecordTypeI FLockType;
 
 		public TCustomMyDataSetService(Devart.Dac.TMemDataSet AOwner) : base(AOwner)

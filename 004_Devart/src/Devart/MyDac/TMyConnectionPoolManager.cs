@@ -7,6 +7,13 @@ namespace Devart.MyDac
 	[TUnitName("Devart.MyDac.MyConnectionPoolUni")]
 	public class TMyConnectionPoolManager : TCRConnectionPoolManager
 	{
+		/// <summary>The class reference the UniDAC MySQL provider names.</summary>
+		public class MyConnectionPoolManagerClass : TCRConnectionPoolManager.ConnectionPoolManagerClass
+		{
+		    public static MyConnectionPoolManagerClass Default = new MyConnectionPoolManagerClass();
+		    public MyConnectionPoolManagerClass() { FInstanceTypeHandle = typeof(TMyConnectionPoolManager).TypeHandle; }
+		}
+
 		/// <summary>
 		/// Every pool this manager creates is a TMyLocalConnectionPool tied to this manager.
 		/// </summary>

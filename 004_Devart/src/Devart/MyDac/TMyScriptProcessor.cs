@@ -8,6 +8,13 @@ namespace Devart.MyDac {
 
     [Borland.Delphi.TUnitName("Devart.MyDac.MyScriptProcessorUni")]
     public class TMyScriptProcessor : Devart.Dac.TDAScriptProcessor {
+        /// <summary>The class reference the UniDAC MySQL provider names.</summary>
+        public class MyScriptProcessorClass : TDAScriptProcessor.ScriptProcessorClass
+        {
+            public static MyScriptProcessorClass Default = new MyScriptProcessorClass();
+            public MyScriptProcessorClass() { FInstanceTypeHandle = typeof(TMyScriptProcessor).TypeHandle; }
+        }
+
         internal int FFirstCode;
         internal int FLexemNo;
         protected internal override Devart.Dac.TSQLParser.SqlParserClass GetParserClass() {

@@ -6,7 +6,7 @@ using Borland.Vcl;
 namespace Devart.Odac
 {
 	[TUnitName("Devart.Odac.Ora")]
-	public class TOraSQLGenerator : TCustomOraSQLGenerator
+	public partial class TOraSQLGenerator : TCustomOraSQLGenerator
 	{
 		protected internal override bool FieldModified(TCRFieldDesc FieldDesc)
 		{

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 namespace Devart.Odac
 {
   [Borland.Delphi.TUnitName("Devart.Odac.OraClassesUni")]
-  public class OraDateTime: Devart.Dac.TSharedObject
+  public partial class OraDateTime: Devart.Dac.TSharedObject
   {
     private const uint OCI_DTYPE_TIMESTAMP = 68;
     private const uint OCI_DTYPE_TIMESTAMP_TZ = 69;
@@ -974,7 +974,7 @@ namespace Devart.Odac
 namespace Devart.Odac
 {
   [Borland.Delphi.TUnitName("Devart.Odac.OraObjectsUni")]
-  public class OraObjectTypeList: Borland.Vcl.TThreadList
+  public partial class OraObjectTypeList: Borland.Vcl.TThreadList
   {
     public Devart.Dac.TObjectType FindType(IntPtr SvcCtx, String Name)
     {

@@ -5,7 +5,7 @@ using System;
 
 using Devart.Dac;
 
-public class TOraDataSetUpdater : TCustomOraDataSetUpdater
+public partial class TOraDataSetUpdater : TCustomOraDataSetUpdater
 {
     /// <summary>
     /// Only these four LOB and conversion options are copied to the update query, so both read
@@ -59,7 +59,7 @@ public class TOraDataSetUpdater : TCustomOraDataSetUpdater
     }
 }
 
-public class TOraDataSetService : TCustomOraDataSetService
+public partial class TOraDataSetService : TCustomOraDataSetService
 {
     protected internal override void CreateDataSetUpdater()
     {

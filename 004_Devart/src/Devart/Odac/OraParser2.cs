@@ -11,7 +11,7 @@ namespace Devart.Odac
 	/// Oracle-specific SQL parser. Once a token with code 1026 is read, everything up to a line
 	/// holding only "/" is returned as a single token and macros are not expanded in it.
 	/// </summary>
-	public class OraParser2 : TSQLParser
+	public partial class OraParser2 : TSQLParser
 	{
 		internal bool FInWrapped;
 

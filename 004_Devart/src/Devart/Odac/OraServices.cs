@@ -8,7 +8,7 @@ using System.Text;
 
 using Devart.Dac;
 
-public class TCustomOraDataSetUpdater : TDADataSetUpdater
+public partial class TCustomOraDataSetUpdater : TDADataSetUpdater
 {
     protected internal TCustomOraDataSetService FDataSetService;
 
@@ -224,7 +224,7 @@ public class TCustomOraDataSetUpdater : TDADataSetUpdater
     }
 }
 
-public class TCustomOraSQLGenerator : TDASQLGenerator
+public partial class TCustomOraSQLGenerator : TDASQLGenerator
 {
     private const ushort BlobDataType = 13;
     private const ushort MemoDataType = 14;

@@ -5,7 +5,7 @@ using Devart.Dac;
 
 namespace Devart.Odac {
 	[TUnitName("Devart.Odac.OraServices")]
-	public class TCustomOraFieldTypeMap : Devart.Dac.TDAFieldTypeMap {
+	public partial class TCustomOraFieldTypeMap : Devart.Dac.TDAFieldTypeMap {
 		#region Constructors
 		public TCustomOraFieldTypeMap() {
 		}

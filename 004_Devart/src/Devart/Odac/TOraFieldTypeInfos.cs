@@ -5,7 +5,7 @@ using Devart.Dac;
 
 namespace Devart.Odac {
 	[TUnitName("Devart.Odac.Ora")]
-	public class TOraFieldTypeInfos : Devart.Dac.TFieldTypeInfos {
+	public partial class TOraFieldTypeInfos : Devart.Dac.TFieldTypeInfos {
 		#region Field types
 		/// <summary>
 		/// These values are cast past the named TFieldType members and must stay distinct from the

@@ -12,7 +12,7 @@ namespace Devart.Odac
 	/// own line comes back as one token with code -106.
 	/// </summary>
 	[TUnitName("Devart.Odac.OraParser")]
-	public class TOraParser : Devart.Dac.TSQLParser
+	public partial class TOraParser : Devart.Dac.TSQLParser
 	{
 		
 		#region Fields

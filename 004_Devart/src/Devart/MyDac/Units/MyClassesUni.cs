@@ -187,6 +187,7 @@ namespace Devart.MyDac
     public partial class TMySQLFieldDesc { public partial class TMySQLFieldDescClass { public static new TMySQLFieldDescClass Instance; } }
     public partial class TMyMapRules { public partial class TMyMapRulesClass { public static new TMyMapRulesClass Instance; } }
     public partial class TMyConnectionParameters { public partial class TMyConnectionParametersClass { public static new TMyConnectionParametersClass Instance; } }
+    public partial class TMySQLConnection { public class MySQLConnectionClass : TCRConnection.ConnectionClass { public static MySQLConnectionClass Default = new MySQLConnectionClass(); public MySQLConnectionClass() { FInstanceTypeHandle = typeof(TMySQLConnection).TypeHandle; } } }
 }
 
 namespace Devart.MyDac

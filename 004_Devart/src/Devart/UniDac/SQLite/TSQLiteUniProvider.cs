@@ -61,8 +61,15 @@ namespace Devart.UniDac.SQLite
 		}
 		
 		/// <summary>
-		/// SQLite addresses a database file, so a database name applies while a port never does.
+		/// SQLite addresses a database file, so a database name applies while a server or a port
+		/// never does.
 		/// </summary>
+		public override bool IsServerSupported()
+		{
+			bool Result = false;
+			return Result;
+		}
+		
 		public override bool IsDatabaseSupported()
 		{
 			bool Result = true;
@@ -312,6 +319,19 @@ namespace Devart.UniDac.SQLite
 				FScriptOptions = new TOptionsList(((Devart.UniDac.SQLite.TSQLiteUniProvider.SQLiteProviderClass)(Borland.Delphi.Units.System.TypeOf(this))).GetProviderName());
 			}
 			TOptionsList Result = FScriptOptions;
+			return Result;
+		}
+
+		public override TOptionsList GetLoaderOptions()
+		{
+			TOptionsList Result;
+			if (FLoaderOptions == null)
+			{
+				FLoaderOptions = new TOptionsList(((Devart.UniDac.SQLite.TSQLiteUniProvider.SQLiteProviderClass)(Borland.Delphi.Units.System.TypeOf(this))).GetProviderName());
+				FLoaderOptions.Add(new TBooleanOption("AutoCommit", 6, new Borland.Delphi.DelphiClassRef[]{Devart.SQLiteDac.TSQLiteLoader.SQLiteLoaderFactory.SharedInstance}, true));
+				FLoaderOptions.Add(new TIntegerOption("AutoCommitRowCount", 1017, new Borland.Delphi.DelphiClassRef[]{Devart.SQLiteDac.TSQLiteLoader.SQLiteLoaderFactory.SharedInstance}, 1000));
+			}
+			Result = FLoaderOptions;
 			return Result;
 		}
 
