@@ -377,6 +377,55 @@ namespace Devart.Dac
             return null;
         }
 
+        protected internal virtual Borland.Vcl.TField DetectKeyGeneratorField()
+        {
+            return null;
+        }
+
+        protected internal virtual Borland.Vcl.TField[] DetectHiddenFields()
+        {
+            return null;
+        }
+
+        protected internal virtual void FillFieldsDefaultValues()
+        {
+        }
+
+        protected internal virtual bool NeedPreparePSExecuteCommand()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// The columns of the table's index IndexName (all its indexes when empty), separated by ';',
+        /// read through the connection's IndexColumns metadata.
+        /// </summary>
+        public virtual string GetDBKeyList(string TableName, string IndexName = "")
+        {
+            StringBuilder Result = new StringBuilder();
+            TDAMetaData md = new TDAMetaData(null);
+            try
+            {
+                md.Connection = UsedConnection();
+                md.MetaDataKind = "IndexColumns";
+                md.Restrictions.Text = "table_name=" + TableName + "\r\nindex_name=" + IndexName;
+                md.Open();
+                while (!md.Eof)
+                {
+                    if (Result.Length > 0)
+                        Result.Append(';');
+                    Result.Append(Convert.ToString(md.FieldByName("COLUMN_NAME").Value));
+                    md.Next();
+                }
+                md.Close();
+            }
+            finally
+            {
+                md.Free();
+            }
+            return Result.ToString();
+        }
+
         protected internal virtual bool ExtFieldsInfoIsInternal()
         {
             return false;

@@ -237,6 +237,11 @@ namespace Devart.Dac
             return TFieldDesc.FieldDescKind2.Instance;
         }
 
+        protected internal virtual string GetArrayFieldName(TObjectType ObjectType, int ItemIndex)
+        {
+            return "[" + ItemIndex.ToString() + "]";
+        }
+
         public TFieldDesc CreateFieldDesc()
         {
             return (TFieldDesc)GetFieldDescType().CreateInstance();

@@ -125,7 +125,8 @@ namespace Devart.Dac
 
         public string Name { get { return FName; } set { FName = value; } }
         public string ActualName { get { return FActualName; } set { FActualName = value; } }
-        public ushort DataType { get { return FDataType; } set { FDataType = value; } }
+        public ushort DataType { get { return FDataType; } set { SetDataType(value); } }
+        protected internal virtual void SetDataType(ushort Value) { FDataType = Value; }
         public ushort SubDataType { get { return FSubDataType; } set { FSubDataType = value; } }
         public int Length { get { return FLength; } set { FLength = value; } }
         public int Scale { get { return FScale; } set { FScale = value; } }

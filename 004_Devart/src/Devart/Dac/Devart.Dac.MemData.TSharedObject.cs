@@ -449,6 +449,29 @@ namespace Devart.Dac
     [TUnitName("Devart.Dac.MemData")]
     public partial class TObjectType : TSharedObject
     {
+        [System.CLSCompliant(false)]
+        public class ObjectTypePrototypeBase : TSharedObject.TSharedObjectClass
+        {
+            public static new ObjectTypePrototypeBase Instance;
+
+            static ObjectTypePrototypeBase()
+            {
+                Instance = new ObjectTypePrototypeBase();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TObjectType).TypeHandle);
+            }
+
+            public ObjectTypePrototypeBase()
+            {
+                FInstanceTypeHandle = typeof(TObjectType).TypeHandle;
+                FClassParent = TSharedObject.TSharedObjectClass.Instance;
+            }
+
+            public override object CreateInstance()
+            {
+                return new TObjectType();
+            }
+        }
+
         protected internal string FName = "";
         protected internal ushort FDataType;
         protected internal int FSize;
@@ -545,6 +568,29 @@ namespace Devart.Dac
     [TUnitName("Devart.Dac.MemData")]
     public partial class TDBObject : TSharedObject
     {
+        [System.CLSCompliant(false)]
+        public class DBObjectPrototypeBase : TSharedObject.TSharedObjectClass
+        {
+            public static new DBObjectPrototypeBase Instance;
+
+            static DBObjectPrototypeBase()
+            {
+                Instance = new DBObjectPrototypeBase();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDBObject).TypeHandle);
+            }
+
+            public DBObjectPrototypeBase()
+            {
+                FInstanceTypeHandle = typeof(TDBObject).TypeHandle;
+                FClassParent = TSharedObject.TSharedObjectClass.Instance;
+            }
+
+            public override object CreateInstance()
+            {
+                return new TDBObject();
+            }
+        }
+
         protected internal TObjectType FObjectType;
 
         public TDBObject()

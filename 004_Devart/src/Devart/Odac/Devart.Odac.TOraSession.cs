@@ -506,36 +506,36 @@ namespace Devart.Odac
         /// <summary>
         /// Returns a reference to the connection class that will be instantiated for internal IConnection.
         /// </summary>
-        protected internal override TCRConnection.avg GetIConnectionClass()
+        protected internal override TCRConnection.ConnectionClass GetIConnectionClass()
         {
-            TCRConnection.avg Result = nh.buo.fwl;
+            TCRConnection.ConnectionClass Result = nh.buo.fwl;
             return Result;
         }
 
         /// <summary>
         /// Returns a reference to the command class that will be instantiated for internal ICommand.
         /// </summary>
-        protected internal override TCRCommand.avy GetICommandClass()
+        protected internal override TCRCommand.CommandClass GetICommandClass()
         {
-            TCRCommand.avy Result = ly.bty.fvw;
+            TCRCommand.CommandClass Result = ly.bty.fvw;
             return Result;
         }
 
         /// <summary>
         /// Returns a reference to the recordset class that will be instantiated for internal IRecordSet.
         /// </summary>
-        protected internal override TCRRecordSet.axk GetIRecordSetClass()
+        protected internal override TCRRecordSet.RecordSetClass GetIRecordSetClass()
         {
-            TCRRecordSet.axk Result = lx.btx.fvv;
+            TCRRecordSet.RecordSetClass Result = lx.btx.fvv;
             return Result;
         }
 
         /// <summary>
         /// Returns a reference to the metadata class that will be instantiated for internal IMetaData.
         /// </summary>
-        protected internal override TCRMetaData.aza GetIMetaDataClass()
+        protected internal override TCRMetaData.MetaDataFactory GetIMetaDataClass()
         {
-            TCRMetaData.aza Result = aae.byy.gav;
+            TCRMetaData.MetaDataFactory Result = aae.byy.gav;
             return Result;
         }
 
@@ -747,13 +747,13 @@ namespace Devart.Odac
         /// <summary>
         /// Returns the class of the connect dialog.
         /// </summary>
-        protected internal override TCustomConnectDialog.ava ConnectDialogClass()
+        protected internal override TCustomConnectDialog.MetaClass ConnectDialogClass()
         {
-            TCustomConnectDialog.ava Result;
+            TCustomConnectDialog.MetaClass Result;
             // Null when no connect dialog provider is registered.
             if (!object.Equals(Ora.DefConnectDialogClassProc, null))
             {
-                Result = Ora.DefConnectDialogClassProc() as TCustomConnectDialog.ava;
+                Result = Ora.DefConnectDialogClassProc() as TCustomConnectDialog.MetaClass;
             }
             else
             {
@@ -2033,7 +2033,7 @@ namespace Devart.Odac
         }
 
         [ComVisible(false), CLSCompliant(false)]
-        public partial class TOraSessionClass : TCustomDAConnection.avb
+        public partial class TOraSessionClass : TCustomDAConnection.TClass
         {
             public TOraSessionClass()
             {

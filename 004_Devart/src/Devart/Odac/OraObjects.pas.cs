@@ -13,17 +13,18 @@ namespace Devart.Odac {
     [System.CLSCompliant(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
     public partial class BlobTypeChecker : TMemData.MemDataFactory {
+      public static new BlobTypeChecker Instance;
       /// <summary>
       /// Despite its name, this reference builds table data and chains to the in-memory data
       /// reference.
       /// </summary>
       public BlobTypeChecker() {
         FInstanceTypeHandle = typeof(TTableData).TypeHandle;
-        FClassParent = TMemData.MemDataFactory._instance;
+        FClassParent = TMemData.MemDataFactory.Instance;
       }
 
       static BlobTypeChecker() {
-        _instance = new TTableData.BlobTypeChecker();
+        Instance = new TTableData.BlobTypeChecker();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TTableData).TypeHandle);
       }
 
@@ -37,7 +38,7 @@ namespace Devart.Odac {
       /// same answer for every code.
       /// </summary>
       public override bool IsBlobFieldType(ushort DataType) {
-        bool Result = TOCIRecordSet.FieldTypeChecker._instance.IsBlobFieldType(DataType);
+        bool Result = TOCIRecordSet.FieldTypeChecker.Instance.IsBlobFieldType(DataType);
         return Result;
       }
 
@@ -45,7 +46,7 @@ namespace Devart.Odac {
       /// Complex classification is handed over to the same checker as well.
       /// </summary>
       public override bool IsComplexFieldType(ushort DataType) {
-        bool Result = TOCIRecordSet.FieldTypeChecker._instance.IsComplexFieldType(DataType);
+        bool Result = TOCIRecordSet.FieldTypeChecker.Instance.IsComplexFieldType(DataType);
         return Result;
       }
     }
@@ -55,17 +56,18 @@ namespace Devart.Odac {
   public partial class TRefData : TData {
     [System.CLSCompliant(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
-    public partial class RefBlobTypeChecker : TData.ComplexFieldSupport {
+    public partial class RefBlobTypeChecker : TData.MetaClass {
+      public static new RefBlobTypeChecker Instance;
       /// <summary>
       /// This reference builds reference data and chains to the complex-field support reference.
       /// </summary>
       public RefBlobTypeChecker() {
         FInstanceTypeHandle = typeof(TRefData).TypeHandle;
-        FClassParent = TData.ComplexFieldSupport._instance;
+        FClassParent = TData.MetaClass.Instance;
       }
 
       static RefBlobTypeChecker() {
-        _instance = new TRefData.RefBlobTypeChecker();
+        Instance = new TRefData.RefBlobTypeChecker();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRefData).TypeHandle);
       }
 
@@ -79,7 +81,7 @@ namespace Devart.Odac {
       /// uses.
       /// </summary>
       public override bool IsComplexFieldType(ushort DataType) {
-        bool Result = TOCIRecordSet.FieldTypeChecker._instance.IsComplexFieldType(DataType);
+        bool Result = TOCIRecordSet.FieldTypeChecker.Instance.IsComplexFieldType(DataType);
         return Result;
       }
     }

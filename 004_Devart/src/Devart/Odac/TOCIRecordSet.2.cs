@@ -14,18 +14,20 @@ namespace Devart.Odac
         [CLSCompliant(false)]
         public new partial class FieldTypeChecker : Devart.Dac.TCRRecordSet.RecordSetClass
         {
+            public static new FieldTypeChecker Instance;
+
             /// <summary>
             /// Record set reference for OCI; the type checks below override the generic ones.
             /// </summary>
             public FieldTypeChecker()
             {
                 FInstanceTypeHandle = typeof(TOCIRecordSet).TypeHandle;
-                FClassParent = Devart.Dac.TCRRecordSet.RecordSetClass.Prototype;
+                FClassParent = Devart.Dac.TCRRecordSet.RecordSetClass.Instance;
             }
 
             static FieldTypeChecker()
             {
-                Prototype = new Devart.Odac.TOCIRecordSet.FieldTypeChecker();
+                Instance = new Devart.Odac.TOCIRecordSet.FieldTypeChecker();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.TOCIRecordSet)
                                                                                        .TypeHandle);
             }

@@ -435,11 +435,11 @@ namespace Devart.PgDac
 			if (!this.Disposed_)
 			{
 				this.Disconnect();
-				this.FCommand.Free();
-				this.FTypes.Free();
-				this.FFetchConnection.Free();
-				this.FAuxConnection.Free();
-				this.FNotificationsHandler.Free();
+				this.FCommand?.Free();
+				this.FTypes?.Free();
+				this.FFetchConnection?.Free();
+				this.FAuxConnection?.Free();
+				this.FNotificationsHandler?.Free();
 				TPgSQLConnection a;
 				string[] b, c;
 				int Length;
