@@ -420,6 +420,16 @@ namespace Devart.Dac
         public TParamDescs Params
         {
             get { return FParams; }
+            set { FParams = value; }
+        }
+
+        protected internal bool FExecuting;
+        protected internal bool FQuoteNames;
+        public bool Executing { get { return FExecuting; } set { FExecuting = value; } }
+
+        public virtual void ClearParams()
+        {
+            FParams.Clear();
         }
 
         public string SQL
@@ -785,6 +795,9 @@ namespace Devart.Dac
 
         protected internal bool FCaseSensitive;
         public bool CaseSensitive { get { return FCaseSensitive; } set { FCaseSensitive = value; } }
+        protected internal int FUpdateCount;
+        public void BeginUpdate() { FUpdateCount++; }
+        public void EndUpdate() { FUpdateCount--; }
 
         public void Clear()
         {

@@ -223,6 +223,38 @@ namespace Devart.Dac
             FCurrLine = 0;
         }
 
+        /// <summary>
+        /// Moves to the next lexem of one of the codes and returns its code, 0 at the end.
+        /// SkipSubQueries passes over what stands in brackets.
+        /// </summary>
+        public int ToLexem(int[] Codes, bool SkipSubQueries = false)
+        {
+            int Depth = 0;
+            string Lexem;
+            while (true)
+            {
+                int Code = GetNext(out Lexem);
+                if (Code == CRParser.lcEnd)
+                    return 0;
+                if (SkipSubQueries)
+                {
+                    if (Lexem == "(")
+                        Depth++;
+                    else if (Lexem == ")" && Depth > 0)
+                        Depth--;
+                    if (Depth > 0 || Lexem == ")")
+                        continue;
+                }
+                if (Array.IndexOf(Codes, Code) >= 0)
+                    return Code;
+            }
+        }
+
+        public int ToLexem(int Code, bool SkipSubQueries = false)
+        {
+            return ToLexem(new int[] { Code }, SkipSubQueries);
+        }
+
         public virtual int GetNext(out string Lexem)
         {
             int Code;

@@ -396,6 +396,17 @@ namespace Devart.Dac
             return false;
         }
 
+        /// <summary>The schema an unqualified name stands in; none in the common layer.</summary>
+        protected internal virtual string GetCurrentSchema()
+        {
+            return "";
+        }
+
+        protected internal virtual void SetAutoCommit(bool Value)
+        {
+            FDataSet.AutoCommit = Value;
+        }
+
         /// <summary>
         /// The columns of the table's index IndexName (all its indexes when empty), separated by ';',
         /// read through the connection's IndexColumns metadata.
@@ -733,7 +744,7 @@ namespace Devart.Dac
         /// <summary>
         /// A field the record being posted changed (every field of a new record).
         /// </summary>
-        protected internal bool FieldModified(TCRFieldDesc FieldDesc)
+        protected internal virtual bool FieldModified(TCRFieldDesc FieldDesc)
         {
             if (FDataSet.State == TDataSetState.dsInsert)
                 return !FieldIsNull(FieldDesc, false);

@@ -176,24 +176,30 @@ namespace Devart.Dac
             return FData.IsEmpty();
         }
 
-        public uint Read(uint Position, uint Count, IntPtr Dest)
+        public virtual uint Read(uint Position, uint Count, IntPtr Dest)
         {
             return FData.Read(Position, Count, Dest);
         }
 
-        public void Write(uint Position, uint Count, IntPtr Source)
+        public virtual void Write(uint Position, uint Count, IntPtr Source)
         {
             SaveToRollback();
             FData.Write(Position, Count, Source);
         }
 
-        public void Clear()
+        public virtual void Clear()
         {
             SaveToRollback();
             FData.Clear();
         }
 
-        public void Truncate(uint NewSize)
+        /// <summary>Shrinks each piece of the data to its used size.</summary>
+        public void Compress()
+        {
+            FData.Compress();
+        }
+
+        public virtual void Truncate(uint NewSize)
         {
             SaveToRollback();
             FData.Truncate(NewSize);

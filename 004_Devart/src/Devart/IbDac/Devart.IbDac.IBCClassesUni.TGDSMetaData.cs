@@ -14,6 +14,8 @@ namespace Devart.IbDac
 		[CLSCompliant(false)]
 		public partial class GdsMetaDataClassInfo : Devart.Dac.TCRMetaData.MetaDataFactory
 		{
+		    public static new GdsMetaDataClassInfo Prototype;
+
 			/// <summary>
 			/// Class reference for TGDSMetaData. The instance constructor records the created type
 			/// and links to the parent factory, so class-level lookups can walk up to TCRMetaData.
@@ -21,7 +23,7 @@ namespace Devart.IbDac
 			public GdsMetaDataClassInfo()
 			{
 				this.FInstanceTypeHandle = typeof(TGDSMetaData).TypeHandle;
-				this.FClassParent = Devart.Dac.TCRMetaData.MetaDataFactory.Instance;
+				this.FClassParent = Devart.Dac.TCRMetaData.MetaDataFactory.Prototype;
 			}
 			
 			// Constructors
@@ -29,7 +31,7 @@ namespace Devart.IbDac
 			{
 				// The singleton is assigned before TGDSMetaData's own static constructor is forced
 				// to run, so that constructor can already see Instance.
-				Devart.IbDac.TGDSMetaData.GdsMetaDataClassInfo.Instance = new Devart.IbDac.TGDSMetaData.GdsMetaDataClassInfo();
+				Devart.IbDac.TGDSMetaData.GdsMetaDataClassInfo.Prototype = new Devart.IbDac.TGDSMetaData.GdsMetaDataClassInfo();
 				RuntimeHelpers.RunClassConstructor((typeof(TGDSMetaData)).TypeHandle);
 			}
 			

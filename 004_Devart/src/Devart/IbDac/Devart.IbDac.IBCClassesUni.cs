@@ -10,6 +10,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using TCommandType = Devart.Dac.TCommandType;
 namespace Devart.IbDac
 {
 	public partial class TGDSRecordSet : TCRRecordSet
@@ -888,8 +889,19 @@ namespace Devart.IbDac
 
 		public bool IsFetchBlockField(ushort DataType)
 		{
-			bool result = (Borland.Delphi.Units.System.GetClassRef(this) as IFieldTypes).IsComplexFieldType(DataType) || DataType == 25;
+			return IsFetchBlockField(Borland.Delphi.Units.System.GetClassRef(this) as IFieldTypes, DataType);
+		}
+
+		public static bool IsFetchBlockField(IFieldTypes Self, ushort DataType)
+		{
+			bool result = Self.IsComplexFieldType(DataType) || DataType == 25;
 			return result;
+		}
+
+		/// <summary>Values converted after the fetch: date, time, FMTBCD and the fetch-block fields.</summary>
+		public static bool IsProcessFieldType(IFieldTypes Self, ushort DataType)
+		{
+			return (DataType >= 6 && DataType <= 8) || DataType == 28 || IsFetchBlockField(Self, DataType);
 		}
 
 		public override void CreateComplexFields(IntPtr RecBuf, bool WithBlob)
@@ -950,11 +962,11 @@ namespace Devart.IbDac
 					TCustomIBCArray tCustomIBCArray;
 					if (FConnection != null && FConnection.GetConnected())
 					{
-						tCustomIBCArray = new TCustomIBCArray(FConnection, FCommand.FTransaction, CRAccess.GenerateTableName(fieldDesc), fieldDesc.ActualName);
+						tCustomIBCArray = new TCustomIBCArray(FConnection, FCommand.FTransaction, CRAccess.GenerateTableName((TCRFieldDesc)fieldDesc), fieldDesc.ActualName);
 					}
 					else
 					{
-						tCustomIBCArray = new TCustomIBCArray((TGDSConnection)null, (TGDSTransaction)null, CRAccess.GenerateTableName(fieldDesc), fieldDesc.ActualName);
+						tCustomIBCArray = new TCustomIBCArray((TGDSConnection)null, (TGDSTransaction)null, CRAccess.GenerateTableName((TCRFieldDesc)fieldDesc), fieldDesc.ActualName);
 					}
 					tCustomIBCArray.Cached = FCommand.FCacheArrays;
 					tCustomIBCArray.ArrayType = (TIBCArrayType)fieldDesc.ObjectType;

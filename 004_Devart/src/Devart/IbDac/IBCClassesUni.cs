@@ -16,6 +16,13 @@ namespace Devart.IbDac
   [TUnitName("Devart.IbDac.IBCClassesUni")]
   public partial class TIBCFieldDesc : TCRFieldDesc
   {
+    protected internal bool FIsFetchBlock;
+    protected internal bool FIsProcess;
+    protected internal string FDomainName = "";
+    protected internal int FCharsetID;
+    protected internal int FCharLength;
+    protected internal int FSQLSubType;
+
     static TIBCFieldDesc()
     {
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.IbDac.Units.IBCClassesUni).TypeHandle);
@@ -30,8 +37,8 @@ namespace Devart.IbDac
       base.SetDataType(Value);
       // Both flags are derived from the data type whenever it is set, so they never go stale after
       // a type change. They are read-only and have no other setter.
-      FIsFetchBlock = TGDSRecordSet.IsFetchBlockField(TGDSRecordSet.TGDSRecordSetMeta.Instance, Value);
-      FIsProcess = TGDSRecordSet.IsProcessFieldType(TGDSRecordSet.TGDSRecordSetMeta.Instance, Value);
+      FIsFetchBlock = TGDSRecordSet.IsFetchBlockField((TGDSRecordSet.IFieldTypes)TGDSRecordSet.IFieldTypes.Instance, Value);
+      FIsProcess = TGDSRecordSet.IsProcessFieldType((TGDSRecordSet.IFieldTypes)TGDSRecordSet.IFieldTypes.Instance, Value);
     }
     
     [BrowsableAttribute(false)]
@@ -131,6 +138,16 @@ namespace Devart.IbDac
     private const int prSQLDialect = 1005;
     private const int prProtocol = 1024;
     private const int prTrustedAuthentication = 1034;
+
+    public string Database = "";
+    public _TIBCProtocol Protocol;
+    public string Port = "";
+    public TStringList DBParams;
+    public string Charset = "";
+    public int SQLDialect = 3;
+    public bool UseUnicode;
+    public string Role = "";
+    public bool TrustedAuthentication;
     
     static TIBCConnectionParameters()
     {
@@ -141,6 +158,8 @@ namespace Devart.IbDac
     [ComVisibleAttribute(false)]
     public partial class TIBCConnectionParametersMeta : Devart.Dac.TCRConnectionParameters.ConnectionParametersClass
     {
+        public static new TIBCConnectionParametersMeta Instance;
+
       public TIBCConnectionParametersMeta()
       {
         FInstanceTypeHandle = typeof(TIBCConnectionParameters).TypeHandle;

@@ -555,7 +555,7 @@ using Devart.IbDac.Units;
 
                     Scale = SQLVAR.sqlscale;
                     Param.Precision = Precision;
-                    Param.Scale = Math.Abs(Scale);
+                    Param.Scale = System.Math.Abs(Scale);
                     // A scale-0 integer stays integral unless simple numeric mapping is on and the
                     // column is a NUMERIC or DECIMAL subtype.
                     if (Scale == 0)
@@ -832,8 +832,8 @@ using Devart.IbDac.Units;
             FParsedSQLType = 0;
             FIntegerPrecision = IBCClassesUni.IntegerPrecision;
             FFloatPrecision = IBCClassesUni.FloatPrecision;
-            // The status vector is 80 bytes, twenty 32-bit status words.
-            FStatusVector = Marshal.AllocHGlobal(80);
+            // The status vector is twenty status words, each pointer-sized (ISC_STATUS).
+            FStatusVector = Marshal.AllocHGlobal(20 * IntPtr.Size);
             FState = Devart.Dac.TCursorState.csInactive;
             // The statement handle is stored in unmanaged memory because the client API writes it
             // through a pointer; zero means no statement is allocated.
@@ -1065,7 +1065,7 @@ using Devart.IbDac.Units;
                     FExecuting = false;
                     if (FAfterExecute != null)
                     {
-                        FAfterExecute(false);
+                        FAfterExecute(this, false);
                     }
 
                     throw;
@@ -1076,7 +1076,7 @@ using Devart.IbDac.Units;
                 FExecuting = false;
                 if (FAfterExecute != null)
                 {
-                    FAfterExecute(true);
+                    FAfterExecute(this, true);
                 }
             }
 
@@ -2137,7 +2137,7 @@ using Devart.IbDac.Units;
                     FExecuting = false;
                     if (FAfterExecute != null)
                     {
-                        FAfterExecute(false);
+                        FAfterExecute(this, false);
                     }
 
                     throw;
@@ -2147,7 +2147,7 @@ using Devart.IbDac.Units;
                 FExecuting = false;
                 if (FAfterExecute != null)
                 {
-                    FAfterExecute(true);
+                    FAfterExecute(this, true);
                 }
             }
         }

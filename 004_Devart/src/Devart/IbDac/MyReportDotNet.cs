@@ -15,6 +15,8 @@ namespace Devart.IbDac
         [ComVisible(false), CLSCompliant(false)]
         public partial class CommandClassInfo : TCRCommand.CommandClass
         {
+            public static new CommandClassInfo Instance;
+
             /// <summary>
             /// The type handle ties this descriptor to TGDSCommand, and FClassParent links it to
             /// the base command descriptor. Lookups that walk up the class chain depend on both
@@ -54,7 +56,7 @@ namespace Devart.IbDac
             /// </summary>
             public override TSQLInfo.SQLInfoFactory GetSQLInfoClass()
             {
-                return TIBCSQLInfo.SqlInfoFactory.Instance;
+                return TIBCSQLInfo.SqlInfoFactory.Prototype;
             }
 
             public override TSQLParser.SqlParserClass GetParserClass()
@@ -77,6 +79,8 @@ namespace Devart.IbDac
         [ComVisible(false), CLSCompliant(false)]
         public partial class ParserClassInfo : TSQLParser.SqlParserClass
         {
+            public static ParserClassInfo Default2;
+
             public ParserClassInfo()
             {
                 FInstanceTypeHandle = typeof(TIBCParser).TypeHandle;
@@ -118,6 +122,8 @@ namespace Devart.IbDac
         [ComVisible(false), CLSCompliant(false)]
         public partial class ConverterManagerClassInfo : TConverterManager.ConverterManagerClass
         {
+            public static new ConverterManagerClassInfo Instance;
+
             public ConverterManagerClassInfo()
             {
                 FInstanceTypeHandle = typeof(TIBCConverterManager).TypeHandle;
@@ -153,6 +159,8 @@ namespace Devart.IbDac
         [ComVisible(false), CLSCompliant(false)]
         public partial class SqlDaClassInfo : Borland.Delphi.DelphiClassRef
         {
+            public static SqlDaClassInfo Instance;
+
             /// <summary>
             /// This descriptor has no FClassParent, because TSQLDA does not derive from a class
             /// that has a descriptor of its own. The same holds for the other descriptors built
@@ -186,6 +194,8 @@ namespace Devart.IbDac
         [ComVisible(false), CLSCompliant(false)]
         public partial class ConnectionClassInfo : TCRConnection.ConnectionClass
         {
+            public static new ConnectionClassInfo Instance;
+
             public ConnectionClassInfo()
             {
                 FInstanceTypeHandle = typeof(TGDSConnection).TypeHandle;
@@ -211,6 +221,8 @@ namespace Devart.IbDac
         [ComVisible(false), CLSCompliant(false)]
         public partial class DatabaseInfoClassInfo : Borland.Delphi.DelphiClassRef
         {
+            public static DatabaseInfoClassInfo Instance;
+
             public DatabaseInfoClassInfo()
             {
                 FInstanceTypeHandle = typeof(TGDSDatabaseInfo).TypeHandle;
@@ -235,6 +247,8 @@ namespace Devart.IbDac
         [ComVisible(false), CLSCompliant(false)]
         public partial class IFieldTypes : TCRRecordSet.RecordSetClass
         {
+            public static new IFieldTypes Instance;
+
             public IFieldTypes()
             {
                 FInstanceTypeHandle = typeof(TGDSRecordSet).TypeHandle;
@@ -277,6 +291,8 @@ namespace Devart.IbDac
         [CLSCompliant(false), ComVisible(false)]
         public partial class FieldDescClassInfo : TCRFieldDesc.FieldDescClassBase
         {
+            public static new FieldDescClassInfo Instance;
+
             public FieldDescClassInfo()
             {
                 FInstanceTypeHandle = typeof(TIBCFieldDesc).TypeHandle;
@@ -302,6 +318,8 @@ namespace Devart.IbDac
         [CLSCompliant(false), ComVisible(false)]
         public partial class SqlVarAccessorClassInfo : Borland.Delphi.DelphiClassRef
         {
+            public static SqlVarAccessorClassInfo Instance;
+
             public SqlVarAccessorClassInfo()
             {
                 FInstanceTypeHandle = typeof(TSQLVARAccessor).TypeHandle;
@@ -326,6 +344,8 @@ namespace Devart.IbDac
         [ComVisible(false), CLSCompliant(false)]
         public partial class BlobClassInfo : TCompressedBlob.CompressedBlobFactory
         {
+            public static new BlobClassInfo Instance;
+
             public BlobClassInfo()
             {
                 FInstanceTypeHandle = typeof(TIBCBlob).TypeHandle;
@@ -370,6 +390,8 @@ namespace Devart.IbDac
         [ComVisible(false), CLSCompliant(false)]
         public partial class TransactionClassInfo : TCRTransaction.TransactionClass
         {
+            public static new TransactionClassInfo Instance;
+
             public TransactionClassInfo()
             {
                 FInstanceTypeHandle = typeof(TGDSTransaction).TypeHandle;
@@ -395,6 +417,8 @@ namespace Devart.IbDac
         [CLSCompliant(false), ComVisible(false)]
         public partial class ErrorClassInfo : EDAError.DAErrorFactory
         {
+            public static new ErrorClassInfo Instance;
+
             public ErrorClassInfo()
             {
                 FInstanceTypeHandle = typeof(EIBCError).TypeHandle;
@@ -424,6 +448,8 @@ namespace Devart.IbDac
         [ComVisible(false), CLSCompliant(false)]
         public partial class ArrayClassInfo : TDBObject.DBObjectPrototypeBase
         {
+            public static new ArrayClassInfo Instance;
+
             public ArrayClassInfo()
             {
                 FInstanceTypeHandle = typeof(TCustomIBCArray).TypeHandle;
@@ -469,6 +495,8 @@ namespace Devart.IbDac
         [CLSCompliant(false), ComVisible(false)]
         public partial class DescAccessorClassInfo : Borland.Delphi.DelphiClassRef
         {
+            public static DescAccessorClassInfo Instance;
+
             public DescAccessorClassInfo()
             {
                 FInstanceTypeHandle = typeof(TDescAccessor).TypeHandle;
@@ -493,6 +521,8 @@ namespace Devart.IbDac
         [CLSCompliant(false), ComVisible(false)]
         public partial class ArrayTypeClassInfo : TObjectType.ObjectTypePrototypeBase
         {
+            public static new ArrayTypeClassInfo Instance;
+
             public ArrayTypeClassInfo()
             {
                 FInstanceTypeHandle = typeof(TIBCArrayType).TypeHandle;
@@ -532,6 +562,8 @@ namespace Devart.IbDac
         [ComVisible(false), CLSCompliant(false)]
         public partial class ParamDescClassInfo : TParamDesc.SelfClass
         {
+            public static new ParamDescClassInfo Instance;
+
             public ParamDescClassInfo()
             {
                 FInstanceTypeHandle = typeof(TIBCParamDesc).TypeHandle;
@@ -557,6 +589,8 @@ namespace Devart.IbDac
         [ComVisible(false), CLSCompliant(false)]
         public partial class ArrayUtilsClassInfo : Borland.Delphi.DelphiClassRef
         {
+            public static ArrayUtilsClassInfo Instance;
+
             public ArrayUtilsClassInfo()
             {
                 FInstanceTypeHandle = typeof(TIBCArrayUtils).TypeHandle;
@@ -581,6 +615,8 @@ namespace Devart.IbDac
         [CLSCompliant(false), ComVisible(false)]
         public partial class AlerterThreadClassInfo : TThread.ThreadClass
         {
+            public static new AlerterThreadClassInfo Instance;
+
             public AlerterThreadClassInfo()
             {
                 FInstanceTypeHandle = typeof(TGDSAlerterThread).TypeHandle;
@@ -609,6 +645,8 @@ namespace Devart.IbDac
         [CLSCompliant(false), ComVisible(false)]
         protected internal partial class ClassFactoryHolderInfo : Borland.Delphi.DelphiClassRef
         {
+            public static ClassFactoryHolderInfo Instance;
+
             /// <summary>
             /// This holder is internal and its descriptor is protected internal, so it can be
             /// created through its class reference only inside this assembly.
@@ -637,6 +675,8 @@ namespace Devart.IbDac
         [CLSCompliant(false), ComVisible(false)]
         public partial class ConnectionPoolManagerClassInfo : TCRConnectionPoolManager.ConnectionPoolManagerClass
         {
+            public static new ConnectionPoolManagerClassInfo Instance;
+
             public ConnectionPoolManagerClassInfo()
             {
                 FInstanceTypeHandle = typeof(TIBCConnectionPoolManager).TypeHandle;
@@ -696,6 +736,8 @@ namespace Devart.IbDac
         [ComVisible(false), CLSCompliant(false)]
         public partial class LocalConnectionPoolClassInfo : TCRLocalConnectionPool.LocalConnectionPoolClassBase
         {
+            public static new LocalConnectionPoolClassInfo Instance;
+
             public LocalConnectionPoolClassInfo()
             {
                 FInstanceTypeHandle = typeof(TIBCLocalConnectionPool).TypeHandle;
@@ -725,15 +767,17 @@ namespace Devart.IbDac
         [CLSCompliant(false), ComVisible(false)]
         public partial class ServerEnumeratorClassInfo : TCRServerEnumerator.ServerEnumeratorFactory
         {
+            public static new ServerEnumeratorClassInfo Prototype;
+
             public ServerEnumeratorClassInfo()
             {
                 FInstanceTypeHandle = typeof(TIBCServerEnumerator).TypeHandle;
-                FClassParent = TCRServerEnumerator.ServerEnumeratorFactory.Instance;
+                FClassParent = TCRServerEnumerator.ServerEnumeratorFactory.Prototype;
             }
 
             static ServerEnumeratorClassInfo()
             {
-                Instance = new TIBCServerEnumerator.ServerEnumeratorClassInfo();
+                Prototype = new TIBCServerEnumerator.ServerEnumeratorClassInfo();
                 RuntimeHelpers.RunClassConstructor(typeof(TIBCServerEnumerator).TypeHandle);
             }
 
@@ -750,6 +794,8 @@ namespace Devart.IbDac
         [ComVisible(false), CLSCompliant(false)]
         public partial class DataSetServiceClassInfo : TDADataSetService.DataSetServiceFactory
         {
+            public static new DataSetServiceClassInfo Instance;
+
             public DataSetServiceClassInfo()
             {
                 FInstanceTypeHandle = typeof(TCustomIBCDataSetService).TypeHandle;
@@ -779,6 +825,8 @@ namespace Devart.IbDac
         [ComVisible(false), CLSCompliant(false)]
         public partial class DataSetUpdaterClassInfo : TDADataSetUpdater.DataSetUpdaterFactory
         {
+            public static new DataSetUpdaterClassInfo Instance;
+
             public DataSetUpdaterClassInfo()
             {
                 FInstanceTypeHandle = typeof(TCustomIBCDataSetUpdater).TypeHandle;
@@ -804,15 +852,17 @@ namespace Devart.IbDac
         [CLSCompliant(false), ComVisible(false)]
         public partial class SqlGeneratorClassInfo : TDASQLGenerator.SQLGeneratorFactory
         {
+            public static new SqlGeneratorClassInfo Prototype;
+
             public SqlGeneratorClassInfo()
             {
                 FInstanceTypeHandle = typeof(TCustomIBCSQLGenerator).TypeHandle;
-                FClassParent = TDASQLGenerator.SQLGeneratorFactory.Instance;
+                FClassParent = TDASQLGenerator.SQLGeneratorFactory.Prototype;
             }
 
             static SqlGeneratorClassInfo()
             {
-                Instance = new TCustomIBCSQLGenerator.SqlGeneratorClassInfo();
+                Prototype = new TCustomIBCSQLGenerator.SqlGeneratorClassInfo();
                 RuntimeHelpers.RunClassConstructor(typeof(TCustomIBCSQLGenerator).TypeHandle);
             }
 
@@ -829,15 +879,17 @@ namespace Devart.IbDac
         [ComVisible(false), CLSCompliant(false)]
         public partial class ScriptProcessorClassInfo : TDAScriptProcessor.ScriptProcessorClass
         {
+            public static new ScriptProcessorClassInfo _instance;
+
             public ScriptProcessorClassInfo()
             {
                 FInstanceTypeHandle = typeof(TCustomIBCScriptProcessor).TypeHandle;
-                FClassParent = TDAScriptProcessor.ScriptProcessorClass.Instance;
+                FClassParent = TDAScriptProcessor.ScriptProcessorClass._instance;
             }
 
             static ScriptProcessorClassInfo()
             {
-                Instance = new TCustomIBCScriptProcessor.ScriptProcessorClassInfo();
+                _instance = new TCustomIBCScriptProcessor.ScriptProcessorClassInfo();
                 RuntimeHelpers.RunClassConstructor(typeof(TCustomIBCScriptProcessor).TypeHandle);
             }
 
@@ -861,15 +913,17 @@ namespace Devart.IbDac
         [CLSCompliant(false), ComVisible(false)]
         public partial class LoaderClassInfo : TCRLoader.CRLoaderClass
         {
+            public static new LoaderClassInfo _instance;
+
             public LoaderClassInfo()
             {
                 FInstanceTypeHandle = typeof(TGDSLoader).TypeHandle;
-                FClassParent = TCRLoader.CRLoaderClass.Instance;
+                FClassParent = TCRLoader.CRLoaderClass._instance;
             }
 
             static LoaderClassInfo()
             {
-                Instance = new TGDSLoader.LoaderClassInfo();
+                _instance = new TGDSLoader.LoaderClassInfo();
                 RuntimeHelpers.RunClassConstructor(typeof(TGDSLoader).TypeHandle);
             }
 
@@ -893,7 +947,7 @@ namespace Devart.IbDac
             /// </summary>
             public override TCRLoaderColumn.CRLoaderColumnClass GetColumnClass()
             {
-                return TGDSLoaderColumn.LoaderColumnClassInfo.Instance;
+                return TGDSLoaderColumn.LoaderColumnClassInfo._instance;
             }
         }
     }
@@ -904,15 +958,17 @@ namespace Devart.IbDac
         [CLSCompliant(false), ComVisible(false)]
         public partial class LoaderColumnClassInfo : TCRLoaderColumn.CRLoaderColumnClass
         {
+            public static new LoaderColumnClassInfo _instance;
+
             public LoaderColumnClassInfo()
             {
                 FInstanceTypeHandle = typeof(TGDSLoaderColumn).TypeHandle;
-                FClassParent = TCRLoaderColumn.CRLoaderColumnClass.Instance;
+                FClassParent = TCRLoaderColumn.CRLoaderColumnClass._instance;
             }
 
             static LoaderColumnClassInfo()
             {
-                Instance = new TGDSLoaderColumn.LoaderColumnClassInfo();
+                _instance = new TGDSLoaderColumn.LoaderColumnClassInfo();
                 RuntimeHelpers.RunClassConstructor(typeof(TGDSLoaderColumn).TypeHandle);
             }
 
@@ -929,15 +985,17 @@ namespace Devart.IbDac
         [ComVisible(false), CLSCompliant(false)]
         public partial class DumpProcessorClassInfo : TDADumpProcessor.DADumpProcessorClass
         {
+            public static new DumpProcessorClassInfo _instance;
+
             public DumpProcessorClassInfo()
             {
                 FInstanceTypeHandle = typeof(TCustomIBCDumpProcessor).TypeHandle;
-                FClassParent = TDADumpProcessor.DADumpProcessorClass.Instance;
+                FClassParent = TDADumpProcessor.DADumpProcessorClass._instance;
             }
 
             static DumpProcessorClassInfo()
             {
-                Instance = new TCustomIBCDumpProcessor.DumpProcessorClassInfo();
+                _instance = new TCustomIBCDumpProcessor.DumpProcessorClassInfo();
                 RuntimeHelpers.RunClassConstructor(typeof(TCustomIBCDumpProcessor).TypeHandle);
             }
 

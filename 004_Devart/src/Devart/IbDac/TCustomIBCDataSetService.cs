@@ -150,14 +150,14 @@ namespace Devart.IbDac
       Result = null;
       // Only the first key field is used as the generator target. Both a non-blank generator name
       // and key fields are required, or null is returned.
-      if (SysUtils.Trim(FKeyGenerator) != "" && GetKeyFields() != "")
+      if (SysUtils.Trim(FKeyGenerator) != "" && FDataSet.KeyFields != "")
       {
         Pos = 1;
-        Name = Db.ExtractFieldName(GetKeyFields(), ref Pos);
+        Name = Db.ExtractFieldName(FDataSet.KeyFields, ref Pos);
         Name = SQLGenerator.SQLInfo().NormalizeName(Name, false, true);
         // The lookup tries the dataset field name first and then the underlying column name, since
         // an alias may differ from the table column.
-        fd = GetIRecordSet().FindFieldByName(Name) as TCRFieldDesc;
+        fd = GetIRecordSet().FindField(Name) as TCRFieldDesc;
         if (fd == null)
           fd = GetIRecordSet().FindFieldByActualName(Name) as TCRFieldDesc;
         if (fd != null)
@@ -204,7 +204,7 @@ namespace Devart.IbDac
 
       if (UpdatingTableInfoIdx != -1)
       {
-        FUpdater.CheckUpdateQuery(TStatementType.stSQL);
+        FUpdater.CheckUpdateQuery(TStatementType.stCustom);
         Q = FUpdater.UpdateQuery as TCustomDADataSet;
         // Quotes in the table name are doubled so that the name stays inside the SQL string
         // literal.
@@ -287,7 +287,7 @@ namespace Devart.IbDac
       // unidirectional and has either custom insert/update/delete SQL or a field that can be
       // modified.
       if (!base.DetectCanModify())
-        if (FDataSet.ReadOnly || FDataSet.UniDirectional || (FDataSet.SQLInsert.Count <= 0 && FDataSet.SQLUpdate.Count <= 0 && FDataSet.SQLDelete.Count <= 0 && !FIsAnyFieldCanBeModified))
+        if (FDataSet.ReadOnly || FDataSet.UniDirectional || (FDataSet.FUpdateSQL[(int)TStatementType.stInsert].Count <= 0 && FDataSet.FUpdateSQL[(int)TStatementType.stUpdate].Count <= 0 && FDataSet.FUpdateSQL[(int)TStatementType.stDelete].Count <= 0 && !FIsAnyFieldCanBeModified))
           Result = false;
         else
           Result = true;
@@ -328,13 +328,13 @@ namespace Devart.IbDac
         {
           // aStart is the position just past the select keyword. The prefix SQL[1..aStart] is kept
           // as it is, so any clause before the select list survives the rewrite.
-          aStart = (int)Parser.CurrPos();
+          aStart = (int)Parser.CurrPos;
           Lexem = Parser.ToLexem(112, true);
           if (Lexem != 0)
           {
             // aPos is the position just past the FROM lexeme. Later slices start at aPos - 4 so
             // that they begin with the four characters of "FROM".
-            aPos = (int)Parser.CurrPos();
+            aPos = (int)Parser.CurrPos;
             if (Conn.IsFBServer() && Conn.GetMajorServerVersion() >= 2)
             {
               // IsG stays true unless lexeme 142 or 131 appears between FROM and the end lexeme.
@@ -351,7 +351,7 @@ namespace Devart.IbDac
               // Without lexeme 7 the rewrite runs to the end of the text. int.MaxValue as a length
               // tells the substring helper to take the rest of the string.
               if (Lexem == 7)
-                aEnd = (int)Parser.CurrPos();
+                aEnd = (int)Parser.CurrPos;
               else
                 aEnd = int.MaxValue;
               // Worked case: for "SELECT a FROM t" the result is "SELECT COUNT(*) FROM (SELECT 1
@@ -392,7 +392,7 @@ namespace Devart.IbDac
         if (FDataSet.Params[i].Name == "")
           Q.Params[i].Assign(FDataSet.Params[i]);
         else
-          Q.Params[i].Assign(FDataSet.ParamByName(Q.Params[i].Name));
+          Q.Params[i].Assign(FDataSet.Params.ParamByName(Q.Params[i].Name));
       }
       SQLMonitor = TDBAccessUtils.SQLMonitorClass(TDBAccessUtils.DBAccessUtilsFactory.Ibc, UsedConnection()) as TCustomDASQLMonitor.MonitorClass;
       if (TCustomDASQLMonitor.HasMonitor(SQLMonitor) || FDataSet.Debug)
@@ -452,10 +452,10 @@ namespace Devart.IbDac
       TDAMetaData md;
       TExtTableInfo ti = default(TExtTableInfo);
 
-      BeginConnection();
+      FDataSet.BeginConnection();
       try
       {
-        TDBAccessUtils.GetSQLInfo(TDBAccessUtils.DBAccessUtilsFactory.Ibc, FDataSet).SplitObjectName(TableName, ref ti);
+        FDataSet.SQLInfo.SplitObjectName(TableName, ref ti);
         // An unqualified table name is resolved against the current schema so that the constraint
         // lookup matches.
         if (ti.Schema == "")
@@ -464,7 +464,7 @@ namespace Devart.IbDac
         try
         {
           md.Connection = UsedConnection();
-          TDBAccessUtils.SetTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, md, TDBAccessUtils.UsedTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, FDataSet));
+          md.FTransaction = FDataSet.UsedTransaction();
           md.MetaDataKind = "constraints";
           md.Restrictions.Text = "table_catalog=" + ti.Catalog + "\r\ntable_schema=" + ti.Schema + "\r\ntable_name=" + ti.Table + "\r\nconstraint_type=primary key";
           md.Open();
@@ -482,7 +482,7 @@ namespace Devart.IbDac
       }
       finally
       {
-        EndConnection();
+        FDataSet.EndConnection();
       }
       return Result;
     }

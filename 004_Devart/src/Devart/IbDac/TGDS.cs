@@ -16,6 +16,9 @@ namespace Devart.IbDac
 	public delegate int Tisc_rollback_retaining(IntPtr status_vector, IntPtr tran_handle);
 	public delegate int Tfb_interpret(IntPtr buffer, uint buffer_length, ref IntPtr status_vector_address);
 	public delegate int Tisc_sqlcode(IntPtr status_vector);
+	public delegate int Tisc_open_blob2(IntPtr status_vector, IntPtr db_handle, IntPtr tran_handle, IntPtr blob_handle, IntPtr blob_id, short bpb_length, byte[] bpb_address);
+	public delegate int Tisc_get_segment(IntPtr status_vector, IntPtr blob_handle, IntPtr actual_seg_length, ushort seg_buffer_length, IntPtr seg_buffer);
+	public delegate int Tisc_put_segment(IntPtr status_vector, IntPtr blob_handle, ushort seg_buffer_length, IntPtr seg_buffer);
 
 	/// <summary>
 	/// The client library of InterBase/Firebird (gds32.dll, fbclient.dll; on Linux libfbclient.so.2
@@ -52,6 +55,14 @@ namespace Devart.IbDac
 		public Tisc_dsql_sql_info isc_dsql_sql_info;
 		public Tisc_dsql_batch_execute_immed isc_dsql_batch_execute_immed;
 		public Tisc_blob_lookup_desc isc_blob_lookup_desc;
+		public Tisc_open_blob2 isc_open_blob2;
+		public Tisc_create_blob2 isc_create_blob2;
+		public Tisc_get_segment isc_get_segment;
+		public Tisc_put_segment isc_put_segment;
+		public Tisc_close_blob isc_close_blob;
+		public Tisc_array_lookup_bounds isc_array_lookup_bounds;
+		public Tisc_array_get_slice isc_array_get_slice;
+		public Tisc_array_put_slice isc_array_put_slice;
 		public Tfb_cancel_operation fb_cancel_operation;
 		public Tfb_interpret fb_interpret;
 		public Tisc_sqlcode isc_sqlcode;

@@ -118,6 +118,8 @@ namespace Devart.IbDac
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class ConnectionParametersFactory : Devart.Dac.TCRConnectionParameters.ConnectionParametersClass
 		{
+		    public static new ConnectionParametersFactory Instance;
+
 			static ConnectionParametersFactory()
 			{
 				// The singleton exists before TIBCConnectionParameters' static setup runs.

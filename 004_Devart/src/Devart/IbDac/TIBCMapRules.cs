@@ -25,6 +25,8 @@ namespace Devart.IbDac
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class MapRulesFactory : Devart.Dac.TCRMapRules.MapRulesClass
 		{
+		    public static new MapRulesFactory Instance;
+
 			/// <summary>
 			/// The singleton exists before TIBCMapRules' static setup runs.
 			/// </summary>

@@ -36,19 +36,21 @@ namespace Devart.IbDac
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class SqlInfoFactory : Devart.Dac.TSQLInfo.SQLInfoFactory
 		{
+		    public static new SqlInfoFactory Prototype;
+
 			/// <summary>
 			/// The singleton exists before TIBCSQLInfo's static setup runs.
 			/// </summary>
 			static SqlInfoFactory()
 			{
-				Instance = new TIBCSQLInfo.SqlInfoFactory();
+				Prototype = new TIBCSQLInfo.SqlInfoFactory();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TIBCSQLInfo).TypeHandle);
 			}
 
 			public SqlInfoFactory() : base()
 			{
 				FInstanceTypeHandle = typeof(TIBCSQLInfo).TypeHandle;
-				FClassParent = Devart.Dac.TSQLInfo.SQLInfoFactory.Instance;
+				FClassParent = Devart.Dac.TSQLInfo.SQLInfoFactory.Prototype;
 			}
 
 			public override object CreateInstance(Devart.Dac.TSQLParser.SqlParserClass ParserClass)

@@ -140,10 +140,10 @@ namespace Devart.IbDac
 				// Zero-fills the header and every variable slot, so fields not set below start as
 				// zero.
 				MemUtils.FillChar(FXSQLDA, IBCClassesUni.XSQLDA_LENGTH(n, FXSQLVARType), 0);
-				if (FXSQLVARType == TXSQLVARType.svSQLDA)
+				if (FXSQLVARType == TXSQLVARType.vtGDS)
 				{
-					// The header version follows the slot layout chosen by FXSQLVARType; svSQLDA
-					// slots are 152 bytes each, the other layout uses 300-byte slots.
+					// The header version follows the slot layout chosen by FXSQLVARType (vtGDS: version 1,
+					// vtGDS7: version 2); TSQLVARAccessor.XSQLVAR_LENGTH gives each layout's slot size.
 					Version = 1;
 				}
 				else
@@ -154,16 +154,15 @@ namespace Devart.IbDac
 				for (int i = 0; i <= (n - 1); i++)
 				{
 					FXSQLVARs[i] = new TSQLVARAccessor(this);
-					if (FXSQLVARType == TXSQLVARType.svSQLDA)
+					if (FXSQLVARType == TXSQLVARType.vtGDS)
 					{
 						// Slot i starts after the bare header (length for zero slots) plus i
-						// fixed-size slots; with a 152-byte slot, slot 2 sits 304 bytes past the
-						// header.
-						FXSQLVARs[i].SetXSQLVAR(CRFunctions.PtrOffset(FXSQLDA, IBCClassesUni.XSQLDA_LENGTH(0, FXSQLVARType) + i * 152), FXSQLVARType);
+						// fixed-size slots.
+						FXSQLVARs[i].SetXSQLVAR(CRFunctions.PtrOffset(FXSQLDA, IBCClassesUni.XSQLDA_LENGTH(0, FXSQLVARType) + i * TSQLVARAccessor.XSQLVAR_LENGTH(FXSQLVARType)), FXSQLVARType);
 					}
 					else
 					{
-						FXSQLVARs[i].SetXSQLVAR(CRFunctions.PtrOffset(FXSQLDA, IBCClassesUni.XSQLDA_LENGTH(0, FXSQLVARType) + i * 300), FXSQLVARType);
+						FXSQLVARs[i].SetXSQLVAR(CRFunctions.PtrOffset(FXSQLDA, IBCClassesUni.XSQLDA_LENGTH(0, FXSQLVARType) + i * TSQLVARAccessor.XSQLVAR_LENGTH(FXSQLVARType)), FXSQLVARType);
 					}
 				}
 				// Both the allocated count and the described count start at n; callers may lower

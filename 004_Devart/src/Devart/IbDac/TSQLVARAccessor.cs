@@ -17,6 +17,10 @@ namespace Devart.IbDac
 		protected internal IntPtr FXSQLVAR;
 		protected internal TXSQLVARType FXSQLVARType;
 
+		public void Free()
+		{
+		}
+
 		public TSQLVARAccessor(TSQLDA AOwner)
 		{
 			FOwner = AOwner;

@@ -34,16 +34,17 @@ public class TCursorField : Devart.Dac.TDACursorField {
 	[ComVisible(false)]
 	[CLSCompliant(false)]
 	public class CursorFieldFactory : Devart.Dac.TDACursorField.CursorFieldFactory {
+	    public static new CursorFieldFactory Instance;
 		
 		public CursorFieldFactory() {
 			FInstanceTypeHandle = typeof(TCursorField).TypeHandle;
-			FClassParent = Devart.Dac.TDACursorField.CursorFieldFactory.exx;
+			FClassParent = Devart.Dac.TDACursorField.CursorFieldFactory.CursorFieldClassRef;
 		}
 		
 		static CursorFieldFactory() {
 			// Registers this factory instance in the shared ese slot so the framework can create
 			// TCursorField by class.
-			TCursorField.ese = new TCursorField.CursorFieldFactory();
+			Instance = new TCursorField.CursorFieldFactory();
 			RuntimeHelpers.RunClassConstructor(typeof(TCursorField).TypeHandle);
 		}
 		

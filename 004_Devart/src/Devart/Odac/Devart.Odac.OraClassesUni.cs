@@ -22,6 +22,7 @@ namespace Devart.Odac
 		[CLSCompliantAttribute(false)]
 		public class OraFieldTypes: Devart.Dac.TCRRecordSet.RecordSetClass 
 		{
+		    public static new OraFieldTypes Instance;
 			public OraFieldTypes()
 			{
 				// Records the concrete type this reference stands for. CreateInstance must build
@@ -29,7 +30,7 @@ namespace Devart.Odac
 				FInstanceTypeHandle = typeof(Devart.Odac.OraRecordSet).TypeHandle;
 				// Chains to the base record-set class reference, so lookups that walk parent
 				// references reach the generic implementation.
-				FClassParent = Devart.Dac.TCRRecordSet.RecordSetClass.evv;
+				FClassParent = Devart.Dac.TCRRecordSet.RecordSetClass.Instance;
 			}
 
             /// <summary>
@@ -41,7 +42,7 @@ namespace Devart.Odac
             /// </summary>
             static OraFieldTypes()
             {
-                Devart.Odac.OraRecordSet.fdx = new OraFieldTypes();
+                Instance = new OraFieldTypes();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.OraRecordSet).TypeHandle);
             }
 
@@ -110,15 +111,16 @@ namespace Devart.Odac
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public class OraCursorPrototype: Devart.Dac.TCRCursor.TCRCursorClass 
 		{
+		    public static new OraCursorPrototype Instance;
 			public OraCursorPrototype()
 			{
 				FInstanceTypeHandle = typeof(Devart.Odac.OraCursor).TypeHandle;
-				FClassParent = Devart.Dac.TCRCursor.TCRCursorClass.etj;
+				FClassParent = Devart.Dac.TCRCursor.TCRCursorClass.Instance;
 			}
 
             static OraCursorPrototype()
             {
-                Devart.Odac.OraCursor.fdy = new OraCursorPrototype();
+                Instance = new OraCursorPrototype();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.OraCursor).TypeHandle);
             }
 
@@ -137,15 +139,16 @@ namespace Devart.Odac
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public class OraErrorPrototype: Devart.Dac.EDAError.DAErrorFactory 
 		{
+		    public static new OraErrorPrototype Instance;
 			public OraErrorPrototype()
 			{
 				FInstanceTypeHandle = typeof(Devart.Odac.OraError2).TypeHandle;
-				FClassParent = Devart.Dac.EDAError.DAErrorFactory.exp;
+				FClassParent = Devart.Dac.EDAError.DAErrorFactory.Prototype;
 			}
 
             static OraErrorPrototype()
             {
-                Devart.Odac.OraError2.fdz = new OraErrorPrototype();
+                Instance = new OraErrorPrototype();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.OraError2).TypeHandle);
             }
 
@@ -153,7 +156,7 @@ namespace Devart.Odac
 			/// Component defaults to null when omitted. The error code and message pass straight to
 			/// OraError2.
 			/// </summary>
-			public override object CreateInstance(int ErrorCode, string Msg, [DefaultParameterValue(null)] object Component)
+			public virtual object CreateInstance(int ErrorCode, string Msg, [DefaultParameterValue(null)] object Component)
 			{
 				object result = new OraError2(ErrorCode, Msg, Component);
 				return result;
@@ -168,15 +171,16 @@ namespace Devart.Odac
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public class OraCommandPrototype: Devart.Dac.TCRCommand.CommandClass 
 		{
+		    public static new OraCommandPrototype Instance;
 			public OraCommandPrototype()
 			{
 				FInstanceTypeHandle = typeof(Devart.Odac.OraCommand).TypeHandle;
-				FClassParent = Devart.Dac.TCRCommand.CommandClass.eui;
+				FClassParent = Devart.Dac.TCRCommand.CommandClass.Instance;
 			}
 
             static OraCommandPrototype()
             {
-                Devart.Odac.OraCommand.fea = new OraCommandPrototype();
+                Instance = new OraCommandPrototype();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.OraCommand).TypeHandle);
             }
 
@@ -201,7 +205,7 @@ namespace Devart.Odac
 			{
 				// This field is only assigned by OraParserPrototype's static constructor, which
 				// runs before the field can be read.
-				TSQLParser.SqlParserClass result = OraParser2.OraParserPrototype.fec;
+				TSQLParser.SqlParserClass result = OraParser2.OraParserPrototype.Instance;
 				return result;
 			}
 
@@ -220,22 +224,23 @@ namespace Devart.Odac
 		[CLSCompliantAttribute(false)]
 		public class OraParserPrototype: Devart.Dac.TSQLParser.SqlParserClass 
 		{
+		    public static new OraParserPrototype Instance;
 			public OraParserPrototype()
 			{
 				FInstanceTypeHandle = typeof(Devart.Odac.OraParser2).TypeHandle;
-				FClassParent = Devart.Dac.TSQLParser.SqlParserClass.eul;
+				FClassParent = Devart.Dac.TSQLParser.SqlParserClass.Instance;
 			}
 
             static OraParserPrototype()
             {
-                Devart.Odac.OraParser2.fec = new OraParserPrototype();
+                Instance = new OraParserPrototype();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.OraParser2).TypeHandle);
             }
 
 			/// <summary>
 			/// Always allows macro names that are numeric.
 			/// </summary>
-			public override bool IsNumericMacroNameAllowed()
+			public virtual bool IsNumericMacroNameAllowed()
 			{
 				bool result = true;
 				return result;
@@ -244,7 +249,7 @@ namespace Devart.Odac
 			/// <summary>
 			/// Accepts everything the base parser accepts, plus token code 1025.
 			/// </summary>
-			public override bool IsSelectModifier(int Code)
+			public virtual bool IsSelectModifier(int Code)
 			{
 				bool result;
 				int Modifier = 0;
@@ -260,7 +265,7 @@ namespace Devart.Odac
 			/// The name is expected already in upper case. The base list is checked first, then
 			/// SYSDATE, USER and UID are added. The helper returns 0 only on equality.
 			/// </summary>
-			public override bool IsFunctionOrConst([In] string UpperedName)
+			public virtual bool IsFunctionOrConst([In] string UpperedName)
 			{
 				bool result;
 				if ((base.IsFunctionOrConst(UpperedName)) || (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(UpperedName, "SYSDATE") == 0) || (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(UpperedName, "USER") == 0) || (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(UpperedName, "UID") == 0))
@@ -274,7 +279,7 @@ namespace Devart.Odac
 			/// ROWID is the only name treated as a quasi-column. The base implementation is not
 			/// consulted, so this method replaces it entirely.
 			/// </summary>
-			public override bool IsQuasiColumn([In] string UpperedName)
+			public virtual bool IsQuasiColumn([In] string UpperedName)
 			{
 				bool result;
 				if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(UpperedName, "ROWID") == 0))
@@ -315,15 +320,16 @@ namespace Devart.Odac
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public class OraConverterManagerPrototype: Devart.Dac.TConverterManager.ConverterManagerClass 
 		{
+		    public static new OraConverterManagerPrototype Instance;
 			public OraConverterManagerPrototype()
 			{
 				FInstanceTypeHandle = typeof(Devart.Odac.OraConverterManager2).TypeHandle;
-				FClassParent = Devart.Dac.TConverterManager.ConverterManagerClass.etw;
+				FClassParent = Devart.Dac.TConverterManager.ConverterManagerClass.Instance;
 			}
 
             static OraConverterManagerPrototype()
             {
-                Devart.Odac.OraConverterManager2.fed = new OraConverterManagerPrototype();
+                Instance = new OraConverterManagerPrototype();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.OraConverterManager2).TypeHandle);
             }
 
@@ -352,15 +358,16 @@ namespace Devart.Odac
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public class OraDataConvertersPrototype: Devart.Dac.TDataConverters.ConverterContext 
 		{
+		    public static new OraDataConvertersPrototype Instance;
 			public OraDataConvertersPrototype()
 			{
 				FInstanceTypeHandle = typeof(Devart.Odac.OraDataConverters).TypeHandle;
-				FClassParent = Devart.Dac.TDataConverters.ConverterContext.eua;
+				FClassParent = Devart.Dac.TDataConverters.ConverterContext.Instance;
 			}
 
             static OraDataConvertersPrototype()
             {
-                Devart.Odac.OraDataConverters.fee = new OraDataConvertersPrototype();
+                Instance = new OraDataConvertersPrototype();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.OraDataConverters).TypeHandle);
             }
 
@@ -379,15 +386,16 @@ namespace Devart.Odac
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public class OraSharedObjectPrototype: Devart.Dac.TSharedObject.TSharedObjectClass 
 		{
+		    public static new OraSharedObjectPrototype Instance;
 			public OraSharedObjectPrototype()
 			{
 				FInstanceTypeHandle = typeof(Devart.Odac.OraSharedObject).TypeHandle;
-				FClassParent = Devart.Dac.TSharedObject.TSharedObjectClass.etg;
+				FClassParent = Devart.Dac.TSharedObject.TSharedObjectClass.Instance;
 			}
 
             static OraSharedObjectPrototype()
             {
-                Devart.Odac.OraSharedObject.fef = new OraSharedObjectPrototype();
+                Instance = new OraSharedObjectPrototype();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.OraSharedObject).TypeHandle);
             }
 
@@ -410,6 +418,7 @@ namespace Devart.Odac
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public class OraHandlePrototype: DelphiClassRef 
 		{
+		    public static new OraHandlePrototype Instance;
 			public OraHandlePrototype()
 			{
 				FInstanceTypeHandle = typeof(Devart.Odac.OraHandle).TypeHandle;
@@ -417,7 +426,7 @@ namespace Devart.Odac
 
             static OraHandlePrototype()
             {
-                Devart.Odac.OraHandle.feh = new OraHandlePrototype();
+                Instance = new OraHandlePrototype();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.OraHandle).TypeHandle);
             }
 
@@ -441,15 +450,16 @@ namespace Devart.Odac
 		[CLSCompliantAttribute(false)]
 		public class OraNestedTablePrototype: Devart.Odac.OraCollection.OraCollectionPrototype 
 		{
+		    public static new OraNestedTablePrototype Instance;
 			public OraNestedTablePrototype()
 			{
 				FInstanceTypeHandle = typeof(Devart.Odac.OraNestedTable).TypeHandle;
-				FClassParent = Devart.Odac.OraCollection.OraCollectionPrototype.fej;
+				FClassParent = Devart.Odac.OraCollection.OraCollectionPrototype.Instance;
 			}
 
             static OraNestedTablePrototype()
             {
-                Devart.Odac.OraNestedTable.fei = new OraNestedTablePrototype();
+                Instance = new OraNestedTablePrototype();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.OraNestedTable).TypeHandle);
             }
 
@@ -476,6 +486,7 @@ namespace Devart.Odac
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public class OraCollectionPrototype: DelphiClassRef 
 		{
+		    public static new OraCollectionPrototype Instance;
 			public OraCollectionPrototype()
 			{
 				FInstanceTypeHandle = typeof(Devart.Odac.OraCollection).TypeHandle;
@@ -483,7 +494,7 @@ namespace Devart.Odac
 
             static OraCollectionPrototype()
             {
-                Devart.Odac.OraCollection.fej = new OraCollectionPrototype();
+                Instance = new OraCollectionPrototype();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.OraCollection).TypeHandle);
             }
 
@@ -506,6 +517,7 @@ namespace Devart.Odac
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public class OraChangeDescriptorPrototype: DelphiClassRef 
 		{
+		    public static new OraChangeDescriptorPrototype Instance;
 			public OraChangeDescriptorPrototype()
 			{
 				FInstanceTypeHandle = typeof(Devart.Odac.OraChangeDescriptor).TypeHandle;
@@ -513,7 +525,7 @@ namespace Devart.Odac
 
             static OraChangeDescriptorPrototype()
             {
-                Devart.Odac.OraChangeDescriptor.fek = new OraChangeDescriptorPrototype();
+                Instance = new OraChangeDescriptorPrototype();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.OraChangeDescriptor).TypeHandle);
             }
 
@@ -532,15 +544,16 @@ namespace Devart.Odac
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public class OraVarrayPrototype: Devart.Odac.OraCollection.OraCollectionPrototype 
 		{
+		    public static new OraVarrayPrototype Instance;
 			public OraVarrayPrototype()
 			{
 				FInstanceTypeHandle = typeof(Devart.Odac.OraVarray).TypeHandle;
-				FClassParent = Devart.Odac.OraCollection.OraCollectionPrototype.fej;
+				FClassParent = Devart.Odac.OraCollection.OraCollectionPrototype.Instance;
 			}
 
             static OraVarrayPrototype()
             {
-                Devart.Odac.OraVarray.fel = new OraVarrayPrototype();
+                Instance = new OraVarrayPrototype();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.OraVarray).TypeHandle);
             }
 
@@ -559,6 +572,7 @@ namespace Devart.Odac
 		[CLSCompliantAttribute(false)]
 		public class OraChangeTrackerPrototype: DelphiClassRef 
 		{
+		    public static new OraChangeTrackerPrototype Instance;
 			public OraChangeTrackerPrototype()
 			{
 				FInstanceTypeHandle = typeof(Devart.Odac.OraChangeTracker).TypeHandle;
@@ -566,7 +580,7 @@ namespace Devart.Odac
 
             static OraChangeTrackerPrototype()
             {
-                Devart.Odac.OraChangeTracker.fem = new OraChangeTrackerPrototype();
+                Instance = new OraChangeTrackerPrototype();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.OraChangeTracker).TypeHandle);
             }
 
@@ -585,6 +599,7 @@ namespace Devart.Odac
 		[CLSCompliantAttribute(false)]
 		public class OraChangeNotifierPrototype: DelphiClassRef 
 		{
+		    public static new OraChangeNotifierPrototype Instance;
 			public OraChangeNotifierPrototype()
 			{
 				FInstanceTypeHandle = typeof(Devart.Odac.OraChangeNotifier).TypeHandle;
@@ -592,7 +607,7 @@ namespace Devart.Odac
 
             static OraChangeNotifierPrototype()
             {
-                Devart.Odac.OraChangeNotifier.fen = new OraChangeNotifierPrototype();
+                Instance = new OraChangeNotifierPrototype();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.OraChangeNotifier).TypeHandle);
             }
 
@@ -611,15 +626,16 @@ namespace Devart.Odac
 		[CLSCompliantAttribute(false)]
 		public class OraConnectionPrototype: Devart.Dac.TCRConnection.ConnectionClass 
 		{
+		    public static new OraConnectionPrototype Instance;
 			public OraConnectionPrototype()
 			{
 				FInstanceTypeHandle = typeof(Devart.Odac.OraConnection).TypeHandle;
-				FClassParent = Devart.Dac.TCRConnection.ConnectionClass.ets;
+				FClassParent = Devart.Dac.TCRConnection.ConnectionClass.Instance;
 			}
 
             static OraConnectionPrototype()
             {
-                Devart.Odac.OraConnection.feo = new OraConnectionPrototype();
+                Instance = new OraConnectionPrototype();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.OraConnection).TypeHandle);
             }
 
@@ -638,15 +654,16 @@ namespace Devart.Odac
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public class OraParamDescPrototype: Devart.Dac.TParamDesc.SelfClass 
 		{
+		    public static new OraParamDescPrototype Instance;
 			public OraParamDescPrototype()
 			{
 				FInstanceTypeHandle = typeof(Devart.Odac.OraParamDesc).TypeHandle;
-				FClassParent = Devart.Dac.TParamDesc.SelfClass.euk;
+				FClassParent = Devart.Dac.TParamDesc.SelfClass.Instance;
 			}
 
             static OraParamDescPrototype()
             {
-                Devart.Odac.OraParamDesc.fep = new OraParamDescPrototype();
+                Instance = new OraParamDescPrototype();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.OraParamDesc).TypeHandle);
             }
 
@@ -669,15 +686,16 @@ namespace Devart.Odac
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public class OraCompressedBlobPrototype: Devart.Dac.TCompressedBlob.CompressedBlobFactory 
 		{
+		    public static new OraCompressedBlobPrototype Instance;
 			public OraCompressedBlobPrototype()
 			{
 				FInstanceTypeHandle = typeof(Devart.Odac.OraCompressedBlob).TypeHandle;
-				FClassParent = Devart.Dac.TCompressedBlob.CompressedBlobFactory.evi;
+				FClassParent = Devart.Dac.TCompressedBlob.CompressedBlobFactory.Instance;
 			}
 
             static OraCompressedBlobPrototype()
             {
-                Devart.Odac.OraCompressedBlob.feq = new OraCompressedBlobPrototype();
+                Instance = new OraCompressedBlobPrototype();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.OraCompressedBlob).TypeHandle);
             }
 
@@ -700,6 +718,7 @@ namespace Devart.Odac
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public class OraExceptionPrototype: DelphiClassRef 
 		{
+		    public static new OraExceptionPrototype Instance;
 			public OraExceptionPrototype()
 			{
 				FInstanceTypeHandle = typeof(Devart.Odac.OraException).TypeHandle;
@@ -707,7 +726,7 @@ namespace Devart.Odac
 
             static OraExceptionPrototype()
             {
-                Devart.Odac.OraException.fer = new OraExceptionPrototype();
+                Instance = new OraExceptionPrototype();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.OraException).TypeHandle);
             }
 
@@ -742,15 +761,16 @@ namespace Devart.Odac
 		[CLSCompliantAttribute(false)]
 		public class OraTypedValuePrototype: Devart.Dac.TSharedObject.TSharedObjectClass 
 		{
+		    public static new OraTypedValuePrototype Instance;
 			public OraTypedValuePrototype()
 			{
 				FInstanceTypeHandle = typeof(Devart.Odac.OraDateTime).TypeHandle;
-				FClassParent = Devart.Dac.TSharedObject.TSharedObjectClass.etg;
+				FClassParent = Devart.Dac.TSharedObject.TSharedObjectClass.Instance;
 			}
 
             static OraTypedValuePrototype()
             {
-                Devart.Odac.OraDateTime.fes = new OraTypedValuePrototype();
+                Instance = new OraTypedValuePrototype();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.OraDateTime).TypeHandle);
             }
 
@@ -773,6 +793,7 @@ namespace Devart.Odac
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public class OraThreadListPrototype: Borland.Vcl.TThreadList.ThreadListBaseFactory 
 		{
+		    public static new OraThreadListPrototype Instance;
 			public OraThreadListPrototype()
 			{
 				FInstanceTypeHandle = typeof(Devart.Odac.OraObjectTypeList).TypeHandle;
@@ -781,7 +802,7 @@ namespace Devart.Odac
 
             static OraThreadListPrototype()
             {
-                Devart.Odac.OraObjectTypeList.fet = new OraThreadListPrototype();
+                Instance = new OraThreadListPrototype();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.OraObjectTypeList).TypeHandle);
             }
 
@@ -804,25 +825,26 @@ namespace Devart.Odac
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public class OraObjectTypePrototype: Devart.Dac.TObjectType.ObjectTypePrototypeBase 
 		{
+		    public static new OraObjectTypePrototype Instance;
 			public OraObjectTypePrototype()
 			{
 				FInstanceTypeHandle = typeof(Devart.Odac.OraObjectType).TypeHandle;
-				FClassParent = Devart.Dac.TObjectType.ObjectTypePrototypeBase.euz;
+				FClassParent = Devart.Dac.TObjectType.ObjectTypePrototypeBase.Instance;
 			}
 
             static OraObjectTypePrototype()
             {
-                Devart.Odac.OraObjectType.feu = new OraObjectTypePrototype();
+                Instance = new OraObjectTypePrototype();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.OraObjectType).TypeHandle);
             }
 
-			public override object CreateInstance(Devart.Dac.TCRConnection Connection, string Name)
+			public virtual object CreateInstance(Devart.Dac.TCRConnection Connection, string Name)
 			{
 				object result = new OraObjectType(Connection, Name);
 				return result;
 			}
 
-			public override object CreateInstance(nint SvcCtx, string Name)
+			public virtual object CreateInstance(nint SvcCtx, string Name)
 			{
 				object result = new OraObjectType(SvcCtx, Name);
 				return result;
@@ -843,22 +865,23 @@ namespace Devart.Odac
 		[CLSCompliantAttribute(false)]
 		public class OraDBObjectPrototype: Devart.Dac.TDBObject.DBObjectPrototypeBase 
 		{
+		    public static new OraDBObjectPrototype Instance;
 			public OraDBObjectPrototype()
 			{
 				FInstanceTypeHandle = typeof(Devart.Odac.OraDBObject).TypeHandle;
-				FClassParent = Devart.Dac.TDBObject.DBObjectPrototypeBase.evg;
+				FClassParent = Devart.Dac.TDBObject.DBObjectPrototypeBase.Instance;
 			}
 
             static OraDBObjectPrototype()
             {
-                Devart.Odac.OraDBObject.fev = new OraDBObjectPrototype();
+                Instance = new OraDBObjectPrototype();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.OraDBObject).TypeHandle);
             }
 
 			/// <summary>
 			/// ObjectType may be omitted, which passes null to the constructor.
 			/// </summary>
-			public override object CreateInstance([DefaultParameterValue(null)] OraObjectType ObjectType)
+			public virtual object CreateInstance([DefaultParameterValue(null)] OraObjectType ObjectType)
 			{
 				object result = new OraDBObject(ObjectType);
 				return result;
@@ -877,15 +900,16 @@ namespace Devart.Odac
 		[CLSCompliantAttribute(false)]
 		public class OraRefObjectPrototype: Devart.Odac.OraDBObject.OraDBObjectPrototype 
 		{
+		    public static new OraRefObjectPrototype Instance;
 			public OraRefObjectPrototype()
 			{
 				FInstanceTypeHandle = typeof(Devart.Odac.OraRefObject).TypeHandle;
-				FClassParent = Devart.Odac.OraDBObject.OraDBObjectPrototype.fev;
+				FClassParent = Devart.Odac.OraDBObject.OraDBObjectPrototype.Instance;
 			}
 
             static OraRefObjectPrototype()
             {
-                Devart.Odac.OraRefObject.few = new OraRefObjectPrototype();
+                Instance = new OraRefObjectPrototype();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.OraRefObject).TypeHandle);
             }
 
@@ -904,15 +928,16 @@ namespace Devart.Odac
 		[CLSCompliantAttribute(false)]
 		public class OraTypedObjectPrototype: Devart.Odac.OraDBObject.OraDBObjectPrototype 
 		{
+		    public static new OraTypedObjectPrototype Instance;
 			public OraTypedObjectPrototype()
 			{
 				FInstanceTypeHandle = typeof(Devart.Odac.OraTypedObject).TypeHandle;
-				FClassParent = Devart.Odac.OraDBObject.OraDBObjectPrototype.fev;
+				FClassParent = Devart.Odac.OraDBObject.OraDBObjectPrototype.Instance;
 			}
 
             static OraTypedObjectPrototype()
             {
-                Devart.Odac.OraTypedObject.fex = new OraTypedObjectPrototype();
+                Instance = new OraTypedObjectPrototype();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.OraTypedObject).TypeHandle);
             }
 
@@ -935,15 +960,16 @@ namespace Devart.Odac
 		[CLSCompliantAttribute(false)]
 		public class OraSubTypedObjectPrototype: Devart.Odac.OraTypedObject.OraTypedObjectPrototype 
 		{
+		    public static new OraSubTypedObjectPrototype Instance;
 			public OraSubTypedObjectPrototype()
 			{
 				FInstanceTypeHandle = typeof(Devart.Odac.OraSubTypedObject).TypeHandle;
-				FClassParent = Devart.Odac.OraTypedObject.OraTypedObjectPrototype.fex;
+				FClassParent = Devart.Odac.OraTypedObject.OraTypedObjectPrototype.Instance;
 			}
 
             static OraSubTypedObjectPrototype()
             {
-                Devart.Odac.OraSubTypedObject.fey = new OraSubTypedObjectPrototype();
+                Instance = new OraSubTypedObjectPrototype();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.OraSubTypedObject).TypeHandle);
             }
 
@@ -966,15 +992,16 @@ namespace Devart.Odac
 		[CLSCompliantAttribute(false)]
 		public class OraStreamBlobPrototype: Devart.Odac.OraCompressedBlob.OraCompressedBlobPrototype 
 		{
+		    public static new OraStreamBlobPrototype Instance;
 			public OraStreamBlobPrototype()
 			{
 				FInstanceTypeHandle = typeof(Devart.Odac.OraStreamBlob).TypeHandle;
-				FClassParent = Devart.Odac.OraCompressedBlob.OraCompressedBlobPrototype.feq;
+				FClassParent = Devart.Odac.OraCompressedBlob.OraCompressedBlobPrototype.Instance;
 			}
 
             static OraStreamBlobPrototype()
             {
-                Devart.Odac.OraStreamBlob.fez = new OraStreamBlobPrototype();
+                Instance = new OraStreamBlobPrototype();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.OraStreamBlob).TypeHandle);
             }
 
@@ -996,15 +1023,16 @@ namespace Devart.Odac
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public class OraTypedSharedObjectPrototype: Devart.Dac.TSharedObject.TSharedObjectClass 
 		{
+		    public static new OraTypedSharedObjectPrototype Instance;
 			public OraTypedSharedObjectPrototype()
 			{
 				FInstanceTypeHandle = typeof(Devart.Odac.OraTypedSharedObject).TypeHandle;
-				FClassParent = Devart.Dac.TSharedObject.TSharedObjectClass.etg;
+				FClassParent = Devart.Dac.TSharedObject.TSharedObjectClass.Instance;
 			}
 
             static OraTypedSharedObjectPrototype()
             {
-                Devart.Odac.OraTypedSharedObject.ffa = new OraTypedSharedObjectPrototype();
+                Instance = new OraTypedSharedObjectPrototype();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.OraTypedSharedObject).TypeHandle);
             }
 

@@ -118,7 +118,7 @@ namespace Devart.Odac
 			}
 		}
 
-		protected internal override ushort GetIndicatorSize()
+		public override ushort GetIndicatorSize()
 		{
 			// Four extra bytes hold the collection index of each row; InitFields places them at
 			// RecordSize - 4.
@@ -203,7 +203,7 @@ namespace Devart.Odac
 		{
 		}
 
-		protected internal unsafe override bool Fetch(bool FetchBack = false)
+		protected internal unsafe virtual bool Fetch(bool FetchBack = false)
 		{
 			bool result;
 			int ValInd = default(int);
@@ -262,7 +262,7 @@ namespace Devart.Odac
 			return result;
 		}
 
-		protected internal override int GetRecordCount()
+		public override int GetRecordCount()
 		{
 			int result = LastIndex + 1;
 			return result;

@@ -37,6 +37,22 @@ namespace Devart.Odac
         private const int PropHomeName = 1042;
         private const int PropSchema = 1047;
 
+        internal new TOCIConnection FIConnection;
+        internal new TOraSessionOptions FOptions;
+        internal new TOraPoolingOptions FPoolingOptions;
+        internal TOraTrace FTrace;
+        internal TOraSession FProxySession;
+        internal string FSchema = "";
+        internal string FHomeName = "";
+        internal string FInternalName = "";
+        internal bool FThreadSafety;
+        internal OciCallStyle FOCICallStyle;
+        internal TConnectMode FConnectMode;
+        internal TDAList FChangeNotifications;
+        internal TConnectChangeEvent FOnConnectChange;
+        internal TInfoMessageEvent FOnInfoMessage;
+        internal TFailoverEvent FFailoverEvent;
+
         internal void SetThreadSafety(bool Value)
         {
             // The field is kept even without an internal connection and is pushed only when one
@@ -70,9 +86,9 @@ namespace Devart.Odac
             return Result;
         }
 
-        internal nj GetLDA()
+        internal IntPtr GetLDA()
         {
-            nj Result;
+            IntPtr Result;
             // Gives IntPtr.Zero in Direct mode or before an internal connection exists.
             if ((this.FIConnection != null) && !this.FOptions.FDirect)
             {
@@ -90,7 +106,7 @@ namespace Devart.Odac
             IntPtr Result;
             // A handle is returned only with the OCI80 call style. Every other case gives
             // IntPtr.Zero.
-            if ((this.FIConnection != null) && (this.OCICallStyle == cle.OCI80))
+            if ((this.FIConnection != null) && (this.OCICallStyle == OciCallStyle.OCI80))
             {
                 Result = this.FIConnection.GetSvcCtx();
             }
@@ -121,11 +137,11 @@ namespace Devart.Odac
                 {
                     OraClasses.OCIInit();
                 }
-                cle callStyle = this.OCICallStyle;
+                OciCallStyle callStyle = this.OCICallStyle;
                 // Tests the bit at the call style's ordinal in PossibleOCICallStyles. For example,
                 // ordinal 2 tests mask 4. When the style is None or not possible, the global
                 // OraCall.OCICallStyle is used instead.
-                if ((callStyle == cle.None) || ((((int) OraCall.PossibleOCICallStyles) & (1 << ((int) callStyle))) == 0))
+                if ((callStyle == OciCallStyle.None) || ((((int) OraCall.PossibleOCICallStyles) & (1 << ((int) callStyle))) == 0))
                 {
                     this.FIConnection.SetOCICallStyle(OraCall.OCICallStyle);
                 }
@@ -133,17 +149,17 @@ namespace Devart.Odac
             }
         }
 
-        internal cle GetOCICallStyle()
+        internal OciCallStyle GetOCICallStyle()
         {
             if (this.FIConnection != null)
             {
                 this.FOCICallStyle = this.FIConnection.GetOCICallStyle();
             }
-            cle Result = this.FOCICallStyle;
+            OciCallStyle Result = this.FOCICallStyle;
             return Result;
         }
 
-        internal void SetOCICallStyle(cle Value)
+        internal void SetOCICallStyle(OciCallStyle Value)
         {
             // Ignored completely in Direct mode. Changing the style on an existing internal
             // connection disconnects it.
@@ -278,7 +294,7 @@ namespace Devart.Odac
             this.LoginPrompt = Value;
         }
 
-        internal void SetConnectMode(clk Value)
+        internal void SetConnectMode(TConnectMode Value)
         {
             this.FConnectMode = Value;
             // Always stored locally, but not pushed to the internal connection while pooling.
@@ -396,7 +412,7 @@ namespace Devart.Odac
         {
             // All sessions are dropped when Direct is on while PossibleOCICallStyles is anything
             // but OCI80, or Direct is off while it is exactly OCI80.
-            if (((OraCall.PossibleOCICallStyles != cld.OCI80) && this.Options.Direct) || ((OraCall.PossibleOCICallStyles == cld.OCI80) && !this.Options.Direct))
+            if (((OraCall.PossibleOCICallStyles != TOCICallStyleSet.OCI80) && this.Options.Direct) || ((OraCall.PossibleOCICallStyles == TOCICallStyleSet.OCI80) && !this.Options.Direct))
             {
                 Ora.DisconnectSessions();
             }
@@ -468,7 +484,7 @@ namespace Devart.Odac
             string username = null;
             string password = null;
             string server = null;
-            clk connectMode = default(clk);
+            TConnectMode connectMode = default(TConnectMode);
             // Setting the same string again does nothing.
             if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(connectString.Value, this.ConnectString) != 0)
             {
@@ -508,7 +524,7 @@ namespace Devart.Odac
         /// </summary>
         protected internal override TCRConnection.ConnectionClass GetIConnectionClass()
         {
-            TCRConnection.ConnectionClass Result = nh.buo.fwl;
+            TCRConnection.ConnectionClass Result = TOCIConnection.OCIConnectionClass.Instance;
             return Result;
         }
 
@@ -517,7 +533,7 @@ namespace Devart.Odac
         /// </summary>
         protected internal override TCRCommand.CommandClass GetICommandClass()
         {
-            TCRCommand.CommandClass Result = ly.bty.fvw;
+            TCRCommand.CommandClass Result = TOCICommand.OciCommandFactory.Instance;
             return Result;
         }
 
@@ -526,7 +542,7 @@ namespace Devart.Odac
         /// </summary>
         protected internal override TCRRecordSet.RecordSetClass GetIRecordSetClass()
         {
-            TCRRecordSet.RecordSetClass Result = lx.btx.fvv;
+            TCRRecordSet.RecordSetClass Result = TOCIRecordSet.FieldTypeChecker.Instance;
             return Result;
         }
 
@@ -535,7 +551,7 @@ namespace Devart.Odac
         /// </summary>
         protected internal override TCRMetaData.MetaDataFactory GetIMetaDataClass()
         {
-            TCRMetaData.MetaDataFactory Result = aae.byy.gav;
+            TCRMetaData.MetaDataFactory Result = TOCIMetaData.OciMetaDataClass.Instance;
             return Result;
         }
 
@@ -547,7 +563,7 @@ namespace Devart.Odac
             base.SetIConnection(Value);
             // The typed field FIConnection is kept in step with the base connection, and null
             // clears both.
-            this.FIConnection = (nh) Value;
+            this.FIConnection = (TOCIConnection) Value;
         }
 
         /// <summary>
@@ -737,10 +753,9 @@ namespace Devart.Odac
         /// <summary>
         /// Returns type of SQLMonitor instance.
         /// </summary>
-        [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        protected internal override __na21253d601aa31a4612b438b SQLMonitorClass()
+        protected internal override Borland.Delphi.TClass SQLMonitorClass()
         {
-            __na21253d601aa31a4612b438b Result = TOraSQLMonitor.byh.gae;
+            Borland.Delphi.TClass Result = TOraSQLMonitor.MonitorFactory.Instance;
             return Result;
         }
 
@@ -778,7 +793,7 @@ namespace Devart.Odac
                     // Every dataset in this list must be a TOraDataSet. Otherwise the as-cast
                     // yields null and the next line throws.
                     TOraDataSet dataSet = this[index] as TOraDataSet;
-                    lx recordSet = dataSet.FIRecordSet;
+                    TOCIRecordSet recordSet = dataSet.FIRecordSet;
                     TOraClassesUtils.InternalUnPrepare(TOraClassesUtils.byx.gau, dataSet.FIRecordSet);
                     recordSet.Prepared = false;
                 }
@@ -793,7 +808,7 @@ namespace Devart.Odac
         /// <summary>
         /// Raises the OnInfoMessage event.
         /// </summary>
-        protected internal void DoOnInfoMessage(mi Error)
+        protected internal void DoOnInfoMessage(EOraError Error)
         {
             if (!object.Equals(this.FOnInfoMessage, null))
             {
@@ -864,7 +879,7 @@ namespace Devart.Odac
         {
             this.FThreadSafety = true;
             this.FHomeName = "";
-            this.FOCICallStyle = cle.None;
+            this.FOCICallStyle = OciCallStyle.None;
             // These casts hold only while CreateOptions and CreatePoolingOptions return the Ora
             // option types.
             this.FOptions = (TOraSessionOptions) base.Options;
@@ -1168,7 +1183,7 @@ namespace Devart.Odac
         /// Contains current session connection in form of Lda_Def.
         /// </summary>
         [Browsable(false)]
-        public nj LDA
+        public IntPtr LDA
         {
             get
             {
@@ -1196,7 +1211,7 @@ namespace Devart.Odac
         /// The current OCI call style.
         /// </summary>
         [Browsable(false)]
-        public cle OCICallStyle
+        public OciCallStyle OCICallStyle
         {
             get
             {
@@ -1340,13 +1355,13 @@ namespace Devart.Odac
         /// <summary>
         /// Controls whether the session logs on to the database with the SYSDBA or SYSOPER status.
         /// </summary>
-        [DefaultValue(default(clk))]
+        [DefaultValue(default(TConnectMode))]
         [Browsable(true)]
-        public clk ConnectMode
+        public TConnectMode ConnectMode
         {
             get
             {
-                clk Result = this.FConnectMode;
+                TConnectMode Result = this.FConnectMode;
                 return Result;
             }
             set
@@ -2015,6 +2030,12 @@ namespace Devart.Odac
             return Result;
         }
 
+        /// <summary>Locals shared with IsOracleConnectString: the connect string parsed.</summary>
+        private struct aaf
+        {
+            public string Value;
+        }
+
         private static bool IsOracleConnectString([In] ref aaf connectString)
         {
             bool Result;
@@ -2035,21 +2056,23 @@ namespace Devart.Odac
         [ComVisible(false), CLSCompliant(false)]
         public partial class TOraSessionClass : TCustomDAConnection.TClass
         {
+            public static new TOraSessionClass ClassInstance;
+
             public TOraSessionClass()
             {
                 // Class reference for TOraSession; the factory method below creates a session for
                 // the given owner.
                 this.FInstanceTypeHandle = typeof(TOraSession).TypeHandle;
-                this.FClassParent = avb.ewx;
+                this.FClassParent = TCustomDAConnection.TClass.ClassInstance;
             }
 
             static TOraSessionClass()
             {
-                fzi = new TOraSession.TOraSessionClass();
+                ClassInstance = new TOraSession.TOraSessionClass();
                 RuntimeHelpers.RunClassConstructor(typeof(TOraSession).TypeHandle);
             }
 
-            public override object __n44d8890f883820620ec58307(Component Owner)
+            public override object Create(Component Owner)
             {
                 object Result = new TOraSession(Owner);
                 return Result;

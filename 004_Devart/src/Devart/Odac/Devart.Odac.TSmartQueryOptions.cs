@@ -48,11 +48,13 @@ namespace Devart.Odac
 
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public class SmartQueryOptionsFactory : TOraDataSetOptions.bag
+    public class SmartQueryOptionsFactory : TOraDataSetOptions.OraDataSetOptionsClass
     {
+      public static new SmartQueryOptionsFactory Instance;
+
       static SmartQueryOptionsFactory()
       {
-        gae = new TSmartQueryOptions.SmartQueryOptionsFactory();
+        Instance = new TSmartQueryOptions.SmartQueryOptionsFactory();
         // Runs the outer class constructor so the OraSmart unit is initialized before the factory
         // creates options.
         RuntimeHelpers.RunClassConstructor(typeof(TSmartQueryOptions).TypeHandle);
@@ -61,7 +63,7 @@ namespace Devart.Odac
       public SmartQueryOptionsFactory()
       {
         FInstanceTypeHandle = typeof(TSmartQueryOptions).TypeHandle;
-        FClassParent = TOraDataSetOptions.bag.fbz;
+        FClassParent = TOraDataSetOptions.OraDataSetOptionsClass.Instance;
       }
 
       public override object CreateInstance(TCustomDADataSet Owner)

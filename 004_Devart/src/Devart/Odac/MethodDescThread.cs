@@ -31,7 +31,7 @@ namespace Devart.Odac
 			/// <summary>
 			/// When CreateSuspended is true, the thread does not start until it is resumed.
 			/// </summary>
-			public override object CreateInstance(Devart.Odac.TMethodDesc MethodDesc, bool CreateSuspended)
+			public virtual object CreateInstance(Devart.Odac.TMethodDesc MethodDesc, bool CreateSuspended)
 			{
 				object Result = new MethodDescThread(MethodDesc, CreateSuspended);
 				return Result;

@@ -31,27 +31,27 @@ namespace Devart.Odac
         uint Size;
         // The output buffer holds 255 characters, sized by the OCI character width in bytes.
         Size = (uint)(255 *
-          Devart.Odac.Units.OraCallUni.SizeOfCharOCI(
-            Devart.Odac.Units.OraCallUni.OCIUnicode));
+          Devart.Odac.Units.OraCall.SizeOfCharOCI(
+            Devart.Odac.Units.OraCall.OCIUnicode));
         IntPtr OCIBuffer = Marshal.AllocHGlobal((int)Size);
         int FormatLen = 0;
-        IntPtr OCIFormat = Devart.Odac.Units.OraCallUni.StringToHGlobalOCI(
+        IntPtr OCIFormat = Devart.Odac.Units.OraCall.StringToHGlobalOCI(
           FFormat, ref FormatLen,
-          Devart.Odac.Units.OraCallUni.OCIUnicode);
+          Devart.Odac.Units.OraCall.OCIUnicode);
         try
         {
           try
           {
-            Devart.Odac.Units.OraCallUni.Check(
-              Devart.Odac.Units.OraCallUni.OCIDateTimeToText(
-                Devart.Odac.Units.OraCallUni.hOCIEnv,
-                Devart.Odac.Units.OraCallUni.hOCIError,
+            Devart.Odac.Units.OraCall.Check(
+              Devart.Odac.Units.OraCall.OCIDateTimeToText(
+                Devart.Odac.Units.OraCall.hOCIEnv,
+                Devart.Odac.Units.OraCall.hOCIError,
                 OCIDateTime, OCIFormat, (byte)FormatLen,
                 this.Precision, IntPtr.Zero,
                 0, ref Size, OCIBuffer), IntPtr.Zero);
-            Result = Devart.Odac.Units.OraCallUni.PtrToStringOCI(
+            Result = Devart.Odac.Units.OraCall.PtrToStringOCI(
               OCIBuffer, (int)Size,
-              Devart.Odac.Units.OraCallUni.OCIUnicode);
+              Devart.Odac.Units.OraCall.OCIUnicode);
           }
           catch(OraError2 E)
           {
@@ -72,8 +72,8 @@ namespace Devart.Odac
           // Both the output buffer and the marshalled format are freed on every path, including a
           // rethrown error.
           Marshal.FreeHGlobal(OCIBuffer);
-          Devart.Odac.Units.OraCallUni.FreeStringOCI(OCIFormat,
-            Devart.Odac.Units.OraCallUni.OCIUnicode);
+          Devart.Odac.Units.OraCall.FreeStringOCI(OCIFormat,
+            Devart.Odac.Units.OraCall.OCIUnicode);
         }
       }
         return Result;
@@ -96,21 +96,21 @@ namespace Devart.Odac
         this.hOCIDateTime = IntPtr.Zero;
 
         int ValueLen = 0;
-        IntPtr OCIBuffer = Devart.Odac.Units.OraCallUni.StringToHGlobalOCI(
+        IntPtr OCIBuffer = Devart.Odac.Units.OraCall.StringToHGlobalOCI(
           Value, ref ValueLen,
-          Devart.Odac.Units.OraCallUni.OCIUnicode);
+          Devart.Odac.Units.OraCall.OCIUnicode);
         int FormatLen = 0;
-        IntPtr OCIFormat = Devart.Odac.Units.OraCallUni.StringToHGlobalOCI(
+        IntPtr OCIFormat = Devart.Odac.Units.OraCall.StringToHGlobalOCI(
           FFormat, ref FormatLen,
-          Devart.Odac.Units.OraCallUni.OCIUnicode);
+          Devart.Odac.Units.OraCall.OCIUnicode);
         try
         {
           try 
           {
-            Devart.Odac.Units.OraCallUni.Check(
-              Devart.Odac.Units.OraCallUni.OCIDateTimeFromText(
-                Devart.Odac.Units.OraCallUni.hOCIEnv,
-                Devart.Odac.Units.OraCallUni.hOCIError,
+            Devart.Odac.Units.OraCall.Check(
+              Devart.Odac.Units.OraCall.OCIDateTimeFromText(
+                Devart.Odac.Units.OraCall.hOCIEnv,
+                Devart.Odac.Units.OraCall.hOCIError,
                 OCIBuffer, ValueLen, OCIFormat, (byte)FormatLen,
                 IntPtr.Zero, 0, this.OCIDateTime), IntPtr.Zero);
           }
@@ -126,14 +126,14 @@ namespace Devart.Odac
         }
         finally
         {
-          Devart.Odac.Units.OraCallUni.FreeStringOCI(OCIBuffer,
-            Devart.Odac.Units.OraCallUni.OCIUnicode);
-          Devart.Odac.Units.OraCallUni.FreeStringOCI(OCIFormat,
-            Devart.Odac.Units.OraCallUni.OCIUnicode);
+          Devart.Odac.Units.OraCall.FreeStringOCI(OCIBuffer,
+            Devart.Odac.Units.OraCall.OCIUnicode);
+          Devart.Odac.Units.OraCall.FreeStringOCI(OCIFormat,
+            Devart.Odac.Units.OraCall.OCIUnicode);
           // Whichever descriptor ends up in TmpOCIDateTime is freed here: the old one after a
           // successful parse, or the new one after a failed one.
           if (TmpOCIDateTime != IntPtr.Zero)
-            Devart.Odac.Units.OraCallUni.OCIDescriptorFree(TmpOCIDateTime,
+            Devart.Odac.Units.OraCall.OCIDescriptorFree(TmpOCIDateTime,
               FDescriptorType);
         }
       }
@@ -191,10 +191,10 @@ namespace Devart.Odac
       OCIBuffer = Marshal.AllocHGlobal((int)Size);
       try
       {
-        Devart.Odac.Units.OraCallUni.Check(
-          Devart.Odac.Units.OraCallUni.OCIDateTimeGetTimeZoneName(
-            Devart.Odac.Units.OraCallUni.hOCIEnv,
-            Devart.Odac.Units.OraCallUni.hOCIError, this.OCIDateTime, OCIBuffer, ref Size),
+        Devart.Odac.Units.OraCall.Check(
+          Devart.Odac.Units.OraCall.OCIDateTimeGetTimeZoneName(
+            Devart.Odac.Units.OraCall.hOCIEnv,
+            Devart.Odac.Units.OraCall.hOCIError, this.OCIDateTime, OCIBuffer, ref Size),
           IntPtr.Zero);
         // The zone name is read as ANSI text of the length OCI returns in Size.
         Result = Marshal.PtrToStringAnsi(OCIBuffer, (int)Size);
@@ -264,10 +264,10 @@ namespace Devart.Odac
       if (hOCIDateTime == IntPtr.Zero)
         Borland.Delphi.Units.System.__na9e2653a6652c9751c5e0669("Assertion failure",
           "D:\\Projects\\Delphi\\Dac\\Oracle\\Source\\OraClasses.pas", 15717);
-      Devart.Odac.Units.OraCallUni.Check(
-        Devart.Odac.Units.OraCallUni.OCIDateTimeCheck(
-        Devart.Odac.Units.OraCallUni.hOCIEnv,
-        Devart.Odac.Units.OraCallUni.hOCIError, hOCIDateTime, ref Res),
+      Devart.Odac.Units.OraCall.Check(
+        Devart.Odac.Units.OraCall.OCIDateTimeCheck(
+        Devart.Odac.Units.OraCall.hOCIEnv,
+        Devart.Odac.Units.OraCall.hOCIError, hOCIDateTime, ref Res),
         IntPtr.Zero);
       // A non-zero result from OCIDateTimeCheck means the value is not a valid timestamp.
       if (Res != 0)
@@ -675,12 +675,12 @@ namespace Devart.Odac
       // Only a descriptor allocated here is marked native and later freed by this object.
       if (hOCIDateTime == IntPtr.Zero)
       {
-        if (!Devart.Odac.Units.OraCallUni.OCIInited)
+        if (!Devart.Odac.Units.OraCall.OCIInited)
           Devart.Odac.Units.OraClassesUni.OCIInit();
         IntPtr Handle = this.hOCIDateTime;
-        Devart.Odac.Units.OraCallUni.Check(
-          Devart.Odac.Units.OraCallUni.OCIDescriptorAlloc(
-          Devart.Odac.Units.OraCallUni.hOCIEnv,
+        Devart.Odac.Units.OraCall.Check(
+          Devart.Odac.Units.OraCall.OCIDescriptorAlloc(
+          Devart.Odac.Units.OraCall.hOCIEnv,
           ref Handle,
           this.FDescriptorType, 0, IntPtr.Zero), IntPtr.Zero);
         this.hOCIDateTime = Handle;
@@ -693,8 +693,8 @@ namespace Devart.Odac
       if (this.hOCIDateTime != IntPtr.Zero)
       {
         if (this.FNativeHandle)
-          Devart.Odac.Units.OraCallUni.Check(
-            Devart.Odac.Units.OraCallUni.OCIDescriptorFree(hOCIDateTime,
+          Devart.Odac.Units.OraCall.Check(
+            Devart.Odac.Units.OraCall.OCIDescriptorFree(hOCIDateTime,
             FDescriptorType), IntPtr.Zero);
         this.hOCIDateTime = IntPtr.Zero;
         // Freeing the descriptor also marks the value as null.
@@ -703,7 +703,7 @@ namespace Devart.Odac
       }
     }
 
-    public override void Disconnect()
+    public virtual void Disconnect()
     {
       this.FreeDateTime();
     }
@@ -715,10 +715,10 @@ namespace Devart.Odac
     public int Compare(OraDateTime Dest)
     {
         int                                             Result = 0;
-      Devart.Odac.Units.OraCallUni.Check(
-        Devart.Odac.Units.OraCallUni.OCIDateTimeCompare(
-          Devart.Odac.Units.OraCallUni.hOCIEnv,
-          Devart.Odac.Units.OraCallUni.hOCIError,
+      Devart.Odac.Units.OraCall.Check(
+        Devart.Odac.Units.OraCall.OCIDateTimeCompare(
+          Devart.Odac.Units.OraCall.hOCIEnv,
+          Devart.Odac.Units.OraCall.hOCIError,
           this.OCIDateTime,
           Dest.OCIDateTime, ref Result),
         IntPtr.Zero);
@@ -753,30 +753,30 @@ namespace Devart.Odac
       int Len = 0;
       IntPtr PTmp;
       if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(TimeZone, "") != 0)
-        PTmp = Devart.Odac.Units.OraCallUni.StringToHGlobalOCI(TimeZone,
-          ref Len, Devart.Odac.Units.OraCallUni.OCIUnicode);
+        PTmp = Devart.Odac.Units.OraCall.StringToHGlobalOCI(TimeZone,
+          ref Len, Devart.Odac.Units.OraCall.OCIUnicode);
       else
       {
         PTmp = IntPtr.Zero;
         Len = 0;
       }
-      S = Devart.Odac.Units.OraCallUni.OCIDateTimeConstruct(
-        Devart.Odac.Units.OraCallUni.hOCIEnv,
-        Devart.Odac.Units.OraCallUni.hOCIError,
+      S = Devart.Odac.Units.OraCall.OCIDateTimeConstruct(
+        Devart.Odac.Units.OraCall.hOCIEnv,
+        Devart.Odac.Units.OraCall.hOCIError,
         this.OCIDateTime, Year, Month, Day,
         Hour, Min, Sec, FSec, PTmp, Len);
-      Devart.Odac.Units.OraCallUni.FreeStringOCI(PTmp,
-        Devart.Odac.Units.OraCallUni.OCIUnicode);
-      Devart.Odac.Units.OraCallUni.Check(S, IntPtr.Zero);
+      Devart.Odac.Units.OraCall.FreeStringOCI(PTmp,
+        Devart.Odac.Units.OraCall.OCIUnicode);
+      Devart.Odac.Units.OraCall.Check(S, IntPtr.Zero);
       Marshal.WriteInt16(this.FIndicator, 0);
     }
 
     public void GetDate(ref short Year, ref byte Month, ref byte Day)
     {
-      Devart.Odac.Units.OraCallUni.Check(
-        Devart.Odac.Units.OraCallUni.OCIDateTimeGetDate(
-        Devart.Odac.Units.OraCallUni.hOCIEnv,
-        Devart.Odac.Units.OraCallUni.hOCIError, this.OCIDateTime,
+      Devart.Odac.Units.OraCall.Check(
+        Devart.Odac.Units.OraCall.OCIDateTimeGetDate(
+        Devart.Odac.Units.OraCall.hOCIEnv,
+        Devart.Odac.Units.OraCall.hOCIError, this.OCIDateTime,
         ref Year, ref Month, ref Day),
         IntPtr.Zero);
     }
@@ -804,10 +804,10 @@ namespace Devart.Odac
     public void GetTime(ref byte Hour, ref byte Min, ref byte Sec,
       ref uint FSec)
     {
-      Devart.Odac.Units.OraCallUni.Check(
-        Devart.Odac.Units.OraCallUni.OCIDateTimeGetTime(
-          Devart.Odac.Units.OraCallUni.hOCIEnv,
-          Devart.Odac.Units.OraCallUni.hOCIError, this.OCIDateTime,
+      Devart.Odac.Units.OraCall.Check(
+        Devart.Odac.Units.OraCall.OCIDateTimeGetTime(
+          Devart.Odac.Units.OraCall.hOCIEnv,
+          Devart.Odac.Units.OraCall.hOCIError, this.OCIDateTime,
           ref Hour, ref Min, ref Sec, ref FSec),
         IntPtr.Zero);
     }
@@ -828,10 +828,10 @@ namespace Devart.Odac
 
     public void GetTimeZoneOffset(ref sbyte Hour, ref sbyte Min)
     {
-      Devart.Odac.Units.OraCallUni.Check(
-        Devart.Odac.Units.OraCallUni.OCIDateTimeGetTimeZoneOffset(
-          Devart.Odac.Units.OraCallUni.hOCIEnv,
-          Devart.Odac.Units.OraCallUni.hOCIError, this.OCIDateTime,
+      Devart.Odac.Units.OraCall.Check(
+        Devart.Odac.Units.OraCall.OCIDateTimeGetTimeZoneOffset(
+          Devart.Odac.Units.OraCall.hOCIEnv,
+          Devart.Odac.Units.OraCall.hOCIError, this.OCIDateTime,
           ref Hour, ref Min), IntPtr.Zero);
     }
 

@@ -37,7 +37,7 @@ namespace Devart.Odac
   /// should be performed.
   /// </summary>
   [TUnitName("Devart.Odac.Ora")]
-  public partial class TOraEncryptionOptions : TDAEncryptionOptions
+  public partial class TOraEncryptionOptions : TDAEncryption
   {
     /// <summary>
     /// Returns null when the base Encryptor holds an encryptor that is not a TOraEncryptor.
@@ -80,12 +80,13 @@ namespace Devart.Odac
     }
 
     [ComVisible(false), CLSCompliant(false)]
-    public partial class EncryptionOptionsFactory : TDAEncryptionOptions.EncryptionOptionsClass
+    public partial class EncryptionOptionsFactory : TDAEncryption.MetaTDAEncryption
     {
+        public static new EncryptionOptionsFactory Instance;
       public EncryptionOptionsFactory()
       {
         FInstanceTypeHandle = typeof (TOraEncryptionOptions).TypeHandle;
-        FClassParent = TDAEncryptionOptions.EncryptionOptionsClass.exb;
+        FClassParent = TDAEncryption.MetaTDAEncryption.fbd;
       }
 
       /// <summary>
@@ -94,11 +95,11 @@ namespace Devart.Odac
       /// </summary>
       static EncryptionOptionsFactory()
       {
-        encryptionOptionsFactory = new TOraEncryptionOptions.EncryptionOptionsFactory();
+        Instance = new TOraEncryptionOptions.EncryptionOptionsFactory();
         RuntimeHelpers.RunClassConstructor(typeof (TOraEncryptionOptions).TypeHandle);
       }
 
-      public override object CreateInstance(TCustomDADataSet Owner)
+      public override object __n44d8890f883820620ec58307(TCustomDADataSet Owner)
       {
         object result = new TOraEncryptionOptions(Owner);
         return result;
@@ -121,6 +122,7 @@ namespace Devart.Odac
     [CLSCompliant(false), ComVisible(false)]
     public partial class EncryptorFactory : TCREncryptor.EncryptorClass
     {
+        public static new EncryptorFactory Instance;
       public EncryptorFactory()
       {
         FInstanceTypeHandle = typeof (TOraEncryptor).TypeHandle;
@@ -133,7 +135,7 @@ namespace Devart.Odac
       /// </summary>
       static EncryptorFactory()
       {
-        encryptorFactory = new TOraEncryptor.EncryptorFactory();
+        Instance = new TOraEncryptor.EncryptorFactory();
         RuntimeHelpers.RunClassConstructor(typeof (TOraEncryptor).TypeHandle);
       }
 
@@ -489,6 +491,7 @@ namespace Devart.Odac
     [ComVisible(false), CLSCompliant(false)]
     public partial class BFileFieldFactory : TBlobField.ahk
     {
+        public static new BFileFieldFactory Instance;
       public BFileFieldFactory()
       {
         FInstanceTypeHandle = typeof (TBFileField).TypeHandle;
@@ -497,7 +500,7 @@ namespace Devart.Odac
 
       static BFileFieldFactory()
       {
-        bFileFieldFactory = new TBFileField.BFileFieldFactory();
+        Instance = new TBFileField.BFileFieldFactory();
         RuntimeHelpers.RunClassConstructor(typeof (TBFileField).TypeHandle);
       }
 
@@ -541,6 +544,7 @@ namespace Devart.Odac
     [ComVisible(false), CLSCompliant(false)]
     public partial class LabelFieldFactory : TField.FieldClass
     {
+        public static new LabelFieldFactory Instance;
       public LabelFieldFactory()
       {
         FInstanceTypeHandle = typeof (TLabelField).TypeHandle;
@@ -549,7 +553,7 @@ namespace Devart.Odac
 
       static LabelFieldFactory()
       {
-        labelFieldFactory = new TLabelField.LabelFieldFactory();
+        Instance = new TLabelField.LabelFieldFactory();
         RuntimeHelpers.RunClassConstructor(typeof (TLabelField).TypeHandle);
       }
 
@@ -788,6 +792,7 @@ namespace Devart.Odac
     [ComVisible(false), CLSCompliant(false)]
     public partial class IntervalFieldFactory : TField.FieldClass
     {
+        public static new IntervalFieldFactory Instance;
       public IntervalFieldFactory()
       {
         FInstanceTypeHandle = typeof (TOraIntervalField).TypeHandle;
@@ -799,7 +804,7 @@ namespace Devart.Odac
       /// </summary>
       static IntervalFieldFactory()
       {
-        intervalFieldFactory = new TOraIntervalField.IntervalFieldFactory();
+        Instance = new TOraIntervalField.IntervalFieldFactory();
         RuntimeHelpers.RunClassConstructor(typeof (TOraIntervalField).TypeHandle);
       }
 

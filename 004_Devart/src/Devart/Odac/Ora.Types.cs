@@ -109,8 +109,50 @@ namespace Devart.Odac
 	[TUnitName("Devart.Odac.Ora")]
 	public partial class TOraDataSetOptions : TDADataSetOptions
 	{
+		protected internal bool FScrollableCursor;
+		protected internal bool FRawAsString;
+		protected internal bool FTemporaryLobUpdate;
+		protected internal bool FStatementCache;
+		protected internal int FPrefetchRows;
+		protected internal bool FExtendedFieldsInfo;
+
 		public TOraDataSetOptions(TCustomDADataSet Owner) : base(Owner)
 		{
+		}
+
+		public bool ScrollableCursor { get { return FScrollableCursor; } set { FScrollableCursor = value; } }
+
+		public bool RawAsString { get { return FRawAsString; } set { FRawAsString = value; } }
+
+		public bool TemporaryLobUpdate { get { return FTemporaryLobUpdate; } set { FTemporaryLobUpdate = value; } }
+
+		public bool StatementCache { get { return FStatementCache; } set { FStatementCache = value; } }
+
+		/// <summary>Rows the client fetches ahead with each round trip (the command's prPrefetchRows).</summary>
+		public int PrefetchRows { get { return FPrefetchRows; } set { FPrefetchRows = value; } }
+
+		public bool ExtendedFieldsInfo { get { return FExtendedFieldsInfo; } set { FExtendedFieldsInfo = value; } }
+
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class OraDataSetOptionsClass : DelphiClassRef
+		{
+			public static OraDataSetOptionsClass Instance;
+
+			static OraDataSetOptionsClass()
+			{
+				Instance = new OraDataSetOptionsClass();
+			}
+
+			public OraDataSetOptionsClass()
+			{
+				FInstanceTypeHandle = typeof(TOraDataSetOptions).TypeHandle;
+			}
+
+			public virtual object CreateInstance(TCustomDADataSet Owner)
+			{
+				return new TOraDataSetOptions(Owner);
+			}
 		}
 	}
 
@@ -126,9 +168,26 @@ namespace Devart.Odac
 	[TUnitName("Devart.Odac.Ora")]
 	public partial class TOraSessionOptions : TDAConnectionOptions
 	{
+		protected internal bool FDirect;
+		protected internal bool FUseUnicode;
+		protected internal string FCharset = "";
+		protected internal int FConnectionTimeout;
+		protected internal int FStatementCacheSize;
+
 		public TOraSessionOptions(TCustomDAConnection Owner) : base(Owner)
 		{
 		}
+
+		/// <summary>Connect over the network without the OCI client (Direct mode).</summary>
+		public bool Direct { get { return FDirect; } set { FDirect = value; } }
+
+		public bool UseUnicode { get { return FUseUnicode; } set { FUseUnicode = value; } }
+
+		public string Charset { get { return FCharset; } set { FCharset = value ?? ""; } }
+
+		public int ConnectionTimeout { get { return FConnectionTimeout; } set { FConnectionTimeout = value; } }
+
+		public int StatementCacheSize { get { return FStatementCacheSize; } set { FStatementCacheSize = value; } }
 	}
 
 	[TUnitName("Devart.Odac.Ora")]

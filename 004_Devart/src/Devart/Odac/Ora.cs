@@ -79,14 +79,14 @@ public partial class TOraDataSetService : TCustomOraDataSetService
             FUpdater.CheckOnLock = (FDataSet as TOraDataSet).CheckMode == TCheckMode.cmException;
     }
 
-    protected internal override bool CompatibilityMode()
+    protected internal virtual bool CompatibilityMode()
     {
         // Compatibility mode applies only when the global flag is set and the dataset is a
         // TOraQuery.
         return Devart.Odac.Units.Ora.OraQueryCompatibilityMode && FDataSet is TOraQuery;
     }
 
-    protected internal override Borland.Vcl.TField.FieldClass GetFieldClass(Borland.Vcl.TFieldType FieldType, ushort DataType)
+    public override Borland.Vcl.TField.aft GetFieldClass(Borland.Vcl.TFieldType FieldType, ushort DataType)
     {
         return Devart.Odac.Units.Ora.GetODACFieldClass(FieldType, DataType);
     }

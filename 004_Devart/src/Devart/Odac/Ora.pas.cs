@@ -13,6 +13,7 @@ namespace Devart.Odac {
     [System.CLSCompliant(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
     public partial class OraUtilsClass : Borland.Delphi.DelphiClassRef {
+        public static new OraUtilsClass Instance;
       /// <summary>
       /// No parent reference is set here; this reference is the root of its own chain.
       /// </summary>
@@ -21,7 +22,7 @@ namespace Devart.Odac {
       }
 
       static OraUtilsClass() {
-        _instance = new TOraUtils.OraUtilsClass();
+        Instance = new TOraUtils.OraUtilsClass();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TOraUtils).TypeHandle);
       }
 
@@ -40,16 +41,17 @@ namespace Devart.Odac {
     [System.CLSCompliant(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
     public partial class BFileStreamClass : TBlobStream.BlobStreamFactory {
+        public static new BFileStreamClass Instance;
       /// <summary>
       /// The BFILE stream reference chains to the generic blob stream reference.
       /// </summary>
       public BFileStreamClass() {
         FInstanceTypeHandle = typeof(TBFileStream).TypeHandle;
-        FClassParent = TBlobStream.BlobStreamFactory._instance;
+        FClassParent = TBlobStream.BlobStreamFactory.Instance;
       }
 
       static BFileStreamClass() {
-        _instance = new TBFileStream.BFileStreamClass();
+        Instance = new TBFileStream.BFileStreamClass();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TBFileStream).TypeHandle);
       }
 

@@ -13,13 +13,14 @@ namespace Devart.Odac {
     [System.CLSCompliant(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
     public partial class OraDataSetUpdaterClass : TCustomOraDataSetUpdater.CustomOraDataSetUpdaterClass {
+        public static new OraDataSetUpdaterClass Instance;
       /// <summary>
       /// Chains this updater reference to the custom Oracle updater reference, one level deeper
       /// than the generic one.
       /// </summary>
       public OraDataSetUpdaterClass() {
         FInstanceTypeHandle = typeof(TOraDataSetUpdater).TypeHandle;
-        FClassParent = TCustomOraDataSetUpdater.CustomOraDataSetUpdaterClass._instance;
+        FClassParent = TCustomOraDataSetUpdater.CustomOraDataSetUpdaterClass.Instance;
       }
 
       /// <summary>
@@ -27,7 +28,7 @@ namespace Devart.Odac {
       /// constructor can already see it.
       /// </summary>
       static OraDataSetUpdaterClass() {
-        _instance = new TOraDataSetUpdater.OraDataSetUpdaterClass();
+        Instance = new TOraDataSetUpdater.OraDataSetUpdaterClass();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TOraDataSetUpdater).TypeHandle);
       }
 
@@ -47,17 +48,18 @@ namespace Devart.Odac {
     [System.CLSCompliant(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
     public partial class OraDataSetServiceClass : TCustomOraDataSetService.CustomOraDataSetServiceClass {
+        public static new OraDataSetServiceClass Instance;
       /// <summary>
       /// Chains to the custom Oracle data-set service reference, so a check against the parent
       /// still accepts this one.
       /// </summary>
       public OraDataSetServiceClass() {
         FInstanceTypeHandle = typeof(TOraDataSetService).TypeHandle;
-        FClassParent = TCustomOraDataSetService.CustomOraDataSetServiceClass._instance;
+        FClassParent = TCustomOraDataSetService.CustomOraDataSetServiceClass.Instance;
       }
 
       static OraDataSetServiceClass() {
-        _instance = new TOraDataSetService.OraDataSetServiceClass();
+        Instance = new TOraDataSetService.OraDataSetServiceClass();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TOraDataSetService).TypeHandle);
       }
 
@@ -76,16 +78,17 @@ namespace Devart.Odac {
     [System.CLSCompliant(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
     public partial class OraSqlGeneratorClass : TCustomOraSQLGenerator.CustomOraSqlGeneratorClass {
+        public static new OraSqlGeneratorClass Instance;
       /// <summary>
       /// Chains to the custom Oracle SQL generator reference.
       /// </summary>
       public OraSqlGeneratorClass() {
         FInstanceTypeHandle = typeof(TOraSQLGenerator).TypeHandle;
-        FClassParent = TCustomOraSQLGenerator.CustomOraSqlGeneratorClass._instance;
+        FClassParent = TCustomOraSQLGenerator.CustomOraSqlGeneratorClass.Instance;
       }
 
       static OraSqlGeneratorClass() {
-        _instance = new TOraSQLGenerator.OraSqlGeneratorClass();
+        Instance = new TOraSQLGenerator.OraSqlGeneratorClass();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TOraSQLGenerator).TypeHandle);
       }
 

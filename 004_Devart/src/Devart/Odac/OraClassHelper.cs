@@ -70,5 +70,18 @@ namespace Devart.Odac {
         static OraClassHelper() {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.Units.OraClassesUni).TypeHandle);
         }
+
+        /// <summary>
+        /// The class reference of OraClassHelper, which its class methods receive as Self.
+        /// </summary>
+        [System.CLSCompliantAttribute(false)]
+        [System.Runtime.InteropServices.ComVisibleAttribute(false)]
+        public class OraClassHelperRef : Borland.Delphi.DelphiClassRef {
+            public static OraClassHelperRef Instance = new OraClassHelperRef();
+
+            public OraClassHelperRef() {
+                FInstanceTypeHandle = typeof(OraClassHelper).TypeHandle;
+            }
+        }
     }
 }

@@ -587,7 +587,7 @@ namespace Devart.Odac
 			}
 		}
 
-		public override void Disconnect()
+		public virtual void Disconnect()
 		{
 			FreeDateTime();
 		}

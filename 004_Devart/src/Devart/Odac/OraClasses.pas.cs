@@ -13,6 +13,7 @@ namespace Devart.Odac {
     [System.CLSCompliant(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
     public partial class OraClassesUtilsClass : Borland.Delphi.DelphiClassRef {
+        public static new OraClassesUtilsClass Instance;
       /// <summary>
       /// A root reference with no parent link.
       /// </summary>
@@ -21,7 +22,7 @@ namespace Devart.Odac {
       }
 
       static OraClassesUtilsClass() {
-        _instance = new TOraClassesUtils.OraClassesUtilsClass();
+        Instance = new TOraClassesUtils.OraClassesUtilsClass();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TOraClassesUtils).TypeHandle);
       }
 
@@ -37,16 +38,17 @@ namespace Devart.Odac {
     [System.CLSCompliant(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
     public partial class OciMetaDataClass : TCRMetaData.MetaDataFactory {
+        public static new OciMetaDataClass Instance;
       /// <summary>
       /// The OCI metadata reference chains to the generic metadata reference.
       /// </summary>
       public OciMetaDataClass() {
         FInstanceTypeHandle = typeof(TOCIMetaData).TypeHandle;
-        FClassParent = TCRMetaData.MetaDataFactory._instance;
+        FClassParent = TCRMetaData.MetaDataFactory.Prototype;
       }
 
       static OciMetaDataClass() {
-        _instance = new TOCIMetaData.OciMetaDataClass();
+        Instance = new TOCIMetaData.OciMetaDataClass();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TOCIMetaData).TypeHandle);
       }
 

@@ -146,7 +146,7 @@ namespace Devart.Odac
 		/// </summary>
 		protected internal void ValidateParamValue()
 		{
-			if (OraCallUni.OCIVersion <= 8170)
+			if (OraCall.OCIVersion <= 8170)
 			{
 				Borland.Delphi.AnsiString S = default(Borland.Delphi.AnsiString);
 				System.UInt16 _S1 = FDataType;

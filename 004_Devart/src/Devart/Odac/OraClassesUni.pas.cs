@@ -28,7 +28,7 @@ namespace Devart.Odac {
       /// <summary>
       /// The thread is built with the given method description and starts suspended when asked.
       /// </summary>
-      public override object CreateInstance(MethodDesc2 MethodDesc, bool CreateSuspended) {
+      public virtual object CreateInstance(MethodDesc2 MethodDesc, bool CreateSuspended) {
         object Result = new MethodThread(MethodDesc, CreateSuspended);
         return Result;
       }
@@ -40,6 +40,7 @@ namespace Devart.Odac {
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
     public partial class MethodDescClass : Borland.Delphi.DelphiClassRef {
+        public static new MethodDescClass Instance;
       /// <summary>
       /// A root reference for method descriptions, with no parent link.
       /// </summary>
@@ -48,7 +49,7 @@ namespace Devart.Odac {
       }
 
       static MethodDescClass() {
-        _instance = new MethodDesc2.MethodDescClass();
+        Instance = new MethodDesc2.MethodDescClass();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(MethodDesc2).TypeHandle);
       }
 

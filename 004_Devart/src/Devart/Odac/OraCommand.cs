@@ -9,7 +9,7 @@ namespace Devart.Odac
     using Devart.Dac;
     using Devart.Dac.Units;
     using Devart.Odac.Units;
-    using static Devart.Odac.Units.OraCallUni;
+    using static Devart.Odac.Units.OraCall;
     
     [TUnitNameAttribute("Devart.Odac.OraClassesUni")]
     public partial class OraCommand : Devart.Dac.TCRCommand
@@ -604,14 +604,14 @@ namespace Devart.Odac
                 {
                     int F, I;
                     string sqltext = "begin sys.dbms_describe.describe_procedure(:object_name, null, null, :overload, :position, :level, :argument, :datatype, :default, :in_out, :length, :precision, :scale, :radix, :spare);"+"end;";
-                    IntPtr sqlstmp = OraCallUni.StringToHGlobalOCI(sqltext, ref sqlstmln, FConnection.FUnicodeEnv);
+                    IntPtr sqlstmp = OraCall.StringToHGlobalOCI(sqltext, ref sqlstmln, FConnection.FUnicodeEnv);
                     try
                     {
                         res = OCIStmtPrepare(dschp, hOCIError, sqlstmp, (uint)sqlstmln, OCI_NTV_SYNTAX, OCI_DEFAULT);
                     }
                     finally
                     {
-                        OraCallUni.FreeStringOCI(sqlstmp, FConnection.FUnicodeEnv);
+                        OraCall.FreeStringOCI(sqlstmp, FConnection.FUnicodeEnv);
                     }
                     if (res != 0) return res;
                     // The object name is converted through ANSI text and bound as a
@@ -1625,6 +1625,13 @@ namespace Devart.Odac
         /// a v_&lt;name&gt; variable, because it is bound as an integer and converted with DIUTIL
         /// on the way in and out.
         /// </summary>
+        /// <summary>Locals shared with BuildParamExpression: the declarations and output assignments built.</summary>
+        private struct ProcCallBuilder {
+            public string DeclSt;
+            public string OutSt;
+            public bool PassByName;
+        }
+
         private static string BuildParamExpression(ref ProcCallBuilder ADeclNames, OraParamDesc AParamDesc)
         {
             string Result;

@@ -54,6 +54,58 @@ namespace Devart.Odac {
         
         public override void DeleteRecord() {
         }
+
+        /// <summary>
+        /// The only row is the reference itself, and it exists only while the reference is not null.
+        /// </summary>
+        public override void GetRecord(nint RecBuf) {
+            if ((!FEOF) && (!FBOF) && (!FRef.IsNull))
+                System.Runtime.InteropServices.Marshal.WriteIntPtr(RecBuf, FRef.GCHandle);
+        }
+
+        public override void GetNextRecord(nint RecBuf) {
+            if (!Eof)
+                if (Bof) {
+                    if (!FRef.IsNull) {
+                        FBOF = false;
+                        GetRecord(RecBuf);
+                    }
+                    else
+                        FEOF = true;
+                }
+                else
+                    FEOF = true;
+        }
+
+        public override void GetPriorRecord(nint RecBuf) {
+            if (!Bof)
+                if (Eof) {
+                    if (!FRef.IsNull) {
+                        FEOF = false;
+                        GetRecord(RecBuf);
+                    }
+                    else
+                        FBOF = true;
+                }
+                else
+                    FBOF = true;
+        }
+
+        /// <summary>
+        /// Editing cannot swap in a different reference object; the buffer must still hold the current one.
+        /// </summary>
+        public override void PutRecord(nint RecBuf) {
+            if ((!FEOF) && (!FBOF) && (!FRef.IsNull))
+                FRef = Devart.Dac.Units.MemUtils.GetGCHandleTarget(System.Runtime.InteropServices.Marshal.ReadIntPtr(RecBuf)) as OraRefObject;
+        }
+
+        /// <summary>
+        /// Writes the change to the database through the reference.
+        /// </summary>
+        public override void UpdateRecord(nint RecBuf) {
+            FRef.MarkDelete();
+            FRef.Flush();
+        }
         
         /// <summary>
         /// Frees the shared objects held by object-typed fields (data types 15 and 16) before the

@@ -796,7 +796,7 @@ namespace Devart.Odac {
             }
         }
 
-        protected override internal void GetAttributeValue([In] string Name, out IntPtr AttrBuf, out bool IsBlank, out bool NativeBuffer) {
+        protected virtual internal void GetAttributeValue([In] string Name, out IntPtr AttrBuf, out bool IsBlank, out bool NativeBuffer) {
             int n;
             TAttribute Attr;
             IntPtr OCIStr;
@@ -905,7 +905,7 @@ namespace Devart.Odac {
         /// data (size zero, or no directory and no file name). Their content lives in the child
         /// wrapper and not in Source.
         /// </summary>
-        protected override internal void SetAttributeValue([In] string Name, IntPtr Source) {
+        protected virtual internal void SetAttributeValue([In] string Name, IntPtr Source) {
             TAttribute Attr;
             TOraFile LobFile;
             Borland.Delphi.AnsiString AnsiValue;
@@ -966,7 +966,7 @@ namespace Devart.Odac {
                 }
         }
 
-        protected override internal bool GetAttrIsNull([In] string Name) {
+        protected virtual internal bool GetAttrIsNull([In] string Name) {
             bool result;
             IntPtr Value = System.IntPtr.Zero, Indicator = System.IntPtr.Zero;
             short Ind = 0;
@@ -1818,7 +1818,7 @@ namespace Devart.Odac {
                 FreeObjects();
         }
 
-        public override void Disconnect() {
+        public virtual void Disconnect() {
             ObjectType = null;
         }
 

@@ -71,7 +71,7 @@ namespace Devart.Odac
                 AEnd = false;
                 // The returned text starts one character past the position where the wrapped body
                 // begins.
-                QPos = (int)(CurrPos() + 1);
+                QPos = (int)(CurrPos + 1);
                 do {
                     NextCode = base.GetNext(out Lexem);
                     // Stop at end of text (code 0), or at a "/" that follows a line break, which
@@ -82,7 +82,7 @@ namespace Devart.Odac
                     // Codes -107 and -108 arm the end check only when they moved to a new line;
                     // any other token disarms it, so a "/" inside a line does not end the body.
                     if ( (NextCode == -107) || (NextCode == -108) ) {
-                        if ( PrevLine() < CurrLine() )
+                        if ( PrevLine() < CurrLine )
                             AEnd = true;
                     }
                     else 
@@ -94,7 +94,7 @@ namespace Devart.Odac
                 // resumes after it.
                 FInWrapped = false;
                 Result = -106;
-                Lexem = CopyText(QPos, (int)(CurrPos() - QPos + 1));
+                Lexem = CopyText(QPos, (int)(CurrPos - QPos + 1));
             }
 
             return Result;

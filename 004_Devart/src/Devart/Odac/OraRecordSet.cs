@@ -209,12 +209,12 @@ public partial class OraRecordSet : TCRRecordSet {
 		}
 		else {
 			result = false;
-			OraCallUni.CheckOCI();
+			OraCall.CheckOCI();
 		}
 		return result;
 	}
 
-	protected internal override UInt16 GetIndicatorSize() {
+	public override UInt16 GetIndicatorSize() {
 		UInt16 Result;
 		// Each field has a 2-byte null indicator, so 10 fields need 20 bytes. SetNull, GetNull and
 		// CallbackDefine find indicator i at DataSize + i*2, so this size must match that layout.
@@ -222,7 +222,7 @@ public partial class OraRecordSet : TCRRecordSet {
 		return Result;
 	}
 
-	protected internal override Boolean GetEOF() {
+	public override Boolean GetEOF() {
 		Boolean Result;
 		// When there is no current item or it is the last one and no exec-fetch thread exists,
 		// this waits without limit on hEvent before asking the base class. With an exec-fetch
@@ -320,7 +320,7 @@ public partial class OraRecordSet : TCRRecordSet {
 		Ind = CRFunctions.PtrOffset(FFetchItems, (RecordSize + sizeof(TItemHeader)) * (Int32)Iter + sizeof(TItemHeader) + DataSize + (I << 1));
 		// For OCI versions from 8160 up to but not including 9000, the indicator address is moved
 		// back by Iter*2 bytes.
-		if (OraCallUni.OCIVersion >= 8160 && OraCallUni.OCIVersion < 9000)
+		if (OraCall.OCIVersion >= 8160 && OraCall.OCIVersion < 9000)
 			Ind = CRFunctions.PtrOffset(Ind, -(Int32)Iter<<1);
 		// Piece status 2 and a return of -24200 hand control back to OCI, so it fills the supplied
 		// buffer as the next piece.
@@ -901,6 +901,22 @@ public partial class OraRecordSet : TCRRecordSet {
 				break;
 		}
 		return result;
+	}
+
+	/// <summary>Locals the fetch routines share: the block being filled and its layout.</summary>
+	private struct FetchState {
+		public int AFetchStart;
+		public PBlockHeader Block;
+		public int Fetched;
+		public int ItemSize;
+	}
+
+	/// <summary>Locals shared with LocateItemInBlock: the fetch position looked for.</summary>
+	private struct FetchPosition {
+		public int AFetchStart;
+		public PBlockHeader Block;
+		public int Fetched;
+		public int ItemSize;
 	}
 
 	private static unsafe void FreeConvertedLobs([In] ref FetchState a, [In] OraRecordSet Self) {

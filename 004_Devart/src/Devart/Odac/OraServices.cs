@@ -57,7 +57,7 @@ public partial class TCustomOraDataSetUpdater : TDADataSetUpdater
 
     protected internal override bool IsNeedInsertPreconnect()
     {
-        return FDataSetService.FSequenceMode == _TSequenceMode._smInsert;
+        return FDataSetService.FSequenceMode == TSequenceMode.smInsert;
     }
 
     protected internal override string PrepareBatch(string SQL)
@@ -123,7 +123,7 @@ public partial class TCustomOraDataSetUpdater : TDADataSetUpdater
     {
         // In insert mode the sequence value is taken when the record is appended, before any data
         // is posted.
-        if (FDataSetService.KeyGeneratorField != null && FDataSetService.FSequenceMode == _TSequenceMode._smInsert)
+        if (FDataSetService.KeyGeneratorField != null && FDataSetService.FSequenceMode == TSequenceMode.smInsert)
             GetSequenceNextVal();
     }
 
@@ -137,7 +137,7 @@ public partial class TCustomOraDataSetUpdater : TDADataSetUpdater
         {
             bool hasInsertSQL = FDataSet.SQLInsert.Count > 0
                 || (GetUpdateObject() != null && GetUpdateObject().InsertSQL.Count > 0);
-            if (hasInsertSQL && FDataSetService.FSequenceMode == _TSequenceMode._smPost)
+            if (hasInsertSQL && FDataSetService.FSequenceMode == TSequenceMode.smPost)
                 GetSequenceNextVal();
             else
                 FDataSet.Options.ReturnParams = true;
@@ -216,6 +216,12 @@ public partial class TCustomOraDataSetUpdater : TDADataSetUpdater
     /// Reads the property from the dataset's command and writes the same value to the update
     /// query's command.
     /// </summary>
+    /// <summary>Locals shared with CopyCommandProperty: the commands copied from and to.</summary>
+    private struct CommandPair {
+        public TCRCommand SourceCommand;
+        public TCRCommand DestCommand;
+    }
+
     private static void CopyCommandProperty(ref CommandPair commands, int Prop)
     {
         object value;
@@ -250,17 +256,17 @@ public partial class TCustomOraSQLGenerator : TDASQLGenerator
         return dataType == OraBlobDataType || dataType == OraClobDataType || dataType == WideOraClobDataType;
     }
 
-    protected internal override bool IsBlobDataType(ushort DataType)
+    protected internal virtual bool IsBlobDataType(ushort DataType)
     {
         return IsMemoBlob(DataType) || IsOraLob(DataType);
     }
 
-    protected internal override bool IsObjectDataType(ushort DataType)
+    protected internal virtual bool IsObjectDataType(ushort DataType)
     {
         return base.IsObjectDataType(DataType) || DataType == ObjectDataType;
     }
 
-    protected internal override bool FieldIsNull(TCRFieldDesc FieldDesc, bool OldValue, TData Data, IntPtr OldRecBuf, IntPtr NewRecBuf)
+    protected internal virtual bool FieldIsNull(TCRFieldDesc FieldDesc, bool OldValue, TData Data, IntPtr OldRecBuf, IntPtr NewRecBuf)
     {
         // The sequence-filled key field is never treated as null, so it stays in the generated
         // insert even though its value is empty on the client.
@@ -269,17 +275,17 @@ public partial class TCustomOraSQLGenerator : TDASQLGenerator
         return base.FieldIsNull(FieldDesc, OldValue, Data, OldRecBuf, NewRecBuf);
     }
 
-    protected internal override string GenerateIndexName(string Name)
+    protected internal virtual string GenerateIndexName(string Name)
     {
         return "\"_" + Name + "\"";
     }
 
-    protected internal override int MaxIdentLength()
+    protected internal virtual int MaxIdentLength()
     {
         return 30;
     }
 
-    protected internal override bool IsSubstituteParamName()
+    protected internal virtual bool IsSubstituteParamName()
     {
         return false;
     }
@@ -344,7 +350,7 @@ public partial class TCustomOraSQLGenerator : TDASQLGenerator
     protected internal override void GenerateInsertSQL(TKeyAndDataFields KeyAndDataFields, bool ModifiedFieldsOnly, int Index = -1)
     {
         bool useSequence = FDataSetService.KeyGeneratorField != null
-            && FDataSetService.FSequenceMode == _TSequenceMode._smPost
+            && FDataSetService.FSequenceMode == TSequenceMode.smPost
             && FDataSetService.KeyGeneratorField.IsNull;
 
         if (useSequence)
@@ -354,7 +360,7 @@ public partial class TCustomOraSQLGenerator : TDASQLGenerator
             // RETURNING of the sequence value is used only with the OCI 8.0 call style on server
             // version 8000 or later; otherwise the insert is wrapped in a PL/SQL block that
             // selects NEXTVAL first.
-            FSeqReturning = ociConnection.GetOCICallStyle() == TOCICallStyle.OCI80 && ociConnection.GetOracleVersion() >= 8000;
+            FSeqReturning = ociConnection.GetOCICallStyle() == OciCallStyle.OCI80 && ociConnection.GetOracleVersion() >= 8000;
             // The first key field receives the sequence value.
             FSeqFieldDesc = KeyAndDataFields.KeyFieldDescs[0];
             if (!FSeqReturning)
@@ -565,7 +571,7 @@ public partial class TCustomOraSQLGenerator : TDASQLGenerator
         return sql;
     }
 
-    public override string GenerateSelectValues(string ValuesList)
+    public virtual string GenerateSelectValues(string ValuesList)
     {
         return "SELECT " + ValuesList + " FROM Dual";
     }

@@ -13,13 +13,14 @@ namespace Devart.Odac {
     [System.CLSCompliant(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
     public partial class OraFieldTypeMapClass : TDAFieldTypeMap.FieldTypeMapFactory {
+        public static new OraFieldTypeMapClass Instance;
       /// <summary>
       /// Each class-reference object records the handle of the type it builds and links to its
       /// parent's class reference, so the chain mirrors the inheritance of the built types.
       /// </summary>
       public OraFieldTypeMapClass() {
         FInstanceTypeHandle = typeof(TCustomOraFieldTypeMap).TypeHandle;
-        FClassParent = TDAFieldTypeMap.FieldTypeMapFactory._instance;
+        FClassParent = TDAFieldTypeMap.FieldTypeMapFactory.Prototype;
       }
 
       /// <summary>
@@ -27,7 +28,7 @@ namespace Devart.Odac {
       /// type's own static constructor to run, so both are ready before first use.
       /// </summary>
       static OraFieldTypeMapClass() {
-        _instance = new TCustomOraFieldTypeMap.OraFieldTypeMapClass();
+        Instance = new TCustomOraFieldTypeMap.OraFieldTypeMapClass();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCustomOraFieldTypeMap).TypeHandle);
       }
 
@@ -117,19 +118,20 @@ namespace Devart.Odac {
     [System.CLSCompliant(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
     public partial class OraFieldTypeInfosClass : TFieldTypeInfos.FieldTypeInfosFactory {
+        public static new OraFieldTypeInfosClass Instance;
       /// <summary>
       /// Links the Oracle field-type info reference to the generic one as its parent.
       /// </summary>
       public OraFieldTypeInfosClass() {
         FInstanceTypeHandle = typeof(TOraFieldTypeInfos).TypeHandle;
-        FClassParent = TFieldTypeInfos.FieldTypeInfosFactory._instance;
+        FClassParent = TFieldTypeInfos.FieldTypeInfosFactory.Prototype;
       }
 
       /// <summary>
       /// Publishes the shared reference and runs the built type's static constructor first.
       /// </summary>
       static OraFieldTypeInfosClass() {
-        _instance = new TOraFieldTypeInfos.OraFieldTypeInfosClass();
+        Instance = new TOraFieldTypeInfos.OraFieldTypeInfosClass();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TOraFieldTypeInfos).TypeHandle);
       }
 
@@ -145,16 +147,17 @@ namespace Devart.Odac {
     [System.CLSCompliant(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
     public partial class CustomOraDataSetServiceClass : TDADataSetService.DataSetServiceFactory {
+        public static new CustomOraDataSetServiceClass Instance;
       /// <summary>
       /// The Oracle data-set service reference chains to the generic data-set service reference.
       /// </summary>
       public CustomOraDataSetServiceClass() {
         FInstanceTypeHandle = typeof(TCustomOraDataSetService).TypeHandle;
-        FClassParent = TDADataSetService.DataSetServiceFactory._instance;
+        FClassParent = TDADataSetService.DataSetServiceFactory.Prototype;
       }
 
       static CustomOraDataSetServiceClass() {
-        _instance = new TCustomOraDataSetService.CustomOraDataSetServiceClass();
+        Instance = new TCustomOraDataSetService.CustomOraDataSetServiceClass();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCustomOraDataSetService).TypeHandle);
       }
 
@@ -173,16 +176,17 @@ namespace Devart.Odac {
     [System.CLSCompliant(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
     public partial class CustomOraDataSetUpdaterClass : TDADataSetUpdater.DataSetUpdaterFactory {
+        public static new CustomOraDataSetUpdaterClass Instance;
       /// <summary>
       /// The updater reference chains to the generic updater reference.
       /// </summary>
       public CustomOraDataSetUpdaterClass() {
         FInstanceTypeHandle = typeof(TCustomOraDataSetUpdater).TypeHandle;
-        FClassParent = TDADataSetUpdater.DataSetUpdaterFactory._instance;
+        FClassParent = TDADataSetUpdater.DataSetUpdaterFactory.Prototype;
       }
 
       static CustomOraDataSetUpdaterClass() {
-        _instance = new TCustomOraDataSetUpdater.CustomOraDataSetUpdaterClass();
+        Instance = new TCustomOraDataSetUpdater.CustomOraDataSetUpdaterClass();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCustomOraDataSetUpdater).TypeHandle);
       }
 
@@ -201,16 +205,17 @@ namespace Devart.Odac {
     [System.CLSCompliant(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
     public partial class CustomOraSqlGeneratorClass : TDASQLGenerator.SQLGeneratorFactory {
+        public static new CustomOraSqlGeneratorClass Instance;
       /// <summary>
       /// The SQL generator reference chains to the generic generator reference.
       /// </summary>
       public CustomOraSqlGeneratorClass() {
         FInstanceTypeHandle = typeof(TCustomOraSQLGenerator).TypeHandle;
-        FClassParent = TDASQLGenerator.SQLGeneratorFactory._instance;
+        FClassParent = TDASQLGenerator.SQLGeneratorFactory.Prototype;
       }
 
       static CustomOraSqlGeneratorClass() {
-        _instance = new TCustomOraSQLGenerator.CustomOraSqlGeneratorClass();
+        Instance = new TCustomOraSQLGenerator.CustomOraSqlGeneratorClass();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCustomOraSQLGenerator).TypeHandle);
       }
 

@@ -13,16 +13,17 @@ namespace Devart.Odac {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class QueryClassInfo : TOraDataSet.OraDataSetClass {
+            public static new QueryClassInfo Instance;
             public QueryClassInfo() {
                 FInstanceTypeHandle = typeof(TCustomOraQuery).TypeHandle;
                 // Parent class link points at the dataset class info held in fbw.
-                FClassParent = TOraDataSet.OraDataSetClass.fbw;
+                FClassParent = TOraDataSet.OraDataSetClass.Instance;
             }
 
             static QueryClassInfo() {
                 // The shared prototype is created before TCustomOraQuery's own static constructor
                 // is forced to run.
-                prototype = new TCustomOraQuery.QueryClassInfo();
+                Instance = new TCustomOraQuery.QueryClassInfo();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCustomOraQuery).TypeHandle);
             }
 

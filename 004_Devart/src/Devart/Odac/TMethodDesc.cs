@@ -13,6 +13,7 @@ namespace Devart.Odac
         [CLSCompliant(false)]
         public new partial class MethodDescFactory : Borland.Delphi.DelphiClassRef
         {
+            public static new MethodDescFactory Instance;
             /// <summary>
             /// Root class reference for method descriptions.
             /// </summary>
@@ -23,7 +24,7 @@ namespace Devart.Odac
 
             static MethodDescFactory()
             {
-                Prototype = new Devart.Odac.TMethodDesc.MethodDescFactory();
+                Instance = new Devart.Odac.TMethodDesc.MethodDescFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.TMethodDesc)
                                                                                        .TypeHandle);
             }

@@ -8,24 +8,25 @@ using Devart.Odac;
 namespace Devart.Odac
 {
     [TUnitName("Devart.Odac.OraClasses")]
-    public partial class TOCICommand : TCRCommand
+    public partial class TOCICommand : OraCommand
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
         public new partial class OciCommandFactory : Devart.Dac.TCRCommand.CommandClass
         {
+            public static new OciCommandFactory Instance;
             /// <summary>
             /// Command reference that plugs in the Oracle parser, SQL info and mapping rules.
             /// </summary>
             public OciCommandFactory()
             {
                 FInstanceTypeHandle = typeof(TOCICommand).TypeHandle;
-                FClassParent = Devart.Dac.TCRCommand.CommandClass.Prototype;
+                FClassParent = Devart.Dac.TCRCommand.CommandClass.Instance;
             }
 
             static OciCommandFactory()
             {
-                Prototype = new Devart.Odac.TOCICommand.OciCommandFactory();
+                Instance = new Devart.Odac.TOCICommand.OciCommandFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.TOCICommand)
                                                                                        .TypeHandle);
             }
@@ -47,7 +48,7 @@ namespace Devart.Odac
 
             public override TSQLParser.SqlParserClass GetParserClass()
             {
-                TSQLParser.SqlParserClass Result = Devart.Odac.TOraParser.OraParserFactory.Prototype;
+                TSQLParser.SqlParserClass Result = Devart.Odac.TOraParser.OraParserFactory.Instance;
                 return Result;
             }
 
@@ -56,7 +57,7 @@ namespace Devart.Odac
             /// </summary>
             public override TCRMapRules.MapRulesClass GetMapRulesClass()
             {
-                TCRMapRules.MapRulesClass Result = Devart.Odac.TOraMapRules.MapRulesClassFactory.Prototype;
+                TCRMapRules.MapRulesClass Result = Devart.Odac.TOraMapRules.MapRulesClassFactory.Instance;
                 return Result;
             }
         }

@@ -402,12 +402,12 @@ protected internal override void InternalClose() {
 /// </summary>
 protected internal bool GetFieldDesc(int FieldNo, ref TCRFieldDesc Field, bool LongString, bool FlatBuffer) {
 	bool Result;
-	if (FCommand.FOCICallStyle == TOCICallStyle.OCI73) {
+	if (FCommand.FOCICallStyle == OciCallStyle.OCI73) {
 		Result = GetFieldDesc7(FieldNo, ref Field, LongString, FlatBuffer);
 	}
 
 	else {
-		if (FCommand.FOCICallStyle == TOCICallStyle.OCI80) {
+		if (FCommand.FOCICallStyle == OciCallStyle.OCI80) {
 			Result = GetFieldDesc8(FieldNo, ref Field, LongString, FlatBuffer);
 		}
 
@@ -767,7 +767,7 @@ protected internal unsafe bool GetFieldDesc8(int FieldNo, ref TCRFieldDesc Field
 			}
 
 			Field.SubDataType = unchecked((ushort)FCommand.GetInternalType8(DBType, CSForm));
-			Field.DBType = TOraConverterManager.GetDBType(TOraConverterManager.OraConverterManagerFactory.eye, DBType, CSForm);
+			Field.DBType = TOraConverterManager.GetDBType(TOraConverterManager.OraConverterManagerFactory.Instance, DBType, CSForm);
 			// A mapping converter chosen by name, type, length and scale overrides the default
 			// type choice below.
 			Converter = GetMapFetchConverter(Field.Name, Field.DBType, Field.DBLength, Field.DBScale);
@@ -1417,14 +1417,14 @@ protected internal override void ExecFetch(bool DisableInitFields) {
 
 }
 
-protected internal override ushort GetIndicatorSize() {
+public override ushort GetIndicatorSize() {
 	// Two bytes per field, so 10 fields give 20. The slot for a field sits at DataSize +
 	// (FieldNo-1)*2, and -1 means null.
 	ushort Result = unchecked((ushort)(FieldCount << 1));
 	return Result;
 }
 
-protected internal override bool GetEOF() {
+public override bool GetEOF() {
 	bool Result;
 	// At the end of the loaded rows with no exec thread, this waits for hEvent, so rows a
 	// fetch-all thread is still adding are counted before EOF is decided. While an exec thread
@@ -1445,7 +1445,7 @@ protected internal override bool GetEOF() {
 	return Result;
 }
 
-protected internal override void SetFilterText(string Value) {
+public override void SetFilterText(string Value) {
 	// In background mode, the filter is applied now only when fetching is finished or idle.
 	// Otherwise it is kept for EndExecFetch.
 	if ((!GetNonBlocking()) || (FCommand.GetCursorState() == TCursorState.csFetched) || ((FCommand.GetCursorState() == TCursorState.csInactive) && (!FCommand.Executing))) {
@@ -1607,7 +1607,7 @@ protected internal void DoExecFetch() {
 	try {
 		// Reprepared is evaluated before executing. A prepared SQL type 4 statement under OCI80,
 		// when other call styles are possible, is not executed again here.
-		bool Reprepared = (FCommand.GetCursorState() == TCursorState.csPrepared) && (FCommand.FSQLType == 4) && (FCommand.FOCICallStyle == TOCICallStyle.OCI80) && (PossibleOCICallStyles != TOCICallStyleSet.OCI80);
+		bool Reprepared = (FCommand.GetCursorState() == TCursorState.csPrepared) && (FCommand.FSQLType == 4) && (FCommand.FOCICallStyle == OciCallStyle.OCI80) && (PossibleOCICallStyles != TOCICallStyleSet.OCI80);
 		// When the cursor is already executed, only the fetch part runs.
 		bool FetchStarted = FCommand.GetCursorState() == TCursorState.csExecuted;
 		if ((FCommand.NativeCursor()) && (!FetchStarted)) {
@@ -1643,7 +1643,7 @@ protected internal void DoExecFetch() {
 
 		else {
 			FPieceFetch = false;
-			if (FCommand.FOCICallStyle == TOCICallStyle.OCI73) {
+			if (FCommand.FOCICallStyle == OciCallStyle.OCI73) {
 				for (int I = 0;
 				I <= FFields.Count - 1;
 				I++) {
@@ -3065,6 +3065,25 @@ public override bool GetProp(int Prop, [Variant]out object Value) {
 static TOCIRecordSet() {
 	// The OraClasses static constructor runs before this class is used.
 	RuntimeHelpers.RunClassConstructor(typeof(OraClasses).TypeHandle);
+}
+
+/// <summary>Locals a nested routine shares with its caller: the length being summed.</summary>
+private struct LengthHolder {
+	public int Len;
+}
+
+/// <summary>Locals the block-fetch routines share: the block being filled and its layout.</summary>
+private struct BlockFetchState {
+	public PBlockHeader Block;
+	public int ComplexFieldOffset;
+	public int Fetched;
+	public int ItemSize;
+	public int RefFieldCount;
+}
+
+/// <summary>Locals shared with BlockSearch: the fetch position looked for.</summary>
+private struct FetchStartHolder {
+	public int AFetchStart;
 }
 
 private static int GetDBFormatLength(ref LengthHolder Lengths, TOCIRecordSet Self, TNlsParamType NlsType) {

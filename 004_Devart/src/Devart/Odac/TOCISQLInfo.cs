@@ -11,7 +11,7 @@ namespace Devart.Odac
         /// Returns true when Ch cannot appear in an unquoted identifier under the given case mode,
         /// so the name has to be quoted.
         /// </summary>
-        protected internal override bool NextCharQuotesNeed(char Ch, TIdentCase IdCase)
+        protected internal virtual bool NextCharQuotesNeed(char Ch, TIdentCase IdCase)
         {
             switch (IdCase)
             {
@@ -52,7 +52,7 @@ namespace Devart.Odac
         /// A name with schema and db link, such as schema.table@link, is therefore handled one part
         /// at a time.
         /// </summary>
-        public override string NormalizeName([In] string Value, [In] char LeftQ, [In] char RightQ, [Optional, DefaultParameterValue(false)] bool QuoteNames, [Optional, DefaultParameterValue(false)] bool UnQuoteNames)
+        public virtual string NormalizeName([In] string Value, [In] char LeftQ, [In] char RightQ, [Optional, DefaultParameterValue(false)] bool QuoteNames, [Optional, DefaultParameterValue(false)] bool UnQuoteNames)
         {
             int DotPos, MogPos;
             string result;

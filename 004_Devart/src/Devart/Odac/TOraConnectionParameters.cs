@@ -8,6 +8,21 @@ namespace Devart.Odac
     [global::Borland.Delphi.TUnitName("Devart.Odac.OraConnectionPool")]
     public partial class TOraConnectionParameters : TCRConnectionParameters
     {
+        public bool Direct;
+        public string HomeName = "";
+        public bool UseUnicode;
+        public TConnectMode ConnectMode;
+        public bool UseOCI7;
+        public TOraPoolingType PoolingType;
+        public bool StatementCache;
+        public int StatementCacheSize;
+        public int ConnectionTimeout;
+        public TOptimizerMode OptimizerMode;
+        public string ClientIdentifier = "";
+        public string Schema = "";
+        public string ProxyUserName = "";
+        public string ProxyPassword = "";
+
         /// <summary>
         /// Copies the Oracle-specific settings. The base call then copies the common ones, so both
         /// parts are always applied.
@@ -122,17 +137,18 @@ namespace Devart.Odac
         [System.Runtime.InteropServices.ComVisible(false)]
         public new partial class ConnectionParametersClassFactory : TCRConnectionParameters.ConnectionParametersClass
         {
+            public static new ConnectionParametersClassFactory Instance;
             public ConnectionParametersClassFactory() : base()
             {
                 FInstanceTypeHandle = typeof(TOraConnectionParameters).TypeHandle;
-                FClassParent = TCRConnectionParameters.ConnectionParametersClass.Prototype;
+                FClassParent = TCRConnectionParameters.ConnectionParametersClass.Instance;
             }
 
             static ConnectionParametersClassFactory()
             {
                 // Prototype is assigned before the parameters class is initialized, so its static
                 // setup can find the factory.
-                Prototype = new ConnectionParametersClassFactory();
+                Instance = new ConnectionParametersClassFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TOraConnectionParameters).TypeHandle);
             }
 

@@ -12,18 +12,19 @@ namespace Devart.Odac
         [CLSCompliant(false)]
         public new partial class OraConverterManagerFactory : Devart.Dac.TConverterManager.ConverterManagerClass
         {
+            public static new OraConverterManagerFactory Instance;
             /// <summary>
             /// Converter manager reference for Oracle.
             /// </summary>
             public OraConverterManagerFactory()
             {
                 FInstanceTypeHandle = typeof(TOraConverterManager).TypeHandle;
-                FClassParent = Devart.Dac.TConverterManager.ConverterManagerClass.Prototype;
+                FClassParent = Devart.Dac.TConverterManager.ConverterManagerClass.Instance;
             }
 
             static OraConverterManagerFactory()
             {
-                Prototype = new Devart.Odac.TOraConverterManager.OraConverterManagerFactory();
+                Instance = new Devart.Odac.TOraConverterManager.OraConverterManagerFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.TOraConverterManager)
                                                                                        .TypeHandle);
             }

@@ -12,6 +12,12 @@ using EConvertError = Borland.Delphi.EConvertError;
 namespace Devart.Odac
 {
   public partial class TOraDataSet : Devart.Dac.TCustomDADataSet {
+    internal TOraChangeNotification FChangeNotification;
+    internal TSequenceMode FSequenceMode;
+    internal string FKeySequence = "";
+    internal TCheckMode FCheckMode;
+    internal bool FNonBlocking;
+    internal bool FFetchCanceled;
     private const int prRowsProcessed = 13;
     private const int prFieldsAsString = 50;
     private const int qoKeySequence = 101;
@@ -349,8 +355,8 @@ namespace Devart.Odac
       return Result;
     }
     
-    protected internal override Dac.TDAEncryptionOptions CreateEncryption() {
-      Dac.TDAEncryptionOptions Result = new TOraEncryptionOptions(this);
+    protected internal override Dac.TDAEncryption CreateEncryption() {
+      Dac.TDAEncryption Result = new TOraEncryptionOptions(this);
       return Result;
     }
     
@@ -461,7 +467,7 @@ namespace Devart.Odac
     /// with a string or wide-string subtype is bound as a string parameter of that kind rather than
     /// as a memo.
     /// </summary>
-    protected internal override void AssignFieldValue(Dac.TDAParam Param, TField Field, bool Old) {
+    protected internal virtual void AssignFieldValue(Dac.TDAParam Param, TField Field, bool Old) {
       if (Old && (Field.DataType == TFieldType.ftTimeStamp || Field.DataType == ftOraTimeStamp || Field.DataType == ftOraTimeStampTZ || Field.DataType == ftOraTimeStampLTZ || Field.DataType == ftOraIntervalYM || Field.DataType == ftOraIntervalDS || Field.DataType == ftOraNumber))
         Param.AssignFieldValue(Field, Field.OldValue);
       else {
@@ -529,7 +535,7 @@ namespace Devart.Odac
     /// marks the parameter null, and that counts as a change only if the parameter was not null
     /// before. Two null values compare as equal without calling Compare.
     /// </summary>
-    protected internal override bool NeedDetailRefresh(Dac.TDAParam Param, Dac.TSharedObject FieldValue) {
+    protected internal virtual bool NeedDetailRefresh(Dac.TDAParam Param, Dac.TSharedObject FieldValue) {
       bool Result;
       TOraNumber LValue;
       TOraTimeStamp STValue;

@@ -24,10 +24,11 @@ namespace Devart.Odac
 		[System.Runtime.InteropServices.ComVisible(false), CLSCompliant(false)]
 		public partial class OraDataSourceFactory : TCRDataSource.DataSourceClass
 		{
+		    public static new OraDataSourceFactory Instance;
 			public OraDataSourceFactory()
 			{
 				this.FInstanceTypeHandle = typeof(TOraDataSource).TypeHandle;
-				this.FClassParent = TCRDataSource.DataSourceClass.eww;
+				this.FClassParent = TCRDataSource.DataSourceClass.DataSourceClassInstance;
 			}
 
 			public override object CreateInstance(Component Owner)
@@ -41,7 +42,7 @@ namespace Devart.Odac
 			{
 				// Stores this factory as the shared prototype; forcing TOraDataSource's type
 				// initializer afterwards also runs the Ora unit initialization.
-				prototype = new TOraDataSource.OraDataSourceFactory();
+				Instance = new TOraDataSource.OraDataSourceFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TOraDataSource).TypeHandle);
 			}
 		}

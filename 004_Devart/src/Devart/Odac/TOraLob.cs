@@ -135,7 +135,7 @@ namespace Devart.Odac {
 			}
 		}
 
-		protected internal override TBlob CreateClone() {
+		protected internal virtual TBlob CreateClone() {
 			TBlob Result = new TOraLob(FSvcCtx);
 			if (Connection != null) {
 				(Result as TOraLob).Connection = Connection;
@@ -155,13 +155,13 @@ namespace Devart.Odac {
 			}
 		}
 
-		protected internal override void CheckValue() {
+		protected internal virtual void CheckValue() {
 			if (FNeedReadLob) {
 				ReadLob();
 			}
 		}
 
-		protected internal override uint GetSize() {
+		protected internal virtual uint GetSize() {
 			// Multibyte non-Unicode character data must be read to know its byte size. Otherwise
 			// the size is the length times CharSize, with no read.
 			if (FNeedReadLob && (FCharLength > 1) && !FIsUnicode) {
@@ -357,7 +357,7 @@ namespace Devart.Odac {
 		/// and the locator is initialised. A descriptor taken from outside is only forgotten, never
 		/// freed.
 		/// </summary>
-		public override void FreeBlob() {
+		public virtual void FreeBlob() {
 			if (hLobLocator != IntPtr.Zero &&
 				FNativeHandle &&
 				IsTemporary() != (LongBool)0 &&

@@ -25,17 +25,18 @@ namespace Devart.Odac
         [System.Runtime.InteropServices.ComVisible(false)]
         public new partial class MapRulesClassFactory : TCRMapRules.MapRulesClass
         {
+            public static new MapRulesClassFactory Instance;
             public MapRulesClassFactory() : base()
             {
                 FInstanceTypeHandle = typeof(TOraMapRules).TypeHandle;
-                FClassParent = TCRMapRules.MapRulesClass.Prototype;
+                FClassParent = TCRMapRules.MapRulesClass.Instance;
             }
 
             static MapRulesClassFactory()
             {
                 // Prototype is set before the rules class is initialized, so its static setup can
                 // reach this factory.
-                Prototype = new MapRulesClassFactory();
+                Instance = new MapRulesClassFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TOraMapRules).TypeHandle);
             }
 

@@ -341,6 +341,7 @@ namespace Devart.Odac
         [ComVisible(false)]
         [CLSCompliant(false)] public partial class NumberFieldFactory : Borland.Vcl.TNumericField.NumericFieldFactoryBase
         {
+            public static new NumberFieldFactory Instance;
 
             public NumberFieldFactory()
             {
@@ -354,7 +355,7 @@ namespace Devart.Odac
             /// </summary>
             static NumberFieldFactory()
             {
-                fco = new TOraNumberField.NumberFieldFactory();
+                Instance = new TOraNumberField.NumberFieldFactory();
                 RuntimeHelpers.RunClassConstructor(typeof(TOraNumberField).TypeHandle);
             }
 

@@ -16,15 +16,16 @@ namespace Devart.Odac
         [CLSCompliant(false)]
         public new partial class OraParserFactory : Devart.Dac.TSQLParser.SqlParserClass
         {
+            public static new OraParserFactory Instance;
             public OraParserFactory()
             {
                 FInstanceTypeHandle = typeof(TOraParser).TypeHandle;
-                FClassParent = Devart.Dac.TSQLParser.SqlParserClass.Prototype;
+                FClassParent = Devart.Dac.TSQLParser.SqlParserClass.Instance;
             }
 
             static OraParserFactory()
             {
-                Prototype = new Devart.Odac.TOraParser.OraParserFactory();
+                Instance = new Devart.Odac.TOraParser.OraParserFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.TOraParser)
                                                                                        .TypeHandle);
             }
@@ -32,7 +33,7 @@ namespace Devart.Odac
             /// <summary>
             /// Macro names may be numeric in Oracle SQL.
             /// </summary>
-            public override bool IsNumericMacroNameAllowed()
+            public virtual bool IsNumericMacroNameAllowed()
             {
                 bool Result = true;
                 return Result;
@@ -41,7 +42,7 @@ namespace Devart.Odac
             /// <summary>
             /// Adds code 1025 to the base select modifiers; the base list stays in force.
             /// </summary>
-            public override bool IsSelectModifier(int Code)
+            public virtual bool IsSelectModifier(int Code)
             {
                 int Result;
                 if ((!base.IsSelectModifier(Code)) && (Code != 1025))
@@ -60,7 +61,7 @@ namespace Devart.Odac
             /// UpperedName must already be upper case: the comparison is ordinal, so "sysdate" does
             /// not match.
             /// </summary>
-            public override bool IsFunctionOrConst([In] string UpperedName)
+            public virtual bool IsFunctionOrConst([In] string UpperedName)
             {
                 bool Result;
                 if (((base.IsFunctionOrConst(UpperedName) || (string.CompareOrdinal(UpperedName, "SYSDATE") == 0)) ||
@@ -80,7 +81,7 @@ namespace Devart.Odac
             /// Only ROWID counts as a quasi column, and it must be upper case because the match is
             /// ordinal.
             /// </summary>
-            public override bool IsQuasiColumn([In] string UpperedName)
+            public virtual bool IsQuasiColumn([In] string UpperedName)
             {
                 bool Result;
                 if (string.CompareOrdinal(UpperedName, "ROWID") == 0)

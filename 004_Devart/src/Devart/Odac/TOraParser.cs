@@ -97,7 +97,7 @@ namespace Devart.Odac
 			bool slashAllowed = false;
 			// The body starts one past the current position, so the token that switched on wrapped
 			// mode is not part of it.
-			int endPos = (int)(this.CurrPos() + 1);
+			int endPos = (int)(this.CurrPos + 1);
 			while (true)
 			{
 				string tmpLexem;
@@ -114,7 +114,7 @@ namespace Devart.Odac
 					{
 						// Only a line break turns the slash on. Spaces on the same line leave the
 						// previous state as it is.
-						if (this.PrevLine() < this.CurrLine())
+						if (this.PrevLine() < this.CurrLine)
 						{
 							slashAllowed = true;
 						}
@@ -130,7 +130,7 @@ namespace Devart.Odac
 			__result = -106;
 			// The copied text runs from the start of the body through the current position, which
 			// includes the closing slash.
-			Lexem = this.CopyText(endPos, (int)(this.CurrPos() - endPos + 1));
+			Lexem = this.CopyText(endPos, (int)(this.CurrPos - endPos + 1));
 			return __result;
 		}
 

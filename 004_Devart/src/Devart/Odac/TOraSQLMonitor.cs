@@ -181,10 +181,12 @@ namespace Devart.Odac
     [ComVisible(false), CLSCompliant(false)]
     public partial class MonitorFactory : TCustomDASQLMonitor.MonitorClass
     {
+      public static new MonitorFactory Instance;
+
       public MonitorFactory()
       {
         FInstanceTypeHandle = typeof (TOraSQLMonitor).TypeHandle;
-        FClassParent = TCustomDASQLMonitor.MonitorClass.ete;
+        FClassParent = TCustomDASQLMonitor.MonitorClass.Instance;
       }
 
       /// <summary>
@@ -193,7 +195,7 @@ namespace Devart.Odac
       /// </summary>
       static MonitorFactory()
       {
-        monitorFactory = new TOraSQLMonitor.MonitorFactory();
+        Instance = new TOraSQLMonitor.MonitorFactory();
         RuntimeHelpers.RunClassConstructor(typeof (TOraSQLMonitor).TypeHandle);
       }
 
@@ -201,13 +203,13 @@ namespace Devart.Odac
       /// Returns the shared monitor, or null when none is registered or the registered one has been
       /// disposed.
       /// </summary>
-      protected internal override TCustomDASQLMonitor GetMonitor()
+      protected internal virtual TCustomDASQLMonitor GetMonitor()
       {
         TCustomDASQLMonitor result = OraSQLMonitor.OraMonitor;
         return result;
       }
 
-      public override object CreateInstance(Component AOwner)
+      public virtual object CreateInstance(Component AOwner)
       {
         object result = new TOraSQLMonitor(AOwner);
         return result;
@@ -217,7 +219,7 @@ namespace Devart.Odac
       /// Builds the type label shown next to each parameter in the trace. Oracle-specific types are
       /// tested first because their values lie outside the range of the standard name table.
       /// </summary>
-      public override string GetParamDataType(TDAParam Param)
+      public virtual string GetParamDataType(TDAParam Param)
       {
         TOraParam P;
         // Stays empty for any type that no branch recognises, such as a value above ftFMTBcd that
@@ -359,7 +361,7 @@ namespace Devart.Odac
       /// and nulls are handled before any typed value is read, so no accessor runs on a null or
       /// multi-valued parameter.
       /// </summary>
-      public override string GetParamValue(TDAParam Param)
+      public virtual string GetParamValue(TDAParam Param)
       {
         string ObjectType = default(string);
         TOraParam P = Param as TOraParam;
@@ -440,7 +442,7 @@ namespace Devart.Odac
       /// <summary>
       /// This caption identifies the trace source in the monitor output.
       /// </summary>
-      public override string GetCaption()
+      public virtual string GetCaption()
       {
         string result = "ODAC";
         return result;

@@ -17,7 +17,7 @@ namespace Devart.Odac
         /// </summary>
         protected internal override TCustomDADataSet.CustomDataSetClassFactory DataSetClass()
         {
-            TCustomDADataSet.CustomDataSetClassFactory result = TOraDataSet.OraDataSetClass.fbw;
+            TCustomDADataSet.CustomDataSetClassFactory result = TOraDataSet.OraDataSetClass.Instance;
             return result;
         }
 
@@ -26,7 +26,7 @@ namespace Devart.Odac
         /// </summary>
         protected internal override TCustomDASQL.SqlClassId SQLClass()
         {
-            TCustomDASQL.SqlClassId result = TOraSQL.TOraSQLFactory.fbo;
+            TCustomDASQL.SqlClassId result = TOraSQL.TOraSQLFactory.Instance;
             return result;
         }
 
@@ -45,11 +45,12 @@ namespace Devart.Odac
         [ComVisible(false)]
         public partial class UpdateSqlFactory : TCustomDAUpdateSQL.UpdateSqlFactoryBase
         {
+            public static new UpdateSqlFactory Instance;
 
             public UpdateSqlFactory()
             {
                 FInstanceTypeHandle = typeof(TOraUpdateSQL).TypeHandle;
-                FClassParent = TCustomDAUpdateSQL.UpdateSqlFactoryBase.ewn;
+                FClassParent = TCustomDAUpdateSQL.UpdateSqlFactoryBase.Instance;
             }
 
             /// <summary>
@@ -58,7 +59,7 @@ namespace Devart.Odac
             /// </summary>
             static UpdateSqlFactory()
             {
-                fcq = new TOraUpdateSQL.UpdateSqlFactory();
+                Instance = new TOraUpdateSQL.UpdateSqlFactory();
                 RuntimeHelpers.RunClassConstructor(typeof(TOraUpdateSQL).TypeHandle);
             }
 

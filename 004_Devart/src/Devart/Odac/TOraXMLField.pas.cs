@@ -169,6 +169,7 @@ namespace Devart.Odac
         [ComVisible(false)]
         [CLSCompliant(false)] public partial class XmlFieldFactory : Borland.Vcl.TField.FieldClass
         {
+            public static new XmlFieldFactory Instance;
 
             public XmlFieldFactory()
             {
@@ -178,7 +179,7 @@ namespace Devart.Odac
 
             static XmlFieldFactory()
             {
-                fcp = new TOraXMLField.XmlFieldFactory();
+                Instance = new TOraXMLField.XmlFieldFactory();
                 RuntimeHelpers.RunClassConstructor(typeof(TOraXMLField).TypeHandle);
             }
 

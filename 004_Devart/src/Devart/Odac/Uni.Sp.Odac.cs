@@ -139,10 +139,10 @@ namespace Devart.Odac {
         (FColumns[I] as TOCILoaderColumn).VerifySize();
       }
       if (hColumnArray != IntPtr.Zero) {
-        Devart.Odac.Units.OraCallUni.Check(Devart.Odac.Units.OraCallUni.OCIDirPathColArrayReset(hColumnArray, Devart.Odac.Units.OraCallUni.hOCIError), IntPtr.Zero);
+        Devart.Odac.Units.OraCall.Check(Devart.Odac.Units.OraCall.OCIDirPathColArrayReset(hColumnArray, Devart.Odac.Units.OraCall.hOCIError), IntPtr.Zero);
       }
       if (hStream != IntPtr.Zero) {
-        Devart.Odac.Units.OraCallUni.Check(Devart.Odac.Units.OraCallUni.OCIDirPathStreamReset(hStream, Devart.Odac.Units.OraCallUni.hOCIError), IntPtr.Zero);
+        Devart.Odac.Units.OraCall.Check(Devart.Odac.Units.OraCall.OCIDirPathStreamReset(hStream, Devart.Odac.Units.OraCall.hOCIError), IntPtr.Zero);
       }
     }
     public override void DoLoad() {
@@ -160,13 +160,13 @@ namespace Devart.Odac {
         // Each pass converts as many rows as fit into the stream, loads the stream and then resets
         // it. The loop ends once FLoadedRows passes FLastRow, or earlier on an abort.
         do {
-          Status = Devart.Odac.Units.OraCallUni.OCIDirPathColArrayToStream(hColumnArray, hDirPathCtx, hStream, Devart.Odac.Units.OraCallUni.hOCIError, (uint) RowsToLoad, (uint) CopiedRows);
-          Devart.Odac.Units.OraCallUni.Check(Devart.Odac.Units.OraCallUni.OCIAttrGet2(hColumnArray, 15, ref AttrValue, IntPtr.Zero, 9, Devart.Odac.Units.OraCallUni.hOCIError), IntPtr.Zero);
+          Status = Devart.Odac.Units.OraCall.OCIDirPathColArrayToStream(hColumnArray, hDirPathCtx, hStream, Devart.Odac.Units.OraCall.hOCIError, (uint) RowsToLoad, (uint) CopiedRows);
+          Devart.Odac.Units.OraCall.Check(Devart.Odac.Units.OraCall.OCIAttrGet2(hColumnArray, 15, ref AttrValue, IntPtr.Zero, 9, Devart.Odac.Units.OraCall.hOCIError), IntPtr.Zero);
           NativeErrorRows = AttrValue;
           // With OCIVersion 8170 or later the row count read back is relative to this call.
           // Earlier versions report a running total, so CopiedRows is subtracted. For example, a
           // total of 7 with 4 already copied gives 3 new rows.
-          if (Devart.Odac.Units.OraCallUni.OCIVersion >= 8170) {
+          if (Devart.Odac.Units.OraCall.OCIVersion >= 8170) {
             PartialRows = NativeErrorRows;
           } else {
             PartialRows = NativeErrorRows - CopiedRows;
@@ -175,7 +175,7 @@ namespace Devart.Odac {
           // next OCIDirPathColArrayToStream call resumes after the rows already placed in the
           // stream.
           if (Status != 0) {
-            if (Devart.Odac.Units.OraCallUni.OCIVersion >= 8170) {
+            if (Devart.Odac.Units.OraCall.OCIVersion >= 8170) {
               CopiedRows += NativeErrorRows;
             } else {
               CopiedRows = NativeErrorRows;
@@ -185,9 +185,9 @@ namespace Devart.Odac {
             // absolute row index.
             if (Status == -1) {
               try {
-                Devart.Odac.Units.OraCallUni.Check(Devart.Odac.Units.OraCallUni.OCIAttrGet2(hColumnArray, 15, ref AttrValue, IntPtr.Zero, 82, Devart.Odac.Units.OraCallUni.hOCIError), IntPtr.Zero);
+                Devart.Odac.Units.OraCall.Check(Devart.Odac.Units.OraCall.OCIAttrGet2(hColumnArray, 15, ref AttrValue, IntPtr.Zero, 82, Devart.Odac.Units.OraCall.hOCIError), IntPtr.Zero);
                 NativeErrorCode = (ushort) AttrValue;
-                Devart.Odac.Units.OraCallUni.Check(Status, IntPtr.Zero);
+                Devart.Odac.Units.OraCall.Check(Status, IntPtr.Zero);
               } catch (Exception E) {
                 Borland.Delphi.Units.System.LastError = E;
                 _OnErrorAction = _TDPErrorAction._dpFail;
@@ -210,17 +210,17 @@ namespace Devart.Odac {
               CopiedRows++;
             }
           }
-          Status = Devart.Odac.Units.OraCallUni.OCIDirPathLoadStream(hDirPathCtx, hStream, Devart.Odac.Units.OraCallUni.hOCIError);
+          Status = Devart.Odac.Units.OraCall.OCIDirPathLoadStream(hDirPathCtx, hStream, Devart.Odac.Units.OraCall.hOCIError);
           // A failed stream load is reported the same way. The error row count is read again
           // because the conversion value no longer applies.
           if (Status == -1) {
             NativeErrorCode = 0;
             try {
-              Devart.Odac.Units.OraCallUni.Check(Devart.Odac.Units.OraCallUni.OCIAttrGet2(hColumnArray, 15, ref AttrValue, IntPtr.Zero, 9, Devart.Odac.Units.OraCallUni.hOCIError), IntPtr.Zero);
+              Devart.Odac.Units.OraCall.Check(Devart.Odac.Units.OraCall.OCIAttrGet2(hColumnArray, 15, ref AttrValue, IntPtr.Zero, 9, Devart.Odac.Units.OraCall.hOCIError), IntPtr.Zero);
               NativeErrorRows = AttrValue;
-              Devart.Odac.Units.OraCallUni.Check(Devart.Odac.Units.OraCallUni.OCIAttrGet2(hColumnArray, 15, ref AttrValue, IntPtr.Zero, 82, Devart.Odac.Units.OraCallUni.hOCIError), IntPtr.Zero);
+              Devart.Odac.Units.OraCall.Check(Devart.Odac.Units.OraCall.OCIAttrGet2(hColumnArray, 15, ref AttrValue, IntPtr.Zero, 82, Devart.Odac.Units.OraCall.hOCIError), IntPtr.Zero);
               NativeErrorCode = (ushort) AttrValue;
-              Devart.Odac.Units.OraCallUni.Check(Status, IntPtr.Zero);
+              Devart.Odac.Units.OraCall.Check(Status, IntPtr.Zero);
             } catch (Exception E) {
               Borland.Delphi.Units.System.LastError = E;
               _OnErrorAction = _TDPErrorAction._dpFail;
@@ -238,7 +238,7 @@ namespace Devart.Odac {
           }
           // The stream must be reset before the next conversion pass. Otherwise the rows already
           // loaded would stay in it.
-          Devart.Odac.Units.OraCallUni.Check(Devart.Odac.Units.OraCallUni.OCIDirPathStreamReset(hStream, Devart.Odac.Units.OraCallUni.hOCIError), IntPtr.Zero);
+          Devart.Odac.Units.OraCall.Check(Devart.Odac.Units.OraCall.OCIDirPathStreamReset(hStream, Devart.Odac.Units.OraCall.hOCIError), IntPtr.Zero);
           FLoadedRows += PartialRows;
         } while (!(FLoadedRows >= FLastRow + 1));
         // If no abort happened, the loop must end with exactly FLastRow + 1 rows loaded. An
@@ -248,7 +248,7 @@ namespace Devart.Odac {
         }
         // The column array is reset and LOB memory is freed before an abort is raised, so both are
         // released even when Abort follows.
-        Devart.Odac.Units.OraCallUni.Check(Devart.Odac.Units.OraCallUni.OCIDirPathColArrayReset(hColumnArray, Devart.Odac.Units.OraCallUni.hOCIError), IntPtr.Zero);
+        Devart.Odac.Units.OraCall.Check(Devart.Odac.Units.OraCall.OCIDirPathColArrayReset(hColumnArray, Devart.Odac.Units.OraCall.hOCIError), IntPtr.Zero);
         ClearLobBuffer();
         if (_OnErrorAction == _TDPErrorAction._dpAbort) {
           SysUtils.Abort();
@@ -285,6 +285,11 @@ namespace Devart.Odac {
     static TOCILoader() {
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.Units.OraClassesUni).TypeHandle);
     }
+    /// <summary>Locals the conversion routines share: the column being converted.</summary>
+    private struct ColumnConversionInfo {
+      public Devart.Dac.TCRLoaderColumn Column;
+    }
+
     private static void RaiseConvertError(ref ColumnConversionInfo Info) {
       throw new Borland.Delphi.EConvertError(@"Cannot convert data for " + Info.Column.Name + @" column");
     }

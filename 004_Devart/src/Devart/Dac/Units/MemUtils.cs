@@ -19,6 +19,24 @@ namespace Devart.Dac.Units
         }
 
         /// <summary>
+        /// Allocates unmanaged room for one value of Value's type, zeroed, for a native call to
+        /// fill; PtrToOrdinal reads it back and frees it.
+        /// </summary>
+        public static IntPtr OrdinalToPtr<T>(out T Value) where T : struct
+        {
+            Value = default(T);
+            IntPtr P = System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Runtime.InteropServices.Marshal.SizeOf(typeof(T)));
+            System.Runtime.InteropServices.Marshal.StructureToPtr(Value, P, false);
+            return P;
+        }
+
+        public static void PtrToOrdinal<T>(IntPtr P, out T Value) where T : struct
+        {
+            Value = (T)System.Runtime.InteropServices.Marshal.PtrToStructure(P, typeof(T));
+            System.Runtime.InteropServices.Marshal.FreeHGlobal(P);
+        }
+
+        /// <summary>
         /// Copies Count bytes; the areas may overlap.
         /// </summary>
         public static unsafe void CopyBuffer(IntPtr Source, IntPtr Dest, int Count)

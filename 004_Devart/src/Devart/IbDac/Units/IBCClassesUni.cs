@@ -71,6 +71,14 @@ namespace Devart.IbDac.Units
         internal static uint hIBDACWindow = 0;
         internal static IntPtr ISCCallbackPtr;
         internal static GCHandle HISCCallback;
+        internal static TIBCSQLInfo IBCSQLInfo;
+
+        /// <summary>Marshals the event callback delegate to its native function pointer (the struct's one field).</summary>
+        [StructLayout(LayoutKind.Sequential)]
+        internal struct CallbackHolder
+        {
+            public TISC_CALLBACK Ptr;
+        }
         /// <summary>
         /// Native x86 thunk with 25 bytes copied into unmanaged memory at startup. The four zero
         /// bytes at offset 17 are the operand of "mov eax" and get patched with the managed
@@ -240,10 +248,10 @@ namespace Devart.IbDac.Units
         public static uint Reverse4(uint Value) => unchecked(((((uint)((byte)Value) << 24) | ((uint)((byte)(Value >> 8)) << 16)) | (uint)(((byte)(Value >> 16)) << 8)) | (Value >> 24)); //-V3079
         /// <summary>
         /// Byte size of a descriptor area with n variables: a fixed header plus n per-variable
-        /// blocks, both sized by layout type. For example, n = 2 under vtGDS7 gives 320 + 300 =
-        /// 620.
+        /// blocks, sized by layout type and pointer size. For example, n = 2 under vtGDS7 in a 32-bit
+        /// process gives 20 + 2 * 300 = 620.
         /// </summary>
-        public static int XSQLDA_LENGTH(int n, TXSQLVARType XSQLVARType) => XSQLVARType == TXSQLVARType.vtGDS7 ? 320 + (n - 1) * 300 : 172 + (n - 1) * 152;
+        public static int XSQLDA_LENGTH(int n, TXSQLVARType XSQLVARType) => TSQLVARAccessor.XSQLDA_HEADER_LENGTH() + n * TSQLVARAccessor.XSQLVAR_LENGTH(XSQLVARType);
     
         public static void DateTimeToSQLTimeStamp(TDateTime DateTime, IntPtr Buf)
         {

@@ -43,6 +43,10 @@ namespace Devart.Odac.Units
 		public const sbyte UNLIMITED_TRACE_FILE_SIZE = -1;
 		
 		public static bool UseDefSession;
+
+		public static TOraSession DefSession;
+
+		public static global::Devart.UniDac.TConnectDialogClassProc DefConnectDialogClassProc;
 		
 		public static TSessionList Sessions;
 		
@@ -175,13 +179,13 @@ namespace Devart.Odac.Units
 			TField.FieldClass result = default(TField.FieldClass);
 			if ((byte)FieldType == 100)
 			{
-				result = TBFileField.BFileFieldFactory.bFileFieldFactory;
+				result = TBFileField.BFileFieldFactory.Instance;
 			}
 			else
 			{
 				if ((byte)FieldType == 101)
 				{
-					result = TLabelField.LabelFieldFactory.labelFieldFactory;
+					result = TLabelField.LabelFieldFactory.Instance;
 				}
 				else
 				{
@@ -199,13 +203,13 @@ namespace Devart.Odac.Units
 						{
 							if ((byte)FieldType == 103 || (byte)FieldType == 104)
 							{
-								result = TOraIntervalField.IntervalFieldFactory.intervalFieldFactory;
+								result = TOraIntervalField.IntervalFieldFactory.Instance;
 							}
 							else
 							{
 								if ((byte)FieldType == 107)
 								{
-									result = TOraNumberField.NumberFieldFactory.numberFieldFactory;
+									result = TOraNumberField.NumberFieldFactory.Instance;
 								}
 								else
 								{
@@ -217,7 +221,7 @@ namespace Devart.Odac.Units
 									{
 										if ((byte)FieldType == 108)
 										{
-											result = TOraXMLField.XmlFieldFactory.xmlFieldFactory;
+											result = TOraXMLField.XmlFieldFactory.Instance;
 										}
 										else
 										{
@@ -238,14 +242,14 @@ namespace Devart.Odac.Units
 		public static string AddWhere(string SQL, string Condition)
 		{
 			string result = default(string);
-			result = DBAccess._AddWhere(SQL, Condition, TOraParser.OraParserFactory.oraParserFactory, false);
+			result = DBAccess._AddWhere(SQL, Condition, TOraParser.OraParserFactory.Instance, false);
 			return result;
 		}
 		
 		public static string SetWhere(string SQL, string Condition)
 		{
 			string result = default(string);
-			result = DBAccess._SetWhere(SQL, Condition, TOraParser.OraParserFactory.oraParserFactory, true);
+			result = DBAccess._SetWhere(SQL, Condition, TOraParser.OraParserFactory.Instance, true);
 			return result;
 		}
 		
@@ -262,14 +266,14 @@ namespace Devart.Odac.Units
 		public static string SetOrderBy(string SQL, string Fields)
 		{
 			string result = default(string);
-			result = DBAccess._SetOrderBy(SQL, Fields, TOraParser.OraParserFactory.oraParserFactory);
+			result = DBAccess._SetOrderBy(SQL, Fields, TOraParser.OraParserFactory.Instance);
 			return result;
 		}
 		
 		public static string GetOrderBy(string SQL)
 		{
 			string result = default(string);
-			result = DBAccess._GetOrderBy(SQL, TOraParser.OraParserFactory.oraParserFactory);
+			result = DBAccess._GetOrderBy(SQL, TOraParser.OraParserFactory.Instance);
 			return result;
 		}
 		
@@ -324,7 +328,7 @@ namespace Devart.Odac.Units
 						{
 							if (i2 == 0)
 							{
-								i2 = (int)(Parser.PrevPos());
+								i2 = (int)(Parser.PrevPos);
 							}
 						}
 						else
@@ -347,7 +351,7 @@ namespace Devart.Odac.Units
 										if ((int)global::Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Fields, "") != 0)
 										{
 											Parser.GetNext(out Str);
-											i1 = (int)(Parser.CurrPos() + 1L);
+											i1 = (int)(Parser.CurrPos + 1L);
 										}
 									}
 									else
@@ -450,7 +454,7 @@ namespace Devart.Odac.Units
 					int l = 0;
 					Parser.GetNext(out Str);
 					// i1 points one past the token that follows lexem 138.
-					i1 = (int)(Parser.CurrPos() + 1L);
+					i1 = (int)(Parser.CurrPos + 1L);
 					i2 = 0;
 					i3 = 0;
 					l = Parser.GetNext(out Str);
@@ -460,7 +464,7 @@ namespace Devart.Odac.Units
 						{
 							if (i2 == 0)
 							{
-								i2 = (int)(Parser.PrevPos());
+								i2 = (int)(Parser.PrevPos);
 							}
 						}
 						else
@@ -550,7 +554,7 @@ namespace Devart.Odac.Units
 						{
 							if (i2 == 0)
 							{
-								i2 = (int)(Parser.PrevPos());
+								i2 = (int)(Parser.PrevPos);
 							}
 						}
 						else
@@ -561,7 +565,7 @@ namespace Devart.Odac.Units
 								if ((((int)(l) == 112) && (i3 == 0)))
 								{
 									Parser.GetNext(out Str);
-									i1 = (int)(Parser.CurrPos() + 1L);
+									i1 = (int)(Parser.CurrPos + 1L);
 								}
 							}
 							else
@@ -638,11 +642,11 @@ namespace Devart.Odac.Units
 		{
 			if ((object)(global::Borland.Vcl.Units.Classes.GetClass("TCursorField")) == null)
 			{
-				global::Borland.Vcl.Units.Classes.RegisterClass((global::Borland.Delphi.DelphiClassRef)TCursorField.CursorFieldFactory.cursorFieldFactory);
+				global::Borland.Vcl.Units.Classes.RegisterClass((global::Borland.Delphi.DelphiClassRef)TCursorField.CursorFieldFactory.Instance);
 			}
 			if ((object)(global::Borland.Vcl.Units.Classes.GetClass("TBFileField")) == null)
 			{
-				global::Borland.Vcl.Units.Classes.RegisterClass((global::Borland.Delphi.DelphiClassRef)TBFileField.BFileFieldFactory.bFileFieldFactory);
+				global::Borland.Vcl.Units.Classes.RegisterClass((global::Borland.Delphi.DelphiClassRef)TBFileField.BFileFieldFactory.Instance);
 			}
 			if ((object)(global::Borland.Vcl.Units.Classes.GetClass("TOraDataSetField")) == null)
 			{
@@ -658,15 +662,15 @@ namespace Devart.Odac.Units
 			}
 			if ((object)(global::Borland.Vcl.Units.Classes.GetClass("TOraIntervalField")) == null)
 			{
-				global::Borland.Vcl.Units.Classes.RegisterClass((global::Borland.Delphi.DelphiClassRef)TOraIntervalField.IntervalFieldFactory.intervalFieldFactory);
+				global::Borland.Vcl.Units.Classes.RegisterClass((global::Borland.Delphi.DelphiClassRef)TOraIntervalField.IntervalFieldFactory.Instance);
 			}
 			if ((object)(global::Borland.Vcl.Units.Classes.GetClass("TOraNumberField")) == null)
 			{
-				global::Borland.Vcl.Units.Classes.RegisterClass((global::Borland.Delphi.DelphiClassRef)TOraNumberField.NumberFieldFactory.numberFieldFactory);
+				global::Borland.Vcl.Units.Classes.RegisterClass((global::Borland.Delphi.DelphiClassRef)TOraNumberField.NumberFieldFactory.Instance);
 			}
 			if ((object)(global::Borland.Vcl.Units.Classes.GetClass("TOraXMLField")) == null)
 			{
-				global::Borland.Vcl.Units.Classes.RegisterClass((global::Borland.Delphi.DelphiClassRef)TOraXMLField.XmlFieldFactory.xmlFieldFactory);
+				global::Borland.Vcl.Units.Classes.RegisterClass((global::Borland.Delphi.DelphiClassRef)TOraXMLField.XmlFieldFactory.Instance);
 			}
 		}
 		
@@ -693,14 +697,14 @@ namespace Devart.Odac.Units
 			}
 		}
 		
-		internal static global::Devart.Odac.Units.TOraFieldTypeInfos OraFieldTypeInfos;
+		internal static global::Devart.Odac.TOraFieldTypeInfos OraFieldTypeInfos;
 		
 		/// <summary>
 		/// Indexed by TFieldType ordinal, with 38 entries (0 to 37). Kept parallel to
 		/// OraSQLMonitor.FieldTypeNames and OraServices.OraDataTypeMap, so all three must change
 		/// together.
 		/// </summary>
-		internal static TField.FieldClass[] ODACFieldClasses = new TField.FieldClass[] {null, TStringField.agk.eig, TSmallintField.ahl.ejh, TIntegerField.ahm.eji, TWordField.ahn.ejj, TBooleanField.aho.ejk, TFloatField.ahp.ejl, TCurrencyField.ahq.ejm, TBCDField.ahf.ejb, TDateField.ahr.ejn, TTimeField.aht.ejp, TDateTimeField.ahs.ejo, TBytesField.ahd.eiz, TVarBytesField.ahc.eiy, TAutoIncField.ahu.ejq, TBlobField.ahk.ejg, TMemoField.ahv.ejr, TGraphicField.ahw.ejs, TBlobField.ahk.ejg, TBlobField.ahk.ejg, TBlobField.ahk.ejg, TBlobField.ahk.ejg, TCursorField.CursorFieldFactory.cursorFieldFactory, TStringField.agk.eig, TWideStringField.ahx.ejt, TLargeintField.ahy.eju, TADTField.ahz.ejv, TArrayField.aia.ejw, TOraReferenceField.ReferenceFieldFactory.referenceFieldFactory, TOraDataSetField.DataSetFieldFactory.dataSetFieldFactory, TBlobField.ahk.ejg, TMemoField.ahv.ejr, null, null, null, TGuidField.aic.ejy, TOraTimeStampField.TimeStampFieldClassFactory.Prototype, TFMTBCDField.ahh.ejd};
+		internal static TField.FieldClass[] ODACFieldClasses = new TField.FieldClass[] {null, TStringField.agk.eig, TSmallintField.ahl.ejh, TIntegerField.ahm.eji, TWordField.ahn.ejj, TBooleanField.aho.ejk, TFloatField.ahp.ejl, TCurrencyField.ahq.ejm, TBCDField.ahf.ejb, TDateField.ahr.ejn, TTimeField.aht.ejp, TDateTimeField.ahs.ejo, TBytesField.ahd.eiz, TVarBytesField.ahc.eiy, TAutoIncField.ahu.ejq, TBlobField.ahk.ejg, TMemoField.ahv.ejr, TGraphicField.ahw.ejs, TBlobField.ahk.ejg, TBlobField.ahk.ejg, TBlobField.ahk.ejg, TBlobField.ahk.ejg, TCursorField.CursorFieldFactory.Instance, TStringField.agk.eig, TWideStringField.ahx.ejt, TLargeintField.ahy.eju, TADTField.ahz.ejv, TArrayField.aia.ejw, TOraReferenceField.ReferenceFieldFactory.referenceFieldFactory, TOraDataSetField.DataSetFieldFactory.dataSetFieldFactory, TBlobField.ahk.ejg, TMemoField.ahv.ejr, null, null, null, TGuidField.aic.ejy, TOraTimeStampField.TimeStampFieldClassFactory.Prototype, TFMTBCDField.ahh.ejd};
 		
 		internal static string CondStop = "CONDSTOP";
 		

@@ -60,7 +60,7 @@ namespace Devart.Odac.Units
         {
             // When OCI 8.0 is the only possible call style, the style is left unchanged. Otherwise
             // UseOCI7 forces OCI 7.3, and the library's current style is used if it is not set.
-            if (OraCallUni.PossibleOCICallStyles != OciCallStyleSet.OCI80)
+            if (OraCall.PossibleOCICallStyles != OciCallStyleSet.OCI80)
             {
                 if (Parameters.UseOCI7)
                 {
@@ -68,7 +68,7 @@ namespace Devart.Odac.Units
                 }
                 else
                 {
-                    Connection.SetOCICallStyle(OraCallUni.OCICallStyle);
+                    Connection.SetOCICallStyle(OraCall.OCICallStyle);
                 }
             }
             // The hex values are connection property codes. Each code must match the matching

@@ -66,7 +66,7 @@ namespace Devart.Odac.Units
     	//  PROPERTIES
     	//
 
-        internal static ConverterManager OraConverterManager;
+        internal static OraConverterManager2 OraConverterManager;
 
     	//
 		//  MANAGEMENT
@@ -130,7 +130,7 @@ namespace Devart.Odac.Units
 			// Each call adds all twenty codes to the shared CRDataTypeMap.DBTypeInfos. The static
 			// constructor runs this once, so calling InitConverters directly would add them again.
 			InitOraTypes();
-			OraConverterManager = new ConverterManager();
+			OraConverterManager = new OraConverterManager2();
 		}
     }
 }

@@ -18,7 +18,7 @@ namespace Devart.Odac.Units
     	//  PROPERTIES
     	//
 
-        public static ObjectTypeRegistry ObjectTypes;
+        public static OraObjectTypeList ObjectTypes;
 
     	//
 		//  MANAGEMENT
@@ -41,7 +41,7 @@ namespace Devart.Odac.Units
 		public static int GetObjectCacheMaxSize()
 		{
 			int _GetObjectCacheMaxSize_result = default(int);
-			OraCallUni.Check(OraCallUni.OCIAttrGet2(OraCallUni.hOCIEnv, 1/*OCI_HTYPE_ENV*/, ref _GetObjectCacheMaxSize_result, IntPtr.Zero, 35/*OCI_ATTR_CACHE_MAX_SIZE*/, OraCallUni.hOCIError), OraCallUni.OCIUnicode, IntPtr.Zero);
+			OraCall.Check(OraCall.OCIAttrGet2(OraCall.hOCIEnv, 1/*OCI_HTYPE_ENV*/, ref _GetObjectCacheMaxSize_result, IntPtr.Zero, 35/*OCI_ATTR_CACHE_MAX_SIZE*/, OraCall.hOCIError), OraCall.OCIUnicode, IntPtr.Zero);
 			return _GetObjectCacheMaxSize_result;
 		}
 
@@ -52,7 +52,7 @@ namespace Devart.Odac.Units
 		public static void SetObjectCacheMaxSize(int Value)
 		{
 			int Value_local = Value;
-			OraCallUni.Check(OraCallUni.OCIAttrSet2(OraCallUni.hOCIEnv, 1/*OCI_HTYPE_ENV*/, ref Value_local, 0, 35/*OCI_ATTR_CACHE_MAX_SIZE*/, OraCallUni.hOCIError), OraCallUni.OCIUnicode, IntPtr.Zero);
+			OraCall.Check(OraCall.OCIAttrSet2(OraCall.hOCIEnv, 1/*OCI_HTYPE_ENV*/, ref Value_local, 0, 35/*OCI_ATTR_CACHE_MAX_SIZE*/, OraCall.hOCIError), OraCall.OCIUnicode, IntPtr.Zero);
 		}
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace Devart.Odac.Units
 		public static int GetObjectCacheOptSize()
 		{
 			int _GetObjectCacheOptSize_result = default(int);
-			OraCallUni.Check(OraCallUni.OCIAttrGet2(OraCallUni.hOCIEnv, 1/*OCI_HTYPE_ENV*/, ref _GetObjectCacheOptSize_result, IntPtr.Zero, 34/*OCI_ATTR_CACHE_OPT_SIZE*/, OraCallUni.hOCIError), OraCallUni.OCIUnicode, IntPtr.Zero);
+			OraCall.Check(OraCall.OCIAttrGet2(OraCall.hOCIEnv, 1/*OCI_HTYPE_ENV*/, ref _GetObjectCacheOptSize_result, IntPtr.Zero, 34/*OCI_ATTR_CACHE_OPT_SIZE*/, OraCall.hOCIError), OraCall.OCIUnicode, IntPtr.Zero);
 			return _GetObjectCacheOptSize_result;
 		}
 
@@ -73,7 +73,7 @@ namespace Devart.Odac.Units
 		public static void SetObjectCacheOptSize(int Value)
 		{
 			int Value_local = Value;
-			OraCallUni.Check(OraCallUni.OCIAttrSet2(OraCallUni.hOCIEnv, 1/*OCI_HTYPE_ENV*/, ref Value_local, 0, 34/*OCI_ATTR_CACHE_OPT_SIZE*/, OraCallUni.hOCIError), OraCallUni.OCIUnicode, IntPtr.Zero);
+			OraCall.Check(OraCall.OCIAttrSet2(OraCall.hOCIEnv, 1/*OCI_HTYPE_ENV*/, ref Value_local, 0, 34/*OCI_ATTR_CACHE_OPT_SIZE*/, OraCall.hOCIError), OraCall.OCIUnicode, IntPtr.Zero);
 		}
 
         public static TObjectType GetOraType(IntPtr SvcCtx, string Name)

@@ -63,7 +63,7 @@ namespace Devart.Odac.Units
 		
 		static class ServerTypeRefs
 		{
-			public static _TSequenceMode _TSequenceMode;
+			public static TSequenceMode _TSequenceMode;
 			
 			public static TCustomOraFieldTypeMap TCustomOraFieldTypeMap;
 			
@@ -73,9 +73,9 @@ namespace Devart.Odac.Units
 			
 			public static TCustomOraDataSetService TCustomOraDataSetService;
 			
-			public static OraServicesEnumerator TOraServerEnumerator;
+			public static TOraServerEnumerator TOraServerEnumerator;
 			
-			public static OraServicesDumpProcessor TCustomOraDumpProcessor;
+			public static TCustomOraDumpProcessor TCustomOraDumpProcessor;
 		}
 	}
 
