@@ -196,7 +196,7 @@ namespace mrORAConnection
 			: base(aOwner)
 		{
 			this.FOraConnection = new TOraSession(this);
-			this.FOraConnection.AfterConnect = new TNotifyEvent(AfterConnection);
+			this.FOraConnection.set_AfterConnect(new TNotifyEvent(AfterConnection));
 		}
 
 		/// <summary>

@@ -37,22 +37,6 @@ namespace Devart.Odac
         private const int PropHomeName = 1042;
         private const int PropSchema = 1047;
 
-        internal new TOCIConnection FIConnection;
-        internal new TOraSessionOptions FOptions;
-        internal new TOraPoolingOptions FPoolingOptions;
-        internal TOraTrace FTrace;
-        internal TOraSession FProxySession;
-        internal string FSchema = "";
-        internal string FHomeName = "";
-        internal string FInternalName = "";
-        internal bool FThreadSafety;
-        internal OciCallStyle FOCICallStyle;
-        internal TConnectMode FConnectMode;
-        internal TDAList FChangeNotifications;
-        internal TConnectChangeEvent FOnConnectChange;
-        internal TInfoMessageEvent FOnInfoMessage;
-        internal TFailoverEvent FFailoverEvent;
-
         internal void SetThreadSafety(bool Value)
         {
             // The field is kept even without an internal connection and is pushed only when one
@@ -86,9 +70,9 @@ namespace Devart.Odac
             return Result;
         }
 
-        internal IntPtr GetLDA()
+        internal nj GetLDA()
         {
-            IntPtr Result;
+            nj Result;
             // Gives IntPtr.Zero in Direct mode or before an internal connection exists.
             if ((this.FIConnection != null) && !this.FOptions.FDirect)
             {
@@ -106,7 +90,7 @@ namespace Devart.Odac
             IntPtr Result;
             // A handle is returned only with the OCI80 call style. Every other case gives
             // IntPtr.Zero.
-            if ((this.FIConnection != null) && (this.OCICallStyle == OciCallStyle.OCI80))
+            if ((this.FIConnection != null) && (this.OCICallStyle == cle.OCI80))
             {
                 Result = this.FIConnection.GetSvcCtx();
             }
@@ -137,11 +121,11 @@ namespace Devart.Odac
                 {
                     OraClasses.OCIInit();
                 }
-                OciCallStyle callStyle = this.OCICallStyle;
+                cle callStyle = this.OCICallStyle;
                 // Tests the bit at the call style's ordinal in PossibleOCICallStyles. For example,
                 // ordinal 2 tests mask 4. When the style is None or not possible, the global
                 // OraCall.OCICallStyle is used instead.
-                if ((callStyle == OciCallStyle.None) || ((((int) OraCall.PossibleOCICallStyles) & (1 << ((int) callStyle))) == 0))
+                if ((callStyle == cle.None) || ((((int) OraCall.PossibleOCICallStyles) & (1 << ((int) callStyle))) == 0))
                 {
                     this.FIConnection.SetOCICallStyle(OraCall.OCICallStyle);
                 }
@@ -149,17 +133,17 @@ namespace Devart.Odac
             }
         }
 
-        internal OciCallStyle GetOCICallStyle()
+        internal cle GetOCICallStyle()
         {
             if (this.FIConnection != null)
             {
                 this.FOCICallStyle = this.FIConnection.GetOCICallStyle();
             }
-            OciCallStyle Result = this.FOCICallStyle;
+            cle Result = this.FOCICallStyle;
             return Result;
         }
 
-        internal void SetOCICallStyle(OciCallStyle Value)
+        internal void SetOCICallStyle(cle Value)
         {
             // Ignored completely in Direct mode. Changing the style on an existing internal
             // connection disconnects it.
@@ -294,7 +278,7 @@ namespace Devart.Odac
             this.LoginPrompt = Value;
         }
 
-        internal void SetConnectMode(TConnectMode Value)
+        internal void SetConnectMode(clk Value)
         {
             this.FConnectMode = Value;
             // Always stored locally, but not pushed to the internal connection while pooling.
@@ -412,7 +396,7 @@ namespace Devart.Odac
         {
             // All sessions are dropped when Direct is on while PossibleOCICallStyles is anything
             // but OCI80, or Direct is off while it is exactly OCI80.
-            if (((OraCall.PossibleOCICallStyles != TOCICallStyleSet.OCI80) && this.Options.Direct) || ((OraCall.PossibleOCICallStyles == TOCICallStyleSet.OCI80) && !this.Options.Direct))
+            if (((OraCall.PossibleOCICallStyles != cld.OCI80) && this.Options.Direct) || ((OraCall.PossibleOCICallStyles == cld.OCI80) && !this.Options.Direct))
             {
                 Ora.DisconnectSessions();
             }
@@ -484,7 +468,7 @@ namespace Devart.Odac
             string username = null;
             string password = null;
             string server = null;
-            TConnectMode connectMode = default(TConnectMode);
+            clk connectMode = default(clk);
             // Setting the same string again does nothing.
             if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(connectString.Value, this.ConnectString) != 0)
             {
@@ -522,36 +506,36 @@ namespace Devart.Odac
         /// <summary>
         /// Returns a reference to the connection class that will be instantiated for internal IConnection.
         /// </summary>
-        protected internal override TCRConnection.ConnectionClass GetIConnectionClass()
+        protected internal override TCRConnection.avg GetIConnectionClass()
         {
-            TCRConnection.ConnectionClass Result = TOCIConnection.OCIConnectionClass.Instance;
+            TCRConnection.avg Result = nh.buo.fwl;
             return Result;
         }
 
         /// <summary>
         /// Returns a reference to the command class that will be instantiated for internal ICommand.
         /// </summary>
-        protected internal override TCRCommand.CommandClass GetICommandClass()
+        protected internal override TCRCommand.avy GetICommandClass()
         {
-            TCRCommand.CommandClass Result = TOCICommand.OciCommandFactory.Instance;
+            TCRCommand.avy Result = ly.bty.fvw;
             return Result;
         }
 
         /// <summary>
         /// Returns a reference to the recordset class that will be instantiated for internal IRecordSet.
         /// </summary>
-        protected internal override TCRRecordSet.RecordSetClass GetIRecordSetClass()
+        protected internal override TCRRecordSet.axk GetIRecordSetClass()
         {
-            TCRRecordSet.RecordSetClass Result = TOCIRecordSet.FieldTypeChecker.Instance;
+            TCRRecordSet.axk Result = lx.btx.fvv;
             return Result;
         }
 
         /// <summary>
         /// Returns a reference to the metadata class that will be instantiated for internal IMetaData.
         /// </summary>
-        protected internal override TCRMetaData.MetaDataFactory GetIMetaDataClass()
+        protected internal override TCRMetaData.aza GetIMetaDataClass()
         {
-            TCRMetaData.MetaDataFactory Result = TOCIMetaData.OciMetaDataClass.Instance;
+            TCRMetaData.aza Result = aae.byy.gav;
             return Result;
         }
 
@@ -563,7 +547,7 @@ namespace Devart.Odac
             base.SetIConnection(Value);
             // The typed field FIConnection is kept in step with the base connection, and null
             // clears both.
-            this.FIConnection = (TOCIConnection) Value;
+            this.FIConnection = (nh) Value;
         }
 
         /// <summary>
@@ -753,22 +737,23 @@ namespace Devart.Odac
         /// <summary>
         /// Returns type of SQLMonitor instance.
         /// </summary>
-        protected internal override Borland.Delphi.TClass SQLMonitorClass()
+        [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
+        protected internal override __na21253d601aa31a4612b438b SQLMonitorClass()
         {
-            Borland.Delphi.TClass Result = TOraSQLMonitor.MonitorFactory.Instance;
+            __na21253d601aa31a4612b438b Result = TOraSQLMonitor.byh.gae;
             return Result;
         }
 
         /// <summary>
         /// Returns the class of the connect dialog.
         /// </summary>
-        protected internal override TCustomConnectDialog.MetaClass ConnectDialogClass()
+        protected internal override TCustomConnectDialog.ava ConnectDialogClass()
         {
-            TCustomConnectDialog.MetaClass Result;
+            TCustomConnectDialog.ava Result;
             // Null when no connect dialog provider is registered.
             if (!object.Equals(Ora.DefConnectDialogClassProc, null))
             {
-                Result = Ora.DefConnectDialogClassProc() as TCustomConnectDialog.MetaClass;
+                Result = Ora.DefConnectDialogClassProc() as TCustomConnectDialog.ava;
             }
             else
             {
@@ -793,7 +778,7 @@ namespace Devart.Odac
                     // Every dataset in this list must be a TOraDataSet. Otherwise the as-cast
                     // yields null and the next line throws.
                     TOraDataSet dataSet = this[index] as TOraDataSet;
-                    TOCIRecordSet recordSet = dataSet.FIRecordSet;
+                    lx recordSet = dataSet.FIRecordSet;
                     TOraClassesUtils.InternalUnPrepare(TOraClassesUtils.byx.gau, dataSet.FIRecordSet);
                     recordSet.Prepared = false;
                 }
@@ -808,7 +793,7 @@ namespace Devart.Odac
         /// <summary>
         /// Raises the OnInfoMessage event.
         /// </summary>
-        protected internal void DoOnInfoMessage(EOraError Error)
+        protected internal void DoOnInfoMessage(mi Error)
         {
             if (!object.Equals(this.FOnInfoMessage, null))
             {
@@ -879,7 +864,7 @@ namespace Devart.Odac
         {
             this.FThreadSafety = true;
             this.FHomeName = "";
-            this.FOCICallStyle = OciCallStyle.None;
+            this.FOCICallStyle = cle.None;
             // These casts hold only while CreateOptions and CreatePoolingOptions return the Ora
             // option types.
             this.FOptions = (TOraSessionOptions) base.Options;
@@ -1183,7 +1168,7 @@ namespace Devart.Odac
         /// Contains current session connection in form of Lda_Def.
         /// </summary>
         [Browsable(false)]
-        public IntPtr LDA
+        public nj LDA
         {
             get
             {
@@ -1211,7 +1196,7 @@ namespace Devart.Odac
         /// The current OCI call style.
         /// </summary>
         [Browsable(false)]
-        public OciCallStyle OCICallStyle
+        public cle OCICallStyle
         {
             get
             {
@@ -1355,13 +1340,13 @@ namespace Devart.Odac
         /// <summary>
         /// Controls whether the session logs on to the database with the SYSDBA or SYSOPER status.
         /// </summary>
-        [DefaultValue(default(TConnectMode))]
+        [DefaultValue(default(clk))]
         [Browsable(true)]
-        public TConnectMode ConnectMode
+        public clk ConnectMode
         {
             get
             {
-                TConnectMode Result = this.FConnectMode;
+                clk Result = this.FConnectMode;
                 return Result;
             }
             set
@@ -2030,12 +2015,6 @@ namespace Devart.Odac
             return Result;
         }
 
-        /// <summary>Locals shared with IsOracleConnectString: the connect string parsed.</summary>
-        private struct aaf
-        {
-            public string Value;
-        }
-
         private static bool IsOracleConnectString([In] ref aaf connectString)
         {
             bool Result;
@@ -2054,25 +2033,23 @@ namespace Devart.Odac
         }
 
         [ComVisible(false), CLSCompliant(false)]
-        public partial class TOraSessionClass : TCustomDAConnection.TClass
+        public partial class TOraSessionClass : TCustomDAConnection.avb
         {
-            public static new TOraSessionClass ClassInstance;
-
             public TOraSessionClass()
             {
                 // Class reference for TOraSession; the factory method below creates a session for
                 // the given owner.
                 this.FInstanceTypeHandle = typeof(TOraSession).TypeHandle;
-                this.FClassParent = TCustomDAConnection.TClass.ClassInstance;
+                this.FClassParent = avb.ewx;
             }
 
             static TOraSessionClass()
             {
-                ClassInstance = new TOraSession.TOraSessionClass();
+                fzi = new TOraSession.TOraSessionClass();
                 RuntimeHelpers.RunClassConstructor(typeof(TOraSession).TypeHandle);
             }
 
-            public override object Create(Component Owner)
+            public override object __n44d8890f883820620ec58307(Component Owner)
             {
                 object Result = new TOraSession(Owner);
                 return Result;

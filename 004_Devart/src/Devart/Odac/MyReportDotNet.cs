@@ -644,7 +644,7 @@ namespace Devart.Odac
         // Type 111 maps to the local-time-zone descriptor only when OldTimeStampLTZRepresentation
         // is set; otherwise it is treated as a plain timestamp.
         case 111:
-          if (Devart.Odac.Units.OraClassesUni.OldTimeStampLTZRepresentation)
+          if (Devart.Odac.Units.OraClasses.OldTimeStampLTZRepresentation)
             FDescriptorType = OCI_DTYPE_TIMESTAMP_LTZ;
           else
             FDescriptorType = OCI_DTYPE_TIMESTAMP;
@@ -676,7 +676,7 @@ namespace Devart.Odac
       if (hOCIDateTime == IntPtr.Zero)
       {
         if (!Devart.Odac.Units.OraCall.OCIInited)
-          Devart.Odac.Units.OraClassesUni.OCIInit();
+          Devart.Odac.Units.OraClasses.OCIInit();
         IntPtr Handle = this.hOCIDateTime;
         Devart.Odac.Units.OraCall.Check(
           Devart.Odac.Units.OraCall.OCIDescriptorAlloc(
@@ -985,7 +985,7 @@ namespace Devart.Odac
       // The name is normalized before the lookup and each stored name is upper-cased, so the match
       // ignores case. A type is found only for the same service context; the same name under
       // another connection is a separate entry.
-      Name = Devart.Odac.Units.OraClassesUni.OCISQLInfo.NormalizeName(Name, false,
+      Name = Devart.Odac.Units.OraClasses.OCISQLInfo.NormalizeName(Name, false,
         false);
       Result = null;
       // LockList keeps the list fixed for the whole search; UnlockList in finally releases the

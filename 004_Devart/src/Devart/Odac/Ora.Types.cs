@@ -93,8 +93,83 @@ namespace Devart.Odac
 	[TUnitName("Devart.Odac.Ora")]
 	public partial class TOraParam : TDAParam
 	{
+		protected internal bool FTable;
+		protected internal int FLength = 1;
+		protected internal bool FHasDefault;
+		protected internal bool FIsResult;
+		protected internal bool FNational;
+		protected internal TOraParamDesc FParamDescRef;
+
 		public TOraParam(TCollection Collection) : base(Collection)
 		{
+		}
+
+		/// <summary>True for a PL/SQL table (index-by array) parameter.</summary>
+		public bool Table
+		{
+			get { return FTable; }
+			set { FTable = value; }
+		}
+
+		/// <summary>The number of elements an array or PL/SQL table parameter holds (1 for a scalar).</summary>
+		public int Length
+		{
+			get { return FLength; }
+			set { FLength = value; }
+		}
+
+		public bool National
+		{
+			get { return FNational; }
+			set { FNational = value; }
+		}
+
+		/// <summary>Object, reference, array and nested-table values (data types 15 to 18).</summary>
+		public bool IsObjectDataType()
+		{
+			return ParamObject is TOraObject;
+		}
+
+		public TOraObject AsObject
+		{
+			get { return ParamObject as TOraObject; }
+			set { ParamObject = value; }
+		}
+
+		public TOraXML AsXML
+		{
+			get { return ParamObject as TOraXML; }
+			set { ParamObject = value; }
+		}
+
+		public TOraLob AsOraClob
+		{
+			get { return ParamObject as TOraLob; }
+			set { ParamObject = value; }
+		}
+
+		public TOraLob AsBlobRef
+		{
+			get { return ParamObject as TOraLob; }
+			set { ParamObject = value; }
+		}
+
+		public TOraFile AsBFile
+		{
+			get { return ParamObject as TOraFile; }
+			set { ParamObject = value; }
+		}
+
+		public TOraArray AsArray
+		{
+			get { return ParamObject as TOraArray; }
+			set { ParamObject = value; }
+		}
+
+		public TOraNestTable AsTable
+		{
+			get { return ParamObject as TOraNestTable; }
+			set { ParamObject = value; }
 		}
 	}
 
@@ -209,6 +284,24 @@ namespace Devart.Odac
 	{
 		protected internal TList FDatasets = new TList();
 		protected internal TOraSession FSession;
+		protected internal OraHandle FIChangeNotification;
+		protected internal bool FActive;
+
+		public bool Active
+		{
+			get { return FActive; }
+			set { FActive = value; }
+		}
+
+		/// <summary>Drops the registration made through Session when that session goes away.</summary>
+		public void RemoveRegistration(TOraSession Session)
+		{
+			if (FSession == Session)
+			{
+				FActive = false;
+				FIChangeNotification = null;
+			}
+		}
 
 		public TOraChangeNotification(Component Owner)
 		{
@@ -224,8 +317,46 @@ namespace Devart.Odac
 	[TUnitName("Devart.Odac.Ora")]
 	public partial class TOraTrace : Component
 	{
+		protected internal bool FEnabled;
+		protected internal bool FTracing;
+		protected internal TOraSession FSession;
+
 		public TOraTrace(Component Owner)
 		{
+		}
+
+		public bool Enabled
+		{
+			get { return FEnabled; }
+			set { FEnabled = value; }
+		}
+
+		public TOraSession Session
+		{
+			get { return FSession; }
+			set { FSession = value; }
+		}
+
+		/// <summary>Turns SQL tracing on for the session (ALTER SESSION SET SQL_TRACE).</summary>
+		public void StartTrace()
+		{
+			if (FSession != null && FSession.Connected)
+				RunSQL("ALTER SESSION SET SQL_TRACE = TRUE");
+			FTracing = true;
+		}
+
+		private void RunSQL(string Text)
+		{
+			TOraSQL sql = FSession.GetSQL();
+			sql.SQL.Text = Text;
+			sql.Execute();
+		}
+
+		public void StopTrace()
+		{
+			if (FSession != null && FSession.Connected)
+				RunSQL("ALTER SESSION SET SQL_TRACE = FALSE");
+			FTracing = false;
 		}
 	}
 

@@ -79,7 +79,7 @@ public partial class TOraDataSetService : TCustomOraDataSetService
             FUpdater.CheckOnLock = (FDataSet as TOraDataSet).CheckMode == TCheckMode.cmException;
     }
 
-    protected internal virtual bool CompatibilityMode()
+    protected internal override bool CompatibilityMode()
     {
         // Compatibility mode applies only when the global flag is set and the dataset is a
         // TOraQuery.

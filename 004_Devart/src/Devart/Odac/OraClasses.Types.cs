@@ -244,25 +244,247 @@ namespace Devart.Odac
 		}
 	}
 
-	/// <summary>An Oracle INTERVAL value.</summary>
+	/// <summary>
+	/// An Oracle INTERVAL value: an OCI interval descriptor (year to month for data type 112, day
+	/// to second for 113) and a 2-byte indicator, -1 when the value is null.
+	/// </summary>
 	[TUnitName("Devart.Odac.OraClasses")]
 	public partial class TOraInterval : TSharedObject
 	{
+		private const uint OCI_DTYPE_INTERVAL_YM = 62;
+		private const uint OCI_DTYPE_INTERVAL_DS = 63;
+
 		protected internal ushort FDataType;
+		protected internal IntPtr FOCIInterval;
+		protected internal IntPtr FIndicator;
+		protected internal byte FLeadPrecision = 2;
+		protected internal byte FFracPrecision = 6;
 
 		public TOraInterval(ushort DataType)
 		{
 			FDataType = DataType;
+			FIndicator = Marshal.AllocHGlobal(2);
+			Marshal.WriteInt16(FIndicator, -1);
 		}
+
+		public override void Dispose()
+		{
+			if (!Disposed_)
+			{
+				if (FOCIInterval != IntPtr.Zero)
+					Devart.Odac.Units.OraCall.OCIDescriptorFree(FOCIInterval, DescriptorType);
+				Marshal.FreeHGlobal(FIndicator);
+			}
+			base.Dispose();
+		}
+
+		private uint DescriptorType
+		{
+			get { return FDataType == 112 ? OCI_DTYPE_INTERVAL_YM : OCI_DTYPE_INTERVAL_DS; }
+		}
+
+		/// <summary>The OCI descriptor, allocated on first use.</summary>
+		public IntPtr OCIInterval
+		{
+			get
+			{
+				if (FOCIInterval == IntPtr.Zero)
+				{
+					Devart.Odac.Units.OraCall.CheckOCI();
+					IntPtr d = IntPtr.Zero;
+					Devart.Odac.Units.OraCall.Check(Devart.Odac.Units.OraCall.OCIDescriptorAlloc(Devart.Odac.Units.OraCall.hOCIEnv, ref d, DescriptorType, 0, IntPtr.Zero), IntPtr.Zero);
+					FOCIInterval = d;
+				}
+				return FOCIInterval;
+			}
+			set { FOCIInterval = value; }
+		}
+
+		public bool GetIsNull()
+		{
+			return Marshal.ReadInt16(FIndicator) < 0;
+		}
+
+		public bool IsNull
+		{
+			get { return GetIsNull(); }
+			set { Marshal.WriteInt16(FIndicator, (short)(value ? -1 : 0)); }
+		}
+
+		public byte LeadPrecision
+		{
+			get { return FLeadPrecision; }
+			set { FLeadPrecision = value; }
+		}
+
+		public byte FracPrecision
+		{
+			get { return FFracPrecision; }
+			set { FFracPrecision = value; }
+		}
+
+		public string AsString
+		{
+			get
+			{
+				if (IsNull)
+					return "";
+				IntPtr buf = Marshal.AllocHGlobal(256);
+				try
+				{
+					UIntPtr len;
+					Devart.Odac.Units.OraCall.Check(OCIIntervalToText(Devart.Odac.Units.OraCall.hOCIEnv, Devart.Odac.Units.OraCall.hOCIError, OCIInterval, FLeadPrecision, FFracPrecision, buf, (UIntPtr)256, out len), IntPtr.Zero);
+					return Marshal.PtrToStringAnsi(buf, (int)len);
+				}
+				finally
+				{
+					Marshal.FreeHGlobal(buf);
+				}
+			}
+			set
+			{
+				IntPtr text = Marshal.StringToHGlobalAnsi(value ?? "");
+				try
+				{
+					Devart.Odac.Units.OraCall.Check(OCIIntervalFromText(Devart.Odac.Units.OraCall.hOCIEnv, Devart.Odac.Units.OraCall.hOCIError, text, (UIntPtr)(value ?? "").Length, OCIInterval), IntPtr.Zero);
+				}
+				finally
+				{
+					Marshal.FreeHGlobal(text);
+				}
+				IsNull = false;
+			}
+		}
+
+		public int Compare(TOraInterval Value)
+		{
+			if (IsNull || Value.IsNull)
+				return (IsNull ? 0 : 1) - (Value.IsNull ? 0 : 1);
+			int result = 0;
+			Devart.Odac.Units.OraCall.Check(OCIIntervalCompare(Devart.Odac.Units.OraCall.hOCIEnv, Devart.Odac.Units.OraCall.hOCIError, OCIInterval, Value.OCIInterval, ref result), IntPtr.Zero);
+			return result;
+		}
+
+		public void AssignTo(TOraInterval Dest)
+		{
+			if (!IsNull)
+				Devart.Odac.Units.OraCall.Check(OCIIntervalAssign(Devart.Odac.Units.OraCall.hOCIEnv, Devart.Odac.Units.OraCall.hOCIError, OCIInterval, Dest.OCIInterval), IntPtr.Zero);
+			Dest.IsNull = IsNull;
+			Dest.FLeadPrecision = FLeadPrecision;
+			Dest.FFracPrecision = FFracPrecision;
+		}
+
+		[DllImport("oci")]
+		private static extern int OCIIntervalToText(IntPtr hndl, IntPtr err, IntPtr interval, byte lfprec, byte fsprec, IntPtr buffer, UIntPtr buflen, out UIntPtr resultlen);
+
+		[DllImport("oci")]
+		private static extern int OCIIntervalFromText(IntPtr hndl, IntPtr err, IntPtr inpstring, UIntPtr strLen, IntPtr result);
+
+		[DllImport("oci")]
+		private static extern int OCIIntervalCompare(IntPtr hndl, IntPtr err, IntPtr inter1, IntPtr inter2, ref int result);
+
+		[DllImport("oci")]
+		private static extern int OCIIntervalAssign(IntPtr hndl, IntPtr err, IntPtr inpinter, IntPtr outinter);
 	}
 
 	/// <summary>An Oracle BFILE or CFILE: a large object read from a server file.</summary>
 	[TUnitName("Devart.Odac.OraClasses")]
 	public partial class TOraFile : TOraLob
 	{
+		protected internal string FFileDir = "";
+		protected internal string FFileName = "";
+
 		public TOraFile(IntPtr ASvcCtx) : base(ASvcCtx)
 		{
 		}
+
+		/// <summary>The directory alias; setting it points the locator at the new file.</summary>
+		public string FileDir
+		{
+			get { return FFileDir; }
+			set
+			{
+				FFileDir = value ?? "";
+				SetName();
+			}
+		}
+
+		public string FileName
+		{
+			get { return FFileName; }
+			set
+			{
+				FFileName = value ?? "";
+				SetName();
+			}
+		}
+
+		private void SetName()
+		{
+			if (FFileDir == "" || FFileName == "")
+				return;
+			IntPtr locator = OCILobLocator;
+			IntPtr dir = Marshal.StringToHGlobalAnsi(FFileDir), name = Marshal.StringToHGlobalAnsi(FFileName);
+			try
+			{
+				Devart.Odac.Units.OraCall.Check(OCILobFileSetName(hOCIEnv, Devart.Odac.Units.OraCall.hOCIError, ref locator, dir, (ushort)FFileDir.Length, name, (ushort)FFileName.Length), IntPtr.Zero);
+			}
+			finally
+			{
+				Marshal.FreeHGlobal(dir);
+				Marshal.FreeHGlobal(name);
+			}
+		}
+
+		/// <summary>Reads the directory alias and file name back from the locator.</summary>
+		public void Refresh()
+		{
+			IntPtr dir = Marshal.AllocHGlobal(256), name = Marshal.AllocHGlobal(256);
+			try
+			{
+				ushort dirLen = 256, nameLen = 256;
+				Devart.Odac.Units.OraCall.Check(OCILobFileGetName(hOCIEnv, Devart.Odac.Units.OraCall.hOCIError, OCILobLocator, dir, ref dirLen, name, ref nameLen), IntPtr.Zero);
+				FFileDir = Marshal.PtrToStringAnsi(dir, dirLen);
+				FFileName = Marshal.PtrToStringAnsi(name, nameLen);
+			}
+			finally
+			{
+				Marshal.FreeHGlobal(dir);
+				Marshal.FreeHGlobal(name);
+			}
+		}
+
+		public bool Exists()
+		{
+			int flag = 0;
+			Devart.Odac.Units.OraCall.Check(OCILobFileExists(FSvcCtx, Devart.Odac.Units.OraCall.hOCIError, OCILobLocator, ref flag), IntPtr.Zero);
+			return flag != 0;
+		}
+
+		public void Open()
+		{
+			Devart.Odac.Units.OraCall.Check(OCILobFileOpen(FSvcCtx, Devart.Odac.Units.OraCall.hOCIError, OCILobLocator, 1 /*OCI_FILE_READONLY*/), IntPtr.Zero);
+		}
+
+		public void Close()
+		{
+			Devart.Odac.Units.OraCall.Check(OCILobFileClose(FSvcCtx, Devart.Odac.Units.OraCall.hOCIError, OCILobLocator), IntPtr.Zero);
+		}
+
+		[DllImport("oci")]
+		private static extern int OCILobFileSetName(IntPtr envhp, IntPtr errhp, ref IntPtr filepp, IntPtr dirAlias, ushort dLength, IntPtr filename, ushort fLength);
+
+		[DllImport("oci")]
+		private static extern int OCILobFileGetName(IntPtr envhp, IntPtr errhp, IntPtr filep, IntPtr dirAlias, ref ushort dLength, IntPtr filename, ref ushort fLength);
+
+		[DllImport("oci")]
+		private static extern int OCILobFileExists(IntPtr svchp, IntPtr errhp, IntPtr filep, ref int flag);
+
+		[DllImport("oci")]
+		private static extern int OCILobFileOpen(IntPtr svchp, IntPtr errhp, IntPtr filep, byte mode);
+
+		[DllImport("oci")]
+		private static extern int OCILobFileClose(IntPtr svchp, IntPtr errhp, IntPtr filep);
 	}
 }
 

@@ -311,3 +311,48 @@ namespace Devart.Odac
 		public const string WrappedConstL = "wrapped";
 	}
 }
+
+namespace Devart.Odac
+{
+	/// <summary>
+	/// A statement cursor: the OCI statement handle (allocated on first use from the shared
+	/// environment), its state and the fetch settings the command passes on.
+	/// </summary>
+	public partial class OraCursor
+	{
+		protected internal OciCallStyle FOCICallStyle = OciCallStyle.OCI80;
+		protected internal int FPrefetchRows;
+		protected internal bool FScrollable;
+		protected internal IntPtr hOCIStmt;
+		public TCursorState State;
+
+		public IntPtr OCIStmt
+		{
+			get
+			{
+				if (hOCIStmt == IntPtr.Zero)
+				{
+					OraCall.CheckOCI();
+					IntPtr stmt = IntPtr.Zero;
+					OraCall.Check(OraCall.OCIHandleAlloc(OraCall.hOCIEnv, ref stmt, OCIConst.OCI_HTYPE_STMT, 0, IntPtr.Zero), IntPtr.Zero);
+					hOCIStmt = stmt;
+				}
+				return hOCIStmt;
+			}
+		}
+
+		/// <summary>The OCI 7 cursor data area; this client binding uses OCI 8 statement handles only.</summary>
+		public IntPtr CDA
+		{
+			get { return IntPtr.Zero; }
+		}
+
+		public void FreeCursor()
+		{
+			if (hOCIStmt != IntPtr.Zero)
+				OraCall.OCIHandleFree(hOCIStmt, OCIConst.OCI_HTYPE_STMT);
+			hOCIStmt = IntPtr.Zero;
+			State = TCursorState.csInactive;
+		}
+	}
+}

@@ -461,7 +461,7 @@ namespace Devart.Odac
 				// Elements are packed at a fixed stride of FValueSize. With a 7-byte value size,
 				// element 3 starts at offset 14.
 				System.IntPtr P = CRFunctions.PtrOffset(FValue, (Index - 1) * FValueSize);
-				Result = OraClassesUni.OraDateToDateTime(P);
+				Result = OraClasses.OraDateToDateTime(P);
 			}
 			else
 			{
@@ -479,7 +479,7 @@ namespace Devart.Odac
 			FDataType = 8;
 			AllocBuffer();
 			System.IntPtr P = CRFunctions.PtrOffset(FValue, (Index - 1) * FValueSize);
-			OraClassesUni.DateTimeToOraDate(Value, P);
+			OraClasses.DateTimeToOraDate(Value, P);
 			SetItemNull(Index, false);
 		}
 
@@ -661,7 +661,7 @@ namespace Devart.Odac
 					OT = GetAsTimeStamp();
 				}
 
-				OraClassesUni.OraTimeStampToSQLTimeStamp(OT, ref Value);
+				OraClasses.OraTimeStampToSQLTimeStamp(OT, ref Value);
 			}
 			else
 			{
@@ -690,7 +690,7 @@ namespace Devart.Odac
 				Borland.Delphi.Units.System.AssertionFailed("Assertion failure", "D:\\Projects\\Delphi\\Dac\\Oracle\\Source\\OraClasses.pas", 5241);
 			}
 
-			OraClassesUni.SQLTimeStampToOraTimeStamp(OT, Value);
+			OraClasses.SQLTimeStampToOraTimeStamp(OT, Value);
 		}
 		// End of method SetItemAsSQLTimeStamp
 

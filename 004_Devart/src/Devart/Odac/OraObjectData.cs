@@ -12,7 +12,7 @@ namespace Devart.Odac {
         /// </summary>
         protected internal override void InternalPrepare() {
             if ((FRef == null)) {
-                Devart.Odac.Units.OraErrorUni.RaiseError("Reference is not defined");
+                Devart.Odac.Units.OraError.RaiseError("Reference is not defined");
             }
         }
         

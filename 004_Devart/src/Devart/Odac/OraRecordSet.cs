@@ -7,6 +7,7 @@ using Borland.Delphi;
 using Borland.Vcl;
 using Borland.Vcl.Units;
 using Devart.Dac;
+using TCommandType = Devart.Dac.TCommandType;
 using Devart.Dac.Units;
 using Devart.Odac.Units;
 
@@ -503,7 +504,7 @@ public partial class OraRecordSet : TCRRecordSet {
 				case TDateFormat.dfDateTime:
 					try {
 						TDateTime aOptr;
-						aOptr = OraClassesUni.OraDateToDateTime(Buf);
+						aOptr = OraClasses.OraDateToDateTime(Buf);
 						Marshal.WriteInt64(Date, BitConverter.DoubleToInt64Bits((Double)aOptr));
 					}
 					catch (EConvertError E) {
@@ -530,7 +531,7 @@ public partial class OraRecordSet : TCRRecordSet {
 					OraClassesUni.MSecsToOraDate(BitConverter.Int64BitsToDouble(Marshal.ReadInt64(Date)), Buf);
 					break;
 				case TDateFormat.dfDateTime:
-					OraClassesUni.DateTimeToOraDate((TDateTime)BitConverter.Int64BitsToDouble(Marshal.ReadInt64(Date)), Buf);
+					OraClasses.DateTimeToOraDate((TDateTime)BitConverter.Int64BitsToDouble(Marshal.ReadInt64(Date)), Buf);
 					break;
 				default:
 					base.PutDateToBuf(Buf, Field, Date, Format);

@@ -1,4 +1,6 @@
 // Types of the OraServices unit that its callers use and no file declared.
+using System;
+using System.Linq;
 using Borland.Delphi;
 using Devart.Dac;
 
@@ -15,6 +17,71 @@ namespace Devart.Odac
 	{
 		public TCustomOraScriptProcessor(TDAScript Owner) : base(Owner)
 		{
+		}
+	}
+}
+
+namespace Devart.Odac
+{
+	/// <summary>The dataset service of an Oracle dataset: its key sequence and LOB update settings.</summary>
+	public partial class TCustomOraDataSetService
+	{
+		private const int qoKeySequence = 101;
+		private const int qoSequenceMode = 102;
+		private const int prTemporaryLobUpdate = 1026;
+
+		protected internal string FKeySequence = "";
+		protected internal TSequenceMode FSequenceMode;
+		protected internal bool FTemporaryLobUpdate;
+
+		public TCustomOraDataSetService(TMemDataSet AOwner) : base(AOwner)
+		{
+		}
+
+		public override bool SetProp(int Prop, object Value)
+		{
+			switch (Prop)
+			{
+				case qoKeySequence:
+					FKeySequence = Convert.ToString(Value) ?? "";
+					return true;
+				case qoSequenceMode:
+					FSequenceMode = (TSequenceMode)Convert.ToByte(Value);
+					return true;
+				case prTemporaryLobUpdate:
+					FTemporaryLobUpdate = Convert.ToBoolean(Value);
+					return true;
+				default:
+					return base.SetProp(Prop, Value);
+			}
+		}
+
+		public bool GetTemporaryLobUpdate()
+		{
+			return FTemporaryLobUpdate;
+		}
+
+		public string GetKeyFields()
+		{
+			TCustomDADataSet dataSet = FDataSet as TCustomDADataSet;
+			return dataSet != null ? dataSet.KeyFields : "";
+		}
+
+		protected internal virtual bool CompatibilityMode()
+		{
+			return false;
+		}
+
+		/// <summary>The field a key sequence fills: the first key field, when a sequence is set.</summary>
+		public Borland.Vcl.TField KeyGeneratorField
+		{
+			get
+			{
+				if (FKeySequence == "")
+					return null;
+				string first = GetKeyFields().Split(new[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.Trim()).FirstOrDefault();
+				return first == null ? null : FDataSet.FindField(first);
+			}
 		}
 	}
 }

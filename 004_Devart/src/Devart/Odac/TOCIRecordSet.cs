@@ -1,6 +1,7 @@
 using Borland.Delphi;
 using Borland.Vcl;
 using Devart.Dac;
+using TCommandType = Devart.Dac.TCommandType;
 using Devart.Dac.Units;
 using Devart.Odac.Units;
 using System;

@@ -125,7 +125,7 @@ namespace Devart.Odac
         static TOraConnectionParameters()
         {
             // Initializes the OraConnectionPool unit before this class is first used.
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.Units.OraConnectionPool).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.Units.OraConnectionPoolUni).TypeHandle);
         }
 
         public TOraConnectionParameters() : base()

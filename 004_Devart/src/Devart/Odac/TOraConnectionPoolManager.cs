@@ -39,7 +39,7 @@ namespace Devart.Odac {
                     connection = new TOCIConnection();
                     connection.SetUsername(oraParameters.ProxyUserName);
                     connection.SetPassword(oraParameters.ProxyPassword);
-                    Devart.Odac.Units.OraConnectionPool.SetParameters((object)connection as TOCIConnection, (object)ConnectionParameters as TOraConnectionParameters);
+                    Devart.Odac.Units.OraConnectionPoolUni.SetParameters((object)connection as TOCIConnection, (object)ConnectionParameters as TOraConnectionParameters);
                     ((object)connection as TOCIConnection).ProxyConnection = (object)pooledConnection as TOCIConnection;
                     // The proxy connection takes the pooled connection's pool, which ties it to
                     // the same pool on check-in.
@@ -68,19 +68,19 @@ namespace Devart.Odac {
         /// been pooled.
         /// </summary>
         public static void Clear() {
-            if (Devart.Odac.Units.OraConnectionPool.ConnectionPoolManager != null) {
-                Devart.Odac.Units.OraConnectionPool.ConnectionPoolManager.InternalClear();
+            if (Devart.Odac.Units.OraConnectionPoolUni.ConnectionPoolManager != null) {
+                Devart.Odac.Units.OraConnectionPoolUni.ConnectionPoolManager.InternalClear();
             }
         }
         public static void AsyncClear() {
-            if (Devart.Odac.Units.OraConnectionPool.ConnectionPoolManager != null) {
-                Devart.Odac.Units.OraConnectionPool.ConnectionPoolManager.InternalAsyncClear();
+            if (Devart.Odac.Units.OraConnectionPoolUni.ConnectionPoolManager != null) {
+                Devart.Odac.Units.OraConnectionPoolUni.ConnectionPoolManager.InternalAsyncClear();
             }
         }
         static TOraConnectionPoolManager() {
             // Runs the unit's class constructor first so the shared ConnectionPoolManager is
             // initialized before this type is used.
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.Units.OraConnectionPool).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.Units.OraConnectionPoolUni).TypeHandle);
         }
         public TOraConnectionPoolManager() {
         }
