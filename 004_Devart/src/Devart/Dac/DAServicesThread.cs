@@ -94,7 +94,7 @@ namespace Devart.Dac
 			/// <summary>
 			/// Takes a server name and the services thread it works alongside.
 			/// </summary>
-			public virtual object CreateInstance([In] string Server, TCRServicesThread Services, [In] string Keywords)
+			public override object CreateInstance([In] string Server, TCRServicesThread Services, [In] string Keywords)
 			{
 				object Result = new TCRServiceNamesThread(Server, Services, Keywords);
 				return Result;

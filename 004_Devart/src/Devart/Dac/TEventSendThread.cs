@@ -37,7 +37,7 @@ namespace Devart.Dac
             /// Overrides the base factory that takes a monitor, so each thread is bound to the
             /// given monitor.
             /// </summary>
-            public virtual object CreateInstance(TDBMonitor DBMonitor)
+            public override object CreateInstance(TDBMonitor DBMonitor)
             {
                 object result;
                 result = new TEventSendThread(DBMonitor);

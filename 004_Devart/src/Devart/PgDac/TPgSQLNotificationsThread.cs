@@ -11,6 +11,7 @@ namespace Devart.PgDac
     {
         public TPgSQLNotificationsThread(bool CreateSuspended) : base(CreateSuspended)
         {
+            AfterConstruction();
         }
 
 
