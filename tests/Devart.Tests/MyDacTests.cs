@@ -34,43 +34,12 @@ namespace Devart.Tests
 
         private static void Execute(TMySQLConnection Connection, string SQL, params object[] Values)
         {
-            TMySQLCommand Command = new TMySQLCommand();
-            Command.SetConnection(Connection);
-            Command.SetSQL(SQL);
-            Command.ParseSQL(SQL, Command.Params, true, "");
-            for (int i = 0; i < Values.Length; i++)
-            {
-                Command.Params[i].SetDataType(Values[i] is int ? (ushort)3 : Values[i] is double ? (ushort)5 : (ushort)1);
-                Command.Params[i].SetValue(Values[i]);
-            }
-            Command.Execute(1);
-            Command.Free();
+            CRAccessHelper.Execute(Connection, new TMySQLCommand(), SQL, Values);
         }
 
         private static List<object[]> Select(TMySQLConnection Connection, string SQL)
         {
-            List<object[]> Rows = new List<object[]>();
-            TMySQLRecordset RecordSet = new TMySQLRecordset();
-            RecordSet.SetConnection(Connection);
-            RecordSet.SetSQL(SQL);
-            RecordSet.Open();
-            IntPtr RecBuf;
-            RecordSet.AllocRecBuf(out RecBuf);
-            RecordSet.SetToBegin();
-            while (true)
-            {
-                RecordSet.GetNextRecord(RecBuf);
-                if (RecordSet.Eof)
-                    break;
-                object[] Row = new object[RecordSet.Fields.Count];
-                for (int i = 0; i < Row.Length; i++)
-                    RecordSet.GetFieldAsVariant(RecordSet.Fields[i], RecBuf, out Row[i]);
-                Rows.Add(Row);
-            }
-            RecordSet.FreeRecBuf(RecBuf);
-            RecordSet.Close();
-            RecordSet.Free();
-            return Rows;
+            return CRAccessHelper.Select(Connection, new TMySQLRecordset(), SQL);
         }
 
         [Fact]
