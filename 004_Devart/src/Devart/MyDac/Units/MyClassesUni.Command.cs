@@ -294,6 +294,14 @@ namespace Devart.MyDac
         protected internal new TMySQLCommand FCommand;
         /// <summary>A zero date ('0000-00-00') is read as NULL.</summary>
         protected internal bool FNullForZeroDate = true;
+        /// <summary>Every column that is not a BLOB or TEXT is described as a string of its text.</summary>
+        protected internal bool FFieldsAsString;
+        /// <summary>A TINYINT(1) column is described as a boolean.</summary>
+        protected internal bool FEnableBoolean = true;
+        /// <summary>Kept for the dataset and its update queries; the rows are read on the dataset's own connection.</summary>
+        protected internal bool FCreateConnection = true;
+        /// <summary>A BINARY or VARBINARY column is read as a string; otherwise as its bytes.</summary>
+        protected internal bool FBinaryAsString = true;
 
         public TMySQLRecordset()
         {
@@ -362,9 +370,17 @@ namespace Devart.MyDac
             Field.DBType = (ushort)F._type;
             Field.DBLength = (int)F.LengthInBytes;
             Field.Scale = (int)F.Decimals;
+            if (FFieldsAsString && !IsBlobColumn(F._type))
+            {
+                Field.DataType = Unicode ? MemData.dtWideString : MemData.dtString;
+                Field.Length = Math.Max(1, (int)F.LengthInBytes / (Unicode && F.CharsetNr != 63 && !IsNumberOrDateColumn(F._type) ? 4 : 1));
+                return;
+            }
             switch (F._type)
             {
                 case TMySqlFieldType.mtTiny:
+                    Field.DataType = FEnableBoolean && F.LengthInBytes == 1 ? MemData.dtBoolean : MemData.dtInteger;
+                    break;
                 case TMySqlFieldType.mtShort:
                 case TMySqlFieldType.mtInt24:
                 case TMySqlFieldType.mtYear:
@@ -403,11 +419,37 @@ namespace Devart.MyDac
                     Field.DataType = Field.FIsBinary || F._type == TMySqlFieldType.mtGeometry ? MemData.dtBlob : (Unicode ? MemData.dtWideMemo : MemData.dtMemo);
                     break;
                 default:
+                    if (Field.FIsBinary && !FBinaryAsString)
+                    {
+                        Field.DataType = MemData.dtBlob;
+                        break;
+                    }
                     // CHAR, VARCHAR, ENUM, SET and NULL columns: a string of the column's length in
                     // characters (its byte length over the charset's widest character).
                     Field.DataType = Unicode ? MemData.dtWideString : MemData.dtString;
                     Field.Length = Math.Max(1, (int)F.LengthInBytes / (Unicode && F.CharsetNr != 63 ? 4 : 1));
                     break;
+            }
+        }
+
+        private static bool IsBlobColumn(TMySqlFieldType Type)
+        {
+            return Type == TMySqlFieldType.mtTinyBlob || Type == TMySqlFieldType.mtMediumBlob || Type == TMySqlFieldType.mtLongBlob
+                || Type == TMySqlFieldType.mtBlob || Type == TMySqlFieldType.mtGeometry;
+        }
+
+        private static bool IsNumberOrDateColumn(TMySqlFieldType Type)
+        {
+            switch (Type)
+            {
+                case TMySqlFieldType.mtTiny: case TMySqlFieldType.mtShort: case TMySqlFieldType.mtInt24: case TMySqlFieldType.mtYear:
+                case TMySqlFieldType.mtLong: case TMySqlFieldType.mtLongLong: case TMySqlFieldType.mtBit:
+                case TMySqlFieldType.mtFloat: case TMySqlFieldType.mtDouble: case TMySqlFieldType.mtDecimal: case TMySqlFieldType.mtNewDecimal:
+                case TMySqlFieldType.mtDate: case TMySqlFieldType.mtNewDate: case TMySqlFieldType.mtTime:
+                case TMySqlFieldType.mtDateTime: case TMySqlFieldType.mtTimestamp:
+                    return true;
+                default:
+                    return false;
             }
         }
 
@@ -538,6 +580,8 @@ namespace Devart.MyDac
             {
                 case MemData.dtInteger:
                     return int.Parse(Encoding.ASCII.GetString(Bytes), CultureInfo.InvariantCulture);
+                case MemData.dtBoolean:
+                    return int.Parse(Encoding.ASCII.GetString(Bytes), CultureInfo.InvariantCulture) != 0;
                 case MemData.dtLargeint:
                     if (MyField != null && MyField.FMySQLType == TMySqlFieldType.mtBit)
                     {
@@ -577,12 +621,53 @@ namespace Devart.MyDac
 
         public override bool SetProp(int Prop, object Value)
         {
-            if (Prop == 1006)
+            switch (Prop)
             {
-                FNullForZeroDate = Convert.ToBoolean(Value);
-                return true;
+                case 1005:
+                    FFieldsAsString = Convert.ToBoolean(Value);
+                    return true;
+                case 1006:
+                    FNullForZeroDate = Convert.ToBoolean(Value);
+                    return true;
+                case 1014:
+                    FEnableBoolean = Convert.ToBoolean(Value);
+                    return true;
+                case 1015:
+                    FCreateConnection = Convert.ToBoolean(Value);
+                    return true;
+                case 1016:
+                    // CommandTimeout belongs to the command that runs the statement.
+                    return FCommand.SetProp(Prop, Value);
+                case 1034:
+                    FBinaryAsString = Convert.ToBoolean(Value);
+                    return true;
             }
             return base.SetProp(Prop, Value);
+        }
+
+        public override bool GetProp(int Prop, out object Value)
+        {
+            switch (Prop)
+            {
+                case 1005:
+                    Value = FFieldsAsString;
+                    return true;
+                case 1006:
+                    Value = FNullForZeroDate;
+                    return true;
+                case 1014:
+                    Value = FEnableBoolean;
+                    return true;
+                case 1015:
+                    Value = FCreateConnection;
+                    return true;
+                case 1016:
+                    return FCommand.GetProp(Prop, out Value);
+                case 1034:
+                    Value = FBinaryAsString;
+                    return true;
+            }
+            return base.GetProp(Prop, out Value);
         }
 
         public override void Dispose()
