@@ -9,10 +9,16 @@ namespace Devart.ADSDac
     [TUnitName("Devart.ADSDac.ADSServicesUni")]
 	public partial class TCustomADSDataSetService : TCustomODBCDataSetService
 	{
+		public TCustomADSDataSetService(TMemDataSet AOwner) : base(AOwner)
+		{
+		}
+
         [ComVisible(false)]
         [CLSCompliant(false)]
         new public partial class DataSetServiceFactory : TCustomODBCDataSetService.ODBCDataSetServiceFactory
         {
+        	public static DataSetServiceFactory Instance;
+
             /// <summary>
             /// The parent link is the ODBC data set service factory, so lookups that miss here fall
             /// back to the ODBC behaviour.
@@ -47,10 +53,16 @@ namespace Devart.ADSDac
     [TUnitName("Devart.ADSDac.ADSServicesUni")]
 	public partial class TCustomADSDataSetUpdater : TCustomODBCDataSetUpdater
 	{
+		public TCustomADSDataSetUpdater(TDataSetService AOwner) : base(AOwner)
+		{
+		}
+
         [ComVisible(false)]
         [CLSCompliant(false)]
         new public partial class DataSetUpdaterFactory : TCustomODBCDataSetUpdater.ODBCDataSetUpdaterFactory
         {
+        	public static DataSetUpdaterFactory Instance;
+
             /// <summary>
             /// The updater factory chains to the ODBC updater factory, keeping the hierarchy in
             /// step with the class inheritance.
@@ -81,10 +93,16 @@ namespace Devart.ADSDac
     [TUnitName("Devart.ADSDac.ADSServicesUni")]
 	public partial class TCustomADSSQLGenerator : TDASQLGenerator
 	{
+		public TCustomADSSQLGenerator(TDADataSetService AOwner) : base(AOwner)
+		{
+		}
+
         [ComVisible(false)]
         [CLSCompliant(false)]
         public partial class SqlGeneratorFactory : TDASQLGenerator.SQLGeneratorFactory
         {
+        	public static SqlGeneratorFactory Instance;
+
             /// <summary>
             /// The parent is the generic DA generator factory and not an ODBC one, which matches
             /// TCustomADSSQLGenerator deriving straight from TDASQLGenerator.
@@ -92,7 +110,7 @@ namespace Devart.ADSDac
             public SqlGeneratorFactory()
             {
                 FInstanceTypeHandle = typeof(TCustomADSSQLGenerator).TypeHandle;
-                FClassParent = TDASQLGenerator.SQLGeneratorFactory.Instance;
+                FClassParent = TDASQLGenerator.SQLGeneratorFactory.Prototype;
             }
             
             static SqlGeneratorFactory()
@@ -115,10 +133,16 @@ namespace Devart.ADSDac
     [TUnitName("Devart.ADSDac.ADSServicesUni")]
     public partial class TADSScriptProcessor : TODBCScriptProcessor
 	{
+		public TADSScriptProcessor(TDAScript Owner) : base(Owner)
+		{
+		}
+
         [ComVisible(false)]
         [CLSCompliant(false)]
         public partial class ScriptProcessorFactory : TODBCScriptProcessor.ODBCScriptProcessorFactory
         {
+        	public static ScriptProcessorFactory Instance;
+
             public ScriptProcessorFactory()
             {
                 FInstanceTypeHandle = typeof(TADSScriptProcessor).TypeHandle;

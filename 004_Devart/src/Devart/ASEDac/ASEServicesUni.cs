@@ -15,6 +15,8 @@ namespace Devart.ASEDac
 		[ComVisible(false)]
 		public partial class ASEServerEnumeratorMeta:TCRServerEnumerator.ServerEnumeratorFactory
 		{
+			public static ASEServerEnumeratorMeta Instance;
+
 			/// <summary>
 			/// Class descriptor for the Sybase server enumerator; it chains to the generic
 			/// enumerator descriptor.
@@ -22,7 +24,7 @@ namespace Devart.ASEDac
 			public ASEServerEnumeratorMeta()
 			{
 				FInstanceTypeHandle = typeof(TASEServerEnumerator).TypeHandle; 
-				FClassParent = TCRServerEnumerator.ServerEnumeratorFactory.Instance; 
+				FClassParent = TCRServerEnumerator.ServerEnumeratorFactory.Prototype; 
 			}
 
 			static ASEServerEnumeratorMeta()

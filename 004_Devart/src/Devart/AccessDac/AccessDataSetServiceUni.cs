@@ -11,10 +11,16 @@ namespace Devart.AccessDac
     [TUnitName("Devart.AccessDac.AccessServicesUni")]
     public partial class TCustomAccessDataSetService : TCustomODBCDataSetService
 	{
+		public TCustomAccessDataSetService(TMemDataSet AOwner) : base(AOwner)
+		{
+		}
+
         [ComVisible(false)]
         [CLSCompliant(false)]
         public partial class AccessDataSetServiceFactory : TCustomODBCDataSetService.ODBCDataSetServiceFactory
         {
+        	public static AccessDataSetServiceFactory Instance;
+
             /// <summary>
             /// Access data set services chain to the ODBC data set service factory.
             /// </summary>
@@ -47,10 +53,16 @@ namespace Devart.AccessDac
     [TUnitName("Devart.AccessDac.AccessServicesUni")]
 	public partial class TCustomAccessDataSetUpdater : TCustomODBCDataSetUpdater
 	{
+		public TCustomAccessDataSetUpdater(TDataSetService AOwner) : base(AOwner)
+		{
+		}
+
         [ComVisible(false)]
         [CLSCompliant(false)]
         public partial class AccessDataSetUpdaterFactory : TCustomODBCDataSetUpdater.ODBCDataSetUpdaterFactory
         {
+        	public static AccessDataSetUpdaterFactory Instance;
+
             /// <summary>
             /// Access updaters chain to the ODBC updater factory.
             /// </summary>

@@ -14,6 +14,8 @@ namespace Devart.DB2Dac
 		[CLSCompliant(false)]
 		public partial class DB2ServerEnumeratorFactory : TCRServerEnumerator.ServerEnumeratorFactory
 		{
+			public static DB2ServerEnumeratorFactory Instance;
+
 			/// <summary>
 			/// DB2 server enumerator reference. It derives from the generic enumerator reference,
 			/// not the ODBC one.
@@ -21,7 +23,7 @@ namespace Devart.DB2Dac
 			public DB2ServerEnumeratorFactory()
 			{
 				this.FInstanceTypeHandle = typeof(TDB2ServerEnumerator).TypeHandle;
-				this.FClassParent = TCRServerEnumerator.ServerEnumeratorFactory.Instance;
+				this.FClassParent = TCRServerEnumerator.ServerEnumeratorFactory.Prototype;
 			}
 
 			static DB2ServerEnumeratorFactory()
@@ -44,6 +46,8 @@ namespace Devart.DB2Dac
 		[ComVisible(false)]
 		public partial class DB2DataSetServiceFactory : TCustomODBCDataSetService.ODBCDataSetServiceFactory
 		{
+			public static DB2DataSetServiceFactory Instance;
+
 			/// <summary>
 			/// DB2 dataset service reference, chained under the ODBC dataset service reference so
 			/// ODBC behaviour applies where it is not overridden.
@@ -77,6 +81,8 @@ namespace Devart.DB2Dac
 		[ComVisible(false)]
 		public partial class DB2DataSetUpdaterFactory : TCustomODBCDataSetUpdater.ODBCDataSetUpdaterFactory
 		{
+			public static DB2DataSetUpdaterFactory Instance;
+
 			/// <summary>
 			/// DB2 updater reference, chained under the ODBC updater reference.
 			/// </summary>
@@ -109,6 +115,8 @@ namespace Devart.DB2Dac
 		[CLSCompliant(false)]
 		public partial class DB2SQLGeneratorFactory : TDASQLGenerator.SQLGeneratorFactory
 		{
+			public static DB2SQLGeneratorFactory Instance;
+
 			/// <summary>
 			/// The DB2 SQL generator sits directly under the generic generator reference and skips
 			/// the ODBC SQL generator.
@@ -116,7 +124,7 @@ namespace Devart.DB2Dac
 			public DB2SQLGeneratorFactory()
 			{
 				this.FInstanceTypeHandle = typeof(TCustomDB2SQLGenerator).TypeHandle;
-				this.FClassParent = TDASQLGenerator.SQLGeneratorFactory.Instance;
+				this.FClassParent = TDASQLGenerator.SQLGeneratorFactory.Prototype;
 			}
 
 			static DB2SQLGeneratorFactory()
@@ -139,6 +147,8 @@ namespace Devart.DB2Dac
 		[ComVisible(false)]
 		public partial class DB2ScriptProcessorFactory : TODBCScriptProcessor.ODBCScriptProcessorFactory
 		{
+			public static DB2ScriptProcessorFactory Instance;
+
 			/// <summary>
 			/// DB2 script processor reference, built on the ODBC script processor reference.
 			/// </summary>
@@ -176,6 +186,8 @@ namespace Devart.DB2Dac {
     using Devart.Dac;
     using Devart.ODBCDac;
     using SysUtils = Borland.Vcl.Units.SysUtils;
+
+  public enum TDB2SequenceMode { smInsert, smPost }
 
   public partial class TCustomDB2DataSetService : Devart.ODBCDac.TCustomODBCDataSetService {
     internal string FKeySequence;
@@ -228,7 +240,7 @@ namespace Devart.DB2Dac {
         Pos = 1;
         FN = Borland.Vcl.Units.Db.ExtractFieldName(this.GetKeyFields(), ref Pos);
         FN = this.SQLGenerator.SQLInfo().NormalizeName(FN, false, true);
-        FD = this.GetIRecordSet().FindFieldByName(FN) as Devart.Dac.TCRFieldDesc;
+        FD = this.GetIRecordSet().FindField(FN) as Devart.Dac.TCRFieldDesc;
         if (FD == null) {
           // If the field cannot be found by its display name, the actual column name is tried
           // next.
@@ -320,7 +332,7 @@ namespace Devart.DB2Dac {
       RET = "F__" + Name;
       return RET;
     }
-    protected internal override int DecodeFieldIndex(string FieldName) {
+    public override int DecodeFieldIndex(string FieldName) {
       int RET;
       int Error = 0;
       RET = -1;

@@ -105,5 +105,20 @@ namespace Devart.Dac {
     protected internal virtual bool IsBlankEndsDelimeter() {
       return false;
     }
+
+    /// <summary>
+    /// Runs the script's next statement; false when none is left. Dac holds no statement runner
+    /// of its own, so the base has none to run; descendants reset their state around it.
+    /// </summary>
+    protected internal virtual bool ExecuteNext() {
+      return false;
+    }
+
+    /// <summary>
+    /// Whether lexem Code ends the statement early; the base leaves it to the delimiter.
+    /// </summary>
+    protected internal virtual bool GetReady(int Code) {
+      return false;
+    }
   }
 }

@@ -624,7 +624,28 @@ namespace Devart.Dac
         public TCustomDASQL(Component Owner) : base()
         {
             FSQL = new TStringList();
+            FSQL.OnChange += SQLChanged;
             FParams = CreateParamsObject();
+        }
+
+        /// <summary>
+        /// With ParamCheck on, a new SQL text makes Params hold one parameter for each name the
+        /// connection's command finds in it; parameters kept by name keep their values.
+        /// </summary>
+        protected internal virtual void SQLChanged(object Sender)
+        {
+            if (!FParamCheck || UsedConnection() == null)
+                return;
+            if (FICommand == null)
+                CreateICommand();
+            TParamDescs ParamDescs = new TParamDescs();
+            FICommand.ParseSQL(FSQL.Text, ParamDescs, false, "");
+            for (int i = FParams.Count - 1; i >= 0; i--)
+                if (ParamDescs.FindParam(FParams[i].Name) == null)
+                    FParams.RemoveParam(FParams[i]);
+            for (int i = 0; i < ParamDescs.Count; i++)
+                if (FParams.FindParam(ParamDescs[i].GetName()) == null)
+                    FParams.CreateParam(TFieldType.ftUnknown, ParamDescs[i].GetName(), TParamType.ptInput);
         }
 
         public void Free()
@@ -772,7 +793,7 @@ namespace Devart.Dac
         public TStrings SQL { get { return FSQL; } set { FSQL.Assign(value); } }
         public TDAParams Params { get { return FParams; } }
         public TMacros Macros { get { return FMacros; } }
-        public TCustomDAConnection Connection { get { return FConnection; } set { FConnection = value; } }
+        public TCustomDAConnection Connection { get { return FConnection; } set { if (FConnection != value) FICommand = null; FConnection = value; if (FSQL.Count > 0) SQLChanged(FSQL); } }
         public TDATransaction Transaction { get { return FTransaction; } set { FTransaction = value; } }
         public bool ParamCheck { get { return FParamCheck; } set { FParamCheck = value; } }
         public bool AutoCommit { get { return FAutoCommit; } set { FAutoCommit = value; } }

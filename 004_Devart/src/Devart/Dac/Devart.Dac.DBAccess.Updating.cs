@@ -282,6 +282,21 @@ namespace Devart.Dac
             get { return FIdentityField; }
         }
 
+        protected internal Borland.Vcl.TField FKeyGeneratorField;
+
+        /// <summary>
+        /// The key field a server-side generator fills (null when the provider detects none).
+        /// </summary>
+        public Borland.Vcl.TField KeyGeneratorField
+        {
+            get { return FKeyGeneratorField; }
+        }
+
+        protected internal string GetKeyFields()
+        {
+            return FDataSet.KeyFields;
+        }
+
         protected internal override void CreateDataSetUpdater()
         {
             SetDataSetUpdater(new TDADataSetUpdater(this));
@@ -319,6 +334,21 @@ namespace Devart.Dac
         public void CheckIRecordSet()
         {
             FDataSet.CheckIRecordSet();
+        }
+
+        public TCRCommand GetICommand()
+        {
+            return FDataSet.FICommand;
+        }
+
+        protected internal void BeginConnection()
+        {
+            FDataSet.BeginConnection(true);
+        }
+
+        protected internal void EndConnection()
+        {
+            FDataSet.EndConnection();
         }
 
         public TCustomDAConnection UsedConnection()
@@ -488,6 +518,7 @@ namespace Devart.Dac
         {
             InitUpdatingTable();
             InitUpdatingTableFields();
+            FKeyGeneratorField = DetectKeyGeneratorField();
         }
 
         protected internal virtual bool PreventPSKeyFields(ref string PSKeyFields)
@@ -610,11 +641,27 @@ namespace Devart.Dac
         /// <summary>
         /// Field number (from 0) of a field the last statement named; -1 when it named none.
         /// </summary>
-        public int DecodeFieldIndex(string FieldName)
+        public virtual int DecodeFieldIndex(string FieldName)
         {
             TData Data = FDataSet.Data;
             TFieldDesc FieldDesc = Data.FindField(FieldName);
             return FieldDesc != null ? Data.Fields.IndexOf(FieldDesc) : -1;
+        }
+
+        /// <summary>
+        /// Name under which a field's value is selected; a server that needs another form overrides it.
+        /// </summary>
+        protected internal virtual string GenerateIndexName(string Name)
+        {
+            return Name;
+        }
+
+        /// <summary>
+        /// A statement that selects the given values with no table.
+        /// </summary>
+        public virtual string GenerateSelectValues(string ValuesList)
+        {
+            return "SELECT " + ValuesList;
         }
 
         /// <summary>

@@ -179,4 +179,83 @@ namespace Devart.ODBCDac
 			}
 		}
 	}
+	/// <summary>The catalog function a metadata command calls instead of running SQL.</summary>
+	public enum TODBCMetaDataKind { mkSpecialColumns }
+
+	public partial class TODBCMetaDataCommand
+	{
+		public TODBCMetaDataKind MetaDataKind;
+		public TMetaDataArgs MetaDataArgs = new TMetaDataArgs();
+
+		/// <summary>
+		/// Calls the catalog function on a fresh statement; its result set is then described and
+		/// fetched like a query's.
+		/// </summary>
+		public override void Prepare()
+		{
+			if (GetCursorState() != TCursorState.csInactive)
+				return;
+			AllocStmt();
+			try
+			{
+				CallCatalogFunction();
+			}
+			catch
+			{
+				FreeStmt();
+				throw;
+			}
+			SetCursorState(TCursorState.csPrepared);
+		}
+
+		/// <summary>Runs the catalog function again when the statement was prepared earlier.</summary>
+		public override void Execute(int Iters = 1)
+		{
+			if (!GetPrepared())
+				Prepare();
+			else
+			{
+				Cli().SQLCloseCursor(FStmt);
+				CallCatalogFunction();
+			}
+			FRowsAffected = 0;
+		}
+
+		private void CallCatalogFunction()
+		{
+			TMetaDataArgs A = MetaDataArgs;
+			switch (MetaDataKind)
+			{
+				case TODBCMetaDataKind.mkSpecialColumns:
+					Check(Cli().SQLSpecialColumns(FStmt, (ushort)A.Param1, NullIfEmpty(A.CatalogName), NameLength(A.CatalogName),
+						NullIfEmpty(A.SchemaName), NameLength(A.SchemaName), A.ObjectName, NameLength(A.ObjectName), (ushort)A.Param2, (ushort)A.Param3));
+					break;
+			}
+		}
+
+		private static string NullIfEmpty(string S)
+		{
+			return string.IsNullOrEmpty(S) ? null : S;
+		}
+
+		private static short NameLength(string S)
+		{
+			return (short)(string.IsNullOrEmpty(S) ? 0 : S.Length);
+		}
+	}
+
+	public partial class TODBCMetaDataRecordSet
+	{
+		internal protected override void CreateCommand()
+		{
+			SetCommand(new TODBCMetaDataCommand());
+		}
+
+		/// <summary>The catalog function always gives a result set.</summary>
+		internal protected override void InternalPrepare()
+		{
+			base.InternalPrepare();
+			CommandType = TCommandType.ctCursor;
+		}
+	}
 }

@@ -13,6 +13,8 @@ namespace Devart.ODBCDac
 		[CLSCompliant(false)]
 		public partial class ODBCDataSetServiceFactory : TDADataSetService.DataSetServiceFactory
 		{
+			public static ODBCDataSetServiceFactory Instance;
+
 			/// <summary>
 			/// Creates the ODBC dataset service for a given owner dataset.
 			/// </summary>
@@ -46,6 +48,8 @@ namespace Devart.ODBCDac
 		[CLSCompliant(false)]
 		public partial class ODBCDataSetUpdaterFactory : TDADataSetUpdater.DataSetUpdaterFactory
 		{
+			public static ODBCDataSetUpdaterFactory Instance;
+
 			/// <summary>
 			/// The updater is created against a dataset service, not a dataset, so the service has
 			/// to exist first.
@@ -79,10 +83,12 @@ namespace Devart.ODBCDac
 		[CLSCompliant(false)]
 		public partial class ODBCSQLGeneratorFactory : TDASQLGenerator.SQLGeneratorFactory
 		{
+			public static ODBCSQLGeneratorFactory Instance;
+
 			public ODBCSQLGeneratorFactory()
 			{
 				this.FInstanceTypeHandle = typeof(TCustomODBCSQLGenerator).TypeHandle;
-				this.FClassParent = TDASQLGenerator.SQLGeneratorFactory.Instance;
+				this.FClassParent = TDASQLGenerator.SQLGeneratorFactory.Prototype;
 			}
 
 			static ODBCSQLGeneratorFactory()
@@ -108,10 +114,12 @@ namespace Devart.ODBCDac
 		[CLSCompliant(false)]
 		public partial class ODBCScriptProcessorFactory : TDAScriptProcessor.ScriptProcessorClass
 		{
+			public static ODBCScriptProcessorFactory Instance;
+
 			public ODBCScriptProcessorFactory()
 			{
 				this.FInstanceTypeHandle = typeof(TODBCScriptProcessor).TypeHandle;
-				this.FClassParent = TDAScriptProcessor.ScriptProcessorClass.Instance;
+				this.FClassParent = TDAScriptProcessor.ScriptProcessorClass._instance;
 			}
 
 			static ODBCScriptProcessorFactory()
@@ -278,8 +286,8 @@ namespace Devart.ODBCDac {
                         MetaDataArgs.ObjectName = TableInfo.Table;
                         // This requests the best row identifier valid for the whole session.
                         // Param3 = 1 lets nullable columns be included.
-                        MetaDataArgs.Param1 = ODBCConsts.SQL_BEST_ROWID;
-                        MetaDataArgs.Param2 = ODBCConsts.SQL_SCOPE_SESSION;
+                        MetaDataArgs.Param1 = (short)ODBCConsts.SQL_BEST_ROWID;
+                        MetaDataArgs.Param2 = (short)ODBCConsts.SQL_SCOPE_SESSION;
                         MetaDataArgs.Param3 = 1;
                         Metadata.Open();
                         Metadata.AllocRecBuf(out P);
@@ -541,5 +549,23 @@ namespace Devart.ODBCDac {
 				return result;
 			}
 		}
+	}
+	// The unit's local records: the state its nested Delphi routines shared with their caller.
+	internal struct LocateContext
+	{
+		public TCRRecordSet RecordSet;
+		public IntPtr RecBuf;
+		public TIdentCase IdentCase;
+	}
+
+	internal struct RecordSetPair2
+	{
+		public TCRRecordSet SourceRecordSet;
+		public TCRRecordSet DestRecordSet;
+	}
+
+	internal struct UpdateSqlContext
+	{
+		public TKeyAndDataFields KeyAndDataFields;
 	}
 }
