@@ -12,6 +12,7 @@ namespace Devart.ADSDac
         [CLSCompliant(false)]
         public partial class ConnectionPoolManagerFactory : TCRConnectionPoolManager.ConnectionPoolManagerClass
         {
+            public static new ConnectionPoolManagerFactory Instance;
             /// <summary>
             /// Each factory records the concrete type it builds and links to its parent factory, so
             /// class lookups can walk up the hierarchy.

@@ -13,6 +13,7 @@ namespace Devart.ADSDac
         [CLSCompliant(false)]
         public partial class ConnectionFactory : TODBCConnection.ODBCConnectionFactory
         {
+            public static new ConnectionFactory Instance;
             /// <summary>
             /// The connection factory chains to the ODBC connection factory.
             /// </summary>
@@ -43,6 +44,7 @@ namespace Devart.ADSDac
         [CLSCompliant(false)]
         public partial class CommandFactory : TODBCCommand.ODBCCommandFactory
         {
+            public static new CommandFactory Instance;
             public CommandFactory()
             {
                 FInstanceTypeHandle = typeof(TADSCommand).TypeHandle;
@@ -79,6 +81,7 @@ namespace Devart.ADSDac
         [CLSCompliant(false)]
         public partial class RecordSetFactory : TODBCRecordSet.FieldTypeRules
         {
+            public static new RecordSetFactory Instance;
             public RecordSetFactory()
             {
                 FInstanceTypeHandle = typeof(TADSRecordSet).TypeHandle;
@@ -110,6 +113,7 @@ namespace Devart.ADSDac
         [CLSCompliant(false)]
         public partial class LoaderFactory : TODBCLoader.ODBCLoaderFactory
         {
+            public static new LoaderFactory Instance;
             public LoaderFactory()
             {
                 FInstanceTypeHandle = typeof(TADSLoader).TypeHandle;

@@ -15,6 +15,7 @@ namespace Devart.ADSDac
 		[ComVisible(false)]
 		public partial class ADSConverterManagerMeta:TODBCConverterManager.ODBCConverterManagerFactory
 		{
+			public static new ADSConverterManagerMeta Instance;
 			/// <summary>
 			/// Class descriptor for Advantage type conversion; it shifts ODBC type codes into the
 			/// Advantage range.

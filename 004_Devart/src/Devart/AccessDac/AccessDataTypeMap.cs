@@ -13,6 +13,7 @@ namespace Devart.AccessDac
         [CLSCompliant(false)]
         public partial class AccessConnectionFactory : TODBCConnection.ODBCConnectionFactory
         {
+            public static new AccessConnectionFactory Instance;
             /// <summary>
             /// The Access connection factory chains to the ODBC connection factory.
             /// </summary>
@@ -43,6 +44,7 @@ namespace Devart.AccessDac
         [CLSCompliant(false)]
         public partial class AccessCommandFactory : TODBCCommand.ODBCCommandFactory
         {
+            public static new AccessCommandFactory Instance;
             public AccessCommandFactory()
             {
                 FInstanceTypeHandle = typeof(TAccessCommand).TypeHandle;
@@ -89,6 +91,7 @@ namespace Devart.AccessDac
         [CLSCompliant(false)]
         public partial class AccessRecordSetFactory : TODBCRecordSet.FieldTypeRules
         {
+            public static new AccessRecordSetFactory Instance;
             public AccessRecordSetFactory()
             {
                 FInstanceTypeHandle = typeof(TAccessRecordSet).TypeHandle;
@@ -116,6 +119,7 @@ namespace Devart.AccessDac
         [CLSCompliant(false)]
         public partial class AccessLoaderFactory : TODBCLoader.ODBCLoaderFactory
         {
+            public static new AccessLoaderFactory Instance;
             public AccessLoaderFactory()
             {
                 FInstanceTypeHandle = typeof(TAccessLoader).TypeHandle;
@@ -152,6 +156,7 @@ namespace Devart.AccessDac
         [CLSCompliant(false)]
         public partial class ConverterManagerFactory : TODBCConverterManager.ODBCConverterManagerFactory
         {
+            public static new ConverterManagerFactory Instance;
             public ConverterManagerFactory()
             {
                 FInstanceTypeHandle = typeof(TAccessConverterManager).TypeHandle;

@@ -15,6 +15,7 @@ namespace Devart.DBFDac
 		[ComVisible(false)]
 		public partial class DBFConnectionMeta:TODBCConnection.ODBCConnectionFactory
 		{
+			public static new DBFConnectionMeta Instance;
 			/// <summary>
 			/// Class descriptor for the dBase connection; it chains to the ODBC connection
 			/// descriptor.
@@ -48,6 +49,7 @@ namespace Devart.DBFDac
 		[ComVisible(false)]
 		public partial class DBFCommandMeta:TODBCCommand.ODBCCommandFactory
 		{
+			public static new DBFCommandMeta Instance;
 			/// <summary>
 			/// Class descriptor for dBase commands; it overrides SQL info and mapping rules but
 			/// keeps the inherited parser.
@@ -100,6 +102,7 @@ namespace Devart.DBFDac
 		[CLSCompliant(false)]
 		public partial class DBFRecordSetMeta:TODBCRecordSet.FieldTypeRules
 		{
+			public static new DBFRecordSetMeta Instance;
 			/// <summary>
 			/// Class descriptor for dBase record sets; the dBase loader refers to it.
 			/// </summary>
@@ -130,6 +133,7 @@ namespace Devart.DBFDac
 		[CLSCompliant(false)]
 		public partial class DBFLoaderMeta:TODBCLoader.ODBCLoaderFactory
 		{
+			public static new DBFLoaderMeta Instance;
 			/// <summary>
 			/// Class descriptor for the dBase loader; it chains to the ODBC loader descriptor.
 			/// </summary>

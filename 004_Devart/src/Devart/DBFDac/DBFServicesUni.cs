@@ -15,6 +15,7 @@ namespace Devart.DBFDac
 		[ComVisible(false)]
 		public partial class CustomDBFDataSetServiceMeta:TCustomODBCDataSetService.ODBCDataSetServiceFactory
 		{
+			public static new CustomDBFDataSetServiceMeta Instance;
 			/// <summary>
 			/// Class descriptor for the dBase dataset service, created for one owning dataset.
 			/// </summary>

@@ -15,6 +15,7 @@ namespace Devart.DBFDac
 		[CLSCompliant(false)]
 		public partial class DBFConverterManagerMeta:TODBCConverterManager.ODBCConverterManagerFactory
 		{
+			public static new DBFConverterManagerMeta Instance;
 			/// <summary>
 			/// Class descriptor for dBase type conversion; it shifts ODBC type codes into the dBase
 			/// range.
