@@ -15,6 +15,7 @@ namespace Devart.ASEDac
 		[CLSCompliant(false)]
 		public partial class ASEConnectionMeta:TODBCConnection.ODBCConnectionFactory
 		{
+			public static new ASEConnectionMeta Instance;
 			/// <summary>
 			/// Class descriptor for the Sybase connection. Factory methods return new objects typed
 			/// as object, so callers must cast.
@@ -48,6 +49,7 @@ namespace Devart.ASEDac
 		[ComVisible(false)]
 		public partial class ASECommandMeta:TODBCCommand.ODBCCommandFactory
 		{
+			public static new ASECommandMeta Instance;
 			/// <summary>
 			/// Class descriptor for Sybase commands; it supplies Sybase-specific SQL info, parser
 			/// and mapping rules in place of the ODBC defaults.
@@ -111,6 +113,7 @@ namespace Devart.ASEDac
 		[CLSCompliant(false)]
 		public partial class ASEParamDescMeta:TODBCParamDesc.ODBCParamDescFactory
 		{
+			public static new ASEParamDescMeta Instance;
 			/// <summary>
 			/// Class descriptor for Sybase parameter descriptions; the factory method is
 			/// CreateParamDesc and not CreateInstance.
@@ -142,6 +145,7 @@ namespace Devart.ASEDac
 		[CLSCompliant(false)]
 		public partial class ASETransactionMeta:TODBCTransaction.ODBCTransactionFactory
 		{
+			public static new ASETransactionMeta Instance;
 			/// <summary>
 			/// Class descriptor for Sybase transactions, created through CreateTransaction.
 			/// </summary>
@@ -172,6 +176,7 @@ namespace Devart.ASEDac
 		[ComVisible(false)]
 		public partial class ASERecordSetMeta:TODBCRecordSet.FieldTypeRules
 		{
+			public static new ASERecordSetMeta Instance;
 			/// <summary>
 			/// Class descriptor for Sybase record sets; the loader returns it as its record set
 			/// class.
@@ -203,6 +208,7 @@ namespace Devart.ASEDac
 		[ComVisible(false)]
 		public partial class ASELoaderMeta:TODBCLoader.ODBCLoaderFactory
 		{
+			public static new ASELoaderMeta Instance;
 			/// <summary>
 			/// Class descriptor for the Sybase loader; it chains to the ODBC loader descriptor.
 			/// </summary>
@@ -244,6 +250,7 @@ namespace Devart.ASEDac
 		[CLSCompliant(false)]
 		public partial class ASEMetaDataMeta:TODBCMetaData.ODBCMetaDataFactory
 		{
+			public static new ASEMetaDataMeta Instance;
 			/// <summary>
 			/// Class descriptor for Sybase metadata queries; it chains to the ODBC metadata
 			/// descriptor.

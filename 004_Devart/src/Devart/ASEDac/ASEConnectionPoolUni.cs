@@ -15,6 +15,7 @@ namespace Devart.ASEDac
 		[CLSCompliant(false)]
 		public partial class ASEConnectionPoolManagerMeta:TCRConnectionPoolManager.ConnectionPoolManagerClass
 		{
+			public static new ASEConnectionPoolManagerMeta Instance;
 			/// <summary>
 			/// Class descriptor for the Sybase pool manager. Every Sybase connection request goes
 			/// through one shared manager.
@@ -78,6 +79,7 @@ namespace Devart.ASEDac
 		[CLSCompliant(false)]
 		public partial class ASELocalConnectionPoolMeta:TCRLocalConnectionPool.LocalConnectionPoolClassBase
 		{
+			public static new ASELocalConnectionPoolMeta Instance;
 			/// <summary>
 			/// Class descriptor for the Sybase local pool; each pool is bound to a manager and one
 			/// set of connection parameters.

@@ -48,6 +48,7 @@ namespace Devart.ASEDac
 		[ComVisible(false)]
 		public partial class CustomASEDataSetServiceMeta:TCustomODBCDataSetService.ODBCDataSetServiceFactory
 		{
+			public static new CustomASEDataSetServiceMeta Instance;
 			/// <summary>
 			/// Class descriptor for the Sybase dataset service. Each service is created for one
 			/// owning dataset.
@@ -79,6 +80,7 @@ namespace Devart.ASEDac
 		[ComVisible(false)]
 		public partial class ASEScriptProcessorMeta:TODBCScriptProcessor.ODBCScriptProcessorFactory
 		{
+			public static new ASEScriptProcessorMeta Instance;
 			/// <summary>
 			/// Class descriptor for the Sybase script processor; each processor belongs to the
 			/// script passed as Owner.
@@ -110,6 +112,7 @@ namespace Devart.ASEDac
 		[CLSCompliant(false)]
 		public partial class CustomASEDataSetUpdaterMeta:TCustomODBCDataSetUpdater.ODBCDataSetUpdaterFactory
 		{
+			public static new CustomASEDataSetUpdaterMeta Instance;
 			/// <summary>
 			/// Class descriptor for the Sybase dataset updater. The updater belongs to a dataset
 			/// service, not directly to the dataset.

@@ -15,6 +15,7 @@ namespace Devart.ASEDac
 		[CLSCompliant(false)]
 		public partial class ASEConverterManagerMeta:TODBCConverterManager.ODBCConverterManagerFactory
 		{
+			public static new ASEConverterManagerMeta Instance;
 			/// <summary>
 			/// Class descriptor for Sybase type conversion; it shifts ODBC type codes into the
 			/// Sybase range.

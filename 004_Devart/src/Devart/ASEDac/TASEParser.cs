@@ -16,6 +16,7 @@ namespace Devart.ASEDac
 		[CLSCompliant(false)]
 		public partial class ASEParserMeta:TSQLParser.SqlParserClass
 		{
+			public static new ASEParserMeta Instance;
 			/// <summary>
 			/// Class descriptor for the Sybase SQL parser; the three factory overloads match the
 			/// parser's constructors.

@@ -14,6 +14,7 @@ namespace Devart.DB2Dac
 		[CLSCompliant(false)]
 		public partial class DB2ConnectionFactory : TODBCConnection.ODBCConnectionFactory
 		{
+			public static new DB2ConnectionFactory Instance;
 			/// <summary>
 			/// DB2 connection reference, parented to the ODBC connection reference.
 			/// </summary>
@@ -43,6 +44,7 @@ namespace Devart.DB2Dac
 		[CLSCompliant(false)]
 		public partial class DB2CommandFactory : TODBCCommand.ODBCCommandFactory
 		{
+			public static new DB2CommandFactory Instance;
 			/// <summary>
 			/// DB2 command reference. It differs from the ODBC command factory only in the mapping
 			/// rules it reports.
@@ -83,6 +85,7 @@ namespace Devart.DB2Dac
 		[CLSCompliant(false)]
 		public partial class DB2TransactionFactory : TODBCTransaction.ODBCTransactionFactory
 		{
+			public static new DB2TransactionFactory Instance;
 			/// <summary>
 			/// DB2 transaction reference, chained under the ODBC transaction reference rather than
 			/// the generic one.
@@ -113,6 +116,7 @@ namespace Devart.DB2Dac
 		[CLSCompliant(false)]
 		public partial class DB2RecordSetFactory : TODBCRecordSet.FieldTypeRules
 		{
+			public static new DB2RecordSetFactory Instance;
 			/// <summary>
 			/// The DB2 record set takes the ODBC record-set reference as its parent.
 			/// </summary>

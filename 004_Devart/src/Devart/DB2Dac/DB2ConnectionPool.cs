@@ -14,6 +14,7 @@ namespace Devart.DB2Dac
 		[CLSCompliant(false)]
 		public partial class DB2ConnectionPoolManagerFactory : TCRConnectionPoolManager.ConnectionPoolManagerClass
 		{
+			public static new DB2ConnectionPoolManagerFactory Instance;
 			public DB2ConnectionPoolManagerFactory()
 			{
 				this.FInstanceTypeHandle = typeof(TDB2ConnectionPoolManager).TypeHandle;
@@ -72,6 +73,7 @@ namespace Devart.DB2Dac
 		[CLSCompliant(false)]
 		public partial class DB2LocalConnectionPoolFactory : TCRLocalConnectionPool.LocalConnectionPoolClassBase
 		{
+			public static new DB2LocalConnectionPoolFactory Instance;
 			public DB2LocalConnectionPoolFactory()
 			{
 				this.FInstanceTypeHandle = typeof(TDB2LocalConnectionPool).TypeHandle;

@@ -13,6 +13,7 @@ namespace Devart.DB2Dac
 		[CLSCompliant(false)]
 		public partial class DB2ConverterManagerFactory : TODBCConverterManager.ODBCConverterManagerFactory
 		{
+			public static new DB2ConverterManagerFactory Instance;
 			public DB2ConverterManagerFactory()
 			{
 				this.FInstanceTypeHandle = typeof(TDB2ConverterManager).TypeHandle;

@@ -15,6 +15,7 @@ namespace Devart.DB2Dac
 		[CLSCompliant(false)]
 		public partial class DB2LoaderMeta:TODBCLoader.ODBCLoaderFactory
 		{
+			public static new DB2LoaderMeta Instance;
 			/// <summary>
 			/// Class descriptor for the DB2 loader; it chains to the ODBC loader descriptor.
 			/// </summary>

@@ -56,6 +56,7 @@ namespace Devart.Dac
 		[CLSCompliant(false)]
 		public partial class CompressedBlobFactory : TBlob.TBlobClass
         {
+            public static new CompressedBlobFactory Instance;
 		    /// <summary>
 		    /// Registers TCompressedBlob under the TBlob factory, so code that holds a TBlob class
 		    /// reference can get compressed blobs.

@@ -13,6 +13,7 @@ namespace Devart.ODBCDac
 		[CLSCompliant(false)]
 		public partial class ODBCFieldTypeMapFactory : TDAFieldTypeMap.FieldTypeMapFactory
 		{
+			public static new ODBCFieldTypeMapFactory Instance;
 			/// <summary>
 			/// Class reference for the ODBC field type map, parented to the generic data-access
 			/// field type map reference.

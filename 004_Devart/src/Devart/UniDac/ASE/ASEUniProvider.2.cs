@@ -14,6 +14,8 @@ namespace Devart.UniDac.ASE
 		[ComVisible(false)]
 		public partial class ASEConnectDialogServiceMeta:TConnectDialogService.ConnectDialogServiceClass
 		{
+			public static ASEConnectDialogServiceMeta Instance;
+
 			/// <summary>
 			/// Class descriptor for the Sybase connect dialog service; it chains to the generic
 			/// dialog service descriptor.
@@ -21,7 +23,7 @@ namespace Devart.UniDac.ASE
 			public ASEConnectDialogServiceMeta()
 			{
 				FInstanceTypeHandle = typeof(TASEConnectDialogService).TypeHandle; 
-				FClassParent = TConnectDialogService.ConnectDialogServiceClass.Instance; 
+				FClassParent = TConnectDialogService.ConnectDialogServiceClass._instance; 
 			}
 
 			static ASEConnectDialogServiceMeta()
@@ -48,6 +50,8 @@ namespace Devart.UniDac.ASE
 		[CLSCompliant(false)]
 		public partial class ASEFormatterMeta:TUniSqlFormatter.UniSqlFormatterClass
 		{
+			public static ASEFormatterMeta Instance;
+
 			/// <summary>
 			/// Class descriptor for the Sybase SQL formatter; it chains to the generic formatter
 			/// descriptor.
@@ -55,7 +59,7 @@ namespace Devart.UniDac.ASE
 			public ASEFormatterMeta()
 			{
 				FInstanceTypeHandle = typeof(TASEFormatter).TypeHandle; 
-				FClassParent = TUniSqlFormatter.UniSqlFormatterClass.Instance; 
+				FClassParent = TUniSqlFormatter.UniSqlFormatterClass._instance; 
 			}
 
 			static ASEFormatterMeta()

@@ -6,12 +6,12 @@ namespace Devart.UniDac.ASE
 	using Devart.Dac;
 
 	[Borland.Delphi.TUnitNameAttribute("Devart.UniDac.ASE.ASEUniProvider")]
-	public class TASEConnectDialogService : TConnectDialogService
+	public partial class TASEConnectDialogService : TConnectDialogService
 	{
 	}
 
 	[Borland.Delphi.TUnitNameAttribute("Devart.UniDac.ASE.ASEUniProvider")]
-	public class TASEFormatter : TUniSqlFormatter
+	public partial class TASEFormatter : TUniSqlFormatter
 	{
 		public TASEFormatter() : base()
 		{

@@ -257,7 +257,7 @@ public class TASEUniProvider : TODBCUniProvider
 			FInstanceTypeHandle = typeof(TASEUniProvider).TypeHandle;
 			// The parent class reference is the ODBC provider class, so lookups fall back to ODBC
 			// behaviour.
-			FClassParent = TODBCUniProvider.ODBCProviderClass.Instance;
+			FClassParent = TODBCUniProvider.ODBCProviderClass.SharedInstance;
 		}
 
 

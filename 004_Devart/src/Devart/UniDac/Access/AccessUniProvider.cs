@@ -9,17 +9,27 @@ namespace Devart.UniDac.Access
     [TUnitName("Devart.UniDac.Access.AccessUniProvider")]
     public partial class TAccessFormatter : TUniSqlFormatter
 	{
+        public TAccessFormatter()
+        {
+            // The formatter translates dialect-neutral SQL through the Access function and macro
+            // tables.
+            FFunctions = Units.AccessUniProvider.AccessFunctions;
+            FPredefinedMacros = Units.AccessUniProvider.AccessMacros;
+        }
+
         [ComVisible(false)]
         [CLSCompliant(false)]
         public partial class AccessFormatterFactory : TUniSqlFormatter.UniSqlFormatterClass
         {
+            public static AccessFormatterFactory Instance;
+
             /// <summary>
             /// The Access formatter factory chains to the base UniDAC formatter class.
             /// </summary>
             public AccessFormatterFactory()
             {
                 FInstanceTypeHandle = typeof(TAccessFormatter).TypeHandle;
-                FClassParent = TUniSqlFormatter.UniSqlFormatterClass.Instance;
+                FClassParent = TUniSqlFormatter.UniSqlFormatterClass._instance;
             }
             
             /// <summary>
@@ -46,13 +56,15 @@ namespace Devart.UniDac.Access
         [CLSCompliant(false)]
         public partial class AccessConnectDialogServiceFactory : TConnectDialogService.ConnectDialogServiceClass
         {
+            public static AccessConnectDialogServiceFactory Instance;
+
             /// <summary>
             /// The Access dialog service factory chains to the base dialog service class.
             /// </summary>
             public AccessConnectDialogServiceFactory()
             {
                 FInstanceTypeHandle = typeof(TAccessConnectDialogService).TypeHandle;
-                FClassParent = TConnectDialogService.ConnectDialogServiceClass.Instance;
+                FClassParent = TConnectDialogService.ConnectDialogServiceClass._instance;
             }
             
             /// <summary>

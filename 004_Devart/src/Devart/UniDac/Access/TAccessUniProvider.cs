@@ -1,7 +1,5 @@
 using System;
 using Devart.Dac;
-using Devart.Data;
-using Devart.Common;
 using System.ComponentModel;
 using System.Data.Common;
 using System.Runtime.CompilerServices;
@@ -16,6 +14,11 @@ namespace Devart.UniDac.Access
   [TUnitName("Devart.UniDac.Access.AccessUniProvider")]
   public partial class TAccessUniProvider : Devart.UniDac.ODBC.TODBCUniProvider
   {
+    public override bool IsServerSupported()
+    {
+      return false;
+    }
+
     public override bool IsDatabaseSupported()
     {
       return true;
@@ -42,52 +45,52 @@ namespace Devart.UniDac.Access
 
     public override TCRConnectionParameters.ConnectionParametersClass GetConnectionParametersClass()
     {
-      return Devart.Dac.TCRConnectionParameters.ConnectionParametersClass.eut;
+      return Devart.Dac.TCRConnectionParameters.ConnectionParametersClass.Instance;
     }
 
     public override TCRConnectionPoolManager.ConnectionPoolManagerClass GetConnectionPoolingManagerClass()
     {
-      return Devart.Dac.TCRConnectionPoolManager.ConnectionPoolManagerClass.eus;
+      return Devart.Dac.TCRConnectionPoolManager.ConnectionPoolManagerClass.Instance;
     }
 
     public override Devart.Dac.TCRConnection.ConnectionClass GetConnectionClass()
     {
-      return Devart.AccessDac.TAccessConnection.AccessConnectionFactory.fvq;
+      return Devart.AccessDac.TAccessConnection.AccessConnectionFactory.Instance;
     }
 
     public override Devart.Dac.TCRCommand.CommandClass GetCommandClass()
     {
-      return Devart.AccessDac.TAccessCommand.AccessCommandFactory.fvr;
+      return Devart.AccessDac.TAccessCommand.AccessCommandFactory.Instance;
     }
 
     public override Devart.Dac.TCRRecordSet.RecordSetClass GetRecordSetClass()
     {
-      return Devart.AccessDac.TAccessRecordSet.AccessRecordSetFactory.fvv;
+      return Devart.AccessDac.TAccessRecordSet.AccessRecordSetFactory.Instance;
     }
 
     public override Devart.Dac.TDADataSetService.DataSetServiceFactory GetDataSetServiceClass()
     {
-      return Devart.AccessDac.TCustomAccessDataSetService.AccessDataSetServiceFactory.fvw;
+      return Devart.AccessDac.TCustomAccessDataSetService.AccessDataSetServiceFactory.Instance;
     }
 
     public override Devart.Dac.TCRLoader.CRLoaderClass GetLoaderClass()
     {
-      return Devart.AccessDac.TAccessLoader.AccessLoaderFactory.fvy;
+      return Devart.AccessDac.TAccessLoader.AccessLoaderFactory.Instance;
     }
 
     public override TConnectDialogService.ConnectDialogServiceClass GetConnectDialogServiceClass()
     {
-      return TAccessConnectDialogService.AccessConnectDialogServiceFactory.fvz;
+      return TAccessConnectDialogService.AccessConnectDialogServiceFactory.Instance;
     }
 
     public override TUniSqlFormatter.UniSqlFormatterClass GetSqlFormatterClass()
     {
-      return TAccessFormatter.AccessFormatterFactory.fwa;
+      return TAccessFormatter.AccessFormatterFactory.Instance;
     }
 
     public override Devart.Dac.TConverterManager.ConverterManagerClass GetConverterManagerClass()
     {
-      return Devart.AccessDac.TAccessConverterManager.ConverterManagerFactory.fvo;
+      return Devart.AccessDac.TAccessConverterManager.ConverterManagerFactory.Instance;
     }
 
     /// <summary>
@@ -97,15 +100,16 @@ namespace Devart.UniDac.Access
     {
       if (FConnectionOptions == null)
       {
-        FConnectionOptions = new TOptionsList((Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TAccessUniProvider.AccessProviderFactory).GetProviderName());
+        FConnectionOptions = new TOptionsList((Borland.Delphi.Units.System.ClassOf(this) as TAccessUniProvider.AccessProviderFactory).GetProviderName());
         // Unlike Advantage, the timeout here is bound only to the connection class, since Access
         // uses the generic parameters class.
-        FConnectionOptions.Add(new TIntegerOption("ConnectionTimeout", 1002, new DelphiClassRef[1] { Devart.AccessDac.TAccessConnection.AccessConnectionFactory.fvq }, VariantHelper.op_Implicit((sbyte)15)));
-        FConnectionOptions.Add(new TBooleanOption("ExclusiveLock", 2003, new DelphiClassRef[1] { Devart.AccessDac.TAccessConnection.AccessConnectionFactory.fvq }, VariantHelper.op_Implicit(false)));
-        FConnectionOptions.Add(new TBooleanOption("ExtendedAnsiSQL", 2002, new DelphiClassRef[1] { Devart.AccessDac.TAccessConnection.AccessConnectionFactory.fvq }, VariantHelper.op_Implicit(false)));
+        FConnectionOptions.Add(new TIntegerOption("ConnectionTimeout", 1002, new DelphiClassRef[1] { Devart.AccessDac.TAccessConnection.AccessConnectionFactory.Instance }, VariantHelper.op_Implicit((sbyte)15)));
+        FConnectionOptions.Add(new TBooleanOption("ExclusiveLock", 2003, new DelphiClassRef[1] { Devart.AccessDac.TAccessConnection.AccessConnectionFactory.Instance }, VariantHelper.op_Implicit(false)));
+        FConnectionOptions.Add(new TBooleanOption("ExtendedAnsiSQL", 2002, new DelphiClassRef[1] { Devart.AccessDac.TAccessConnection.AccessConnectionFactory.Instance }, VariantHelper.op_Implicit(false)));
+        FConnectionOptions.Add(new TBooleanOption("ForceCreateDatabase", 2004, new DelphiClassRef[1] { Devart.AccessDac.TAccessConnection.AccessConnectionFactory.Instance }, VariantHelper.op_Implicit(false)));
         // SystemDatabase defaults to an empty string.
-        FConnectionOptions.Add(new TStringOption("SystemDatabase", 2001, new DelphiClassRef[1] { Devart.AccessDac.TAccessConnection.AccessConnectionFactory.fvq }, VariantHelper.op_Implicit("")));
-        FConnectionOptions.Add(new TBooleanOption("UseUnicode", 1001, new DelphiClassRef[1] { Devart.AccessDac.TAccessConnection.AccessConnectionFactory.fvq }, VariantHelper.op_Implicit(false)));
+        FConnectionOptions.Add(new TStringOption("SystemDatabase", 2001, new DelphiClassRef[1] { Devart.AccessDac.TAccessConnection.AccessConnectionFactory.Instance }, VariantHelper.op_Implicit("")));
+        FConnectionOptions.Add(new TBooleanOption("UseUnicode", 1001, new DelphiClassRef[1] { Devart.AccessDac.TAccessConnection.AccessConnectionFactory.Instance }, VariantHelper.op_Implicit(false)));
       }
       return FConnectionOptions;
     }
@@ -114,9 +118,9 @@ namespace Devart.UniDac.Access
     {
       if (FSQLOptions == null)
       {
-        FSQLOptions = new TOptionsList((Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TAccessUniProvider.AccessProviderFactory).GetProviderName());
+        FSQLOptions = new TOptionsList((Borland.Delphi.Units.System.ClassOf(this) as TAccessUniProvider.AccessProviderFactory).GetProviderName());
         // A command timeout of 0 is the default for commands.
-        FSQLOptions.Add(new TIntegerOption("CommandTimeout", 1003, new DelphiClassRef[1] { Devart.AccessDac.TAccessCommand.AccessCommandFactory.fvr }, VariantHelper.op_Implicit((sbyte)0)));
+        FSQLOptions.Add(new TIntegerOption("CommandTimeout", 1003, new DelphiClassRef[1] { Devart.AccessDac.TAccessCommand.AccessCommandFactory.Instance }, VariantHelper.op_Implicit((sbyte)0)));
       }
       return FSQLOptions;
     }
@@ -125,12 +129,12 @@ namespace Devart.UniDac.Access
     {
       if (FDataSetOptions == null)
       {
-        FDataSetOptions = new TOptionsList((Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TAccessUniProvider.AccessProviderFactory).GetProviderName());
-        FDataSetOptions.Add(new TIntegerOption("CommandTimeout", 1003, new DelphiClassRef[1] { Devart.AccessDac.TAccessRecordSet.AccessRecordSetFactory.fvv }, VariantHelper.op_Implicit((sbyte)0)));
-        FDataSetOptions.Add(new TBooleanOption("ExtendedFieldsInfo", 51, new DelphiClassRef[1] { Devart.AccessDac.TAccessRecordSet.AccessRecordSetFactory.fvv }, VariantHelper.op_Implicit(true)));
+        FDataSetOptions = new TOptionsList((Borland.Delphi.Units.System.ClassOf(this) as TAccessUniProvider.AccessProviderFactory).GetProviderName());
+        FDataSetOptions.Add(new TIntegerOption("CommandTimeout", 1003, new DelphiClassRef[1] { Devart.AccessDac.TAccessRecordSet.AccessRecordSetFactory.Instance }, VariantHelper.op_Implicit((sbyte)0)));
+        FDataSetOptions.Add(new TBooleanOption("ExtendedFieldsInfo", 51, new DelphiClassRef[1] { Devart.AccessDac.TAccessRecordSet.AccessRecordSetFactory.Instance }, VariantHelper.op_Implicit(true)));
         // FetchAll defaults to true for Access, so the whole result set is read on open unless it
         // is changed.
-        FDataSetOptions.Add(new TBooleanOption("FetchAll", 22, new DelphiClassRef[1] { Devart.AccessDac.TAccessRecordSet.AccessRecordSetFactory.fvv }, VariantHelper.op_Implicit(true)));
+        FDataSetOptions.Add(new TBooleanOption("FetchAll", 22, new DelphiClassRef[1] { Devart.AccessDac.TAccessRecordSet.AccessRecordSetFactory.Instance }, VariantHelper.op_Implicit(true)));
       }
       return FDataSetOptions;
     }
@@ -157,11 +161,13 @@ namespace Devart.UniDac.Access
     [CLSCompliant(false)]
     public partial class AccessProviderFactory : Devart.UniDac.ODBC.TODBCUniProvider.ODBCProviderClass
     {
+      public static AccessProviderFactory Instance;
+
       public AccessProviderFactory()
         : base()
       {
         FInstanceTypeHandle = typeof(TAccessUniProvider).TypeHandle;
-        FClassParent = Devart.UniDac.ODBC.TODBCUniProvider.ODBCProviderClass.fsm;
+        FClassParent = Devart.UniDac.ODBC.TODBCUniProvider.ODBCProviderClass.SharedInstance;
       }
 
       /// <summary>
@@ -169,7 +175,7 @@ namespace Devart.UniDac.Access
       /// </summary>
       static AccessProviderFactory()
       {
-        fvp = new TAccessUniProvider.AccessProviderFactory();
+        Instance = new TAccessUniProvider.AccessProviderFactory();
         RuntimeHelpers.RunClassConstructor(typeof(TAccessUniProvider).TypeHandle);
       }
 

@@ -13,13 +13,15 @@ namespace Devart.UniDac.Advantage
         [CLSCompliant(false)]
         public partial class FormatterFactory : TUniSqlFormatter.UniSqlFormatterClass
         {
+            public static FormatterFactory Instance;
+
             /// <summary>
             /// The formatter factory chains to the base UniDAC SQL formatter class.
             /// </summary>
             public FormatterFactory()
             {
                 FInstanceTypeHandle = typeof(TADSFormatter).TypeHandle;
-                FClassParent = TUniSqlFormatter.UniSqlFormatterClass.Instance;
+                FClassParent = TUniSqlFormatter.UniSqlFormatterClass._instance;
             }
             
             /// <summary>
@@ -46,13 +48,15 @@ namespace Devart.UniDac.Advantage
         [CLSCompliant(false)]
         public partial class ConnectDialogServiceFactory : TConnectDialogService.ConnectDialogServiceClass
         {
+            public static ConnectDialogServiceFactory Instance;
+
             /// <summary>
             /// The dialog service factory chains to the base connect dialog service class.
             /// </summary>
             public ConnectDialogServiceFactory()
             {
                 FInstanceTypeHandle = typeof(TADSConnectDialogService).TypeHandle;
-                FClassParent = TConnectDialogService.ConnectDialogServiceClass.Instance;
+                FClassParent = TConnectDialogService.ConnectDialogServiceClass._instance;
             }
             
             /// <summary>

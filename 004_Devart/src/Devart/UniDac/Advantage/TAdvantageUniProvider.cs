@@ -1,7 +1,5 @@
 using System;
 using Devart.Dac;
-using Devart.Data;
-using Devart.Common;
 using System.ComponentModel;
 using System.Data.Common;
 using System.Runtime.CompilerServices;
@@ -16,6 +14,11 @@ namespace Devart.UniDac.Advantage
   [TUnitName("Devart.UniDac.Advantage.AdvantageUniProvider")]
   public partial class TAdvantageUniProvider : Devart.UniDac.ODBC.TODBCUniProvider
   {
+    public override bool IsServerSupported()
+    {
+      return false;
+    }
+
     public override bool IsDatabaseSupported()
     {
       return true;
@@ -47,52 +50,52 @@ namespace Devart.UniDac.Advantage
 
     public override TCRConnectionPoolManager.ConnectionPoolManagerClass GetConnectionPoolingManagerClass()
     {
-      return Devart.ADSDac.TADSConnectionPoolManager.ConnectionPoolManagerFactory.fuz;
+      return Devart.ADSDac.TADSConnectionPoolManager.ConnectionPoolManagerFactory.Instance;
     }
 
     public override Devart.Dac.TCRConnection.ConnectionClass GetConnectionClass()
     {
-      return Devart.ADSDac.TADSConnection.ConnectionFactory.fvb;
+      return Devart.ADSDac.TADSConnection.ConnectionFactory.Instance;
     }
 
     public override Devart.Dac.TCRCommand.CommandClass GetCommandClass()
     {
-      return Devart.ADSDac.TADSCommand.CommandFactory.fvc;
+      return Devart.ADSDac.TADSCommand.CommandFactory.Instance;
     }
 
     public override Devart.Dac.TCRRecordSet.RecordSetClass GetRecordSetClass()
     {
-      return Devart.ADSDac.TADSRecordSet.RecordSetFactory.fvg;
+      return Devart.ADSDac.TADSRecordSet.RecordSetFactory.Instance;
     }
 
     public override Devart.Dac.TDADataSetService.DataSetServiceFactory GetDataSetServiceClass()
     {
-      return Devart.ADSDac.TCustomADSDataSetService.DataSetServiceFactory.fvh;
+      return Devart.ADSDac.TCustomADSDataSetService.DataSetServiceFactory.Instance;
     }
 
     public override Devart.Dac.TDAScriptProcessor.ScriptProcessorClass GetScriptProcessorClass()
     {
-      return Devart.ADSDac.TADSScriptProcessor.ScriptProcessorFactory.fvk;
+      return Devart.ADSDac.TADSScriptProcessor.ScriptProcessorFactory.Instance;
     }
 
     public override Devart.Dac.TCRLoader.CRLoaderClass GetLoaderClass()
     {
-      return Devart.ADSDac.TADSLoader.LoaderFactory.fvl;
+      return Devart.ADSDac.TADSLoader.LoaderFactory.Instance;
     }
 
     public override TConnectDialogService.ConnectDialogServiceClass GetConnectDialogServiceClass()
     {
-      return TADSConnectDialogService.ConnectDialogServiceFactory.fvm;
+      return TADSConnectDialogService.ConnectDialogServiceFactory.Instance;
     }
 
     public override TUniSqlFormatter.UniSqlFormatterClass GetSqlFormatterClass()
     {
-      return TADSFormatter.FormatterFactory.fvn;
+      return TADSFormatter.FormatterFactory.Instance;
     }
 
     public override Devart.Dac.TConverterManager.ConverterManagerClass GetConverterManagerClass()
     {
-      return Devart.ADSDac.TADSConverterManager.ADSConverterManagerMeta.fuy;
+      return Devart.ADSDac.TADSConverterManager.ADSConverterManagerMeta.Instance;
     }
 
     /// <summary>
@@ -105,13 +108,13 @@ namespace Devart.UniDac.Advantage
       {
         // The list is keyed by the provider name taken from this instance's class reference, which
         // is cast to AdvantageProviderFactory.
-        FConnectionOptions = new TOptionsList((Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TAdvantageUniProvider.AdvantageProviderFactory).GetProviderName());
+        FConnectionOptions = new TOptionsList((Borland.Delphi.Units.System.ClassOf(this) as TAdvantageUniProvider.AdvantageProviderFactory).GetProviderName());
         // The timeout option is registered for both the connection class and the connection
         // parameters class, so either one can receive it; the default is 15.
-        FConnectionOptions.Add(new TIntegerOption("ConnectionTimeout", 1002, new DelphiClassRef[2] { Devart.ADSDac.TADSConnection.ConnectionFactory.fvb, Devart.ADSDac.TADSConnectionParameters.ADSConnectionParametersClass.Instance2 }, VariantHelper.op_Implicit((sbyte)15)));
-        FConnectionOptions.Add(new TBooleanOption("UseUnicode", 1001, new DelphiClassRef[1] { Devart.ADSDac.TADSConnection.ConnectionFactory.fvb }, VariantHelper.op_Implicit(false)));
+        FConnectionOptions.Add(new TIntegerOption("ConnectionTimeout", 1002, new DelphiClassRef[2] { Devart.ADSDac.TADSConnection.ConnectionFactory.Instance, Devart.ADSDac.TADSConnectionParameters.ADSConnectionParametersClass.Instance2 }, VariantHelper.op_Implicit((sbyte)15)));
+        FConnectionOptions.Add(new TBooleanOption("UseUnicode", 1001, new DelphiClassRef[1] { Devart.ADSDac.TADSConnection.ConnectionFactory.Instance }, VariantHelper.op_Implicit(false)));
         // The default server type list is the comma-separated string "ADS,AIS".
-        FConnectionOptions.Add(new TStringOption("ServerTypes", 2001, new DelphiClassRef[2] { Devart.ADSDac.TADSConnection.ConnectionFactory.fvb, Devart.ADSDac.TADSConnectionParameters.ADSConnectionParametersClass.Instance2 }, VariantHelper.op_Implicit("ADS,AIS")));
+        FConnectionOptions.Add(new TStringOption("ServerTypes", 2001, new DelphiClassRef[2] { Devart.ADSDac.TADSConnection.ConnectionFactory.Instance, Devart.ADSDac.TADSConnectionParameters.ADSConnectionParametersClass.Instance2 }, VariantHelper.op_Implicit("ADS,AIS")));
       }
       return FConnectionOptions;
     }
@@ -120,9 +123,9 @@ namespace Devart.UniDac.Advantage
     {
       if (FSQLOptions == null)
       {
-        FSQLOptions = new TOptionsList((Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TAdvantageUniProvider.AdvantageProviderFactory).GetProviderName());
+        FSQLOptions = new TOptionsList((Borland.Delphi.Units.System.ClassOf(this) as TAdvantageUniProvider.AdvantageProviderFactory).GetProviderName());
         // A command timeout of 0 is the default for commands.
-        FSQLOptions.Add(new TIntegerOption("CommandTimeout", 1003, new DelphiClassRef[1] { Devart.ADSDac.TADSCommand.CommandFactory.fvc }, VariantHelper.op_Implicit((sbyte)0)));
+        FSQLOptions.Add(new TIntegerOption("CommandTimeout", 1003, new DelphiClassRef[1] { Devart.ADSDac.TADSCommand.CommandFactory.Instance }, VariantHelper.op_Implicit((sbyte)0)));
       }
       return FSQLOptions;
     }
@@ -131,13 +134,13 @@ namespace Devart.UniDac.Advantage
     {
       if (FDataSetOptions == null)
       {
-        FDataSetOptions = new TOptionsList((Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TAdvantageUniProvider.AdvantageProviderFactory).GetProviderName());
+        FDataSetOptions = new TOptionsList((Borland.Delphi.Units.System.ClassOf(this) as TAdvantageUniProvider.AdvantageProviderFactory).GetProviderName());
         // The data set carries its own CommandTimeout, under the same id 1003 as the SQL option,
         // but bound to the record set class.
-        FDataSetOptions.Add(new TIntegerOption("CommandTimeout", 1003, new DelphiClassRef[1] { Devart.ADSDac.TADSRecordSet.RecordSetFactory.fvg }, VariantHelper.op_Implicit((sbyte)0)));
-        FDataSetOptions.Add(new TBooleanOption("ExtendedFieldsInfo", 51, new DelphiClassRef[1] { Devart.ADSDac.TADSRecordSet.RecordSetFactory.fvg }, VariantHelper.op_Implicit(true)));
+        FDataSetOptions.Add(new TIntegerOption("CommandTimeout", 1003, new DelphiClassRef[1] { Devart.ADSDac.TADSRecordSet.RecordSetFactory.Instance }, VariantHelper.op_Implicit((sbyte)0)));
+        FDataSetOptions.Add(new TBooleanOption("ExtendedFieldsInfo", 51, new DelphiClassRef[1] { Devart.ADSDac.TADSRecordSet.RecordSetFactory.Instance }, VariantHelper.op_Implicit(true)));
         // FetchAll defaults to false for Advantage, while Access sets it to true.
-        FDataSetOptions.Add(new TBooleanOption("FetchAll", 22, new DelphiClassRef[1] { Devart.ADSDac.TADSRecordSet.RecordSetFactory.fvg }, VariantHelper.op_Implicit(false)));
+        FDataSetOptions.Add(new TBooleanOption("FetchAll", 22, new DelphiClassRef[1] { Devart.ADSDac.TADSRecordSet.RecordSetFactory.Instance }, VariantHelper.op_Implicit(false)));
       }
       return FDataSetOptions;
     }
@@ -165,11 +168,13 @@ namespace Devart.UniDac.Advantage
     [CLSCompliant(false)]
     public partial class AdvantageProviderFactory : Devart.UniDac.ODBC.TODBCUniProvider.ODBCProviderClass
     {
+      public static AdvantageProviderFactory Instance;
+
       public AdvantageProviderFactory()
         : base()
       {
         FInstanceTypeHandle = typeof(TAdvantageUniProvider).TypeHandle;
-        FClassParent = Devart.UniDac.ODBC.TODBCUniProvider.ODBCProviderClass.fsm;
+        FClassParent = Devart.UniDac.ODBC.TODBCUniProvider.ODBCProviderClass.SharedInstance;
       }
 
       /// <summary>
@@ -178,7 +183,7 @@ namespace Devart.UniDac.Advantage
       /// </summary>
       static AdvantageProviderFactory()
       {
-        fvf = new TAdvantageUniProvider.AdvantageProviderFactory();
+        Instance = new TAdvantageUniProvider.AdvantageProviderFactory();
         RuntimeHelpers.RunClassConstructor(typeof(TAdvantageUniProvider).TypeHandle);
       }
 

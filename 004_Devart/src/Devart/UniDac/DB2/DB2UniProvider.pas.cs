@@ -46,77 +46,77 @@ namespace Devart.UniDac.DB2
 		public override Devart.Dac.TCRConnectionPoolManager.ConnectionPoolManagerClass GetConnectionPoolingManagerClass()
 		{
 			Devart.Dac.TCRConnectionPoolManager.ConnectionPoolManagerClass Result;
-			Result = Devart.DB2Dac.TDB2ConnectionPoolManager.DB2ConnectionPoolManagerFactory.SharedInstance;
+			Result = Devart.DB2Dac.TDB2ConnectionPoolManager.DB2ConnectionPoolManagerFactory.Instance;
 			return Result;
 		}
 
 		public override Devart.Dac.TCRConnection.ConnectionClass GetConnectionClass()
 		{
 			Devart.Dac.TCRConnection.ConnectionClass Result;
-			Result = Devart.DB2Dac.TDB2Connection.DB2ConnectionFactory.SharedInstance;
+			Result = Devart.DB2Dac.TDB2Connection.DB2ConnectionFactory.Instance;
 			return Result;
 		}
 
 		public override Devart.Dac.TCRServerEnumerator.ServerEnumeratorFactory GetServerEnumeratorClass()
 		{
 			Devart.Dac.TCRServerEnumerator.ServerEnumeratorFactory Result;
-			Result = Devart.DB2Dac.TDB2ServerEnumerator.DB2ServerEnumeratorFactory.SharedInstance;
+			Result = Devart.DB2Dac.TDB2ServerEnumerator.DB2ServerEnumeratorFactory.Instance;
 			return Result;
 		}
 
 		public override Devart.Dac.TCRTransaction.TransactionClass GetTransactionClass()
 		{
 			Devart.Dac.TCRTransaction.TransactionClass Result;
-			Result = Devart.DB2Dac.TDB2Transaction.DB2TransactionFactory.SharedInstance;
+			Result = Devart.DB2Dac.TDB2Transaction.DB2TransactionFactory.Instance;
 			return Result;
 		}
 
 		public override Devart.Dac.TCRCommand.CommandClass GetCommandClass()
 		{
 			Devart.Dac.TCRCommand.CommandClass Result;
-			Result = Devart.DB2Dac.TDB2Command.DB2CommandFactory.SharedInstance;
+			Result = Devart.DB2Dac.TDB2Command.DB2CommandFactory.Instance;
 			return Result;
 		}
 
 		public override Devart.Dac.TCRRecordSet.RecordSetClass GetRecordSetClass()
 		{
 			Devart.Dac.TCRRecordSet.RecordSetClass Result;
-			Result = Devart.DB2Dac.TDB2RecordSet.DB2RecordSetFactory.SharedInstance;
+			Result = Devart.DB2Dac.TDB2RecordSet.DB2RecordSetFactory.Instance;
 			return Result;
 		}
 
 		public override Devart.Dac.TDADataSetService.DataSetServiceFactory GetDataSetServiceClass()
 		{
 			Devart.Dac.TDADataSetService.DataSetServiceFactory Result;
-			Result = Devart.DB2Dac.TCustomDB2DataSetService.DB2DataSetServiceFactory.SharedInstance;
+			Result = Devart.DB2Dac.TCustomDB2DataSetService.DB2DataSetServiceFactory.Instance;
 			return Result;
 		}
 
 		public override Devart.Dac.TDAScriptProcessor.ScriptProcessorClass GetScriptProcessorClass()
 		{
 			Devart.Dac.TDAScriptProcessor.ScriptProcessorClass Result;
-			Result = Devart.DB2Dac.TDB2ScriptProcessor.DB2ScriptProcessorFactory.SharedInstance;
+			Result = Devart.DB2Dac.TDB2ScriptProcessor.DB2ScriptProcessorFactory.Instance;
 			return Result;
 		}
 
 		public override Devart.Dac.TCRLoader.CRLoaderClass GetLoaderClass()
 		{
 			Devart.Dac.TCRLoader.CRLoaderClass Result;
-			Result = Devart.DB2Dac.TDB2Loader.DB2LoaderMeta.SharedInstance;
+			Result = Devart.DB2Dac.TDB2Loader.DB2LoaderMeta.Instance;
 			return Result;
 		}
 
 		public override TUniSqlFormatter.UniSqlFormatterClass GetSqlFormatterClass()
 		{
 			TUniSqlFormatter.UniSqlFormatterClass Result;
-			Result = Devart.UniDac.DB2.TDB2Formatter.DB2FormatterMeta.SharedInstance;
+			Result = Devart.UniDac.DB2.TDB2Formatter.DB2FormatterMeta.Instance;
 			return Result;
 		}
 
 		public override Devart.Dac.TConverterManager.ConverterManagerClass GetConverterManagerClass()
 		{
 			Devart.Dac.TConverterManager.ConverterManagerClass Result;
-			Result = Devart.DB2Dac.TDB2ConverterManager.DB2ConverterManagerFactory.SharedInstance;
+			Result = Devart.DB2Dac.TDB2ConverterManager.DB2ConverterManagerFactory.Instance;
 			return Result;
 		}
 
@@ -130,12 +130,12 @@ namespace Devart.UniDac.DB2
 			if (FConnectionOptions == null)
 			{
 				FConnectionOptions = new TOptionsList(((object)Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as DB2ProviderClass).GetProviderName());
-				FConnectionOptions.Add(new TIntegerOption("ConnectionTimeout", 1002, new DelphiClassRef[]{Devart.DB2Dac.TDB2Connection.DB2ConnectionFactory.SharedInstance, Devart.DB2Dac.TDB2ConnectionParameters.DB2ConnectionParametersClass.SharedInstance}, (object)((sbyte)(15))));
+				FConnectionOptions.Add(new TIntegerOption("ConnectionTimeout", 1002, new DelphiClassRef[]{Devart.DB2Dac.TDB2Connection.DB2ConnectionFactory.Instance, Devart.DB2Dac.TDB2ConnectionParameters.DB2ConnectionParametersClass.SharedInstance}, (object)((sbyte)(15))));
 				// Ids 2002 and 2001 must stay aligned with the FunctionPath and Schema cases in
 				// TDB2ConnectionParameters.SetProp. An empty string is the default for both.
-				FConnectionOptions.Add(new TStringOption("FunctionPath", 2002, new DelphiClassRef[]{Devart.DB2Dac.TDB2Connection.DB2ConnectionFactory.SharedInstance, Devart.DB2Dac.TDB2ConnectionParameters.DB2ConnectionParametersClass.SharedInstance}, (object)((string)(""))));
-				FConnectionOptions.Add(new TStringOption("Schema", 2001, new DelphiClassRef[]{Devart.DB2Dac.TDB2Connection.DB2ConnectionFactory.SharedInstance, Devart.DB2Dac.TDB2ConnectionParameters.DB2ConnectionParametersClass.SharedInstance}, (object)((string)(""))));
-				FConnectionOptions.Add(new TBooleanOption("UseUnicode", 1001, new DelphiClassRef[]{Devart.DB2Dac.TDB2Connection.DB2ConnectionFactory.SharedInstance}, (object)((Boolean)(false))));
+				FConnectionOptions.Add(new TStringOption("FunctionPath", 2002, new DelphiClassRef[]{Devart.DB2Dac.TDB2Connection.DB2ConnectionFactory.Instance, Devart.DB2Dac.TDB2ConnectionParameters.DB2ConnectionParametersClass.SharedInstance}, (object)((string)(""))));
+				FConnectionOptions.Add(new TStringOption("Schema", 2001, new DelphiClassRef[]{Devart.DB2Dac.TDB2Connection.DB2ConnectionFactory.Instance, Devart.DB2Dac.TDB2ConnectionParameters.DB2ConnectionParametersClass.SharedInstance}, (object)((string)(""))));
+				FConnectionOptions.Add(new TBooleanOption("UseUnicode", 1001, new DelphiClassRef[]{Devart.DB2Dac.TDB2Connection.DB2ConnectionFactory.Instance}, (object)((Boolean)(false))));
 			}
 
 			Result = FConnectionOptions;
@@ -148,7 +148,7 @@ namespace Devart.UniDac.DB2
 			if (FSQLOptions == null)
 			{
 				FSQLOptions = new TOptionsList(((object)Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as DB2ProviderClass).GetProviderName());
-				FSQLOptions.Add(new TIntegerOption("CommandTimeout", 1003, new DelphiClassRef[]{Devart.DB2Dac.TDB2Command.DB2CommandFactory.SharedInstance}, (object)((sbyte)(0))));
+				FSQLOptions.Add(new TIntegerOption("CommandTimeout", 1003, new DelphiClassRef[]{Devart.DB2Dac.TDB2Command.DB2CommandFactory.Instance}, (object)((sbyte)(0))));
 			}
 
 			Result = FSQLOptions;
@@ -165,13 +165,13 @@ namespace Devart.UniDac.DB2
 			if (FDataSetOptions == null)
 			{
 				FDataSetOptions = new TOptionsList(((object)Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as DB2ProviderClass).GetProviderName());
-				FDataSetOptions.Add(new TIntegerOption("CommandTimeout", 1003, new DelphiClassRef[]{Devart.DB2Dac.TDB2RecordSet.DB2RecordSetFactory.SharedInstance}, (object)((sbyte)(0))));
-				FDataSetOptions.Add(new TBooleanOption("ExtendedFieldsInfo", 51, new DelphiClassRef[]{Devart.DB2Dac.TDB2RecordSet.DB2RecordSetFactory.SharedInstance}, (object)((Boolean)(true))));
+				FDataSetOptions.Add(new TIntegerOption("CommandTimeout", 1003, new DelphiClassRef[]{Devart.DB2Dac.TDB2RecordSet.DB2RecordSetFactory.Instance}, (object)((sbyte)(0))));
+				FDataSetOptions.Add(new TBooleanOption("ExtendedFieldsInfo", 51, new DelphiClassRef[]{Devart.DB2Dac.TDB2RecordSet.DB2RecordSetFactory.Instance}, (object)((Boolean)(true))));
 				// KeySequence and SequenceMode are set on the data set service, not the record
 				// set; SequenceMode defaults to smPost.
-				FDataSetOptions.Add(new TStringOption("KeySequence", 101, new DelphiClassRef[]{Devart.DB2Dac.TCustomDB2DataSetService.DB2DataSetServiceFactory.SharedInstance}, (object)((string)(""))));
-				FDataSetOptions.Add(new TBooleanOption("FetchAll", 22, new DelphiClassRef[]{Devart.DB2Dac.TDB2RecordSet.DB2RecordSetFactory.SharedInstance}, (object)((Boolean)(false))));
-				FDataSetOptions.Add(new TEnumeratorOption("SequenceMode", 102, new DelphiClassRef[]{Devart.DB2Dac.TCustomDB2DataSetService.DB2DataSetServiceFactory.SharedInstance}, (object)(Devart.DB2Dac.TDB2SequenceMode.smPost), typeof(Devart.DB2Dac.TDB2SequenceMode)));
+				FDataSetOptions.Add(new TStringOption("KeySequence", 101, new DelphiClassRef[]{Devart.DB2Dac.TCustomDB2DataSetService.DB2DataSetServiceFactory.Instance}, (object)((string)(""))));
+				FDataSetOptions.Add(new TBooleanOption("FetchAll", 22, new DelphiClassRef[]{Devart.DB2Dac.TDB2RecordSet.DB2RecordSetFactory.Instance}, (object)((Boolean)(false))));
+				FDataSetOptions.Add(new TEnumeratorOption("SequenceMode", 102, new DelphiClassRef[]{Devart.DB2Dac.TCustomDB2DataSetService.DB2DataSetServiceFactory.Instance}, (object)(Devart.DB2Dac.TDB2SequenceMode.smPost), typeof(Devart.DB2Dac.TDB2SequenceMode)));
 			}
 
 			Result = FDataSetOptions;

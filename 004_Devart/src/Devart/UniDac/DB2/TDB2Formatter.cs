@@ -14,6 +14,8 @@ namespace Devart.UniDac.DB2
 		[CLSCompliant(false)]
 		public partial class DB2FormatterMeta:TUniSqlFormatter.UniSqlFormatterClass
 		{
+			public static DB2FormatterMeta Instance;
+
 			/// <summary>
 			/// Class descriptor for the DB2 SQL formatter; its parent is the generic formatter
 			/// descriptor, so calls it doesn't override resolve there.
@@ -21,7 +23,7 @@ namespace Devart.UniDac.DB2
 			public DB2FormatterMeta()
 			{
 				FInstanceTypeHandle = typeof(TDB2Formatter).TypeHandle; 
-				FClassParent = TUniSqlFormatter.UniSqlFormatterClass.Instance; 
+				FClassParent = TUniSqlFormatter.UniSqlFormatterClass._instance; 
 			}
 
 			static DB2FormatterMeta()

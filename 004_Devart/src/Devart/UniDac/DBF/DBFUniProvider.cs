@@ -14,6 +14,8 @@ namespace Devart.UniDac.DBF
 		[ComVisible(false)]
 		public partial class DBFConnectDialogServiceMeta:TConnectDialogService.ConnectDialogServiceClass
 		{
+			public static DBFConnectDialogServiceMeta Instance;
+
 			/// <summary>
 			/// Class descriptor for the dBase connect dialog service; it chains to the generic
 			/// dialog service descriptor.
@@ -21,7 +23,7 @@ namespace Devart.UniDac.DBF
 			public DBFConnectDialogServiceMeta()
 			{
 				FInstanceTypeHandle = typeof(TDBFConnectDialogService).TypeHandle; 
-				FClassParent = TConnectDialogService.ConnectDialogServiceClass.Instance; 
+				FClassParent = TConnectDialogService.ConnectDialogServiceClass._instance; 
 			}
 
 			static DBFConnectDialogServiceMeta()
@@ -44,10 +46,20 @@ namespace Devart.UniDac.DBF
 	[TUnitNameAttribute("Devart.UniDac.DBF.DBFUniProvider")]
 	public partial class TDBFFormatter: TUniSqlFormatter
 	{
+		public TDBFFormatter()
+		{
+			// The formatter translates dialect-neutral SQL through the dBase function and macro
+			// tables.
+			FFunctions = Units.DBFUniProvider.DBFFunctions;
+			FPredefinedMacros = Units.DBFUniProvider.DBFMacros;
+		}
+
 		[ComVisible(false)]
 		[CLSCompliant(false)]
 		public partial class DBFFormatterMeta:TUniSqlFormatter.UniSqlFormatterClass
 		{
+			public static DBFFormatterMeta Instance;
+
 			/// <summary>
 			/// Class descriptor for the dBase SQL formatter; it chains to the generic formatter
 			/// descriptor.
@@ -55,7 +67,7 @@ namespace Devart.UniDac.DBF
 			public DBFFormatterMeta()
 			{
 				FInstanceTypeHandle = typeof(TDBFFormatter).TypeHandle; 
-				FClassParent = TUniSqlFormatter.UniSqlFormatterClass.Instance; 
+				FClassParent = TUniSqlFormatter.UniSqlFormatterClass._instance; 
 			}
 
 			static DBFFormatterMeta()

@@ -40,6 +40,13 @@ namespace Devart.UniDac.DBF
 public class TDBFUniProvider : TODBCUniProvider
 {
 
+	public override bool IsServerSupported()
+	{
+		bool _result = default(bool);
+		_result = false;
+		return _result;
+	}
+
 	public override bool IsDatabaseSupported()
 	{
 		bool _result = default(bool);
@@ -210,7 +217,7 @@ public class TDBFUniProvider : TODBCUniProvider
 		public DBFUniProviderClass()
 		{
 			FInstanceTypeHandle = typeof(TDBFUniProvider).TypeHandle;
-			FClassParent = TODBCUniProvider.ODBCProviderClass.Instance;
+			FClassParent = TODBCUniProvider.ODBCProviderClass.SharedInstance;
 		}
 
 

@@ -12,6 +12,8 @@ namespace Devart.UniDac.ODBC
 		[CLSCompliant(false)]
 		public partial class ODBCConnectDialogServiceFactory : TConnectDialogService.ConnectDialogServiceClass
 		{
+			public static ODBCConnectDialogServiceFactory SharedInstance;
+
 			/// <summary>
 			/// Class reference for the ODBC connect-dialog service. Its parent is the generic
 			/// connect-dialog reference, so members not overridden here fall back to it.
@@ -19,12 +21,12 @@ namespace Devart.UniDac.ODBC
 			public ODBCConnectDialogServiceFactory()
 			{
 				this.FInstanceTypeHandle = typeof(TODBCConnectDialogService).TypeHandle;
-				this.FClassParent = TConnectDialogService.ConnectDialogServiceClass.Instance;
+				this.FClassParent = TConnectDialogService.ConnectDialogServiceClass._instance;
 			}
 
 			static ODBCConnectDialogServiceFactory()
 			{
-				ODBCConnectDialogServiceFactory.Instance = new ODBCConnectDialogServiceFactory();
+				ODBCConnectDialogServiceFactory.SharedInstance = new ODBCConnectDialogServiceFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TODBCConnectDialogService).TypeHandle);
 			}
 

@@ -12,6 +12,8 @@ namespace Devart.UniDac.ODBC
 		[CLSCompliant(false)]
 		public partial class ODBCFormatterFactory : TUniSqlFormatter.UniSqlFormatterClass
 		{
+			public static ODBCFormatterFactory SharedInstance;
+
 			/// <summary>
 			/// Class reference for TODBCFormatter, chained under the generic SQL formatter
 			/// reference.
@@ -19,12 +21,12 @@ namespace Devart.UniDac.ODBC
 			public ODBCFormatterFactory()
 			{
 				this.FInstanceTypeHandle = typeof(TODBCFormatter).TypeHandle;
-				this.FClassParent = TUniSqlFormatter.UniSqlFormatterClass.Instance;
+				this.FClassParent = TUniSqlFormatter.UniSqlFormatterClass._instance;
 			}
 
 			static ODBCFormatterFactory()
 			{
-				ODBCFormatterFactory.Instance = new ODBCFormatterFactory();
+				ODBCFormatterFactory.SharedInstance = new ODBCFormatterFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TODBCFormatter).TypeHandle);
 			}
 

@@ -88,14 +88,14 @@ namespace Devart.UniDac.ODBC
 		public override Devart.Dac.TCRServerEnumerator.ServerEnumeratorFactory GetServerEnumeratorClass()
 		{
 			Devart.Dac.TCRServerEnumerator.ServerEnumeratorFactory Result;
-			Result = Devart.ODBCDac.TODBCServerEnumerator.ODBCServerEnumeratorFactory.SharedInstance;
+			Result = Devart.ODBCDac.TODBCServerEnumerator.ODBCServerEnumeratorFactory.Instance;
 			return Result;
 		}
 
 		public override Devart.Dac.TCRTransaction.TransactionClass GetTransactionClass()
 		{
 			Devart.Dac.TCRTransaction.TransactionClass Result;
-			Result = Devart.ODBCDac.TODBCTransaction.ODBCTransactionFactory.SharedInstance;
+			Result = Devart.ODBCDac.TODBCTransaction.ODBCTransactionFactory.Instance;
 			return Result;
 		}
 
@@ -116,35 +116,35 @@ namespace Devart.UniDac.ODBC
 		public override Devart.Dac.TDADataSetService.DataSetServiceFactory GetDataSetServiceClass()
 		{
 			Devart.Dac.TDADataSetService.DataSetServiceFactory Result;
-			Result = Devart.ODBCDac.TCustomODBCDataSetService.ODBCDataSetServiceFactory.SharedInstance;
+			Result = Devart.ODBCDac.TCustomODBCDataSetService.ODBCDataSetServiceFactory.Instance;
 			return Result;
 		}
 
 		public override Devart.Dac.TDAScriptProcessor.ScriptProcessorClass GetScriptProcessorClass()
 		{
 			Devart.Dac.TDAScriptProcessor.ScriptProcessorClass Result;
-			Result = Devart.ODBCDac.TODBCScriptProcessor.ODBCScriptProcessorFactory.SharedInstance;
+			Result = Devart.ODBCDac.TODBCScriptProcessor.ODBCScriptProcessorFactory.Instance;
 			return Result;
 		}
 
 		public override Devart.Dac.TCRLoader.CRLoaderClass GetLoaderClass()
 		{
 			Devart.Dac.TCRLoader.CRLoaderClass Result;
-			Result = Devart.ODBCDac.TODBCLoader.ODBCLoaderFactory.SharedInstance;
+			Result = Devart.ODBCDac.TODBCLoader.ODBCLoaderFactory.Instance;
 			return Result;
 		}
 
 		public override Devart.Dac.TDADumpProcessor.DADumpProcessorClass GetDumpProcessorClass()
 		{
 			Devart.Dac.TDADumpProcessor.DADumpProcessorClass Result;
-			Result = Devart.ODBCDac.TCustomODBCDumpProcessor.ODBCDumpProcessorFactory.SharedInstance;
+			Result = Devart.ODBCDac.TCustomODBCDumpProcessor.ODBCDumpProcessorFactory.Instance;
 			return Result;
 		}
 
 		public override Devart.Dac.TCRMetaData.MetaDataFactory GetMetaDataClass()
 		{
 			Devart.Dac.TCRMetaData.MetaDataFactory Result;
-			Result = Devart.ODBCDac.TODBCMetaData.ODBCMetaDataFactory.SharedInstance;
+			Result = Devart.ODBCDac.TODBCMetaData.ODBCMetaDataFactory.Instance;
 			return Result;
 		}
 
@@ -158,7 +158,7 @@ namespace Devart.UniDac.ODBC
 		public override Devart.Dac.TDAFieldTypeMap.FieldTypeMapFactory GetFieldTypeMapClass()
 		{
 			Devart.Dac.TDAFieldTypeMap.FieldTypeMapFactory Result;
-			Result = Devart.ODBCDac.TCustomODBCFieldTypeMap.ODBCFieldTypeMapFactory.SharedInstance;
+			Result = Devart.ODBCDac.TCustomODBCFieldTypeMap.ODBCFieldTypeMapFactory.Instance;
 			return Result;
 		}
 
@@ -192,7 +192,7 @@ namespace Devart.UniDac.ODBC
 				case TFieldType.ftMemo:
 					// Memo parameters share the blob object class, so text and binary large values
 					// are held the same way.
-					Result = Devart.Dac.TCompressedBlob.CompressedBlobFactory.SharedInstance;
+					Result = Devart.Dac.TCompressedBlob.CompressedBlobFactory.Instance;
 					break;
 
 				default:
@@ -252,7 +252,7 @@ namespace Devart.UniDac.ODBC
 				// listed classes; 1002 must match the case that sets ConnectionTimeout. Default is
 				// 15.
 				FConnectionOptions.Add(new TIntegerOption("ConnectionTimeout", 1002, new DelphiClassRef[]{Devart.ODBCDac.TODBCConnection.ODBCConnectionFactory.SharedInstance, Devart.ODBCDac.TODBCConnectionParameters.ODBCConnectionParametersClass.SharedInstance}, (object)((sbyte)(15))));
-				FConnectionOptions.Add(new TEnumeratorOption("DSNType", 1004, new DelphiClassRef[]{Devart.ODBCDac.TODBCConnection.ODBCConnectionFactory.SharedInstance, Devart.ODBCDac.TODBCConnectionParameters.ODBCConnectionParametersClass.SharedInstance}, (object)(Devart.ODBCDac.TDSNType.ntAuto), typeof(Devart.ODBCDac.TDSNType)));
+				FConnectionOptions.Add(new TEnumeratorOption("DSNType", 1004, new DelphiClassRef[]{Devart.ODBCDac.TODBCConnection.ODBCConnectionFactory.SharedInstance, Devart.ODBCDac.TODBCConnectionParameters.ODBCConnectionParametersClass.SharedInstance}, (object)(Devart.ODBCDac.TDSNType.ntUnknown), typeof(Devart.ODBCDac.TDSNType)));
 				// Listed for the connection class only, so UseUnicode is not copied into
 				// connection parameters and does not split pooled connections.
 				FConnectionOptions.Add(new TBooleanOption("UseUnicode", 1001, new DelphiClassRef[]{Devart.ODBCDac.TODBCConnection.ODBCConnectionFactory.SharedInstance}, (object)((Boolean)(false))));
@@ -312,7 +312,7 @@ namespace Devart.UniDac.ODBC
 				// FInstanceTypeHandle and FClassParent tie this class reference to
 				// TODBCUniProvider and to the parent class reference in the class chain.
 				this.FInstanceTypeHandle = typeof(TODBCUniProvider).TypeHandle;
-				this.FClassParent = TUniProvider.UniProviderClass.SharedInstance;
+				this.FClassParent = TUniProvider.UniProviderClass.Instance;
 			}
 
 			static ODBCProviderClass()

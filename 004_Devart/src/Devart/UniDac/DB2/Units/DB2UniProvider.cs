@@ -47,19 +47,19 @@ public sealed class DB2UniProvider {
   public static void RegisterComponent() {
     // This is the same class reference that is registered and unregistered below. It is placed on
     // the "UniDAC Providers" palette page.
-    Borland.Vcl.Units.Classes.RegisterComponents("UniDAC Providers", new DelphiClassRef[] { TDB2UniProvider.DB2ProviderClass.ftj });
+    Borland.Vcl.Units.Classes.RegisterComponents("UniDAC Providers", new DelphiClassRef[] { TDB2UniProvider.DB2ProviderClass.SharedInstance });
   }
   public static void Finalization() {
     try {
       // The provider is withdrawn before the lists it uses are freed.
-      Devart.UniDac.Units.UniProvider.UniProviders.UnRegisterProvider(TDB2UniProvider.DB2ProviderClass.ftj);
+      Devart.UniDac.Units.UniProvider.UniProviders.UnRegisterProvider(TDB2UniProvider.DB2ProviderClass.SharedInstance);
       ((Borland.Vcl.TStrings)DB2Functions).Free();
       ((Borland.Vcl.TStrings)DB2Macros).Free();
     } finally {
     }
   }
   public static void RegisterProviderData() {
-    Devart.UniDac.Units.UniProvider.UniProviders.RegisterProvider(TDB2UniProvider.DB2ProviderClass.ftj);
+    Devart.UniDac.Units.UniProvider.UniProviders.RegisterProvider(TDB2UniProvider.DB2ProviderClass.SharedInstance);
     DB2Functions = new Borland.Vcl.TStringList();
     // The name is the generic function and the object is its DB2 text. The text is filled Delphi
     // Format style with the call's arguments in order. USER and CURRENT_DATE take no arguments.
