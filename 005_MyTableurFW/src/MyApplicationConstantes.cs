@@ -20,6 +20,9 @@ namespace MyTableur.FW
         public const string VALEUR_LES_ALIGNEMENTS_VERTICAUX_SONT_DIFFERENTS = "Les alignements verticaux sont différents";
         public const string VALEUR_LES_ROTATIONS_SONT_DIFFERENTES = "Les rotations sont différentes";
         public const string VALEUR_LE_RETOUR_A_LA_LIGNE_SONT_DIFFERENTS = "Les retours à la ligne sont différents";
+        public const string VALEUR_LES_MASQUES_SONT_DIFFERENTS = "Les masques sont différents";
+        public const string VALEUR_LES_FUSIONS_SONT_DIFFERENTES = "Les fusions sont différentes";
+        public const string VALEUR_LES_BORDURES_SONT_DIFFERENTES = "Les bordures sont différentes";
         public const string VALEUR_LES_MYRANGES_SONT_IDENTIQUES = "Les plages sont identiques";
     }
 }

@@ -69,12 +69,33 @@ namespace MyExcelEPPlus.FW.Classe
                 MyRange.Merge = false;
         }
 
+        /// <summary>
+        /// Groups the rows (en ligne) or the columns of the range one outline level deeper, so the
+        /// detail can be collapsed; nested drills give nested levels.
+        /// </summary>
         public void Drill(bool isEnLigne)
         {
+            ChangerNiveauPlan(isEnLigne, 1);
         }
 
+        /// <summary>
+        /// Takes back one outline level from the rows the range spans, or from its columns when it
+        /// spans a single row, as Drill gave it.
+        /// </summary>
         public void UnDrill()
         {
+            ChangerNiveauPlan(MyRange.End.Row > Ligne, -1);
+        }
+
+        private void ChangerNiveauPlan(bool isEnLigne, int ecart)
+        {
+            for (var i = isEnLigne ? Ligne : Colonne; i <= (isEnLigne ? MyRange.End.Row : MyRange.End.Column); i++)
+            {
+                if (isEnLigne)
+                    MyRange.Worksheet.Row(i).OutlineLevel = Math.Max(0, MyRange.Worksheet.Row(i).OutlineLevel + ecart);
+                else
+                    MyRange.Worksheet.Column(i).OutlineLevel = Math.Max(0, MyRange.Worksheet.Column(i).OutlineLevel + ecart);
+            }
         }
 
         /// <summary>
@@ -130,11 +151,11 @@ namespace MyExcelEPPlus.FW.Classe
         }
 
         /// <summary>
-        /// This is End.Row minus Start.Row, one less than the number of rows: A2:A5 gives 3.
+        /// The number of rows of the range: A2:A5 gives 4.
         /// </summary>
         public int GetNbLigne()
         {
-            return MyRange.End.Row - Ligne;
+            return MyRange.End.Row - Ligne + 1;
         }
 
         /// <summary>
@@ -204,8 +225,8 @@ namespace MyExcelEPPlus.FW.Classe
 
         /// <summary>
         /// Checks run in a fixed order (value, fill, font, horizontal and vertical alignment,
-        /// rotation, wrap) and stop at the first difference, so the message names only that one. A
-        /// range of any other IMyRange type never matches.
+        /// rotation, wrap, number mask, merge, borders) and stop at the first difference, so the
+        /// message names only that one. A range of any other IMyRange type never matches.
         /// </summary>
         public bool Equals(IMyRange range,
           out string message)
@@ -268,6 +289,24 @@ namespace MyExcelEPPlus.FW.Classe
             if (MyRange.Style.WrapText != autreRange.MyRange.Style.WrapText)
             {
                 message = MyApplicationConstantes.VALEUR_LE_RETOUR_A_LA_LIGNE_SONT_DIFFERENTS + Environment.NewLine;
+                return false;
+            }
+
+            if (MyRange.Style.Numberformat.Format != autreRange.MyRange.Style.Numberformat.Format)
+            {
+                message = MyApplicationConstantes.VALEUR_LES_MASQUES_SONT_DIFFERENTS + Environment.NewLine;
+                return false;
+            }
+
+            if (MyRange.Merge != autreRange.MyRange.Merge)
+            {
+                message = MyApplicationConstantes.VALEUR_LES_FUSIONS_SONT_DIFFERENTES + Environment.NewLine;
+                return false;
+            }
+
+            if (!HelperEPPlus.ComparerBordure(MyRange.Style.Border, autreRange.MyRange.Style.Border))
+            {
+                message = MyApplicationConstantes.VALEUR_LES_BORDURES_SONT_DIFFERENTES + Environment.NewLine;
                 return false;
             }
 

@@ -42,28 +42,29 @@ namespace MyExcelEPPlus.FW.Classe
             {
                 package = new EPPlus.ExcelPackage(new FileInfo(cheminClasseur));
             }
-            // With a null or empty sheet name, feuilleActive stays null until a method that
-            // selects or creates a sheet is called.
-            if (!String.IsNullOrEmpty(nomOnglet))
-                feuilleActive = package.Workbook.Worksheets[nomOnglet];
+            // With a null or empty sheet name, the sheet saved as active in the workbook (its
+            // 0-based active tab) becomes the active sheet; a workbook without sheets has none.
+            feuilleActive = String.IsNullOrEmpty(nomOnglet) ? package.Workbook.Worksheets.ElementAtOrDefault(package.Workbook.View.ActiveTab) : package.Workbook.Worksheets[nomOnglet];
         }
 
         public override void Dispose()
         {
+            package.Dispose();
         }
 
         protected override void ViderContenu(IMyRange range)
         {
+            // Values and formulas are cleared; styles, comments and merges are left to the caller.
+            (range as MyRangeEPPlus).MyRange.Value = null;
         }
 
         public override void EcrireCommentaire(IMyRange cellule, int decallageLigne, int decallageColonne, params string[] commentaire)
         {
             if (cellule is MyRangeEPPlus myRange)
             {
-                // The offsets are subtracted, so positive values move the comment up and to the
-                // left of the given cell. Only the first string of the array becomes the comment
-                // text, and the author is empty.
-                myRange.MyRange.Offset(-decallageLigne, -decallageColonne).AddComment(commentaire[0], string.Empty);
+                // Positive offsets move the comment down and to the right of the given cell. Each
+                // string of the array becomes one line of the comment text, and the author is empty.
+                myRange.MyRange.Offset(decallageLigne, decallageColonne).AddComment(string.Join("\n", commentaire), string.Empty);
             }
         }
 
@@ -205,16 +206,15 @@ namespace MyExcelEPPlus.FW.Classe
 
         private static string TraduireMasqueEnEPPlus(string masque)
         {
-            var result = masque;
-            // The euro sign is replaced by the currency symbol of the current thread culture, so
-            // the saved file depends on the culture of the machine that exports it.
-            result = result.Replace("€", CultureInfo.CurrentCulture.NumberFormat.CurrencySymbol);
-
-            return result;
+            // The file's number formats do not depend on the machine's culture: the mask, euro sign
+            // included, is saved as written.
+            return masque;
         }
 
         protected override void ViderFormat(IMyRange range)
         {
+            // The cells go back to the workbook's default style (number format included).
+            (range as MyRangeEPPlus).MyRange.StyleID = 0;
         }
 
         public override IMyRange GetRange(IMyRange range, int largeur, int hauteur, int offsetLargeur, int offsetHauteur)
@@ -408,10 +408,11 @@ namespace MyExcelEPPlus.FW.Classe
 
             if (valeur1.Length > 0)
             {
-                // A value that does not start with a digit is wrapped in double quotes so the rule
-                // compares it as text. For example, abc becomes "abc" while 12.5 stays a number. A
-                // negative number starts with '-' and is quoted as well. Valeur2 is never quoted.
-                if (valeur1[0] < '0' || valeur1[0] > '9')
+                // A value that does not start with a digit, after an optional minus sign, is wrapped
+                // in double quotes so the rule compares it as text. For example, abc becomes "abc"
+                // while 12.5 and -0.02 stay numbers. Valeur2 is never quoted.
+                var premier = valeur1[valeur1[0] == '-' && valeur1.Length > 1 ? 1 : 0];
+                if (premier < '0' || premier > '9')
                 {
                     valeur1 = "\"" + valeur1 + "\"";
                 }

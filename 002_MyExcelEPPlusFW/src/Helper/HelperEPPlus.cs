@@ -21,8 +21,7 @@ namespace MyExcelEPPlus.FW.Helper
         /// <param name="borderGenered">Bordure venant du fichier "généré"</param>
         public static bool ComparerBordure(Border borderSource, Border borderGenered)
         {
-            // Each border side is compared through the ExcelBorderItem overload, so side colours
-            // are compared by Tint only.
+            // Each border side is compared through the ExcelBorderItem overload (style and colour).
             return (Equals(borderSource.Bottom, borderGenered.Bottom)
                 && Equals(borderSource.Diagonal, borderGenered.Diagonal)
                 && Equals(borderSource.Left, borderGenered.Left)
@@ -171,10 +170,13 @@ namespace MyExcelEPPlus.FW.Helper
         /// <param name="other">Condition quelconque</param>
         private static bool Equals(IExcelConditionalFormattingRule first, IExcelConditionalFormattingRule other)
         {
-            // Rules of different concrete types never match, even with the same address and style.
+            // Rules of different concrete types never match, even with the same address and style;
+            // rules with a formula (the alert's threshold) match only with the same formulas.
             return first.GetType() == other.GetType()
                 && Equals(first.Address, other.Address)
-                && Equals(first.Style, other.Style);
+                && Equals(first.Style, other.Style)
+                && (first as IExcelConditionalFormattingWithFormula)?.Formula == (other as IExcelConditionalFormattingWithFormula)?.Formula
+                && (first as IExcelConditionalFormattingWithFormula2)?.Formula2 == (other as IExcelConditionalFormattingWithFormula2)?.Formula2;
         }
 
         /// <summary>
@@ -195,9 +197,10 @@ namespace MyExcelEPPlus.FW.Helper
         /// <param name="other">Couleur quelconque</param>
         private static bool Equals(ExcelColor first, ExcelColor other)
         {
-            // Only Tint is compared here, so two colours that differ only in RGB, theme or indexed
-            // value compare as equal.
-            return first.Tint == other.Tint;
+            return first.Rgb == other.Rgb
+                && first.Theme == other.Theme
+                && first.Indexed == other.Indexed
+                && first.Tint == other.Tint;
         }
 
         /// <summary>
@@ -207,7 +210,8 @@ namespace MyExcelEPPlus.FW.Helper
         /// <param name="fontGenered">Police venant du fichier "généré"</param>
         public static bool ComparerPolices(ExcelFont fontSource, ExcelFont fontGenered)
         {
-            return (fontSource.Bold == fontGenered.Bold
+            return (fontSource.Name == fontGenered.Name
+                && fontSource.Bold == fontGenered.Bold
                 && Equals(fontSource.Color, fontGenered.Color)
                 && fontSource.Family == fontGenered.Family
                 && fontSource.Italic == fontGenered.Italic
@@ -225,8 +229,8 @@ namespace MyExcelEPPlus.FW.Helper
         /// <param name="fillGenered">Un remplissage venant du fichier "généré"</param>
         public static bool ComparerRemplissage(ExcelFill fillSource, ExcelFill fillGenered)
         {
-            // Background and pattern colours compare by Tint only; the gradient check also looks
-            // at pattern type and pattern RGB.
+            // Background and pattern colours compare by RGB, theme, index and tint; the gradient
+            // check also looks at pattern type and pattern RGB.
             return (Equals(fillSource.BackgroundColor, fillGenered.BackgroundColor)
                 && Equals(fillSource.PatternColor, fillGenered.PatternColor)
                 && ComparerGradient(fillSource, fillGenered)
