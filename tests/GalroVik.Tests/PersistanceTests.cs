@@ -29,14 +29,17 @@ namespace GalroVik.Tests
             var parametres = new Parametres();
             parametres.DeleteConfig();
 
-            parametres.Enregistrer(Valeurs("Serveur", "localhost", "Port", "25"));
-            parametres.Enregistrer(Valeurs("Port", "2525", "Langue", "fr"));
+            parametres.Enregistrer(Valeurs("Serveur", "localhost", "Port", "25", "NomComplet", "Jean Dupont"));
+            parametres.Enregistrer(Valeurs("Port", "2525", "Langue", "fr", "Nom", "Dupont"));
             parametres.Enregistrer(Valeurs());
 
             var relus = new Parametres();
             Assert.Equal("localhost", relus.LireValeur("Serveur"));
             Assert.Equal("2525", relus.LireValeur("Port"));
             Assert.Equal("fr", relus.LireValeur("Langue"));
+            // a new key whose name stands inside an existing key's name is added beside it
+            Assert.Equal("Dupont", relus.LireValeur("Nom"));
+            Assert.Equal("Jean Dupont", relus.LireValeur("NomComplet"));
 
             relus.DeleteConfig();
             Assert.Equal(string.Empty, relus.LireConfig());

@@ -1,3 +1,4 @@
+using System;
 using System.Threading;
 using GalroVik.FW.Classe;
 using Xunit;
@@ -26,6 +27,17 @@ namespace GalroVik.Tests
                 Assert.False(action.IsTimedOut);
             }
             Assert.Equal(1, fait);
+
+            // a worker that throws hands its own error back, in one AggregateException
+            using (var echec = new MyTimeoutTask(() => throw new InvalidOperationException("échec"), 2000))
+            {
+                Assert.IsType<InvalidOperationException>(Assert.Throws<AggregateException>(() => echec.ExecuteTask()).InnerException);
+                Assert.False(echec.IsTimedOut);
+            }
+            using (var echec = new MyTimeoutTask<int>(() => throw new InvalidOperationException("échec"), 2000, -1))
+            {
+                Assert.IsType<InvalidOperationException>(Assert.Throws<AggregateException>(() => echec.ExecuteTask()).InnerException);
+            }
         }
     }
 }

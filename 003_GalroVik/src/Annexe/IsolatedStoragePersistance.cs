@@ -95,7 +95,7 @@ namespace GalroVik.Annexe
 					while (0 < stringReader.Peek())
 					{
 						string text = stringReader.ReadLine();
-						if (text.Contains(keyValuePair.Key))
+						if (text.StartsWith(keyValuePair.Key + "="))
 						{
 							flag = true;
 							text = Regex.Replace(text, string.Format("({0})=.*", keyValuePair.Key), "$1=" + keyValuePair.Value);

@@ -38,7 +38,7 @@ namespace GalroVik.FW.Classe
                 c =>
                 {
                     IsTimedOut = (Task_Timeout.Id == c.Id); //Flag si le time out la emporté
-                    return c.Result;
+                    return c.GetAwaiter().GetResult(); // l'erreur du traitement, sans AggregateException imbriquee
                 }
                 );
             ExecuteLogic(Task_Traitement, Task_Timeout, Task_TraitementEtTimeout);

@@ -22,7 +22,13 @@ namespace GalroVik.FW.Classe
 			{
 				this._TimeoutTask,
 				this._TraitementTask
-			}, (Task task) => this.IsTimedOut = (this._TimeoutTask.Id == task.Id));
+			}, (Task task) =>
+			{
+				this.IsTimedOut = (this._TimeoutTask.Id == task.Id);
+				// Une erreur du traitement remonte a l'appelant (dans une seule AggregateException)
+				task.GetAwaiter().GetResult();
+				return this.IsTimedOut;
+			});
 			base.ExecuteLogic(this._TraitementTask, this._TimeoutTask, this._WrapperTask);
 		}
 
