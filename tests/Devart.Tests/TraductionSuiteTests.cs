@@ -25,7 +25,13 @@ namespace Devart.Tests
                 lang.LangDispatcher = dispatcher;
 
                 Assert.Equal(2, dispatcher.NumOfLanguages);
+                Assert.Equal("Francais", dispatcher.Language);
                 Assert.Equal("Bonjour", lang.GetText("strBonjour"));
+
+                // a language the components refuse leaves the dispatcher on the active one
+                Assert.Throws<ELanguageError>(() => dispatcher.ActiveLanguage = 3);
+                Assert.Equal(1, dispatcher.ActiveLanguage);
+                Assert.Equal(1, lang.ActiveLanguage);
 
                 dispatcher.ActiveLanguage = 2;
                 Assert.Equal(2, lang.ActiveLanguage);

@@ -66,16 +66,16 @@ namespace raltaLia
 
           i = i + 1;
         }
-        // The new value is stored only after every handler has agreed. The loop below then pushes
-        // it to each linked component.
-        FActiveLanguage = Value;
+        // Once every handler has agreed, the loop below pushes the new value to each linked
+        // component; it is stored only after they have taken it, so a number a component refuses
+        // (ELanguageError) leaves the dispatcher on the active language.
         i = 0;
         while (i <= FSIComponents.Count - 1)
         {
             ((TsiCustomLang)FSIComponents.get_Items(i)).FDontFireChanging = true;
           try
           {
-            ((TsiCustomLang)FSIComponents.get_Items(i)).ActiveLanguage = FActiveLanguage;
+            ((TsiCustomLang)FSIComponents.get_Items(i)).ActiveLanguage = Value;
           }
           finally
           {
@@ -83,6 +83,7 @@ namespace raltaLia
           }
           i = i + 1;
         }
+        FActiveLanguage = Value;
         // The name is not updated while the component is loading, because LangNames may not be
         // read from the form yet. The Count check keeps the 1-based index in range: with
         // ActiveLanguage 3 the name comes from Strings(2), which needs at least 3 names.
@@ -346,10 +347,12 @@ namespace raltaLia
             {
               AComponent.LoadAllFromFile(lang_name, true);
             }
-            // After a load, the file's language list is taken into the dispatcher. Only the fields
-            // are written, so other linked components are not updated here.
+            // After a load, the file's language list, and the active language's name in it, are
+            // taken into the dispatcher. Only the fields are written, so other linked components are
+            // not updated here.
             FLangNames.Assign(AComponent.FLangNames);
             FNumOfLanguages = AComponent.NumOfLanguages;
+            if (FLangNames.Count >= FActiveLanguage) FLanguage = FLangNames.get_Strings(FActiveLanguage - 1);
           }
           else
           {
