@@ -60,8 +60,9 @@ namespace Start
             // J11 : une formule du moteur, lue puis calculée
             Essayer("formule", () =>
             {
-                var formule = mrFormule.TmrFormule.ClassConstruireFormule(mrFormule.TmrFormule.ClassFactoryBase.RootInstance, null, "Round(1234.567)", false);
-                Console.WriteLine("Formule : Round(1234.567) = " + formule.ResultatNumerique(null) + " (" + formule.TypeFormule + ")");
+                const string texte = "Round(1234.567) * 2 + Max(1; YearOf(IncMonth(EncodeDate(2024; 12; 31); 1)))";
+                var formule = mrFormule.TmrFormule.ClassConstruireFormule(mrFormule.TmrFormule.ClassFactoryBase.RootInstance, null, texte, false);
+                Console.WriteLine("Formule : " + texte + " = " + formule.ResultatNumerique(null) + " (" + formule.TypeFormule + ")");
             });
 
             // J14 : le module de traduction du programme (ULangue.fLangue), créé par l'hôte

@@ -53,7 +53,7 @@ namespace Borland.Vcl.Units
 
         public static ushort DaysInAYear(ushort Year) { return (ushort)(SysUtils.IsLeapYear(Year) ? 366 : 365); }
         public static ushort DaysInYear(TDateTime D) { return DaysInAYear(YearOf(D)); }
-        private static ushort DaysInAMonth(ushort Year, ushort Month) { return (ushort)DateTime.DaysInMonth(Year, Month); }
+        public static ushort DaysInAMonth(ushort Year, ushort Month) { return (ushort)DateTime.DaysInMonth(Year, Month); }
         public static ushort DaysInMonth(TDateTime D) { return DaysInAMonth(YearOf(D), MonthOf(D)); }
 
         public static ushort MinuteOfTheDay(TDateTime D) { return (ushort)(HourOf(D) * 60 + MinuteOf(D)); }
@@ -85,6 +85,20 @@ namespace Borland.Vcl.Units
             return AddMSecs(D, NumberOfMinutes * 60000.0);
         }
 
+        public static TDateTime IncDay(TDateTime D, long NumberOfDays = 1) { return AddMSecs(D, NumberOfDays * (double)SysUtils.MSecsPerDay); }
+        public static TDateTime IncWeek(TDateTime D, long NumberOfWeeks = 1) { return IncDay(D, NumberOfWeeks * 7); }
+        public static TDateTime IncYear(TDateTime D, int NumberOfYears = 1) { return SysUtils.IncMonth(D, NumberOfYears * 12); }
+        public static TDateTime IncHour(TDateTime D, long NumberOfHours = 1) { return AddMSecs(D, NumberOfHours * 3600000.0); }
+        public static TDateTime IncSecond(TDateTime D, long NumberOfSeconds = 1) { return AddMSecs(D, NumberOfSeconds * 1000.0); }
+
+        /// <summary>The date of D changed to AYear-AMonth-ADay, its time kept.</summary>
+        public static TDateTime RecodeDate(TDateTime D, int AYear, int AMonth, int ADay)
+        {
+            TDateTime d = SysUtils.EncodeDate(AYear, AMonth, ADay);
+            double t = TimeOf(D).Value;
+            return new TDateTime(d.Value >= 0 ? d.Value + t : d.Value - t);
+        }
+
         /// <summary>Adds milliseconds on the time line (OLE dates before 1899-12-30 count the time forward).</summary>
         private static TDateTime AddMSecs(TDateTime D, double MSecs)
         {
@@ -100,6 +114,15 @@ namespace Borland.Vcl.Units
         {
             return global::System.Math.Abs(Linear(ANow) - Linear(AThen));
         }
+
+        public static double WeekSpan(TDateTime ANow, TDateTime AThen) { return DaySpan(ANow, AThen) / 7; }
+        /// <summary>Months between the two moments, a month being 30.4375 days.</summary>
+        public static double MonthSpan(TDateTime ANow, TDateTime AThen) { return DaySpan(ANow, AThen) / 30.4375; }
+        /// <summary>Years between the two moments, a year being 365.25 days.</summary>
+        public static double YearSpan(TDateTime ANow, TDateTime AThen) { return DaySpan(ANow, AThen) / 365.25; }
+        public static double HourSpan(TDateTime ANow, TDateTime AThen) { return DaySpan(ANow, AThen) * 24; }
+        public static double MinuteSpan(TDateTime ANow, TDateTime AThen) { return DaySpan(ANow, AThen) * 1440; }
+        public static double SecondSpan(TDateTime ANow, TDateTime AThen) { return DaySpan(ANow, AThen) * SysUtils.SecsPerDay; }
 
         private static double Linear(TDateTime D)
         {

@@ -38,6 +38,15 @@ namespace Borland.Vcl.Units
             return Exponent < 0 ? 1 / r : r;
         }
 
+        /// <summary>Base raised to Exponent: IntPower for a whole exponent, else Exp(Exponent * Ln(Base)).</summary>
+        public static double Power(double Base, double Exponent)
+        {
+            if (Exponent == 0) return 1;
+            if (Base == 0 && Exponent > 0) return 0;
+            if (global::System.Math.Truncate(Exponent) == Exponent && global::System.Math.Abs(Exponent) <= int.MaxValue) return IntPower(Base, (int)Exponent);
+            return global::System.Math.Exp(Exponent * global::System.Math.Log(Base));
+        }
+
         /// <summary>-1, 0 or 1 as A is less than, equal to or greater than B.</summary>
         public static int CompareValue(int A, int B) { return A < B ? -1 : A > B ? 1 : 0; }
         public static int CompareValue(double A, double B) { return A < B ? -1 : A > B ? 1 : 0; }

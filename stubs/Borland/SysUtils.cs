@@ -985,6 +985,16 @@ namespace Borland.Vcl.Units
             return r;
         }
 
+        /// <summary>D moved by NumberOfMonths months, its day cut to the last of the month reached, its time kept.</summary>
+        public static TDateTime IncMonth(TDateTime D, int NumberOfMonths = 1)
+        {
+            ushort y = 0, m = 0, d = 0;
+            DecodeDate(D, ref y, ref m, ref d);
+            int mois = y * 12 + m - 1 + NumberOfMonths;
+            int annee = mois / 12, moisAnnee = mois % 12 + 1;
+            return DateUtils.RecodeDate(D, annee, moisAnnee, global::System.Math.Min(d, DateTime.DaysInMonth(annee, moisAnnee)));
+        }
+
         public static bool TryEncodeTime(int Hour, int Min, int Sec, int MSec, out TDateTime Result)
         {
             Result = new TDateTime(0);

@@ -10,11 +10,38 @@ namespace mrFormule
 		protected internal global::Borland.Delphi.TDateTime FElement;
 
 		/// <summary>
-		/// A date constant, so it is never null and reads no source field.
+		/// A date constant, so it is never null and reads no source field; a date and time
+		/// (mrDateTime) for the model's load moments.
 		/// </summary>
 		internal override mrConstante.TChampType GetTypeRetour()
 		{
-			mrConstante.TChampType Result = mrConstante.TChampType.ftmrDate;
+			mrConstante.TChampType Result = FType == TmrTypeFormule.mrDateTime ? mrConstante.TChampType.ftmrDateTime : mrConstante.TChampType.ftmrDate;
+			return Result;
+		}
+
+		/// <summary>
+		/// The dates the model's formulas name without argument (TmrModele.ClassRemplacerAccolade
+		/// writes [Date], [DateETL] and [DateETLOK] so): Date is today, ETLDate and ETLDateOK the
+		/// model's last load and last load without error; these two need a model among aOwner's owners.
+		/// </summary>
+		public static TmrDate ClassConstruireFormuleDuJour(TmrDate.DateFactory Self, System.ComponentModel.Component aOwner, string aNom)
+		{
+			mrModele.TmrModele Modele = null;
+			if (!Borland.Vcl.Units.SysUtils.SameText(aNom, "Date"))
+			{
+				mrModele.TmrOwnerFormule Proprietaire = TmrFormule.ClassGetOwnerFormule(aOwner);
+				Modele = Proprietaire == null ? null : Proprietaire.GetModele();
+				if (Modele == null)
+					throw new System.Exception(mrResourceString.Units.mrResourceString.rs_FormuleImpossibleSansModele);
+			}
+			TmrDate Result = Self.CreateInstance(aOwner) as TmrDate;
+			if (Modele == null)
+				Result.FElement = Borland.Vcl.Units.SysUtils.Date();
+			else
+			{
+				Result.FType = TmrTypeFormule.mrDateTime;
+				Result.FElement = Borland.Vcl.Units.SysUtils.SameText(aNom, "ETLDate") ? Modele.DateDernierETL : Modele.DateDernierETLOK;
+			}
 			return Result;
 		}
 		public TmrDate(System.ComponentModel.Component aOwner) : base(aOwner)

@@ -29,6 +29,15 @@ namespace mrFormule
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(mrFormule.Units.mrFormule).TypeHandle);
         }
 
+        /// <summary>The model or report, first of aOwner's owners, whose fields a formula names; null when none.</summary>
+        public static mrModele.TmrOwnerFormule ClassGetOwnerFormule(Component aOwner)
+        {
+            Component Proprietaire = aOwner;
+            while (Proprietaire != null && !(Proprietaire is mrModele.TmrOwnerFormule))
+                Proprietaire = TComponentHelper.get_Owner(Proprietaire);
+            return (mrModele.TmrOwnerFormule)Proprietaire;
+        }
+
         [Browsable(false)]
         public TmrTypeFormule TypeFormule
         {
@@ -70,34 +79,34 @@ namespace mrFormule
                 FElement1.RemplirToutChampUtilise(aChampList, IsDescendDansChampBDD);
         }
 
-        public override void Liberer()
-        {
-            if (FElement1 != null)
-            {
-                FElement1.Liberer();
-                FElement1 = null;
-            }
-            base.Liberer();
-        }
-
         /// <summary>
         /// Parses aTexte into a formula node owned by aOwner (the field the formula computes).
-        /// After blanks and enclosing parentheses are taken away: a quoted text, a number or
-        /// True/False is a literal; [Nom] is a field of the owning model or report; Nom(...) is the
-        /// function Nom (Corres for a table of correspondence, the one-argument functions
-        /// otherwise). aIsAutoriserPreviousRecord allows PreviousRecord. Anything else raises.
+        /// After blanks and enclosing parentheses are taken away: an operator outside texts,
+        /// fields and parentheses makes an operation (TmrFormuleNElem); else a quoted text, a
+        /// number, True/False or null is a literal; Date is today, ETLDate and ETLDateOK the
+        /// model's last loads; [Nom] is a field of the owning model or report; Nom(...) is the
+        /// function Nom (Corres for a table of correspondence, TmrFormuleNElem's functions of
+        /// several arguments, the one-argument functions otherwise). aIsAutoriserPreviousRecord
+        /// allows PreviousRecord. Anything else raises.
         /// </summary>
         public static TmrFormule ClassConstruireFormule(ClassFactoryBase Self, Component aOwner, string aTexte, bool aIsAutoriserPreviousRecord)
         {
             string Texte = mrFormule.Units.mrFormule.OterParentheseInutile(aTexte);
             double Nombre;
-            if (Texte.Length >= 2 && Texte[0] == '"' && Texte[Texte.Length - 1] == '"')
+            TmrFormule Operation = TmrFormuleNElem.ClassConstruireOperation(TmrFormuleNElem.FormuleNElemFactory.Instance, aOwner, Texte, mrFormule.Units.mrFormule.PositionNiveauZero(Texte), aIsAutoriserPreviousRecord);
+            if (Operation != null)
+                return Operation;
+            if (Texte.Length >= 2 && Texte[0] == '"' && Texte[Texte.Length - 1] == '"' && Texte.Substring(1, Texte.Length - 2).Replace("\"\"", "").IndexOf('"') < 0)
                 return new TmrTexte(aOwner, Texte.Substring(1, Texte.Length - 2).Replace("\"\"", "\""));
             if (SysUtils.SameText(Texte, "True") || SysUtils.SameText(Texte, "False"))
                 return new TmrTexte(aOwner, SysUtils.SameText(Texte, "True"));
+            if (SysUtils.SameText(Texte, "null"))
+                return TmrTexte.ClassCreerNull(aOwner);
             if (Texte.Length > 0 && double.TryParse(Texte, NumberStyles.Float, CultureInfo.InvariantCulture, out Nombre))
                 return new TmrTexte(aOwner, Nombre);
-            if (Texte.Length >= 2 && Texte[0] == '[' && Texte[Texte.Length - 1] == ']')
+            if (SysUtils.SameText(Texte, "Date") || SysUtils.SameText(Texte, "ETLDate") || SysUtils.SameText(Texte, "ETLDateOK"))
+                return TmrDate.ClassConstruireFormuleDuJour(TmrDate.DateFactory.gbk, aOwner, Texte);
+            if (Texte.Length >= 2 && Texte[0] == '[' && Texte.IndexOf(']') == Texte.Length - 1)
                 return TmrFormuleChamp.ClassConstruireFormuleChamp(aOwner, Texte.Substring(1, Texte.Length - 2));
             int Parenthese = Texte.IndexOf('(');
             if (Parenthese > 0 && Texte[Texte.Length - 1] == ')')
@@ -121,12 +130,18 @@ namespace mrFormule
                         return TmrFormuleCorres.ClassConstruireFormule(TmrFormuleCorres.CorresFactory.gbj, aOwner, Texte, aIsAutoriserPreviousRecord);
                     if (TypeFormule == TmrTypeFormule.mrDate)
                         return TmrDate.ClassConstruireFormule(TmrDate.DateFactory.gbk, aOwner, Texte.Substring(Parenthese));
+                    if (TmrFormuleNElem.ClassGetSignature(TypeFormule) != null)
+                        return TmrFormuleNElem.ClassConstruireFormule(TmrFormuleNElem.FormuleNElemFactory.Instance, aOwner, TypeFormule, Nom, Texte.Substring(Parenthese + 1, Texte.Length - Parenthese - 2), aIsAutoriserPreviousRecord);
+                    if (TmrFormuleNElem.ClassIsHorsFonction(TypeFormule))
+                        throw new Exception(SysUtils.Format(mrResourceString.Units.mrResourceString.rs_FonctionNonValide, new object[] { Nom }));
                     TmrFormule1Elem Result = TmrFormule1Elem.ClassConstruireFormule(TmrFormule1Elem.Formule1ElemFactory.gbf, aOwner, TypeFormule, Texte, aIsAutoriserPreviousRecord);
                     Result.FNom = Nom;
                     return Result;
                 }
                 throw new Exception(SysUtils.Format(mrResourceString.Units.mrResourceString.rs_FonctionNonValide, new object[] { Nom }));
             }
+            if (Texte.Length > 0 && Texte[0] == '\'')
+                throw new Exception(SysUtils.Format(mrResourceString.Units.mrResourceString.rs_FormuleTexteQuoteSimple, new object[] { Texte }));
             throw new Exception(SysUtils.Format(mrResourceString.Units.mrResourceString.rs_ErrFormuleIncorrecte, new object[] { Texte }));
         }
 
@@ -171,6 +186,7 @@ namespace mrFormule
         protected internal string FTexte;
         protected internal double FNombre;
         protected internal bool FBooleen;
+        protected internal bool FIsNull;
 
         public TmrTexte(Component aOwner, string aTexte) : base(aOwner)
         {
@@ -195,7 +211,20 @@ namespace mrFormule
             FTexte = aBooleen ? "True" : "False";
         }
 
+        /// <summary>
+        /// The literal null: a number without value, so that IsNull holds (CurrToDate(null) is a
+        /// null date, as the report zones write an unset value).
+        /// </summary>
+        public static TmrTexte ClassCreerNull(Component aOwner)
+        {
+            TmrTexte Result = new TmrTexte(aOwner, 0.0);
+            Result.FIsNull = true;
+            Result.FTexte = "";
+            return Result;
+        }
+
         internal override TChampType GetTypeRetour() { return FTypeRetour; }
+        public override bool IsNull(mrChamp.TmrNoLigne aNoLigne) { return FIsNull; }
         public override string ResultatTexte(mrChamp.TmrNoLigne aNoLigne) { return FTexte; }
         public override double ResultatNumerique(mrChamp.TmrNoLigne aNoLigne) { return FNombre; }
         public override bool ResultatBooleen(mrChamp.TmrNoLigne aNoLigne) { return FBooleen; }
@@ -225,14 +254,12 @@ namespace mrFormule
         /// </summary>
         public static TmrFormuleChamp ClassConstruireFormuleChamp(Component aOwner, string aNom)
         {
-            Component Proprietaire = aOwner;
-            while (Proprietaire != null && !(Proprietaire is mrModele.TmrOwnerFormule))
-                Proprietaire = TComponentHelper.get_Owner(Proprietaire);
+            mrModele.TmrOwnerFormule Proprietaire = ClassGetOwnerFormule(aOwner);
             mrChamp.TmrChamp Champ = null;
             if (Proprietaire != null)
             {
                 mrChampBI.TmrChampBIList Liste = new mrChampBI.TmrChampBIList();
-                ((mrModele.TmrOwnerFormule)Proprietaire).GetChampBIList(Liste);
+                Proprietaire.GetChampBIList(Liste);
                 Champ = Liste.GetByNom(aNom, null, false) as mrChamp.TmrChamp;
                 Liste.Free();
             }

@@ -68,6 +68,60 @@ namespace mrFormule.Units
             return Result;
         }
 
+        /// <summary>
+        /// aValeur cut to 10^aDigit, toward zero: (1234.567, -2) gives 1234.56; the cut is made in
+        /// decimal so that 0.29 stays 0.29.
+        /// </summary>
+        public static double MyTruncTo(double aValeur, TRoundToRange aDigit)
+        {
+            decimal Facteur = (decimal)System.Math.Pow(10, -(int)aDigit);
+            double Result = (double)(decimal.Truncate((decimal)aValeur * Facteur) / Facteur);
+            return Result;
+        }
+
+        /// <summary>
+        /// For each character of aTexte, whether it stands outside every text "...", field [...] and
+        /// parenthesis: where an operator or a ';' parts the elements of a formula. Raises when a
+        /// text, a bracket or a parenthesis is left open, or is closed without being opened.
+        /// </summary>
+        public static bool[] PositionNiveauZero(string aTexte)
+        {
+            bool[] Result = new bool[aTexte.Length];
+            int Niveau = 0;
+            bool IsDansTexte = false;
+            bool IsDansCrochet = false;
+            for (int I = 0; I < aTexte.Length; I++)
+            {
+                char C = aTexte[I];
+                if (IsDansTexte)
+                    IsDansTexte = C != '"';
+                else if (IsDansCrochet)
+                    IsDansCrochet = C != ']';
+                else if (C == '"')
+                    IsDansTexte = true;
+                else if (C == '[')
+                    IsDansCrochet = true;
+                else if (C == ']')
+                    throw new Exception(Borland.Vcl.Units.SysUtils.Format(mrResourceString.Units.mrResourceString.rs_CrochetOuvIntrouvable, new object[] { aTexte }));
+                else if (C == '(')
+                    Niveau++;
+                else if (C == ')')
+                {
+                    if (--Niveau < 0)
+                        throw new Exception(Borland.Vcl.Units.SysUtils.Format(mrResourceString.Units.mrResourceString.rs_ErrFormuleIncorrecte, new object[] { aTexte }));
+                }
+                else
+                    Result[I] = Niveau == 0;
+            }
+            if (IsDansTexte)
+                throw new Exception(Borland.Vcl.Units.SysUtils.Format(mrResourceString.Units.mrResourceString.rs_ChaineTexteNonValide, new object[] { aTexte }));
+            if (IsDansCrochet)
+                throw new Exception(Borland.Vcl.Units.SysUtils.Format(mrResourceString.Units.mrResourceString.rs_CrochetFerIntrouvable, new object[] { aTexte }));
+            if (Niveau > 0)
+                throw new Exception(Borland.Vcl.Units.SysUtils.Format(mrResourceString.Units.mrResourceString.rs_ParentheseFerIntrouvable, new object[] { aTexte }));
+            return Result;
+        }
+
         /// <summary>How many characters of aTexte are among aCaracteres.</summary>
         public static int CountCaractere(string aTexte, char[] aCaracteres)
         {
