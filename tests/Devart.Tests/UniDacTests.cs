@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using Borland.Delphi;
+using Borland.Vcl;
+using Devart.Dac;
 using Devart.UniDac;
 using Xunit;
 
@@ -7,10 +10,82 @@ namespace Devart.Tests
 {
     /// <summary>
     /// The universal components over the SQLite provider, found by its name: statements and a
-    /// query on a file database, with the provider's function and macro expansion in the SQL.
+    /// query on a file database, with the provider's function and macro expansion in the SQL,
+    /// then the jobs that every provider runs (RunJobs).
     /// </summary>
     public class UniDacTests
     {
+        /// <summary>
+        /// What a user does through a query on a connected provider: a table created, rows inserted
+        /// with parameters (text, number, NULL, dates), read back with their types, the rows updated,
+        /// one edited through the dataset, the query reused for another SELECT, a bad statement.
+        /// </summary>
+        internal static void RunJobs(TUniConnection Connection, string StampType)
+        {
+            TUniQuery Query = new TUniQuery(null);
+            try
+            {
+                Query.Connection = Connection;
+                Query.SQL.Text = "DROP TABLE IF EXISTS uni_jobs";
+                Query.ExecSQL();
+                Query.SQL.Text = "CREATE TABLE uni_jobs (id INTEGER PRIMARY KEY, name VARCHAR(30), note TEXT, born DATE, seen " + StampType + ", at TIME)";
+                Query.ExecSQL();
+                Query.SQL.Text = "INSERT INTO uni_jobs (id, name, note, born, seen, at) VALUES (:id, :name, :note, :born, :seen, :at)";
+                Query.ParamByName("id").AsInteger = 1;
+                Query.ParamByName("name").AsString = "Poires d'été";
+                Query.ParamByName("note").AsString = "mûres";
+                Query.ParamByName("born").AsDate = new TDateTime(new DateTime(2021, 3, 4));
+                Query.ParamByName("seen").AsDateTime = new TDateTime(new DateTime(2021, 3, 4, 5, 6, 7));
+                Query.ParamByName("at").AsTime = new TDateTime(new DateTime(1899, 12, 30, 8, 9, 10));
+                Query.ExecSQL();
+                Query.ParamByName("id").AsInteger = 2;
+                foreach (string Name in new[] { "name", "note", "born", "seen", "at" })
+                    Query.ParamByName(Name).Clear();
+                Query.ExecSQL();
+
+                Query.SQL.Text = "SELECT id, name, note, born, seen, at FROM uni_jobs ORDER BY id";
+                Query.Open();
+                Assert.Equal(1, Query.FieldByName("id").AsInteger);
+                Assert.Equal("Poires d'été", Query.FieldByName("name").AsString);
+                Assert.Equal("mûres", Query.FieldByName("note").AsString);
+                Assert.IsType<TDateField>(Query.FieldByName("born"));
+                Assert.Equal(new DateTime(2021, 3, 4), Query.FieldByName("born").AsDateTime.ToDateTime());
+                Assert.Equal(new DateTime(2021, 3, 4).ToString("d"), Query.FieldByName("born").AsString);
+                Assert.Equal(new DateTime(2021, 3, 4, 5, 6, 7), Query.FieldByName("seen").AsDateTime.ToDateTime());
+                Assert.Equal(new TimeSpan(8, 9, 10), Query.FieldByName("at").AsDateTime.ToDateTime().TimeOfDay);
+                Query.Next();
+                Assert.True(Query.FieldByName("name").IsNull);
+                Assert.True(Query.FieldByName("born").IsNull);
+                Query.Close();
+
+                Query.SQL.Text = "UPDATE uni_jobs SET name = :name WHERE id >= :id";
+                Query.ParamByName("name").AsString = "renamed";
+                Query.ParamByName("id").AsInteger = 1;
+                Query.ExecSQL();
+                Assert.Equal(2, Query.RowsAffected);
+
+                Query.SQL.Text = "SELECT id, name FROM uni_jobs ORDER BY id";
+                Query.Open();
+                Query.Edit();
+                Query.FieldByName("name").AsString = "édité";
+                Query.Post();
+                Query.SQL.Text = "SELECT name FROM uni_jobs WHERE id = 1";
+                Assert.False(Query.Active);
+                Query.Open();
+                Assert.Equal(1, Query.FieldCount);
+                Assert.Equal("édité", Query.Fields[0].AsString);
+                Query.Close();
+
+                Query.SQL.Text = "SELECT * FROM no_such_table";
+                EDAError Error = Assert.ThrowsAny<EDAError>(() => Query.Open());
+                Assert.Contains("no_such_table", Error.Message);
+            }
+            finally
+            {
+                Query.Free();
+            }
+        }
+
         [Fact]
         public void QueryOnTheProviderNamedSQLiteReadsWhatItsStatementsWrote()
         {
@@ -40,6 +115,7 @@ namespace Devart.Tests
                 Assert.Equal("alpha", Query.FieldByName("NAME").AsString);
                 Query.Next();
                 Assert.True(Query.Eof);
+                RunJobs(Connection, "DATETIME");
             }
             finally
             {

@@ -142,6 +142,8 @@ namespace Devart.Dac
             for (int i = 0; i < FUpdateSQL.Length; i++)
                 FUpdateSQL[i] = new TStringList();
             CreateCommand();
+            // A new SQL text closes the dataset and drops its prepared statement and field definitions.
+            FCommand.FSQL.OnChange += delegate (object Sender) { UnPrepare(); };
         }
 
         protected internal virtual TDADataSetOptions CreateOptions()

@@ -113,7 +113,10 @@ namespace Devart.Dac
             {
                 Disposed_ = true;
                 if (FModified)
+                {
                     FField.Modified = true;
+                    FDataSet.DataEvent(TDataEvent.deFieldChange, FField);
+                }
             }
         }
     }

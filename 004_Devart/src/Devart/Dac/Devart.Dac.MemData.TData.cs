@@ -467,7 +467,8 @@ namespace Devart.Dac
 
         /// <summary>
         /// Copies a value from the record to Dest, in the form a dataset buffer holds it: strings
-        /// zero-terminated, var-bytes with their 2-byte length, other types as stored.
+        /// zero-terminated, var-bytes with their 2-byte length, dates (a TDateTime in the record)
+        /// with NeedConvert in the dataset's native form, other types as stored.
         /// </summary>
         public virtual void GetFieldData(TFieldDesc Field, IntPtr FieldBuf, IntPtr Dest, bool NeedConvert)
         {
@@ -516,6 +517,11 @@ namespace Devart.Dac
                         Marshal.WriteInt16(Dest, 0);
                     break;
                 }
+                case MemData.dtDate:
+                case MemData.dtTime:
+                case MemData.dtDateTime:
+                    GetDateFromBuf(FieldBuf, Field, Dest, DateFormat(Field, NeedConvert));
+                    break;
                 default:
                     MemUtils.CopyBuffer(FieldBuf, Dest, Field.Size);
                     break;
@@ -568,6 +574,11 @@ namespace Devart.Dac
                     Marshal.WriteIntPtr(FieldBuf, Bytes);
                     break;
                 }
+                case MemData.dtDate:
+                case MemData.dtTime:
+                case MemData.dtDateTime:
+                    PutDateToBuf(FieldBuf, Field, Source, DateFormat(Field, NeedConvert));
+                    break;
                 default:
                     MemUtils.CopyBuffer(Source, FieldBuf, Field.Size);
                     break;
@@ -816,6 +827,16 @@ namespace Devart.Dac
                     Marshal.WriteInt64(Date, BitConverter.DoubleToInt64Bits(dt));
                     break;
             }
+        }
+
+        /// <summary>
+        /// The form a date field takes in a dataset's buffer (NeedConvert) or the record's own.
+        /// </summary>
+        private static TDateFormat DateFormat(TFieldDesc Field, bool NeedConvert)
+        {
+            if (!NeedConvert)
+                return TDateFormat.dfDateTime;
+            return Field.DataType == MemData.dtDate ? TDateFormat.dfDate : Field.DataType == MemData.dtTime ? TDateFormat.dfTime : TDateFormat.dfMSecs;
         }
 
         public virtual void PutDateToBuf(IntPtr Buf, TFieldDesc Field, IntPtr Date, TDateFormat Format)

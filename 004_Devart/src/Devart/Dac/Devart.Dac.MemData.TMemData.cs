@@ -521,16 +521,20 @@ namespace Devart.Dac
         }
 
         /// <summary>
-        /// Writes a record buffer into the current item, taking its own references.
+        /// Writes a record buffer into the current item, taking its own references before the
+        /// item's old ones are dropped (the buffer may hold the same blob).
         /// </summary>
         public override void PutRecord(IntPtr RecBuf)
         {
             if (CurrentItem == IntPtr.Zero)
                 return;
             IntPtr Dest = ItemRecBuf(CurrentItem);
-            FreeComplexFields(Dest, true);
+            IntPtr Old = MemUtils.AllocValueBuffer(RecordSize);
+            MemUtils.CopyBuffer(Dest, Old, RecordSize);
             MemUtils.CopyBuffer(RecBuf, Dest, RecordSize);
             TakeRecordRefs(Dest);
+            FreeComplexFields(Old, true);
+            MemUtils.FreeValueBuffer(Old);
             CurrentItem.FilterResult = TItemFilterState.fsNotChecked;
         }
 
