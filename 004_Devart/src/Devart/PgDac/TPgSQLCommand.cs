@@ -75,8 +75,6 @@ namespace Devart.PgDac
 
         internal long FLastInsertOID;
 
-        internal int FRowsAffected;
-
         internal int FInParamsCount;
 
         internal TPgSQLParamDesc[] FInParamRefs;
