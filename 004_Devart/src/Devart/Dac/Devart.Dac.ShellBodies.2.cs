@@ -151,8 +151,15 @@ namespace Devart.Dac
         {
         }
 
+        /// <summary>
+        /// Adds the table that the FROM clause names first (unquoted), the updating table of a
+        /// dataset; a subquery there adds none.
+        /// </summary>
         public virtual void ParseTablesInfo(string SQL, TCRTablesInfo TablesInfo)
         {
+            string Table = UnQuote(Units.DBAccess._GetFrom(SQL, FParserClass, true));
+            if (Table != "" && !Table.StartsWith("(") && TablesInfo.FindByName(Table) == null)
+                TablesInfo.Add().TableName = Table;
         }
     }
 
