@@ -49,6 +49,7 @@ namespace Devart.Tests
                 Assert.Equal("alpha", Query.FieldByName("name").AsString);
                 Query.Next();
                 Assert.True(Query.Eof);
+                UniDacTests.RunJobs(Connection, "DATETIME");
             }
             finally
             {

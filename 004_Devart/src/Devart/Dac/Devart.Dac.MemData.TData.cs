@@ -720,7 +720,7 @@ namespace Devart.Dac
                     case MemData.dtString:
                     case MemData.dtGuid:
                     case MemData.dtExtString:
-                        MemUtils.CopyBufferAnsi(Convert.ToString(Value), Buf, Convert.ToString(Value).Length);
+                        MemUtils.CopyBufferAnsi(Convert.ToString(Value), Buf, System.Text.Encoding.Default.GetByteCount(Convert.ToString(Value)));
                         break;
                     case MemData.dtWideString:
                     case MemData.dtExtWideString:

@@ -63,8 +63,8 @@ namespace Devart.MyDac
         }
 
         /// <summary>
-        /// Where the :Name parameter marks of SQL stand (start, length and name); quoted text and
-        /// comments are passed over.
+        /// Where the :Name parameter marks of SQL stand (start, length and name, which may be
+        /// quoted as :`Name` or :"Name"); quoted text and comments are passed over.
         /// </summary>
         protected internal static System.Collections.Generic.List<Tuple<int, int, string>> FindParamMarks(string SQL)
         {
@@ -85,13 +85,16 @@ namespace Devart.MyDac
                     int j = SQL.IndexOf('\n', i);
                     i = j < 0 ? SQL.Length : j;
                 }
-                else if (C == ':' && i + 1 < SQL.Length && (char.IsLetterOrDigit(SQL[i + 1]) || SQL[i + 1] == '_')
+                else if (C == ':' && i + 1 < SQL.Length && (char.IsLetterOrDigit(SQL[i + 1]) || SQL[i + 1] == '_' || SQL[i + 1] == '`' || SQL[i + 1] == '"')
                     && (i == 0 || SQL[i - 1] != ':'))
                 {
                     int j = i + 1;
-                    while (j < SQL.Length && (char.IsLetterOrDigit(SQL[j]) || SQL[j] == '_' || SQL[j] == '.'))
+                    char Q = SQL[j] == '`' || SQL[j] == '"' ? SQL[j] : '\0';
+                    if (Q != '\0')
+                        j = SQL.IndexOf(Q, j + 1) < 0 ? SQL.Length : SQL.IndexOf(Q, j + 1) + 1;
+                    while (Q == '\0' && j < SQL.Length && (char.IsLetterOrDigit(SQL[j]) || SQL[j] == '_' || SQL[j] == '.'))
                         j++;
-                    Result.Add(Tuple.Create(i, j - i, SQL.Substring(i + 1, j - i - 1)));
+                    Result.Add(Tuple.Create(i, j - i, SQL.Substring(i + 1, j - i - 1).Trim(Q)));
                     i = j;
                 }
                 else
@@ -345,6 +348,7 @@ namespace Devart.MyDac
             TMySQLConnection Con = FCommand.Connection;
             // Open describes the fields once before the first fetch and once after the execution.
             ClearFields();
+            FCommand.SQLInfo.ParseTablesInfo(FCommand.SQL, TablesInfo);
             for (uint i = 0; i < FCommand.FFieldCount; i++)
             {
                 TMYSQL_FIELD F = Con.FMySQLAPI._mysql_fetch_field_direct(FCommand.FResult, i, Con.FUseUnicode);
@@ -554,7 +558,7 @@ namespace Devart.MyDac
                 if (MemData.IsBlobFieldType(Field.DataType))
                 {
                     TBlob Blob = GetObject(Field.FieldNo, RecBuf) as TBlob;
-                    byte[] Data = Value as byte[] ?? Encoding.Unicode.GetBytes((string)Value);
+                    byte[] Data = Value as byte[] ?? (Blob != null && Blob.IsUnicode ? Encoding.Unicode.GetBytes((string)Value) : Borland.Delphi.Units.System.ToAnsiText((string)Value));
                     if (Blob != null && Data.Length > 0)
                     {
                         GCHandle H = GCHandle.Alloc(Data, GCHandleType.Pinned);

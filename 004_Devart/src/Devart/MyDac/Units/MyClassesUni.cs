@@ -56,9 +56,9 @@ namespace Devart.MyDac.Units
         }
 
         /// <summary>
-        /// Appends the SQL literal of Value: NULL, a number, a quoted date or time, or a quoted
-        /// escaped string; binary data (a byte array or a blob) is written as a hex literal when
-        /// HexBinary. NeedBackslashes escapes with backslashes, else only quotes are doubled.
+        /// Appends the SQL literal of Value: NULL, a number, a quoted date or time (a DateTime or a
+        /// TDateTime), or a quoted escaped string; binary data (a byte array or a blob) is written
+        /// as a hex literal when HexBinary. NeedBackslashes escapes with backslashes, else only quotes are doubled.
         /// Charset, when given, introduces the string literal (_utf8'...').
         /// </summary>
         public static void AppendValueToSQL(StringBuilder SB, ushort DataType, object Value, bool HexBinary, bool UseUnicode,
@@ -83,6 +83,8 @@ namespace Devart.MyDac.Units
                 SB.Append((bool)Value ? "1" : "0");
                 return;
             }
+            if (Value is TDateTime)
+                Value = ((TDateTime)Value).ToDateTime();
             if (Value is DateTime)
             {
                 DateTime D = (DateTime)Value;
