@@ -44,6 +44,7 @@ namespace Devart.Tests
                 Assert.Equal("seven", Query.Fields[0].AsString);
                 Query.Next();
                 Assert.True(Query.Eof);
+                UniDacTests.RunJobs(Connection, "TIMESTAMP");
             }
             finally
             {

@@ -19,6 +19,7 @@ namespace Devart.Dac
         protected internal long FPosition;
         protected internal bool FModified;
         protected internal bool Disposed_;
+        protected internal TBlob FWideBlob;
 
         public TBlobStream(TBlobField Field, TBlobStreamMode Mode)
         {
@@ -40,6 +41,13 @@ namespace Devart.Dac
                     FBlob.Clear();
                     FModified = true;
                 }
+            }
+            // The memo fields hold ANSI text: a Unicode blob is read and written in its ANSI form.
+            if (FBlob != null && FBlob.IsUnicode)
+            {
+                FWideBlob = FBlob;
+                FBlob = new TBlob(false);
+                FBlob.AsBytes = FWideBlob.AsAnsiString.Data;
             }
         }
 
@@ -114,6 +122,8 @@ namespace Devart.Dac
                 Disposed_ = true;
                 if (FModified)
                 {
+                    if (FWideBlob != null)
+                        FWideBlob.AsAnsiString = FBlob.AsAnsiString;
                     FField.Modified = true;
                     FDataSet.DataEvent(TDataEvent.deFieldChange, FField);
                 }

@@ -75,8 +75,8 @@ namespace Devart.ODBCDac
         }
 
         /// <summary>
-        /// Replaces the ':name' markers by '?'. When Params is given it receives one parameter per
-        /// marker, in order (a name used twice is one parameter bound twice).
+        /// Replaces the ':name' (or ':"name"') markers by '?'. When Params is given it receives one
+        /// parameter per marker, in order (a name used twice is one parameter bound twice).
         /// </summary>
         public override string ParseSQL(string SQL, TParamDescs Params, bool ReplaceAll, string RenamePrefix)
         {
@@ -106,15 +106,18 @@ namespace Devart.ODBCDac
                     Result.Append("::");
                     i += 2;
                 }
-                else if (C == ':' && i + 1 < SQL.Length && (char.IsLetterOrDigit(SQL[i + 1]) || SQL[i + 1] == '_'))
+                else if (C == ':' && i + 1 < SQL.Length && (char.IsLetterOrDigit(SQL[i + 1]) || SQL[i + 1] == '_' || SQL[i + 1] == '"'))
                 {
                     int j = i + 1;
-                    while (j < SQL.Length && (char.IsLetterOrDigit(SQL[j]) || SQL[j] == '_' || SQL[j] == '.'))
-                        j++;
+                    if (SQL[j] == '"')
+                        j = SQL.IndexOf('"', j + 1) < 0 ? SQL.Length : SQL.IndexOf('"', j + 1) + 1;
+                    else
+                        while (j < SQL.Length && (char.IsLetterOrDigit(SQL[j]) || SQL[j] == '_' || SQL[j] == '.'))
+                            j++;
                     if (Params != null)
                     {
                         TParamDesc Param = GetParamDescType().CreateInstance() as TParamDesc;
-                        Param.SetName(SQL.Substring(i + 1, j - i - 1));
+                        Param.SetName(SQL.Substring(i + 1, j - i - 1).Trim('"'));
                         Params.Add(Param);
                     }
                     Result.Append('?');
