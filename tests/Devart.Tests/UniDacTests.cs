@@ -18,7 +18,8 @@ namespace Devart.Tests
         /// <summary>
         /// What a user does through a query on a connected provider: a table created, rows inserted
         /// with parameters (text, number, NULL, dates), read back with their types, the rows updated,
-        /// one edited through the dataset, the query reused for another SELECT, a bad statement.
+        /// one edited through the dataset (its NULL memo given a text), the query reused for another
+        /// SELECT, a bad statement.
         /// </summary>
         internal static void RunJobs(TUniConnection Connection, string StampType)
         {
@@ -64,16 +65,19 @@ namespace Devart.Tests
                 Query.ExecSQL();
                 Assert.Equal(2, Query.RowsAffected);
 
-                Query.SQL.Text = "SELECT id, name FROM uni_jobs ORDER BY id";
+                Query.SQL.Text = "SELECT id, name, note FROM uni_jobs ORDER BY id";
                 Query.Open();
+                Query.Next();
                 Query.Edit();
                 Query.FieldByName("name").AsString = "édité";
+                Query.FieldByName("note").AsString = "pêches";
                 Query.Post();
-                Query.SQL.Text = "SELECT name FROM uni_jobs WHERE id = 1";
+                Query.SQL.Text = "SELECT note, name FROM uni_jobs WHERE id = 2";
                 Assert.False(Query.Active);
                 Query.Open();
-                Assert.Equal(1, Query.FieldCount);
-                Assert.Equal("édité", Query.Fields[0].AsString);
+                Assert.Equal(2, Query.FieldCount);
+                Assert.Equal("pêches", Query.Fields[0].AsString);
+                Assert.Equal("édité", Query.Fields[1].AsString);
                 Query.Close();
 
                 Query.SQL.Text = "SELECT * FROM no_such_table";

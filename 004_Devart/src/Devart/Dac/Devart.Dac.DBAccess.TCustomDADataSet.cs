@@ -383,6 +383,12 @@ namespace Devart.Dac
                 GetActiveRecBuf(out RecBuf);
             object Value;
             Data.GetFieldAsVariant(FieldDesc.FieldNo, RecBuf, out Value);
+            // A blob goes as its content: the text of a memo, the bytes of a binary blob.
+            if (Value is TBlob)
+            {
+                Param.DataType = FieldDesc.DataType == MemData.dtBlob ? TFieldType.ftBlob : TFieldType.ftMemo;
+                Value = FieldDesc.DataType == MemData.dtBlob ? (object)((TBlob)Value).AsBytes : ((TBlob)Value).AsString;
+            }
             Param.Value = Value;
         }
 

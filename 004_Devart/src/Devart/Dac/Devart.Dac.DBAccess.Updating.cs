@@ -790,12 +790,16 @@ namespace Devart.Dac
         }
 
         /// <summary>
-        /// A field the record being posted changed (every field of a new record).
+        /// A field the record being posted changed (every field of a new record); a blob, shared
+        /// with its old value while edited, when it keeps a rollback copy.
         /// </summary>
         protected internal virtual bool FieldModified(TCRFieldDesc FieldDesc)
         {
             if (FDataSet.State == TDataSetState.dsInsert)
                 return !FieldIsNull(FieldDesc, false);
+            IntPtr RecBuf;
+            if (FieldDesc.IsBlob && FDataSet.GetActiveRecBuf(out RecBuf))
+                return FDataSet.Data.GetObject(FieldDesc, RecBuf) is TBlob Blob && Blob.CanRollback();
             TField Field = FDataSet.GetField(FieldDesc);
             return Field != null && !object.Equals(Field.OldValue, Field.Value);
         }

@@ -20,17 +20,18 @@ namespace Devart.Dac
         protected internal bool FModified;
         protected internal bool Disposed_;
         protected internal TBlob FWideBlob;
+        protected internal IntPtr FRecBuf;
+        protected internal TFieldDesc FFieldDesc;
 
         public TBlobStream(TBlobField Field, TBlobStreamMode Mode)
         {
             FField = Field;
             FMode = Mode;
             FDataSet = (TMemDataSet)Field.DataSet;
-            IntPtr RecBuf;
-            if (FDataSet.GetActiveRecBuf(out RecBuf))
+            if (FDataSet.GetActiveRecBuf(out FRecBuf))
             {
-                TFieldDesc FieldDesc = FDataSet.GetFieldDesc(Field);
-                FBlob = FDataSet.Data.GetObject(FieldDesc, RecBuf) as TBlob;
+                FFieldDesc = FDataSet.GetFieldDesc(Field);
+                FBlob = FDataSet.Data.GetObject(FFieldDesc, FRecBuf) as TBlob;
             }
             if (FBlob != null && Mode != TBlobStreamMode.bmRead)
             {
@@ -124,6 +125,7 @@ namespace Devart.Dac
                 {
                     if (FWideBlob != null)
                         FWideBlob.AsAnsiString = FBlob.AsAnsiString;
+                    FDataSet.Data.SetNull(FFieldDesc.FieldNo, FRecBuf, FBlob.Size == 0);
                     FField.Modified = true;
                     FDataSet.DataEvent(TDataEvent.deFieldChange, FField);
                 }
