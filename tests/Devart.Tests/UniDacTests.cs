@@ -19,7 +19,8 @@ namespace Devart.Tests
         /// What a user does through a query on a connected provider: a table created, rows inserted
         /// with parameters (text, number, NULL, dates), read back with their types, the rows updated,
         /// one edited through the dataset (its NULL memo given a text), the query reused for another
-        /// SELECT, a bad statement.
+        /// SELECT, a bad statement (the server's message) and a statement opened that gives no rows
+        /// (the library's own message).
         /// </summary>
         internal static void RunJobs(TUniConnection Connection, string StampType)
         {
@@ -83,6 +84,8 @@ namespace Devart.Tests
                 Query.SQL.Text = "SELECT * FROM no_such_table";
                 EDAError Error = Assert.ThrowsAny<EDAError>(() => Query.Open());
                 Assert.Contains("no_such_table", Error.Message);
+                Query.SQL.Text = "DELETE FROM uni_jobs WHERE id = 0";
+                Assert.Equal("The SQL statement returns no rows", Assert.ThrowsAny<Exception>(() => Query.Open()).Message);
             }
             finally
             {

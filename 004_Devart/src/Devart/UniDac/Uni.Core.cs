@@ -185,7 +185,7 @@ namespace Devart.UniDac
 		{
 			TUniMacro Result = FindMacro(Name);
 			if (Result == null)
-				throw new EDAError(string.Format(Borland.Delphi.Units.System.LoadResString(typeof(Devart.Dac.Units.DAConsts), "Devart.Dac.DAConsts:SMacroNotFound"), Name));
+				throw new EDAError(Borland.Vcl.Units.SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(Devart.Dac.Units.DAConsts), "Devart.Dac.DAConsts:SMacroNotFound"), Name));
 			return Result;
 		}
 
