@@ -6,7 +6,8 @@ namespace Devart.Tests
 {
     /// <summary>
     /// The universal components over the provider named MySQL, on the server .ci/run starts (the
-    /// MYSQL_* settings point at it): statements, then a query reading the rows back.
+    /// MYSQL_* settings point at it): statements, a query reading the rows back, then the jobs
+    /// every provider runs (UniDacTests.RunJobs).
     /// </summary>
     public class UniMySQLTests
     {

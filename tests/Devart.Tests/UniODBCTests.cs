@@ -5,8 +5,8 @@ namespace Devart.Tests
 {
     /// <summary>
     /// The universal components over the provider named ODBC, through Debian's PostgreSQL ODBC
-    /// driver on the server PgServer starts: a statement with parameters, then a query reading the
-    /// row back.
+    /// driver on the server PgServer starts: a statement with parameters, a query reading the row
+    /// back, then the jobs every provider runs (UniDacTests.RunJobs).
     /// </summary>
     public class UniODBCTests : IClassFixture<PgServer>
     {

@@ -5,8 +5,8 @@ namespace Devart.Tests
 {
     /// <summary>
     /// The universal components over the provider named PostgreSQL, on the server PgServer starts:
-    /// statements with the provider's function expansion, then a query reading the rows back
-    /// under the provider's macro.
+    /// statements with the provider's function expansion, a query reading the rows back under the
+    /// provider's macro, then the jobs every provider runs (UniDacTests.RunJobs).
     /// </summary>
     public class UniPostgreSQLTests : IClassFixture<PgServer>
     {
