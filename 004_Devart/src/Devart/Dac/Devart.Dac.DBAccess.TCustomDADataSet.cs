@@ -142,6 +142,8 @@ namespace Devart.Dac
             for (int i = 0; i < FUpdateSQL.Length; i++)
                 FUpdateSQL[i] = new TStringList();
             CreateCommand();
+            // A new SQL text closes the dataset and drops its prepared statement and field definitions.
+            FCommand.FSQL.OnChange += delegate (object Sender) { UnPrepare(); };
         }
 
         protected internal virtual TDADataSetOptions CreateOptions()
@@ -381,6 +383,12 @@ namespace Devart.Dac
                 GetActiveRecBuf(out RecBuf);
             object Value;
             Data.GetFieldAsVariant(FieldDesc.FieldNo, RecBuf, out Value);
+            // A blob goes as its content: the text of a memo, the bytes of a binary blob.
+            if (Value is TBlob)
+            {
+                Param.DataType = FieldDesc.DataType == MemData.dtBlob ? TFieldType.ftBlob : TFieldType.ftMemo;
+                Value = FieldDesc.DataType == MemData.dtBlob ? (object)((TBlob)Value).AsBytes : ((TBlob)Value).AsString;
+            }
             Param.Value = Value;
         }
 

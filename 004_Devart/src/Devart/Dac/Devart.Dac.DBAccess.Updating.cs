@@ -32,14 +32,15 @@ namespace Devart.Dac
 
         /// <summary>
         /// Hands the parameters to the provider command: the command lists the placeholders of
-        /// its SQL, and each takes the type, direction and value of the parameter of its name.
+        /// its SQL and takes the text it rewrites them into, and each placeholder takes the type,
+        /// direction and value of the parameter of its name.
         /// </summary>
         protected internal void WriteParams()
         {
             if (FICommand == null)
                 return;
             TParamDescs ParamDescs = FICommand.Params;
-            FICommand.ParseSQL(FICommand.SQL, ParamDescs, true, "");
+            FICommand.SetSQL(FICommand.ParseSQL(FICommand.SQL, ParamDescs, true, ""));
             if (ParamDescs.Count == 0)
                 for (int i = 0; i < Params.Count; i++)
                 {
@@ -789,12 +790,16 @@ namespace Devart.Dac
         }
 
         /// <summary>
-        /// A field the record being posted changed (every field of a new record).
+        /// A field the record being posted changed (every field of a new record); a blob, shared
+        /// with its old value while edited, when it keeps a rollback copy.
         /// </summary>
         protected internal virtual bool FieldModified(TCRFieldDesc FieldDesc)
         {
             if (FDataSet.State == TDataSetState.dsInsert)
                 return !FieldIsNull(FieldDesc, false);
+            IntPtr RecBuf;
+            if (FieldDesc.IsBlob && FDataSet.GetActiveRecBuf(out RecBuf))
+                return FDataSet.Data.GetObject(FieldDesc, RecBuf) is TBlob Blob && Blob.CanRollback();
             TField Field = FDataSet.GetField(FieldDesc);
             return Field != null && !object.Equals(Field.OldValue, Field.Value);
         }

@@ -19,17 +19,19 @@ namespace Devart.Dac
         protected internal long FPosition;
         protected internal bool FModified;
         protected internal bool Disposed_;
+        protected internal TBlob FWideBlob;
+        protected internal IntPtr FRecBuf;
+        protected internal TFieldDesc FFieldDesc;
 
         public TBlobStream(TBlobField Field, TBlobStreamMode Mode)
         {
             FField = Field;
             FMode = Mode;
             FDataSet = (TMemDataSet)Field.DataSet;
-            IntPtr RecBuf;
-            if (FDataSet.GetActiveRecBuf(out RecBuf))
+            if (FDataSet.GetActiveRecBuf(out FRecBuf))
             {
-                TFieldDesc FieldDesc = FDataSet.GetFieldDesc(Field);
-                FBlob = FDataSet.Data.GetObject(FieldDesc, RecBuf) as TBlob;
+                FFieldDesc = FDataSet.GetFieldDesc(Field);
+                FBlob = FDataSet.Data.GetObject(FFieldDesc, FRecBuf) as TBlob;
             }
             if (FBlob != null && Mode != TBlobStreamMode.bmRead)
             {
@@ -40,6 +42,13 @@ namespace Devart.Dac
                     FBlob.Clear();
                     FModified = true;
                 }
+            }
+            // The memo fields hold ANSI text: a Unicode blob is read and written in its ANSI form.
+            if (FBlob != null && FBlob.IsUnicode)
+            {
+                FWideBlob = FBlob;
+                FBlob = new TBlob(false);
+                FBlob.AsBytes = FWideBlob.AsAnsiString.Data;
             }
         }
 
@@ -113,7 +122,13 @@ namespace Devart.Dac
             {
                 Disposed_ = true;
                 if (FModified)
+                {
+                    if (FWideBlob != null)
+                        FWideBlob.AsAnsiString = FBlob.AsAnsiString;
+                    FDataSet.Data.SetNull(FFieldDesc.FieldNo, FRecBuf, FBlob.Size == 0);
                     FField.Modified = true;
+                    FDataSet.DataEvent(TDataEvent.deFieldChange, FField);
+                }
             }
         }
     }
