@@ -1,4 +1,5 @@
-// Stand-in for the Delphi for .NET unit Borland.Vcl.ActiveX: CoCreateInstance over the .NET COM interop.
+// Stand-in for the Delphi for .NET unit Borland.Vcl.ActiveX: CoCreateInstance over the registry's
+// class registrations and the .NET COM interop.
 using System;
 using System.Runtime.InteropServices;
 
@@ -18,6 +19,9 @@ namespace Borland.Vcl.Units
             pv = null;
             try
             {
+                // The class is looked up where COM registers it (HKEY_CLASSES_ROOT\CLSID\{clsid}).
+                using (Microsoft.Win32.RegistryKey Key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey("CLSID\\" + clsid.ToString("B")))
+                    if (Key == null) return REGDB_E_CLASSNOTREG;
                 Type t = Type.GetTypeFromCLSID(clsid, false);
                 if (t == null) return REGDB_E_CLASSNOTREG;
                 object o = Activator.CreateInstance(t);

@@ -187,6 +187,12 @@ namespace Borland.Delphi
         public virtual object CreateInstance(ushort DataType) { return CreateOf(DataType); }
     }
 
+    /// <summary>Delphi's string functions on .NET strings (a null string is the empty string).</summary>
+    public static class StringHelper
+    {
+        public static int Length(string S) { return S == null ? 0 : S.Length; }
+    }
+
     /// <summary>Delphi's TObject methods for any .NET object and for class references.</summary>
     public static class TObjectHelper
     {

@@ -13,6 +13,7 @@ namespace Devart.Sdac
 		[CLSCompliant(false)]
 		protected internal partial class BigIntegerWrapperClassInfo : DelphiClassRef
 		{
+			internal static BigIntegerWrapperClassInfo Instance;
 			/// <summary>
 			/// Class reference for the internal BigIntegerWrapper type. It is visible only inside
 			/// this assembly and its nested types.

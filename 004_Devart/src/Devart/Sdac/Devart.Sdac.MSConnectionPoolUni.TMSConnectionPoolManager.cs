@@ -16,6 +16,7 @@ namespace Devart.Sdac
 		[CLSCompliant(false)]
 		public new partial class MsConnectionPoolManagerClassInfo : Devart.Dac.TCRConnectionPoolManager.ConnectionPoolManagerClass
 		{
+			public static new MsConnectionPoolManagerClassInfo Instance;
 			/// <summary>
 			/// Class reference for the SQL Server pool manager. GetConnection lazily creates one
 			/// shared manager, stored in MSConnectionPoolUni.ConnectionPoolManager.

@@ -15,6 +15,7 @@ namespace Devart.Sdac
 		[CLSCompliant(false)]
 		public new partial class MsLocalConnectionPoolClassInfo : Devart.Dac.TCRLocalConnectionPool.LocalConnectionPoolClassBase
 		{
+			public static new MsLocalConnectionPoolClassInfo Instance;
 			/// <summary>
 			/// Class reference for the SQL Server local connection pool, chained to the base local
 			/// pool class reference.

@@ -15,7 +15,7 @@ namespace Devart.Sdac
     /// connection.
     /// </summary>
     [TUnitName("Devart.Sdac.MSConnectionPoolUni")]    
-    public class TMSConnectionParameters : TCRConnectionParameters
+    public partial class TMSConnectionParameters : TCRConnectionParameters
     {
         /// <summary>
         /// The server-specific fields are copied before base.AssignTo, and only when the
@@ -51,7 +51,7 @@ namespace Devart.Sdac
         /// <summary>
         /// Appends a line such as "Database=Sales\r" to the base description.
         /// </summary>
-        protected internal override string ConnectParamsToString()
+        public override string ConnectParamsToString()
         {
             string Result;
 
@@ -152,13 +152,11 @@ namespace Devart.Sdac
             case 1016 + 27:
                 TrustServerCertificate = Convert.ToBoolean(Value);
                 break;
-            // Ids 1056 and 1059 return true but leave CompactVersion and NativeClientVersion
-            // unchanged.
             case 1016 + 40:
-                CompactVersion = CompactVersion;
+                CompactVersion = (TCompactVersion)Value;
                 break;
             case 1016 + 43:
-                NativeClientVersion = NativeClientVersion;
+                NativeClientVersion = (TNativeClientVersion)Value;
                 break;
             case 1016 + 56:
                 ForceCreateDatabase = Convert.ToBoolean(Value);
@@ -188,22 +186,24 @@ namespace Devart.Sdac
         /// </summary>
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
-        public new class biw : Devart.Dac.TCRConnectionParameters.awg
+        public class MSConnectionParametersFactory : Devart.Dac.TCRConnectionParameters.ConnectionParametersClass
         {
-            public biw()
+            public static new MSConnectionParametersFactory Instance;
+
+            public MSConnectionParametersFactory()
                 : base()
             {
                 FInstanceTypeHandle = typeof(Devart.Sdac.TMSConnectionParameters).TypeHandle;
-                FClassParent = Devart.Dac.TCRConnectionParameters.awg.eyc;
+                FClassParent = Devart.Dac.TCRConnectionParameters.ConnectionParametersClass.Instance;
             }
 
-            static biw()
+            static MSConnectionParametersFactory()
             {
-                fkt = new Devart.Sdac.TMSConnectionParameters.biw();
+                Instance = new Devart.Sdac.TMSConnectionParameters.MSConnectionParametersFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Sdac.TMSConnectionParameters).TypeHandle);
             }
 
-            public override object __n44d8890f883820620ec58307()
+            public override object CreateInstance()
             {
                 object result;
 

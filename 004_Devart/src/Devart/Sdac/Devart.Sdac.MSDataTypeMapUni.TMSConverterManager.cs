@@ -14,6 +14,7 @@ namespace Devart.Sdac
 		[CLSCompliant(false)]
 		public new partial class ConverterOwner : Devart.Dac.TConverterManager.ConverterManagerClass
 		{
+			public static new ConverterOwner Instance;
 			/// <summary>
 			/// Class reference for TMSConverterManager. Besides creating instances, it reports
 			/// which data provider this converter set serves.

@@ -15,6 +15,7 @@ namespace Devart.Sdac
 		[CLSCompliant(false)]
 		public new partial class MsServerEnumeratorClassInfo : Devart.Dac.TCRServerEnumerator.ServerEnumeratorFactory
 		{
+			public static new MsServerEnumeratorClassInfo Instance;
 			/// <summary>
 			/// Class reference for the SQL Server server enumerator, linked to the base enumerator
 			/// factory.
@@ -22,7 +23,7 @@ namespace Devart.Sdac
 			public MsServerEnumeratorClassInfo()
 			{
 				this.FInstanceTypeHandle = typeof(TMSServerEnumerator).TypeHandle;
-				this.FClassParent = Devart.Dac.TCRServerEnumerator.ServerEnumeratorFactory.Instance;
+				this.FClassParent = Devart.Dac.TCRServerEnumerator.ServerEnumeratorFactory.Prototype;
 			}
 			
 			// Constructors

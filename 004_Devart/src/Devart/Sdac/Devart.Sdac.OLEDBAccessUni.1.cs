@@ -16,7 +16,7 @@ namespace Devart.Sdac
     /// details and UDT details. All of them are read-only here.
     /// </summary>
     [TUnitName("Devart.Sdac.OLEDBAccessUni")]    
-    public class TOLEDBFieldDesc : TCRFieldDesc    
+    public partial class TOLEDBFieldDesc : TCRFieldDesc    
     {
         [Browsable(false)] 
         public string BaseCatalogName
@@ -165,38 +165,10 @@ namespace Devart.Sdac
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Sdac.Units.OLEDBAccessUni).TypeHandle);
     }
 
-    public TOLEDBFieldDesc(TData.awm RecordSetClass)
+    public TOLEDBFieldDesc(TData.MetaClass RecordSetClass)
         : base (RecordSetClass)
       {
       }
 
-    /// <summary>
-    /// Class reference that creates TOLEDBFieldDesc for a given record set class.
-    /// </summary>
-    [System.CLSCompliantAttribute(false)]
-    [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    public new class bin : Devart.Dac.TCRFieldDesc.ayb
-    {
-      public bin()
-        : base()
-      {
-        FInstanceTypeHandle = typeof(Devart.Sdac.TOLEDBFieldDesc).TypeHandle;
-        FClassParent = Devart.Dac.TCRFieldDesc.ayb.ezx;
-      }
-
-      static bin()
-      {
-        fkk = new Devart.Sdac.TOLEDBFieldDesc.bin();
-        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Sdac.TOLEDBFieldDesc).TypeHandle);
-      }
-
-      public override object __n44d8890f883820620ec58307(Devart.Dac.TData.awm RecordSetClass)
-        {
-          object result;
-
-          result = new Devart.Sdac.TOLEDBFieldDesc(RecordSetClass);
-          return result;
-        }
-      }
     }
 }

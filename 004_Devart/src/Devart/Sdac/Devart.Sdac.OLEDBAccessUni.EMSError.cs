@@ -3,6 +3,7 @@ namespace Devart.Sdac
 	using System;
 	using System.Runtime.CompilerServices;
 	using Borland.Delphi;
+	using static Devart.Sdac.Units.OLEDBAccessUni;
 	
 	
 	[TUnitName("Devart.Sdac.OLEDBAccessUni")]
@@ -14,6 +15,7 @@ namespace Devart.Sdac
 		[CLSCompliant(false)]
 		public new partial class MsErrorClassInfo : EOLEDBError.OledbErrorClassInfo
 		{
+			public static new MsErrorClassInfo Instance;
 			/// <summary>
 			/// Class reference for EMSError. It inherits from the OLE DB error class reference,
 			/// which keeps the parent chain consistent with the exception types.

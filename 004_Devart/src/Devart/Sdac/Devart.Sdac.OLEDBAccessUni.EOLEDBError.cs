@@ -15,6 +15,7 @@ namespace Devart.Sdac
 		[CLSCompliant(false)]
 		public new partial class OledbErrorClassInfo : EDAError.DAErrorFactory
 		{
+			public static new OledbErrorClassInfo Instance;
 			/// <summary>
 			/// Class reference for EOLEDBError. EMSError's class reference derives from this one,
 			/// so both share the error-code and message creation path.

@@ -15,6 +15,7 @@ namespace Devart.Sdac
 		[CLSCompliant(false)]
 		public partial class DbIdAccessorClassInfo : DelphiClassRef
 		{
+			public static new DbIdAccessorClassInfo Instance;
 			/// <summary>
 			/// Class reference for TDBIDAccessor. It has no parent class reference because it
 			/// derives from DelphiClassRef.

@@ -15,6 +15,7 @@ namespace Devart.Sdac
 		[CLSCompliant(false)]
 		public new partial class ExecuteThreadClassInfo : TCRThread.CrThreadClassInfo
 		{
+			public static new ExecuteThreadClassInfo Instance;
 			/// <summary>
 			/// Class reference for TExecuteThread, chained to the TCRThread class reference.
 			/// </summary>

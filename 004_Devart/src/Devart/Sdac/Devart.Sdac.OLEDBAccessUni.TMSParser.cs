@@ -16,6 +16,7 @@ namespace Devart.Sdac
 		[CLSCompliant(false)]
 		public new partial class MsParserClassInfo : Devart.Dac.TSQLParser.SqlParserClass
 		{
+			public static new MsParserClassInfo Instance;
 			/// <summary>
 			/// Class reference for the SQL Server parser. It offers three ways to construct one:
 			/// from text, from a stream, or empty.

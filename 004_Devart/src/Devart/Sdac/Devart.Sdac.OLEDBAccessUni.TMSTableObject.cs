@@ -15,6 +15,7 @@ namespace Devart.Sdac
 		[CLSCompliant(false)]
 		public new partial class MsTableObjectClassInfo : Devart.Dac.TSharedObject.TSharedObjectClass
 		{
+			public static new MsTableObjectClassInfo Instance;
 			/// <summary>
 			/// Class reference for TMSTableObject, chained to the shared-object class reference.
 			/// </summary>

@@ -15,6 +15,7 @@ namespace Devart.Sdac
 		[CLSCompliant(false)]
 		public new partial class ConnectionSelfRef : Devart.Dac.TCRConnection.ConnectionClass
 		{
+			public static new ConnectionSelfRef Instance;
 			/// <summary>
 			/// Class reference for TOLEDBConnection, linked to the generic connection class
 			/// reference as its parent.

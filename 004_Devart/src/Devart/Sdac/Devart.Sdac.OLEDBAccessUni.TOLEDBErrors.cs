@@ -14,6 +14,7 @@ namespace Devart.Sdac
 		[CLSCompliant(false)]
 		public partial class OledbErrorsClassInfo : DelphiClassRef
 		{
+			public static new OledbErrorsClassInfo Instance;
 			/// <summary>
 			/// Class reference for TOLEDBErrors. It derives straight from DelphiClassRef, so it has
 			/// no parent class reference to set.

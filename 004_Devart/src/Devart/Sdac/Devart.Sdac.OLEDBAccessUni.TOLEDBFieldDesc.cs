@@ -15,6 +15,7 @@ namespace Devart.Sdac
 		[CLSCompliant(false)]
 		public new partial class OledbFieldDescClassInfo : Devart.Dac.TCRFieldDesc.FieldDescClassBase
 		{
+			public static new OledbFieldDescClassInfo Instance;
 			/// <summary>
 			/// Class reference for TOLEDBFieldDesc, linked to the base field-description class
 			/// reference.

@@ -15,6 +15,7 @@ namespace Devart.Sdac
 		[CLSCompliant(false)]
 		public new partial class OledbParamDescClassInfo : TParamDesc.SelfClass
 		{
+			public static new OledbParamDescClassInfo Instance;
 			/// <summary>
 			/// Class reference for TOLEDBParamDesc, chained to the base parameter description class
 			/// reference.

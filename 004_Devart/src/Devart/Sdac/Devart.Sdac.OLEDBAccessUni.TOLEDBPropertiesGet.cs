@@ -14,6 +14,7 @@ namespace Devart.Sdac
 		[CLSCompliant(false)]
 		public partial class OledbPropertiesGetClassInfo : DelphiClassRef
 		{
+			public static new OledbPropertiesGetClassInfo Instance;
 			/// <summary>
 			/// Class reference for TOLEDBPropertiesGet, the read-side counterpart of the
 			/// properties-set class reference.

@@ -14,6 +14,7 @@ namespace Devart.Sdac
 		[CLSCompliant(false)]
 		public partial class OledbPropertiesSetClassInfo : DelphiClassRef
 		{
+			public static new OledbPropertiesSetClassInfo Instance;
 			/// <summary>
 			/// Class reference for TOLEDBPropertiesSet. Each instance is tied to one connection and
 			/// one property set GUID.

@@ -15,6 +15,7 @@ namespace Devart.Sdac
 		[CLSCompliant(false)]
 		public new partial class BlobTypeChecker : Devart.Dac.TCRRecordSet.RecordSetClass
 		{
+			public static new BlobTypeChecker Instance;
 			/// <summary>
 			/// Class reference for TOLEDBRecordSet. Besides creating record sets, it widens the set
 			/// of data types treated as blobs.

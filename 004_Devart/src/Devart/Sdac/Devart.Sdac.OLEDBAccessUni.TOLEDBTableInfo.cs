@@ -15,6 +15,7 @@ namespace Devart.Sdac
 		[CLSCompliant(false)]
 		public new partial class OledbTableInfoClassInfo : Devart.Dac.TCRTableInfo.TableInfoClassBase
 		{
+			public static new OledbTableInfoClassInfo Instance;
 			/// <summary>
 			/// Class reference for TOLEDBTableInfo, chained to the base table-info class reference.
 			/// </summary>

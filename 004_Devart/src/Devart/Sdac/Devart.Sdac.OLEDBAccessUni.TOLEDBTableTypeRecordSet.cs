@@ -14,6 +14,7 @@ namespace Devart.Sdac
 		[CLSCompliant(false)]
 		public new partial class OledbTableTypeRecordSetClassInfo : TOLEDBRecordSet.BlobTypeChecker
 		{
+			public static new OledbTableTypeRecordSetClassInfo Instance;
 			/// <summary>
 			/// Class reference for the table-type record set. Its parent is TOLEDBRecordSet's class
 			/// reference, so it inherits the extra blob type 100 check.

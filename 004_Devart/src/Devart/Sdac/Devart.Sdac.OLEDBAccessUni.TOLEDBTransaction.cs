@@ -15,6 +15,7 @@ namespace Devart.Sdac
 		[CLSCompliant(false)]
 		public new partial class OledbTransactionClassInfo : Devart.Dac.TCRTransaction.TransactionClass
 		{
+			public static new OledbTransactionClassInfo Instance;
 			/// <summary>
 			/// Class reference for TOLEDBTransaction, chained to the generic transaction class
 			/// reference.

@@ -190,7 +190,7 @@ namespace Devart.Sdac
     }
 
     [Borland.Delphi.TUnitNameAttribute(@"Devart.Sdac.MSConnectionPoolUni")]
-    public class TMSConnectionPoolManager :Devart.Dac.TCRConnectionPoolManager
+    public partial class TMSConnectionPoolManager :Devart.Dac.TCRConnectionPoolManager
     {
     
     protected internal override Devart.Dac.TCRConnectionPool CreateCRConnectionPool(Devart.Dac.TCRConnectionParameters ConnectionParameters)

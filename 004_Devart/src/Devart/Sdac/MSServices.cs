@@ -8,7 +8,7 @@ using Devart.Dac;
 using System.ComponentModel;
 using Devart.Sdac.Units;
 
-public class TCustomMSDataSetService : TDADataSetService {
+public partial class TCustomMSDataSetService : TDADataSetService {
   
   // ///////////////////////////////////////////////////// SERVICES CREATION //
 
@@ -160,17 +160,17 @@ protected internal void FillFieldDescs(out TCRFieldDesc[] FieldDescs, bool FillK
   }
 }
 
-protected internal override void FillKeyFieldDescs(out TCRFieldDesc[] KeyFieldDescs, bool ForceUseAllKeyFields) {
+protected internal virtual void FillKeyFieldDescs(out TCRFieldDesc[] KeyFieldDescs, bool ForceUseAllKeyFields) {
   // With neither explicit key fields nor an identity field, key and auto-increment columns of the
   // updating table serve as the key.
   if (GetKeyFields() != "" || IdentityField != null) {
-    base.FillKeyFieldDescs(out KeyFieldDescs, ForceUseAllKeyFields);
+    GetKeyFieldDescs(out KeyFieldDescs, ForceUseAllKeyFields);
   } else {
     FillFieldDescs(out KeyFieldDescs, true, ForceUseAllKeyFields);
   }
 }
 
-protected internal override void FillDataFieldDescs(out TCRFieldDesc[] DataFieldDescs, bool ForceUseAllKeyFields) {
+protected internal virtual void FillDataFieldDescs(out TCRFieldDesc[] DataFieldDescs, bool ForceUseAllKeyFields) {
   FillFieldDescs(out DataFieldDescs, false, ForceUseAllKeyFields);
 }
 
@@ -191,7 +191,7 @@ protected internal override void FillDataFieldDescs(out TCRFieldDesc[] DataField
 
     for (i = RecordSet.FieldCount - 1; i >= 0; --i) {
       FieldDesc = RecordSet.Fields[i] as TOLEDBFieldDesc;
-      if (FieldDesc.FieldDescKind == TFieldDescKind.dkRegular && !FieldDesc.Hidden) {
+      if (FieldDesc.FieldDescKind == TFieldDescKind.fdkData && !FieldDesc.Hidden) {
         if (FieldDesc.IsAutoIncrement) {
           if (FDataSet.Options.SetFieldsReadOnly)
             FieldDesc.ReadOnly = true;
@@ -229,7 +229,7 @@ protected internal override bool DetectCanModify() {
   return Result;
 }
 
-protected internal override bool CanUseAllKeyFields() {
+protected internal virtual bool CanUseAllKeyFields() {
   bool Result;
   Result = true;
   return Result;
@@ -334,7 +334,7 @@ protected internal override int  GetRecCount() {
         int LastPos;
 
         if (Lex != 0) {
-          SelectPos = (int)Parser.CurrPos();
+          SelectPos = (int)Parser.CurrPos;
           do {
             Lex = Parser.ToLexem(new int[]{100, 107, 1014, 112, 138});
             switch (Lex) {
@@ -347,12 +347,12 @@ protected internal override int  GetRecCount() {
                 DistinctAggregate = true;
                 break;
               case 138:
-                SelectPos = (int)Parser.CurrPos();
+                SelectPos = (int)Parser.CurrPos;
                 break;
             }
           } while (Lex != 0 && Lex != 112);
           if (Lex == 112)
-            FromEnd = (int)Parser.CurrPos();
+            FromEnd = (int)Parser.CurrPos;
           else
             FromEnd = 0;
 
@@ -362,7 +362,7 @@ protected internal override int  GetRecCount() {
               DistinctAggregate = true;
           } while (Lex != 7 && Lex != 0);
           if (Lex == 7)
-            LastPos = (int)Parser.CurrPos();
+            LastPos = (int)Parser.CurrPos;
           else
             LastPos = Int32.MaxValue;
             
@@ -405,7 +405,7 @@ protected internal override int  GetRecCount() {
   return Result;
 }
 
-protected internal override void SetNumberRange(TFieldDef FieldDef) {
+public override void SetNumberRange(TFieldDef FieldDef) {
 TField Field;
 TOLEDBFieldDesc OLEDBFieldDesc;
 
@@ -535,7 +535,7 @@ if(Field != null) {
 
 }
 
-protected internal override void InitMasterParams(TDAParams Params) {
+protected internal virtual void InitMasterParams(TDAParams Params) {
   // This applies only while the master dataset is closed or absent, master/detail is not local,
   // and the statement is unprepared. Master parameters still of unknown type are then typed as
   // strings so the statement can be prepared.
@@ -559,8 +559,7 @@ protected internal override void InitMasterParams(TDAParams Params) {
   }
 }
 
-protected internal override void WriteFieldXMLDataType(TField Field, TFieldDesc FieldDesc, string FieldAlias, XmlTextWriter XMLWriter) {
-  base.WriteFieldXMLDataType(Field, FieldDesc, FieldAlias, XMLWriter);
+protected internal virtual void WriteFieldXMLDataType(TField Field, TFieldDesc FieldDesc, string FieldAlias, XmlTextWriter XMLWriter) {
   
   if (FieldDesc is TOLEDBFieldDesc && (FieldDesc as TOLEDBFieldDesc).IsAutoIncrement) {
     // An identity column that is not required, or is read-only, is written with maybenull false.
@@ -569,8 +568,7 @@ protected internal override void WriteFieldXMLDataType(TField Field, TFieldDesc 
   }
 }
 
-protected internal override void WriteFieldXMLAttributeType(TField Field, TFieldDesc FieldDesc, string FieldAlias, XmlTextWriter XMLWriter) {
-  base.WriteFieldXMLAttributeType(Field, FieldDesc, FieldAlias, XMLWriter);
+protected internal virtual void WriteFieldXMLAttributeType(TField Field, TFieldDesc FieldDesc, string FieldAlias, XmlTextWriter XMLWriter) {
   if (FieldDesc is TOLEDBFieldDesc) {
     if ((FieldDesc as TOLEDBFieldDesc).BaseCatalogName != "")
       XMLWriter.WriteAttributeString("rs:basecatalog", (FieldDesc as TOLEDBFieldDesc).BaseCatalogName);
@@ -604,7 +602,7 @@ private static int ExecuteRecordCount(ref RecordCountContext Context, TCustomMSD
         UpdateQuery.Params.Add();
     }
 
-    if (UpdateQuery.ParamCount > 0) {
+    if (UpdateQuery.Params.Count > 0) {
       UpdateQuery.Params[ParamRecordCount].DataType = TFieldType.ftLargeint;
       UpdateQuery.Params[ParamRecordCount].ParamType = TParamType.ptOutput;
     }
@@ -639,7 +637,7 @@ private static int ExecuteRecordCount(ref RecordCountContext Context, TCustomMSD
   return Result;
 }
 
-protected internal override void SetFieldOrigin(TField Field, TCRFieldDesc FieldDesc) {
+protected internal virtual void SetFieldOrigin(TField Field, TCRFieldDesc FieldDesc) {
   if (Field.FieldKind == TFieldKind.fkData) {
     TOLEDBFieldDesc OLEDBFieldDesc = FieldDesc as TOLEDBFieldDesc;
     // Origin is the base table name qualified with catalog and schema, plus the normalized actual
@@ -684,21 +682,21 @@ public override bool SetProp(int Prop, object Value) {
   return Result;
 }
 
-public override bool GetProp(int Prop, ref object Value) {
+public virtual bool GetProp(int Prop, ref object Value) {
   bool Result = true; 
   switch (Prop) {
     case 101 /*QueryIdentity*/:
       Value = FQueryIdentity;
       break;
     default:
-      Result = base.GetProp(Prop, ref Value);
+      Result = false;
       break;
   }
   return Result;
 }
 
 
-public override bool  OpenNext() { 
+public virtual bool  OpenNext() { 
   bool Result; 
   // A prepared statement cannot move to the next result set, because the close and unprepare below
   // would discard it.
@@ -739,7 +737,7 @@ public override bool  OpenNext() {
 }
 
 
-protected internal override void InitCursor() {
+public override void InitCursor() {
 int i = 0; TField Field; TFieldDesc FieldDesc;
   base.InitCursor();
 
@@ -759,8 +757,7 @@ int i = 0; TField Field; TFieldDesc FieldDesc;
   }
 }
 
-protected internal override void CloseCursor() {
-  base.CloseCursor();
+protected internal virtual void CloseCursor() {
 }
 
 

@@ -23,10 +23,10 @@ namespace Devart.Sdac
 				// prototype here runs the base factory's static constructor first, so the parent
 				// is always built before the child.
 				FInstanceTypeHandle = typeof(TCustomMSDataSetService).TypeHandle;
-				FClassParent = TDADataSetService.DataSetServiceFactory.DataSetServicePrototype;
+				FClassParent = TDADataSetService.DataSetServiceFactory.Prototype;
 			}
 			#region Class construction/destruction
-			private static DataSetServiceFactory DataSetServicePrototype;
+			public static DataSetServiceFactory DataSetServicePrototype;
 
 			/// <summary>
 			/// The order matters: the prototype is assigned before the instance type's class
@@ -66,7 +66,7 @@ namespace Devart.Sdac
 				// Same pattern as the data set service factory: the created type plus a link to
 				// the base updater factory's prototype.
 				FInstanceTypeHandle = typeof(TCustomMSDataSetUpdater).TypeHandle;
-				FClassParent = TDADataSetUpdater.DataSetUpdaterFactory.DataSetUpdaterPrototype;
+				FClassParent = TDADataSetUpdater.DataSetUpdaterFactory.Prototype;
 			}
 			#region Class construction/destruction
 			private static DataSetUpdaterFactory DataSetUpdaterPrototype;
@@ -100,7 +100,7 @@ namespace Devart.Sdac
 			{
 				// Links the SQL Server generator to the base generator factory's prototype.
 				FInstanceTypeHandle = typeof(TCustomMSSQLGenerator).TypeHandle;
-				FClassParent = TDASQLGenerator.SQLGeneratorFactory.SQLGeneratorPrototype;
+				FClassParent = TDASQLGenerator.SQLGeneratorFactory.Prototype;
 			}
 			#region Class construction/destruction
 			private static SqlGeneratorFactory SqlGeneratorPrototype;
@@ -137,10 +137,10 @@ namespace Devart.Sdac
 				// Links the script processor to the base processor class prototype, so class
 				// lookups walk up the chain.
 				FInstanceTypeHandle = typeof(TMSScriptProcessor).TypeHandle;
-				FClassParent = TDAScriptProcessor.ScriptProcessorClass.ScriptProcessorPrototype;
+				FClassParent = TDAScriptProcessor.ScriptProcessorClass._instance;
 			}
 			#region Class construction/destruction
-			private static ScriptProcessorFactory ScriptProcessorPrototype;
+			public static ScriptProcessorFactory ScriptProcessorPrototype;
 
 			static ScriptProcessorFactory()
 			{
@@ -174,10 +174,10 @@ namespace Devart.Sdac
 				// The bulk loader factory. It also supplies the column and record set classes the
 				// loader works with; see the overrides below.
 				FInstanceTypeHandle = typeof(TOLEDBLoader).TypeHandle;
-				FClassParent = TCRLoader.CRLoaderClass.CRLoaderPrototype;
+				FClassParent = TCRLoader.CRLoaderClass._instance;
 			}
 			#region Class construction/destruction
-			private static LoaderFactory LoaderPrototype;
+			public static LoaderFactory LoaderPrototype;
 
 			static LoaderFactory()
 			{
@@ -214,7 +214,7 @@ namespace Devart.Sdac
 			protected internal override TCRRecordSet.RecordSetClass GetRecordSetClass()
 			{
 				TCRRecordSet.RecordSetClass aClass;
-				aClass = TOLEDBRecordSet.BlobTypeChecker.RecordSetPrototype;
+				aClass = TOLEDBRecordSet.BlobTypeChecker.Instance;
 				return aClass;
 			}
 			#endregion
@@ -234,7 +234,7 @@ namespace Devart.Sdac
 			public LoaderColumnFactory()
 			{
 				FInstanceTypeHandle = typeof(TOLEDBLoaderColumn).TypeHandle;
-				FClassParent = TCRLoaderColumn.CRLoaderColumnClass.CRLoaderColumnPrototype;
+				FClassParent = TCRLoaderColumn.CRLoaderColumnClass._instance;
 			}
 			#region Class construction/destruction
 			/// <summary>
@@ -273,10 +273,10 @@ namespace Devart.Sdac
 			{
 				// Links the dump processor to the base dump processor class prototype.
 				FInstanceTypeHandle = typeof(TCustomMSDumpProcessor).TypeHandle;
-				FClassParent = TDADumpProcessor.DADumpProcessorClass.DADumpProcessorPrototype;
+				FClassParent = TDADumpProcessor.DADumpProcessorClass._instance;
 			}
 			#region Class construction/destruction
-			private static DumpProcessorFactory DumpProcessorPrototype;
+			public static DumpProcessorFactory DumpProcessorPrototype;
 
 			static DumpProcessorFactory()
 			{
@@ -309,10 +309,10 @@ namespace Devart.Sdac
 			{
 				// Links the OLE DB metadata to the base metadata factory's prototype.
 				FInstanceTypeHandle = typeof(TOLEDBMetaData).TypeHandle;
-				FClassParent = TCRMetaData.MetaDataFactory.MetaDataPrototype;
+				FClassParent = TCRMetaData.MetaDataFactory.Prototype;
 			}
 			#region Class construction/destruction
-			private static MetaDataFactory MetaDataPrototype;
+			public static MetaDataFactory MetaDataPrototype;
 
 			static MetaDataFactory()
 			{
@@ -346,10 +346,10 @@ namespace Devart.UniDac.SQLServer
 				// Links the SQL Server connect dialog service to the base dialog service class
 				// prototype.
 				FInstanceTypeHandle = typeof(TMSConnectDialogService).TypeHandle;
-				FClassParent = TConnectDialogService.ConnectDialogServiceClass.ConnectDialogServicePrototype;
+				FClassParent = TConnectDialogService.ConnectDialogServiceClass._instance;
 			}
 			#region Class construction/destruction
-			private static ConnectDialogServiceFactory ConnectDialogServicePrototype;
+			public static ConnectDialogServiceFactory ConnectDialogServicePrototype;
 
 			static ConnectDialogServiceFactory()
 			{
@@ -385,10 +385,10 @@ namespace Devart.Sdac
 			public FieldTypeMapFactory()
 			{
 				FInstanceTypeHandle = typeof(TCustomMSFieldTypeMap).TypeHandle;
-				FClassParent = TDAFieldTypeMap.FieldTypeMapFactory.FieldTypeMapPrototype;
+				FClassParent = TDAFieldTypeMap.FieldTypeMapFactory.Prototype;
 			}
 			#region Class construction/destruction
-			private static FieldTypeMapFactory FieldTypeMapPrototype;
+			public static FieldTypeMapFactory FieldTypeMapPrototype;
 
 			static FieldTypeMapFactory()
 			{
@@ -459,10 +459,10 @@ namespace Devart.UniDac.SQLServer
 			{
 				// Links the SQL Server formatter to the base formatter class prototype.
 				FInstanceTypeHandle = typeof(TMSSqlFormatter).TypeHandle;
-				FClassParent = TUniSqlFormatter.UniSqlFormatterClass.UniSqlFormatterPrototype;
+				FClassParent = TUniSqlFormatter.UniSqlFormatterClass._instance;
 			}
 			#region Class construction/destruction
-			private static SqlFormatterFactory SqlFormatterPrototype;
+			public static SqlFormatterFactory SqlFormatterPrototype;
 
 			static SqlFormatterFactory()
 			{

@@ -13,6 +13,7 @@ namespace Devart.Sdac
 		[CLSCompliant(false)]
 		protected internal partial class ObjectHolderClassInfo : DelphiClassRef
 		{
+			internal static ObjectHolderClassInfo Instance;
 			/// <summary>
 			/// Class reference for the internal ObjectHolder, with no parent class reference.
 			/// </summary>

@@ -4,7 +4,7 @@ namespace Devart.Sdac {
     using Borland.Vcl;
 
     [TUnitNameAttribute("Devart.Sdac.MSConnectionPoolUni")]
-    public class TMSLocalConnectionPool : Devart.Dac.TCRLocalConnectionPool {
+    public partial class TMSLocalConnectionPool : Devart.Dac.TCRLocalConnectionPool {
 
         static TMSLocalConnectionPool()
         {

@@ -34,16 +34,17 @@ namespace Devart.Sdac
 		[CLSCompliant(false)]
 		public class MSMapRulesFactory : TCRMapRules.MapRulesClass
 		{
+			public static new MSMapRulesFactory Instance;
 
 			public MSMapRulesFactory()
 			{
 				FInstanceTypeHandle = typeof(TMSMapRules).TypeHandle;
-				FClassParent = ett;
+				FClassParent = TCRMapRules.MapRulesClass.Instance;
 			}
 
 			static MSMapRulesFactory()
 			{
-				fkr = new MSMapRulesFactory();
+				Instance = new MSMapRulesFactory();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TMSMapRules).TypeHandle);
 			}
 

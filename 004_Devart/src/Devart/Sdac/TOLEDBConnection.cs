@@ -439,7 +439,7 @@ namespace Devart.Sdac {
             }
         }
         
-        protected internal override void DoError(System.Exception E, ref bool Fail) {
+        public override void DoError(System.Exception E, ref bool Fail) {
             base.DoError(E, ref Fail);
         }
         
@@ -542,7 +542,7 @@ namespace Devart.Sdac {
             int OLETxLevel;
             int Options;
             object isolationLevelVariant = null;
-            Transaction.GetProp(35, ref isolationLevelVariant);
+            Transaction.GetProp(35, out isolationLevelVariant);
             Devart.Dac.TCRIsolationLevel Level = ((Devart.Dac.TCRIsolationLevel)(((byte)(Borland.Vcl.VariantHelper.op_Implicit(isolationLevelVariant)))));
             switch (Level) {
                 case Devart.Dac.TCRIsolationLevel.ilReadCommitted:
@@ -628,19 +628,19 @@ namespace Devart.Sdac {
         public override void Dispose() {
             if (!(Disposed_)) {
                 Disconnect();
-                FCommand.Free();
+                Borland.Delphi.TObjectHelper.Free(FCommand);
                 base.Dispose();
                 Disposed_ = true;
             }
         }
         
         public override Devart.Dac.TCRCommand.CommandClass GetCommandClass() {
-            Devart.Dac.TCRCommand.CommandClass tempResult = Devart.Sdac.TOLEDBCommand.CommandFactory.fko;
+            Devart.Dac.TCRCommand.CommandClass tempResult = Devart.Sdac.TOLEDBCommand.CommandFactory.Instance;
             return tempResult;
         }
         
         public override Devart.Dac.TCRTransaction.TransactionClass GetTransactionClass() {
-            Devart.Dac.TCRTransaction.TransactionClass tempResult_2 = Devart.Sdac.TOLEDBTransaction.OledbTransactionClassInfo.flj;
+            Devart.Dac.TCRTransaction.TransactionClass tempResult_2 = Devart.Sdac.TOLEDBTransaction.OledbTransactionClassInfo.Instance;
             return tempResult_2;
         }
         
@@ -731,7 +731,7 @@ namespace Devart.Sdac {
                         Devart.Sdac.Units.OLEDBAccessUni.AddInfoToErr(ref E, AdditionalErrorInfo, new object[0]);
                     }
                 }
-                (E as Devart.Sdac.EOLEDBError).Component = Component;
+                (E as Devart.Sdac.EOLEDBError).Component = Component as System.ComponentModel.Component;
                 (E as Devart.Sdac.EOLEDBError).FOLEDBErrorCode = ErrorCode;
                 if ((RecsCount > 0)) {
                     for (I = 0; (I <= (RecsCount - 1)); I++) {
@@ -773,7 +773,7 @@ namespace Devart.Sdac {
                 else {
                     bool Fail = true;
                     try {
-                        if ((get_OnError() != null)) {
+                        if ((OnError != null)) {
                             this.DoError(((Devart.Dac.EDAError)(E)), ref Fail);
                         }
                         if (Fail) {
@@ -1436,7 +1436,7 @@ namespace Devart.Sdac {
                     if ((Self.GetInternalTransaction() == null)) {
                         Borland.Delphi.Units.System.__na9e2653a6652c9751c5e0669("Assertion failure", "D:\\Projects\\Delphi\\Dac\\SqlServer\\Source\\OLEDBAccess.pas", 4129);
                     }
-                    Self.GetInternalTransaction().GetProp(35, ref isolationLevelValue);
+                    Self.GetInternalTransaction().GetProp(35, out isolationLevelValue);
                     PropertyBag.OLEDBProperties.AddPropInt(Devart.Sdac.Units.OLEDBCUni.DBPROP_SESS_AUTOCOMMITISOLEVELS, Devart.Sdac.Units.OLEDBAccessUni.ConvertIsolationLevelToOLEDBIsoLevel(((Devart.Dac.TCRIsolationLevel)(isolationLevelValue))));
                     PropertyBag.OLEDBProperties.SetProperties(Self.FISessionProperties);
                 }

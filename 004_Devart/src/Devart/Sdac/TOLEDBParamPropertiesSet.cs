@@ -8,6 +8,8 @@ using DBAccess=Devart.Dac;
 using MemUtils=Devart.Dac.Units.MemUtils;
 using CRFunctions=Devart.Dac.Units.CRFunctions;
 using OLEDBIntfUni=Devart.Sdac.Units.OLEDBIntfUni;
+using static Devart.Sdac.Units.OLEDBCUni;
+using static Devart.Sdac.Units.OLEDBAccessUni;
 namespace Devart.Sdac
 {
     using System.Runtime.InteropServices;

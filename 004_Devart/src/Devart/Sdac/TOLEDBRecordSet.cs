@@ -1,6 +1,10 @@
 using Devart.Dac;
 using Devart.Dac.Units;
 using Devart.Sdac.Units;
+using static Devart.Sdac.Units.OLEDBCUni;
+using static Devart.Sdac.Units.OLEDBAccessUni;
+using TCommandType = Devart.Dac.TCommandType;
+using Math = System.Math;
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
@@ -625,7 +629,7 @@ namespace Devart.Sdac
       }
     }
 
-    protected internal override ushort GetIndicatorSize()
+    public override ushort GetIndicatorSize()
     {
       // Four bytes per field for the status word that GetStatus and SetStatus read after DataSize.
       // Example: 10 fields need 40 bytes.
@@ -3745,10 +3749,10 @@ namespace Devart.Sdac
                   if (Status != 0)
                     Borland.Delphi.Units.System.AssertionFailed(fld.Name + ": FieldStatus = $" + SysUtils.IntToHex((long)Status, 8), "D:\\Projects\\Delphi\\Dac\\SqlServer\\Source\\OLEDBAccess.pas", 10895);
                   Numeric = (DB_NUMERIC)Marshal.PtrToStructure(pSrc, typeof(DB_NUMERIC));
-                  Numeric.Optimize();
+                  Numeric.dqh();
                   Bcd = OLEDBAccessUni.DBNumericToBCD(Numeric);
                   Bcd.Normalize();
-                  FMTBcd.NormalizeBcd(Bcd, ref NormalizedBcd, fld.Length, fld.Scale);
+                  FMTBcd.NormalizeBcd(Bcd, ref NormalizedBcd, (ushort)fld.Length, (ushort)fld.Scale);
                   // The BCD is written as 34 bytes: precision, sign and places, then 32 digit
                   // bytes. That fits the 37-byte minimum buffer.
                   Array.Resize(ref NumberArr, 34);
@@ -3868,7 +3872,7 @@ namespace Devart.Sdac
                 if (!Self.GetNull((ushort)(FieldNum + 1), State.pRec))
                 {
                   Numeric = (DB_NUMERIC)Marshal.PtrToStructure(pNum, typeof(DB_NUMERIC));
-                  Numeric.Optimize();
+                  Numeric.dqh();
                   NumericValue = OLEDBAccessUni.DBNumericToDouble(Numeric);
                   if (fld.DataType == 5)
                     Marshal.WriteInt64(pDest, BitConverter.DoubleToInt64Bits(NumericValue));

@@ -50,7 +50,7 @@ namespace Devart.Sdac
 			return result;
 		}
 
-		public override char ProcedureOverloadSeparator()
+		public virtual char ProcedureOverloadSeparator()
 		{
 			char result;
 
@@ -75,7 +75,7 @@ namespace Devart.Sdac
 		/// <summary>
 		/// Joins names as "a, b, c" after normalizing each one. An empty list yields "".
 		/// </summary>
-		public override string NamesFromList(TStrings List)
+		public virtual string NamesFromList(TStrings List)
 		{
 			ref TStrings _with1 = ref List;
 			string result;
@@ -148,11 +148,12 @@ namespace Devart.Sdac
 		[ComVisible(false)]
 		public class OLEDBSQLInfoFactory : TSQLInfo.SQLInfoFactory
 		{
+			public static OLEDBSQLInfoFactory Instance;
 
 			public OLEDBSQLInfoFactory()
 			{
 				FInstanceTypeHandle = typeof(TOLEDBSQLInfo).TypeHandle;
-				FClassParent = ext;
+				FClassParent = TSQLInfo.SQLInfoFactory.Prototype;
 			}
 
 			/// <summary>
@@ -161,7 +162,7 @@ namespace Devart.Sdac
 			/// </summary>
 			static OLEDBSQLInfoFactory()
 			{
-				fkj = new OLEDBSQLInfoFactory();
+				Instance = new OLEDBSQLInfoFactory();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TOLEDBSQLInfo).TypeHandle);
 			}
 

@@ -21,6 +21,8 @@ namespace Devart.UniDac
 		public virtual bool PortEnabled() { return true; }
 		public virtual bool UseDatabaseHistory() { return false; }
 		public virtual string GetDefaultDatabase() { return ""; }
+		/// <summary>Takes a connection option the dialog depends on; false when the option is not one of them.</summary>
+		public virtual bool SetProp(int Prop, object Value) { return false; }
 	}
 
 	/// <summary>

@@ -7,7 +7,7 @@ namespace Devart.Dac.Units
     /// Unit MemUtils: raw memory helpers over unmanaged buffers (copy, fill, compare), the value
     /// buffers of the record engine and the GC handles that record buffers hold for objects.
     /// </summary>
-    public sealed class MemUtils
+    public sealed partial class MemUtils
     {
         static MemUtils()
         {

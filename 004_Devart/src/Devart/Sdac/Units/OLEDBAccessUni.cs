@@ -7,6 +7,7 @@ using Borland.Vcl;
 using Borland.Vcl.Units;
 using Devart.Dac;
 using Devart.Dac.Units;
+using static Devart.Sdac.Units.OLEDBCUni;
 
 namespace Devart.Sdac.Units
 {
@@ -150,10 +151,10 @@ public sealed partial class OLEDBAccessUni
 	private const ushort DBPARAMTYPE_INPUTOUTPUT = 2;
 	private const ushort DBPARAMTYPE_RETURNVALUE = 4;
 
-	private const Int32 ISOLATIONLEVEL_READUNCOMMITTED = 0x100;
-	private const Int32 ISOLATIONLEVEL_READCOMMITTED = 0x1000;
-	private const Int32 ISOLATIONLEVEL_REPEATABLEREAD = 0x10000;
-	private const Int32 ISOLATIONLEVEL_SERIALIZABLE = 0x100000;
+	internal const Int32 ISOLATIONLEVEL_READUNCOMMITTED = 0x100;
+	internal const Int32 ISOLATIONLEVEL_READCOMMITTED = 0x1000;
+	internal const Int32 ISOLATIONLEVEL_REPEATABLEREAD = 0x10000;
+	internal const Int32 ISOLATIONLEVEL_SERIALIZABLE = 0x100000;
 	private const Int32 ISOLATIONLEVEL_SNAPSHOT = 0x1000000;
 
 	private const uint DBPART_VALUE = 1;
@@ -1068,7 +1069,7 @@ public sealed partial class OLEDBAccessUni
 	internal static bool IsNeedFetchBlock([In] TFieldDesc FieldDesc, Int32 ServerVersion)
 	{
 		bool result = default;
-		System.Diagnostics.Debug.Assert(FieldDesc.FieldDescKind == TFieldDescKind.fkData, "IsNeedFetchBlock " + FieldDesc.Name);
+		System.Diagnostics.Debug.Assert(FieldDesc.FieldDescKind == TFieldDescKind.fdkData, "IsNeedFetchBlock " + FieldDesc.Name);
 		switch (FieldDesc.DataType)
 		{
 			case 13:
@@ -1240,7 +1241,7 @@ public sealed partial class OLEDBAccessUni
 			ret = ActiveX.CoCreateInstance(OLEDBCUni.CLSID_CMultiLanguage, null, CLSCTX_INPROC_SERVER, OLEDBCUni.IID_IMultiLanguage, out tempObject);
 			MultiLanguage = tempObject as IMultiLanguage;
 			if ((ret == 0) && (MultiLanguage.GetCodePageInfo((UInt32)i, out CodePageInfo) == 0))
-				AnsiCodePageName = CodePageInfo.wszWebCharset.Substring(0, Math.Min(CodePageInfo.wszWebCharset.Length, 50));
+				AnsiCodePageName = CodePageInfo.wszWebCharset.Substring(0, System.Math.Min(CodePageInfo.wszWebCharset.Length, 50));
 		}
 		result = AnsiCodePageName;
 		return result;

@@ -9,7 +9,7 @@ using Devart.UniDac.SQLServer.Units;
 namespace Devart.UniDac.SQLServer
 {
   [TUnitName("Devart.UniDac.SQLServer.SQLServerUniProvider")]
-  public class TMSConnectDialogService : Devart.UniDac.TConnectDialogService 
+  public partial class TMSConnectDialogService : Devart.UniDac.TConnectDialogService 
   {
     internal TOLEDBProvider FProvider;
     internal TMSAuthentication FAuthentication;
@@ -46,7 +46,7 @@ namespace Devart.UniDac.SQLServer
       bool UsernameEnabled_result = default(bool);
       // The user name is needed only when the provider is not prCompact and Windows authentication
       // is not selected.
-      UsernameEnabled_result = (FProvider != TOLEDBProvider.prCompact) && (FAuthentication != TMSAuthentication.Windows);
+      UsernameEnabled_result = (FProvider != TOLEDBProvider.prCompact) && (FAuthentication != TMSAuthentication.auWindows);
       return UsernameEnabled_result;
     }
 
@@ -55,7 +55,7 @@ namespace Devart.UniDac.SQLServer
       bool PasswordEnabled_result = default(bool);
       // With prCompact the password stays enabled even under Windows authentication, unlike the
       // user name.
-      PasswordEnabled_result = (FProvider == TOLEDBProvider.prCompact) || (FAuthentication != TMSAuthentication.Windows);
+      PasswordEnabled_result = (FProvider == TOLEDBProvider.prCompact) || (FAuthentication != TMSAuthentication.auWindows);
       return PasswordEnabled_result;
     }
 
@@ -78,7 +78,7 @@ namespace Devart.UniDac.SQLServer
 namespace Devart.Sdac
 {
   [TUnitName("Devart.Sdac.MSServicesUni")]
-  public class TCustomMSFieldTypeMap : Devart.Dac.TDAFieldTypeMap 
+  public partial class TCustomMSFieldTypeMap : Devart.Dac.TDAFieldTypeMap 
   {
   }
 
@@ -86,7 +86,7 @@ namespace Devart.Sdac
 namespace Devart.UniDac.SQLServer
 {
   [TUnitName("Devart.UniDac.SQLServer.SQLServerUniProvider")]
-  public class TMSSqlFormatter : Devart.UniDac.TUniSqlFormatter 
+  public partial class TMSSqlFormatter : Devart.UniDac.TUniSqlFormatter 
   {
     protected internal override char LeftQuote()
     {
