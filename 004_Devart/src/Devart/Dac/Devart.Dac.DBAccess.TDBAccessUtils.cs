@@ -77,6 +77,16 @@ namespace Devart.Dac
         }
 
         /// <summary>
+        /// Ends the connection's transaction before the connection goes (its work is rolled back).
+        /// </summary>
+        public static void DisconnectTransaction(DBAccessUtilsFactory Self, TCustomDAConnection Obj)
+        {
+            TDATransaction Transaction = Obj.DefaultTransaction;
+            if (Transaction != null && Transaction.Active)
+                Transaction.Rollback();
+        }
+
+        /// <summary>
         /// Commits a transaction the statement started, when AutoCommit is set.
         /// </summary>
         public static void AutoCommitTransaction(DBAccessUtilsFactory Self, TDATransaction Obj, bool NeedCommit)

@@ -924,6 +924,12 @@ namespace Devart.Dac
             get { return FParamObject; }
             set { FParamObject = value; }
         }
+
+        /// <summary>The parameter's blob (its object value).</summary>
+        public TBlob AsBlobRef
+        {
+            get { return FParamObject as TBlob; }
+        }
     }
 
     public partial class TCustomDASQLMonitor

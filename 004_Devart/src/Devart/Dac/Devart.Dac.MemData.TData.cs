@@ -242,6 +242,75 @@ namespace Devart.Dac
             return "[" + ItemIndex.ToString() + "]";
         }
 
+        /// <summary>
+        /// Adds the parts of an object or array field after it as its child fields: an object's
+        /// attributes, named Parent.Attribute, or an array's items (ObjectType.Size of them, at most
+        /// MaxArrayItem, one with SparseArrays), named by GetArrayFieldName. Parts that are
+        /// objects or arrays get their own children.
+        /// </summary>
+        protected internal virtual void InitObjectFields(TObjectType ObjectType, TFieldDesc Parent)
+        {
+            if (ObjectType == null)
+                return;
+            bool IsArray = ObjectType.DataType == MemData.dtArray;
+            int ItemCount = !IsArray || FSparseArrays ? 1 : Math.Min(ObjectType.Size, MemData.MaxArrayItem);
+            for (int a = 0; a < ObjectType.AttributeCount; a++)
+                for (int i = 0; i < ItemCount; i++)
+                {
+                    TAttribute Attr = ObjectType[a];
+                    TFieldDesc Field = CreateFieldDesc();
+                    Field.Name = Parent.Name + (IsArray ? GetArrayFieldName(ObjectType, i) : "." + Attr.Name);
+                    Field.ActualName = Field.Name;
+                    Field.DataType = Attr.DataType;
+                    Field.SubDataType = Attr.SubDataType;
+                    Field.Length = Attr.Length;
+                    Field.Scale = Attr.Scale;
+                    Field.Size = Attr.Size;
+                    Field.Fixed = Attr.Fixed;
+                    Field.ObjectType = Attr.ObjectType;
+                    Field.ParentField = Parent;
+                    Field.FieldNo = (ushort)(FFields.Count + 1);
+                    FFields.Add(Field);
+                    if (Attr.ObjectType != null)
+                        InitObjectFields(Attr.ObjectType, Field);
+                }
+        }
+
+        /// <summary>
+        /// The object that holds a child field's value (the one of its top field, whose record slot
+        /// keeps a handle to it) and the child's path in it, such as B.C or [2].
+        /// </summary>
+        private static TDBObject GetChildFieldObject(TFieldDesc Field, IntPtr RecBuf, out string Name)
+        {
+            TFieldDesc Root = Field;
+            while (Root.ParentField != null)
+                Root = Root.ParentField;
+            Name = Field.Name.Substring(Root.Name.Length).TrimStart('.');
+            return MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(RecBuf, Root.Offset)) as TDBObject;
+        }
+
+        /// <summary>
+        /// A child field is null when its object is missing or the object's attribute is null.
+        /// </summary>
+        protected internal virtual bool GetChildFieldIsNull(TFieldDesc Field, IntPtr RecBuf)
+        {
+            string Name;
+            TDBObject Obj = GetChildFieldObject(Field, RecBuf, out Name);
+            return Obj == null || Obj.GetAttrIsNull(Name);
+        }
+
+        /// <summary>
+        /// Writes a child field's value from the native buffer Source into its object; a zero
+        /// Source makes it null.
+        /// </summary>
+        protected internal virtual void PutChildField(TFieldDesc Field, IntPtr RecBuf, IntPtr Source)
+        {
+            string Name;
+            TDBObject Obj = GetChildFieldObject(Field, RecBuf, out Name);
+            if (Obj != null)
+                Obj.SetAttributeValue(Name, Source);
+        }
+
         public TFieldDesc CreateFieldDesc()
         {
             return (TFieldDesc)GetFieldDescType().CreateInstance();

@@ -612,5 +612,31 @@ namespace Devart.Dac
         {
             FObjectType = Value;
         }
+
+        /// <summary>
+        /// The value of an attribute (Name: a path such as B.C or [2]) in a native buffer, and
+        /// whether it is null. The providers' objects hold the values; a plain one holds none.
+        /// </summary>
+        protected internal virtual void GetAttributeValue(string Name, out IntPtr AttrBuf, out bool IsBlank, out bool NativeBuffer)
+        {
+            AttrBuf = IntPtr.Zero;
+            IsBlank = true;
+            NativeBuffer = true;
+        }
+
+        /// <summary>
+        /// Writes an attribute from the native buffer Source; a zero Source makes it null.
+        /// </summary>
+        protected internal virtual void SetAttributeValue(string Name, IntPtr Source)
+        {
+        }
+
+        protected internal virtual bool GetAttrIsNull(string Name)
+        {
+            IntPtr AttrBuf;
+            bool IsBlank, NativeBuffer;
+            GetAttributeValue(Name, out AttrBuf, out IsBlank, out NativeBuffer);
+            return IsBlank;
+        }
     }
 }

@@ -15,6 +15,8 @@ namespace Devart.IbDac
 		[System.Runtime.InteropServices.ComVisible(false)]
 		public new partial class CustomIbcFieldTypeMapClassInfo : Devart.Dac.TDAFieldTypeMap.FieldTypeMapFactory
 		{
+			public static new CustomIbcFieldTypeMapClassInfo Instance;
+
 			/// <summary>
 			/// Class reference for the InterBase field type map. It overrides both conversion
 			/// directions and must keep them consistent with each other.

@@ -23,6 +23,16 @@ namespace Devart.IbDac
 		protected TCustomIBCScriptProcessor(TDAScript Owner) : base(Owner)
 		{
 		}
+
+		// What a script's SET AUTODDL, CONNECT, SET NAMES, SET SQL DIALECT, CREATE DATABASE and DROP
+		// DATABASE set on the owner's connection; the components' processors write them.
+		protected internal abstract void SetAutoDDL(bool Value);
+		protected internal abstract void SetDatabase(TCustomDAConnection Connection, string Value);
+		protected internal abstract void SetRole(TCustomDAConnection Connection, string Value);
+		protected internal abstract void SetCharset(TCustomDAConnection Connection, string Value);
+		protected internal abstract void SetSQLDialect(TCustomDAConnection Connection, int Value);
+		protected internal abstract void CreateDatabase(TCustomDAConnection Connection, string Params);
+		protected internal abstract void DropDatabase(TCustomDAConnection Connection);
 	}
 
 	public partial class TCustomIBCDumpProcessor

@@ -19,6 +19,7 @@ namespace Devart.IbDac
 	public delegate int Tisc_open_blob2(IntPtr status_vector, IntPtr db_handle, IntPtr tran_handle, IntPtr blob_handle, IntPtr blob_id, short bpb_length, byte[] bpb_address);
 	public delegate int Tisc_get_segment(IntPtr status_vector, IntPtr blob_handle, IntPtr actual_seg_length, ushort seg_buffer_length, IntPtr seg_buffer);
 	public delegate int Tisc_put_segment(IntPtr status_vector, IntPtr blob_handle, ushort seg_buffer_length, IntPtr seg_buffer);
+	public delegate int Tisc_que_events(IntPtr status_vector, IntPtr db_handle, IntPtr event_id, short length, IntPtr event_buffer, IntPtr event_function, IntPtr event_function_arg);
 
 	/// <summary>
 	/// The client library of InterBase/Firebird (gds32.dll, fbclient.dll; on Linux libfbclient.so.2
@@ -37,6 +38,8 @@ namespace Devart.IbDac
 
 		public Tisc_attach_database isc_attach_database;
 		public Tisc_detach_database isc_detach_database;
+		public Tisc_drop_database isc_drop_database;
+		public Tisc_dsql_execute_immediate isc_dsql_execute_immediate;
 		public Tisc_database_info isc_database_info;
 		public Tisc_start_multiple isc_start_multiple;
 		public Tisc_commit_transaction isc_commit_transaction;
@@ -63,6 +66,11 @@ namespace Devart.IbDac
 		public Tisc_array_lookup_bounds isc_array_lookup_bounds;
 		public Tisc_array_get_slice isc_array_get_slice;
 		public Tisc_array_put_slice isc_array_put_slice;
+		public Tisc_event_block isc_event_block;
+		public Tisc_que_events isc_que_events;
+		public Tisc_event_counts isc_event_counts;
+		public Tisc_cancel_events isc_cancel_events;
+		public Tisc_free isc_free;
 		public Tfb_cancel_operation fb_cancel_operation;
 		public Tfb_interpret fb_interpret;
 		public Tisc_sqlcode isc_sqlcode;

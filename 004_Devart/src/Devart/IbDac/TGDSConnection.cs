@@ -67,9 +67,11 @@ namespace Devart.IbDac
 			return Marshal.ReadIntPtr(FDatabaseHandle);
 		}
 
+		/// <summary>Keeps a copy of the parameters (the callers free their list after handing it in).</summary>
 		public void SetParams(TStrings Params)
 		{
-			FParams = Params;
+			FParams = new TStringList();
+			FParams.Assign(Params);
 		}
 
 		/// <summary>Server "" opens a local database; else host[/port]:database (TCP), \\host\database (NetBEUI) or host@database (SPX).</summary>
@@ -132,6 +134,45 @@ namespace Devart.IbDac
 			FCharLength = CharsetLength(FCharsetId);
 			if (FDBSQLDialect < FSQLDialect)
 				FSQLDialect = FDBSQLDialect;
+		}
+
+		/// <summary>
+		/// Creates the database that Server and Database name (CREATE DATABASE followed by the
+		/// parameter lines, such as USER 'name', PASSWORD 'word', PAGE_SIZE 8192), then connects to it.
+		/// </summary>
+		public void CreateDatabase()
+		{
+			FGDS = IBCCallUni.GDSList.GetGDS(FClientLibrary);
+			string SQL = "CREATE DATABASE '" + GetDatabaseName().Replace("'", "''") + "'";
+			if (FParams != null)
+				for (int i = 0; i < FParams.Count; i++)
+					SQL += " " + FParams[i];
+			byte[] Text = Encoding.UTF8.GetBytes(SQL);
+			IntPtr TextPtr = Marshal.AllocHGlobal(Text.Length + 1);
+			IntPtr TrHandle = Marshal.AllocHGlobal(IntPtr.Size);
+			try
+			{
+				Marshal.Copy(Text, 0, TextPtr, Text.Length);
+				Marshal.WriteByte(TextPtr, Text.Length, 0);
+				Marshal.WriteIntPtr(TrHandle, IntPtr.Zero);
+				Marshal.WriteIntPtr(FDatabaseHandle, IntPtr.Zero);
+				Check(FGDS.isc_dsql_execute_immediate(FStatusVector, FDatabaseHandle, TrHandle, (ushort)Text.Length, TextPtr, (ushort)FSQLDialect, IntPtr.Zero));
+				Check(FGDS.isc_detach_database(FStatusVector, FDatabaseHandle));
+			}
+			finally
+			{
+				Marshal.FreeHGlobal(TextPtr);
+				Marshal.FreeHGlobal(TrHandle);
+			}
+			Connect("");
+		}
+
+		/// <summary>Drops the connected database (isc_drop_database), which also detaches from it.</summary>
+		public void DropDatabase()
+		{
+			Check(FGDS.isc_drop_database(FStatusVector, FDatabaseHandle));
+			FConnected = false;
+			Marshal.WriteIntPtr(FDatabaseHandle, IntPtr.Zero);
 		}
 
 		/// <summary>The server's version string and the database's dialect, through isc_database_info.</summary>
@@ -550,9 +591,182 @@ namespace Devart.IbDac
 		}
 	}
 
-	/// <summary>Waits for the database's events (POST_EVENT) and hands them to its OnEvent.</summary>
+	/// <summary>
+	/// Waits for the database's events (POST_EVENT) and hands them to OnEvent: Start queues the
+	/// names on the connection, IBC_MAX_EVENTS of them per TGDSAlerterThread; the client library
+	/// calls back IBCClassesUni.EventCallback, which wakes the thread, and the counts reach OnEvent
+	/// through the utility window's message 1025 (delivered when the host's thread takes its
+	/// messages).
+	/// </summary>
 	[TUnitName("Devart.IbDac.IBCClassesUni")]
 	public partial class TGDSAlerter : TCRAlerter
 	{
+		[CLSCompliant(false), ComVisible(false)]
+		public partial class AlerterClassInfo : TCRAlerter.AlerterClass
+		{
+			public static new AlerterClassInfo Instance;
+
+			public AlerterClassInfo()
+			{
+				FInstanceTypeHandle = typeof(TGDSAlerter).TypeHandle;
+				FClassParent = TCRAlerter.AlerterClass.Instance;
+			}
+
+			static AlerterClassInfo()
+			{
+				Instance = new AlerterClassInfo();
+			}
+
+			public override object CreateInstance()
+			{
+				return new TGDSAlerter();
+			}
+		}
+
+		public TGDSConnection Connection;
+		public TStrings EventNames = new TStringList();
+		public TGDSAlerterEventCallback OnEvent;
+		protected internal List<TGDSAlerterThread> FThreads = new List<TGDSAlerterThread>();
+		protected internal IntPtr FGCHandle;
+
+		public bool Active
+		{
+			get { return FThreads.Count > 0; }
+		}
+
+		public void Start()
+		{
+			if (Active)
+				return;
+			IBCClassesUni.AllocIBDACWnd();
+			FGCHandle = Devart.Dac.Units.MemUtils.AllocGCHandle(this);
+			for (int Group = 0; Group * IBCClassesUni.IBC_MAX_EVENTS < EventNames.Count; Group++)
+				FThreads.Add((TGDSAlerterThread)TGDSAlerterThread.AlerterThreadClassInfo.Instance.CreateInstance(this, Group));
+		}
+
+		public void Stop()
+		{
+			foreach (TGDSAlerterThread Thread in FThreads)
+				Thread.Stop();
+			FThreads.Clear();
+			if (FGCHandle != IntPtr.Zero)
+				Devart.Dac.Units.MemUtils.FreeGCHandle(FGCHandle);
+			FGCHandle = IntPtr.Zero;
+		}
+
+		public void DoOnEvent(string EventName, int EventCount)
+		{
+			if (OnEvent != null)
+				OnEvent(EventName, EventCount);
+		}
+	}
+
+	/// <summary>
+	/// Queues one group of the alerter's event names (isc_que_events) and waits for the client
+	/// library's callback; the first answer gives the counts so far, each later one the events
+	/// posted since, which it hands to the alerter's window.
+	/// </summary>
+	public partial class TGDSAlerterThread
+	{
+		protected internal TGDSAlerter FAlerter;
+		protected internal string[] FNames;
+		protected internal TEvent FSignal = new TEvent(IntPtr.Zero, false, false, "", false);
+		protected internal IntPtr FEventBuffer;
+		protected internal IntPtr FResultBuffer;
+		protected internal short FBufferLength;
+		protected internal IntPtr FEventId = Marshal.AllocHGlobal(4);
+		protected internal IntPtr FStatusVector = Marshal.AllocHGlobal(20 * IntPtr.Size);
+
+		public TGDSAlerterThread(TGDSAlerter Alerter, int EventGroup) : base(false)
+		{
+			FAlerter = Alerter;
+			int First = EventGroup * IBCClassesUni.IBC_MAX_EVENTS;
+			FNames = new string[global::System.Math.Min(IBCClassesUni.IBC_MAX_EVENTS, Alerter.EventNames.Count - First)];
+			for (int i = 0; i < FNames.Length; i++)
+				FNames[i] = Alerter.EventNames[First + i];
+			TGDS GDS = Alerter.Connection.GDS;
+			IntPtr[] Names = new IntPtr[IBCClassesUni.IBC_MAX_EVENTS];
+			for (int i = 0; i < FNames.Length; i++)
+				Names[i] = Marshal.StringToHGlobalAnsi(FNames[i]);
+			try
+			{
+				FBufferLength = (short)GDS.isc_event_block(ref FEventBuffer, ref FResultBuffer, (ushort)FNames.Length, Names[0], Names[1], Names[2], Names[3], Names[4],
+					Names[5], Names[6], Names[7], Names[8], Names[9], Names[10], Names[11], Names[12], Names[13], Names[14]);
+			}
+			finally
+			{
+				foreach (IntPtr Name in Names)
+					if (Name != IntPtr.Zero)
+						Marshal.FreeHGlobal(Name);
+			}
+			Marshal.WriteInt32(FEventId, 0);
+			AfterConstruction();
+		}
+
+		/// <summary>Copies the counts the client library hands to the callback.</summary>
+		public void UpdateResultBuffer(short Length, IntPtr Updated)
+		{
+			if (Updated != IntPtr.Zero)
+				Devart.Dac.Units.MemUtils.CopyBuffer(Updated, FResultBuffer, global::System.Math.Min(Length, FBufferLength));
+		}
+
+		private void QueEvents(TGDS GDS, IntPtr Self)
+		{
+			// the client calls the managed callback (kept alive by IBCClassesUni) directly
+			IntPtr Callback = Marshal.GetFunctionPointerForDelegate((Delegate)IBCClassesUni.HISCCallback.Target);
+			if (GDS.isc_que_events(FStatusVector, FAlerter.Connection.FDatabaseHandle, FEventId, FBufferLength, FEventBuffer, Callback, Self) != 0)
+			{
+				GDS.AlerterFatalError = true;
+				FAlerter.Connection.IBCError(ref FStatusVector, false, FAlerter);
+			}
+		}
+
+		protected internal override void Execute()
+		{
+			TGDS GDS = FAlerter.Connection.GDS;
+			IntPtr Self = Devart.Dac.Units.MemUtils.AllocGCHandle(this);
+			int[] Counts = new int[20];
+			IntPtr CountsPtr = Marshal.AllocHGlobal(20 * 4);
+			bool First = true;
+			try
+			{
+				while (!Terminated)
+				{
+					QueEvents(GDS, Self);
+					FSignal.WaitFor(uint.MaxValue);
+					if (Terminated)
+						break;
+					GDS.isc_event_counts(CountsPtr, FBufferLength, FEventBuffer, FResultBuffer);
+					Marshal.Copy(CountsPtr, Counts, 0, 20);
+					for (int i = 0; i < FNames.Length && !First; i++)
+						if (Counts[i] > 0)
+						{
+							ClassFactoryHolder Pack = new ClassFactoryHolder();
+							Pack.Name = FNames[i];
+							Pack.Count = Counts[i];
+							Windows.PostMessage(IBCClassesUni.hIBDACWindow, 1025, (int)FAlerter.FGCHandle, (int)Devart.Dac.Units.MemUtils.AllocGCHandle(Pack));
+						}
+					First = false;
+				}
+			}
+			finally
+			{
+				Marshal.FreeHGlobal(CountsPtr);
+				GDS.isc_free(FEventBuffer);
+				GDS.isc_free(FResultBuffer);
+				Devart.Dac.Units.MemUtils.FreeGCHandle(Self);
+				Marshal.FreeHGlobal(FEventId);
+				Marshal.FreeHGlobal(FStatusVector);
+			}
+		}
+
+		/// <summary>Cancels the queued events and lets the thread end.</summary>
+		public void Stop()
+		{
+			Terminate();
+			FAlerter.Connection.GDS.isc_cancel_events(FStatusVector, FAlerter.Connection.FDatabaseHandle, FEventId);
+			FSignal.SetEvent();
+			WaitFor();
+		}
 	}
 }

@@ -228,7 +228,7 @@ namespace Devart.PgDac
         /// With no buffer every attribute reads as blank and AttrBuf is zero, so callers must check
         /// IsBlank before using the pointer.
         /// </summary>
-        protected internal virtual void GetAttributeValue([In] string Name, out IntPtr AttrBuf, out bool IsBlank, out bool NativeBuffer)
+        protected internal override void GetAttributeValue([In] string Name, out IntPtr AttrBuf, out bool IsBlank, out bool NativeBuffer)
         {
             NativeBuffer = true;
             if (FBuffer == IntPtr.Zero)
@@ -253,7 +253,7 @@ namespace Devart.PgDac
         /// not null. A zero Source means null, except that blob types 13, 14 and 30 are marked null
         /// only when the blob is empty.
         /// </summary>
-        protected internal virtual void SetAttributeValue([In] string Name, IntPtr Source)
+        protected internal override void SetAttributeValue([In] string Name, IntPtr Source)
         {
             CheckRowType();
             TAttribute Attr;
@@ -344,7 +344,7 @@ namespace Devart.PgDac
             }
         }
 
-        protected internal virtual bool GetAttrIsNull([In] string Name)
+        protected internal override bool GetAttrIsNull([In] string Name)
         {
             bool Result_;
             IntPtr AttrBuf;

@@ -909,46 +909,6 @@ public partial class TPgSQLRecordSet : TCRRecordSet
 	}
 
 	/// <summary>
-	/// Adds the attributes of a composite field as its child fields, named Parent.Attribute.
-	/// </summary>
-	protected internal void InitObjectFields(TObjectType ObjectType, TFieldDesc Parent)
-	{
-		if (ObjectType == null)
-			return;
-		for (int i = 0; i < ObjectType.AttributeCount; i++)
-		{
-			TAttribute Attr = ObjectType[i];
-			TPgSQLFieldDesc Field = GetFieldDescType().CreateInstance() as TPgSQLFieldDesc;
-			Field.Name = Parent.Name + "." + Attr.Name;
-			Field.ActualName = Field.Name;
-			Field.DataType = Attr.DataType;
-			Field.SubDataType = Attr.SubDataType;
-			Field.Length = Attr.Length;
-			Field.Scale = Attr.Scale;
-			Field.Size = Attr.Size;
-			Field.Fixed = Attr.Fixed;
-			Field.ObjectType = Attr.ObjectType;
-			Field.ParentField = Parent;
-			Field.FieldNo = (ushort)(FFields.Count + 1);
-			FFields.Add(Field);
-			if (Attr.DataType == 15)
-				InitObjectFields(Attr.ObjectType, Field);
-		}
-	}
-
-	/// <summary>
-	/// A child field is null when its row is missing or the row's attribute is null.
-	/// </summary>
-	protected internal bool GetChildFieldIsNull(TFieldDesc Field, IntPtr RecBuf)
-	{
-		TFieldDesc Root = Field;
-		while (Root.ParentField != null)
-			Root = Root.ParentField;
-		TPgRow Row = MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(RecBuf, Root.Offset)) as TPgRow;
-		return Row == null || Row.GetAttrIsNull(Field.Name.Substring(Root.Name.Length + 1));
-	}
-
-	/// <summary>
 	/// Scans from the start and compares values as strings. It returns false at EOF, and the cursor
 	/// is left on the match.
 	/// </summary>

@@ -51,6 +51,10 @@ namespace Devart.IbDac
     /// <summary>When a generator value is taken for a key field: on insert or on post.</summary>
     [TUnitName("Devart.IbDac.IBCServicesUni")]
     public enum _TGeneratorMode { _gmInsert, _gmPost }
+
+    /// <summary>How the loader writes its rows (the loader's InsertMode option).</summary>
+    [TUnitName("Devart.IbDac.IBCClassesUni")]
+    public enum _TIBCInsertMode { _imInsert }
 }
 
 namespace Devart.Dac.IbDacProvider

@@ -14,6 +14,8 @@ namespace Devart.UniDac.InterBase
 		[CLSCompliant(false)]
 		public new partial class IbcConnectDialogServiceClassInfo : TConnectDialogService.ConnectDialogServiceClass
 		{
+			public static IbcConnectDialogServiceClassInfo Instance;
+
 			/// <summary>
 			/// Class reference for TIBCConnectDialogService. FClassParent points at the generic
 			/// connect-dialog class reference, which keeps the inheritance chain walkable through
@@ -22,7 +24,7 @@ namespace Devart.UniDac.InterBase
 			public IbcConnectDialogServiceClassInfo()
 			{
 				this.FInstanceTypeHandle = typeof(TIBCConnectDialogService).TypeHandle;
-				this.FClassParent = TConnectDialogService.ConnectDialogServiceClass.Instance;
+				this.FClassParent = TConnectDialogService.ConnectDialogServiceClass._instance;
 			}
 			
 			// Constructors

@@ -14,6 +14,8 @@ namespace Devart.UniDac.InterBase
 		[CLSCompliant(false)]
 		public new partial class IbcSqlFormatterClassInfo : TUniSqlFormatter.UniSqlFormatterClass
 		{
+			public static IbcSqlFormatterClassInfo Instance;
+
 			/// <summary>
 			/// Class reference for TIBCSqlFormatter, chained to the generic SQL formatter class
 			/// reference.
@@ -21,7 +23,7 @@ namespace Devart.UniDac.InterBase
 			public IbcSqlFormatterClassInfo()
 			{
 				this.FInstanceTypeHandle = typeof(TIBCSqlFormatter).TypeHandle;
-				this.FClassParent = TUniSqlFormatter.UniSqlFormatterClass.Instance;
+				this.FClassParent = TUniSqlFormatter.UniSqlFormatterClass._instance;
 			}
 			
 			// Constructors

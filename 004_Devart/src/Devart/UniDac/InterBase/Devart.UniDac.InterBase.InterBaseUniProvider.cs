@@ -6,6 +6,7 @@ namespace Devart.UniDac.InterBase
     using Devart.Dac;
     using Devart.IbDac;
     using Devart.IbDac.Units;
+    using Devart.Dac.IbDacProvider;
     using Devart.UniDac;
     using Devart.Dac.Units;
     using System;
@@ -70,8 +71,8 @@ namespace Devart.UniDac.InterBase
         /// </summary>
         protected internal override void CreateDatabase(TCustomDAConnection Connection, [In] string Params)
         {
-            TDBAccessUtils.CreateIConnection(TDBAccessUtils.ayy.fau, Connection);
-            TGDSConnection GDSConnection = TDBAccessUtils.GetIConnection(TDBAccessUtils.ayy.fau, Connection) as TGDSConnection;
+            TDBAccessUtils.CreateIConnection(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Connection);
+            TGDSConnection GDSConnection = TDBAccessUtils.GetIConnection(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Connection) as TGDSConnection;
             GDSConnection.SetServer(Connection.Server);
             TStringList ParamsList = new TStringList();
             try
@@ -95,8 +96,8 @@ namespace Devart.UniDac.InterBase
         {
             if (!Connection.Connected)
                 Db.DatabaseError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Devart.Dac.Units.DAConsts), "Devart.Dac.DAConsts:SConnectionIsClosed"), null);
-            TDBAccessUtils.DisconnectTransaction(TDBAccessUtils.ayy.fau, Connection);
-            TGDSConnection GDSConnection = TDBAccessUtils.GetIConnection(TDBAccessUtils.ayy.fau, Connection) as TGDSConnection;
+            TDBAccessUtils.DisconnectTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Connection);
+            TGDSConnection GDSConnection = TDBAccessUtils.GetIConnection(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Connection) as TGDSConnection;
             GDSConnection.DropDatabase();
         }
 
@@ -119,22 +120,24 @@ namespace Devart.UniDac.InterBase
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     [System.CLSCompliantAttribute(false)]
-    public new class bhj : Devart.IbDac.TCustomIBCScriptProcessor.bhk
+    public new class bhj : Devart.IbDac.TCustomIBCScriptProcessor.ScriptProcessorClassInfo
     {
+      public static new bhj _instance;
+
       public bhj()
         : base()
       {
         FInstanceTypeHandle = typeof(Devart.UniDac.InterBase.TUniIBCScriptProcessor).TypeHandle;
-        FClassParent = Devart.IbDac.TCustomIBCScriptProcessor.bhk.fjh;
+        FClassParent = Devart.IbDac.TCustomIBCScriptProcessor.ScriptProcessorClassInfo._instance;
       }
 
       static bhj()
       {
-        fjg = new Devart.UniDac.InterBase.TUniIBCScriptProcessor.bhj();
+        _instance = new Devart.UniDac.InterBase.TUniIBCScriptProcessor.bhj();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.UniDac.InterBase.TUniIBCScriptProcessor).TypeHandle);
       }
 
-      public override object __n44d8890f883820620ec58307(Devart.Dac.TDAScript Owner)
+      public override object CreateInstance(Devart.Dac.TDAScript Owner)
         {
           object result;
 

@@ -11,37 +11,39 @@ namespace Devart.UniDac.InterBase
   {
     [System.CLSCompliant(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
-    public partial class Meta : Devart.UniDac.TUniProvider.Meta
+    public partial class MetaClass : Devart.UniDac.TUniProvider.UniProviderClass
     {
+      public static new MetaClass Instance;
+
       /// <summary>
       /// Links this metaclass to the provider type and to the base provider's metaclass, so lookups
       /// that do not find an override here fall back to the base provider.
       /// </summary>
-      public Meta()
+      public MetaClass()
       {
         FInstanceTypeHandle = typeof(Devart.UniDac.InterBase.TInterBaseUniProvider).TypeHandle;
-        FClassParent = Devart.UniDac.TUniProvider.Meta.Instance;
+        FClassParent = Devart.UniDac.TUniProvider.UniProviderClass.Instance;
       }
       /// <summary>
       /// Instance is assigned before the provider's class constructor is forced to run. That
       /// constructor in turn runs the unit's class constructor, so any setup there can already see
       /// this metaclass.
       /// </summary>
-      static Meta()
+      static MetaClass()
       {
-        Instance = new Devart.UniDac.InterBase.TInterBaseUniProvider.Meta();
+        Instance = new Devart.UniDac.InterBase.TInterBaseUniProvider.MetaClass();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.UniDac.InterBase.TInterBaseUniProvider).TypeHandle);
       }
       /// <summary>
       /// Factory used through the metaclass. The provider is created with the given owner
       /// component.
       /// </summary>
-      public override object Create(System.ComponentModel.Component AOwner)
+      public override object CreateInstance(System.ComponentModel.Component AOwner)
       {
         object Result = new Devart.UniDac.InterBase.TInterBaseUniProvider(AOwner);
         return Result;
       }
-      public override object Create()
+      public override object CreateInstance()
       {
         object Result = new Devart.UniDac.InterBase.TInterBaseUniProvider();
         return Result;
@@ -66,7 +68,7 @@ namespace Devart.UniDac.InterBase
     internal void OnAssignLoaderAutoCommit(object InternalObject, [Variant] object Value)
     {
       if (InternalObject != null && InternalObject is Devart.UniDac.TUniLoader)
-        Devart.Dac.TDALoaderUtils.SetAutoCommit(Devart.Dac.TDALoaderUtils.Meta.Instance, InternalObject as Devart.UniDac.TUniLoader, System.Convert.ToBoolean(Value));
+        Devart.Dac.TDALoaderUtils.SetAutoCommit(Devart.Dac.TDALoaderUtils.bhe.Instance, InternalObject as Devart.UniDac.TUniLoader, System.Convert.ToBoolean(Value));
     }
     /// <summary>
     /// Same as the loader handler, but only for TUniSQL objects; anything else is skipped.
@@ -74,7 +76,7 @@ namespace Devart.UniDac.InterBase
     internal void OnAssignSQLAutoCommit(object InternalObject, [Variant] object Value)
     {
       if (InternalObject != null && InternalObject is Devart.UniDac.TUniSQL)
-        Devart.Dac.TDBAccessUtils.SetAutoCommit(Devart.Dac.TDBAccessUtils.Meta.Instance, InternalObject as Devart.UniDac.TUniSQL, System.Convert.ToBoolean(Value));
+        Devart.Dac.TDBAccessUtils.SetAutoCommit(Devart.Dac.TDBAccessUtils.DBAccessUtilsFactory.Ibc, InternalObject as Devart.UniDac.TUniSQL, System.Convert.ToBoolean(Value));
     }
     public override bool IsDatabaseSupported()
     {
@@ -109,94 +111,94 @@ namespace Devart.UniDac.InterBase
     /// The getters below map each abstract role to its concrete class by returning a shared
     /// metaclass instance, never a new object.
     /// </summary>
-    public override Devart.Dac.TSQLParser.Meta GetParserClass()
+    public override Devart.Dac.TSQLParser.SqlParserClass GetParserClass()
     {
-      Devart.Dac.TSQLParser.Meta Result = Devart.IbDac.TIBCParser.Meta.Instance;
+      Devart.Dac.TSQLParser.SqlParserClass Result = Devart.IbDac.TIBCParser.ParserClassInfo.Default2;
       return Result;
     }
-    public override Devart.Dac.TCRConnectionParameters.Meta GetConnectionParametersClass()
+    public override Devart.Dac.TCRConnectionParameters.ConnectionParametersClass GetConnectionParametersClass()
     {
-      Devart.Dac.TCRConnectionParameters.Meta Result = Devart.IbDac.TIBCConnectionParameters.Meta.Instance;
+      Devart.Dac.TCRConnectionParameters.ConnectionParametersClass Result = Devart.IbDac.TIBCConnectionParameters.TIBCConnectionParametersMeta.Instance;
       return Result;
     }
-    public override Devart.Dac.TCRConnectionPoolManager.Meta GetConnectionPoolingManagerClass()
+    public override Devart.Dac.TCRConnectionPoolManager.ConnectionPoolManagerClass GetConnectionPoolingManagerClass()
     {
-      Devart.Dac.TCRConnectionPoolManager.Meta Result = Devart.IbDac.TIBCConnectionPoolManager.Meta.Instance;
+      Devart.Dac.TCRConnectionPoolManager.ConnectionPoolManagerClass Result = Devart.IbDac.TIBCConnectionPoolManager.ConnectionPoolManagerClassInfo.Instance;
       return Result;
     }
-    public override Devart.Dac.TCRConnection.Meta GetConnectionClass()
+    public override Devart.Dac.TCRConnection.ConnectionClass GetConnectionClass()
     {
-      Devart.Dac.TCRConnection.Meta Result = Devart.IbDac.TGDSConnection.Meta.Instance;
+      Devart.Dac.TCRConnection.ConnectionClass Result = Devart.IbDac.TGDSConnection.ConnectionClassInfo.Instance;
       return Result;
     }
-    public override Devart.Dac.TCRServerEnumerator.Meta GetServerEnumeratorClass()
+    public override Devart.Dac.TCRServerEnumerator.ServerEnumeratorFactory GetServerEnumeratorClass()
     {
-      Devart.Dac.TCRServerEnumerator.Meta Result = Devart.IbDac.TIBCServerEnumerator.Meta.Instance;
+      Devart.Dac.TCRServerEnumerator.ServerEnumeratorFactory Result = Devart.IbDac.TIBCServerEnumerator.ServerEnumeratorClassInfo.Prototype;
       return Result;
     }
-    public override Devart.Dac.TCRTransaction.Meta GetTransactionClass()
+    public override Devart.Dac.TCRTransaction.TransactionClass GetTransactionClass()
     {
-      Devart.Dac.TCRTransaction.Meta Result = Devart.IbDac.TGDSTransaction.Meta.Instance;
+      Devart.Dac.TCRTransaction.TransactionClass Result = Devart.IbDac.TGDSTransaction.TransactionClassInfo.Instance;
       return Result;
     }
-    public override Devart.Dac.TCRCommand.Meta GetCommandClass()
+    public override Devart.Dac.TCRCommand.CommandClass GetCommandClass()
     {
-      Devart.Dac.TCRCommand.Meta Result = Devart.IbDac.TGDSCommand.Meta.Instance;
+      Devart.Dac.TCRCommand.CommandClass Result = Devart.IbDac.TGDSCommand.CommandClassInfo.Instance;
       return Result;
     }
-    public override Devart.Dac.TCRRecordSet.Meta GetRecordSetClass()
+    public override Devart.Dac.TCRRecordSet.RecordSetClass GetRecordSetClass()
     {
-      Devart.Dac.TCRRecordSet.Meta Result = Devart.IbDac.TGDSRecordSet.Meta.Instance;
+      Devart.Dac.TCRRecordSet.RecordSetClass Result = Devart.IbDac.TGDSRecordSet.IFieldTypes.Instance;
       return Result;
     }
-    public override Devart.Dac.TDADataSetService.Meta GetDataSetServiceClass()
+    public override Devart.Dac.TDADataSetService.DataSetServiceFactory GetDataSetServiceClass()
     {
-      Devart.Dac.TDADataSetService.Meta Result = Devart.IbDac.TCustomIBCDataSetService.Meta.Instance;
+      Devart.Dac.TDADataSetService.DataSetServiceFactory Result = Devart.IbDac.TCustomIBCDataSetService.DataSetServiceClassInfo.Instance;
       return Result;
     }
-    public override Devart.Dac.TDAScriptProcessor.Meta GetScriptProcessorClass()
+    public override Devart.Dac.TDAScriptProcessor.ScriptProcessorClass GetScriptProcessorClass()
     {
-      Devart.Dac.TDAScriptProcessor.Meta Result = Devart.UniDac.InterBase.TUniIBCScriptProcessor.Meta.Instance;
+      Devart.Dac.TDAScriptProcessor.ScriptProcessorClass Result = Devart.UniDac.InterBase.TUniIBCScriptProcessor.bhj._instance;
       return Result;
     }
-    public override Devart.Dac.TCRLoader.Meta GetLoaderClass()
+    public override Devart.Dac.TCRLoader.CRLoaderClass GetLoaderClass()
     {
-      Devart.Dac.TCRLoader.Meta Result = Devart.IbDac.TGDSLoader.Meta.Instance;
+      Devart.Dac.TCRLoader.CRLoaderClass Result = Devart.IbDac.TGDSLoader.LoaderClassInfo._instance;
       return Result;
     }
-    public override Devart.Dac.TCRAlerter.Meta GetAlerterClass()
+    public override Devart.Dac.TCRAlerter.AlerterClass GetAlerterClass()
     {
-      Devart.Dac.TCRAlerter.Meta Result = Devart.IbDac.TGDSAlerter.Meta.Instance;
+      Devart.Dac.TCRAlerter.AlerterClass Result = Devart.IbDac.TGDSAlerter.AlerterClassInfo.Instance;
       return Result;
     }
-    public override Devart.Dac.TDADumpProcessor.Meta GetDumpProcessorClass()
+    public override Devart.Dac.TDADumpProcessor.DADumpProcessorClass GetDumpProcessorClass()
     {
-      Devart.Dac.TDADumpProcessor.Meta Result = Devart.IbDac.TCustomIBCDumpProcessor.Meta.Instance;
+      Devart.Dac.TDADumpProcessor.DADumpProcessorClass Result = Devart.IbDac.TCustomIBCDumpProcessor.DumpProcessorClassInfo._instance;
       return Result;
     }
-    public override Devart.Dac.TCRMetaData.Meta GetMetaDataClass()
+    public override Devart.Dac.TCRMetaData.MetaDataFactory GetMetaDataClass()
     {
-      Devart.Dac.TCRMetaData.Meta Result = Devart.IbDac.TGDSMetaData.Meta.Instance;
+      Devart.Dac.TCRMetaData.MetaDataFactory Result = Devart.IbDac.TGDSMetaData.GdsMetaDataClassInfo.Prototype;
       return Result;
     }
-    public override TConnectDialogService.Meta GetConnectDialogServiceClass()
+    public override TConnectDialogService.ConnectDialogServiceClass GetConnectDialogServiceClass()
     {
-      TConnectDialogService.Meta Result = TIBCConnectDialogService.Meta.Instance;
+      TConnectDialogService.ConnectDialogServiceClass Result = TIBCConnectDialogService.IbcConnectDialogServiceClassInfo.Instance;
       return Result;
     }
-    public override Devart.Dac.TDAFieldTypeMap.Meta GetFieldTypeMapClass()
+    public override Devart.Dac.TDAFieldTypeMap.FieldTypeMapFactory GetFieldTypeMapClass()
     {
-      Devart.Dac.TDAFieldTypeMap.Meta Result = Devart.IbDac.TCustomIBCFieldTypeMap.Meta.Instance;
+      Devart.Dac.TDAFieldTypeMap.FieldTypeMapFactory Result = Devart.IbDac.TCustomIBCFieldTypeMap.CustomIbcFieldTypeMapClassInfo.Instance;
       return Result;
     }
-    public override TUniSqlFormatter.Meta GetSqlFormatterClass()
+    public override TUniSqlFormatter.UniSqlFormatterClass GetSqlFormatterClass()
     {
-      TUniSqlFormatter.Meta Result = TIBCSqlFormatter.Meta.Instance;
+      TUniSqlFormatter.UniSqlFormatterClass Result = TIBCSqlFormatter.IbcSqlFormatterClassInfo.Instance;
       return Result;
     }
-    public override Devart.Dac.TConverterManager.Meta GetConverterManagerClass()
+    public override Devart.Dac.TConverterManager.ConverterManagerClass GetConverterManagerClass()
     {
-      Devart.Dac.TConverterManager.Meta Result = Devart.IbDac.TIBCConverterManager.Meta.Instance;
+      Devart.Dac.TConverterManager.ConverterManagerClass Result = Devart.IbDac.TIBCConverterManager.ConverterManagerClassInfo.Instance;
       return Result;
     }
     /// <summary>
@@ -204,10 +206,10 @@ namespace Devart.UniDac.InterBase
     /// Otherwise the class reported for a parameter and the object actually created for it would
     /// disagree. All other types use the base class's choice.
     /// </summary>
-    [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.TClass))]
-    public override Borland.Delphi.TClass GetParamObjectClass(Devart.Dac.TDAParam Param)
+    [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.DelphiClassRef))]
+    public override Borland.Delphi.DelphiClassRef GetParamObjectClass(Devart.Dac.TDAParam Param)
     {
-      Borland.Delphi.TClass Result;
+      Borland.Delphi.DelphiClassRef Result;
       switch (Param.DataType)
       {
         case Borland.Vcl.TFieldType.ftBlob:
@@ -216,7 +218,7 @@ namespace Devart.UniDac.InterBase
         case Borland.Vcl.TFieldType.ftFmtMemo:
         case Borland.Vcl.TFieldType.ftOraBlob:
         case Borland.Vcl.TFieldType.ftOraClob:
-          Result = Devart.IbDac.TIBCBlob.Meta.Instance;
+          Result = Devart.IbDac.TIBCBlob.BlobClassInfo.Instance;
           break;
 
         default:
@@ -261,22 +263,22 @@ namespace Devart.UniDac.InterBase
       TOptionsList Result;
       if (FConnectionOptions == null)
       {
-        FConnectionOptions = new TOptionsList((Borland.Delphi.Units.System.GetMetaFromObject(this) as Devart.UniDac.InterBase.TInterBaseUniProvider.Meta).GetProviderName());
+        FConnectionOptions = new TOptionsList((Borland.Delphi.Units.System.GetMetaFromObject(this) as Devart.UniDac.InterBase.TInterBaseUniProvider.MetaClass).GetProviderName());
         // The number after each option name is its identifier. The class array lists the classes
         // that receive the value. The value after the array is the default: CharLength 0, Charset
         // and Role empty, UseUnicode false.
-        FConnectionOptions.Add(new TIntegerOption("CharLength", 1006, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSConnection.Meta.Instance }, 0, false, null));
-        FConnectionOptions.Add(new TStringOption("Charset", 1001, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSConnection.Meta.Instance, Devart.IbDac.TIBCConnectionParameters.Meta.Instance }, "", true, null));
-        FConnectionOptions.Add(new TStringOption("Role", 1003, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSConnection.Meta.Instance, Devart.IbDac.TIBCConnectionParameters.Meta.Instance }, "", true, null));
-        FConnectionOptions.Add(new TBooleanOption("UseUnicode", 1002, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSConnection.Meta.Instance, Devart.IbDac.TIBCConnectionParameters.Meta.Instance }, false, true, null));
+        FConnectionOptions.Add(new TIntegerOption("CharLength", 1006, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSConnection.ConnectionClassInfo.Instance }, 0, false, null));
+        FConnectionOptions.Add(new TStringOption("Charset", 1001, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSConnection.ConnectionClassInfo.Instance, Devart.IbDac.TIBCConnectionParameters.TIBCConnectionParametersMeta.Instance }, "", true, null));
+        FConnectionOptions.Add(new TStringOption("Role", 1003, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSConnection.ConnectionClassInfo.Instance, Devart.IbDac.TIBCConnectionParameters.TIBCConnectionParametersMeta.Instance }, "", true, null));
+        FConnectionOptions.Add(new TBooleanOption("UseUnicode", 1002, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSConnection.ConnectionClassInfo.Instance, Devart.IbDac.TIBCConnectionParameters.TIBCConnectionParametersMeta.Instance }, false, true, null));
         // SQLDialect defaults to 3. Protocol defaults to TCP, and its allowed values come from the
         // _TIBCProtocol enum type passed alongside.
-        FConnectionOptions.Add(new TIntegerOption("SQLDialect", 1005, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSConnection.Meta.Instance, Devart.IbDac.TIBCConnectionParameters.Meta.Instance }, 3, false, null));
+        FConnectionOptions.Add(new TIntegerOption("SQLDialect", 1005, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSConnection.ConnectionClassInfo.Instance, Devart.IbDac.TIBCConnectionParameters.TIBCConnectionParametersMeta.Instance }, 3, false, null));
         // ClientLibrary is delivered only to the connection class, not to the connection
         // parameters class.
-        FConnectionOptions.Add(new TStringOption("ClientLibrary", 1022, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSConnection.Meta.Instance }, "", true, null));
-        FConnectionOptions.Add(new TEnumeratorOption("Protocol", 1024, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSConnection.Meta.Instance, Devart.IbDac.TIBCConnectionParameters.Meta.Instance }, Devart.IbDac._TIBCProtocol._TCP, typeof(Devart.IbDac._TIBCProtocol), true));
-        FConnectionOptions.Add(new TBooleanOption("TrustedAuthentication", 1034, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSConnection.Meta.Instance, Devart.IbDac.TIBCConnectionParameters.Meta.Instance }, false, true, null));
+        FConnectionOptions.Add(new TStringOption("ClientLibrary", 1022, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSConnection.ConnectionClassInfo.Instance }, "", true, null));
+        FConnectionOptions.Add(new TEnumeratorOption("Protocol", 1024, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSConnection.ConnectionClassInfo.Instance, Devart.IbDac.TIBCConnectionParameters.TIBCConnectionParametersMeta.Instance }, Devart.Dac.IbDacProvider._TIBCProtocol._TCP, typeof(Devart.Dac.IbDacProvider._TIBCProtocol), true));
+        FConnectionOptions.Add(new TBooleanOption("TrustedAuthentication", 1034, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSConnection.ConnectionClassInfo.Instance, Devart.IbDac.TIBCConnectionParameters.TIBCConnectionParametersMeta.Instance }, false, true, null));
       }
       Result = FConnectionOptions;
       return Result;
@@ -290,11 +292,11 @@ namespace Devart.UniDac.InterBase
       TOptionsList Result;
       if (FSQLOptions == null)
       {
-        FSQLOptions = new TOptionsList((Borland.Delphi.Units.System.GetMetaFromObject(this) as Devart.UniDac.InterBase.TInterBaseUniProvider.Meta).GetProviderName());
+        FSQLOptions = new TOptionsList((Borland.Delphi.Units.System.GetMetaFromObject(this) as Devart.UniDac.InterBase.TInterBaseUniProvider.MetaClass).GetProviderName());
         // DescribeParams uses identifier 54 both here and in the dataset list, so both lists map
         // to the same command setting.
-        FSQLOptions.Add(new TBooleanOption("DescribeParams", 54, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSCommand.Meta.Instance }, false, false, null));
-        FSQLOptions.Add(new TBooleanOption("AutoCommit", 6, new Borland.Delphi.TClass[] { Devart.UniDac.TUniSQL.Meta.Instance }, false, false, new TOnAssignValue(OnAssignSQLAutoCommit)));
+        FSQLOptions.Add(new TBooleanOption("DescribeParams", 54, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSCommand.CommandClassInfo.Instance }, false, false, null));
+        FSQLOptions.Add(new TBooleanOption("AutoCommit", 6, new Borland.Delphi.TClass[] { Devart.UniDac.TUniSQL.UniSqlFactory.Instance }, false, false, new TOnAssignValue(OnAssignSQLAutoCommit)));
       }
       Result = FSQLOptions;
       return Result;
@@ -306,27 +308,27 @@ namespace Devart.UniDac.InterBase
       {
         // Blob and array options are split by target. CacheBlobs, StreamedBlobs and CacheArrays go
         // to the command class; the others go to the record set class.
-        FDataSetOptions = new TOptionsList((Borland.Delphi.Units.System.GetMetaFromObject(this) as Devart.UniDac.InterBase.TInterBaseUniProvider.Meta).GetProviderName());
-        FDataSetOptions.Add(new TBooleanOption("FetchAll", 22, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.Meta.Instance }, false, false, null));
-        FDataSetOptions.Add(new TBooleanOption("AutoClose", 1009, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.Meta.Instance }, false, false, null));
-        FDataSetOptions.Add(new TBooleanOption("FieldsAsString", 50, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.Meta.Instance }, false, false, null));
-        FDataSetOptions.Add(new TBooleanOption("DeferredBlobRead", 1015, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.Meta.Instance }, false, false, null));
-        FDataSetOptions.Add(new TBooleanOption("CacheBlobs", 1017, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSCommand.Meta.Instance }, true, false, null));
-        FDataSetOptions.Add(new TBooleanOption("StreamedBlobs", 1016, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSCommand.Meta.Instance }, false, false, null));
-        FDataSetOptions.Add(new TBooleanOption("ComplexArrayFields", 1018, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.Meta.Instance }, true, false, null));
-        FDataSetOptions.Add(new TBooleanOption("DeferredArrayRead", 1020, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.Meta.Instance }, true, false, null));
-        FDataSetOptions.Add(new TBooleanOption("CacheArrays", 1019, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSCommand.Meta.Instance }, true, false, null));
+        FDataSetOptions = new TOptionsList((Borland.Delphi.Units.System.GetMetaFromObject(this) as Devart.UniDac.InterBase.TInterBaseUniProvider.MetaClass).GetProviderName());
+        FDataSetOptions.Add(new TBooleanOption("FetchAll", 22, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.IFieldTypes.Instance }, false, false, null));
+        FDataSetOptions.Add(new TBooleanOption("AutoClose", 1009, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.IFieldTypes.Instance }, false, false, null));
+        FDataSetOptions.Add(new TBooleanOption("FieldsAsString", 50, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.IFieldTypes.Instance }, false, false, null));
+        FDataSetOptions.Add(new TBooleanOption("DeferredBlobRead", 1015, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.IFieldTypes.Instance }, false, false, null));
+        FDataSetOptions.Add(new TBooleanOption("CacheBlobs", 1017, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSCommand.CommandClassInfo.Instance }, true, false, null));
+        FDataSetOptions.Add(new TBooleanOption("StreamedBlobs", 1016, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSCommand.CommandClassInfo.Instance }, false, false, null));
+        FDataSetOptions.Add(new TBooleanOption("ComplexArrayFields", 1018, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.IFieldTypes.Instance }, true, false, null));
+        FDataSetOptions.Add(new TBooleanOption("DeferredArrayRead", 1020, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.IFieldTypes.Instance }, true, false, null));
+        FDataSetOptions.Add(new TBooleanOption("CacheArrays", 1019, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSCommand.CommandClassInfo.Instance }, true, false, null));
         // KeyGenerator, GeneratorMode and GeneratorStep configure the dataset service.
         // GeneratorMode defaults to gmPost and GeneratorStep defaults to 1.
-        FDataSetOptions.Add(new TStringOption("KeyGenerator", 101, new Borland.Delphi.TClass[] { Devart.IbDac.TCustomIBCDataSetService.Meta.Instance }, "", false, null));
-        FDataSetOptions.Add(new TEnumeratorOption("GeneratorMode", 102, new Borland.Delphi.TClass[] { Devart.IbDac.TCustomIBCDataSetService.Meta.Instance }, Devart.IbDac._TGeneratorMode._gmPost, typeof(Devart.IbDac._TGeneratorMode), false));
-        FDataSetOptions.Add(new TStringOption("GeneratorStep", 103, new Borland.Delphi.TClass[] { Devart.IbDac.TCustomIBCDataSetService.Meta.Instance }, 1, false, null));
-        FDataSetOptions.Add(new TBooleanOption("BooleanDomainFields", 1021, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.Meta.Instance }, true, false, null));
-        FDataSetOptions.Add(new TBooleanOption("DescribeParams", 54, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSCommand.Meta.Instance }, false, false, null));
-        FDataSetOptions.Add(new TBooleanOption("SetDomainNames", 1032, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.Meta.Instance }, false, false, null));
+        FDataSetOptions.Add(new TStringOption("KeyGenerator", 101, new Borland.Delphi.TClass[] { Devart.IbDac.TCustomIBCDataSetService.DataSetServiceClassInfo.Instance }, "", false, null));
+        FDataSetOptions.Add(new TEnumeratorOption("GeneratorMode", 102, new Borland.Delphi.TClass[] { Devart.IbDac.TCustomIBCDataSetService.DataSetServiceClassInfo.Instance }, Devart.IbDac._TGeneratorMode._gmPost, typeof(Devart.IbDac._TGeneratorMode), false));
+        FDataSetOptions.Add(new TStringOption("GeneratorStep", 103, new Borland.Delphi.TClass[] { Devart.IbDac.TCustomIBCDataSetService.DataSetServiceClassInfo.Instance }, 1, false, null));
+        FDataSetOptions.Add(new TBooleanOption("BooleanDomainFields", 1021, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.IFieldTypes.Instance }, true, false, null));
+        FDataSetOptions.Add(new TBooleanOption("DescribeParams", 54, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSCommand.CommandClassInfo.Instance }, false, false, null));
+        FDataSetOptions.Add(new TBooleanOption("SetDomainNames", 1032, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.IFieldTypes.Instance }, false, false, null));
         // For datasets, AutoCommit defaults to true, unlike the SQL default of false. It has no
         // assign handler and is routed to the dataset service class.
-        FDataSetOptions.Add(new TBooleanOption("AutoCommit", 6, new Borland.Delphi.TClass[] { Devart.IbDac.TCustomIBCDataSetService.Meta.Instance }, true, false, null));
+        FDataSetOptions.Add(new TBooleanOption("AutoCommit", 6, new Borland.Delphi.TClass[] { Devart.IbDac.TCustomIBCDataSetService.DataSetServiceClassInfo.Instance }, true, false, null));
       }
       Result = FDataSetOptions;
       return Result;
@@ -340,9 +342,9 @@ namespace Devart.UniDac.InterBase
       TOptionsList Result;
       if (FScriptOptions == null)
       {
-        FScriptOptions = new TOptionsList((Borland.Delphi.Units.System.GetMetaFromObject(this) as Devart.UniDac.InterBase.TInterBaseUniProvider.Meta).GetProviderName());
+        FScriptOptions = new TOptionsList((Borland.Delphi.Units.System.GetMetaFromObject(this) as Devart.UniDac.InterBase.TInterBaseUniProvider.MetaClass).GetProviderName());
         // AutoDDL defaults to true and targets the script processor class.
-        FScriptOptions.Add(new TBooleanOption("AutoDDL", 101, new Borland.Delphi.TClass[] { Devart.IbDac.TCustomIBCScriptProcessor.Meta.Instance }, true, false, null));
+        FScriptOptions.Add(new TBooleanOption("AutoDDL", 101, new Borland.Delphi.TClass[] { Devart.IbDac.TCustomIBCScriptProcessor.ScriptProcessorClassInfo._instance }, true, false, null));
       }
       Result = FScriptOptions;
       return Result;
@@ -352,13 +354,13 @@ namespace Devart.UniDac.InterBase
       TOptionsList Result;
       if (FLoaderOptions == null)
       {
-        FLoaderOptions = new TOptionsList((Borland.Delphi.Units.System.GetMetaFromObject(this) as Devart.UniDac.InterBase.TInterBaseUniProvider.Meta).GetProviderName());
+        FLoaderOptions = new TOptionsList((Borland.Delphi.Units.System.GetMetaFromObject(this) as Devart.UniDac.InterBase.TInterBaseUniProvider.MetaClass).GetProviderName());
         // InsertMode defaults to imInsert, and RowsPerBatch defaults to 50 rows per batch.
-        FLoaderOptions.Add(new TEnumeratorOption("InsertMode", 1030, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSLoader.Meta.Instance }, Devart.IbDac._TIBCInsertMode._imInsert, typeof(Devart.IbDac._TIBCInsertMode), false));
-        FLoaderOptions.Add(new TIntegerOption("RowsPerBatch", 1031, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSLoader.Meta.Instance }, 50, false, null));
+        FLoaderOptions.Add(new TEnumeratorOption("InsertMode", 1030, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSLoader.LoaderClassInfo._instance }, Devart.IbDac._TIBCInsertMode._imInsert, typeof(Devart.IbDac._TIBCInsertMode), false));
+        FLoaderOptions.Add(new TIntegerOption("RowsPerBatch", 1031, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSLoader.LoaderClassInfo._instance }, 50, false, null));
         // Loader AutoCommit defaults to true. Its value reaches the TUniLoader through
         // OnAssignLoaderAutoCommit.
-        FLoaderOptions.Add(new TBooleanOption("AutoCommit", 6, new Borland.Delphi.TClass[] { Devart.UniDac.TUniLoader.Meta.Instance }, true, false, new TOnAssignValue(OnAssignLoaderAutoCommit)));
+        FLoaderOptions.Add(new TBooleanOption("AutoCommit", 6, new Borland.Delphi.TClass[] { Devart.UniDac.TUniLoader.__ClassType.ClassImage }, true, false, new TOnAssignValue(OnAssignLoaderAutoCommit)));
       }
       Result = FLoaderOptions;
       return Result;
@@ -368,9 +370,9 @@ namespace Devart.UniDac.InterBase
       TOptionsList Result;
       if (FTransactionOptions == null)
       {
-        FTransactionOptions = new TOptionsList((Borland.Delphi.Units.System.GetMetaFromObject(this) as Devart.UniDac.InterBase.TInterBaseUniProvider.Meta).GetProviderName());
+        FTransactionOptions = new TOptionsList((Borland.Delphi.Units.System.GetMetaFromObject(this) as Devart.UniDac.InterBase.TInterBaseUniProvider.MetaClass).GetProviderName());
         // Params is a single string, empty by default, passed to the transaction class.
-        FTransactionOptions.Add(new TStringOption("Params", 1033, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSTransaction.Meta.Instance }, "", false, null));
+        FTransactionOptions.Add(new TStringOption("Params", 1033, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSTransaction.TransactionClassInfo.Instance }, "", false, null));
       }
       Result = FTransactionOptions;
       return Result;
