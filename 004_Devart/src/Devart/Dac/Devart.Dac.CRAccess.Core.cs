@@ -327,12 +327,15 @@ namespace Devart.Dac
             return Result;
         }
 
+        /// <summary>What a provider's Prepare ends with: the statement is prepared.</summary>
         public virtual void Prepare()
         {
+            SetCursorState(TCursorState.csPrepared);
         }
 
         public virtual void Unprepare()
         {
+            SetCursorState(TCursorState.csInactive);
         }
 
         public virtual bool GetPrepared()

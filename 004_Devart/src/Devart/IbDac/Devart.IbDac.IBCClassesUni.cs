@@ -305,7 +305,7 @@ namespace Devart.IbDac
 				// below that.
 				if (FFieldXSQLDA == null || (GDS.Version < (Borland.Delphi.Currency)7 && FFieldXSQLDA.FXSQLVARType == TXSQLVARType.vtGDS7) || (GDS.Version >= (Borland.Delphi.Currency)7 && FFieldXSQLDA.FXSQLVARType == TXSQLVARType.vtGDS))
 				{
-					FFieldXSQLDA.Free();
+					FFieldXSQLDA?.Free();
 					if (GDS.Version >= (Borland.Delphi.Currency)7)
 					{
 						FFieldXSQLDA = new TSQLDA(FConnection, TXSQLVARType.vtGDS7);
@@ -579,7 +579,7 @@ namespace Devart.IbDac
 				Close();
 				FreeFetchBlock();
 				FFetchedRows = 0;
-				FFieldXSQLDA.Free();
+				FFieldXSQLDA?.Free();
 				if (FGCHandle != IntPtr.Zero)
 				{
 					MemUtils.FreeGCHandle(FGCHandle);

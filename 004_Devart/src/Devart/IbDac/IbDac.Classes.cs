@@ -106,11 +106,9 @@ using Devart.IbDac.Units;
         internal void CheckSQLDA([DefaultParameterValue(0)] int InVarsCount, [DefaultParameterValue(0)] int OutVarsCount)
         {
             Borland.Delphi.Currency Version = GDS.Version;
-            // Free is called on a possibly null area, which relies on the Delphi Free helper
-            // accepting null.
             if ((FInXSQLDA == null) || (((Version < (Borland.Delphi.Currency)(7)) && (FInXSQLDA.FXSQLVARType == TXSQLVARType.vtGDS7)) || ((Version >= (Borland.Delphi.Currency)(7)) && (FInXSQLDA.FXSQLVARType == TXSQLVARType.vtGDS))))
             {
-                FInXSQLDA.Free();
+                FInXSQLDA?.Free();
                 if (Version >= (Borland.Delphi.Currency)(7))
                 {
                     FInXSQLDA = new TSQLDA(FConnection, TXSQLVARType.vtGDS7);
@@ -124,7 +122,7 @@ using Devart.IbDac.Units;
             FInXSQLDA.AllocSQLDA(InVarsCount);
             if ((FOutXSQLDA == null) || (((Version < (Borland.Delphi.Currency)(7)) && (FOutXSQLDA.FXSQLVARType == TXSQLVARType.vtGDS7)) || ((Version >= (Borland.Delphi.Currency)(7)) && (FOutXSQLDA.FXSQLVARType == TXSQLVARType.vtGDS))))
             {
-                FOutXSQLDA.Free();
+                FOutXSQLDA?.Free();
                 if (Version >= (Borland.Delphi.Currency)(7))
                 {
                     FOutXSQLDA = new TSQLDA(FConnection, TXSQLVARType.vtGDS7);
@@ -872,8 +870,8 @@ using Devart.IbDac.Units;
                     MemUtils.FreeGCHandle(FGCHandle);
                 }
 
-                FInXSQLDA.Free();
-                FOutXSQLDA.Free();
+                FInXSQLDA?.Free();
+                FOutXSQLDA?.Free();
                 Marshal.FreeHGlobal(FStmtHandle);
                 Marshal.FreeHGlobal(FStatusVector);
                 Marshal.FreeHGlobal(FCursor);

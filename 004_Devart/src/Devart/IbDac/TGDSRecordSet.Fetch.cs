@@ -70,6 +70,7 @@ namespace Devart.IbDac
 						break;
 					}
 					Check(Status);
+					FixVarChars(RecBuf);
 					Fetched++;
 				}
 				if (FCommand.GetCursorState() < TCursorState.csFetching)
@@ -94,6 +95,25 @@ namespace Devart.IbDac
 				throw;
 			}
 			return Fetched > 0;
+		}
+
+		/// <summary>
+		/// A VARCHAR comes as its 16-bit length and its characters; the record keeps the characters
+		/// ended by a zero, as the record engine reads a string.
+		/// </summary>
+		private void FixVarChars(IntPtr RecBuf)
+		{
+			for (int i = 0; i < FieldCount; i++)
+			{
+				TFieldDesc FieldDesc = Fields[i];
+				if (FieldDesc.DataType != MemData.dtString || FieldDesc.Fixed || FieldDesc.HasParent() || FieldDesc.FieldDescKind != TFieldDescKind.fdkData || FieldDesc.ActualFieldNo < 1)
+					continue;
+				IntPtr Slot = CRFunctions.PtrOffset(RecBuf, FieldDesc.Offset);
+				byte[] Chars = new byte[Math.Min((ushort)Marshal.ReadInt16(Slot), FieldDesc.Size - 3)];
+				Marshal.Copy(CRFunctions.PtrOffset(Slot, 2), Chars, 0, Chars.Length);
+				Marshal.Copy(Chars, 0, Slot, Chars.Length);
+				Marshal.WriteByte(Slot, Chars.Length, 0);
+			}
 		}
 	}
 }

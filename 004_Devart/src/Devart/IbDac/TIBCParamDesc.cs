@@ -192,23 +192,25 @@ namespace Devart.IbDac
 			}
 		}
 
+		/// <summary>Writes the value into the buffer, allocating it (again) when there is none or it is too small.</summary>
 		public override void SetValue(object Value)
 		{
 			base.SetValue(Value);
-			if (FValue != IntPtr.Zero)
-			{
-				if (GetBufferSize() > FValueSize)
-					AllocBuffer();
-				else
-					WriteBuffer();
-			}
+			if (FValue == IntPtr.Zero || GetBufferSize() > FValueSize)
+				AllocBuffer();
+			else
+				WriteBuffer();
 		}
 
+		/// <summary>A new type lays the value out anew in a buffer of its own.</summary>
 		public override void SetDataType(ushort Value)
 		{
-			if (Value != FDataType)
+			bool Changed = Value != FDataType && FValue != IntPtr.Zero;
+			if (Changed)
 				FreeBuffer();
 			base.SetDataType(Value);
+			if (Changed)
+				AllocBuffer();
 		}
 
 		public override void SetSize(int Value)

@@ -60,9 +60,10 @@ namespace Devart.IbDac
 			get { return FXSQLVARType == TXSQLVARType.vtGDS7; }
 		}
 
+		/// <summary>The column's type without its NULL flag (the low bit, see IsNullable); set as written.</summary>
 		public short sqltype
 		{
-			get { return Marshal.ReadInt16(FXSQLVAR, 0); }
+			get { return (short)(Marshal.ReadInt16(FXSQLVAR, 0) & ~1); }
 			set { Marshal.WriteInt16(FXSQLVAR, 0, value); }
 		}
 
@@ -152,7 +153,7 @@ namespace Devart.IbDac
 		/// <summary>The column may be NULL: the low bit of sqltype.</summary>
 		public bool IsNullable
 		{
-			get { return (sqltype & 1) != 0; }
+			get { return (Marshal.ReadInt16(FXSQLVAR, 0) & 1) != 0; }
 		}
 	}
 }

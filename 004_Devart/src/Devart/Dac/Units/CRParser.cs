@@ -6,7 +6,8 @@ namespace Devart.Dac.Units
 {
     /// <summary>
     /// Unit CRParser: lexem codes of TParser and its symbol and SQL keyword tables. Symbols are
-    /// coded by their place in SymbolLexems (from 1: "(" is 8, "," 12, ";" 17, "=" 19); keywords
+    /// coded by their place in SymbolLexems (from 1: "(" is 8, "," 12, ";" 17, "=" 19), or in
+    /// SQLSymbolLexems for the SQL parsers; keywords
     /// carry their code as the object of their entry. The keyword codes are the ones the parsers
     /// of the library test for (FROM 112, GROUP 114, HAVING 115, INTERSECT 118, MINUS 125, ORDER
     /// 131, UNION 142, WHERE 144, COUNT 145).
@@ -39,7 +40,10 @@ namespace Devart.Dac.Units
             SymbolLexems = new TStringList();
             foreach (char Ch in "!\"#$%&'()*+,-./:;<=>?@[\\]^_`{|}~")
                 SymbolLexems.Add(Ch.ToString());
-            SQLSymbolLexems = SymbolLexems;
+            // The SQL parsers' own order: ':' is 3, ',' 4 and ';' 7 (the codes their callers test).
+            SQLSymbolLexems = new TStringList();
+            foreach (char Ch in "():,.=;!\"#$%&'*+-/<>?@[\\]^_`{|}~")
+                SQLSymbolLexems.Add(Ch.ToString());
             SQLKeywordLexems = new TStringList();
             for (int i = 0; i < SQLKeywords.Length; i++)
                 SQLKeywordLexems.AddObject(SQLKeywords[i], (object)(100 + i));

@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Devart.Dac;
+using Devart.IbDac;
+using Devart.UniDac;
+using Xunit;
+
+namespace Devart.Tests
+{
+    /// <summary>
+    /// Firebird's embedded engine (Debian's firebird3.0-server-core) through its client library
+    /// (libfbclient2) on a database file the connection creates: IbDac's own connection,
+    /// transaction, command and record set, then the universal components over the provider named
+    /// InterBase.
+    /// </summary>
+    public class IbDacTests
+    {
+        private static string NewDatabase()
+        {
+            return Path.Combine(Path.GetTempPath(), "ibdac-" + Guid.NewGuid().ToString("N") + ".fdb");
+        }
+
+        private static void Execute(TGDSConnection Connection, string SQL, params object[] Values)
+        {
+            TGDSCommand Command = new TGDSCommand();
+            Command.SetConnection(Connection);
+            Command.SetTransaction(Connection.GetInternalTransaction());
+            Command.SetSQL(Command.ParseSQL(SQL, Command.Params, true, ""));
+            for (int i = 0; i < Values.Length; i++)
+            {
+                Command.Params[i].SetDataType(Values[i] is int ? MemDataTypes.Integer : Values[i] is double ? MemDataTypes.Float
+                    : Values[i] is DateTime ? MemDataTypes.DateTime : MemDataTypes.String);
+                Command.Params[i].SetValue(Values[i]);
+            }
+            Command.Execute(1);
+            Command.Free();
+        }
+
+        private static List<object[]> Select(TGDSConnection Connection, string SQL)
+        {
+            TGDSRecordSet RecordSet = new TGDSRecordSet();
+            RecordSet.SetTransaction(Connection.GetInternalTransaction());
+            return CRAccessHelper.Select(Connection, RecordSet, SQL);
+        }
+
+        private static class MemDataTypes
+        {
+            public const ushort String = 1, Integer = 4, Float = 5, DateTime = 8;
+        }
+
+        [Fact]
+        public void RowsWrittenThroughIbDacAreReadBackUpdatedAndRolledBack()
+        {
+            string FileName = NewDatabase();
+            TGDSConnection Connection = new TGDSConnection();
+            try
+            {
+                Connection.SetDatabase(FileName);
+                Connection.SetUsername("SYSDBA");
+                Connection.CreateDatabase();
+                TCRTransaction Transaction = Connection.GetInternalTransaction();
+                Transaction.StartTransaction();
+                Execute(Connection, "CREATE TABLE ITEMS (ID INTEGER NOT NULL PRIMARY KEY, NAME VARCHAR(20), PRICE DOUBLE PRECISION, MADE TIMESTAMP)");
+                Transaction.Commit();
+
+                Transaction.StartTransaction();
+                Execute(Connection, "INSERT INTO ITEMS (ID, NAME, PRICE, MADE) VALUES (:ID, :NAME, :PRICE, :MADE)", 1, "alpha", 1.25, new DateTime(2024, 2, 29, 13, 45, 10));
+                Execute(Connection, "INSERT INTO ITEMS (ID, NAME, PRICE) VALUES (:ID, :NAME, NULL)", 2, "bravo");
+                Execute(Connection, "UPDATE ITEMS SET NAME = :NAME WHERE ID = :ID", "BRAVO", 2);
+                Transaction.Commit();
+
+                Transaction.StartTransaction();
+                Execute(Connection, "DELETE FROM ITEMS");
+                Transaction.Rollback();
+
+                Transaction.StartTransaction();
+                List<object[]> Rows = Select(Connection, "SELECT ID, NAME, PRICE, MADE FROM ITEMS ORDER BY ID");
+                Assert.Equal(2, Rows.Count);
+                Assert.Equal(new object[] { 1, "alpha", 1.25 }, new[] { Rows[0][0], Rows[0][1], Rows[0][2] });
+                Assert.Equal(new DateTime(2024, 2, 29, 13, 45, 10), Convert.ToDateTime(Rows[0][3]));
+                Assert.Equal("BRAVO", Rows[1][1]);
+                Assert.True(Rows[1][2] == null || Rows[1][2] is DBNull);
+
+                EIBCError E = Assert.Throws<EIBCError>(() => Execute(Connection, "INSERT INTO ITEMS (ID) VALUES (1)"));
+                Assert.Equal(-803, E.ErrorCode);
+                Transaction.Rollback();
+            }
+            finally
+            {
+                Connection.Disconnect();
+                Connection.Free();
+                File.Delete(FileName);
+            }
+        }
+    }
+}
