@@ -93,5 +93,69 @@ namespace Devart.Tests
                 File.Delete(FileName);
             }
         }
+
+        [Fact]
+        public void QueryOnTheProviderNamedInterBaseReadsWhatItsStatementsWrote()
+        {
+            string FileName = NewDatabase();
+            TGDSConnection Creator = new TGDSConnection();
+            Creator.SetDatabase(FileName);
+            Creator.SetUsername("SYSDBA");
+            Creator.CreateDatabase();
+            Creator.Disconnect();
+            TUniConnection Connection = new TUniConnection(null);
+            TUniQuery Query = new TUniQuery(null);
+            try
+            {
+                Connection.ProviderName = "InterBase";
+                Connection.Database = FileName;
+                Connection.Username = "SYSDBA";
+                Connection.LoginPrompt = false;
+                Connection.Connect();
+                Query.Connection = Connection;
+                Query.SQL.Text = "CREATE TABLE UNI_ITEMS (ID INTEGER, NAME VARCHAR(20), MADE DATE)";
+                Query.ExecSQL();
+                Query.SQL.Text = "INSERT INTO UNI_ITEMS (ID, NAME, MADE) VALUES (:ID, :NAME, :MADE)";
+                Query.ParamByName("ID").AsInteger = 1;
+                Query.ParamByName("NAME").AsString = "alpha";
+                Query.ParamByName("MADE").AsDateTime = (Borland.Delphi.TDateTime)new DateTime(2024, 2, 29);
+                Query.ExecSQL();
+                Query.ParamByName("ID").AsInteger = 2;
+                Query.ParamByName("NAME").Clear();
+                Query.ParamByName("MADE").Clear();
+                Query.ExecSQL();
+                Query.SQL.Text = "UPDATE UNI_ITEMS SET NAME = :NAME WHERE ID = :ID";
+                Query.ParamByName("NAME").AsString = "ALPHA";
+                Query.ParamByName("ID").AsInteger = 1;
+                Query.ExecSQL();
+                Connection.StartTransaction();
+                Query.SQL.Text = "DELETE FROM UNI_ITEMS";
+                Query.ExecSQL();
+                Connection.Rollback();
+
+                Query.SQL.Text = "SELECT ID, NAME, CAST(MADE AS VARCHAR(10)) AS MADE FROM UNI_ITEMS ORDER BY ID";
+                Query.Open();
+                Assert.Equal(1, Query.Fields[0].AsInteger);
+                Assert.Equal("ALPHA", Query.FieldByName("NAME").AsString);
+                Assert.Equal("2024-02-29", Query.FieldByName("MADE").AsString);
+                Query.Next();
+                Assert.True(Query.FieldByName("NAME").IsNull);
+                Assert.True(Query.FieldByName("MADE").IsNull);
+                Query.Next();
+                Assert.True(Query.Eof);
+                Query.Close();
+
+                Query.SQL.Text = "SELECT * FROM MISSING";
+                Assert.Contains("Table unknown", Assert.Throws<EUniError>(() => Query.Open()).Message);
+            }
+            finally
+            {
+                Query.Free();
+                Connection.Disconnect();
+                Connection.Dispose();
+                Creator.Free();
+                File.Delete(FileName);
+            }
+        }
     }
 }

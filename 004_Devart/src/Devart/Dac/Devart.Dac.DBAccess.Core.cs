@@ -181,6 +181,8 @@ namespace Devart.Dac
 
         protected internal virtual void DoDisconnect()
         {
+            if (FIConnection != null && IsMultipleTransactionsSupported())
+                TDBAccessUtils.DisconnectTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, this);
             if (FIConnection != null)
                 FIConnection.Disconnect();
         }

@@ -269,6 +269,9 @@ namespace Devart.Dac
                 if (Transaction != null)
                 {
                     Transaction.CheckITransaction();
+                    // a provider whose statements need a transaction gets one started
+                    if (Connection.IsMultipleTransactionsSupported())
+                        TDBAccessUtils.GainTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Transaction);
                     FIRecordSet.SetTransaction(Transaction.FITransaction);
                 }
             }
@@ -301,8 +304,14 @@ namespace Devart.Dac
                 EndConnection();
         }
 
+        /// <summary>
+        /// Runs the statement; one that had to start its transaction commits it when the
+        /// connection's AutoCommit is on.
+        /// </summary>
         protected internal virtual void InternalExecute()
         {
+            TDATransaction Transaction = UsedTransaction();
+            bool Started = Transaction != null && !Transaction.Active && UsedConnection().IsMultipleTransactionsSupported();
             BeginConnection();
             try
             {
@@ -310,6 +319,8 @@ namespace Devart.Dac
                 WriteParams();
                 FIRecordSet.ExecCommand();
                 FRowsAffected = FICommand != null ? FICommand.RowsAffected : 0;
+                if (Started)
+                    TDBAccessUtils.AutoCommitTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Transaction, UsedConnection().AutoCommit);
             }
             finally
             {

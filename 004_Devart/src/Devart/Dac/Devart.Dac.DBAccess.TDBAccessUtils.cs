@@ -77,11 +77,12 @@ namespace Devart.Dac
         }
 
         /// <summary>
-        /// Ends the connection's transaction before the connection goes (its work is rolled back).
+        /// Ends the transaction the connection's statements use before the connection goes (what
+        /// was not committed is rolled back).
         /// </summary>
         public static void DisconnectTransaction(DBAccessUtilsFactory Self, TCustomDAConnection Obj)
         {
-            TDATransaction Transaction = Obj.DefaultTransaction;
+            TDATransaction Transaction = Obj.UsedTransaction();
             if (Transaction != null && Transaction.Active)
                 Transaction.Rollback();
         }

@@ -155,6 +155,8 @@ namespace Devart.IbDac
 				// Space is allocated for FFetchRows rows. If no field needs a slot, no block is
 				// allocated and FFetchBlock stays zero.
 				FFetchBlock = Marshal.AllocHGlobal(FFetchBlockItemSize * FFetchRows);
+				// zeroed, so the byte after a CHAR value (which the server never writes) ends it
+				MemUtils.FillChar(FFetchBlock, FFetchBlockItemSize * FFetchRows, 0);
 			}
 		}
 
@@ -2014,7 +2016,7 @@ namespace Devart.IbDac
 									}
 									else
 									{
-										p = Self.StringHeap.AllocStr(CRFunctions.PtrOffset(intPtr3, 2), false, -1);
+										p = Self.StringHeap.AllocStr(CRFunctions.PtrOffset(intPtr3, 2), false, Marshal.ReadInt16(intPtr3));
 									}
 									Marshal.WriteIntPtr(CRFunctions.PtrOffset(recBuf, fieldDesc.Offset), p);
 									break;

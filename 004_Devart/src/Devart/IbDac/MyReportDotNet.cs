@@ -275,7 +275,9 @@ namespace Devart.IbDac
             {
                 // The base rule is consulted only when the code is not 17. A base override
                 // therefore never sees code 17 from this method.
-                bool result = DataType == 17;
+                // The long strings and bytes (20, 23, 26) are fetched through the fetch block too
+                // and kept in the string heap.
+                bool result = DataType == 17 || DataType == 20 || DataType == 23 || DataType == 26;
                 if (!result)
                 {
                     result = base.IsComplexFieldType(DataType);

@@ -51,7 +51,7 @@ namespace Devart.IbDac
 							Offset += GetComplexFldOffset(FieldDesc);
 						}
 						else
-							SQLVAR.sqldata = CRFunctions.PtrOffset(RecBuf, FieldDesc.Offset);
+							SQLVAR.sqldata = CRFunctions.PtrOffset(RecBuf, FieldDesc.Offset - (IsVarChar(FieldDesc) ? 2 : 0));
 						SQLVAR.sqlind = CRFunctions.PtrOffset(RecBuf, DataSize + (FieldDesc.FieldNo - 1) * 2);
 					}
 					GDS.Busy();
@@ -70,7 +70,7 @@ namespace Devart.IbDac
 						break;
 					}
 					Check(Status);
-					FixVarChars(RecBuf);
+					EndVarChars(RecBuf);
 					Fetched++;
 				}
 				if (FCommand.GetCursorState() < TCursorState.csFetching)
@@ -97,22 +97,23 @@ namespace Devart.IbDac
 			return Fetched > 0;
 		}
 
-		/// <summary>
-		/// A VARCHAR comes as its 16-bit length and its characters; the record keeps the characters
-		/// ended by a zero, as the record engine reads a string.
-		/// </summary>
-		private void FixVarChars(IntPtr RecBuf)
+		/// <summary>A VARCHAR column read as a string: its 16-bit length stands in the record before its characters (InitFields).</summary>
+		private static bool IsVarChar(TFieldDesc FieldDesc)
+		{
+			return FieldDesc.DataType == MemData.dtString && !FieldDesc.Fixed;
+		}
+
+		/// <summary>Ends each VARCHAR value of a fetched record with a zero, as the record engine reads a string.</summary>
+		private void EndVarChars(IntPtr RecBuf)
 		{
 			for (int i = 0; i < FieldCount; i++)
 			{
 				TFieldDesc FieldDesc = Fields[i];
-				if (FieldDesc.DataType != MemData.dtString || FieldDesc.Fixed || FieldDesc.HasParent() || FieldDesc.FieldDescKind != TFieldDescKind.fdkData || FieldDesc.ActualFieldNo < 1)
-					continue;
-				IntPtr Slot = CRFunctions.PtrOffset(RecBuf, FieldDesc.Offset);
-				byte[] Chars = new byte[Math.Min((ushort)Marshal.ReadInt16(Slot), FieldDesc.Size - 3)];
-				Marshal.Copy(CRFunctions.PtrOffset(Slot, 2), Chars, 0, Chars.Length);
-				Marshal.Copy(Chars, 0, Slot, Chars.Length);
-				Marshal.WriteByte(Slot, Chars.Length, 0);
+				if (IsVarChar(FieldDesc) && !FieldDesc.HasParent() && FieldDesc.FieldDescKind == TFieldDescKind.fdkData && FieldDesc.ActualFieldNo >= 1)
+				{
+					int Len = Math.Min((ushort)Marshal.ReadInt16(RecBuf, FieldDesc.Offset - 2), FieldDesc.Size - 1);
+					Marshal.WriteByte(RecBuf, FieldDesc.Offset + Len, 0);
+				}
 			}
 		}
 	}

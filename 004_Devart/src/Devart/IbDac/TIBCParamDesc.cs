@@ -66,9 +66,11 @@ namespace Devart.IbDac
 			Marshal.WriteInt16(FIndicator, (short)(GetNull() ? -1 : 0));
 		}
 
+		/// <summary>The value as a date; 0 for a null one (its indicator says null, the buffer is not read).</summary>
 		public TDateTime GetAsDateTime()
 		{
-			return Variants.VarToDateTime(GetValue());
+			object Value = GetValue();
+			return GetNull() || Value == null || Value is DBNull ? (TDateTime)0 : Variants.VarToDateTime(Value);
 		}
 
 		private bool IsTextType
