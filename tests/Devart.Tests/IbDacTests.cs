@@ -157,5 +157,49 @@ namespace Devart.Tests
                 File.Delete(FileName);
             }
         }
+
+        [Fact]
+        public void EventsPostedByAnotherConnectionReachTheAlerter()
+        {
+            string FileName = NewDatabase();
+            TGDSConnection Listener = new TGDSConnection();
+            TGDSConnection Poster = new TGDSConnection();
+            TGDSAlerter Alerter = new TGDSAlerter();
+            try
+            {
+                Listener.SetDatabase(FileName);
+                Listener.SetUsername("SYSDBA");
+                Listener.CreateDatabase();
+                Alerter.Connection = Listener;
+                Alerter.EventNames.Add("E1");
+                Alerter.EventNames.Add("E2");
+                List<string> Events = new List<string>();
+                Alerter.OnEvent = (Name, Count) => Events.Add(Name + "=" + Count);
+                Alerter.Start();
+                Poster.SetDatabase(FileName);
+                Poster.SetUsername("SYSDBA");
+                Poster.Connect("");
+                Poster.GetInternalTransaction().StartTransaction();
+                Execute(Poster, "EXECUTE BLOCK AS BEGIN POST_EVENT 'E1'; POST_EVENT 'E1'; POST_EVENT 'E2'; END");
+                Poster.GetInternalTransaction().Commit();
+                // the host's thread takes the alerter window's messages
+                for (int i = 0; i < 100 && Events.Count < 2; i++)
+                {
+                    System.Threading.Thread.Sleep(50);
+                    Borland.Vcl.tagMSG Msg;
+                    while (Borland.Vcl.Units.Windows.PeekMessage(out Msg, 0, 0, 0, 1))
+                        Borland.Vcl.Units.Windows.DispatchMessage(ref Msg);
+                }
+                Events.Sort();
+                Assert.Equal(new[] { "E1=2", "E2=1" }, Events);
+            }
+            finally
+            {
+                Alerter.Stop();
+                Poster.Disconnect();
+                Listener.Disconnect();
+                File.Delete(FileName);
+            }
+        }
     }
 }
