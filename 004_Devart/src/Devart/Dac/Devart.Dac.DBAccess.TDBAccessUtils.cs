@@ -77,6 +77,17 @@ namespace Devart.Dac
         }
 
         /// <summary>
+        /// Ends the transaction the connection's statements use before the connection goes (what
+        /// was not committed is rolled back).
+        /// </summary>
+        public static void DisconnectTransaction(DBAccessUtilsFactory Self, TCustomDAConnection Obj)
+        {
+            TDATransaction Transaction = Obj.UsedTransaction();
+            if (Transaction != null && Transaction.Active)
+                Transaction.Rollback();
+        }
+
+        /// <summary>
         /// Commits a transaction the statement started, when AutoCommit is set.
         /// </summary>
         public static void AutoCommitTransaction(DBAccessUtilsFactory Self, TDATransaction Obj, bool NeedCommit)

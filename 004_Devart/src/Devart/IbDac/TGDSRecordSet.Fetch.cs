@@ -51,7 +51,7 @@ namespace Devart.IbDac
 							Offset += GetComplexFldOffset(FieldDesc);
 						}
 						else
-							SQLVAR.sqldata = CRFunctions.PtrOffset(RecBuf, FieldDesc.Offset);
+							SQLVAR.sqldata = CRFunctions.PtrOffset(RecBuf, FieldDesc.Offset - (IsVarChar(FieldDesc) ? 2 : 0));
 						SQLVAR.sqlind = CRFunctions.PtrOffset(RecBuf, DataSize + (FieldDesc.FieldNo - 1) * 2);
 					}
 					GDS.Busy();
@@ -70,6 +70,7 @@ namespace Devart.IbDac
 						break;
 					}
 					Check(Status);
+					EndVarChars(RecBuf);
 					Fetched++;
 				}
 				if (FCommand.GetCursorState() < TCursorState.csFetching)
@@ -94,6 +95,26 @@ namespace Devart.IbDac
 				throw;
 			}
 			return Fetched > 0;
+		}
+
+		/// <summary>A VARCHAR column read as a string: its 16-bit length stands in the record before its characters (InitFields).</summary>
+		private static bool IsVarChar(TFieldDesc FieldDesc)
+		{
+			return FieldDesc.DataType == MemData.dtString && !FieldDesc.Fixed;
+		}
+
+		/// <summary>Ends each VARCHAR value of a fetched record with a zero, as the record engine reads a string.</summary>
+		private void EndVarChars(IntPtr RecBuf)
+		{
+			for (int i = 0; i < FieldCount; i++)
+			{
+				TFieldDesc FieldDesc = Fields[i];
+				if (IsVarChar(FieldDesc) && !FieldDesc.HasParent() && FieldDesc.FieldDescKind == TFieldDescKind.fdkData && FieldDesc.ActualFieldNo >= 1)
+				{
+					int Len = Math.Min((ushort)Marshal.ReadInt16(RecBuf, FieldDesc.Offset - 2), FieldDesc.Size - 1);
+					Marshal.WriteByte(RecBuf, FieldDesc.Offset + Len, 0);
+				}
+			}
 		}
 	}
 }

@@ -66,9 +66,11 @@ namespace Devart.IbDac
 			Marshal.WriteInt16(FIndicator, (short)(GetNull() ? -1 : 0));
 		}
 
+		/// <summary>The value as a date; 0 for a null one (its indicator says null, the buffer is not read).</summary>
 		public TDateTime GetAsDateTime()
 		{
-			return Variants.VarToDateTime(GetValue());
+			object Value = GetValue();
+			return GetNull() || Value == null || Value is DBNull ? (TDateTime)0 : Variants.VarToDateTime(Value);
 		}
 
 		private bool IsTextType
@@ -192,23 +194,25 @@ namespace Devart.IbDac
 			}
 		}
 
+		/// <summary>Writes the value into the buffer, allocating it (again) when there is none or it is too small.</summary>
 		public override void SetValue(object Value)
 		{
 			base.SetValue(Value);
-			if (FValue != IntPtr.Zero)
-			{
-				if (GetBufferSize() > FValueSize)
-					AllocBuffer();
-				else
-					WriteBuffer();
-			}
+			if (FValue == IntPtr.Zero || GetBufferSize() > FValueSize)
+				AllocBuffer();
+			else
+				WriteBuffer();
 		}
 
+		/// <summary>A new type lays the value out anew in a buffer of its own.</summary>
 		public override void SetDataType(ushort Value)
 		{
-			if (Value != FDataType)
+			bool Changed = Value != FDataType && FValue != IntPtr.Zero;
+			if (Changed)
 				FreeBuffer();
 			base.SetDataType(Value);
+			if (Changed)
+				AllocBuffer();
 		}
 
 		public override void SetSize(int Value)
