@@ -2588,6 +2588,9 @@ namespace Borland.Vcl
         public int CalcFieldsSize { get { return FCalcFieldsSize; } }
         public int RecordSize { get { return GetRecordSize(); } }
 
+        /// <summary>The class of the data sets created for the nested data set fields.</summary>
+        public DelphiClassRef NestedDataSetClass { get; set; }
+
         public TList NestedDataSets
         {
             get

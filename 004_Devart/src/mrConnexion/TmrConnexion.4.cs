@@ -17,9 +17,7 @@ namespace mrConnexion
 #endif
 	using mrUtilisateur;
 	using mrVisibilite;
-#if ODAC
 	using mrORAConnection;
-#endif
 	using System;
 	using Object = System.Object;
 
@@ -194,18 +192,16 @@ namespace mrConnexion
 				case TConnectionType.cSQL:
 					FmrConnectionSource = new TmrSQLConnection(this);
 					break;
-				// The UniDAC and Oracle (ODAC) drivers are built when their Devart layers are
-				// (Devart.csproj defines UNIDAC / ODAC); until then these types get no driver.
+				// The UniDAC driver is built when its Devart layer is (Devart.csproj defines UNIDAC);
+				// until then this type gets no driver.
 #if UNIDAC
 				case TConnectionType.cUniDAC:
 					FmrConnectionSource = new TmrUniDACConnection(this);
 					break;
 #endif
-#if ODAC
 				case TConnectionType.cODAC:
 					FmrConnectionSource = new TmrOraConnection(this);
 					break;
-#endif
 				// An unknown source type leaves no source driver, and the AffecterConnection step
 				// below is skipped.
 				default:
@@ -248,11 +244,9 @@ namespace mrConnexion
 							FmrConnectionDestination = new TmrUniDACConnection(this);
 							break;
 #endif
-#if ODAC
 						case TConnectionType.cODAC:
 							FmrConnectionDestination = new TmrOraConnection(this);
 							break;
-#endif
 						default:
 							FmrConnectionDestination = null;
 							break;

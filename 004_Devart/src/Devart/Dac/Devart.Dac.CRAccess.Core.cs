@@ -856,7 +856,7 @@ namespace Devart.Dac
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class SqlParserClass : TParser.ParserClass
+        public partial class SqlParserClass : TParser.ParserClass
         {
             public static new SqlParserClass Instance;
 

@@ -133,6 +133,7 @@ namespace Devart.Dac
             public static MappingErrorKind InvalidValue { get { return eub; } }
             public static MappingErrorKind OutOfRange { get { return eub; } }
             public static MappingErrorKind EDataMapping { get { return eub; } }
+            public static MappingErrorKind TargetValueCannotBeConverted { get { return eub; } }
 
             static MappingErrorKind()
             {

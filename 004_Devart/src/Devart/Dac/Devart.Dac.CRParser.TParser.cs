@@ -298,6 +298,7 @@ namespace Devart.Dac
 
         protected internal int InternalGetNext(out string Lexem)
         {
+            FPrevPrevPos = FPrevPos;
             FPrevPos = FPos;
             FPrevLine = FCurrLine;
             Lexem = "";
@@ -341,6 +342,16 @@ namespace Devart.Dac
                     Lexem = FText.Substring(Start, FPos - Start);
                     return CRParser.lcString;
                 }
+            }
+            // q'<c>...<c>' strings (Oracle): the closing quote follows the closing delimiter.
+            if (AlternativeQuoting && (Ch == 'q' || Ch == 'Q') && FPos + 2 < FText.Length && FText[FPos + 1] == '\'')
+            {
+                char Open = FText[FPos + 2];
+                char Close = Open == '[' ? ']' : Open == '{' ? '}' : Open == '(' ? ')' : Open == '<' ? '>' : Open;
+                int End = FText.IndexOf(Close + "'", FPos + 3, StringComparison.Ordinal);
+                FPos = End < 0 ? FText.Length : End + 2;
+                Lexem = FText.Substring(Start, FPos - Start);
+                return CRParser.lcString;
             }
             if (IsStringQuote(Ch) || IsIdentQuote(Ch))
             {

@@ -238,6 +238,8 @@ namespace Devart.Dac
 
         protected internal virtual void SetConnectString(string Value)
         {
+            if (ConnectStringBuilder() != null)
+                ConnectStringBuilder().ConnectString = Value;
         }
 
         protected internal virtual void AssignConnectOptions(TCustomDAConnection Source)
@@ -626,6 +628,7 @@ namespace Devart.Dac
             FSQL = new TStringList();
             FSQL.OnChange += SQLChanged;
             FParams = CreateParamsObject();
+            FMacros = new TMacros(this);
         }
 
         /// <summary>
@@ -748,8 +751,12 @@ namespace Devart.Dac
                 FICommand.SetTransaction(Transaction.FITransaction);
             }
             FICommand.SetSQL(FinalSQL);
+            if (FBeforeExecute != null)
+                FBeforeExecute(this);
             FICommand.Execute(Iters);
             FRowsAffected = FICommand.RowsAffected;
+            if (FAfterExecute != null)
+                FAfterExecute(this, true);
         }
 
         public void Execute()
@@ -791,8 +798,8 @@ namespace Devart.Dac
         }
 
         public TStrings SQL { get { return FSQL; } set { FSQL.Assign(value); } }
-        public TDAParams Params { get { return FParams; } }
-        public TMacros Macros { get { return FMacros; } }
+        public TDAParams Params { get { return FParams; } set { FParams.Assign(value); } }
+        public TMacros Macros { get { return FMacros; } set { FMacros.Assign(value); } }
         public TCustomDAConnection Connection { get { return FConnection; } set { if (FConnection != value) FICommand = null; FConnection = value; if (FSQL.Count > 0) SQLChanged(FSQL); } }
         public TDATransaction Transaction { get { return FTransaction; } set { FTransaction = value; } }
         public bool ParamCheck { get { return FParamCheck; } set { FParamCheck = value; } }

@@ -502,7 +502,7 @@ namespace Devart.Dac
         public TDATransaction Transaction { get { return GetTransaction(); } set { SetTransaction(value); } }
         public TDATransaction UpdateTransaction { get { return FUpdateTransaction; } set { FUpdateTransaction = value; } }
         public TStrings SQL { get { return FCommand.SQL; } set { FCommand.SQL = value; } }
-        public TDAParams Params { get { return FCommand.Params; } }
+        public TDAParams Params { get { return FCommand.Params; } set { FCommand.Params = value; } }
         public TMacros Macros { get { return FCommand.Macros; } }
         public TDADataSetOptions Options { get { return FOptions; } }
         public TRefreshOptions RefreshOptions { get { return FRefreshOptions; } set { FRefreshOptions = value; } }

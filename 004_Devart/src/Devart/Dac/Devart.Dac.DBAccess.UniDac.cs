@@ -240,6 +240,8 @@ namespace Devart.Dac
         protected internal void SetCommand(TCustomDASQL Value)
         {
             FCommand = Value;
+            if (Value != null)
+                Value.FDataSet = this;
         }
 
         protected internal bool IsTransactionStored()

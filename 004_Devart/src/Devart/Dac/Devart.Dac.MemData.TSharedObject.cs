@@ -165,9 +165,14 @@ namespace Devart.Dac
             set { FIsUnicode = value; }
         }
 
+        protected internal virtual uint GetSize()
+        {
+            return FData.GetSize();
+        }
+
         public uint Size
         {
-            get { return FData.GetSize(); }
+            get { return GetSize(); }
             set { SaveToRollback(); FData.SetSize(value); }
         }
 

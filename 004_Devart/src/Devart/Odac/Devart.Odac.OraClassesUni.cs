@@ -12,7 +12,7 @@ using Devart.Dac;
 namespace Devart.Odac
 {
 	[Borland.Delphi.TUnitNameAttribute("Devart.Odac.OraClassesUni")]
-	public partial class OraRecordSet : Devart.Dac.TCRRecordSet
+	public partial class OraRecordSet : TOCIRecordSet
 	{
 		/// <summary>
 		/// Class reference for OraRecordSet. The database layer creates record sets and asks about
@@ -133,7 +133,7 @@ namespace Devart.Odac
 	}
 
 	[Borland.Delphi.TUnitNameAttribute("Devart.Odac.OraErrorUni")]
-	public partial class OraError2 : Devart.Dac.EDAError, IDisposable
+	public partial class OraError2 : EOraError, IDisposable
 	{
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
@@ -197,7 +197,7 @@ namespace Devart.Odac
 			/// </summary>
 			public override TSQLInfo.SQLInfoFactory GetSQLInfoClass()
 			{
-				TSQLInfo.SQLInfoFactory result = ProcNameParser.bch.feb;
+				TSQLInfo.SQLInfoFactory result = TOCISQLInfo.SqlInfoClassFactory.Prototype;
 				return result;
 			}
 
@@ -211,14 +211,14 @@ namespace Devart.Odac
 
 			public override TCRMapRules.MapRulesClass GetMapRulesClass()
 			{
-				TCRMapRules.MapRulesClass result = hc.bcm.feg;
+				TCRMapRules.MapRulesClass result = TOraMapRules.MapRulesClassFactory.Instance;
 				return result;
 			}
 		}
 	}
 
 	[Borland.Delphi.TUnitNameAttribute("Devart.Odac.OraParserUni")]
-	public partial class OraParser2 : Devart.Dac.TSQLParser
+	public partial class OraParser2 : TOraParser
 	{
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[CLSCompliantAttribute(false)]
@@ -314,7 +314,7 @@ namespace Devart.Odac
 	}
 
 	[Borland.Delphi.TUnitNameAttribute("Devart.Odac.OraDataTypeMapUni")]
-	public partial class OraConverterManager2 : Devart.Dac.TConverterManager
+	public partial class OraConverterManager2 : TOraConverterManager
 	{
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
@@ -352,7 +352,7 @@ namespace Devart.Odac
 	}
 
 	[Borland.Delphi.TUnitNameAttribute("Devart.Odac.OraDataTypeMapUni")]
-	public partial class OraDataConverters : Devart.Dac.TDataConverters
+	public partial class OraDataConverters : TOraDataConverters
 	{
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
@@ -476,7 +476,7 @@ namespace Devart.Odac
 	}
 
 	[Borland.Delphi.TUnitNameAttribute("Devart.Odac.OraClassesUni")]
-	public abstract partial class OraCollection : IDisposable
+	public partial class OraCollection : IDisposable
 	{
 		/// <summary>
 		/// Base reference for collection kinds. OraNestedTable and OraVarray override
@@ -648,7 +648,7 @@ namespace Devart.Odac
 	}
 
 	[Borland.Delphi.TUnitNameAttribute("Devart.Odac.OraClassesUni")]
-	public partial class OraParamDesc : Devart.Dac.TParamDesc
+	public partial class OraParamDesc : TOraParamDesc
 	{
 		[CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
@@ -676,7 +676,7 @@ namespace Devart.Odac
 	}
 
 	[Borland.Delphi.TUnitNameAttribute("Devart.Odac.OraClassesUni")]
-	public partial class OraCompressedBlob : Devart.Dac.TCompressedBlob
+	public partial class OraCompressedBlob : TOraLob
 	{
 		/// <summary>
 		/// Blob references take a service context handle. OraStreamBlobPrototype derives from this
@@ -751,7 +751,7 @@ namespace Devart.Odac
 	}
 
 	[Borland.Delphi.TUnitNameAttribute("Devart.Odac.OraClassesUni")]
-	public partial class OraDateTime : Devart.Dac.TSharedObject
+	public partial class OraDateTime : TOraTimeStamp
 	{
 		/// <summary>
 		/// Despite its name, this reference builds OraDateTime. It chains to the shared-object base
@@ -783,7 +783,7 @@ namespace Devart.Odac
 	}
 
 	[Borland.Delphi.TUnitNameAttribute("Devart.Odac.OraObjectsUni")]
-	public partial class OraObjectTypeList : TThreadList
+	public partial class OraObjectTypeList : TObjectTypes
 	{
 		/// <summary>
 		/// Class reference for the thread-safe list of object types. The parent is the generic
@@ -815,7 +815,7 @@ namespace Devart.Odac
 	}
 
 	[Borland.Delphi.TUnitNameAttribute("Devart.Odac.OraObjectsUni")]
-	public partial class OraObjectType : Devart.Dac.TObjectType
+	public partial class OraObjectType : TOraType
 	{
 		/// <summary>
 		/// Object types can be created from a connection, from a raw service context handle, or
@@ -859,7 +859,7 @@ namespace Devart.Odac
 	}
 
 	[Borland.Delphi.TUnitNameAttribute("Devart.Odac.OraObjectsUni")]
-	public partial class OraDBObject : Devart.Dac.TDBObject
+	public partial class OraDBObject : TOraObject
 	{
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[CLSCompliantAttribute(false)]

@@ -20,6 +20,16 @@ namespace Devart.Odac
     using Devart.Dac.Units;
     using Devart.Odac.Units;
 
+    // The types this file names under their short names.
+    using nj = System.IntPtr;
+    using cle = OciCallStyle;
+    using cld = TOCICallStyleSet;
+    using clk = TConnectMode;
+    using mi = EOraError;
+    using ma = TOraParser;
+    using nh = TOCIConnection;
+    using lx = TOCIRecordSet;
+
     /// <summary>
     /// Represents a unique session to the data.
     /// </summary>
@@ -506,36 +516,36 @@ namespace Devart.Odac
         /// <summary>
         /// Returns a reference to the connection class that will be instantiated for internal IConnection.
         /// </summary>
-        protected internal override TCRConnection.avg GetIConnectionClass()
+        protected internal override TCRConnection.ConnectionClass GetIConnectionClass()
         {
-            TCRConnection.avg Result = nh.buo.fwl;
+            TCRConnection.ConnectionClass Result = TOCIConnection.OCIConnectionClass.Instance;
             return Result;
         }
 
         /// <summary>
         /// Returns a reference to the command class that will be instantiated for internal ICommand.
         /// </summary>
-        protected internal override TCRCommand.avy GetICommandClass()
+        protected internal override TCRCommand.CommandClass GetICommandClass()
         {
-            TCRCommand.avy Result = ly.bty.fvw;
+            TCRCommand.CommandClass Result = TOCICommand.OciCommandFactory.Instance;
             return Result;
         }
 
         /// <summary>
         /// Returns a reference to the recordset class that will be instantiated for internal IRecordSet.
         /// </summary>
-        protected internal override TCRRecordSet.axk GetIRecordSetClass()
+        protected internal override TCRRecordSet.RecordSetClass GetIRecordSetClass()
         {
-            TCRRecordSet.axk Result = lx.btx.fvv;
+            TCRRecordSet.RecordSetClass Result = TOCIRecordSet.FieldTypeChecker.Instance;
             return Result;
         }
 
         /// <summary>
         /// Returns a reference to the metadata class that will be instantiated for internal IMetaData.
         /// </summary>
-        protected internal override TCRMetaData.aza GetIMetaDataClass()
+        protected internal override TCRMetaData.MetaDataFactory GetIMetaDataClass()
         {
-            TCRMetaData.aza Result = aae.byy.gav;
+            TCRMetaData.MetaDataFactory Result = TOCIMetaData.OciMetaDataClass.Instance;
             return Result;
         }
 
@@ -737,23 +747,22 @@ namespace Devart.Odac
         /// <summary>
         /// Returns type of SQLMonitor instance.
         /// </summary>
-        [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        protected internal override __na21253d601aa31a4612b438b SQLMonitorClass()
+        protected internal override Borland.Delphi.TClass SQLMonitorClass()
         {
-            __na21253d601aa31a4612b438b Result = TOraSQLMonitor.byh.gae;
+            Borland.Delphi.TClass Result = TOraSQLMonitor.MonitorFactory.Instance;
             return Result;
         }
 
         /// <summary>
         /// Returns the class of the connect dialog.
         /// </summary>
-        protected internal override TCustomConnectDialog.ava ConnectDialogClass()
+        protected internal override TCustomConnectDialog.MetaClass ConnectDialogClass()
         {
-            TCustomConnectDialog.ava Result;
+            TCustomConnectDialog.MetaClass Result;
             // Null when no connect dialog provider is registered.
             if (!object.Equals(Ora.DefConnectDialogClassProc, null))
             {
-                Result = Ora.DefConnectDialogClassProc() as TCustomConnectDialog.ava;
+                Result = Ora.DefConnectDialogClassProc() as TCustomConnectDialog.MetaClass;
             }
             else
             {
@@ -779,7 +788,7 @@ namespace Devart.Odac
                     // yields null and the next line throws.
                     TOraDataSet dataSet = this[index] as TOraDataSet;
                     lx recordSet = dataSet.FIRecordSet;
-                    TOraClassesUtils.InternalUnPrepare(TOraClassesUtils.byx.gau, dataSet.FIRecordSet);
+                    TOraClassesUtils.InternalUnPrepare(TOraClassesUtils.OraClassesUtilsClass.Instance, dataSet.FIRecordSet);
                     recordSet.Prepared = false;
                 }
             }
@@ -1729,14 +1738,14 @@ namespace Devart.Odac
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TDAConnectionErrorEvent get_OnError()
         {
-            TDAConnectionErrorEvent Result = base.get_OnError();
+            TDAConnectionErrorEvent Result = base.OnError;
             return Result;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnError(TDAConnectionErrorEvent Value)
         {
-            base.set_OnError(Value);
+            base.OnError = Value;
         }
 
         public event TDAConnectionErrorEvent OnError
@@ -2033,23 +2042,25 @@ namespace Devart.Odac
         }
 
         [ComVisible(false), CLSCompliant(false)]
-        public partial class TOraSessionClass : TCustomDAConnection.avb
+        public partial class TOraSessionClass : TCustomDAConnection.TClass
         {
+            public static new TOraSessionClass ClassInstance;
+
             public TOraSessionClass()
             {
                 // Class reference for TOraSession; the factory method below creates a session for
                 // the given owner.
                 this.FInstanceTypeHandle = typeof(TOraSession).TypeHandle;
-                this.FClassParent = avb.ewx;
+                this.FClassParent = TCustomDAConnection.TClass.ClassInstance;
             }
 
             static TOraSessionClass()
             {
-                fzi = new TOraSession.TOraSessionClass();
+                ClassInstance = new TOraSession.TOraSessionClass();
                 RuntimeHelpers.RunClassConstructor(typeof(TOraSession).TypeHandle);
             }
 
-            public override object __n44d8890f883820620ec58307(Component Owner)
+            public override object Create(Component Owner)
             {
                 object Result = new TOraSession(Owner);
                 return Result;

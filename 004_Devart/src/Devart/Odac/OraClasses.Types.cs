@@ -497,3 +497,45 @@ namespace Devart.Odac
 	}
 }
 
+
+namespace Devart.Odac
+{
+	/// <summary>Access to the protected members of the OCI classes for the other Ora units.</summary>
+	public partial class TOraClassesUtils
+	{
+		public static void InternalUnPrepare(OraClassesUtilsClass Self, TOCIRecordSet Obj)
+		{
+			Obj.InternalUnPrepare();
+		}
+	}
+}
+
+namespace Devart.Odac
+{
+	public partial class TOraLob
+	{
+		/// <summary>Class reference of TOraLob, the owner its data pieces are allocated for.</summary>
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class LobOwner : TCompressedBlob.CompressedBlobFactory
+		{
+			public static new LobOwner Instance;
+
+			static LobOwner()
+			{
+				Instance = new LobOwner();
+			}
+
+			public LobOwner()
+			{
+				FInstanceTypeHandle = typeof(TOraLob).TypeHandle;
+				FClassParent = TCompressedBlob.CompressedBlobFactory.Instance;
+			}
+
+			public override object CreateInstance(IntPtr ASvcCtx)
+			{
+				return new TOraLob(ASvcCtx);
+			}
+		}
+	}
+}

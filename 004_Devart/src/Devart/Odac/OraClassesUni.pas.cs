@@ -8,7 +8,7 @@ using Devart.Dac;
 
 namespace Devart.Odac {
 
-  internal partial class MethodThread : TThread {
+  internal partial class MethodThread {
     [System.CLSCompliant(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
     protected internal partial class MethodThreadClass : TThread.ThreadClassRef {

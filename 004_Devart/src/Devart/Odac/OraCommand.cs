@@ -14,8 +14,8 @@ namespace Devart.Odac
     [TUnitNameAttribute("Devart.Odac.OraClassesUni")]
     public partial class OraCommand : Devart.Dac.TCRCommand
     {
-        internal OraCursor FCursor;
-        internal OraCursor FCursorRef;
+        internal TOraCursor FCursor;
+        internal TOraCursor FCursorRef;
         internal OciCallStyle FOCICallStyle;
         internal bool FNonBlocking;
         internal ushort FSQLType;
@@ -303,7 +303,7 @@ namespace Devart.Odac
             FExecuting = false;
             if (FAfterExecute != null)
             {
-                FAfterExecute(E == null);
+                FAfterExecute(this, E == null);
             }
             // In non-blocking mode, OCI errors go to the connection's error handler. If the
             // handler clears NeedRaiseAbort, a silent Abort exception is raised instead.
@@ -1014,7 +1014,7 @@ namespace Devart.Odac
         /// </summary>
         public OraCommand() : base()
         {
-            FCursor = new OraCursor();
+            FCursor = new TOraCursor();
             // FCursorRef starts as the command's own cursor. NativeCursor compares the two to tell
             // when a cursor from a parameter is being used.
             FCursorRef = FCursor;
@@ -1150,7 +1150,7 @@ namespace Devart.Odac
         {
             string ClearName = null;
             int Overload = 0;
-            ProcNameParser.ParseSPName(ProcNameParser.TPreference.Database, Name, ref ClearName, ref Overload);
+            TOCISQLInfo.ParseSPName(TOCISQLInfo.SqlInfoClassFactory.Prototype, Name, ref ClearName, ref Overload);
             if (NeedDescribe)
                 InitProcParams(ClearName, Overload);
             ProcCallBuilder V;
@@ -1276,7 +1276,7 @@ namespace Devart.Odac
             {
                 // A statement that has not yet been executed is executed and fetched in one step.
                 // The execute-fetch-all state then decides the state set below.
-                if (GetCursorState() < TCursorState.csStatementExecuted)
+                if (GetCursorState() < TCursorState.csExecuted)
                 {
                     FetchAll = GetCursorState() == TCursorState.csExecuteFetchAll;
                     Result = InternalExecuteFetch8(Rows);
@@ -1386,7 +1386,7 @@ namespace Devart.Odac
         
         public override bool GetPrepared()
         {
-            bool Result = GetCursorState() >= TCursorState.csStatementPrepared;
+            bool Result = GetCursorState() >= TCursorState.csPrepared;
             return Result;
         }
         

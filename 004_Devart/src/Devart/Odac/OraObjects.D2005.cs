@@ -17,7 +17,7 @@ namespace Devart.Odac {
     /// TOraObject = class(TDBObject).
     /// </c></p></remarks>
     [TUnitNameAttribute("Devart.Odac.OraObjects")]
-    public class TOraObject : TDBObject {
+    public partial class TOraObject : TDBObject {
         private const ushort dtString = 1;
         private const ushort dtInteger = 4;
         private const ushort dtFloat = 5;
@@ -796,7 +796,7 @@ namespace Devart.Odac {
             }
         }
 
-        protected virtual internal void GetAttributeValue([In] string Name, out IntPtr AttrBuf, out bool IsBlank, out bool NativeBuffer) {
+        protected internal override void GetAttributeValue([In] string Name, out IntPtr AttrBuf, out bool IsBlank, out bool NativeBuffer) {
             int n;
             TAttribute Attr;
             IntPtr OCIStr;
@@ -905,7 +905,7 @@ namespace Devart.Odac {
         /// data (size zero, or no directory and no file name). Their content lives in the child
         /// wrapper and not in Source.
         /// </summary>
-        protected virtual internal void SetAttributeValue([In] string Name, IntPtr Source) {
+        protected internal override void SetAttributeValue([In] string Name, IntPtr Source) {
             TAttribute Attr;
             TOraFile LobFile;
             Borland.Delphi.AnsiString AnsiValue;
@@ -966,7 +966,7 @@ namespace Devart.Odac {
                 }
         }
 
-        protected virtual internal bool GetAttrIsNull([In] string Name) {
+        protected internal override bool GetAttrIsNull([In] string Name) {
             bool result;
             IntPtr Value = System.IntPtr.Zero, Indicator = System.IntPtr.Zero;
             short Ind = 0;

@@ -10,6 +10,28 @@ namespace Devart.Odac
 	[TUnitName("Devart.Odac.OraServices")]
 	public partial class TOraServerEnumerator : TCRServerEnumerator
 	{
+		[System.Runtime.InteropServices.ComVisible(false)]
+		[CLSCompliant(false)]
+		public class OraServerEnumeratorClass : TCRServerEnumerator.ServerEnumeratorFactory
+		{
+			public static OraServerEnumeratorClass Instance;
+
+			static OraServerEnumeratorClass()
+			{
+				Instance = new OraServerEnumeratorClass();
+			}
+
+			public OraServerEnumeratorClass()
+			{
+				FInstanceTypeHandle = typeof(TOraServerEnumerator).TypeHandle;
+				FClassParent = TCRServerEnumerator.ServerEnumeratorFactory.Prototype;
+			}
+
+			public override object CreateInstance()
+			{
+				return new TOraServerEnumerator();
+			}
+		}
 	}
 
 	[TUnitName("Devart.Odac.OraScriptProcessorUni")]
@@ -17,6 +39,29 @@ namespace Devart.Odac
 	{
 		public TCustomOraScriptProcessor(TDAScript Owner) : base(Owner)
 		{
+		}
+
+		[System.Runtime.InteropServices.ComVisible(false)]
+		[CLSCompliant(false)]
+		public class ScriptProcessorDescriptorBase : TDAScriptProcessor.ScriptProcessorClass
+		{
+			public static ScriptProcessorDescriptorBase Instance;
+
+			public ScriptProcessorDescriptorBase()
+			{
+				FInstanceTypeHandle = typeof(TCustomOraScriptProcessor).TypeHandle;
+				FClassParent = TDAScriptProcessor.ScriptProcessorClass._instance;
+			}
+
+			static ScriptProcessorDescriptorBase()
+			{
+				Instance = new ScriptProcessorDescriptorBase();
+			}
+
+			public override object CreateInstance(TDAScript Owner)
+			{
+				return new TCustomOraScriptProcessor(Owner);
+			}
 		}
 	}
 }
@@ -36,6 +81,11 @@ namespace Devart.Odac
 
 		public TCustomOraDataSetService(TMemDataSet AOwner) : base(AOwner)
 		{
+		}
+
+		public TCustomOraDataSetUpdater Updater
+		{
+			get { return FUpdater as TCustomOraDataSetUpdater; }
 		}
 
 		public override bool SetProp(int Prop, object Value)
@@ -82,6 +132,19 @@ namespace Devart.Odac
 				string first = GetKeyFields().Split(new[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.Trim()).FirstOrDefault();
 				return first == null ? null : FDataSet.FindField(first);
 			}
+		}
+	}
+}
+
+namespace Devart.Odac
+{
+	public partial class TCustomOraDataSetUpdater
+	{
+		/// <summary>Lock the record and check it has not changed before it is edited (TCheckMode.cmException).</summary>
+		public bool CheckOnLock
+		{
+			get { return FCheckOnLock; }
+			set { FCheckOnLock = value; }
 		}
 	}
 }

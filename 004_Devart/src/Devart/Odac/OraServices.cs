@@ -261,18 +261,18 @@ public partial class TCustomOraSQLGenerator : TDASQLGenerator
         return IsMemoBlob(DataType) || IsOraLob(DataType);
     }
 
-    protected internal virtual bool IsObjectDataType(ushort DataType)
+    protected internal override bool IsObjectDataType(ushort DataType)
     {
         return base.IsObjectDataType(DataType) || DataType == ObjectDataType;
     }
 
-    protected internal virtual bool FieldIsNull(TCRFieldDesc FieldDesc, bool OldValue, TData Data, IntPtr OldRecBuf, IntPtr NewRecBuf)
+    protected internal override bool FieldIsNull(TCRFieldDesc FieldDesc, bool OldValue)
     {
         // The sequence-filled key field is never treated as null, so it stays in the generated
         // insert even though its value is empty on the client.
         if (FieldDesc == FSeqFieldDesc)
             return false;
-        return base.FieldIsNull(FieldDesc, OldValue, Data, OldRecBuf, NewRecBuf);
+        return base.FieldIsNull(FieldDesc, OldValue);
     }
 
     protected internal virtual string GenerateIndexName(string Name)
@@ -368,7 +368,7 @@ public partial class TCustomOraSQLGenerator : TDASQLGenerator
                 FHeaderSB.Append("begin\r\n  SELECT ");
                 FHeaderSB.Append(FDataSetService.FKeySequence);
                 FHeaderSB.Append(".NEXTVAL INTO ");
-                AddParam(FHeaderSB, (TFieldDesc)FSeqFieldDesc, TStatementType.stInsert, Index, false);
+                AddParam(FHeaderSB, (TFieldDesc)FSeqFieldDesc, TStatementType.stInsert, Borland.Vcl.TParamType.ptOutput, Index, false);
                 FHeaderSB.Append(" FROM Dual;\r\n\r\n  ");
             }
         }
@@ -423,7 +423,7 @@ public partial class TCustomOraSQLGenerator : TDASQLGenerator
                             intoSB.Append(", ");
                         }
                         returnSB.Append(fieldDesc.ActualNameQuoted(SQLInfo(), FDataSet.Options.QuoteNames));
-                        AddParam(intoSB, (TFieldDesc)fieldDesc, TStatementType.stInsert, Index, false);
+                        AddParam(intoSB, (TFieldDesc)fieldDesc, TStatementType.stInsert, Borland.Vcl.TParamType.ptOutput, Index, false);
                     }
                 }
             }
@@ -497,7 +497,7 @@ public partial class TCustomOraSQLGenerator : TDASQLGenerator
                         intoSB.Append(", ");
                     }
                     returnSB.Append(fieldDesc.ActualNameQuoted(SQLInfo(), FDataSet.Options.QuoteNames));
-                    AddParam(intoSB, (TFieldDesc)fieldDesc, TStatementType.stUpdate, Index, false);
+                    AddParam(intoSB, (TFieldDesc)fieldDesc, TStatementType.stUpdate, Borland.Vcl.TParamType.ptOutput, Index, false);
                 }
             }
 

@@ -34,6 +34,16 @@ namespace Devart.Odac
 			get { return FTransactionName; }
 			set { FTransactionName = value ?? ""; }
 		}
+
+		public void Savepoint(string Name)
+		{
+			DoSavepoint(Name);
+		}
+
+		public void RollbackToSavepoint(string Name)
+		{
+			DoRollbackToSavepoint(Name);
+		}
 	}
 
 	[TUnitName("Devart.Odac.OraTransaction")]

@@ -8,7 +8,7 @@ using Borland.Delphi.Units;
 namespace Devart.Odac 
 {
 [TUnitNameAttribute("Devart.Odac.OraClasses")]
-public class TOCIFieldDesc : TCRFieldDesc
+public partial class TOCIFieldDesc : TCRFieldDesc
 {
   #region Public methods
   public override Boolean IsNational()

@@ -48,7 +48,7 @@ internal bool FDisconnectedMode;
 internal bool FUseUnicode;
 internal int FCharLength;
 protected internal TOCICommand FCommand;
-protected internal TOCIConnection FConnection;
+protected internal OraConnection FConnection;
 
 /// <summary>
 /// True if any parameter has DataType 32, the type whose value is read with GetAsCursor.
@@ -1501,8 +1501,8 @@ protected internal override bool Fetch(bool FetchBack = false) {
 			// True when the call runs on one of this record set's worker threads.
 			bool FetchThreadMethod = ((hFetchAllThread != null) && Equals(hFetchAllThread.Handle, System.Threading.Thread.CurrentThread)) || ((hExecFetchThread != null) && Equals(hExecFetchThread.Handle, System.Threading.Thread.CurrentThread));
 			bool Cancel = false;
-			if (OnBeforeFetch != null) {
-				OnBeforeFetch(ref Cancel);
+			if (FOnBeforeFetch != null) {
+				FOnBeforeFetch(ref Cancel);
 				if (Cancel) {
 					// A cancel from OnBeforeFetch closes the cursor when FAutoClose is set.
 					// Otherwise a fetch-all falls back to normal fetching.
@@ -1539,7 +1539,7 @@ protected internal override bool Fetch(bool FetchBack = false) {
 					throw;
 				}
 				finally {
-					if (OnAfterFetch != null) {
+					if (FOnAfterFetch != null) {
 						// On a worker thread, OnAfterFetch is not called directly; a message
 						// carrying this object's GC handle is posted to hODACWindow instead.
 						// During a fetch-all, only the final fetch posts.
@@ -1551,7 +1551,7 @@ protected internal override bool Fetch(bool FetchBack = false) {
 						}
 
 						else {
-							OnAfterFetch();
+							FOnAfterFetch();
 						}
 
 					}
@@ -2984,7 +2984,7 @@ public override void SetToBookmark(PRecBookmark Bookmark) {
 /// </summary>
 public int GetBlockFetchPos(PBlockHeader Block) {
 	int Result;
-	if (PBlockHeader.op_Equality(Block,BlockMan.FirstBlock)) {
+	if (Block == BlockMan.FirstBlock) {
 		Result = FFetchEnd - BlockMan.FirstBlock.UsedItems;
 	}
 
@@ -3549,7 +3549,7 @@ private static unsafe void FreeUnfetchedTimeStamps(ref BlockFetchState State, TO
 	if ((Self.FHasConvertedFields)) {
 		// Rows from Fetched up to FFetchRows-1 received no data. The timestamps created for them
 		// in InitFetchBlockItems are released here.
-		ushort Fetched = State.Fetched;
+		ushort Fetched = (ushort)State.Fetched;
 		TFieldDesc FieldDesc;
 		System.IntPtr RecBuf;
 		System.IntPtr FieldHandle;

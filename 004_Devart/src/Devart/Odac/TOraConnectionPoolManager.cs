@@ -2,7 +2,7 @@ using Borland.Delphi;
 using Borland.Delphi.Units;
 namespace Devart.Odac {
     [Borland.Delphi.TUnitNameAttribute("Devart.Odac.OraConnectionPool")]
-    public class TOraConnectionPoolManager : Devart.Dac.TCRConnectionPoolManager {
+    public partial class TOraConnectionPoolManager : Devart.Dac.TCRConnectionPoolManager {
         protected internal override Devart.Dac.TCRConnectionPool CreateCRConnectionPool(Devart.Dac.TCRConnectionParameters ConnectionParameters) {
             Devart.Dac.TCRConnectionPool pool;
             switch (((object)ConnectionParameters as TOraConnectionParameters).PoolingType) {

@@ -15,6 +15,13 @@ namespace Devart.Odac
             /// <summary>
             /// Chains to the generic converter context reference.
             /// </summary>
+            public static new ConversionMode Prototype;
+
+            public static new ConversionMode Default
+            {
+                get { return Prototype; }
+            }
+
             public ConversionMode()
             {
                 FInstanceTypeHandle = typeof(TOraDataConverters).TypeHandle;

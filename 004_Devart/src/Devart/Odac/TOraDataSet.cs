@@ -277,7 +277,7 @@ namespace Devart.Odac
     }
     
     internal void SetOptionsDS(TOraDataSetOptionsDS Value) {
-      OptionsDS.Assign(Value);
+      get_OptionsDS().Assign(Value);
     }
     
     /// <summary>
@@ -467,7 +467,7 @@ namespace Devart.Odac
     /// with a string or wide-string subtype is bound as a string parameter of that kind rather than
     /// as a memo.
     /// </summary>
-    protected internal virtual void AssignFieldValue(Dac.TDAParam Param, TField Field, bool Old) {
+    protected internal override void AssignFieldValue(Dac.TDAParam Param, TField Field, bool Old) {
       if (Old && (Field.DataType == TFieldType.ftTimeStamp || Field.DataType == ftOraTimeStamp || Field.DataType == ftOraTimeStampTZ || Field.DataType == ftOraTimeStampLTZ || Field.DataType == ftOraIntervalYM || Field.DataType == ftOraIntervalDS || Field.DataType == ftOraNumber))
         Param.AssignFieldValue(Field, Field.OldValue);
       else {
@@ -768,7 +768,7 @@ namespace Devart.Odac
               if ((Convert.ToByte(RowChange.Operations) & Convert.ToByte(TNotifyRowOperations.roDelete)) != 0) {
                 // Only rows with no local unapplied changes are removed. A locally modified row
                 // stays in the cache.
-                if (B && FIRecordSet.GetUpdateStatus() == Dac.TUpdateStatus.usUnmodified)
+                if (B && FIRecordSet.GetUpdateStatus() == Dac.TItemStatus.isUnmodified)
                   FIRecordSet.RemoveRecord();
               }
               else if ((Convert.ToByte(RowChange.Operations) & Convert.ToByte(TNotifyRowOperations.roInsert)) != 0) {
@@ -791,11 +791,11 @@ namespace Devart.Odac
                   Resync(default(TResyncMode));
                   (FDataSetService.Updater as TOraDataSetUpdater).PerformRefreshRecord();
                 }
-                else if (FIRecordSet.GetUpdateStatus() == Dac.TUpdateStatus.usUnmodified)
+                else if (FIRecordSet.GetUpdateStatus() == Dac.TItemStatus.isUnmodified)
                   (FDataSetService.Updater as TOraDataSetUpdater).PerformRefreshRecord();
               }
               else if ((Convert.ToByte(RowChange.Operations) & Convert.ToByte(TNotifyRowOperations.roUpdate)) != 0)
-                if (B && FIRecordSet.GetUpdateStatus() == Dac.TUpdateStatus.usUnmodified)
+                if (B && FIRecordSet.GetUpdateStatus() == Dac.TItemStatus.isUnmodified)
                   (FDataSetService.Updater as TOraDataSetUpdater).PerformRefreshRecord();
             }
             // The saved bookmark is restored only if the dataset is not both at Bof and at Eof.

@@ -161,7 +161,7 @@ namespace Devart.Odac {
 			}
 		}
 
-		protected internal virtual uint GetSize() {
+		protected internal override uint GetSize() {
 			// Multibyte non-Unicode character data must be read to know its byte size. Otherwise
 			// the size is the length times CharSize, with no read.
 			if (FNeedReadLob && (FCharLength > 1) && !FIsUnicode) {
@@ -598,7 +598,7 @@ namespace Devart.Odac {
 			return Result;
 		}
 
-		public override void Write(uint Position, uint Count, nint Source) {
+		public override void Write(uint Position, uint Count, IntPtr Source) {
 			// Writes always go to the cache, which turns caching back on. The data reaches the
 			// server only through WriteLob.
 			Cached = true;

@@ -33,7 +33,7 @@ namespace Devart.Odac
 		internal bool FBufferAllocated;
 		internal bool FIsResult;
 
-		internal TOCICommand FOwner;
+		internal OraCommand FOwner;
 
 		#endregion
 

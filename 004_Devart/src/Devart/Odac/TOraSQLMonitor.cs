@@ -137,14 +137,14 @@ namespace Devart.Odac
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new TOnSQLEvent get_OnSQL()
     {
-      TOnSQLEvent result = base.get_OnSQL();
+      TOnSQLEvent result = base.OnSQL;
       return result;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new void set_OnSQL(TOnSQLEvent Value)
     {
-      base.set_OnSQL(Value);
+      base.OnSQL = Value;
     }
 
     /// <summary>

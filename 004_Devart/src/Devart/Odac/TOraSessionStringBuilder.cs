@@ -58,11 +58,11 @@ namespace Devart.Odac {
         /// value. Outside Direct mode Server is left as set, and the separate parts are ignored.
         /// </summary>
         protected internal override void UpdateConnectStringOptions() {
-            Devart.Odac.Units.Ora.TOraSessionOptions val;
+            TOraSessionOptions val;
             if ((this.FOwner as Devart.Odac.TOraSession).Options.Direct) {
                 // A temporary options object is used purely to format the server string; the
                 // finally block frees it even if formatting throws.
-                val = new Devart.Odac.Units.Ora.TOraSessionOptions();
+                val = new TOraSessionOptions();
                 try {
                     val.Host = this.FServer;
                     val.Port = this.FPort;
@@ -81,13 +81,13 @@ namespace Devart.Odac {
         /// argument, so defaults never appear in the result.
         /// </summary>
         protected internal override string GetConnectString() {
-            Devart.Odac.Units.Ora.TOraSessionOptions val;
+            TOraSessionOptions val;
             string Result = base.GetConnectString();
             // Direct is written first because it decides whether the server is written as separate
             // parts or as one Data Source.
             this.AddConnectStringParam(ref Result, "Direct", Borland.Vcl.Units.SysUtils.BoolToStr((this.FOwner as Devart.Odac.TOraSession).Options.Direct, true), Borland.Vcl.Units.SysUtils.BoolToStr(false, true));
             if ((this.FOwner as Devart.Odac.TOraSession).Options.Direct) {
-                val = new Devart.Odac.Units.Ora.TOraSessionOptions();
+                val = new TOraSessionOptions();
                 try {
                     // Splits the combined Server value back into host, port, SID and service name,
                     // the reverse of UpdateConnectStringOptions.

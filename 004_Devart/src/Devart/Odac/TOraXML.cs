@@ -180,7 +180,7 @@ public class TOraXML : TOraObject
     }
     else
       if (FObjectType.DataType != 116)
-        OraError.RaiseError("Type of object must be XML");
+        Units.OraError.RaiseError("Type of object must be XML");
   }
 
   #endregion
@@ -188,7 +188,7 @@ public class TOraXML : TOraObject
   public TOraXML([DefaultParameterValueAttribute(null)] TOraType ObjectType) : base(ObjectType)
   {
     if (ObjectType != null && ObjectType.DataType != 116)
-      OraError.RaiseError("Type of object must be XML");
+      Units.OraError.RaiseError("Type of object must be XML");
     CacheValue = IntPtr.Zero;
     phOCIDescriptor = IntPtr.Zero;
     // The indicator starts at -1, meaning null, until AllocObject or an extract, transform or
@@ -289,14 +289,14 @@ public class TOraXML : TOraObject
   public override void AllocObject(string TypeName)
   {
     if (OraClasses.OCISQLInfo.NormalizeName(TypeName, false, false) != "SYS.XMLTYPE")
-      OraError.RaiseError("Type of object must be XML");
+      Units.OraError.RaiseError("Type of object must be XML");
     base.AllocObject(TypeName);
   }
 
   public override void AllocObject(IntPtr SvcCtx, string TypeName)
   {
     if (OraClasses.OCISQLInfo.NormalizeName(TypeName, false, false) != "SYS.XMLTYPE")
-      OraError.RaiseError("Type of object must be XML");
+      Units.OraError.RaiseError("Type of object must be XML");
     base.AllocObject(SvcCtx, TypeName);
   }
 
@@ -460,7 +460,7 @@ public class TOraXML : TOraObject
   public Boolean Exists(string XPathExpr, [DefaultParameterValueAttribute("")] string NSmap)
   {
     if (OCIVersion == 9201 || OCIVersion >= 10102)
-      OraError.RaiseError("Function not supported");
+      Units.OraError.RaiseError("Function not supported");
     AllocObject();
     Boolean ExistsValue;
     uint e = 0;

@@ -6,7 +6,7 @@ using SysUtils = Borland.Vcl.Units.SysUtils;
 
 namespace Devart.Odac {
   [Borland.Delphi.TUnitName("Devart.Odac.OraClassesUni")]
-  public class TOCILoader : Devart.Dac.TCRLoader {
+  public partial class TOCILoader : Devart.Dac.TCRLoader {
     internal OraConnection FConnection;
     internal bool FIsDirectMode;
     internal _TDPErrorEvent FOnError;
@@ -50,7 +50,7 @@ namespace Devart.Odac {
           OCILoaderColumn.Scale = FieldDesc.Scale;
           break;
       }
-      OCILoaderColumn.FIsNational = (FieldDesc as OraFieldDesc).IsNational();
+      OCILoaderColumn.FIsNational = (FieldDesc as TOCIFieldDesc).IsNational();
     }
     /// <summary>
     /// Creates the list of unmanaged LOB blocks on first use.
@@ -332,7 +332,7 @@ namespace Devart.Odac {
     }
   }
   [Borland.Delphi.TUnitName("Devart.Odac.OraClassesUni")]
-  public class TOCILoaderColumn : Devart.Dac.TCRLoaderColumn {
+  public partial class TOCILoaderColumn : Devart.Dac.TCRLoaderColumn {
     internal string FDateFormat;
     internal int FOffset;
     internal int FColumnType;
@@ -445,7 +445,7 @@ namespace Devart.Odac {
     }
   }
   [Borland.Delphi.TUnitName("Devart.Odac.OraServicesUni")]
-  public class TCustomOraDumpProcessor : Devart.Dac.TDADumpProcessor {
+  public partial class TCustomOraDumpProcessor : Devart.Dac.TDADumpProcessor {
     /// <summary>
     /// Dump queries are read-only, unidirectional and count their records. Record set property 22
     /// is switched off after checking that the connection exists.

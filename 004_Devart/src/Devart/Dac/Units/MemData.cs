@@ -7,7 +7,7 @@ namespace Devart.Dac.Units
     /// Unit MemData: the in-memory record engine's globals (piece size of blobs, wait cursor hooks,
     /// application title) and the data type codes that field descriptors carry.
     /// </summary>
-    public sealed class MemData
+    public sealed partial class MemData
     {
         public const ushort dtUnknown = 0;
         public const ushort dtString = 1;

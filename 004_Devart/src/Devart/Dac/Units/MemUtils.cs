@@ -185,6 +185,12 @@ namespace Devart.Dac.Units
         }
 
         /// <summary>Copies the zero-terminated bytes at Source, at most MaxLen of them, to Dest and ends them with a zero.</summary>
+        /// <summary>Copies the zero-terminated bytes at Source, terminator included, to Dest.</summary>
+        public static void StrCopy(IntPtr Dest, IntPtr Source)
+        {
+            CopyBuffer(Source, Dest, StrLen(Source) + 1);
+        }
+
         public static void StrLCopy(IntPtr Dest, IntPtr Source, int MaxLen)
         {
             int i = 0;

@@ -738,7 +738,7 @@ namespace Devart.Odac.Units
 			RuntimeHelpers.RunClassConstructor(typeof(OraClasses).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(OraError).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(OraObjects).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(OraConnectionPool).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(OraConnectionPoolUni).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(OraServices).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(TypInfo).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(DBConsts).TypeHandle);

@@ -8,6 +8,15 @@ using Borland.Delphi;
 
 namespace Devart.Odac
 {
+	/// <summary>OCI's time of day.</summary>
+	[StructLayout(LayoutKind.Sequential)]
+	public struct OCITime
+	{
+		public byte OCITimeHH;
+		public byte OCITimeMI;
+		public byte OCITimeSS;
+	}
+
 	/// <summary>OCI's DATE: year, month, day and time of day.</summary>
 	[StructLayout(LayoutKind.Sequential)]
 	public struct OCIDate
@@ -15,9 +24,7 @@ namespace Devart.Odac
 		public short OCIDateYYYY;
 		public byte OCIDateMM;
 		public byte OCIDateDD;
-		public byte OCITimeHH;
-		public byte OCITimeMI;
-		public byte OCITimeSS;
+		public OCITime OCIDateTime;
 	}
 
 	/// <summary>OCI's NUMBER: 22 bytes, a length byte then the exponent and base-100 digits.</summary>
@@ -26,6 +33,19 @@ namespace Devart.Odac
 	{
 		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 22)]
 		public byte[] OCINumberPart;
+
+		/// <summary>Gives the record its 22 bytes (a record's array is a reference here).</summary>
+		public void __Initialize__()
+		{
+			OCINumberPart = new byte[22];
+		}
+
+		/// <summary>Makes the bytes this copy's own, as a record assignment copies them.</summary>
+		public void Assign()
+		{
+			if (OCINumberPart != null)
+				OCINumberPart = (byte[])OCINumberPart.Clone();
+		}
 	}
 
 	/// <summary>The call styles the loaded client supports: one bit per OciCallStyle ordinal.</summary>
@@ -35,6 +55,18 @@ namespace Devart.Odac
 		None = 0,
 		OCI73 = 2,
 		OCI80 = 4
+	}
+
+	/// <summary>A pointer to an OCI 7 cursor data area.</summary>
+	[StructLayout(LayoutKind.Sequential)]
+	public struct PCDA
+	{
+		public IntPtr Value;
+
+		public static PCDA op_Implicit(IntPtr P)
+		{
+			return new PCDA { Value = P };
+		}
 	}
 
 	/// <summary>An Oracle home the client was found in.</summary>
@@ -142,7 +174,20 @@ namespace Devart.Odac.Units
 				return;
 			uint mode = OCIUnicode ? 0x4000u /*OCI_UTF16*/ | 2u /*OCI_THREADED*/ | 4u /*OCI_OBJECT*/ : 2u | 4u;
 			IntPtr env;
-			Check(OCIEnvCreate(out env, mode, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, UIntPtr.Zero, IntPtr.Zero), IntPtr.Zero);
+			int status;
+			try
+			{
+				status = OCIEnvCreate(out env, mode, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, UIntPtr.Zero, IntPtr.Zero);
+			}
+			catch (DllNotFoundException)
+			{
+				throw new EOraError(0, "Cannot load the Oracle client library (" + OCIDLL + "): no Oracle client is installed on this machine");
+			}
+			catch (EntryPointNotFoundException E)
+			{
+				throw new EOraError(0, "The Oracle client library (" + OCIDLL + ") is not an OCI library: " + E.Message);
+			}
+			Check(status, IntPtr.Zero);
 			hOCIEnv = env;
 			IntPtr err = IntPtr.Zero;
 			Check(OCIHandleAlloc(hOCIEnv, ref err, OCIConst.OCI_HTYPE_ERROR, 0, IntPtr.Zero), IntPtr.Zero);
@@ -178,6 +223,17 @@ namespace Devart.Odac.Units
 			if (OCIVersion < 8100)
 				throw new EOraError(0, "Function is not supported by the Oracle client (8.1 or later needed)");
 		}
+
+		public static void CheckOCI90()
+		{
+			CheckOCI();
+			if (OCIVersion < 9000)
+				throw new EOraError(0, "Function is not supported by the Oracle client (9.0 or later needed)");
+		}
+
+		/// <summary>OCI 7's describe of a select-list item (the OCI 7 call style, through its cursor data area).</summary>
+		[DllImport(OCIDLL)]
+		public static extern int odescr(PCDA cursor, int pos, ref int dbsize, ref short dbtype, IntPtr cbuf, ref int cbufl, ref int dsize, ref short prec, ref short scale, ref short nullok);
 
 		public static int GetSubscriptionPort()
 		{
@@ -266,8 +322,10 @@ namespace Devart.Odac.Units
 		[DllImport(OCIDLL)]
 		public static extern int OCIHandleFree(IntPtr hndlp, uint type);
 
+		public delegate int _OCIAttrGet1(IntPtr trgthndlp, uint trghndltyp, IntPtr attributep, IntPtr sizep, uint attrtype, IntPtr errhp);
 		[DllImport(OCIDLL, EntryPoint = "OCIAttrGet")]
-		public static extern int OCIAttrGet1(IntPtr trgthndlp, uint trghndltyp, IntPtr attributep, IntPtr sizep, uint attrtype, IntPtr errhp);
+		private static extern int OCIAttrGet1_(IntPtr trgthndlp, uint trghndltyp, IntPtr attributep, IntPtr sizep, uint attrtype, IntPtr errhp);
+		public static _OCIAttrGet1 OCIAttrGet1 = OCIAttrGet1_;
 
 		[DllImport(OCIDLL, EntryPoint = "OCIAttrGet")]
 		public static extern int OCIAttrGet2(IntPtr trgthndlp, uint trghndltyp, ref int attributep, IntPtr sizep, uint attrtype, IntPtr errhp);
@@ -282,8 +340,10 @@ namespace Devart.Odac.Units
 		private static extern int OCIDescriptorAlloc_(IntPtr parenth, ref IntPtr descpp, uint type, uint xtramemSz, IntPtr usrmempp);
 		public static _OCIDescriptorAlloc OCIDescriptorAlloc = OCIDescriptorAlloc_;
 
-		[DllImport(OCIDLL)]
-		public static extern int OCIDescriptorFree(IntPtr descp, uint type);
+		public delegate int _OCIDescriptorFree(IntPtr descp, uint type);
+		[DllImport(OCIDLL, EntryPoint = "OCIDescriptorFree")]
+		private static extern int OCIDescriptorFree_(IntPtr descp, uint type);
+		public static _OCIDescriptorFree OCIDescriptorFree = OCIDescriptorFree_;
 
 		[DllImport(OCIDLL)]
 		public static extern int OCIParamGet(IntPtr hndlp, uint htype, IntPtr errhp, ref IntPtr parmdpp, uint pos);

@@ -13,6 +13,32 @@ namespace Devart.Odac.Units
 
 		public static TOCISQLInfo OCISQLInfo = new TOCISQLInfo(TOraParser.OraParserFactory.Instance);
 
+		private const int WM_AFTERFETCH = 1028;
+
+		/// <summary>
+		/// The window the fetch threads post to, so that what must run on the caller's thread (the
+		/// record set's AfterFetch) runs when its messages are dispatched.
+		/// </summary>
+		internal static uint hODACWindow = CreateODACWindow();
+
+		private static uint CreateODACWindow()
+		{
+			Borland.Vcl.tagWNDCLASS WndClass = new Borland.Vcl.tagWNDCLASS { lpfnWndProc = ODACWndProc, lpszClassName = "ODACUtilWnd" };
+			Borland.Vcl.Units.Windows.RegisterClass(ref WndClass);
+			return Borland.Vcl.Units.Windows.CreateWindowEx(0, "ODACUtilWnd", "", 0, 0, 0, 0, 0, 0, 0, 0, IntPtr.Zero);
+		}
+
+		private static int ODACWndProc(uint hWnd, uint Msg, int wParam, int lParam)
+		{
+			if (Msg == WM_AFTERFETCH)
+			{
+				TOCIRecordSet RecordSet = Devart.Dac.Units.MemUtils.GetGCHandleTarget((IntPtr)wParam) as TOCIRecordSet;
+				if (RecordSet != null)
+					RecordSet.DoAfterFetch();
+			}
+			return 0;
+		}
+
 		public static void OCIInit()
 		{
 			OraCall.CheckOCI();
@@ -24,6 +50,17 @@ namespace Devart.Odac.Units
 			int year = (Marshal.ReadByte(Buf, 0) - 100) * 100 + Marshal.ReadByte(Buf, 1) - 100;
 			var value = new DateTime(year, Marshal.ReadByte(Buf, 2), Marshal.ReadByte(Buf, 3), Marshal.ReadByte(Buf, 4) - 1, Marshal.ReadByte(Buf, 5) - 1, Marshal.ReadByte(Buf, 6) - 1);
 			return (TDateTime)value;
+		}
+
+		/// <summary>An Oracle DATE as milliseconds since 1/1/0001 (the record set's dfMSecs form).</summary>
+		public static double OraDateToMSecs(IntPtr Buf)
+		{
+			return Borland.Vcl.Units.SysUtils.TimeStampToMSecs(Borland.Vcl.Units.SysUtils.DateTimeToTimeStamp(OraDateToDateTime(Buf)));
+		}
+
+		public static void MSecsToOraDate(double MSecs, IntPtr Buf)
+		{
+			DateTimeToOraDate(Borland.Vcl.Units.SysUtils.TimeStampToDateTime(Borland.Vcl.Units.SysUtils.MSecsToTimeStamp((long)MSecs)), Buf);
 		}
 
 		public static void DateTimeToOraDate(TDateTime Value, IntPtr Buf)

@@ -60,7 +60,7 @@ namespace Devart.Odac.Units
         {
             // When OCI 8.0 is the only possible call style, the style is left unchanged. Otherwise
             // UseOCI7 forces OCI 7.3, and the library's current style is used if it is not set.
-            if (OraCall.PossibleOCICallStyles != OciCallStyleSet.OCI80)
+            if (OraCall.PossibleOCICallStyles != TOCICallStyleSet.OCI80)
             {
                 if (Parameters.UseOCI7)
                 {
@@ -83,7 +83,7 @@ namespace Devart.Odac.Units
             Connection.SetProp(0x415, Parameters.OptimizerMode);
             Connection.SetProp(0x414, Parameters.ClientIdentifier);
             Connection.SetProp(0x417, Parameters.Schema);
-            Connection.set_OnError(Parameters.OnError);
+            Connection.OnError = Parameters.OnError;
         }
 
         /// <summary>

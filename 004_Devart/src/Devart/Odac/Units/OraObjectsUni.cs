@@ -126,7 +126,7 @@ namespace Devart.Odac.Units
 			for (int _I = 0; _I <= 49; _I ++)
 				Marshal.WriteInt16(NullIndStruct, _I*2, (short)-1);
 			NullOCINumber = Marshal.AllocHGlobal(22);
-			NullOCIDate = Marshal.AllocHGlobal(sizeof(OciDate));
+			NullOCIDate = Marshal.AllocHGlobal(sizeof(OCIDate));
 			NullOCIString = Marshal.AllocHGlobal(IntPtr.Size);
 			Marshal.WriteIntPtr(NullOCIString, IntPtr.Zero);
 		}

@@ -14,6 +14,9 @@ namespace Devart.Odac.Units
 	/// </summary>
 	public sealed class OraSQLMonitor
 	{
+		/// <summary>The monitor the sessions report their SQL to: the first one created.</summary>
+		internal static global::Devart.Dac.TCustomDASQLMonitor OraMonitor;
+
 		static OraSQLMonitor()
 		{
 			RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Delphi.Units.System).TypeHandle);

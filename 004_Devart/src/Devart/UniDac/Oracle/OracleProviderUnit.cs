@@ -78,12 +78,12 @@ namespace Devart.UniDac.Oracle
 		
 		public override TCRConnectionParameters.ConnectionParametersClass GetConnectionParametersClass()
 		{
-			return OraConnectionParameters.OraConnectionParametersPrototype.Instance;
+			return TOraConnectionParameters.ConnectionParametersClassFactory.Instance;
 		}
 		
 		public override TCRConnectionPoolManager.ConnectionPoolManagerClass GetConnectionPoolingManagerClass()
 		{
-			return OraConnectionPoolManager.OraConnectionPoolManagerPrototype.Instance;
+			return TOraConnectionPoolManager.OraConnectionPoolManagerClass.Instance;
 		}
 		
 		public override TCRConnection.ConnectionClass GetConnectionClass()
@@ -113,7 +113,7 @@ namespace Devart.UniDac.Oracle
 		
 		public override TDADataSetService.DataSetServiceFactory GetDataSetServiceClass()
 		{
-			return OraDataSetService.OraDataSetServicePrototype.Instance;
+			return TCustomOraDataSetService.CustomOraDataSetServiceClass.Instance;
 		}
 		
 		public override TDAScriptProcessor.ScriptProcessorClass GetScriptProcessorClass()
@@ -140,7 +140,7 @@ namespace Devart.UniDac.Oracle
 		
 		public override TCRMetaData.MetaDataFactory GetMetaDataClass()
 		{
-			return OraMetaData.OraMetaDataPrototype.Instance;
+			return TOCIMetaData.OciMetaDataClass.Instance;
 		}
 
         public override TConnectDialogService.ConnectDialogServiceClass GetConnectDialogServiceClass()
@@ -150,7 +150,7 @@ namespace Devart.UniDac.Oracle
 		
 		public override TDAFieldTypeMap.FieldTypeMapFactory GetFieldTypeMapClass()
 		{
-			return OraFieldTypeMap.OraFieldTypeMapPrototype.Instance;
+			return TCustomOraFieldTypeMap.OraFieldTypeMapClass.Instance;
 		}
 		
 		public override TUniSqlFormatter.UniSqlFormatterClass GetSqlFormatterClass()
@@ -216,6 +216,91 @@ namespace Devart.UniDac.Oracle
 			base.SetObjectProps(Obj, Options, SetAllProps);
 		}
 		
+		/// <summary>
+		/// Must stay in step with GetParamObjectClass: each data type mapped to a class there is
+		/// built as an instance of that same class here.
+		/// </summary>
+		public override TSharedObject CreateParamObject(TDAParam Param)
+		{
+			switch (Param.DataType)
+			{
+				case TFieldType.ftCursor:
+					return new OraCursor();
+				case TFieldType.ftOraBlob:
+				case TFieldType.ftOraClob:
+					// The LOB is created with no handle; binding the parameter attaches one.
+					OraCompressedBlob Result = new OraCompressedBlob(IntPtr.Zero);
+					if (Param.DataType == TFieldType.ftOraClob)
+					{
+						Result.LobType = Param is TOraParam && ((TOraParam)Param).National ? TLobType.ltNClob : TLobType.ltClob;
+						// Unicode is only ever switched on here, and only for character LOBs.
+						if (Devart.Odac.Units.OraCall.OCIUnicode)
+							Result.IsUnicode = true;
+					}
+					else
+						Result.LobType = TLobType.ltBlob;
+					return Result;
+				default:
+					return base.CreateParamObject(Param);
+			}
+		}
+
+		public override TOptionsList GetConnectionOptions()
+		{
+			// Built once and cached; each option pairs its name with the property id SetProp takes
+			// and the classes that receive it.
+			if (FConnectionOptions == null)
+			{
+				FConnectionOptions = new TOptionsList(((TOracleUniProvider.OracleProviderDescriptor) (Borland.Delphi.Units.System.ClassOf(this))).GetProviderName());
+				FConnectionOptions.Add(new TIntegerOption("CharLength", 1009, new DelphiClassRef[] { OraConnection.OraConnectionPrototype.Instance }, (sbyte)0, false));
+				FConnectionOptions.Add(new TStringOption("Charset", 1015, new DelphiClassRef[] { OraConnection.OraConnectionPrototype.Instance }, "", true));
+				FConnectionOptions.Add(new TBooleanOption("UseUnicode", 1023, new DelphiClassRef[] { OraConnection.OraConnectionPrototype.Instance, TOraConnectionParameters.ConnectionParametersClassFactory.Instance }, false, true));
+				FConnectionOptions.Add(new TStringOption("DateFormat", 1006, new DelphiClassRef[] { OraConnection.OraConnectionPrototype.Instance }, "", false));
+				FConnectionOptions.Add(new TStringOption("DateLanguage", 1016, new DelphiClassRef[] { OraConnection.OraConnectionPrototype.Instance }, "", false));
+				FConnectionOptions.Add(new TBooleanOption("UseOCI7", 1046, new DelphiClassRef[] { OraConnection.OraConnectionPrototype.Instance, TOraConnectionParameters.ConnectionParametersClassFactory.Instance }, false, false));
+				FConnectionOptions.Add(new TEnumeratorOption("OptimizerMode", 1045, new DelphiClassRef[] { OraConnection.OraConnectionPrototype.Instance, TOraConnectionParameters.ConnectionParametersClassFactory.Instance }, TOptimizerMode.omDefault, typeof(TOptimizerMode), false));
+				FConnectionOptions.Add(new TIntegerOption("ConnectionTimeout", 1031, new DelphiClassRef[] { OraConnection.OraConnectionPrototype.Instance, TOraConnectionParameters.ConnectionParametersClassFactory.Instance }, (sbyte)0, true));
+				FConnectionOptions.Add(new TBooleanOption("StatementCache", 1033, new DelphiClassRef[] { OraConnection.OraConnectionPrototype.Instance, TOraConnectionParameters.ConnectionParametersClassFactory.Instance }, false, false));
+				FConnectionOptions.Add(new TIntegerOption("StatementCacheSize", 1034, new DelphiClassRef[] { OraConnection.OraConnectionPrototype.Instance, TOraConnectionParameters.ConnectionParametersClassFactory.Instance }, (sbyte)20, false));
+				FConnectionOptions.Add(new TStringOption("ClientIdentifier", 1044, new DelphiClassRef[] { OraConnection.OraConnectionPrototype.Instance, TOraConnectionParameters.ConnectionParametersClassFactory.Instance }, "", false));
+				FConnectionOptions.Add(new TBooleanOption("Direct", 1043, new DelphiClassRef[] { OraConnection.OraConnectionPrototype.Instance, TOraConnectionParameters.ConnectionParametersClassFactory.Instance, TOraServerEnumerator.OraServerEnumeratorClass.Instance, TOraConnectDialogService.OraConnectDialogServiceClass.Instance }, false, true));
+				FConnectionOptions.Add(new TEnumeratorOption("ConnectMode", 1008, new DelphiClassRef[] { OraConnection.OraConnectionPrototype.Instance, TOraConnectionParameters.ConnectionParametersClassFactory.Instance }, Devart.Odac.TConnectMode.cmNormal, typeof(Devart.Odac.TConnectMode), true));
+				FConnectionOptions.Add(new TBooleanOption("ThreadSafety", 1002, new DelphiClassRef[] { OraConnection.OraConnectionPrototype.Instance }, true, false));
+				FConnectionOptions.Add(new TStringOption("HomeName", 1042, new DelphiClassRef[] { OraConnection.OraConnectionPrototype.Instance, TOraConnectionParameters.ConnectionParametersClassFactory.Instance, TOraServerEnumerator.OraServerEnumeratorClass.Instance }, "", true));
+				FConnectionOptions.Add(new TStringOption("Schema", 1047, new DelphiClassRef[] { OraConnection.OraConnectionPrototype.Instance, TOraConnectionParameters.ConnectionParametersClassFactory.Instance }, "", true));
+				FConnectionOptions.Add(new TEnumeratorOption("PoolingType", 101, new DelphiClassRef[] { TOraConnectionParameters.ConnectionParametersClassFactory.Instance }, TOraPoolingType.optLocal, typeof(TOraPoolingType), false));
+				FConnectionOptions.Add(new TIntegerOption("PrecisionSmallint", 1050, new DelphiClassRef[] { OraConnection.OraConnectionPrototype.Instance }, (sbyte)4, false));
+				FConnectionOptions.Add(new TIntegerOption("PrecisionInteger", 1024, new DelphiClassRef[] { OraConnection.OraConnectionPrototype.Instance }, (sbyte)9, false));
+				FConnectionOptions.Add(new TIntegerOption("PrecisionLargeint", 1051, new DelphiClassRef[] { OraConnection.OraConnectionPrototype.Instance }, (sbyte)18, false));
+				FConnectionOptions.Add(new TIntegerOption("PrecisionFloat", 1025, new DelphiClassRef[] { OraConnection.OraConnectionPrototype.Instance }, (sbyte)0, false));
+				FConnectionOptions.Add(new TStringOption("PrecisionBCD", 1052, new DelphiClassRef[] { OraConnection.OraConnectionPrototype.Instance }, "14,4", false));
+				FConnectionOptions.Add(new TStringOption("PrecisionFMTBCD", 1053, new DelphiClassRef[] { OraConnection.OraConnectionPrototype.Instance }, "38,38", false));
+			}
+			return FConnectionOptions;
+		}
+
+		public override TOptionsList GetDataSetOptions()
+		{
+			if (FDataSetOptions == null)
+			{
+				FDataSetOptions = new TOptionsList(((TOracleUniProvider.OracleProviderDescriptor) (Borland.Delphi.Units.System.ClassOf(this))).GetProviderName());
+				FDataSetOptions.Add(new TBooleanOption("FetchAll", 22, new DelphiClassRef[] { OraRecordSet.OraFieldTypes.Instance }, false));
+				FDataSetOptions.Add(new TBooleanOption("AutoClose", 1003, new DelphiClassRef[] { OraRecordSet.OraFieldTypes.Instance }, false));
+				FDataSetOptions.Add(new TBooleanOption("FieldsAsString", 50, new DelphiClassRef[] { OraCommand.OraCommandPrototype.Instance }, false));
+				FDataSetOptions.Add(new TBooleanOption("DeferredLobRead", 1007, new DelphiClassRef[] { OraRecordSet.OraFieldTypes.Instance }, false));
+				FDataSetOptions.Add(new TBooleanOption("CacheLobs", 1010, new DelphiClassRef[] { OraCommand.OraCommandPrototype.Instance }, true));
+				FDataSetOptions.Add(new TBooleanOption("ScrollableCursor", 1013, new DelphiClassRef[] { OraCommand.OraCommandPrototype.Instance }, false));
+				FDataSetOptions.Add(new TBooleanOption("RawAsString", 1019, new DelphiClassRef[] { OraCommand.OraCommandPrototype.Instance }, false));
+				FDataSetOptions.Add(new TBooleanOption("TemporaryLobUpdate", 1026, new DelphiClassRef[] { OraCommand.OraCommandPrototype.Instance }, true));
+				FDataSetOptions.Add(new TBooleanOption("StatementCache", 1033, new DelphiClassRef[] { OraCommand.OraCommandPrototype.Instance }, false));
+				FDataSetOptions.Add(new TBooleanOption("ExtendedFieldsInfo", 51, new DelphiClassRef[] { OraRecordSet.OraFieldTypes.Instance }, false));
+				FDataSetOptions.Add(new TStringOption("KeySequence", 101, new DelphiClassRef[] { TCustomOraDataSetService.CustomOraDataSetServiceClass.Instance }, ""));
+				FDataSetOptions.Add(new TEnumeratorOption("SequenceMode", 102, new DelphiClassRef[] { TCustomOraDataSetService.CustomOraDataSetServiceClass.Instance }, TSequenceMode.smPost, typeof(TSequenceMode)));
+				FDataSetOptions.Add(new TBooleanOption("NonBlocking", 1001, new DelphiClassRef[] { OraCommand.OraCommandPrototype.Instance }, false));
+			}
+			return FDataSetOptions;
+		}
+
 		public override TOptionsList GetSQLOptions()
 		{
 			if (FSQLOptions == null)
@@ -287,6 +372,8 @@ namespace Devart.UniDac.Oracle
 		[ComVisible(false)]
 		public partial class ScriptProcessorDescriptor : TCustomOraScriptProcessor.ScriptProcessorDescriptorBase
 		{
+			public static new ScriptProcessorDescriptor Instance;
+
 			/// <summary>
 			/// The parent is the base Oracle script processor descriptor, so class-ancestry checks
 			/// treat this processor as one of those.
