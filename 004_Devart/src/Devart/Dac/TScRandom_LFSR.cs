@@ -107,9 +107,15 @@ namespace Devart.Dac {
          }
       }
       
+      /// <summary>
+      /// A new generator starts from the unit's default seed and configures its 128-bit register
+      /// (table, function, cleared register), so Randomize can fold a seed into it.
+      /// </summary>
       public TScRandom_LFSR() {
          this.FRegister = new byte[256];
          this.FTable = new ushort[256];
+         this.FBasicSeed = CRRNG.DefaultSeed;
+         SetSize(128);
       }
       
       /// <summary>

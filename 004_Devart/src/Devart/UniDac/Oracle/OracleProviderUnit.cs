@@ -19,6 +19,7 @@ namespace Devart.UniDac.Oracle
 		[ComVisible(false)]
 		public partial class OracleProviderDescriptor : TUniProvider.UniProviderClass
 		{
+			public static new OracleProviderDescriptor Instance;
 			/// <summary>
 			/// The descriptor stands in for a class reference: it records which type to instantiate
 			/// and the descriptor of the parent class.
