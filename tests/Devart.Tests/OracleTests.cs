@@ -12,8 +12,9 @@ namespace Devart.Tests
     /// <summary>
     /// The Oracle provider, which no server or client library here can serve: an engine connection
     /// on the "Oracle (ODAC)" layer gets the Oracle driver, whose session (Direct mode) reaches for
-    /// the listener it names; a universal connection on the provider named Oracle goes through the
-    /// OCI client. Both end in the provider's error (EOraError).
+    /// the listener it names; a Direct session sends a listener its connect descriptor and takes
+    /// its refusal; a universal connection on the provider named Oracle goes through the OCI
+    /// client. Each ends in the provider's error (EOraError).
     /// </summary>
     public class OracleTests
     {
@@ -37,6 +38,63 @@ namespace Devart.Tests
             Assert.Equal(12541, E.ErrorCode);
             Assert.Contains("127.0.0.1:" + Port, E.Message);
             Assert.False(Driver.IsConnected());
+        }
+
+        [Fact]
+        public void DirectSessionSendsItsConnectDescriptorAndReportsTheListenersRefusal()
+        {
+            // A one-shot listener: reads the TNS CONNECT packet, answers REFUSE with error 12505.
+            TcpListener Listener = new TcpListener(IPAddress.Loopback, 0);
+            Listener.Start();
+            int Port = ((IPEndPoint)Listener.LocalEndpoint).Port;
+            string Received = null;
+            System.Threading.Tasks.Task Served = System.Threading.Tasks.Task.Run(() =>
+            {
+                using (Socket Client = Listener.AcceptSocket())
+                {
+                    byte[] Header = ReadExactly(Client, 8);
+                    byte[] Body = ReadExactly(Client, ((Header[0] << 8) | Header[1]) - 8);
+                    Received = Header[4] + ":" + System.Text.Encoding.ASCII.GetString(Body);
+                    byte[] Text = System.Text.Encoding.ASCII.GetBytes("(DESCRIPTION=(ERR=12505)(VSNNUM=0))");
+                    byte[] Refuse = new byte[12 + Text.Length];
+                    Refuse[0] = (byte)(Refuse.Length >> 8);
+                    Refuse[1] = (byte)Refuse.Length;
+                    Refuse[4] = 4;
+                    Refuse[10] = (byte)(Text.Length >> 8);
+                    Refuse[11] = (byte)Text.Length;
+                    Array.Copy(Text, 0, Refuse, 12, Text.Length);
+                    Client.Send(Refuse);
+                }
+            });
+
+            TOraSession Session = new TOraSession(null);
+            try
+            {
+                Session.Options.Direct = true;
+                Session.LoginPrompt = false;
+                Session.Server = "127.0.0.1:" + Port + ":ORCL";
+                Session.Username = "SCOTT";
+                EOraError E = Assert.Throws<EOraError>(() => Session.Connect());
+                Assert.Equal(12505, E.ErrorCode);
+                Assert.True(Served.Wait(5000));
+                Assert.StartsWith("1:", Received);
+                Assert.Contains("(SID=ORCL)", Received);
+                Assert.Contains("(HOST=127.0.0.1)(PORT=" + Port + ")", Received);
+                Assert.False(Session.Connected);
+            }
+            finally
+            {
+                Session.Dispose();
+                Listener.Stop();
+            }
+        }
+
+        private static byte[] ReadExactly(Socket Client, int Count)
+        {
+            byte[] Buffer = new byte[Count];
+            for (int Done = 0; Done < Count; )
+                Done += Client.Receive(Buffer, Done, Count - Done, SocketFlags.None);
+            return Buffer;
         }
 
         [Fact]
