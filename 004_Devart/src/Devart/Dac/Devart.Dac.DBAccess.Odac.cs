@@ -138,16 +138,6 @@ namespace Devart.Dac
         }
     }
 
-    public partial class TCustomDADataSet
-    {
-        /// <summary>The statement that inserts a record (empty: generated).</summary>
-        public TStrings SQLInsert
-        {
-            get { return FUpdateSQL[(int)TStatementType.stInsert]; }
-            set { FUpdateSQL[(int)TStatementType.stInsert].Assign(value); }
-        }
-    }
-
     public partial class TCustomDAUpdateSQL
     {
         public TStrings InsertSQL
@@ -191,16 +181,6 @@ namespace Devart.Dac
         }
     }
 
-    public partial class TDAParam
-    {
-        /// <summary>The parameter's value as a blob object.</summary>
-        public TBlob AsBlobRef
-        {
-            get { return FParamObject as TBlob; }
-            set { FParamObject = value; }
-        }
-    }
-
     public partial class TAttribute
     {
         protected internal int FIndicatorOffset;
@@ -213,14 +193,6 @@ namespace Devart.Dac
     {
         /// <summary>The provider's handle of the column (an OCI define), found again by its callbacks.</summary>
         public IntPtr Handle;
-    }
-
-    public partial class TStringHeap
-    {
-        protected internal bool FThreadSafety;
-
-        /// <summary>Set while worker threads use the heap (its buffer list is always locked).</summary>
-        public bool ThreadSafety { get { return FThreadSafety; } set { FThreadSafety = value; } }
     }
 
     public partial class TCRLoader
@@ -380,56 +352,10 @@ namespace Devart.Dac.Units
 
 namespace Devart.Dac
 {
-    public partial class TDBObject
-    {
-        /// <summary>The value of attribute Name (a dotted path for nested objects) in the provider's buffer form.</summary>
-        protected internal virtual void GetAttributeValue(string Name, out IntPtr AttrBuf, out bool IsBlank, out bool NativeBuffer)
-        {
-            throw new NotSupportedException("Object attributes are not supported by this provider");
-        }
-
-        protected internal virtual void SetAttributeValue(string Name, IntPtr Source)
-        {
-            throw new NotSupportedException("Object attributes are not supported by this provider");
-        }
-
-        protected internal virtual bool GetAttrIsNull(string Name)
-        {
-            throw new NotSupportedException("Object attributes are not supported by this provider");
-        }
-    }
-
     public partial class TData
     {
         /// <summary>An empty string put in a field is stored as null.</summary>
         protected internal bool FRequireEmptyStrToNull;
-
-        /// <summary>
-        /// Adds one child field per attribute of ObjectType under Parent (named PARENT.ATTRIBUTE
-        /// unless the parent is a hidden object field), and the attributes of object attributes
-        /// below those.
-        /// </summary>
-        protected internal void InitObjectFields(TObjectType ObjectType, TFieldDesc Parent)
-        {
-            for (int i = 0; i < ObjectType.AttributeCount; i++)
-            {
-                TAttribute Attr = ObjectType[i];
-                TFieldDesc FieldDesc = CreateFieldDesc();
-                FieldDesc.Name = Parent != null && !Parent.HiddenObject ? Parent.Name + "." + Attr.Name : Attr.Name;
-                FieldDesc.DataType = Attr.DataType;
-                FieldDesc.SubDataType = Attr.SubDataType;
-                FieldDesc.Size = Attr.Size;
-                FieldDesc.Length = Attr.Length;
-                FieldDesc.Scale = (short)Attr.Scale;
-                FieldDesc.Fixed = Attr.Fixed;
-                FieldDesc.ObjectType = Attr.ObjectType;
-                FieldDesc.ParentField = Parent;
-                FieldDesc.FieldNo = (ushort)(FFields.Count + 1);
-                FFields.Add(FieldDesc);
-                if (Attr.DataType == Units.MemData.dtObject && Attr.ObjectType != null)
-                    InitObjectFields(Attr.ObjectType, FieldDesc);
-            }
-        }
 
         /// <summary>The object a child field belongs to (held by its top field in RecBuf) and the attribute path to it.</summary>
         private TDBObject ChildFieldOwner(TFieldDesc Field, IntPtr RecBuf, out string Path)
@@ -461,20 +387,5 @@ namespace Devart.Dac
             Owner.GetAttributeValue(Path, out FieldBuf, out IsBlank, out NativeBuffer);
         }
 
-        /// <summary>Writes Source as child field Field's attribute value (IntPtr.Zero: null).</summary>
-        protected internal void PutChildField(TFieldDesc Field, IntPtr RecBuf, IntPtr Source)
-        {
-            string Path;
-            TDBObject Owner = ChildFieldOwner(Field, RecBuf, out Path);
-            if (Owner != null)
-                Owner.SetAttributeValue(Path, Source);
-        }
-
-        protected internal bool GetChildFieldIsNull(TFieldDesc Field, IntPtr RecBuf)
-        {
-            string Path;
-            TDBObject Owner = ChildFieldOwner(Field, RecBuf, out Path);
-            return Owner == null || Owner.GetAttrIsNull(Path);
-        }
     }
 }
