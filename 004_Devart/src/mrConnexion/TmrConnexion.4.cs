@@ -12,9 +12,7 @@ namespace mrConnexion
 	using mrIBConnection;
 	using mrProjet;
 	using mrSQLConnection;
-#if UNIDAC
 	using mrUniDACConnection;
-#endif
 	using mrUtilisateur;
 	using mrVisibilite;
 	using mrORAConnection;
@@ -192,13 +190,9 @@ namespace mrConnexion
 				case TConnectionType.cSQL:
 					FmrConnectionSource = new TmrSQLConnection(this);
 					break;
-				// The UniDAC driver is built when its Devart layer is (Devart.csproj defines UNIDAC);
-				// until then this type gets no driver.
-#if UNIDAC
 				case TConnectionType.cUniDAC:
 					FmrConnectionSource = new TmrUniDACConnection(this);
 					break;
-#endif
 				case TConnectionType.cODAC:
 					FmrConnectionSource = new TmrOraConnection(this);
 					break;
@@ -239,11 +233,9 @@ namespace mrConnexion
 						case TConnectionType.cSQL:
 							FmrConnectionDestination = new TmrSQLConnection(this);
 							break;
-#if UNIDAC
 						case TConnectionType.cUniDAC:
 							FmrConnectionDestination = new TmrUniDACConnection(this);
 							break;
-#endif
 						case TConnectionType.cODAC:
 							FmrConnectionDestination = new TmrOraConnection(this);
 							break;

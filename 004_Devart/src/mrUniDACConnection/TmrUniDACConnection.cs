@@ -518,8 +518,8 @@ namespace mrUniDACConnection
       }
       if (string.Compare(aCoucheDBExpress, "PostgreSQL") == 0 && !string.IsNullOrEmpty(aParametre.get_Values("Port"))) 
       {
-        // StrToInt throws on a non-numeric Port. FetchRows below has no emptiness guard, so a
-        // missing or empty value throws too.
+        // StrToInt throws on a non-numeric Port. A missing FetchRows (a connection the code built
+        // without TmrConnexion.Charger) takes the 25 that Charger gives.
         FUniDACConnection.Port = SysUtils.StrToInt(aParametre.get_Values("Port"));
       }
       if (string.Compare(aCoucheDBExpress, "PostgreSQL") == 0 && 
@@ -534,7 +534,7 @@ namespace mrUniDACConnection
       }
       FUniDACConnection.Password = aParametre.get_Values("Password");
       FUniDACConnection.Username = aParametre.get_Values("User_name");
-      FFetchRows = SysUtils.StrToInt(aParametre.get_Values("FetchRows"));
+      FFetchRows = SysUtils.StrToIntDef(aParametre.get_Values("FetchRows"), 25);
     }
     
     /// <summary>
