@@ -68,7 +68,7 @@ namespace mrChampBI
             }
         }
 
-        /// <summary>A copy of aChampBI: name, type, size, source, group and index name.</summary>
+        /// <summary>A copy of aChampBI: name, type, size, source, group, index name and kind of calculation.</summary>
         public TmrChampBI(Component aOwner, TmrChampList aList, [In] TmrChampBI aChampBI)
             : base(aOwner, aList)
         {
@@ -82,6 +82,7 @@ namespace mrChampBI
                 FmrGroupeParent = aChampBI.mrGroupeParent;
                 FNomIndex = aChampBI.NomIndex;
                 FIsGroupe = aChampBI.IsGroupe;
+                FCalculType = aChampBI.CalculType;
                 FmrTraductionList.CommaText = aChampBI.mrTraductionList.CommaText;
             }
         }
@@ -320,11 +321,33 @@ namespace mrChampBI
             return GetTexteFormule();
         }
 
-        /// <summary>A formula may be written for a field that is not a group.</summary>
+        /// <summary>The field's value is worked out by the program from its formula (cInterne).</summary>
         public virtual bool IsFormulePossible()
         {
-            bool Result = !IsGroupe;
+            bool Result = FCalculType == TCalculType.cInterne;
             return Result;
+        }
+
+        /// <summary>A field of the analysis layer is no column of a table.</summary>
+        public override bool IsChampSource()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// The SQL of a field of a model read from its source database: its source column, or its
+        /// formula with the fields it names turned into SQL, aggregated when asked. A field of a
+        /// model loaded in the warehouse, or of no model, is read as TmrChamp reads it.
+        /// </summary>
+        public override string FormuleSQL(bool aIsAvecAgregation, bool aIsFiltreDeleteInsertSuppression, int aFormuleRC_DecalageIndicEnAmont = 1, TCompterCachedEntre aCompterCachedEntre = null, int aIndex = 0)
+        {
+            mrModele.TmrModele Modele = TComponentHelper.get_Owner(this) as mrModele.TmrModele;
+            if (Modele == null || Modele.IsChargement)
+                return base.FormuleSQL(aIsAvecAgregation, aIsFiltreDeleteInsertSuppression, aFormuleRC_DecalageIndicEnAmont, aCompterCachedEntre, aIndex);
+            string Result = FmrChampSource != null
+                ? FmrChampSource.FormuleSQL(false, aIsFiltreDeleteInsertSuppression, aFormuleRC_DecalageIndicEnAmont, aCompterCachedEntre, aIndex)
+                : Modele.InterpreterChampDansFormule(this, FTexteFormule, aIsFiltreDeleteInsertSuppression, aFormuleRC_DecalageIndicEnAmont, aCompterCachedEntre, aIndex);
+            return aIsAvecAgregation ? ClassAjouterAgregation(FieldFactory.fws, Result, FAgregation, false) : Result;
         }
 
         /// <summary>
@@ -357,9 +380,10 @@ namespace mrChampBI
         }
 
         /// <summary>
-        /// Adds to aChampList the source fields this field is read from: its source field, or the
-        /// source fields of the BI field it is built on. With aIsExclureAgreged an aggregated field
-        /// adds nothing. aIsPourTable is passed on to the fields it is built on.
+        /// Adds to aChampList the source fields this field is read from: its source field, the
+        /// source fields of the BI field it is built on, or those of the fields its formula names
+        /// in its model. With aIsExclureAgreged an aggregated field adds nothing. aIsPourTable is
+        /// passed on to the fields it is built on.
         /// </summary>
         public virtual void RemplirChampSourceUtilise(TmrChampList aChampList, bool aIsExclureAgreged, bool aIsPourTable)
         {
@@ -369,16 +393,32 @@ namespace mrChampBI
                 ((TmrChampBI)FmrChampSource).RemplirChampSourceUtilise(aChampList, aIsExclureAgreged, aIsPourTable);
             else if (FmrChampSource != null && aChampList.IndexOf(FmrChampSource) == -1)
                 aChampList.Add(FmrChampSource);
+            else if (FmrChampSource == null && GetModele() is mrModele.TmrModele)
+            {
+                TmrChampList Formule = new TmrChampList();
+                ((mrModele.TmrModele)GetModele()).RetrouverChampDansFormule(Formule, FTexteFormule);
+                for (int I = 0; I < Formule.Count; I++)
+                    if (Formule[I] is TmrChampBI)
+                        ((TmrChampBI)Formule[I]).RemplirChampSourceUtilise(aChampList, aIsExclureAgreged, aIsPourTable);
+                    else if (aChampList.IndexOf(Formule[I]) == -1)
+                        aChampList.Add(Formule[I]);
+                Formule.Free();
+            }
         }
 
         /// <summary>
-        /// Reads the field, then its source field as the consolidated fields read theirs: the child
-        /// mrChampSource holds the column's SQL name, its attribute mrTableSource the alias of the
-        /// model's table that has it.
+        /// Reads the field, its formula, aggregation and kind of calculation (by name; a field
+        /// that states none is read by the database, cBDD), then its source field as the
+        /// consolidated fields read theirs: the child mrChampSource holds the column's SQL name,
+        /// its attribute mrTableSource the alias of the model's table that has it.
         /// </summary>
         public override void Charger(IXMLNode aXMLNode)
         {
             base.Charger(aXMLNode);
+            FTexteFormule = aXMLNode.ChildNodes[mrConstante.Units.mrConstante.cCleTexte].Text;
+            FAgregation = (TAgregationType)SysUtils.StrToIntDef(aXMLNode.ChildNodes[mrConstante.Units.mrConstante.cCleAgregation].Text, 0);
+            string Calcul = aXMLNode.ChildNodes[mrConstante.Units.mrConstante.cCleChampReportCalculType].Text;
+            FCalculType = Calcul == "" ? TCalculType.cBDD : (TCalculType)TypInfo.GetEnumValue(typeof(TCalculType), Calcul);
             IXMLNode Noeud = aXMLNode.ChildNodes.FindNode("mrChampSource");
             mrModele.TmrModele Modele = Borland.Vcl.TComponentHelper.get_Owner(this) as mrModele.TmrModele;
             if (Noeud == null || Modele == null)
@@ -389,19 +429,19 @@ namespace mrChampBI
         }
 
         /// <summary>
-        /// Writes the field under aXMLNode: a child node named after the field with its name,
-        /// type, size, formula, aggregation, index settings, translations and source field (as
-        /// Charger reads it). Returns that node
-        /// for the descendants to add theirs.
+        /// Writes the field under aXMLNode as Charger reads it: a child node with the name as
+        /// attribute, the type by name, size, formula, aggregation, kind of calculation, index
+        /// settings, translations and source field. Returns that node for the descendants to add theirs.
         /// </summary>
         public virtual IXMLNode Sauver(IXMLNode aXMLNode)
         {
             IXMLNode Result = aXMLNode.AddChild(mrConstante.Units.mrConstante.cCleChamp);
-            Result.ChildNodes[mrConstante.Units.mrConstante.cCleNom].Text = Nom;
-            Result.ChildNodes[mrConstante.Units.mrConstante.cCleTypeChamp].Text = SysUtils.IntToStr((int)TypeChamp);
+            Result[mrConstante.Units.mrConstante.cCleNom] = Nom;
+            Result.ChildNodes[mrConstante.Units.mrConstante.cCleTypeChamp].Text = TypInfo.GetEnumName(typeof(TChampType), (int)TypeChamp);
             Result.ChildNodes[mrConstante.Units.mrConstante.cCleTaille].Text = SysUtils.IntToStr(Taille);
             Result.ChildNodes[mrConstante.Units.mrConstante.cCleTexte].Text = FTexteFormule;
             Result.ChildNodes[mrConstante.Units.mrConstante.cCleAgregation].Text = SysUtils.IntToStr((int)FAgregation);
+            Result.ChildNodes[mrConstante.Units.mrConstante.cCleChampReportCalculType].Text = TypInfo.GetEnumName(typeof(TCalculType), (int)FCalculType);
             Result.ChildNodes[mrConstante.Units.mrConstante.cCleIsIB].Text = SysUtils.BoolToStr(FIsIndex, true);
             Result.ChildNodes[mrConstante.Units.mrConstante.cCleTraduction].Text = GetmrTraductionListCommaText();
             if (FmrChampSource != null && Borland.Vcl.TComponentHelper.get_Owner(FmrChampSource) is mrTable.TmrTable)

@@ -43,7 +43,8 @@ namespace mrGenerateurSQL
         }
 
         /// <summary>
-        /// The FROM clause for the fields aChampList: the first table, then each join of
+        /// The FROM clause for the fields aChampList (a BI field stands for the columns it is read
+        /// from): the first table, then each join of
         /// aJointureList as "JOIN table ON a.c1 = b.c2" for the table it brings in; the tables no
         /// join reaches follow the first one, separated by commas.
         /// </summary>
@@ -52,11 +53,18 @@ namespace mrGenerateurSQL
         {
             string Retrait = aIsAvecIndentation ? "\r\n\t" : " ";
             System.Collections.Generic.List<mrTable.TmrTable> Tables = new System.Collections.Generic.List<mrTable.TmrTable>();
+            mrChamp.TmrChampList Sources = new mrChamp.TmrChampList();
             for (int I = 0; I < aChampList.Count; I++)
+                if (aChampList[I] is mrChampBI.TmrChampBI)
+                    ((mrChampBI.TmrChampBI)aChampList[I]).RemplirChampSourceUtilise(Sources, false, true);
+                else if (Sources.IndexOf(aChampList[I]) == -1)
+                    Sources.Add(aChampList[I]);
+            for (int I = 0; I < Sources.Count; I++)
             {
-                mrTable.TmrTable Table = TableDuChamp(aChampList[I]);
+                mrTable.TmrTable Table = TableDuChamp(Sources[I]);
                 if (Table != null && !Tables.Contains(Table)) Tables.Add(Table);
             }
+            Sources.Free();
             System.Collections.Generic.List<mrTable.TmrTable> Jointes = new System.Collections.Generic.List<mrTable.TmrTable>();
             string Jointures = "";
             if (aJointureList != null)
