@@ -8,7 +8,7 @@ namespace mrJointure
 {
     /// <summary>
     /// A join of a model: the field mrChamp1 of one table equals the field mrChamp2 of another.
-    /// IsSelected tells whether the join is chosen in the model's diagram.
+    /// IsSelected tells whether the join is chosen in the model's diagram (a new join is).
     /// </summary>
     [TUnitName("mrJointure")]
     public partial class TmrJointure : mrComponent.TmrComponent
@@ -25,6 +25,7 @@ namespace mrJointure
         {
             FmrChamp1 = aChamp1;
             FmrChamp2 = aChamp2;
+            FIsSelected = true;
             FTypeJointure = mrConstante.TJointureType.tjSimple;
             FTag_Index1 = -1;
             FTag_Index2 = -1;
@@ -88,8 +89,9 @@ namespace mrJointure
 
         /// <summary>
         /// The joins of aModele saved under aXMLNode: one child each, whose cCleJointureG and
-        /// cCleJointureD name the two fields ("Alias.Champ") and cCleJointureTotale the kind. A join
-        /// whose field is not found is left out; the result tells whether that happened.
+        /// cCleJointureD name the two fields ("Alias.Champ"), cCleJointureTotale the kind and
+        /// cCleIsSelected the selection (selected when not stated). A join whose field is not
+        /// found is left out; the result tells whether that happened.
         /// </summary>
         public bool Charger(mrModele.TmrModele aModele, Borland.Vcl.IXMLNode aXMLNode)
         {
@@ -108,9 +110,23 @@ namespace mrJointure
                 string Type = Noeud.ChildNodes[mrConstante.Units.mrConstante.cCleJointureTotale].Text;
                 if (Type != "")
                     Jointure.TypeJointure = (mrConstante.TJointureType)Borland.Vcl.Units.SysUtils.StrToIntDef(Type, 0);
+                Jointure.IsSelected = Borland.Vcl.Units.SysUtils.StrToBoolDef(Noeud.ChildNodes[mrConstante.Units.mrConstante.cCleIsSelected].Text, true);
                 Add(Jointure);
             }
             return IsErreur;
+        }
+
+        /// <summary>Writes the joins under aXMLNode as Charger reads them, one child each.</summary>
+        public void Sauver(Borland.Vcl.IXMLNode aXMLNode)
+        {
+            for (int I = 0; I < Count; I++)
+            {
+                Borland.Vcl.IXMLNode Noeud = aXMLNode.AddChild("Jointure");
+                Noeud.ChildNodes[mrConstante.Units.mrConstante.cCleJointureG].Text = ((mrTable.TmrTable)Borland.Vcl.TComponentHelper.get_Owner(this[I].mrChamp1)).Alias + "." + this[I].mrChamp1.NomSQL;
+                Noeud.ChildNodes[mrConstante.Units.mrConstante.cCleJointureD].Text = ((mrTable.TmrTable)Borland.Vcl.TComponentHelper.get_Owner(this[I].mrChamp2)).Alias + "." + this[I].mrChamp2.NomSQL;
+                Noeud.ChildNodes[mrConstante.Units.mrConstante.cCleJointureTotale].Text = Borland.Vcl.Units.SysUtils.IntToStr((int)this[I].TypeJointure);
+                Noeud.ChildNodes[mrConstante.Units.mrConstante.cCleIsSelected].Text = Borland.Vcl.Units.SysUtils.BoolToStr(this[I].IsSelected, true);
+            }
         }
     }
 

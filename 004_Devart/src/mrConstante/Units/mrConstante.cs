@@ -223,6 +223,7 @@ namespace mrConstante.Units
     public const string cCleIsReduireCommentaire = "IsReduireCommentaire";
     public const string cCleIsResponsive = "IsResponsive";
     public const string cCleIsSansEntete = "IsSansEntete";
+    public const string cCleIsSelected = "IsSelected";
     public const string cCleIsSousReport = "IsSousReport";
     public const string cCleIsTCDACote = "IsTCDACote";
     public const string cCleIsTenirComptePrecedent = "IsTenirComptePrecedent";
