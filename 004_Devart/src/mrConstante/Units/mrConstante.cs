@@ -621,7 +621,7 @@ namespace mrConstante.Units
     public const string cErreurDate4D = "00/00/0000";
     public const string cETLDate = "[DateETL]";
     public const string cETLDateOK = "[DateETLOK]";
-    public const string cExtensionModele = ".inf";
+    public const string cExtensionModele = ".xml";
     public const string cExtensionReporting = ".mrg";
     public const string cInterrogation = "?";
     public const string cLettreLocatif = "L";
