@@ -699,30 +699,30 @@ static TmrChampReport() {
   RuntimeHelpers.RunClassConstructor(typeof(global::mrChampReport.Units.mrChampReport).TypeHandle);
 }
 public TmrChampReport(System.ComponentModel.Component aOwner, mrChamp.TmrChampList  aList) : base(aOwner, aList) {
-  // The constructors all allocate the subtotal flags themselves, so no constructor leaves the
-  // indexer without an array.
-  this.FSousTotalArray = new bool[7];
+  // Every constructor with an owner gives the field the defaults of TmrChampReport(aOwner),
+  // its subtotal flags among them.
+  InitialiserChampReport();
 }
 public TmrChampReport(System.ComponentModel.Component aOwner, mrChamp.TmrChampList  aList, mrChamp.TmrChamp  aChampSource, [DefaultParameterValueAttribute(null)]  mrChampBI.TmrChampBI  aGroupeParent) : base(aOwner, aList, aChampSource, aGroupeParent) {
-  this.FSousTotalArray = new bool[7];
+  InitialiserChampReport();
 }
 public TmrChampReport(System.ComponentModel.Component aOwner, mrChamp.TmrChampList  aList, string aNom, mrConstante.TChampType  aTypeChamp, string  aTexteFormule, byte  aTaille, mrConstante.TCalculType  aCalculType) : base(aOwner, aList, aNom, aTypeChamp, aTexteFormule, aTaille, aCalculType) {
-  this.FSousTotalArray = new bool[7];
+  InitialiserChampReport();
 }
 public TmrChampReport(System.ComponentModel.Component aOwner, mrChamp.TmrChampList  aList, string aNom, [DefaultParameterValueAttribute(null)]  mrChampBI.TmrChampBI  aGroupeParent) : base(aOwner, aList, aNom, aGroupeParent) {
-  this.FSousTotalArray = new bool[7];
+  InitialiserChampReport();
 }
 public TmrChampReport(System.ComponentModel.Component aOwner, mrChamp.TmrChampList  aList, string aNom, mrConstante.TChampType  aTypeChamp, int aTaille) : base(aOwner, aList, aNom, aTypeChamp, aTaille) {
-  this.FSousTotalArray = new bool[7];
+  InitialiserChampReport();
 }
 public TmrChampReport(System.ComponentModel.Component aOwner, mrComponent.TmrList  aList) : base(aOwner, aList) {
-  this.FSousTotalArray = new bool[7];
+  InitialiserChampReport();
 }
 public TmrChampReport(System.ComponentModel.Component aOwner, mrComponent.TmrList  aList, string aNom) : base(aOwner, aList, aNom) {
-  this.FSousTotalArray = new bool[7];
+  InitialiserChampReport();
 }
 public TmrChampReport(System.ComponentModel.Component aOwner, mrComponent.TmrList  aList, string aNom, string aTraductionListCommaText) : base(aOwner, aList, aNom, aTraductionListCommaText) {
-  this.FSousTotalArray = new bool[7];
+  InitialiserChampReport();
 }
 public TmrChampReport() {
   this.FSousTotalArray = new bool[7];

@@ -294,6 +294,15 @@ public partial class TmrChampReport : TmrChampBI
     public TmrChampReport(Component aOwner)
         : base(aOwner)
     {
+        InitialiserChampReport();
+    }
+
+    /// <summary>
+    /// The defaults of every report field, whichever constructor builds it (Delphi's constructors
+    /// all ran through Create(aOwner)).
+    /// </summary>
+    private void InitialiserChampReport()
+    {
         TAgregationType I;
         // Seven slots, one per aggregation type; all start off.
         FSousTotalArray = new bool[7];
@@ -357,7 +366,7 @@ public partial class TmrChampReport : TmrChampBI
     public TmrChampReport(Component aOwner, TmrChampList aList, [In] TmrChampBI aChampBI)
         : base(aOwner, aList, aChampBI)
     {
-        FSousTotalArray = new bool[7];
+        InitialiserChampReport();
         // Built from a BI field, which stays the source for the dynamic label and for lookups in
         // dependent reports.
         mrChampSource = aChampBI;

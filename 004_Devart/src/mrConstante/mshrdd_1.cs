@@ -86,10 +86,13 @@ namespace mrConstante
 		aSommeCarre = aDefaut,
 		// The bound Charger reads the seven total flags of a table up to (aSomme..aoMEDIAN).
 		aoMEDIAN = aDefaut,
-		// The members the code uses that the first list lacked follow.
-		aPourcentage = 8,
-		aNbreAgregat = 9,
-		aAucuneAgreg = 10,
+		// The members the code uses that the first list lacked follow. The sub-total of a
+		// percentage podium takes the last of the seven slots (the engine keeps bit 7 of its
+		// reference mask for it); the slots are walked from aSomme up to aNbreAgregat (or
+		// aAucuneAgreg), one past the last.
+		aPourcentage = aDefaut,
+		aNbreAgregat = 8,
+		aAucuneAgreg = 8,
 		aDate = 11,
 		aDerniere = 12,
 		aMin = 13,

@@ -26,7 +26,8 @@ namespace mrMoteurDimension
         protected internal bool FIsSousTotalCroiseAfficher;
 
         /// <summary>
-        /// A record of aTaille values, all empty; aIsAjouter adds it to aListe when there is one.
+        /// A record of aTaille values, all empty, of the list aListe (whose fields name its
+        /// values); the callers add it to a list themselves, where and when they choose.
         /// </summary>
         public TmrEnregistrement(int aTaille, TmrEnregistrementList aListe, Component aReport, bool aIsAjouter)
         {
@@ -35,8 +36,6 @@ namespace mrMoteurDimension
             FPlaceLigne = -1;
             FPlaceColonne = -1;
             FmrEnregistrementList = aListe;
-            if (aIsAjouter && aListe != null)
-                aListe.Add(this);
         }
 
         static TmrEnregistrement()
@@ -108,8 +107,8 @@ namespace mrMoteurDimension
         }
 
         /// <summary>
-        /// A copy of the record (values, duplication flags, places) added to aListe; the copy is
-        /// remembered as mrEnregistrementClone.
+        /// A copy of the record (values, duplication flags, places) of the list aListe; the copy
+        /// is remembered as mrEnregistrementClone.
         /// </summary>
         public TmrEnregistrement Clone(TmrEnregistrementList aListe)
         {

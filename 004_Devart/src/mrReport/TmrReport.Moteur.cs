@@ -148,6 +148,9 @@ namespace mrReport
             FmrMoteurColonne = (TmrMoteurDimension)TmrMoteurDimension.MoteurDimensionFactory.Instance.CreateInstance(this, TMoteurType.mColonne, aChpSelectList);
             foreach (TmrMoteurDimension Moteur in new TmrMoteurDimension[] { FmrMoteurLigne, FmrMoteurColonne })
             {
+                // An engine keeps no record list of its own (TmrGroupe gives none to it): each gets
+                // the list CreerTableauCroise fills.
+                Moteur.mrEnregistrementList = new TmrEnregistrementList(aChpSelectList);
                 for (int i = 0; i <= Dimensions.Count - 1; i++) Moteur.mrChampDimensionList.Add(Dimensions[i]);
                 for (int i = 0; i <= Indicateurs.Count - 1; i++) Moteur.mrChampIndicateurList.Add(Indicateurs[i]);
                 for (int i = 0; i <= FmrChampRuptureTrieeList.Count - 1; i++) Moteur.mrChampRuptureList.Add(FmrChampRuptureTrieeList[i]);

@@ -108,7 +108,23 @@ namespace mrReport
 		/// <summary>The kind of report (table, listing, cell, graph, ...).</summary>
 		public void SetEtatType(global::mrConstante.TReportType Value) { FEtatType = Value; }
 		public void SetIsMultiReport(bool Value) { FIsMultiReport = Value; }
-		public void SetmrModele(global::mrModele.TmrModele Value) { FmrModele = Value; }
+		/// <summary>
+		/// The model the report reads, and the BI fields it offers (mrChampBIList, where the
+		/// report's fields are found again by name): the model's, but those the session user's
+		/// authorisation of the model in the report's shared folder forbids.
+		/// </summary>
+		public void SetmrModele(global::mrModele.TmrModele Value)
+		{
+			FmrModele = Value;
+			FmrChampBIList.Clear();
+			if (Value == null)
+				return;
+			global::mrUtilisateur.TmrUtilisateur Utilisateur = ((global::mrProjet.TmrProjet)Borland.Vcl.TComponentHelper.get_Owner(this)).mrUtilisateur;
+			global::mrModeleAutorise.TmrModeleAutorise Autorise = Utilisateur == null ? null : Utilisateur.mrModeleAutoriseList.ModeleAutorise(FmrDossierDiffuse, Value);
+			for (int i = 0; i < Value.mrChampBIList.Count; i++)
+				if (Autorise == null || Autorise.mrChampInterditList.IndexOf(Value.mrChampBIList[i]) == -1)
+					FmrChampBIList.Add(Value.mrChampBIList[i]);
+		}
 		public global::mrConstante.TGraphiqueType GetTypeGraphique() { return FTypeGraphique; }
 		/// <summary>The language the report is shown in; null: the user's (or none).</summary>
 		public global::mrComponent.TmrLangue GetmrLangue() { return FmrLangue; }
