@@ -10,18 +10,14 @@ namespace mrDestinataireOwner
     {
         // The fields of the class (the Delphi interface section, which the conversion left out),
         // declared from their uses.
-        protected internal global::mrUtilisateur.TmrUtilisateurList FmrDestinataireList;
-        protected internal global::Borland.Vcl.TStringList FmrNomDestinataireList;
+        // Every constructor has the two recipient lists (Delphi's all ran through Create(aOwner)),
+        // which Liberer and the name methods use.
+        protected internal global::mrUtilisateur.TmrUtilisateurList FmrDestinataireList = new mrUtilisateur.TmrUtilisateurList();
+        protected internal global::Borland.Vcl.TStringList FmrNomDestinataireList = new Borland.Vcl.TStringList();
 
-        /// <summary>
-        /// Only this constructor creates the two recipient lists; the other constructors leave them
-        /// unset, so Liberer and the name methods need this one.
-        /// </summary>
         public TmrDestinataireOwner(System.ComponentModel.Component aOwner) :
             base(aOwner)
         {
-            this.FmrDestinataireList = new mrUtilisateur.TmrUtilisateurList();
-            this.FmrNomDestinataireList = new Borland.Vcl.TStringList();
         }
 
         public TmrDestinataireOwner(System.ComponentModel.Component aOwner, mrComponent.TmrList aList, string aNom) :

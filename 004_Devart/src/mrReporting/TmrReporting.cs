@@ -2061,8 +2061,6 @@ namespace mrReporting {
         
         private mrPage.TmrPage FmrPageEntete;
         
-        private mrUtilisateur.TmrUtilisateurList FmrDestinataireList;
-        
         private bool FIsResponsive;
         
         private bool FIsActualisationAuto;

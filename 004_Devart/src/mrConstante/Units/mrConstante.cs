@@ -318,7 +318,7 @@ namespace mrConstante.Units
     public const string cClePageImageFond = "PageImageFond";
     public const string cClePageIsCentPourcent = "PageIsCentPourcent";
     public const string cClePageIsVisible = "PageIsVisible";
-    public const string cClePageList = "PageList";
+    public const string cClePageList = "TmrPageList";
     public const string cCleParamConf = "ParamConf";
     public const string cCleParametre = "Parametre";
     public const string cCleParametreBiblioAS400 = "ParametreBiblioAS400";
