@@ -23,6 +23,9 @@ namespace mrFormatCellule
         protected internal int FColonneActive = 1;
         protected internal int FCountFiger;
         protected internal bool FIsConnecte;
+        /// <summary>The cell the current run started from (given to Effacer): its report is named there.</summary>
+        protected internal int FLigneExecution = 1;
+        protected internal int FColonneExecution = 1;
 
         /// <summary>The number of rows and columns a sheet holds.</summary>
         public const int cNbreLigneMax = 1048576;
@@ -202,6 +205,8 @@ namespace mrFormatCellule
             TmrFeuille vFeuille = aCellule.FFeuille ?? GetFeuilleActive();
             int vLigne = aCellule.GetIndexLigne();
             int vColonne = aCellule.GetIndexColonne();
+            FLigneExecution = vLigne;
+            FColonneExecution = vColonne;
             if (aIsVider && aIsMAJ)
             {
                 int vHauteur = aMaxLigne;
@@ -220,11 +225,24 @@ namespace mrFormatCellule
         }
 
         /// <summary>
-        /// The web page shows the combos itself: nothing is written in the cells for them, and the
-        /// report starts where it was asked to.
+        /// Writes the report's new combos from (aLigne, aColonne), in the two lines each that
+        /// Executer leaves above the report: the combo's label, then its value (cAll for all
+        /// values); past NombreLignePourComboBox combos they go on in the next column.
         /// </summary>
         public bool AfficherCombo(global::mrReport.TmrReport aReport, int aColonne, int aLigne, bool aIsMAJ)
         {
+            TmrFeuille vFeuille = GetFeuilleActive();
+            global::mrFiltreReport.TmrFiltreReportList vComboList = new global::mrFiltreReport.TmrFiltreReportList();
+            aReport.RemplirFiltreComboList(true, vComboList, false, true, false);
+            int vParColonne = Math.Max(1, aReport.FNombreLignePourComboBox);
+            for (int k = 0; k < vComboList.Count; k++)
+            {
+                int vLigne = aLigne + (k % vParColonne) * 2;
+                int vColonne = aColonne + k / vParColonne;
+                vFeuille.GetCase(vLigne, vColonne, true).Valeur = vComboList[k].Libelle;
+                vFeuille.GetCase(vLigne + 1, vColonne, true).Valeur = vComboList[k].IsAll ? global::mrConstante.Units.mrConstante.cAll : vComboList[k].Valeur1.CommaText;
+            }
+            vComboList.Free();
             return true;
         }
 
@@ -254,6 +272,24 @@ namespace mrFormatCellule
                 aRangeReport.FFeuille = vFeuille;
                 aRangeReport.SelectionnerRange(this, aLigne, aColonne, vHauteur, vLargeur, aIsPremier);
             }
+            // The cell the run started from holds the report's definition (its comment, which the
+            // sheet's reports are found and updated by) and names the zone of the report, from
+            // that cell down to the last block written (the area Effacer empties on an update), by
+            // the report's zone name or else by the cell's address.
+            string vNomZone = string.IsNullOrEmpty(aReport.NomZoneReport) ? vFeuille.FNom + "!" + TmrFeuille.Adresse(FLigneExecution, FColonneExecution) : aReport.NomZoneReport;
+            int vBas = aLigne + vHauteur - 1;
+            int vDroite = aColonne + vLargeur - 1;
+            TmrRange vZone;
+            if (aIsPremier)
+                vFeuille.GetCase(FLigneExecution, FColonneExecution, true).Commentaire = aReport.Commentaire(FLigneExecution, FColonneExecution, vHauteur, vLargeur, TmrFeuille.Adresse(FLigneExecution, FColonneExecution), false, false, false);
+            else if (FZoneList.TryGetValue(vNomZone, out vZone) && vZone.FFeuille == vFeuille)
+            {
+                vBas = Math.Max(vBas, vZone.GetIndexLigne() + vZone.GetHauteur() - 1);
+                vDroite = Math.Max(vDroite, vZone.GetIndexColonne() + vZone.GetLargeur() - 1);
+            }
+            vZone = vFeuille.CreerRangeCase(this, FLigneExecution, FColonneExecution);
+            vZone.SelectionnerRange(this, FLigneExecution, FColonneExecution, Math.Max(1, vBas - FLigneExecution + 1), Math.Max(1, vDroite - FColonneExecution + 1), true);
+            CreerZone(vZone, vNomZone);
             return true;
         }
 

@@ -224,10 +224,13 @@ namespace mrReport
                 for (int i = 0; i <= Places.Count - 1; i++)
                 {
                     TmrEnregistrement Enregistrement = Places[i];
+                    // An axis without dimension gives no place: its records all take the first.
+                    int PlaceLigne = FmrMoteurLigne.IsVide ? 0 : Enregistrement.PlaceLigne;
+                    int PlaceColonne = FmrMoteurColonne.IsVide ? 0 : Enregistrement.PlaceColonne;
                     for (int k = 0; k <= FmrMoteurLigne.mrChampIndicateurList.Count - 1; k++)
                     {
                         TmrChampReport Indicateur = FmrMoteurLigne.mrChampIndicateurList[k];
-                        Result.Alimenter(HauteurColonne + Enregistrement.PlaceLigne, LargeurLigne + Enregistrement.PlaceColonne * NbreIndicateur + k,
+                        Result.Alimenter(HauteurColonne + PlaceLigne, LargeurLigne + PlaceColonne * NbreIndicateur + k,
                             Enregistrement[FmrMoteurLigne.mrChampDimensionList.Count + k],
                             (i < aEnregistrementList.Count) ? mrFormatCellule.TDispositionCelluleType.rnpIndicValeur : mrFormatCellule.TDispositionCelluleType.rnpIndicSsTotalCroise,
                             Enregistrement, Indicateur, FAlignementIndicateurTableau, true);

@@ -470,7 +470,8 @@ namespace mrConstante.Units
     public const bool cDefautIsAjoutSupprLigne = false;
     public const bool cDefautIsAlerte2007 = false;
     public const bool cDefautIsAliasChamp = true;
-    public const bool cDefautIsAllAAfficher = true;
+    // A listing's or a table's "All" row is an option left off; the lists and combos have their own default (cDefautCondIsAllAAfficher).
+    public const bool cDefautIsAllAAfficher = false;
     public const bool cDefautIsAnimerGraphique = false;
     public const bool cDefautIsAutoCommit = true;
     public const bool cDefautIsAutoFit = true;
