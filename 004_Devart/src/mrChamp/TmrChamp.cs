@@ -462,6 +462,19 @@ namespace mrChamp
 			try { FDescriptionBDD = mrCommun.Units.mrCommun.GetNodeTextEtSuppression(aXMLNode.ChildNodes, mrConstante.Units.mrConstante.cCleDescriptionBDD); }
 			catch (Exception e) { FDescriptionBDD = ""; }
 		}
+		/// <summary>
+		/// Writes the field under aXMLNode as Charger reads it: a child with the name as attribute,
+		/// the type by name, the size and the database description. Returns that child.
+		/// </summary>
+		public virtual IXMLNode Sauver(IXMLNode aXMLNode)
+		{
+			IXMLNode Result = aXMLNode.AddChild(mrConstante.Units.mrConstante.cCleChamp);
+			Result[mrConstante.Units.mrConstante.cCleNom] = FNom;
+			Result.ChildNodes[mrConstante.Units.mrConstante.cCleTypeChamp].Text = Borland.Vcl.Units.TypInfo.GetEnumName(typeof(TChampType), (int)FTypeChamp);
+			Result.ChildNodes[mrConstante.Units.mrConstante.cCleTaille].Text = Borland.Vcl.Units.SysUtils.IntToStr(FTaille);
+			Result.ChildNodes[mrConstante.Units.mrConstante.cCleDescriptionBDD].Text = FDescriptionBDD;
+			return Result;
+		}
 		public virtual int ImageIndex()
 		{
 			// Image indexes are offset by one from the type's enum value, so index 0 is left for

@@ -429,16 +429,13 @@ namespace mrChampBI
         }
 
         /// <summary>
-        /// Writes the field under aXMLNode as Charger reads it: a child node with the name as
-        /// attribute, the type by name, size, formula, aggregation, kind of calculation, index
-        /// settings, translations and source field. Returns that node for the descendants to add theirs.
+        /// Writes the field under aXMLNode as Charger reads it: the field's node, with the
+        /// formula, aggregation, kind of calculation, index settings, translations and source
+        /// field. Returns that node for the descendants to add theirs.
         /// </summary>
-        public virtual IXMLNode Sauver(IXMLNode aXMLNode)
+        public override IXMLNode Sauver(IXMLNode aXMLNode)
         {
-            IXMLNode Result = aXMLNode.AddChild(mrConstante.Units.mrConstante.cCleChamp);
-            Result[mrConstante.Units.mrConstante.cCleNom] = Nom;
-            Result.ChildNodes[mrConstante.Units.mrConstante.cCleTypeChamp].Text = TypInfo.GetEnumName(typeof(TChampType), (int)TypeChamp);
-            Result.ChildNodes[mrConstante.Units.mrConstante.cCleTaille].Text = SysUtils.IntToStr(Taille);
+            IXMLNode Result = base.Sauver(aXMLNode);
             Result.ChildNodes[mrConstante.Units.mrConstante.cCleTexte].Text = FTexteFormule;
             Result.ChildNodes[mrConstante.Units.mrConstante.cCleAgregation].Text = SysUtils.IntToStr((int)FAgregation);
             Result.ChildNodes[mrConstante.Units.mrConstante.cCleChampReportCalculType].Text = TypInfo.GetEnumName(typeof(TCalculType), (int)FCalculType);

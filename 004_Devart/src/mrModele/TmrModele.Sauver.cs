@@ -2,9 +2,10 @@ namespace mrModele {
     public partial class TmrModele {
       /// <summary>
       /// Writes the model to CheminModele() in the form Charger reads: the settings as child
-      /// texts of the root (dates as numbers, enums by name, booleans as text) and the BI fields
-      /// under cCleChampBIList. The file is updated in place: the lists this unit has no writer
-      /// for (tables, joins, virtual links, filters, requests) keep the nodes the file holds.
+      /// texts of the root (dates as numbers, enums by name, booleans as text), the tables, joins
+      /// and virtual links (those of a light model, which holds none, stay as the file has them)
+      /// and the BI fields. The file is updated in place: the lists this unit has no writer for
+      /// (filters, requests) keep the nodes the file holds.
       /// </summary>
       public void Sauver() {
         System.String lFichier = this.CheminModele();
@@ -62,12 +63,16 @@ namespace mrModele {
           EcrireNoeud(lRacine, mrConstante.Units.mrConstante.cCleTexteDeleteInsert, this.FTexteDeleteInsert);
           EcrireNoeud(lRacine, mrConstante.Units.mrConstante.cCleNomSQLChampInsertUpdate, (this.FChampInsertUpdate != null) ? this.FChampInsertUpdate.NomSQL : "");
         }
-        // The BI fields are rewritten whole: Charger reads every cCleChamp child of this node.
-        lNoeud = lRacine.ChildNodes.FindNode(mrConstante.Units.mrConstante.cCleChampBIList);
-        if (lNoeud != null) {
-          lRacine.ChildNodes.Remove(lNoeud);
+        // The lists are rewritten whole: Charger reads every child of their nodes (the older
+        // diagram nodes are dropped, their content being in the lists).
+        if (!this.FIsLight) {
+          this.FmrTableList.Sauver(RemplacerNoeud(lRacine, mrConstante.Units.mrConstante.cCleTableList));
+          this.FmrJointureList.Sauver(RemplacerNoeud(lRacine, mrConstante.Units.mrConstante.cCleJointureList));
+          this.FmrLienVirtuelList.Sauver(RemplacerNoeud(lRacine, mrConstante.Units.mrConstante.cCleLienVirtuelList));
+          lRacine.ChildNodes.Remove(RemplacerNoeud(lRacine, mrConstante.Units.mrConstante.cCleVisuelTableList));
+          lRacine.ChildNodes.Remove(RemplacerNoeud(lRacine, mrConstante.Units.mrConstante.cCleVisuelJointureList));
         }
-        lNoeud = lRacine.AddChild(mrConstante.Units.mrConstante.cCleChampBIList);
+        lNoeud = RemplacerNoeud(lRacine, mrConstante.Units.mrConstante.cCleChampBIList);
         for (i = 0; i <= this.FmrChampBIList.Count - 1; i++) {
           this.FmrChampBIList[i].Sauver(lNoeud);
         }
@@ -75,6 +80,15 @@ namespace mrModele {
         // The saved owner becomes the current one once the file is written.
         this.FProprietaire = this.FProprietaireModifie;
         this.SetIsModified(false);
+      }
+
+      /// <summary>A new empty child aCle of aRacine, in place of the one it had.</summary>
+      private static Borland.Vcl.IXMLNode RemplacerNoeud(Borland.Vcl.IXMLNode aRacine, System.String aCle) {
+        Borland.Vcl.IXMLNode lNoeud = aRacine.ChildNodes.FindNode(aCle);
+        if (lNoeud != null) {
+          aRacine.ChildNodes.Remove(lNoeud);
+        }
+        return aRacine.AddChild(aCle);
       }
 
       private static void EcrireNoeud(Borland.Vcl.IXMLNode aRacine, System.String aCle, System.String aTexte) {

@@ -100,6 +100,17 @@ namespace mrTable
                 }
         }
 
+        /// <summary>Writes the table under aXMLNode as Charger reads it: a child with its names, alias and fields.</summary>
+        public virtual void Sauver(Borland.Vcl.IXMLNode aXMLNode)
+        {
+            Borland.Vcl.IXMLNode Noeud = aXMLNode.AddChild(mrConstante.Units.mrConstante.cCleTable);
+            Noeud.ChildNodes[mrConstante.Units.mrConstante.cCleNom].Text = FNom;
+            Noeud.ChildNodes[mrConstante.Units.mrConstante.cCleNomTable].Text = FNomTable;
+            Noeud.ChildNodes[mrConstante.Units.mrConstante.cCleTable].Text = FAlias;
+            for (int I = 0; I < FmrChampList.Count; I++)
+                FmrChampList[I].Sauver(Noeud);
+        }
+
         public override void Liberer()
         {
             if (FmrChampList != null)
@@ -139,6 +150,13 @@ namespace mrTable
                 else
                     Table.Free();
             }
+        }
+
+        /// <summary>Writes the tables under aXMLNode, one child each.</summary>
+        public void Sauver(Borland.Vcl.IXMLNode aXMLNode)
+        {
+            for (int I = 0; I < Count; I++)
+                this[I].Sauver(aXMLNode);
         }
     }
 }
