@@ -42,15 +42,31 @@ namespace Devart.Tests
   </ChampBIList>
 </TmrModele>";
 
+        // A users file as the program wrote it: the rights and counters are the texts the cipher
+        // left there, which loading keeps as they are.
+        private const string cUtilisateurs = @"<?xml version=""1.0"" encoding=""UTF-8""?>
+<UtilisateurList>
+  <Utilisateur Nom=""Admin""><MotDePasse>m</MotDePasse><MotDePasseUnicode>u</MotDePasseUnicode><DateGeneration>g</DateGeneration>
+    <IsGroupe>False</IsGroupe><IsData>d</IsData><IsBuilder>b</IsBuilder><IsViewer>v</IsViewer><IsMessenger>m</IsMessenger><IsPage>p</IsPage>
+    <IsCenter>c</IsCenter><IsGestionModele>g</IsGestionModele><IsGestionUtilisateur>u</IsGestionUtilisateur><IsGestionPassword>w</IsGestionPassword><IsConstructionViewer>x</IsConstructionViewer>
+    <Tentative>t</Tentative><IsBloque>b</IsBloque><DateBlocageFini>f</DateBlocageFini>
+    <TmrModeleAutoriseList><Modele Dossier=""Commercial"">Ventes/Commandes</Modele></TmrModeleAutoriseList>
+  </Utilisateur>
+</UtilisateurList>";
+
         private readonly string FDossier = Path.Combine(Path.GetTempPath(), "moteur-" + Guid.NewGuid().ToString("N")) + "/";
         private readonly mrProjetWeb.TmrProjetWeb FProjet;
-        private readonly mrConnexion.TmrConnexion FConnexion;
+        private mrConnexion.TmrConnexion FConnexion;
 
         public MoteurTests()
         {
             Directory.CreateDirectory(FDossier + "Modele/Ventes");
             Directory.CreateDirectory(FDossier + "Reporting");
             File.WriteAllText(FDossier + "Modele/Ventes/Commandes.xml", cModele);
+            File.WriteAllText(FDossier + "Utilisateur.xml", cUtilisateurs);
+            File.WriteAllText(FDossier + "Reporting/DossierDiffuse.xml", "<DossierDiffuseList><DossierDiffuse Nom=\"Commercial\"><TmrModele Nom=\"Ventes/Commandes\"/>"
+                + "<Traduction><Traduction Id=\"2\" Valeur=\"Sales\"/></Traduction></DossierDiffuse></DossierDiffuseList>");
+            File.WriteAllText(FDossier + "Reporting/Ventes.mrg", "<TmrReporting><CreateurDiffusion>Admin</CreateurDiffusion></TmrReporting>");
             CreerBase(FDossier + "Ventes.db", "CREATE TABLE Produit (Id INTEGER, Nom VARCHAR(30))", "CREATE TABLE Commande (ProduitId INTEGER, Montant DOUBLE)",
                 "INSERT INTO Produit VALUES (1, 'Pommes')", "INSERT INTO Produit VALUES (2, 'Poires')",
                 "INSERT INTO Commande VALUES (1, 10)", "INSERT INTO Commande VALUES (1, 5)", "INSERT INTO Commande VALUES (2, 7)");
@@ -62,17 +78,31 @@ namespace Devart.Tests
             login.TypeLogin = TLoginType.cReseau;
             FProjet = new mrProjetWeb.TmrProjetWeb(null, login, null, "Ventes", FDossier);
             FProjet.mrUtilisateur = new UtilisateurSession(FProjet, login.NomUtilisateur);
-            // What TmrConnexion.Charger would leave of Ventes/Ventes.inf, its password aside.
-            FConnexion = new mrConnexion.TmrConnexion(FProjet, FProjet.mrConnSourceList, "Ventes", "SQLite", "");
+            Charger();
+        }
+
+        /// <summary>
+        /// The project folder loaded as the web host loads it (the users found again once the
+        /// shared folders are there), then its connection defined through
+        /// its setters as TmrConnexion.Charger would have left Ventes/Ventes.inf (which stays out
+        /// of the folder: its load re-encrypts the password), with an empty password.
+        /// </summary>
+        private void Charger()
+        {
+            FProjet.ChargerToutWeb();
+            FProjet.ChargerEtInitialiserUtilisateur();
+            FConnexion = FProjet.mrConnSourceList.GetByNom("Ventes", null);
+            FConnexion.CoucheDBExpress = "SQLite";
             FConnexion.IsUniDAC = true;
             FConnexion.ParametreCommaText = "Database=" + FDossier + "Ventes.db,FetchRows=25";
             FConnexion.ReInitialiserConnection(false, true);
-            FProjet.mrConnSourceList.Add(FConnexion);
+            for (int i = 0; i < FConnexion.mrModeleList.Count; i++)
+                FConnexion.mrModeleList[i].VerifierChargement();
         }
 
         public void Dispose()
         {
-            FProjet.Liberer();
+            FConnexion.FermerConnexion();
             Directory.Delete(FDossier, true);
         }
 
@@ -91,24 +121,43 @@ namespace Devart.Tests
             connexion.Dispose();
         }
 
-        private mrModele.TmrModele ChargerModele(string aNom)
-        {
-            var modele = new mrModele.TmrModele(FConnexion, FConnexion.mrModeleList, aNom, false);
-            FConnexion.mrModeleList.Add(modele);
-            modele.Charger(mrLogin.Units.mrLogin.CreerChargementInfoFichier(FDossier + "Modele/Ventes/" + aNom + ".xml"), false, null);
-            modele.VerifierChargement();
-            return modele;
-        }
-
         private static string Mots(string aTexte)
         {
             return string.Join(" ", aTexte.Split(new[] { ' ', '\r', '\n', '\t' }, StringSplitOptions.RemoveEmptyEntries));
         }
 
         [Fact]
+        public void E5_Projet_charge_sauve_et_recharge()
+        {
+            var modele = FConnexion.mrModeleList[0];
+            Assert.Equal(new[] { 1, 1, 1, 1, 1 }, new[] { FProjet.mrConnSourceList.Count, FConnexion.mrModeleList.Count, FProjet.mrDossierDiffuseList.Count, FProjet.mrReportingList.Count, FProjet.mrUtilisateurList.Count });
+            // Edited and saved: the join's kind, a second shared folder giving the model to every user.
+            modele.mrJointureList[0].TypeJointure = TJointureType.tjGauche;
+            modele.SetIsModified(false);
+            var direction = new mrDossierDiffuse.TmrDossierDiffuse(FProjet, "Direction");
+            FProjet.mrDossierDiffuseList.Add(direction);
+            direction.AjouterModele(modele, true);
+            FProjet.mrConnSourceList.SauverModeleList();
+            Assert.True(FProjet.SauverDossierDiffuseList());
+            Assert.True(FProjet.SauverUtilisateurList(null, true, false));
+            string sql = Mots(modele.SQL(false, true, null, null));
+
+            Charger();
+
+            modele = FConnexion.mrModeleList[0];
+            Assert.Equal(sql.Replace("INNER JOIN", "LEFT OUTER JOIN"), Mots(modele.SQL(false, true, null, null)));
+            Assert.Equal(new[] { "Produit", "Montant", "TTC" }, new[] { modele.mrChampBIList[0].Nom, modele.mrChampBIList[1].Nom, modele.mrChampBIList[2].Nom });
+            Assert.Equal("Sales", FProjet.mrDossierDiffuseList.GetByNom("Commercial", null).mrTraductionList.get_Values("2"));
+            Assert.Same(modele, FProjet.mrDossierDiffuseList.GetByNom("Direction", null).mrModeleList[0]);
+            var autorises = FProjet.mrUtilisateurList[0].mrModeleAutoriseList;
+            Assert.Equal(new[] { "Commercial", "Direction" }, new[] { autorises[0].mrDossierDiffuse.Nom, autorises[1].mrDossierDiffuse.Nom });
+            Assert.Equal(1, FProjet.mrReportingList.Count);
+        }
+
+        [Fact]
         public void E7_Modele_tables_champs_jointure_SQL_et_test_de_la_jointure()
         {
-            var modele = ChargerModele("Commandes");
+            var modele = FConnexion.mrModeleList[0];
 
             Assert.Equal(2, modele.mrTableList.Count);
             Assert.Equal(new[] { "Produit", "Montant", "TTC" }, new[] { modele.mrChampBIList[0].Nom, modele.mrChampBIList[1].Nom, modele.mrChampBIList[2].Nom });

@@ -248,12 +248,41 @@ namespace mrProjet
         }
 
         /// <summary>
-        /// Writing the users back needs each user's own saving, which the users' class does not
-        /// have: nothing is written and false tells the caller so.
+        /// Writes the users to the users file: every user (aIsTous, or when no user is given), else
+        /// aUtilisateur alone, each over its node found by name (added when missing), passwords
+        /// only with aIsAvecMotDePasse. The other users' nodes stay as they are. False when the
+        /// file could not be written.
         /// </summary>
         public bool SauverUtilisateurList(mrUtilisateur.TmrUtilisateur aUtilisateur, bool aIsTous, bool aIsAvecMotDePasse)
         {
-            return false;
+            string Fichier = CheminUtilisateur();
+            TXMLDocument Document = new TXMLDocument(this);
+            try
+            {
+                Document.Active = true;
+                Document.Options = Document.Options | TXMLDocOptions.doNodeAutoIndent;
+                if (SysUtils.FileExists(Fichier))
+                    Document.LoadFromFile(Fichier);
+                else
+                    Document.DocumentElement = Document.CreateElement("UtilisateurList", "");
+                IXMLNodeList Noeuds = Document.DocumentElement.ChildNodes;
+                for (int I = 0; I < FmrUtilisateurList.Count; I++)
+                {
+                    mrUtilisateur.TmrUtilisateur Utilisateur = FmrUtilisateurList[I];
+                    if (!aIsTous && aUtilisateur != null && !object.Equals(Utilisateur, aUtilisateur))
+                        continue;
+                    IXMLNode Noeud = null;
+                    for (int J = 0; J < Noeuds.Count && Noeud == null; J++)
+                        if (Convert.ToString(Noeuds[J][mrConstante.Units.mrConstante.cCleNom]) == Utilisateur.Nom)
+                            Noeud = Noeuds[J];
+                    Utilisateur.Sauver(Noeud ?? Document.DocumentElement.AddChild("Utilisateur"), aIsAvecMotDePasse);
+                }
+                return mrCommun.Units.mrCommun.SauverXMLDocument(Document, Fichier);
+            }
+            finally
+            {
+                Document.Free();
+            }
         }
 
         /// <summary>The folders shared with users ("dossiers diffusés"), from the reportings folder.</summary>
@@ -281,10 +310,40 @@ namespace mrProjet
             }
         }
 
-        /// <summary>Writing the shared folders back has no saving of its own in the tree: nothing is written.</summary>
+        /// <summary>
+        /// Writes the shared folders as ChargerDossierDiffuseList reads them: one child each with
+        /// its name, a TmrModele child naming each model by its tree name, and its translations.
+        /// False when the file could not be written.
+        /// </summary>
         public bool SauverDossierDiffuseList()
         {
-            return false;
+            TXMLDocument Document = new TXMLDocument(this);
+            try
+            {
+                Document.Active = true;
+                Document.Options = Document.Options | TXMLDocOptions.doNodeAutoIndent;
+                Document.DocumentElement = Document.CreateElement("DossierDiffuseList", "");
+                for (int I = 0; I < FmrDossierDiffuseList.Count; I++)
+                {
+                    mrDossierDiffuse.TmrDossierDiffuse Dossier = FmrDossierDiffuseList[I];
+                    IXMLNode Noeud = Document.DocumentElement.AddChild("DossierDiffuse");
+                    Noeud[mrConstante.Units.mrConstante.cCleNom] = Dossier.Nom;
+                    for (int J = 0; J < Dossier.mrModeleList.Count; J++)
+                        Noeud.AddChild("TmrModele")[mrConstante.Units.mrConstante.cCleNom] = Dossier.mrModeleList[J].NomArbre("");
+                    IXMLNode Traduction = Noeud.AddChild(mrConstante.Units.mrConstante.cCleTraduction);
+                    for (int J = 0; J < Dossier.mrTraductionList.Count; J++)
+                    {
+                        IXMLNode Texte = Traduction.AddChild(mrConstante.Units.mrConstante.cCleTraduction);
+                        Texte[mrConstante.Units.mrConstante.cCleId] = Dossier.mrTraductionList.get_Names(J);
+                        Texte[mrConstante.Units.mrConstante.cCleValeur] = Dossier.mrTraductionList.get_ValueFromIndex(J);
+                    }
+                }
+                return mrCommun.Units.mrCommun.SauverXMLDocument(Document, CheminReporting() + "DossierDiffuse.xml");
+            }
+            finally
+            {
+                Document.Free();
+            }
         }
 
         /// <summary>Frees what a load built: connexions, users, shared folders, tables of correspondence.</summary>

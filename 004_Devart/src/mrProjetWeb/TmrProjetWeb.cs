@@ -23,9 +23,23 @@ namespace mrProjetWeb {
             return chargementInfo;
         }
 
-        // Where the web project's properties are stored is not in the tree: the flags keep the
-        // values they were given.
+        /// <summary>
+        /// Reads the web project's properties from the reportings' properties file
+        /// (GetFichierReportingInf): whether the center may post (cCleIsAutoriserPostCenter, false
+        /// when not stated). Without the file the flag keeps its value.
+        /// </summary>
         protected internal void ChargerPropriete() {
+            mrConstante.TChargementInfo chargementInfo = GetFichierReportingInf();
+            if (!Borland.Vcl.Units.SysUtils.FileExists(chargementInfo.Fichier)) {
+                return;
+            }
+            Borland.Vcl.TXMLDocument document = new Borland.Vcl.TXMLDocument(this);
+            try {
+                document.LoadFromFile(chargementInfo.Fichier);
+                FIsAutoriserPostCenter = Borland.Vcl.Units.SysUtils.StrToBoolDef(document.DocumentElement.ChildNodes[mrConstante.Units.mrConstante.cCleIsAutoriserPostCenter].Text, false);
+            } finally {
+                document.Free();
+            }
         }
 
         internal bool GetIsAutorisePostCenter() {

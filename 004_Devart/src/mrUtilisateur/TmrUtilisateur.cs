@@ -916,6 +916,46 @@ namespace mrUtilisateur
 			aXMLNode.ChildNodes.Remove(aAttributListNode);
 		}
 
+		/// <summary>
+		/// Writes the user over its node aXMLNode as Charger reads it: the name, the settings, the
+		/// passwords (only with aIsAvecMotDePasse), the rights and counters as the encrypted texts
+		/// they were read as, and the authorised models (text: the model's tree name, attribute
+		/// Dossier: its shared folder). What Charger reads into no text of its own (identifier,
+		/// password history, filters, attributes) stays as the node holds it.
+		/// </summary>
+		public void Sauver(Borland.Vcl.IXMLNode aXMLNode, bool aIsAvecMotDePasse)
+		{
+			Borland.Vcl.IXMLNodeList Noeuds = aXMLNode.ChildNodes;
+			aXMLNode[mrConstante.Units.mrConstante.cCleNom] = FNom;
+			Noeuds[mrConstante.Units.mrConstante.cCleIsActiveDirectory].Text = Borland.Vcl.Units.SysUtils.BoolToStr(FIsFromActiveDirectory, true);
+			if (aIsAvecMotDePasse) {
+				Noeuds[mrConstante.Units.mrConstante.cCleMotDePasse].Text = FMotDePasseCrypteAnsi;
+				Noeuds[mrConstante.Units.mrConstante.cCleMotDePasseUnicode].Text = FMotDePasseCrypteUnicode;
+			}
+			Noeuds[mrConstante.Units.mrConstante.cCleUtilisateurParent].Text = FmrUtilisateurParent == null ? "" : FmrUtilisateurParent.Nom;
+			Noeuds[mrConstante.Units.mrConstante.cCleIsGroupe].Text = Borland.Vcl.Units.SysUtils.BoolToStr(FIsGroupe, true);
+			Noeuds[mrConstante.Units.mrConstante.cCleEmail].Text = FEmail;
+			string[] Cles = { mrConstante.Units.mrConstante.cCleDateGeneration, mrConstante.Units.mrConstante.cCleIsData, mrConstante.Units.mrConstante.cCleIsBuilder,
+				mrConstante.Units.mrConstante.cCleIsViewer, mrConstante.Units.mrConstante.cCleIsMessenger, mrConstante.Units.mrConstante.cCleIsPage,
+				mrConstante.Units.mrConstante.cCleIsCenter, mrConstante.Units.mrConstante.cCleIsGestionModele, mrConstante.Units.mrConstante.cCleIsGestionUtilisateur,
+				mrConstante.Units.mrConstante.cCleIsGestionPassword, mrConstante.Units.mrConstante.cCleIsConstructionViewer, mrConstante.Units.mrConstante.cCleTentative,
+				mrConstante.Units.mrConstante.cCleIsBloque, mrConstante.Units.mrConstante.cCleDateBlocageFini };
+			string[] Textes = { FDateGenerationMotDePasseCrypte, FIsDataCrypte, FIsBuilderCrypte, FIsViewerCrypte, FIsMessengerCrypte, FIsPageCrypte, FIsCenterCrypte,
+				FIsGestionModeleCrypte, FIsGestionUtilisateurCrypte, FIsGestionPasswordCrypte, FIsConstructionViewerCrypte, FCountTentativeCrypte, FIsBloqueCrypte, FDateBlocageFiniCrypte };
+			for (int I = 0; I < Cles.Length; I++)
+				Noeuds[Cles[I]].Text = Textes[I];
+			Noeuds[mrConstante.Units.mrConstante.cCleLangueParDefaut].Text = FmrLangueParDefaut == null ? "" : FmrLangueParDefaut.Id;
+			Borland.Vcl.IXMLNode Liste = Noeuds[mrConstante.Units.mrConstante.cCleTmrModeleAutoriseList];
+			Liste.ChildNodes.Clear();
+			for (int I = 0; I < FmrModeleAutoriseList.Count; I++) {
+				mrModeleAutorise.TmrModeleAutorise ModeleAutorise = FmrModeleAutoriseList[I];
+				Borland.Vcl.IXMLNode Modele = Liste.AddChild("Modele");
+				Modele.Text = ModeleAutorise.mrModele == null ? ModeleAutorise.NomModele : ModeleAutorise.mrModele.NomArbre("");
+				if (ModeleAutorise.mrDossierDiffuse != null)
+					Modele[mrConstante.Units.mrConstante.cCleDossier] = ModeleAutorise.mrDossierDiffuse.Nom;
+			}
+		}
+
 		
 		public void ChargerDossierEtChampInterdit(mrLogin.TmrLogin aLogin, bool aIsServeurCrypte, bool aIsCompatible5704, bool aIsUnicode)
 		{

@@ -155,6 +155,7 @@ namespace mrConstante.Units
     public const string cCleIsAutoFitLigne = "IsAutoFitLigne";
     public const string cCleIsAutoriserViewer = "IsAutoriserViewer";
     public const string cCleIsAvecEmpty = "IsAvecEmpty";
+    public const string cCleIsAutoriserPostCenter = "IsAutoriserPostCenter";
     public const string cCleIsBloque = "IsBloque";
     public const string cCleIsBuilder = "IsBuilder";
     public const string cCleIsCenter = "IsCenter";
