@@ -40,6 +40,10 @@ namespace Devart.Tests
     <Champ Nom=""Montant""><TypeChamp>ftmrNumerique</TypeChamp><Taille>0</Taille><mrChampSource mrTableSource=""C"">Montant</mrChampSource></Champ>
     <Champ Nom=""TTC""><TypeChamp>ftmrNumerique</TypeChamp><Taille>0</Taille><Texte>[Montant] * 2</Texte></Champ>
   </ChampBIList>
+  <TmrFiltreList><Nom>Racine</Nom><Operateur>opOu</Operateur><FiltreList>
+    <Filtre><Champ>Produit</Champ><Operateur>opEgal</Operateur><Valeur1>Poires</Valeur1></Filtre>
+    <Filtre><Champ>Montant</Champ><Operateur>opSuperieur</Operateur><Valeur1>8</Valeur1></Filtre>
+  </FiltreList></TmrFiltreList>
 </TmrModele>";
 
         // A users file as the program wrote it: the rights and counters are the texts the cipher
@@ -94,6 +98,7 @@ namespace Devart.Tests
             FConnexion = FProjet.mrConnSourceList.GetByNom("Ventes", null);
             FConnexion.CoucheDBExpress = "SQLite";
             FConnexion.IsUniDAC = true;
+            FConnexion.SyntaxeSQL = mrConnexion.TmrConnexion.ClassSyntaxeSQLParDefaut(mrConnexion.TmrConnexion.ConnectionClass.Instance, "SQLite", "", true);
             FConnexion.ParametreCommaText = "Database=" + FDossier + "Ventes.db,FetchRows=25";
             FConnexion.ReInitialiserConnection(false, true);
             for (int i = 0; i < FConnexion.mrModeleList.Count; i++)
@@ -152,6 +157,35 @@ namespace Devart.Tests
             var autorises = FProjet.mrUtilisateurList[0].mrModeleAutoriseList;
             Assert.Equal(new[] { "Commercial", "Direction" }, new[] { autorises[0].mrDossierDiffuse.Nom, autorises[1].mrDossierDiffuse.Nom });
             Assert.Equal(1, FProjet.mrReportingList.Count);
+        }
+
+        [Fact]
+        public void E10_Filtre_en_SQL_et_en_memoire()
+        {
+            var modele = FConnexion.mrModeleList[0];
+            // The filter goes to the database for the product that lets it in there.
+            mrProjet.Units.mrProjet.QuelProduit = TProduitType.pMyReport;
+            string sql = modele.SQL(false, true, null, null);
+            Assert.EndsWith("WHERE ( P.Nom = 'Poires' OR C.Montant > 8 )", Mots(sql));
+            var query = FConnexion.mrConnectionSource.CreerQuery();
+            query.SetSQL(sql);
+            query.DataSet().Open();
+            var lignes = new System.Collections.Generic.List<string>();
+            for (; !query.DataSet().Eof; query.DataSet().Next())
+                lignes.Add(query.DataSet().Fields[0].AsString + " " + query.DataSet().Fields[1].AsString);
+            query.DataSet().Close();
+            Assert.Equal(new[] { "Pommes 10", "Poires 7" }, lignes);
+            // The SDK tests it in memory on the rows, the fields holding each row's values.
+            mrProjet.Units.mrProjet.QuelProduit = TProduitType.pSDK;
+            var passe = new System.Collections.Generic.List<string>();
+            foreach (var ligne in new[] { "Pommes 10", "Pommes 5", "Poires 7" })
+            {
+                modele.mrChampBIList[0].SetValeurTexte(ligne.Split(' ')[0]);
+                modele.mrChampBIList[1].SetValeurTexte(ligne.Split(' ')[1]);
+                if (modele.mrFiltreWhere.ResultatFiltre(new mrChamp.TmrNoLigne()))
+                    passe.Add(ligne);
+            }
+            Assert.Equal(lignes, passe);
         }
 
         [Fact]

@@ -117,7 +117,7 @@ namespace mrConnexion
 		    }
 		    else
 		    {
-		    	if ( aTypeChamp == TChampType.ftmrAlphanumerique )
+		    	if ( aTypeChamp == TChampType.ftmrTexte )
 		    	{
 		    		// Every left delimiter inside the value is doubled, so O'Neil becomes
 		    		// 'O''Neil' when both delimiters are a quote.

@@ -420,7 +420,7 @@ namespace mrFiltre
         {
             base.Charger(aXMLNode);
             if (aXMLNode.ChildNodes[mrConstante.Units.mrConstante.cCleOperateur].Text != "")
-                FOperateurLogique = (TOperateurLogique)SysUtils.StrToInt(aXMLNode.ChildNodes[mrConstante.Units.mrConstante.cCleOperateur].Text);
+                FOperateurLogique = (TOperateurLogique)TypInfo.GetEnumValue(typeof(TOperateurLogique), aXMLNode.ChildNodes[mrConstante.Units.mrConstante.cCleOperateur].Text);
             IXMLNode Liste = aXMLNode.ChildNodes[mrConstante.Units.mrConstante.cCleFiltreList];
             for (int I = 0; I < Liste.ChildNodes.Count; I++)
             {

@@ -69,8 +69,8 @@ namespace mrModele {
           this.FmrTableList.Sauver(RemplacerNoeud(lRacine, mrConstante.Units.mrConstante.cCleTableList));
           this.FmrJointureList.Sauver(RemplacerNoeud(lRacine, mrConstante.Units.mrConstante.cCleJointureList));
           this.FmrLienVirtuelList.Sauver(RemplacerNoeud(lRacine, mrConstante.Units.mrConstante.cCleLienVirtuelList));
-          lRacine.ChildNodes.Remove(RemplacerNoeud(lRacine, mrConstante.Units.mrConstante.cCleVisuelTableList));
-          lRacine.ChildNodes.Remove(RemplacerNoeud(lRacine, mrConstante.Units.mrConstante.cCleVisuelJointureList));
+          lRacine.ChildNodes.Delete(mrConstante.Units.mrConstante.cCleVisuelTableList);
+          lRacine.ChildNodes.Delete(mrConstante.Units.mrConstante.cCleVisuelJointureList);
         }
         lNoeud = RemplacerNoeud(lRacine, mrConstante.Units.mrConstante.cCleChampBIList);
         for (i = 0; i <= this.FmrChampBIList.Count - 1; i++) {
@@ -82,13 +82,16 @@ namespace mrModele {
         this.SetIsModified(false);
       }
 
-      /// <summary>A new empty child aCle of aRacine, in place of the one it had.</summary>
+      /// <summary>
+      /// A new empty child aCle of aRacine, in the place of the one it had (Charger reads the
+      /// children in order: the filters find their fields among those read before them).
+      /// </summary>
       private static Borland.Vcl.IXMLNode RemplacerNoeud(Borland.Vcl.IXMLNode aRacine, System.String aCle) {
-        Borland.Vcl.IXMLNode lNoeud = aRacine.ChildNodes.FindNode(aCle);
-        if (lNoeud != null) {
-          aRacine.ChildNodes.Remove(lNoeud);
+        System.Int32 lPlace = aRacine.ChildNodes.IndexOf(aCle);
+        if (lPlace != -1) {
+          aRacine.ChildNodes.Delete(lPlace);
         }
-        return aRacine.AddChild(aCle);
+        return aRacine.AddChild(aCle, lPlace);
       }
 
       private static void EcrireNoeud(Borland.Vcl.IXMLNode aRacine, System.String aCle, System.String aTexte) {
