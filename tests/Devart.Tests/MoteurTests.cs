@@ -59,6 +59,8 @@ namespace Devart.Tests
 </UtilisateurList>";
 
         private readonly string FDossier = Path.Combine(Path.GetTempPath(), "moteur-" + Guid.NewGuid().ToString("N")) + "/";
+        private readonly TProduitType FProduit = mrProjet.Units.mrProjet.QuelProduit;
+        private readonly string FJournal = mrCommun.Units.mrCommun.mrCommun_CheminJournal;
         private readonly mrProjetWeb.TmrProjetWeb FProjet;
         private mrConnexion.TmrConnexion FConnexion;
 
@@ -95,19 +97,45 @@ namespace Devart.Tests
         {
             FProjet.ChargerToutWeb();
             FProjet.ChargerEtInitialiserUtilisateur();
-            FConnexion = FProjet.mrConnSourceList.GetByNom("Ventes", null);
-            FConnexion.CoucheDBExpress = "SQLite";
-            FConnexion.IsUniDAC = true;
-            FConnexion.SyntaxeSQL = mrConnexion.TmrConnexion.ClassSyntaxeSQLParDefaut(mrConnexion.TmrConnexion.ConnectionClass.Instance, "SQLite", "", true);
-            FConnexion.ParametreCommaText = "Database=" + FDossier + "Ventes.db,FetchRows=25";
-            FConnexion.ReInitialiserConnection(false, true);
+            FConnexion = Definir(FProjet.mrConnSourceList.GetByNom("Ventes", null), "Ventes.db");
             for (int i = 0; i < FConnexion.mrModeleList.Count; i++)
                 FConnexion.mrModeleList[i].VerifierChargement();
         }
 
+        private mrConnexion.TmrConnexion Definir(mrConnexion.TmrConnexion aConnexion, string aBase)
+        {
+            aConnexion.CoucheDBExpress = "SQLite";
+            aConnexion.IsUniDAC = true;
+            aConnexion.SyntaxeSQL = mrConnexion.TmrConnexion.ClassSyntaxeSQLParDefaut(mrConnexion.TmrConnexion.ConnectionClass.Instance, "SQLite", "", true);
+            aConnexion.ParametreCommaText = "Database=" + FDossier + aBase + ",FetchRows=25";
+            aConnexion.ReInitialiserConnection(false, true);
+            return aConnexion;
+        }
+
+        /// <summary>The rows that aSQL reads through aConnection, each as its values joined by spaces.</summary>
+        private static string[] Lire(mrConnection.TmrConnection aConnection, string aSQL)
+        {
+            var query = aConnection.CreerQuery();
+            query.SetSQL(aSQL);
+            query.DataSet().Open();
+            var lignes = new System.Collections.Generic.List<string>();
+            for (; !query.DataSet().Eof; query.DataSet().Next())
+            {
+                var valeurs = new string[query.DataSet().Fields.Count];
+                for (int i = 0; i < valeurs.Length; i++)
+                    valeurs[i] = query.DataSet().Fields[i].AsString;
+                lignes.Add(string.Join(" ", valeurs));
+            }
+            query.DataSet().Close();
+            query.Liberer();
+            return lignes.ToArray();
+        }
+
         public void Dispose()
         {
-            FConnexion.FermerConnexion();
+            FProjet.mrConnSourceList.FermerConnexionList();
+            mrProjet.Units.mrProjet.QuelProduit = FProduit;
+            mrCommun.Units.mrCommun.mrCommun_CheminJournal = FJournal;
             Directory.Delete(FDossier, true);
         }
 
@@ -115,6 +143,7 @@ namespace Devart.Tests
         {
             var connexion = new TUniConnection(null) { ProviderName = "SQLite", Database = aFichier, LoginPrompt = false };
             connexion.SpecificOptions["ForceCreateDatabase"] = "True";
+            connexion.Connect();
             var query = new TUniQuery(null) { Connection = connexion };
             foreach (var sql in aSQL)
             {
@@ -167,18 +196,12 @@ namespace Devart.Tests
             mrProjet.Units.mrProjet.QuelProduit = TProduitType.pMyReport;
             string sql = modele.SQL(false, true, null, null);
             Assert.EndsWith("WHERE ( P.Nom = 'Poires' OR C.Montant > 8 )", Mots(sql));
-            var query = FConnexion.mrConnectionSource.CreerQuery();
-            query.SetSQL(sql);
-            query.DataSet().Open();
-            var lignes = new System.Collections.Generic.List<string>();
-            for (; !query.DataSet().Eof; query.DataSet().Next())
-                lignes.Add(query.DataSet().Fields[0].AsString + " " + query.DataSet().Fields[1].AsString);
-            query.DataSet().Close();
-            Assert.Equal(new[] { "Pommes 10", "Poires 7" }, lignes);
+            var lignes = Lire(FConnexion.mrConnectionSource, sql);
+            Assert.Equal(new[] { "Pommes 10 20", "Poires 7 14" }, lignes);
             // The SDK tests it in memory on the rows, the fields holding each row's values.
             mrProjet.Units.mrProjet.QuelProduit = TProduitType.pSDK;
             var passe = new System.Collections.Generic.List<string>();
-            foreach (var ligne in new[] { "Pommes 10", "Pommes 5", "Poires 7" })
+            foreach (var ligne in new[] { "Pommes 10 20", "Pommes 5 10", "Poires 7 14" })
             {
                 modele.mrChampBIList[0].SetValeurTexte(ligne.Split(' ')[0]);
                 modele.mrChampBIList[1].SetValeurTexte(ligne.Split(' ')[1]);
@@ -186,6 +209,57 @@ namespace Devart.Tests
                     passe.Add(ligne);
             }
             Assert.Equal(lignes, passe);
+        }
+
+        [Fact]
+        public void E16_Chargement_de_l_entrepot()
+        {
+            // The data product's project, its warehouse a second SQLite database defined as the source is.
+            var projet = new mrProjetData.TmrProjetData(null, FProjet.mrLogin, null, "Ventes", FDossier);
+            projet.mrUtilisateur = new UtilisateurSession(projet, "Admin");
+            projet.ChargerTout(null, true, false, "", false, null, false);
+            var source = Definir(projet.mrConnSourceList.GetByNom("Ventes", null), "Ventes.db");
+            var modele = source.mrModeleList[0];
+            modele.VerifierChargement();
+            mrProjet.Units.mrProjet.QuelProduit = TProduitType.pData;
+            CreerBase(FDossier + "Entrepot.db");
+            projet.mrConnDW = new mrConnexion.TmrConnexion(projet, projet.mrConnSourceList, mrConstante.Units.mrConstante.cDatawarehouse, "SQLite", "");
+            var entrepot = Definir(projet.mrConnDW, "Entrepot.db").mrConnectionDestination;
+
+            projet.EcrireDebutETL();
+            var creation = entrepot.CreerQuery();
+            creation.SetSQL(modele.GetRequeteCreerTable());
+            creation.Executer();
+            var insertion = (TUniQuery)entrepot.CreerQuery().DataSet();
+            insertion.SQL.Text = "INSERT INTO " + modele.NomTableSQL(true) + " VALUES (:PRODUIT, :MONTANT, :TTC)";
+            foreach (var ligne in Lire(source.mrConnectionSource, modele.SQL(false, true, null, null)))
+            {
+                insertion.ParamByName("PRODUIT").AsString = ligne.Split(' ')[0];
+                insertion.ParamByName("MONTANT").AsFloat = double.Parse(ligne.Split(' ')[1]);
+                insertion.ParamByName("TTC").AsFloat = double.Parse(ligne.Split(' ')[2]);
+                insertion.ExecSQL();
+            }
+            projet.EcrireFinETL();
+
+            // What an insert-or-update load reads back from the warehouse, in the order of its key.
+            modele.ChampInsertUpdate = modele.mrChampBIList[1];
+            Assert.Equal(new[] { "Pommes 5.0 10.0", "Poires 7.0 14.0", "Pommes 10.0 20.0" }, Lire(entrepot, modele.SQLDWSelectInsertUpdate()));
+            var execution = File.ReadAllText(FDossier + "DataRun.ini");
+            Assert.Contains("[Execution]", execution);
+            Assert.Contains("DebutETL=", execution);
+            Assert.Contains("FinETL=", execution);
+            projet.mrConnSourceList.FermerConnexionList();
+        }
+
+        [Fact]
+        public void Report_sur_un_modele_charge_sans_entrepot_lit_sa_table()
+        {
+            var modele = FConnexion.mrModeleList[0];
+            modele.IsChargement = true;
+            var report = new mrReport.TmrReport(FProjet, null, "Ventes") { EtatType = TReportType.etListing, mrModele = modele };
+            var champ = new mrChampReport.TmrChampReport(report, report.mrChampListingList, modele.mrChampBIList[0]) { Fonction = TFonctionType.fListing };
+            report.mrChampListingList.Add(champ);
+            Assert.Equal("SELECT SVENTES_COMMANDES.Produit AS PRODUIT_0 FROM SVENTES_COMMANDES", Mots(report.SQLAvecChargement()));
         }
 
         [Fact]

@@ -828,7 +828,7 @@ namespace mrChamp
 			}
 			else if (Proprietaire(this) is mrModele.TmrModele)
 			{
-				connTemp=((mrProjet.TmrProjet)GetProjet()).mrConnDW;
+				connTemp=((mrProjet.TmrProjet)GetProjet()).mrConnDW ?? (mrConnexion.TmrConnexion)Proprietaire(Proprietaire(this));
 				if (connTemp.IsAS400()) 
 					_TFormuleSQL = ((mrModele.TmrModele)Proprietaire(this)).GetAliasSQL() + "." + connTemp.SyntaxeSQL.DelimChampG + GetNomSQL() + connTemp.SyntaxeSQL.DelimChampD;
 				else

@@ -1536,7 +1536,7 @@ namespace mrModele {
         }
         lResult = this.FNomTableSQL;
         lProjet = (mrProjet.TmrProjet)Borland.Vcl.TComponentHelper.get_Owner(Borland.Vcl.TComponentHelper.get_Owner(this));
-        if (aIsPrefixeBibliotheque && lProjet.mrConnDW.IsAS400()) {
+        if (aIsPrefixeBibliotheque && lProjet.mrConnDW != null && lProjet.mrConnDW.IsAS400()) {
           lSL = new Borland.Vcl.TStringList();
           lSL.CommaText = lProjet.mrConnDW.ParametreCommaText;
           System.String lBibliotheque = mrConnexion.TmrConnexion.ClassGetBibliothequeAS400(mrConnexion.TmrConnexion.ConnectionClass.Instance, lProjet.mrConnDW.IsUniDAC, lSL);

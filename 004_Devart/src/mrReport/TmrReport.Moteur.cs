@@ -410,7 +410,7 @@ namespace mrReport
                 RemplirChampSelectList(ChampList);
                 InitialiserFiltreAttribut();
                 ((mrProjet.TmrProjet)TComponentHelper.get_Owner(this)).mrUtilisateur.mrModeleEC = FmrModele;
-                string Result = SelectSQL(ChampList, ((mrProjet.TmrProjet)TComponentHelper.get_Owner(this)).mrConnDW.IsAliasChamp);
+                string Result = SelectSQL(ChampList, GetConnexion().IsAliasChamp);
                 Result += "FROM \r\n\t" + FmrModele.NomTableSQLAvecDelim;
                 if (GetConnexion().IsAS400())
                     Result += " " + FmrModele.GetAliasSQL();
