@@ -245,16 +245,18 @@ namespace Devart.Tests
             var Report1 = new mrReport.TmrReport(FProjet, null, "");
             Assert.True(Report1.ChargerViaCommentaire(Tableur1, Reports[0].GetCommentaire(), false, false, null, null, null));
             Assert.Equal(new[] { "Produit", "Montant" }, new[] { Report1.mrChampListingList[0].Nom, Report1.mrChampListingList[1].Nom });
-            var Zone = Tableur1.GetFeuilleEC().GetZoneDepuis(Reports[0].GetIndexLigne(), Reports[0].GetIndexColonne());
-            Assert.Equal("Produit|Montant\nCarottes|5\nPoires|20\nPommes|4.5\nPommes|10.5\n|40",
-                Cellules(Tableur1, Zone.GetIndexLigne(), Zone.GetIndexColonne(), Zone.GetHauteur(), Zone.GetLargeur()));
+            Assert.Equal("Produit|Montant\nCarottes|5\nPoires|20\nPommes|4.5\nPommes|10.5\n|40", Zone(Tableur1, Reports[0]));
 
-            // The sheet's reports updated on new data: the zone is emptied and written again.
+            // The sheet's reports updated on new data: each is written again over its zone.
             Executer("INSERT INTO Commande VALUES (3, 7, '2026-03-01')");
             mrReport.TmrReport.ClassMAJReportWorksheet(mrReport.TmrReport.ReportContext.gjb, Tableur1, FProjet, Tableur1.GetFeuilleEC().Nom);
-            Zone = Tableur1.GetFeuilleEC().GetZoneDepuis(2, 2);
-            Assert.Equal("Produit|Montant\nCarottes|5\nCarottes|7\nPoires|20\nPommes|4.5\nPommes|10.5\n|47",
-                Cellules(Tableur1, Zone.GetIndexLigne(), Zone.GetIndexColonne(), Zone.GetHauteur(), Zone.GetLargeur()));
+            Assert.Equal("Produit|Montant\nCarottes|5\nCarottes|7\nPoires|20\nPommes|4.5\nPommes|10.5\n|47", Zone(Tableur1, Reports[0]));
+        }
+
+        private static string Zone(mrFormatCellule.TmrTableur aTableur, mrFormatCellule.TmrRange aCellule)
+        {
+            var Zone = aTableur.GetFeuilleEC().GetZoneDepuis(aCellule.GetIndexLigne(), aCellule.GetIndexColonne());
+            return Cellules(aTableur, Zone.GetIndexLigne(), Zone.GetIndexColonne(), Zone.GetHauteur(), Zone.GetLargeur());
         }
     }
 }

@@ -225,24 +225,11 @@ namespace mrFormatCellule
         }
 
         /// <summary>
-        /// Writes the report's new combos from (aLigne, aColonne), in the two lines each that
-        /// Executer leaves above the report: the combo's label, then its value (cAll for all
-        /// values); past NombreLignePourComboBox combos they go on in the next column.
+        /// The web page shows the combos itself (a new combo is a web incompatibility, turned off
+        /// when the report loads): nothing is written in the lines Executer leaves for them.
         /// </summary>
         public bool AfficherCombo(global::mrReport.TmrReport aReport, int aColonne, int aLigne, bool aIsMAJ)
         {
-            TmrFeuille vFeuille = GetFeuilleActive();
-            global::mrFiltreReport.TmrFiltreReportList vComboList = new global::mrFiltreReport.TmrFiltreReportList();
-            aReport.RemplirFiltreComboList(true, vComboList, false, true, false);
-            int vParColonne = Math.Max(1, aReport.FNombreLignePourComboBox);
-            for (int k = 0; k < vComboList.Count; k++)
-            {
-                int vLigne = aLigne + (k % vParColonne) * 2;
-                int vColonne = aColonne + k / vParColonne;
-                vFeuille.GetCase(vLigne, vColonne, true).Valeur = vComboList[k].Libelle;
-                vFeuille.GetCase(vLigne + 1, vColonne, true).Valeur = vComboList[k].IsAll ? global::mrConstante.Units.mrConstante.cAll : vComboList[k].Valeur1.CommaText;
-            }
-            vComboList.Free();
             return true;
         }
 
