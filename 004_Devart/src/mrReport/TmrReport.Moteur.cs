@@ -148,6 +148,9 @@ namespace mrReport
             FmrMoteurColonne = (TmrMoteurDimension)TmrMoteurDimension.MoteurDimensionFactory.Instance.CreateInstance(this, TMoteurType.mColonne, aChpSelectList);
             foreach (TmrMoteurDimension Moteur in new TmrMoteurDimension[] { FmrMoteurLigne, FmrMoteurColonne })
             {
+                // An engine keeps no record list of its own (TmrGroupe gives none to it): each gets
+                // the list CreerTableauCroise fills.
+                Moteur.mrEnregistrementList = new TmrEnregistrementList(aChpSelectList);
                 for (int i = 0; i <= Dimensions.Count - 1; i++) Moteur.mrChampDimensionList.Add(Dimensions[i]);
                 for (int i = 0; i <= Indicateurs.Count - 1; i++) Moteur.mrChampIndicateurList.Add(Indicateurs[i]);
                 for (int i = 0; i <= FmrChampRuptureTrieeList.Count - 1; i++) Moteur.mrChampRuptureList.Add(FmrChampRuptureTrieeList[i]);
@@ -221,10 +224,13 @@ namespace mrReport
                 for (int i = 0; i <= Places.Count - 1; i++)
                 {
                     TmrEnregistrement Enregistrement = Places[i];
+                    // An axis without dimension gives no place: its records all take the first.
+                    int PlaceLigne = FmrMoteurLigne.IsVide ? 0 : Enregistrement.PlaceLigne;
+                    int PlaceColonne = FmrMoteurColonne.IsVide ? 0 : Enregistrement.PlaceColonne;
                     for (int k = 0; k <= FmrMoteurLigne.mrChampIndicateurList.Count - 1; k++)
                     {
                         TmrChampReport Indicateur = FmrMoteurLigne.mrChampIndicateurList[k];
-                        Result.Alimenter(HauteurColonne + Enregistrement.PlaceLigne, LargeurLigne + Enregistrement.PlaceColonne * NbreIndicateur + k,
+                        Result.Alimenter(HauteurColonne + PlaceLigne, LargeurLigne + PlaceColonne * NbreIndicateur + k,
                             Enregistrement[FmrMoteurLigne.mrChampDimensionList.Count + k],
                             (i < aEnregistrementList.Count) ? mrFormatCellule.TDispositionCelluleType.rnpIndicValeur : mrFormatCellule.TDispositionCelluleType.rnpIndicSsTotalCroise,
                             Enregistrement, Indicateur, FAlignementIndicateurTableau, true);
@@ -410,7 +416,7 @@ namespace mrReport
                 RemplirChampSelectList(ChampList);
                 InitialiserFiltreAttribut();
                 ((mrProjet.TmrProjet)TComponentHelper.get_Owner(this)).mrUtilisateur.mrModeleEC = FmrModele;
-                string Result = SelectSQL(ChampList, ((mrProjet.TmrProjet)TComponentHelper.get_Owner(this)).mrConnDW.IsAliasChamp);
+                string Result = SelectSQL(ChampList, GetConnexion().IsAliasChamp);
                 Result += "FROM \r\n\t" + FmrModele.NomTableSQLAvecDelim;
                 if (GetConnexion().IsAS400())
                     Result += " " + FmrModele.GetAliasSQL();
