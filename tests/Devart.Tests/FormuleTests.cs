@@ -71,7 +71,7 @@ namespace Devart.Tests
             var connexion = new mrConnexion.TmrConnexion(Projet(), null, "Ventes");
             var modele = new mrModele.TmrModele(connexion, connexion.mrModeleList, "Commandes", false);
             Assert.Equal("1", mrModele.TmrModele.ClassInterpreterFormule(mrModele.TmrModele.ModeleCreator.Instance, modele, "IncDay([Date]; 1) > [Date]", false, false));
-            Assert.Equal("13", mrModele.TmrModele.ClassInterpreterFormule(mrModele.TmrModele.ModeleCreator.Instance, modele, "Sqrt(Sqr(12)) + 1", false, false));
+            Assert.Equal("X = 13 and Y", mrModele.TmrModele.ClassInterpreterArobase(mrModele.TmrModele.ModeleCreator.Instance, modele, "X = @(Sqrt(Sqr(12)) + 1) and Y", false, false));
 
             // A malformed formula is refused
             Assert.ThrowsAny<Exception>(() => Lire("2 +"));

@@ -16,7 +16,7 @@ namespace Devart.Tests
     public class MoteurTests : IDisposable
     {
         /// <summary>The session user, named as a login would leave it (its rights are not re-encrypted).</summary>
-        private class UtilisateurSession : mrUtilisateur.TmrUtilisateur
+        internal class UtilisateurSession : mrUtilisateur.TmrUtilisateur
         {
             public UtilisateurSession(mrProjet.TmrProjet aProjet, string aNom) : base(aProjet, aProjet.mrUtilisateurList) { FNom = aNom; }
         }

@@ -15,12 +15,6 @@ namespace Devart.Tests
     /// </summary>
     public class ReportMoteurTests : IDisposable
     {
-        /// <summary>The session user, named as a login would leave it (its rights are not re-encrypted).</summary>
-        private class UtilisateurSession : mrUtilisateur.TmrUtilisateur
-        {
-            public UtilisateurSession(mrProjet.TmrProjet aProjet, string aNom) : base(aProjet, aProjet.mrUtilisateurList) { FNom = aNom; }
-        }
-
         private const string cModele = @"<?xml version=""1.0"" encoding=""UTF-8""?>
 <TmrModele>
   <TableList>
@@ -66,7 +60,7 @@ namespace Devart.Tests
             login.TypeLogin = TLoginType.cReseau;
             FProjet = new mrProjetWeb.TmrProjetWeb(null, login, null, "Ventes", FDossier);
             FProjet.DefinirFormatSettingsUSA();
-            FProjet.mrUtilisateur = new UtilisateurSession(FProjet, login.NomUtilisateur);
+            FProjet.mrUtilisateur = new MoteurTests.UtilisateurSession(FProjet, login.NomUtilisateur);
             FProjet.mrUtilisateurList.Add(FProjet.mrUtilisateur);
             // What TmrConnexion.Charger would leave of a SQLite connection over UniDAC, its password aside.
             FConnexion = new mrConnexion.TmrConnexion(FProjet, FProjet.mrConnSourceList, "Ventes", "SQLite", "");

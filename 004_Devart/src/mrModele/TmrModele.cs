@@ -2029,7 +2029,7 @@ namespace mrModele {
                 throw new System.Exception(Borland.Vcl.Units.SysUtils.Format(mrResourceString.Units.mrResourceString.rs_ParentheseFerIntrouvableFonction, new System.Object[] {
                 '@'}));
               }
-              lResult = Borland.Vcl.Units.StrUtils.LeftStr(lResult, lPosition - 1) + TmrModele.ClassInterpreterFormule(Self, aModele, Borland.Vcl.Units.StrUtils.MidStr(lResult, lPositionParenthDebut + 1, lPositionParenthFin - lPositionParenthDebut - 1), aIsFiltreDeleteInsertSuppression, aIsFormaterAvecBaseDeDonnees) + Borland.Vcl.Units.StrUtils.RightStr(lResult, (lResult?.Length ?? 0) - lPositionParenthFin - 1);
+              lResult = Borland.Vcl.Units.StrUtils.LeftStr(lResult, lPosition - 1) + TmrModele.ClassInterpreterFormule(Self, aModele, Borland.Vcl.Units.StrUtils.MidStr(lResult, lPositionParenthDebut + 1, lPositionParenthFin - lPositionParenthDebut - 1), aIsFiltreDeleteInsertSuppression, aIsFormaterAvecBaseDeDonnees) + Borland.Vcl.Units.StrUtils.RightStr(lResult, (lResult?.Length ?? 0) - lPositionParenthFin);
             }
             ExistArobase(lResult, lPositionParenthDebut + 1, ref lPosition, ref lIsFonctionArobase);
           } while (lPosition > 0);
