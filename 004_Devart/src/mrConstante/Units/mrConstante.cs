@@ -155,6 +155,7 @@ namespace mrConstante.Units
     public const string cCleIsAutoFitLigne = "IsAutoFitLigne";
     public const string cCleIsAutoriserViewer = "IsAutoriserViewer";
     public const string cCleIsAvecEmpty = "IsAvecEmpty";
+    public const string cCleIsAutoriserPostCenter = "IsAutoriserPostCenter";
     public const string cCleIsBloque = "IsBloque";
     public const string cCleIsBuilder = "IsBuilder";
     public const string cCleIsCenter = "IsCenter";
@@ -223,6 +224,7 @@ namespace mrConstante.Units
     public const string cCleIsReduireCommentaire = "IsReduireCommentaire";
     public const string cCleIsResponsive = "IsResponsive";
     public const string cCleIsSansEntete = "IsSansEntete";
+    public const string cCleIsSelected = "IsSelected";
     public const string cCleIsSousReport = "IsSousReport";
     public const string cCleIsTCDACote = "IsTCDACote";
     public const string cCleIsTenirComptePrecedent = "IsTenirComptePrecedent";
@@ -317,7 +319,7 @@ namespace mrConstante.Units
     public const string cClePageImageFond = "PageImageFond";
     public const string cClePageIsCentPourcent = "PageIsCentPourcent";
     public const string cClePageIsVisible = "PageIsVisible";
-    public const string cClePageList = "PageList";
+    public const string cClePageList = "TmrPageList";
     public const string cCleParamConf = "ParamConf";
     public const string cCleParametre = "Parametre";
     public const string cCleParametreBiblioAS400 = "ParametreBiblioAS400";
@@ -469,7 +471,8 @@ namespace mrConstante.Units
     public const bool cDefautIsAjoutSupprLigne = false;
     public const bool cDefautIsAlerte2007 = false;
     public const bool cDefautIsAliasChamp = true;
-    public const bool cDefautIsAllAAfficher = true;
+    // A listing's or a table's "All" row is an option left off; the lists and combos have their own default (cDefautCondIsAllAAfficher).
+    public const bool cDefautIsAllAAfficher = false;
     public const bool cDefautIsAnimerGraphique = false;
     public const bool cDefautIsAutoCommit = true;
     public const bool cDefautIsAutoFit = true;
@@ -620,7 +623,7 @@ namespace mrConstante.Units
     public const string cErreurDate4D = "00/00/0000";
     public const string cETLDate = "[DateETL]";
     public const string cETLDateOK = "[DateETLOK]";
-    public const string cExtensionModele = ".inf";
+    public const string cExtensionModele = ".xml";
     public const string cExtensionReporting = ".mrg";
     public const string cInterrogation = "?";
     public const string cLettreLocatif = "L";
