@@ -46,5 +46,24 @@ namespace Devart.IbDac
 		}
 		
 		#endregion
+
+		protected internal override Devart.Dac.TCRRecordSet CreateRecordSet()
+		{
+			return new TGDSRecordSet();
+		}
+
+		/// <summary>
+		/// Tables and views of the database, read from RDB$RELATIONS (system relations aside);
+		/// TABLE_TYPE=TABLE keeps the tables only. InterBase has no catalog or schema: both are NULL.
+		/// </summary>
+		protected internal override Devart.Dac.TData GetTables(Borland.Vcl.TStrings Restrictions)
+		{
+			string Type = Restrictions.get_Values("TABLE_TYPE").Trim().ToUpperInvariant();
+			FRecordSet.SetSQL("SELECT CAST(NULL AS VARCHAR(1)) AS TABLE_CATALOG, CAST(NULL AS VARCHAR(1)) AS TABLE_SCHEMA, CAST(TRIM(RDB$RELATION_NAME) AS VARCHAR(63)) AS TABLE_NAME,"
+				+ " CAST(CASE WHEN RDB$VIEW_BLR IS NULL THEN 'TABLE' ELSE 'VIEW' END AS VARCHAR(5)) AS TABLE_TYPE FROM RDB$RELATIONS WHERE COALESCE(RDB$SYSTEM_FLAG, 0) = 0"
+				+ (Type == "TABLE" ? " AND RDB$VIEW_BLR IS NULL" : Type == "VIEW" ? " AND RDB$VIEW_BLR IS NOT NULL" : "") + " ORDER BY 3");
+			FRecordSet.Open();
+			return FRecordSet;
+		}
 	}
 }

@@ -240,6 +240,24 @@ namespace Devart.SQLiteDac
         }
 
         /// <summary>
+        /// Tables and views of the database, read from sqlite_master (its own sqlite_ tables aside);
+        /// TABLE_TYPE=TABLE keeps the tables only. SQLite has no catalog or schema: both are empty.
+        /// </summary>
+        protected internal override Devart.Dac.TData GetTables(Borland.Vcl.TStrings Restrictions)
+        {
+            string Type = Restrictions.get_Values("TABLE_TYPE").Trim();
+            string SQL = "SELECT '' AS TABLE_CATALOG, '' AS TABLE_SCHEMA, name AS TABLE_NAME, upper(type) AS TABLE_TYPE FROM sqlite_master"
+                + " WHERE type IN ('table', 'view') AND name NOT LIKE 'sqlite!_%' ESCAPE '!' AND upper(type) LIKE :TABLE_TYPE ORDER BY name";
+            FRecordSet.SetSQL(SQL);
+            Devart.Dac.TCRCommand Command = FRecordSet.GetCommand();
+            Command.ParseSQL(SQL, Command.Params, true, "");
+            Command.Params[0].SetDataType(Devart.Dac.Units.MemData.dtString);
+            Command.Params[0].SetValue(Type == "" ? "%" : Type.ToUpperInvariant());
+            FRecordSet.Open();
+            return FRecordSet;
+        }
+
+        /// <summary>
         /// Columns of the table named by the TABLE_NAME restriction, read from SQLite's table_info
         /// pragma; NULLABLE is 0 for a NOT NULL column.
         /// </summary>
