@@ -139,7 +139,7 @@ namespace Devart.Tests
             Directory.Delete(FDossier, true);
         }
 
-        private static void CreerBase(string aFichier, params string[] aSQL)
+        internal static void CreerBase(string aFichier, params string[] aSQL)
         {
             var connexion = new TUniConnection(null) { ProviderName = "SQLite", Database = aFichier, LoginPrompt = false };
             connexion.SpecificOptions["ForceCreateDatabase"] = "True";

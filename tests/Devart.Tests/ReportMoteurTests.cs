@@ -49,7 +49,7 @@ namespace Devart.Tests
             File.WriteAllText(FDossier + "Commandes.xml", cModele);
             File.WriteAllText(FDossier + "Reporting/DossierDiffuse.xml",
                 @"<DossierDiffuseList><DossierDiffuse Nom=""Commercial""><TmrModele Nom=""Ventes/Commandes""/><Traduction/></DossierDiffuse></DossierDiffuseList>");
-            Executer("CREATE TABLE Produit (Code INTEGER, Nom VARCHAR(30), Categorie VARCHAR(30))", "CREATE TABLE Commande (Produit INTEGER, Montant DOUBLE, Jour DATE)",
+            MoteurTests.CreerBase(FDossier + "Ventes.db", "CREATE TABLE Produit (Code INTEGER, Nom VARCHAR(30), Categorie VARCHAR(30))", "CREATE TABLE Commande (Produit INTEGER, Montant DOUBLE, Jour DATE)",
                 "INSERT INTO Produit VALUES (1, 'Pommes', 'Fruits'), (2, 'Poires', 'Fruits'), (3, 'Carottes', 'Legumes')",
                 "INSERT INTO Commande VALUES (1, 10.5, '2026-01-15'), (2, 20, '2026-01-20'), (3, 5, '2026-02-01'), (1, 4.5, '2026-02-03')");
             mrEditeur.Units.mrEditeur.InitialiserQuelEditeur("CalvaNo");
@@ -78,21 +78,6 @@ namespace Devart.Tests
         {
             FProjet.Liberer();
             Directory.Delete(FDossier, true);
-        }
-
-        private void Executer(params string[] aSQL)
-        {
-            var connexion = new TUniConnection(null) { ProviderName = "SQLite", Database = FDossier + "Ventes.db", LoginPrompt = false };
-            connexion.SpecificOptions["ForceCreateDatabase"] = "True";
-            var query = new TUniQuery(null) { Connection = connexion };
-            foreach (var sql in aSQL)
-            {
-                query.SQL.Text = sql;
-                query.ExecSQL();
-            }
-            query.Free();
-            connexion.Disconnect();
-            connexion.Dispose();
         }
 
         /// <summary>A report of the model, as the builder makes it: fields from the model's BI fields by function.</summary>
@@ -242,7 +227,7 @@ namespace Devart.Tests
             Assert.Equal("Produit|Montant\nCarottes|5\nPoires|20\nPommes|4.5\nPommes|10.5\n|40", Zone(Tableur1, Reports[0]));
 
             // The sheet's reports updated on new data: each is written again over its zone.
-            Executer("INSERT INTO Commande VALUES (3, 7, '2026-03-01')");
+            MoteurTests.CreerBase(FDossier + "Ventes.db", "INSERT INTO Commande VALUES (3, 7, '2026-03-01')");
             mrReport.TmrReport.ClassMAJReportWorksheet(mrReport.TmrReport.ReportContext.gjb, Tableur1, FProjet, Tableur1.GetFeuilleEC().Nom);
             Assert.Equal("Produit|Montant\nCarottes|5\nCarottes|7\nPoires|20\nPommes|4.5\nPommes|10.5\n|47", Zone(Tableur1, Reports[0]));
         }
