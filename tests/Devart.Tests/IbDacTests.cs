@@ -144,6 +144,12 @@ namespace Devart.Tests
                 Query.Next();
                 Assert.True(Query.Eof);
                 Query.Close();
+                // AS in a select list opens no block: the parameter after it is still a parameter
+                Query.SQL.Text = "SELECT NAME AS N FROM UNI_ITEMS WHERE ID = :ID";
+                Query.ParamByName("ID").AsInteger = 1;
+                Query.Open();
+                Assert.Equal("ALPHA", Query.FieldByName("N").AsString);
+                Query.Close();
 
                 Query.SQL.Text = "SELECT * FROM MISSING";
                 Assert.Contains("Table unknown", Assert.Throws<EUniError>(() => Query.Open()).Message);

@@ -14,7 +14,8 @@ namespace Devart.Tests
     /// on the "Oracle (ODAC)" layer gets the Oracle driver, whose session (Direct mode) reaches for
     /// the listener it names; a Direct session sends a listener its connect descriptor and takes
     /// its refusal; a universal connection on the provider named Oracle goes through the OCI
-    /// client. Each ends in the provider's error (EOraError).
+    /// client. Each ends in the provider's error (EOraError). The Oracle unit's statement rewriting
+    /// needs no server.
     /// </summary>
     public class OracleTests
     {
@@ -117,6 +118,14 @@ namespace Devart.Tests
             {
                 Connection.Dispose();
             }
+        }
+
+        [Fact]
+        public void GroupByIsSetPastTheGroupByOfASubquery()
+        {
+            // brackets are counted, so the subquery's GROUP BY is not the statement's
+            Assert.Equal("SELECT A, (SELECT MAX(B) FROM U GROUP BY C) M FROM T GROUP BY A ORDER BY A",
+                Devart.Odac.Units.Ora.SetGroupBy("SELECT A, (SELECT MAX(B) FROM U GROUP BY C) M FROM T ORDER BY A", "A"));
         }
     }
 }

@@ -7,10 +7,8 @@ namespace Devart.Dac.Units
     /// <summary>
     /// Unit CRParser: lexem codes of TParser and its symbol and SQL keyword tables. Symbols are
     /// coded by their place in SymbolLexems (from 1: "(" is 8, "," 12, ";" 17, "=" 19), or in
-    /// SQLSymbolLexems for the SQL parsers; keywords
-    /// carry their code as the object of their entry. The keyword codes are the ones the parsers
-    /// of the library test for (FROM 112, GROUP 114, HAVING 115, INTERSECT 118, MINUS 125, ORDER
-    /// 131, UNION 142, WHERE 144, COUNT 145).
+    /// SQLSymbolLexems for the SQL parsers, where brackets are no coded symbol (lcSymbol); keywords
+    /// carry their code as the object of their entry, 100 and up by their place in SQLKeywords.
     /// </summary>
     public sealed class CRParser
     {
@@ -27,12 +25,19 @@ namespace Devart.Dac.Units
         public static TStringList SQLSymbolLexems;
         public static TStringList SQLKeywordLexems;
 
+        // The codes the parsers of the library test: ALL 100, AS 102, BEGIN 103, BY 104, DISTINCT
+        // 107, EXECUTE 109, FOR 111, FROM 112, FULL 113, GROUP 114, HAVING 115, INNER 116, INTERSECT
+        // 118, INTO 119, JOIN 121, LEFT 122, LIMIT 123, MINUS 125, OFFSET 127, OR 130, ORDER 131,
+        // RETURNING 134, RIGHT 135, SELECT 138, TRANSACTION 141, UNION 142, WHERE 144, WITH 145.
+        // The other words fill the places between them and follow WITH; a provider's parser adds
+        // its own words from 1000 on.
         private static readonly string[] SQLKeywords = new string[] {
-            "ALL", "AND", "ANY", "AS", "ASC", "BETWEEN", "BY", "CASE", "DELETE", "DESC", "DISTINCT", "EXISTS",
-            "FROM", "FULL", "GROUP", "HAVING", "IN", "INSERT", "INTERSECT", "INTO", "IS", "JOIN", "LEFT", "LIKE",
-            "LIMIT", "MINUS", "NOT", "NULL", "OFFSET", "ON", "OR", "ORDER", "OUTER", "PROCEDURE", "RETURNING",
-            "RIGHT", "SELECT", "SET", "TABLE", "THEN", "TO", "TOP", "UNION", "UPDATE", "WHERE", "COUNT",
-            "VALUES", "WHEN", "WITH", "ELSE", "END", "FOR", "INNER", "CROSS", "BEGIN", "EXECUTE", "CALL" };
+            "ALL", "AND", "AS", "BEGIN", "BY", "CASE", "DELETE", "DISTINCT", "ELSE", "EXECUTE", "EXISTS", "FOR",
+            "FROM", "FULL", "GROUP", "HAVING", "INNER", "INSERT", "INTERSECT", "INTO", "IS", "JOIN", "LEFT",
+            "LIMIT", "LIKE", "MINUS", "NOT", "OFFSET", "ON", "NULL", "OR", "ORDER", "OUTER", "PROCEDURE",
+            "RETURNING", "RIGHT", "CROSS", "DESC", "SELECT", "SET", "TABLE", "TRANSACTION", "UNION", "UPDATE",
+            "WHERE", "WITH", "ANY", "ASC", "BETWEEN", "CALL", "COUNT", "END", "IN", "THEN", "TO", "VALUES",
+            "WHEN" };
 
         static CRParser()
         {
@@ -40,9 +45,10 @@ namespace Devart.Dac.Units
             SymbolLexems = new TStringList();
             foreach (char Ch in "!\"#$%&'()*+,-./:;<=>?@[\\]^_`{|}~")
                 SymbolLexems.Add(Ch.ToString());
-            // The SQL parsers' own order: ':' is 3, ',' 4 and ';' 7 (the codes their callers test).
+            // The SQL parsers' own order: ':' is 3, ',' 4 and ';' 7, and brackets stay lcSymbol (the
+            // codes their callers test).
             SQLSymbolLexems = new TStringList();
-            foreach (char Ch in "():,.=;!\"#$%&'*+-/<>?@[\\]^_`{|}~")
+            foreach (char Ch in ".=:,<>;!\"#$%&'*+-/?@[\\]^_`{|}~")
                 SQLSymbolLexems.Add(Ch.ToString());
             SQLKeywordLexems = new TStringList();
             for (int i = 0; i < SQLKeywords.Length; i++)
