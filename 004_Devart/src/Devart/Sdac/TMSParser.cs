@@ -14,6 +14,12 @@ namespace Devart.Sdac
 	[TUnitName("Devart.Sdac.MSParserUni")]
 	public partial class TMSParser : TSQLParser
 	{
+		protected internal override void InitParser()
+		{
+			base.InitParser();
+			FKeywordLexems = Devart.Sdac.Units.MSParserUni.MSKeywordLexems;
+		}
+
 		protected internal override bool IsIdentQuote(char Ch)
 		{
 			return Ch == '[' || base.IsIdentQuote(Ch);
