@@ -642,6 +642,10 @@ namespace Devart.IbDac
 			FGCHandle = Devart.Dac.Units.MemUtils.AllocGCHandle(this);
 			for (int Group = 0; Group * IBCClassesUni.IBC_MAX_EVENTS < EventNames.Count; Group++)
 				FThreads.Add((TGDSAlerterThread)TGDSAlerterThread.AlerterThreadClassInfo.Instance.CreateInstance(this, Group));
+			// the events posted once Start returns are the ones delivered: each thread has had the
+			// client's first answer (the counts so far)
+			foreach (TGDSAlerterThread Thread in FThreads)
+				Thread.FRegistered.WaitOne(5000);
 		}
 
 		public void Stop()
@@ -671,6 +675,7 @@ namespace Devart.IbDac
 		protected internal TGDSAlerter FAlerter;
 		protected internal string[] FNames;
 		protected internal TEvent FSignal = new TEvent(IntPtr.Zero, false, false, "", false);
+		protected internal global::System.Threading.ManualResetEvent FRegistered = new global::System.Threading.ManualResetEvent(false);
 		protected internal IntPtr FEventBuffer;
 		protected internal IntPtr FResultBuffer;
 		protected internal short FBufferLength;
@@ -746,6 +751,8 @@ namespace Devart.IbDac
 							Pack.Count = Counts[i];
 							Windows.PostMessage(IBCClassesUni.hIBDACWindow, 1025, (int)FAlerter.FGCHandle, (int)Devart.Dac.Units.MemUtils.AllocGCHandle(Pack));
 						}
+					if (First)
+						FRegistered.Set();
 					First = false;
 				}
 			}
