@@ -29,8 +29,8 @@ namespace GalroVik.Tests
             var parametres = new Parametres();
             parametres.DeleteConfig();
 
-            parametres.Enregistrer(Valeurs("Serveur", "localhost", "Port", "25", "NomComplet", "Jean Dupont"));
-            parametres.Enregistrer(Valeurs("Port", "2525", "Langue", "fr", "Nom", "Dupont"));
+            parametres.Enregistrer(Valeurs("Serveur", "localhost", "Port", "25", "NomComplet", "Jean Dupont", "Taux(%)", "5.5", "Libelle", "ancien"));
+            parametres.Enregistrer(Valeurs("Port", "2525", "Langue", "fr", "Nom", "Dupont", "Taux(%)", "7", "Libelle", "Total $0 HT"));
             parametres.Enregistrer(Valeurs());
 
             var relus = new Parametres();
@@ -40,6 +40,9 @@ namespace GalroVik.Tests
             // a new key whose name stands inside an existing key's name is added beside it
             Assert.Equal("Dupont", relus.LireValeur("Nom"));
             Assert.Equal("Jean Dupont", relus.LireValeur("NomComplet"));
+            // keys and values are written as they are, regex characters included
+            Assert.Equal("7", relus.LireValeur("Taux(%)"));
+            Assert.Equal("Total $0 HT", relus.LireValeur("Libelle"));
 
             relus.DeleteConfig();
             Assert.Equal(string.Empty, relus.LireConfig());

@@ -93,6 +93,13 @@ namespace MyExcelEPPlusFW.Tests
                 Assert.Equal("#,##0.00", montant.MyRange.Style.Numberformat.Format);
                 Assert.Null(tableur.GetRange("Données!A1").Valeur);
                 Assert.Equal(2, tableur.GetRange("Données!C5:D6").GetNbLigne());
+                // at a cell of a sheet other than the active one, the grid and its alert go to the cell's sheet
+                var ventes = (MyRangeEPPlus)tableur.GetRange("'Ventes T2'!C4");
+                tableur.CreerFeuille("Notes S1");
+                tableur.Ecrire(ventes, new[,] { { new CelluleTableur(Texte, 12.5, null, AlerteInferieurA("0")) } }, true, true, false, null, null, null, null, null, false);
+                Assert.Equal(12.5, ventes.Valeur);
+                Assert.Single(ventes.MyRange.Worksheet.ConditionalFormatting);
+                Assert.Null(tableur.GetRange("'Notes S1'!C4").Valeur);
             }
         }
 

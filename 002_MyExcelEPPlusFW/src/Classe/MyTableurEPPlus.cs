@@ -178,7 +178,7 @@ namespace MyExcelEPPlus.FW.Classe
                     celtulle = tableauDeCellule[i - 1, j - 1];
                     if (celtulle != null)
                     {
-                        var celluleExcel = feuilleActive.Cells[cellule.Ligne + i - 1, cellule.Colonne + j - 1];
+                        var celluleExcel = (cellule as MyRangeEPPlus).MyRange.Worksheet.Cells[cellule.Ligne + i - 1, cellule.Colonne + j - 1];
                         celluleExcel.Value = celtulle.Valeur;
                         if (celtulle.Format != null)
                         {
@@ -420,38 +420,37 @@ namespace MyExcelEPPlus.FW.Classe
             switch (alerte.OperateurTableur)
             {
                 case EnumOperateurTableur.EgalA:
-                    // Every rule targets the address of the given range on the active sheet. The
-                    // range must therefore belong to feuilleActive.
-                    var egal = feuilleActive.ConditionalFormatting.AddEqual(new EPPlus.ExcelAddress(range.Address));
+                    // Every rule targets the address of the given range on the range's own sheet.
+                    var egal = range.Worksheet.ConditionalFormatting.AddEqual(new EPPlus.ExcelAddress(range.Address));
                     egal.Formula = valeur1;
                     return egal;
                 case EnumOperateurTableur.DifferentDe:
-                    var different = feuilleActive.ConditionalFormatting.AddNotEqual(new EPPlus.ExcelAddress(range.Address));
+                    var different = range.Worksheet.ConditionalFormatting.AddNotEqual(new EPPlus.ExcelAddress(range.Address));
                     different.Formula = valeur1;
                     return different;
                 case EnumOperateurTableur.SuperieurA:
-                    var superieur = feuilleActive.ConditionalFormatting.AddGreaterThan(new EPPlus.ExcelAddress(range.Address));
+                    var superieur = range.Worksheet.ConditionalFormatting.AddGreaterThan(new EPPlus.ExcelAddress(range.Address));
                     superieur.Formula = valeur1;
                     return superieur;
                 case EnumOperateurTableur.SuperieurOuEgalA:
-                    var superieurOuEgal = feuilleActive.ConditionalFormatting.AddGreaterThanOrEqual(new EPPlus.ExcelAddress(range.Address));
+                    var superieurOuEgal = range.Worksheet.ConditionalFormatting.AddGreaterThanOrEqual(new EPPlus.ExcelAddress(range.Address));
                     superieurOuEgal.Formula = valeur1;
                     return superieurOuEgal;
                 case EnumOperateurTableur.InferieurA:
-                    var inferieur = feuilleActive.ConditionalFormatting.AddLessThan(new EPPlus.ExcelAddress(range.Address));
+                    var inferieur = range.Worksheet.ConditionalFormatting.AddLessThan(new EPPlus.ExcelAddress(range.Address));
                     inferieur.Formula = valeur1;
                     return inferieur;
                 case EnumOperateurTableur.InferieurOuEgalA:
-                    var inferieurOuEgal = feuilleActive.ConditionalFormatting.AddLessThanOrEqual(new EPPlus.ExcelAddress(range.Address));
+                    var inferieurOuEgal = range.Worksheet.ConditionalFormatting.AddLessThanOrEqual(new EPPlus.ExcelAddress(range.Address));
                     inferieurOuEgal.Formula = valeur1;
                     return inferieurOuEgal;
                 case EnumOperateurTableur.ComprisEntre:
-                    var entre = feuilleActive.ConditionalFormatting.AddBetween(new EPPlus.ExcelAddress(range.Address));
+                    var entre = range.Worksheet.ConditionalFormatting.AddBetween(new EPPlus.ExcelAddress(range.Address));
                     entre.Formula = valeur1;
                     entre.Formula2 = valeur2;
                     return entre;
                 case EnumOperateurTableur.NonComprisEntre:
-                    var nonEntre = feuilleActive.ConditionalFormatting.AddNotBetween(new EPPlus.ExcelAddress(range.Address));
+                    var nonEntre = range.Worksheet.ConditionalFormatting.AddNotBetween(new EPPlus.ExcelAddress(range.Address));
                     nonEntre.Formula = valeur1;
                     nonEntre.Formula2 = valeur2;
                     return nonEntre;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.IsolatedStorage;
 using System.Text;
-using System.Text.RegularExpressions;
 using GalroVik.FW.Helper;
 
 namespace GalroVik.Annexe
@@ -98,7 +97,7 @@ namespace GalroVik.Annexe
 						if (text.StartsWith(keyValuePair.Key + "="))
 						{
 							flag = true;
-							text = Regex.Replace(text, string.Format("({0})=.*", keyValuePair.Key), "$1=" + keyValuePair.Value);
+							text = keyValuePair.Key + "=" + keyValuePair.Value;
 						}
 						stringBuilder2.AppendLine(text);
 					}
