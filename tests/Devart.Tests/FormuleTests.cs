@@ -127,6 +127,12 @@ namespace Devart.Tests
             Assert.Equal(0, zero.ResultatNumerique(ligne));
             Assert.Equal(-1, choix.ResultatNumerique(ligne));
             Assert.True(Lire("CurrToDate(null)").IsNull(null));
+            // The literal null fits an argument of any type (it takes the type expected) and makes the result null
+            Assert.True(Lire("Max(null; 2)").IsNull(null));
+            Assert.True(Lire("Concat(\"a\"; null)").IsNull(null));
+            Assert.True(Lire("Trim(null)").IsNull(null));
+            Assert.Equal(TChampType.ftmrDate, Lire("IncDay(null; 1)").TypeRetour);
+            Assert.Equal(TChampType.ftmrTexte, Lire("If(1 < 2; null; \"x\")").TypeRetour);
 
             montant.SetValeurTexte("4");
             Assert.False(produit.IsNull(ligne));

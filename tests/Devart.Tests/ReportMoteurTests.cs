@@ -139,6 +139,10 @@ namespace Devart.Tests
         public void E8_Report_du_modele_execute_en_tableau_croise_puis_en_listing()
         {
             var Croise = Recharger(Report(new mrReport.TmrReport(FProjet, null, "Croise"), TReportType.etTableau, "Categorie:fLigne", "Produit:fColonne", "Montant:fIndicateur"));
+            var Tableur0 = Tableur();
+            Croise.Executer(Tableur0, null, false, false);
+            // Without totals the table ends at the last category and the last product.
+            Assert.Equal("|Carottes|Poires|Pommes|.\n|Montant|Montant|Montant|.\nFruits||20|15|.\nLegumes|5|||.\n.|.|.|.|.", Cellules(Tableur0, 1, 1, 5, 5));
             Croise.set_TotalLigneArray(TAgregationType.aSomme, true);
             Croise.set_TotalColonneArray(TAgregationType.aSomme, true);
             var Tableur1 = Tableur();
@@ -230,6 +234,10 @@ namespace Devart.Tests
             MoteurTests.CreerBase(FDossier + "Ventes.db", "INSERT INTO Commande VALUES (3, 7, '2026-03-01')");
             mrReport.TmrReport.ClassMAJReportWorksheet(mrReport.TmrReport.ReportContext.gjb, Tableur1, FProjet, Tableur1.GetFeuilleEC().Nom);
             Assert.Equal("Produit|Montant\nCarottes|5\nCarottes|7\nPoires|20\nPommes|4.5\nPommes|10.5\n|47", Zone(Tableur1, Reports[0]));
+            // Run again on fewer rows: the rows the previous run left below it go.
+            MoteurTests.CreerBase(FDossier + "Ventes.db", "DELETE FROM Commande WHERE Produit = 1");
+            mrReport.TmrReport.ClassMAJReportWorksheet(mrReport.TmrReport.ReportContext.gjb, Tableur1, FProjet, Tableur1.GetFeuilleEC().Nom);
+            Assert.Equal("Produit|Montant\nCarottes|5\nCarottes|7\nPoires|20\n|32\n.|.\n.|.", Cellules(Tableur1, 2, 2, 7, 2));
         }
 
         private static string Zone(mrFormatCellule.TmrTableur aTableur, mrFormatCellule.TmrRange aCellule)

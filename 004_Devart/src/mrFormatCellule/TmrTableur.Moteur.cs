@@ -195,9 +195,9 @@ namespace mrFormatCellule
 
         /// <summary>
         /// Empties the place of the report at aCellule before it is written again and returns a
-        /// new range on the cell the report starts from (the caller frees it). The area emptied is
-        /// aMaxLigne rows by aMaxColonne columns when they are known (not -1), else the zone the
-        /// previous run left on that cell.
+        /// new range on the cell the report starts from (the caller frees it). On an update the
+        /// area emptied is the zone the previous run left on that cell, and aMaxLigne rows by
+        /// aMaxColonne columns when they are known (not -1).
         /// </summary>
         public TmrRange Effacer(TmrRange aCellule, bool aIsMAJ, bool aHasRupture, bool aIsAvecGraphe, bool aIsJauge, bool aIsRupture, bool aIsVider, global::mrChampReport.TmrChampReportList aChampListingList, TSetProprieteReport aSetProprieteReport, bool aIsAjoutSupprLigne, bool aIsAjoutSupprColonne, int aMaxLigne, int aMaxColonne)
         {
@@ -207,17 +207,13 @@ namespace mrFormatCellule
             int vColonne = aCellule.GetIndexColonne();
             FLigneExecution = vLigne;
             FColonneExecution = vColonne;
-            if (aIsVider && aIsMAJ)
+            if (aIsMAJ)
             {
-                int vHauteur = aMaxLigne;
-                int vLargeur = aMaxColonne;
-                if (vHauteur < 0 || vLargeur < 0)
-                {
-                    TmrRange vZone = vFeuille.GetZoneDepuis(vLigne, vColonne);
-                    vHauteur = vZone == null ? 0 : vZone.GetHauteur();
-                    vLargeur = vZone == null ? 0 : vZone.GetLargeur();
-                }
-                vFeuille.Effacer(vLigne, vColonne, vHauteur, vLargeur, false);
+                TmrRange vZone = vFeuille.GetZoneDepuis(vLigne, vColonne);
+                if (vZone != null)
+                    vFeuille.Effacer(vLigne, vColonne, vZone.GetHauteur(), vZone.GetLargeur(), false);
+                if (aMaxLigne > 0 && aMaxColonne > 0)
+                    vFeuille.Effacer(vLigne, vColonne, aMaxLigne, aMaxColonne, false);
             }
             FFeuilleEC = vFeuille;
             Result.SelectionnerRange(this, vLigne, vColonne, 1, 1, true);

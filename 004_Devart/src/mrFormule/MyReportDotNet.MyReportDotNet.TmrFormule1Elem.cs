@@ -1045,14 +1045,15 @@ namespace mrFormule
 		}
 		
 		/// <summary>
-		/// Checks that the argument's return type suits the function. mrIsNull accepts any type. A
-		/// date, time or date-time parameter also accepts a date-time argument. The
-		/// date-time-to-number functions accept any of the three date/time kinds.
+		/// Checks that the argument's return type suits the function. mrIsNull accepts any type, and
+		/// the literal null suits any function but mrPreviousRecord. A date, time or date-time
+		/// parameter also accepts a date-time argument. The date-time-to-number functions accept
+		/// any of the three date/time kinds.
 		/// </summary>
 		public bool BonType1()
 		{
 			bool result = default(bool);
-			if (FType == TmrTypeFormule.mrIsNull)
+			if (FType == TmrTypeFormule.mrIsNull || (FType != TmrTypeFormule.mrPreviousRecord && TmrTexte.ClassIsNull(FElement1)))
 			{
 				result = true;
 			}

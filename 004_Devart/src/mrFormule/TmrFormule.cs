@@ -212,8 +212,9 @@ namespace mrFormule
         }
 
         /// <summary>
-        /// The literal null: a number without value, so that IsNull holds (CurrToDate(null) is a
-        /// null date, as the report zones write an unset value).
+        /// The literal null, so that IsNull holds (CurrToDate(null) is a null date, as the report
+        /// zones write an unset value). A number until it is given to a function: it fits an
+        /// argument of any type, and takes the type expected where the result's type depends on it.
         /// </summary>
         public static TmrTexte ClassCreerNull(Component aOwner)
         {
@@ -221,6 +222,12 @@ namespace mrFormule
             Result.FIsNull = true;
             Result.FTexte = "";
             return Result;
+        }
+
+        /// <summary>Whether aFormule is the literal null.</summary>
+        public static bool ClassIsNull(TmrFormule aFormule)
+        {
+            return aFormule is TmrTexte && ((TmrTexte)aFormule).FIsNull;
         }
 
         internal override TChampType GetTypeRetour() { return FTypeRetour; }

@@ -206,9 +206,19 @@ namespace mrFormule
             throw new Exception(Message);
         }
 
+        /// <summary>The type of the values of If or CaseWhen: the first's that is not the literal null (a number when all are).</summary>
+        private TChampType TypeBranche()
+        {
+            for (int I = 1; I < FElementList.Count; I++)
+                if ((I % 2 == 1 || I == FElementList.Count - 1) && !TmrTexte.ClassIsNull(FElementList[I]))
+                    return FElementList[I].TypeRetour;
+            return TChampType.ftmrNumerique;
+        }
+
         /// <summary>
-        /// Checks each argument against the signature; for If the two branches, for CaseWhen
-        /// every value, must be of one type, which is the result's. Then sets the result's type.
+        /// Checks each argument against the signature, the literal null taking the type its place
+        /// expects; for If the two branches, for CaseWhen every value, must be of one type, which
+        /// is the result's. Then sets the result's type.
         /// </summary>
         private void VerifierTypeFonction(List<string> aTexteList)
         {
@@ -218,6 +228,8 @@ namespace mrFormule
                 char Lettre = I < Lettres.Length ? Lettres[I] : Lettres[Lettres.Length - 1];
                 if (FType == TmrTypeFormule.mrCaseWhen)
                     Lettre = I % 2 == 0 && I < FElementList.Count - 1 ? 'B' : '*';
+                if (TmrTexte.ClassIsNull(FElementList[I]))
+                    ((TmrTexte)FElementList[I]).FTypeRetour = Lettre == '*' ? TypeBranche() : TypeLettre(Lettre);
                 if (!IsBonType(Lettre, FElementList[I].TypeRetour))
                     LeverMauvaisType(I, aTexteList[I], TypeLettre(Lettre));
             }

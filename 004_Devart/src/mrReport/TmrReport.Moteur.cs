@@ -210,8 +210,8 @@ namespace mrReport
                     NbreLigne = System.Math.Max(NbreLigne, Places[i].PlaceLigne + 1);
                     NbreColonne = System.Math.Max(NbreColonne, Places[i].PlaceColonne + 1);
                 }
-                if (!FmrMoteurLigne.IsVide) NbreLigne = System.Math.Max(NbreLigne, FmrMoteurLigne.FPlaceLigneMax + 1);
-                if (!FmrMoteurColonne.IsVide) NbreColonne = System.Math.Max(NbreColonne, FmrMoteurColonne.FPlaceColonneMax + 1);
+                if (!FmrMoteurLigne.IsVide) NbreLigne = System.Math.Max(NbreLigne, FmrMoteurLigne.FPlaceLigneMax);
+                if (!FmrMoteurColonne.IsVide) NbreColonne = System.Math.Max(NbreColonne, FmrMoteurColonne.FPlaceColonneMax);
                 Result = new TmrTableauSimple(this, HauteurColonne + NbreLigne, LargeurLigne + NbreColonne * NbreIndicateur, FmrChampRuptureTrieeList.Count,
                     FSparklinePositionLigne, FSparklinePositionColonne, LargeurLigne, HauteurColonne, false);
                 FmrMoteurLigne.PlacerValeurDimension(Result, 1, HauteurColonne, 0, 0, false, false);
