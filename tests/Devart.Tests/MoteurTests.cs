@@ -47,13 +47,15 @@ namespace Devart.Tests
 </TmrModele>";
 
         // A users file as the program wrote it: the rights and counters are the texts the cipher
-        // left there, which loading keeps as they are.
-        private const string cUtilisateurs = @"<?xml version=""1.0"" encoding=""UTF-8""?>
-<UtilisateurList>
-  <Utilisateur Nom=""Admin""><MotDePasse>m</MotDePasse><MotDePasseUnicode>u</MotDePasseUnicode><DateGeneration>g</DateGeneration>
+        // left there, which loading keeps as they are. Admin first, the session user second.
+        private const string cDroits = @"<MotDePasse>m</MotDePasse><MotDePasseUnicode>u</MotDePasseUnicode><DateGeneration>g</DateGeneration>
     <IsGroupe>False</IsGroupe><IsData>d</IsData><IsBuilder>b</IsBuilder><IsViewer>v</IsViewer><IsMessenger>m</IsMessenger><IsPage>p</IsPage>
     <IsCenter>c</IsCenter><IsGestionModele>g</IsGestionModele><IsGestionUtilisateur>u</IsGestionUtilisateur><IsGestionPassword>w</IsGestionPassword><IsConstructionViewer>x</IsConstructionViewer>
-    <Tentative>t</Tentative><IsBloque>b</IsBloque><DateBlocageFini>f</DateBlocageFini>
+    <Tentative>t</Tentative><IsBloque>b</IsBloque><DateBlocageFini>f</DateBlocageFini>";
+        private const string cUtilisateurs = @"<?xml version=""1.0"" encoding=""UTF-8""?>
+<UtilisateurList>
+  <Utilisateur Nom=""Admin"">" + cDroits + @"<TmrModeleAutoriseList/></Utilisateur>
+  <Utilisateur Nom=""Marie"">" + cDroits + @"
     <TmrModeleAutoriseList><Modele Dossier=""Commercial"">Ventes/Commandes</Modele></TmrModeleAutoriseList>
   </Utilisateur>
 </UtilisateurList>";
@@ -80,7 +82,7 @@ namespace Devart.Tests
             mrEditeur.Units.mrEditeur.InitialiserQuelEditeur("CalvaNo");
             mrProjet.Units.mrProjet.QuelProduit = TProduitType.pSDK;
             var login = new mrLogin.TmrLogin();
-            login.NomUtilisateur = "Admin";
+            login.NomUtilisateur = "Marie";
             login.TypeLogin = TLoginType.cReseau;
             FProjet = new mrProjetWeb.TmrProjetWeb(null, login, null, "Ventes", FDossier);
             FProjet.mrUtilisateur = new UtilisateurSession(FProjet, login.NomUtilisateur);
@@ -163,10 +165,18 @@ namespace Devart.Tests
         [Fact]
         public void E5_Projet_charge_sauve_et_recharge()
         {
+            // The session user, second in the users file, has the model her shared folder gives her.
+            Assert.Equal(new[] { 1, 1, 1, 1, 2 }, new[] { FProjet.mrConnSourceList.Count, FConnexion.mrModeleList.Count, FProjet.mrDossierDiffuseList.Count, FProjet.mrReportingList.Count, FProjet.mrUtilisateurList.Count });
             var modele = FConnexion.mrModeleList[0];
-            Assert.Equal(new[] { 1, 1, 1, 1, 1 }, new[] { FProjet.mrConnSourceList.Count, FConnexion.mrModeleList.Count, FProjet.mrDossierDiffuseList.Count, FProjet.mrReportingList.Count, FProjet.mrUtilisateurList.Count });
-            // Edited and saved: the join's kind, a second shared folder giving the model to every user.
+            // Edited and saved: the join's kind, the filter (its operator, a value, a sub-group), a
+            // second shared folder giving the model to every user.
             modele.mrJointureList[0].TypeJointure = TJointureType.tjGauche;
+            var racine = modele.mrFiltreWhere;
+            racine.OperateurLogique = TOperateurLogique.opEt;
+            ((mrFiltre.TmrFiltre)racine.mrFiltreList[1]).Valeur1.CommaText = "6";
+            var filtre = new mrFiltre.TmrFiltre(modele) { mrChamp = modele.mrChampBIList[0], mrGroupeParent = new mrFiltre.TmrFiltreGroupe(modele, racine, "Groupe1") };
+            filtre.Valeur1.CommaText = "Pommes";
+            filtre.mrGroupeParent.mrFiltreList.Add(filtre);
             modele.SetIsModified(false);
             var direction = new mrDossierDiffuse.TmrDossierDiffuse(FProjet, "Direction");
             FProjet.mrDossierDiffuseList.Add(direction);
@@ -183,9 +193,16 @@ namespace Devart.Tests
             Assert.Equal(new[] { "Produit", "Montant", "TTC" }, new[] { modele.mrChampBIList[0].Nom, modele.mrChampBIList[1].Nom, modele.mrChampBIList[2].Nom });
             Assert.Equal("Sales", FProjet.mrDossierDiffuseList.GetByNom("Commercial", null).mrTraductionList.get_Values("2"));
             Assert.Same(modele, FProjet.mrDossierDiffuseList.GetByNom("Direction", null).mrModeleList[0]);
-            var autorises = FProjet.mrUtilisateurList[0].mrModeleAutoriseList;
+            var autorises = FProjet.mrUtilisateur.mrModeleAutoriseList;
             Assert.Equal(new[] { "Commercial", "Direction" }, new[] { autorises[0].mrDossierDiffuse.Nom, autorises[1].mrDossierDiffuse.Nom });
             Assert.Equal(1, FProjet.mrReportingList.Count);
+            // The filter as saved, in the SQL of the product that lets it in there.
+            mrProjet.Units.mrProjet.QuelProduit = TProduitType.pMyReport;
+            Assert.EndsWith("WHERE ( P.Nom = 'Poires' AND C.Montant > 6 AND ( P.Nom = 'Pommes' ))", Mots(modele.SQL(false, true, null, null)));
+            // Rights: the model taken back from her through the second folder.
+            direction = FProjet.mrDossierDiffuseList.GetByNom("Direction", null);
+            FProjet.mrUtilisateur.InterdireModele(direction, modele);
+            Assert.Null(autorises.ModeleAutorise(direction, modele));
         }
 
         [Fact]

@@ -212,7 +212,7 @@ namespace mrDossierDiffuse
           // aIsAutoriserToutUtilisateur is true.
           if ((((TmrProjet)TComponentHelper.get_Owner(this)).mrUtilisateurList[i].IsAdmin | aIsAutoriserToutUtilisateur))
             // On ajoute le nouveau modèle pour ce dossier
-            ((TmrProjet)TComponentHelper.get_Owner(this)).mrUtilisateurList[i].mrModeleAutoriseList.Add(new mrModeleAutorise.TmrModeleAutorise(((TmrProjet)TComponentHelper.get_Owner(this)).mrUtilisateurList[i], this, aModele));
+            ((TmrProjet)TComponentHelper.get_Owner(this)).mrUtilisateurList[i].mrModeleAutoriseList.Add(new mrModeleAutorise.TmrModeleAutorise(((TmrProjet)TComponentHelper.get_Owner(this)).mrUtilisateurList[i], ((TmrProjet)TComponentHelper.get_Owner(this)).mrUtilisateurList[i].mrModeleAutoriseList, this, aModele));
         }
       }
     }

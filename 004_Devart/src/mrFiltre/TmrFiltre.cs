@@ -534,6 +534,14 @@ namespace mrFiltre
 			}
 		}
 
+		/// <summary>Also writes the alias of the field's table when the field is a table's: Charger looks the field up there.</summary>
+		public override void Sauver(Borland.Vcl.IXMLNode aXMLNode)
+		{
+			base.Sauver(aXMLNode);
+			if (TComponentHelper.get_Owner(FmrChamp) is TmrTable)
+				aXMLNode.ChildNodes[mrConstante.Units.mrConstante.cCleTable].Text = ((TmrTable) TComponentHelper.get_Owner(FmrChamp)).Alias;
+		}
+
 		/// <summary>
 		/// This reads the same settings from a key=value list like the one Commentaire writes.
 		/// Unlike Charger, it reads no table key and relies on the field already being set, for the

@@ -134,6 +134,16 @@ namespace mrFiltre
             FNom = aXMLNode.ChildNodes[mrConstante.Units.mrConstante.cCleNom].Text;
         }
 
+        /// <summary>Writes the node over aXMLNode as Charger reads it: each pair of its Commentaire as a child's text.</summary>
+        public virtual void Sauver(IXMLNode aXMLNode)
+        {
+            TStringList Liste = new TStringList();
+            Liste.CommaText = Commentaire();
+            for (int I = 0; I < Liste.Count; I++)
+                aXMLNode.ChildNodes[Liste.get_Names(I)].Text = Liste.get_ValueFromIndex(I);
+            Liste.Free();
+        }
+
         /// <summary>Adds to aListe the source fields the node reads.</summary>
         public virtual void GetChampSourceUtiliseList(mrTable.TmrTableList aTableUtiliseModeleSansChargementList, mrChamp.TmrChampList aListe)
         {
@@ -438,6 +448,16 @@ namespace mrFiltre
                 }
                 Filtre.Charger(Noeud);
             }
+        }
+
+        /// <summary>Writes the group over aXMLNode as Charger reads it: its name, its operator and its nodes, a sub-group as a cCleIsGroupe child.</summary>
+        public override void Sauver(IXMLNode aXMLNode)
+        {
+            base.Sauver(aXMLNode);
+            aXMLNode.ChildNodes[mrConstante.Units.mrConstante.cCleOperateur].Text = TypInfo.GetEnumName(typeof(TOperateurLogique), (int)FOperateurLogique);
+            IXMLNode Liste = aXMLNode.ChildNodes[mrConstante.Units.mrConstante.cCleFiltreList];
+            for (int I = 0; I < FmrFiltreList.Count; I++)
+                FmrFiltreList[I].Sauver(Liste.AddChild(FmrFiltreList[I] is TmrFiltreGroupe ? mrConstante.Units.mrConstante.cCleIsGroupe : "Filtre"));
         }
     }
 

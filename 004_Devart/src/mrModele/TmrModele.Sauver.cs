@@ -2,10 +2,10 @@ namespace mrModele {
     public partial class TmrModele {
       /// <summary>
       /// Writes the model to CheminModele() in the form Charger reads: the settings as child
-      /// texts of the root (dates as numbers, enums by name, booleans as text), the tables, joins
-      /// and virtual links (those of a light model, which holds none, stay as the file has them)
-      /// and the BI fields. The file is updated in place: the lists this unit has no writer for
-      /// (filters, requests) keep the nodes the file holds.
+      /// texts of the root (dates as numbers, enums by name, booleans as text), the tables, joins,
+      /// virtual links and filters (those of a light model, which holds none, stay as the file has
+      /// them) and the BI fields. The file is updated in place: the requests, which this unit has
+      /// no writer for, keep the nodes the file holds.
       /// </summary>
       public void Sauver() {
         System.String lFichier = this.CheminModele();
@@ -75,6 +75,11 @@ namespace mrModele {
         lNoeud = RemplacerNoeud(lRacine, mrConstante.Units.mrConstante.cCleChampBIList);
         for (i = 0; i <= this.FmrChampBIList.Count - 1; i++) {
           this.FmrChampBIList[i].Sauver(lNoeud);
+        }
+        // The filters after the fields, which Charger finds them among.
+        if (!this.FIsLight) {
+          this.FmrFiltreWhere.Sauver(RemplacerNoeud(lRacine, mrConstante.Units.mrConstante.cCleTmrFiltreList));
+          this.FmrFiltreHaving.Sauver(RemplacerNoeud(lRacine, mrConstante.Units.mrConstante.cCleTmrFiltreHaving));
         }
         mrCommun.Units.mrCommun.SauverXMLDocument(lXml, lFichier);
         // The saved owner becomes the current one once the file is written.

@@ -16,8 +16,8 @@ namespace mrModeleAutorise
         protected internal string FNomModele;
         protected internal mrChamp.TmrChampList FmrChampInterditList;
 
-        public TmrModeleAutorise(Component aOwner, mrDossierDiffuse.TmrDossierDiffuse aDossierDiffuse, mrModele.TmrModele aModele)
-            : base(aOwner)
+        public TmrModeleAutorise(Component aOwner, mrComponent.TmrList aList, mrDossierDiffuse.TmrDossierDiffuse aDossierDiffuse, mrModele.TmrModele aModele)
+            : base(aOwner, aList)
         {
             FmrDossierDiffuse = aDossierDiffuse;
             FmrModele = aModele;
@@ -63,7 +63,7 @@ namespace mrModeleAutorise
             for (int I = 0; I < aXMLNode.ChildNodes.Count; I++)
             {
                 mrDossierDiffuse.TmrDossierDiffuse Dossier = Projet.mrDossierDiffuseList.GetByNom(Borland.Vcl.OleVariantHelper.op_Implicit(aXMLNode.ChildNodes[I][mrConstante.Units.mrConstante.cCleDossier]), null);
-                TmrModeleAutorise ModeleAutorise = new TmrModeleAutorise(aUtilisateur, Dossier, Dossier == null ? null : Dossier.GetModeleByNomArbre(aXMLNode.ChildNodes[I].Text));
+                TmrModeleAutorise ModeleAutorise = new TmrModeleAutorise(aUtilisateur, this, Dossier, Dossier == null ? null : Dossier.GetModeleByNomArbre(aXMLNode.ChildNodes[I].Text));
                 ModeleAutorise.NomModele = aXMLNode.ChildNodes[I].Text;
                 Add(ModeleAutorise);
             }

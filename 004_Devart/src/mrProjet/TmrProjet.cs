@@ -361,10 +361,11 @@ namespace mrProjet
         }
 
         /// <summary>
-        /// Loads the whole project: the product's preferences, the users, every connexion of the
-        /// Modele folder with its models (TmrChargerConnexionList), then the shared folders (which
-        /// find their models by name among them), and the tables of correspondence when asked. The
-        /// home form aAccueil shows meanwhile when aIsAfficherAccueil is set.
+        /// Loads the whole project: the product's preferences, the session user (with
+        /// aIsChargerAvecUtilisateur), every connexion of the Modele folder with its models
+        /// (TmrChargerConnexionList), then the shared folders (which find their models by name among
+        /// them), and the tables of correspondence when asked. The home form aAccueil shows meanwhile
+        /// when aIsAfficherAccueil is set.
         /// </summary>
         public virtual void ChargerTout(UAccueil.TfAccueil aAccueil, bool aIsChargerAvecUtilisateur, bool aIsAfficherAccueil, string aCompteurProjet,
             bool aIsServeurCrypte, mrComponent.TGererErreurChargement aGererErreurChargement, bool aIsChargerCorrespondance)
@@ -375,7 +376,15 @@ namespace mrProjet
                 Vider();
                 ChargerPreference();
                 if (aIsChargerAvecUtilisateur)
-                    ChargerUtilisateurList(false, true);
+                {
+                    // The loader checks the models against the session user, which it reads at [0]: the
+                    // login's user with its authorised models (the web host's
+                    // ChargerEtInitialiserUtilisateur reads the whole list afterwards).
+                    mrUtilisateur.TmrUtilisateur Utilisateur = new mrUtilisateur.TmrUtilisateur(this, FmrUtilisateurList);
+                    Utilisateur.FNom = FmrLogin.NomUtilisateur;
+                    FmrUtilisateurList.Add(Utilisateur);
+                    Utilisateur.ChargerDossierEtChampInterdit(FmrLogin, aIsServeurCrypte, false, FIsUnicode);
+                }
                 int Temporisation = FmrProjetList == null ? mrConstante.Units.mrConstante.cDefautTemporisationEnvoiFichier : FmrProjetList.TemporisationEnvoiFichier;
                 mrChargerConnexionList.TmrChargerConnexionList Chargeur = new mrChargerConnexionList.TmrChargerConnexionList(this, aCompteurProjet,
                     aIsChargerAvecUtilisateur, true, aIsServeurCrypte, FIsUnicode, aGererErreurChargement, Temporisation);

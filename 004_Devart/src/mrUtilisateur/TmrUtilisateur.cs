@@ -1274,7 +1274,7 @@ namespace mrUtilisateur
 
 		public void AutoriserModele(mrDossierDiffuse.TmrDossierDiffuse aDossierDiffuse, mrModele.TmrModele aModele)
 		{
-			FmrModeleAutoriseList.Add(new mrModeleAutorise.TmrModeleAutorise(this, aDossierDiffuse, aModele));
+			FmrModeleAutoriseList.Add(new mrModeleAutorise.TmrModeleAutorise(this, FmrModeleAutoriseList, aDossierDiffuse, aModele));
 			if (FIsGroupe) {
 				int aDernier = GetCount() - 1;
 				for (int i = 0; i <= aDernier; i++)
