@@ -402,6 +402,24 @@ namespace Borland.Vcl.Units
             return true;
         }
 
+        // ------------------------------------------------------------ text
+
+        /// <summary>
+        /// The cchMultiByte bytes at lpMultiByteStr, in code page CodePage (65001 UTF-8), as UTF-16
+        /// at lpWideCharStr; the number of UTF-16 units. With cchWideChar 0 nothing is written and
+        /// the number needed is returned; 0 when they do not fit in cchWideChar.
+        /// </summary>
+        public static int MultiByteToWideChar(uint CodePage, uint dwFlags, IntPtr lpMultiByteStr, int cchMultiByte, IntPtr lpWideCharStr, int cchWideChar)
+        {
+            byte[] bytes = new byte[cchMultiByte > 0 ? cchMultiByte : 0];
+            if (bytes.Length > 0) Marshal.Copy(lpMultiByteStr, bytes, 0, bytes.Length);
+            char[] chars = Encoding.GetEncoding((int)CodePage).GetChars(bytes);
+            if (cchWideChar == 0) return chars.Length;
+            if (chars.Length > cchWideChar) return 0;
+            Marshal.Copy(chars, 0, lpWideCharStr, chars.Length);
+            return chars.Length;
+        }
+
         // ------------------------------------------------------------ drawing (through TCanvas)
 
         public static IntPtr GetDC(int hWnd) { return new TCanvas().Handle; }

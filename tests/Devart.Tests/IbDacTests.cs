@@ -111,35 +111,50 @@ namespace Devart.Tests
                 Connection.Database = FileName;
                 Connection.Username = "SYSDBA";
                 Connection.LoginPrompt = false;
+                Connection.SpecificOptions["Charset"] = "UTF8";
+                Connection.SpecificOptions["UseUnicode"] = "True";
                 Connection.Connect();
                 Query.Connection = Connection;
-                Query.SQL.Text = "CREATE TABLE UNI_ITEMS (ID INTEGER, NAME VARCHAR(20), MADE DATE)";
+                Query.SQL.Text = "CREATE TABLE UNI_ITEMS (ID INTEGER NOT NULL PRIMARY KEY, NAME VARCHAR(20), MADE DATE, NOTE BLOB SUB_TYPE TEXT)";
                 Query.ExecSQL();
-                Query.SQL.Text = "INSERT INTO UNI_ITEMS (ID, NAME, MADE) VALUES (:ID, :NAME, :MADE)";
+                Query.SQL.Text = "INSERT INTO UNI_ITEMS (ID, NAME, MADE, NOTE) VALUES (:ID, :NAME, :MADE, :NOTE)";
                 Query.ParamByName("ID").AsInteger = 1;
                 Query.ParamByName("NAME").AsString = "alpha";
                 Query.ParamByName("MADE").AsDateTime = (Borland.Delphi.TDateTime)new DateTime(2024, 2, 29);
+                Query.ParamByName("NOTE").AsMemo = "mûres";
                 Query.ExecSQL();
+                Assert.Equal(1, Query.RowsAffected);
                 Query.ParamByName("ID").AsInteger = 2;
-                Query.ParamByName("NAME").Clear();
-                Query.ParamByName("MADE").Clear();
+                foreach (string Name in new[] { "NAME", "MADE", "NOTE" })
+                    Query.ParamByName(Name).Clear();
                 Query.ExecSQL();
-                Query.SQL.Text = "UPDATE UNI_ITEMS SET NAME = :NAME WHERE ID = :ID";
-                Query.ParamByName("NAME").AsString = "ALPHA";
+                Query.SQL.Text = "UPDATE UNI_ITEMS SET NAME = :NAME WHERE ID >= :ID";
+                Query.ParamByName("NAME").AsString = "Poires d'été";
                 Query.ParamByName("ID").AsInteger = 1;
                 Query.ExecSQL();
+                Assert.Equal(2, Query.RowsAffected);
+
+                Query.SQL.Text = "SELECT ID, NAME, NOTE FROM UNI_ITEMS ORDER BY ID";
+                Query.Open();
+                Assert.Equal("Poires d'été", Query.FieldByName("NAME").AsString);
+                Query.Next();
+                Query.Edit();
+                Query.FieldByName("NOTE").AsString = "pêches";
+                Query.Post();
+                Query.Close();
+                // after a query (its transaction still running, its Post in it)
                 Connection.StartTransaction();
                 Query.SQL.Text = "DELETE FROM UNI_ITEMS";
                 Query.ExecSQL();
                 Connection.Rollback();
 
-                Query.SQL.Text = "SELECT ID, NAME, CAST(MADE AS VARCHAR(10)) AS MADE FROM UNI_ITEMS ORDER BY ID";
+                Query.SQL.Text = "SELECT ID, NAME, CAST(MADE AS VARCHAR(10)) AS MADE, NOTE FROM UNI_ITEMS ORDER BY ID";
                 Query.Open();
                 Assert.Equal(1, Query.Fields[0].AsInteger);
-                Assert.Equal("ALPHA", Query.FieldByName("NAME").AsString);
                 Assert.Equal("2024-02-29", Query.FieldByName("MADE").AsString);
+                Assert.Equal("mûres", Query.FieldByName("NOTE").AsString);
                 Query.Next();
-                Assert.True(Query.FieldByName("NAME").IsNull);
+                Assert.Equal("pêches", Query.FieldByName("NOTE").AsString);
                 Assert.True(Query.FieldByName("MADE").IsNull);
                 Query.Next();
                 Assert.True(Query.Eof);
@@ -148,7 +163,7 @@ namespace Devart.Tests
                 Query.SQL.Text = "SELECT NAME AS N FROM UNI_ITEMS WHERE ID = :ID";
                 Query.ParamByName("ID").AsInteger = 1;
                 Query.Open();
-                Assert.Equal("ALPHA", Query.FieldByName("N").AsString);
+                Assert.Equal("Poires d'été", Query.FieldByName("N").AsString);
                 Query.Close();
 
                 Query.SQL.Text = "SELECT * FROM MISSING";

@@ -990,6 +990,7 @@ using Devart.IbDac.Units;
                 }
 
                 Check(ExecStatus);
+                FRowsAffected = GetRowsAffected();
             }
 
             finally
@@ -1945,6 +1946,18 @@ using Devart.IbDac.Units;
                         case 14:
                         case 30:
                         {
+                            // A value (the text or bytes a dataset hands on) goes into a blob of its own.
+                            object ParamValue = Param.GetValue();
+                            if (!(ParamValue is TIBCBlob))
+                            {
+                                Blob = new TIBCBlob(Param.DataType == 30);
+                                if (ParamValue is byte[])
+                                    Blob.AsBytes = (byte[])ParamValue;
+                                else if (!Param.GetNull())
+                                    Blob.AsString = Convert.ToString(ParamValue);
+                                Param.SetObject(Blob);
+                            }
+
                             Blob = Param.GetObject() as TIBCBlob;
                             Blob.Connection = FConnection;
                             Blob.Transaction = FTransaction;

@@ -299,10 +299,10 @@ namespace Devart.IbDac
 			}
 		}
 
-		/// <summary>Bytes per character of a column of charset CharsetId; NONE (0) and the connection's dynamic charset (127) take the connection's.</summary>
+		/// <summary>Bytes per character of a column of charset CharsetId; the connection's dynamic charset (127) takes the connection's, NONE (0, whose bytes pass as they are) one.</summary>
 		public int GetCharLength(int CharsetId, string Name)
 		{
-			if (CharsetId == 0 || CharsetId == 127)
+			if (CharsetId == 127)
 				return FCharLength;
 			return CharsetLength(CharsetId);
 		}
@@ -443,6 +443,9 @@ namespace Devart.IbDac
 
 		public override void StartTransaction()
 		{
+			// One still running (a query's, which nothing commits) ends, its work kept, before the new one.
+			if (GetInTransaction())
+				Commit();
 			byte[] TPB = GetTPB();
 			int Count = ConnectionsCount;
 			// TEB: the database handle's address, the TPB's length and address, each pointer-aligned

@@ -1374,16 +1374,16 @@ namespace Devart.IbDac.Units
         public const string IBXMLDLLName = "ibxml.dll";
 
         /// <summary>
-        /// Win32 conversion from a multibyte code page to UTF-16. The source count is in bytes and
-        /// the output count in UTF-16 units, and a zero output count only measures. SetLastError
-        /// lets Marshal.GetLastWin32Error report why a call returned 0. CharSet has no effect
-        /// because text is passed as raw pointers.
+        /// The Windows unit's conversion from a multibyte code page to UTF-16. The source count is
+        /// in bytes and the output count in UTF-16 units, and a zero output count only measures.
         /// </summary>
-        [DllImport("kernel32.dll", CharSet = CharSet.Ansi, SetLastError = true)]
-        internal static extern int MultiByteToWideChar(
+        internal static int MultiByteToWideChar(
             uint CodePage,
             uint dwFlags,
-            IntPtr lpMultiByteStr, int cchMultiByte, IntPtr lpWideCharStr, int cchWideChar);
+            IntPtr lpMultiByteStr, int cchMultiByte, IntPtr lpWideCharStr, int cchWideChar)
+        {
+            return Borland.Vcl.Units.Windows.MultiByteToWideChar(CodePage, dwFlags, lpMultiByteStr, cchMultiByte, lpWideCharStr, cchWideChar);
+        }
 
         /// <summary>
         /// Converts UTF-8 bytes to UTF-16 in Dest and returns the number of bytes written. The
