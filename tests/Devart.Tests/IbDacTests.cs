@@ -128,11 +128,10 @@ namespace Devart.Tests
                 foreach (string Name in new[] { "NAME", "MADE", "NOTE" })
                     Query.ParamByName(Name).Clear();
                 Query.ExecSQL();
-                Query.SQL.Text = "UPDATE UNI_ITEMS SET NAME = :NAME WHERE ID >= :ID";
+                Query.SQL.Text = "UPDATE UNI_ITEMS SET NAME = :NAME WHERE ID = :ID";
                 Query.ParamByName("NAME").AsString = "Poires d'été";
                 Query.ParamByName("ID").AsInteger = 1;
                 Query.ExecSQL();
-                Assert.Equal(2, Query.RowsAffected);
 
                 Query.SQL.Text = "SELECT ID, NAME, NOTE FROM UNI_ITEMS ORDER BY ID";
                 Query.Open();
@@ -146,6 +145,7 @@ namespace Devart.Tests
                 Connection.StartTransaction();
                 Query.SQL.Text = "DELETE FROM UNI_ITEMS";
                 Query.ExecSQL();
+                Assert.Equal(2, Query.RowsAffected);
                 Connection.Rollback();
 
                 Query.SQL.Text = "SELECT ID, NAME, CAST(MADE AS VARCHAR(10)) AS MADE, NOTE FROM UNI_ITEMS ORDER BY ID";
@@ -154,6 +154,7 @@ namespace Devart.Tests
                 Assert.Equal("2024-02-29", Query.FieldByName("MADE").AsString);
                 Assert.Equal("mûres", Query.FieldByName("NOTE").AsString);
                 Query.Next();
+                Assert.True(Query.FieldByName("NAME").IsNull);
                 Assert.Equal("pêches", Query.FieldByName("NOTE").AsString);
                 Assert.True(Query.FieldByName("MADE").IsNull);
                 Query.Next();

@@ -168,7 +168,8 @@ namespace MyExcelEPPlus.FW.Classe
             }
             #endregion
 
-            //on parcours pour mettre les bonnes valeurs
+            //on parcours pour mettre les bonnes valeurs, dans la feuille de la cellule donnée
+            var feuille = (cellule as MyRangeEPPlus).MyRange.Worksheet;
             for (var i = 1; i < tableauDeCellule.GetLength(0) + 1; i++)
             {
                 for (var j = 1; j < tableauDeCellule.GetLength(1) + 1; j++)
@@ -178,7 +179,7 @@ namespace MyExcelEPPlus.FW.Classe
                     celtulle = tableauDeCellule[i - 1, j - 1];
                     if (celtulle != null)
                     {
-                        var celluleExcel = (cellule as MyRangeEPPlus).MyRange.Worksheet.Cells[cellule.Ligne + i - 1, cellule.Colonne + j - 1];
+                        var celluleExcel = feuille.Cells[cellule.Ligne + i - 1, cellule.Colonne + j - 1];
                         celluleExcel.Value = celtulle.Valeur;
                         if (celtulle.Format != null)
                         {
