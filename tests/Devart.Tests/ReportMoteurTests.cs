@@ -234,6 +234,15 @@ namespace Devart.Tests
             MoteurTests.CreerBase(FDossier + "Ventes.db", "INSERT INTO Commande VALUES (3, 7, '2026-03-01')");
             mrReport.TmrReport.ClassMAJReportWorksheet(mrReport.TmrReport.ReportContext.gjb, Tableur1, FProjet, Tableur1.GetFeuilleEC().Nom);
             Assert.Equal("Produit|Montant\nCarottes|5\nCarottes|7\nPoires|20\nPommes|4.5\nPommes|10.5\n|47", Zone(Tableur1, Reports[0]));
+            // The comment written back keeps the report's name, and a report loaded from it is found by that name.
+            var Commentaire = new Borland.Vcl.TStringList();
+            mrReport.Units.mrReport.InitialiserSLCommentaire(Commentaire);
+            Commentaire.DelimitedText = mrReport.Units.mrReport.DecompresserCommentaire(Reports[0].GetCommentaire());
+            Assert.Equal("Liste", Commentaire.get_Values(mrConstante.Units.mrConstante.cCleNom));
+            var Liste = new mrReport.TmrReportList();
+            Liste.Add(new mrReport.TmrReport(FProjet, Liste, ""));
+            Assert.True(Liste[0].ChargerViaCommentaire(Tableur1, Reports[0].GetCommentaire(), false, false, null, null, null));
+            Assert.Same(Liste[0], Liste.GetByNom("Liste", null));
             // Run again on fewer rows: the rows the previous run left below it go.
             MoteurTests.CreerBase(FDossier + "Ventes.db", "DELETE FROM Commande WHERE Produit = 1");
             mrReport.TmrReport.ClassMAJReportWorksheet(mrReport.TmrReport.ReportContext.gjb, Tableur1, FProjet, Tableur1.GetFeuilleEC().Nom);

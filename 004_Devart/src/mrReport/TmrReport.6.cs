@@ -611,11 +611,11 @@ namespace mrReport
                 }
 
                 FIsSousReport = SysUtils.StrToBoolDef(aslCommentaire.get_Values(mrConstante.Units.mrConstante.cCleIsSousReport), mrConstante.Units.mrConstante.cDefautIsSousReport);
-                // The sub-report flag holds only when a final report was passed in. A standalone
-                // load clears it.
+                // Every report takes the name its comment gives. The sub-report flag holds only
+                // when a final report was passed in. A standalone load clears it.
+                this.SetNom(aslCommentaire.get_Values(mrConstante.Units.mrConstante.cCleNom));
                 if (FIsSousReport)
                 {
-                    this.SetNom(aslCommentaire.get_Values(mrConstante.Units.mrConstante.cCleNom));
                     if (aReportFinal != null)
                     {
                         DefinirSousReport(FIsSousReport, false, aReportFinal);
