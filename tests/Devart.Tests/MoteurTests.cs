@@ -47,16 +47,26 @@ namespace Devart.Tests
 </TmrModele>";
 
         // A users file as the program wrote it: the rights and counters are the texts the cipher
-        // left there, which loading keeps as they are. Admin first, the session user second.
+        // left there, which loading keeps as they are. Admin first, the session user second, then
+        // Paul in the group Magasiniers, each with a filter on a BI field of the model it names (his
+        // second names a field the model lacks).
         private const string cDroits = @"<MotDePasse>m</MotDePasse><MotDePasseUnicode>u</MotDePasseUnicode><DateGeneration>g</DateGeneration>
     <IsGroupe>False</IsGroupe><IsData>d</IsData><IsBuilder>b</IsBuilder><IsViewer>v</IsViewer><IsMessenger>m</IsMessenger><IsPage>p</IsPage>
     <IsCenter>c</IsCenter><IsGestionModele>g</IsGestionModele><IsGestionUtilisateur>u</IsGestionUtilisateur><IsGestionPassword>w</IsGestionPassword><IsConstructionViewer>x</IsConstructionViewer>
     <Tentative>t</Tentative><IsBloque>b</IsBloque><DateBlocageFini>f</DateBlocageFini>";
-        private const string cUtilisateurs = @"<?xml version=""1.0"" encoding=""UTF-8""?>
+        private static readonly string cUtilisateurs = @"<?xml version=""1.0"" encoding=""UTF-8""?>
 <UtilisateurList>
   <Utilisateur Nom=""Admin"">" + cDroits + @"<TmrModeleAutoriseList/></Utilisateur>
   <Utilisateur Nom=""Marie"">" + cDroits + @"
     <TmrModeleAutoriseList><Modele Dossier=""Commercial"">Ventes/Commandes</Modele></TmrModeleAutoriseList>
+  </Utilisateur>
+  <Utilisateur Nom=""Magasiniers"">" + cDroits.Replace("<IsGroupe>False", "<IsGroupe>True") + @"<TmrModeleAutoriseList/>
+    <TmrFiltreList><FiltreList><Filtre><Champ>Produit</Champ><Operateur>opEgal</Operateur><Valeur1>Pommes</Valeur1><Modele>Ventes/Commandes</Modele></Filtre></FiltreList></TmrFiltreList>
+  </Utilisateur>
+  <Utilisateur Nom=""Paul"">" + cDroits + @"<UtilisateurParent>Magasiniers</UtilisateurParent>
+    <TmrModeleAutoriseList><Modele Dossier=""Commercial"">Ventes/Commandes</Modele></TmrModeleAutoriseList>
+    <TmrFiltreList><FiltreList><Filtre><Champ>Montant</Champ><Operateur>opSuperieur</Operateur><Valeur1>6</Valeur1><Modele>Ventes/Commandes</Modele></Filtre>
+      <Filtre><Champ>Ville</Champ><Operateur>opEgal</Operateur><Valeur1>Nantes</Valeur1><Modele>Ventes/Commandes</Modele></Filtre></FiltreList></TmrFiltreList>
   </Utilisateur>
 </UtilisateurList>";
 
@@ -162,12 +172,41 @@ namespace Devart.Tests
             return string.Join(" ", aTexte.Split(new[] { ' ', '\r', '\n', '\t' }, StringSplitOptions.RemoveEmptyEntries));
         }
 
+        /// <summary>The query a listing of the model's first two BI fields runs for aProjet's session user.</summary>
+        private static string SQLListing(mrProjet.TmrProjet aProjet, mrModele.TmrModele aModele)
+        {
+            var report = new mrReport.TmrReport(aProjet, null, "Listing") { EtatType = TReportType.etListing, mrModele = aModele };
+            for (int i = 0; i < 2; i++)
+                report.mrChampListingList.Add(new mrChampReport.TmrChampReport(report, report.mrChampListingList, aModele.mrChampBIList[i]) { Fonction = TFonctionType.fListing });
+            return Mots(report.SQLSansChargement(aModele.mrTableList, report.mrChampListingList, false, false, false, false));
+        }
+
         [Fact]
         public void E5_Projet_charge_sauve_et_recharge()
         {
             // The session user, second in the users file, has the model her shared folder gives her.
-            Assert.Equal(new[] { 1, 1, 1, 1, 2 }, new[] { FProjet.mrConnSourceList.Count, FConnexion.mrModeleList.Count, FProjet.mrDossierDiffuseList.Count, FProjet.mrReportingList.Count, FProjet.mrUtilisateurList.Count });
+            Assert.Equal(new[] { 1, 1, 1, 1, 4 }, new[] { FProjet.mrConnSourceList.Count, FConnexion.mrModeleList.Count, FProjet.mrDossierDiffuseList.Count, FProjet.mrReportingList.Count, FProjet.mrUtilisateurList.Count });
             var modele = FConnexion.mrModeleList[0];
+            // The users' filters, once the reporting is loaded, in the SQL of a report run (the
+            // product that lets them in there): Marie, in no group, reads every row the model's
+            // filter lets through; Paul his group's condition and his own (his model loaded when
+            // they look their fields up), the one on a field the model lacks dropped.
+            mrProjet.Units.mrProjet.QuelProduit = TProduitType.pMyReport;
+            FProjet.mrReportingList[0].VerifierChargement();
+            Assert.Equal(new[] { "Pommes 10", "Poires 7" }, Lire(FConnexion.mrConnectionSource, SQLListing(FProjet, modele)));
+            var login = new mrLogin.TmrLogin();
+            login.NomUtilisateur = "Paul";
+            var projet = new mrProjetWeb.TmrProjetWeb(null, login, null, "Ventes", FDossier);
+            projet.mrUtilisateur = new UtilisateurSession(projet, login.NomUtilisateur);
+            projet.ChargerToutWeb();
+            projet.ChargerEtInitialiserUtilisateur();
+            var connexion = Definir(projet.mrConnSourceList.GetByNom("Ventes", null), "Ventes.db");
+            projet.mrReportingList[0].VerifierChargement();
+            string sqlPaul = SQLListing(projet, connexion.mrModeleList[0]);
+            Assert.EndsWith("WHERE ( P.Nom = 'Poires' OR C.Montant > 8 ) AND (( C.Montant > 6 ) AND ( P.Nom = 'Pommes' ))", sqlPaul);
+            Assert.Equal(new[] { "Pommes 10" }, Lire(connexion.mrConnectionSource, sqlPaul));
+            projet.mrConnSourceList.FermerConnexionList();
+            mrProjet.Units.mrProjet.QuelProduit = TProduitType.pSDK;
             // Edited and saved: the join's kind, the filter (its operator, a value, a sub-group), a
             // second shared folder giving the model to every user.
             modele.mrJointureList[0].TypeJointure = TJointureType.tjGauche;

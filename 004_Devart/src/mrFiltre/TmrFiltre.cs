@@ -218,7 +218,7 @@ namespace mrFiltre
 			return Result;
 		}
 
-		public TmrFiltre(Component aOwner) : base(aOwner)
+		public TmrFiltre(Component aOwner, TmrList aList, string aNom, string aTraductionListCommaText) : base(aOwner, aList, aNom, aTraductionListCommaText)
 		{
 			FIsActif = mrConstante.Units.mrConstante.cDefautIsActif;
 			FAgregation = mrConstante.Units.mrConstante.cDefautFiltreAgregation;
@@ -2800,7 +2800,7 @@ namespace mrFiltre
 
 		public TmrFiltre(Component aOwner, TmrList aList, string aNom) : base(aOwner, aList, aNom) {}
 
-		public TmrFiltre(Component aOwner, TmrList aList, string aNom, string aTraductionListCommaText) : base(aOwner, aList, aNom, aTraductionListCommaText) {}
+		public TmrFiltre(Component aOwner) : this(aOwner, null, "", "") {}
 
 		public TmrFiltre() {}
 

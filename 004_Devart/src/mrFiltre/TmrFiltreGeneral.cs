@@ -442,7 +442,7 @@ namespace mrFiltre
                 }
                 else
                 {
-                    Filtre = new TmrFiltre(TComponentHelper.get_Owner(this));
+                    Filtre = TComponentHelper.get_Owner(this) is mrUtilisateur.TmrUtilisateur ? new mrFiltreUtilisateur.TmrFiltreUtilisateur(TComponentHelper.get_Owner(this)) : new TmrFiltre(TComponentHelper.get_Owner(this));
                     Filtre.FmrGroupeParent = this;
                     FmrFiltreList.Add(Filtre);
                 }
