@@ -602,9 +602,10 @@ namespace Borland.Vcl
         public TFieldDef this[int Index] { get { return FList[Index]; } }
         public string get_Strings(int Index) { return FNames[Index]; }
 
+        /// <summary>Flattens the field definitions; only an active data set brings them up to date first (the VCL's UpdateList).</summary>
         public void Update()
         {
-            FDataSet.FieldDefs.Update();
+            if (FDataSet.Active) FDataSet.FieldDefs.Update();
             FList.Clear();
             FNames.Clear();
             Add(FDataSet.FieldDefs, "");

@@ -11,7 +11,7 @@ namespace Devart.Tests
     /// <summary>
     /// The universal components over the SQLite provider, found by its name: statements and a
     /// query on a file database, with the provider's function and macro expansion in the SQL,
-    /// then the jobs that every provider runs (RunJobs).
+    /// then the jobs that every provider runs (RunJobs) and its prepared statements (RunPrepared).
     /// </summary>
     public class UniDacTests
     {
@@ -93,6 +93,49 @@ namespace Devart.Tests
             }
         }
 
+        /// <summary>
+        /// Statements prepared before they run: a CREATE TABLE and an INSERT executed, a SELECT with
+        /// a parameter opened twice with other values, Prepared dropped by UnPrepare, the connection
+        /// closed afterwards.
+        /// </summary>
+        internal static void RunPrepared(TUniConnection Connection)
+        {
+            TUniQuery Query = new TUniQuery(null);
+            try
+            {
+                Query.Connection = Connection;
+                Query.SQL.Text = "CREATE TABLE uni_prepared (id INTEGER, name VARCHAR(20))";
+                Query.Prepare();
+                Query.ExecSQL();
+                Query.SQL.Text = "INSERT INTO uni_prepared (id, name) VALUES (:id, :name)";
+                Query.Prepare();
+                foreach (int Id in new[] { 1, 2 })
+                {
+                    Query.ParamByName("id").AsInteger = Id;
+                    Query.ParamByName("name").AsString = "n" + Id;
+                    Query.ExecSQL();
+                }
+                Query.SQL.Text = "SELECT name FROM uni_prepared WHERE id = :id";
+                Query.Prepare();
+                foreach (int Id in new[] { 2, 1 })
+                {
+                    Query.ParamByName("id").AsInteger = Id;
+                    Query.Open();
+                    Assert.Equal("n" + Id, Query.Fields[0].AsString);
+                    Query.Close();
+                }
+                Assert.True(Query.Prepared);
+                Query.UnPrepare();
+                Assert.False(Query.Prepared);
+            }
+            finally
+            {
+                Query.Free();
+            }
+            Connection.Disconnect();
+            Assert.False(Connection.Connected);
+        }
+
         [Fact]
         public void QueryOnTheProviderNamedSQLiteReadsWhatItsStatementsWrote()
         {
@@ -123,6 +166,7 @@ namespace Devart.Tests
                 Query.Next();
                 Assert.True(Query.Eof);
                 RunJobs(Connection, "DATETIME");
+                RunPrepared(Connection);
             }
             finally
             {

@@ -292,7 +292,8 @@ namespace Devart.Dac
                 BeginConnection();
                 if (FIRecordSet != null)
                 {
-                    FIRecordSet.SetSQL(FinalSQL);
+                    if (!Prepared)
+                        FIRecordSet.SetSQL(FinalSQL);
                     WriteParams();
                 }
             }
@@ -317,7 +318,8 @@ namespace Devart.Dac
             BeginConnection();
             try
             {
-                FIRecordSet.SetSQL(FinalSQL);
+                if (!Prepared)
+                    FIRecordSet.SetSQL(FinalSQL);
                 WriteParams();
                 FIRecordSet.ExecCommand();
                 FRowsAffected = FICommand != null ? FICommand.RowsAffected : 0;
@@ -489,11 +491,20 @@ namespace Devart.Dac
 
         #endregion
 
+        /// <summary>
+        /// Prepares the statement; a transaction started for it is committed under AutoCommit, as
+        /// InternalExecute does, so the run that follows starts and commits its own.
+        /// </summary>
         public override void Prepare()
         {
+            TDATransaction Transaction = UsedTransaction();
+            bool Started = Transaction != null && !Transaction.Active && UsedConnection().IsMultipleTransactionsSupported();
             BeginConnection();
             FIRecordSet.SetSQL(FinalSQL);
+            WriteParams();
             base.Prepare();
+            if (Started)
+                TDBAccessUtils.AutoCommitTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Transaction, UsedConnection().AutoCommit);
         }
 
         public override void UnPrepare()

@@ -32,15 +32,17 @@ namespace Devart.Dac
 
         /// <summary>
         /// Hands the parameters to the provider command: the command lists the placeholders of
-        /// its SQL and takes the text it rewrites them into, and each placeholder takes the type,
-        /// direction and value of the parameter of its name.
+        /// its SQL and takes the text it rewrites them into (a prepared command keeps those it was
+        /// prepared with), and each placeholder takes the type, direction and value of the
+        /// parameter of its name.
         /// </summary>
         protected internal void WriteParams()
         {
             if (FICommand == null)
                 return;
             TParamDescs ParamDescs = FICommand.Params;
-            FICommand.SetSQL(FICommand.ParseSQL(FICommand.SQL, ParamDescs, true, ""));
+            if (!Prepared)
+                FICommand.SetSQL(FICommand.ParseSQL(FICommand.SQL, ParamDescs, true, ""));
             if (ParamDescs.Count == 0)
                 for (int i = 0; i < Params.Count; i++)
                 {
