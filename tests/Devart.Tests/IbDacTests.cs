@@ -12,7 +12,8 @@ namespace Devart.Tests
     /// Firebird's embedded engine (Debian's firebird3.0-server-core) through its client library
     /// (libfbclient2) on a database file the connection creates: IbDac's own connection,
     /// transaction, command and record set, then the universal components over the provider named
-    /// InterBase (with the prepared statements of UniDacTests.RunPrepared).
+    /// InterBase (with the prepared statements of UniDacTests.RunPrepared, the provider's macros and
+    /// a connect string's charset).
     /// </summary>
     public class IbDacTests
     {
@@ -168,6 +169,17 @@ namespace Devart.Tests
                 Assert.Equal("Poires d'été", Query.FieldByName("N").AsString);
                 Query.Close();
 
+                // the provider's condition and a macro under the condition InterBase
+                TUniMacro Macro = (TUniMacro)Connection.get_Macros().Add();
+                Macro.Name = "QUI";
+                Macro.Value = "NAME";
+                Macro.Condition = "InterBase";
+                Query.SQL.Text = "SELECT ID, {QUI} FROM UNI_ITEMS {if INTERBASE} ORDER BY ID DESC {else} ORDER BY ID {endif}";
+                Query.Open();
+                Assert.Equal(2, Query.Fields[0].AsInteger);
+                Assert.Equal("NAME", Query.Fields[1].FieldName);
+                Query.Close();
+
                 Query.SQL.Text = "SELECT * FROM MISSING";
                 Assert.Contains("Table unknown", Assert.Throws<EUniError>(() => Query.Open()).Message);
             }
@@ -176,6 +188,50 @@ namespace Devart.Tests
                 Query.Free();
                 Connection.Disconnect();
                 Connection.Dispose();
+                Creator.Free();
+                File.Delete(FileName);
+            }
+        }
+
+        [Fact]
+        public void CharsetOfAConnectStringReadsBackAndCarriesAccents()
+        {
+            string FileName = NewDatabase();
+            TGDSConnection Creator = new TGDSConnection();
+            Creator.SetDatabase(FileName);
+            Creator.SetUsername("SYSDBA");
+            Creator.CreateDatabase();
+            Creator.Disconnect();
+            TUniConnection First = new TUniConnection(null), Connection = new TUniConnection(null);
+            TUniQuery Query = new TUniQuery(null);
+            try
+            {
+                First.ConnectString = "Provider Name=InterBase;Database=" + FileName + ";User ID=SYSDBA;Login Prompt=False;Charset=UTF8;UseUnicode=True";
+                Assert.Contains("Charset=UTF8", First.ConnectString);
+                // a refused string leaves the connection as it was
+                Assert.Contains("Unknown parameter Unknown", Assert.ThrowsAny<Exception>(() => First.ConnectString = "Provider Name=InterBase;Unknown=1").Message);
+                Assert.Contains("Charset=UTF8", First.ConnectString);
+                Connection.ConnectString = First.ConnectString;
+                Connection.Connect();
+                Query.Connection = Connection;
+                Query.SQL.Text = "CREATE TABLE CS_ITEMS (NAME VARCHAR(20) CHARACTER SET ISO8859_1)";
+                Query.ExecSQL();
+                Query.SQL.Text = "INSERT INTO CS_ITEMS (NAME) VALUES (:NAME)";
+                Query.ParamByName("NAME").AsString = "Poires d'été";
+                Query.ExecSQL();
+                Query.SQL.Text = "SELECT NAME, CHAR_LENGTH(NAME) FROM CS_ITEMS";
+                Query.Open();
+                Assert.Equal("Poires d'été", Query.Fields[0].AsString);
+                // 12 characters on the server (with no charset it would hold the 14 bytes of UTF-8)
+                Assert.Equal(12, Query.Fields[1].AsInteger);
+                Query.Close();
+            }
+            finally
+            {
+                Query.Free();
+                Connection.Disconnect();
+                Connection.Dispose();
+                First.Dispose();
                 Creator.Free();
                 File.Delete(FileName);
             }

@@ -139,17 +139,15 @@ namespace Devart.UniDac
                 {
                     string Option_Name = ((TUniConnection)FOwner).SpecificOptions.get_Names(i);
                     string NameWithoutPrefix = Option_Name;
-                    // Only options prefixed with the current provider name, as in
-                    // "Provider.Option", are written. The prefix up to and including the first dot
-                    // is removed before the option is looked up.
+                    // Options are written whether stored as "Option" (as the parser stores them)
+                    // or as "Provider.Option" of the current provider, whose prefix up to and
+                    // including the first dot is removed before the option is looked up; another
+                    // provider's options are found under no name of this one.
                     if (Borland.Vcl.Units.StrUtils.StartsText(((TUniConnection)FOwner).ProviderName + ".", Option_Name))
-                    {
                         Borland.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref NameWithoutPrefix, 1, Borland.Delphi.Units.System.Pos(".", NameWithoutPrefix));
-                        
-                        TOption Opt = connOptions.OptionByName(NameWithoutPrefix);
-                        if (Opt?.IsUsedInConnectString == true)
-                            AddConnectStringParam(ref Result, Opt.OptionName, ((TUniConnection)FOwner).SpecificOptions[Option_Name], Opt.GetAsString(Opt.GetDefaultValue()));
-                    }
+                    TOption Opt = connOptions.OptionByName(NameWithoutPrefix);
+                    if (Opt?.IsUsedInConnectString == true)
+                        AddConnectStringParam(ref Result, Opt.OptionName, ((TUniConnection)FOwner).SpecificOptions[Option_Name], Opt.GetAsString(Opt.GetDefaultValue()));
                 }
             }
             return Result;

@@ -8,6 +8,15 @@ namespace Devart.UniDac.InterBase
 	[TUnitName("Devart.UniDac.InterBase.InterBaseUniProvider")]
 	public partial class TIBCSqlFormatter : TUniSqlFormatter
 	{
+		/// <summary>
+		/// The formatter uses the InterBase function and macro tables (INTERBASE, PROVIDER, ...).
+		/// </summary>
+		public TIBCSqlFormatter()
+		{
+			FFunctions = Units.InterBaseUniProvider.IBCFunctions;
+			FPredefinedMacros = Units.InterBaseUniProvider.IBCMacros;
+		}
+
 		#region TIBCSqlFormatter.TUniSqlFormatterClass
 		
 		[System.Runtime.InteropServices.ComVisible(false)]
