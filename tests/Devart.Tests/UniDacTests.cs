@@ -11,7 +11,8 @@ namespace Devart.Tests
     /// <summary>
     /// The universal components over the SQLite provider, found by its name: statements and a
     /// query on a file database, with the provider's function and macro expansion in the SQL,
-    /// then the jobs that every provider runs (RunJobs) and its prepared statements (RunPrepared).
+    /// then the jobs that every provider runs (RunJobs), a script (RunScript) and its prepared
+    /// statements (RunPrepared).
     /// </summary>
     public class UniDacTests
     {
@@ -136,6 +137,49 @@ namespace Devart.Tests
             Assert.False(Connection.Connected);
         }
 
+        /// <summary>
+        /// A script of a CREATE TABLE, three INSERTs (a ';' in a string), an UPDATE and comments
+        /// (one holding a ';') gives its rows read back; a script with a bad statement raises the
+        /// provider's error, the statement before it done and the one after it not run; the connection
+        /// closed afterwards.
+        /// </summary>
+        internal static void RunScript(TUniConnection Connection)
+        {
+            TUniScript Script = new TUniScript(null);
+            TUniQuery Query = new TUniQuery(null);
+            try
+            {
+                Script.Connection = Connection;
+                Script.SQL.Text = "CREATE TABLE uni_script (id INTEGER, name VARCHAR(20));\n"
+                    + "INSERT INTO uni_script (id, name) VALUES (1, 'a;b');\n"
+                    + "INSERT INTO uni_script (id, name) VALUES (2, 'two');\n"
+                    + "/* a comment; not a statement */\n"
+                    + "INSERT INTO uni_script (id, name) VALUES (3, 'three');\n"
+                    + "UPDATE uni_script SET name = 'deux' WHERE id = 2;\n"
+                    + "-- the end; nothing to run";
+                Script.Execute();
+                Script.SQL.Text = "INSERT INTO uni_script (id, name) VALUES (4, 'four');\n"
+                    + "INSERT INTO no_such_table (id) VALUES (5);\n"
+                    + "INSERT INTO uni_script (id, name) VALUES (6, 'six');";
+                EDAError Error = Assert.ThrowsAny<EDAError>(() => Script.Execute());
+                Assert.Contains("no_such_table", Error.Message.ToLowerInvariant());
+
+                Query.Connection = Connection;
+                Query.SQL.Text = "SELECT id, name FROM uni_script ORDER BY id";
+                Query.Open();
+                string Rows = "";
+                for (; !Query.Eof; Query.Next())
+                    Rows += Query.Fields[0].AsInteger + "=" + Query.Fields[1].AsString + " ";
+                Assert.Equal("1=a;b 2=deux 3=three 4=four ", Rows);
+            }
+            finally
+            {
+                Query.Free();
+                Script.Dispose();
+            }
+            Connection.Disconnect();
+        }
+
         [Fact]
         public void QueryOnTheProviderNamedSQLiteReadsWhatItsStatementsWrote()
         {
@@ -166,6 +210,7 @@ namespace Devart.Tests
                 Query.Next();
                 Assert.True(Query.Eof);
                 RunJobs(Connection, "DATETIME");
+                RunScript(Connection);
                 RunPrepared(Connection);
             }
             finally

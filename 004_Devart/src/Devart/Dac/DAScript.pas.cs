@@ -106,12 +106,71 @@ namespace Devart.Dac {
       return false;
     }
 
+    protected internal TSQLParser FParser;
+    protected internal string FDelimiter = ";";
+
     /// <summary>
-    /// Runs the script's next statement; false when none is left. Dac holds no statement runner
-    /// of its own, so the base has none to run; descendants reset their state around it.
+    /// Runs the script's next statement; false when none is left. The statement runs from the
+    /// parser's first lexem that is no blank or comment to the delimiter (a string, a quoted name
+    /// or a comment holds none; a word may end with it), to a lexem GetReady takes as the end, or
+    /// to the end of the text. Blanks and comments alone, a statement marked Omit or ST_COMMENT are
+    /// not run; after the word CheckLexem marks as ST_DELIMETER, the text up to the end of the line
+    /// (or a blank, IsBlankEndsDelimeter) is the new delimiter.
     /// </summary>
     protected internal virtual bool ExecuteNext() {
-      return false;
+      if (FParser == null) {
+        FParser = (TSQLParser)GetParserClass().CreateInstance(FOwner.SQL.Text);
+        FParser.OmitBlank = false;
+        FParser.OmitComment = false;
+      }
+      Reset();
+      int StatementType = Units.DAScript.ST_UNKNOWN, Start = -1, End = -1, Code;
+      bool Omit = false, Any = false;
+      string Lexem, Text = FParser.Text;
+      while ((Code = FParser.GetNext(out Lexem)) != Units.CRParser.lcEnd) {
+        Any = true;
+        int LexemPos = FParser.PrevPos;
+        int DelimiterPos = FParser.CurrPos;
+        if (FDelimiterState == TDelimiterState.dsNone && Code != Units.CRParser.lcString && Code != Units.CRParser.lcComment
+          && !FParser.IsIdentQuote(Text[LexemPos])) {
+          DelimiterPos = LexemPos;
+          while (DelimiterPos < FParser.CurrPos && string.CompareOrdinal(Text, DelimiterPos, FDelimiter, 0, FDelimiter.Length) != 0)
+            DelimiterPos++;
+        }
+        if (DelimiterPos < FParser.CurrPos) {
+          if (DelimiterPos > LexemPos) {
+            Start = Start < 0 ? LexemPos : Start;
+            End = DelimiterPos;
+          }
+          FParser.Pos = DelimiterPos + FDelimiter.Length;
+          break;
+        }
+        if (GetReady(Code))
+          break;
+        if (FDelimiterState == TDelimiterState.dsDelimiter && Code == Units.CRParser.lcBlank) {
+          FDelimiterState = TDelimiterState.dsBlank;
+          continue;
+        }
+        if (FDelimiterState == TDelimiterState.dsBlank) {
+          int ValueEnd = LexemPos;
+          while (ValueEnd < Text.Length && Text[ValueEnd] != '\r' && Text[ValueEnd] != '\n'
+            && !(IsBlankEndsDelimeter() && (Text[ValueEnd] == ' ' || Text[ValueEnd] == '\t')))
+            ValueEnd++;
+          FDelimiter = Text.Substring(LexemPos, ValueEnd - LexemPos).Trim();
+          FParser.Pos = ValueEnd;
+          FDelimiterState = TDelimiterState.dsSet;
+          break;
+        }
+        CheckLexem(Code, ref StatementType, ref Omit);
+        if (Code != Units.CRParser.lcBlank && Code != Units.CRParser.lcComment) {
+          if (Start < 0)
+            Start = LexemPos;
+          End = FParser.CurrPos;
+        }
+      }
+      if (Start >= 0 && !Omit && StatementType != Units.DAScript.ST_DELIMETER && StatementType != Units.DAScript.ST_COMMENT)
+        FOwner.ExecuteStatement(Text.Substring(Start, End - Start));
+      return Any;
     }
 
     /// <summary>

@@ -1041,6 +1041,56 @@ namespace Devart.Dac
             FProcessor = Value;
         }
 
+        protected internal TCustomDADataSet FStatementDataSet;
+
+        /// <summary>
+        /// Runs the statements of SQL one after another, as the processor of the connection's
+        /// provider splits them; a failing statement raises its error, the statements before it done.
+        /// </summary>
+        public void Execute()
+        {
+            TCustomDAConnection Connection = UsedConnection();
+            if (Connection == null)
+                throw new EDAError("Connection is not defined");
+            if (!Connection.Connected)
+                Connection.Connect();
+            if (FProcessor != null)
+                FProcessor.Free();
+            SetProcessor((TDAScriptProcessor)GetProcessorClass().CreateInstance(this));
+            FStatementDataSet = FDataSet != null ? FDataSet : Connection.CreateDataSet();
+            try
+            {
+                while (FProcessor.ExecuteNext())
+                {
+                }
+            }
+            finally
+            {
+                if (FStatementDataSet != FDataSet)
+                    FStatementDataSet.Free();
+                FStatementDataSet = null;
+            }
+        }
+
+        /// <summary>
+        /// Runs one statement through the script's data set, under the script's transaction: one
+        /// that had to start its transaction commits it under the connection's AutoCommit (the data
+        /// set's rule); with the script's AutoCommit the transaction is committed after each statement.
+        /// </summary>
+        protected internal virtual void ExecuteStatement(string SQL)
+        {
+            TCustomDADataSet DataSet = FStatementDataSet;
+            DataSet.Close();
+            DataSet.Connection = UsedConnection();
+            if (FTransaction != null)
+                DataSet.Transaction = FTransaction;
+            DataSet.ParamCheck = FScanParams;
+            DataSet.SQL.Text = SQL;
+            DataSet.Execute();
+            if (FAutoCommit)
+                TDBAccessUtils.AutoCommitTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, DataSet.UsedTransaction(), true);
+        }
+
         protected internal virtual void AssignTo(MarshalByRefObject Dest)
         {
             TDAScript D = Dest as TDAScript;
