@@ -12,7 +12,7 @@ namespace Devart.Tests
     /// </summary>
     public class MemDataSetTests
     {
-        private class TTestDataSet : TCustomDADataSet
+        internal class TTestDataSet : TCustomDADataSet
         {
             public TTestDataSet() : base(null)
             {
@@ -31,7 +31,7 @@ namespace Devart.Tests
             }
         }
 
-        private static TTestDataSet Filled(bool CachedUpdates)
+        internal static TTestDataSet Filled(bool CachedUpdates)
         {
             TTestDataSet DataSet = new TTestDataSet();
             DataSet.CachedUpdates = CachedUpdates;

@@ -11,7 +11,8 @@ namespace Devart.Tests
     /// <summary>
     /// The universal components over the SQLite provider, found by its name: statements and a
     /// query on a file database, with the provider's function and macro expansion in the SQL,
-    /// then the jobs that every provider runs (RunJobs) and its prepared statements (RunPrepared).
+    /// then the jobs that every provider runs (RunJobs), its prepared statements (RunPrepared)
+    /// and its loader (RunLoader).
     /// </summary>
     public class UniDacTests
     {
@@ -94,6 +95,66 @@ namespace Devart.Tests
         }
 
         /// <summary>
+        /// The loader on a connected provider: it reads the columns of its table, refuses a column
+        /// the table lacks with its own message, loads three rows put by OnPutData, then the three
+        /// rows of an in-memory data set into a second table (the rows read back each time).
+        /// Table is named as the server keeps an unquoted name (upper case on InterBase). The
+        /// connection is closed afterwards.
+        /// </summary>
+        internal static void RunLoader(TUniConnection Connection, string Table)
+        {
+            TUniQuery Query = new TUniQuery(null);
+            TUniLoader Loader = new TUniLoader(null);
+            TCustomDADataSet DataSet = MemDataSetTests.Filled(false);
+            void ReadBack(string Name, params string[] Names)
+            {
+                Query.SQL.Text = "SELECT id, name FROM " + Name + " ORDER BY id";
+                Query.Open();
+                for (int Row = 1; Row <= 3; Row++, Query.Next())
+                {
+                    Assert.Equal(Row, Query.Fields[0].AsInteger);
+                    Assert.Equal(Names[Row - 1], Query.Fields[1].AsString);
+                }
+                Assert.True(Query.Eof);
+                Query.Close();
+            }
+            try
+            {
+                Query.Connection = Connection;
+                foreach (string Name in new[] { Table, Table + "2" })
+                {
+                    Query.SQL.Text = "CREATE TABLE " + Name + " (id INTEGER, name VARCHAR(20))";
+                    Query.ExecSQL();
+                }
+                Loader.Connection = Connection;
+                Loader.TableName = Table;
+                Assert.Equal(2, Loader.Columns.Count);
+                Loader.set_OnPutData(Sender => Loader.PutColumnData("nosuch", 1, 1));
+                Assert.Equal("Column nosuch not found", Assert.ThrowsAny<Exception>(() => Loader.Load()).Message);
+                Loader.set_OnPutData(Sender =>
+                {
+                    for (int Row = 1; Row <= 3; Row++)
+                    {
+                        Loader.PutColumnData("id", Row, Row);
+                        Loader.PutColumnData("name", Row, "n" + Row);
+                    }
+                });
+                Loader.Load();
+                ReadBack(Table, "n1", "n2", "n3");
+                Loader.TableName = Table + "2";
+                Loader.LoadFromDataSet(DataSet);
+                ReadBack(Table + "2", "alpha", "bravo", "charlie");
+            }
+            finally
+            {
+                DataSet.Free();
+                Loader.Free();
+                Query.Free();
+            }
+            Connection.Disconnect();
+        }
+
+        /// <summary>
         /// Statements prepared before they run: a CREATE TABLE and an INSERT executed, a SELECT with
         /// a parameter opened twice with other values, Prepared dropped by UnPrepare, the connection
         /// closed afterwards.
@@ -167,6 +228,7 @@ namespace Devart.Tests
                 Assert.True(Query.Eof);
                 RunJobs(Connection, "DATETIME");
                 RunPrepared(Connection);
+                RunLoader(Connection, "uni_load");
             }
             finally
             {

@@ -6,8 +6,8 @@ namespace Devart.Tests
     /// <summary>
     /// The universal components over the provider named PostgreSQL, on the server PgServer starts:
     /// statements with the provider's function expansion, a query reading the rows back under the
-    /// provider's macro, then the jobs every provider runs (UniDacTests.RunJobs) and its prepared
-    /// statements (UniDacTests.RunPrepared).
+    /// provider's macro, then the jobs every provider runs (UniDacTests.RunJobs), its prepared
+    /// statements (UniDacTests.RunPrepared) and its loader (UniDacTests.RunLoader).
     /// </summary>
     public class UniPostgreSQLTests : IClassFixture<PgServer>
     {
@@ -51,6 +51,7 @@ namespace Devart.Tests
                 Assert.True(Query.Eof);
                 UniDacTests.RunJobs(Connection, "TIMESTAMP");
                 UniDacTests.RunPrepared(Connection);
+                UniDacTests.RunLoader(Connection, "uni_load");
             }
             finally
             {

@@ -71,8 +71,9 @@ namespace Devart.Dac
 
         public virtual void PutColumnData(int Col, int Row, [Borland.Vcl.Variant] object Value)
         {
-            if (Row > FLastRow)
-                FLastRow = Row;
+            // Rows are put numbered from 1; FLastRow counts from 0 (-1: none put yet).
+            if (Row - 1 > FLastRow)
+                FLastRow = Row - 1;
             DoPutColumnData(Col, Row, Value);
         }
 
@@ -98,9 +99,36 @@ namespace Devart.Dac
             FColumns.Clear();
         }
 
+        /// <summary>
+        /// Reads the columns of the table: the field descriptions of a query on it that gives no
+        /// row, through a record set of the loader's class over the loader's connection.
+        /// </summary>
         public virtual void CreateColumns()
         {
             FColumns.Clear();
+            CRLoaderClass LoaderClass = TObjectHelper.ClassType(this) as CRLoaderClass;
+            TCRRecordSet RecordSet = LoaderClass.GetRecordSetClass().CreateInstance() as TCRRecordSet;
+            try
+            {
+                RecordSet.SetConnection(FConnection);
+                RecordSet.SetTransaction(FTransaction);
+                RecordSet.SetSQL("SELECT * FROM " + RecordSet.GetCommand().SQLInfo.NormalizeName(FTableName, false, false) + " WHERE 1 = 0");
+                RecordSet.Open();
+                for (int i = 0; i < RecordSet.Fields.Count; i++)
+                {
+                    TFieldDesc FieldDesc = RecordSet.Fields[i];
+                    if (FieldDesc.ParentField != null || (FSkipReadOnlyFieldDescs && FieldDesc.ReadOnly))
+                        continue;
+                    TCRLoaderColumn Column = LoaderClass.GetColumnClass().CreateInstance() as TCRLoaderColumn;
+                    FillColumn(Column, FieldDesc);
+                    FColumns.Add(Column);
+                }
+                RecordSet.Close();
+            }
+            finally
+            {
+                RecordSet.Free();
+            }
         }
 
         protected internal virtual void SetConnection(TCRConnection Value)

@@ -138,7 +138,7 @@ namespace Devart.Dac
 		
 		protected internal void FreeInternalLoader()
 		{
-			FILoader.Free();
+			FILoader?.Free();
 			FILoader = null;
 		}
 		

@@ -952,6 +952,70 @@ namespace Devart.IbDac
                 return TGDSLoaderColumn.LoaderColumnClassInfo._instance;
             }
         }
+
+        protected internal TGDSCommand FCommand;
+
+        /// <summary>
+        /// Rows go in one at a time through a prepared INSERT with one parameter per column
+        /// (InsertMode and RowsPerBatch are not used).
+        /// </summary>
+        protected internal override void DoPrepare()
+        {
+            FCommand = new TGDSCommand();
+            FCommand.SetConnection(FConnection);
+            FCommand.SetTransaction(FTransaction);
+            string Names = "", Values = "";
+            for (int i = 0; i < Columns.Count; i++)
+            {
+                Names += (i > 0 ? ", " : "") + FCommand.SQLInfo.NormalizeName(Columns[i].Name, false, false);
+                Values += (i > 0 ? ", :P" : ":P") + i;
+            }
+            FCommand.SetSQL(FCommand.ParseSQL("INSERT INTO " + FCommand.SQLInfo.NormalizeName(FTableName, false, false) + " (" + Names + ") VALUES (" + Values + ")", FCommand.Params, true, ""));
+            for (int i = 0; i < Columns.Count; i++)
+                FCommand.Params[i].SetDataType(Columns[i].DataType);
+            FCommand.Prepare();
+        }
+
+        protected internal override void DoPutColumnData(int Col, int Row, [Borland.Vcl.Variant] object Value)
+        {
+            FCommand.Params[Col].SetValue(Value);
+        }
+
+        /// <summary>
+        /// A value for a later row sends the row before it, whose values the parameters hold.
+        /// </summary>
+        public override void PutColumnData(int Col, int Row, [Borland.Vcl.Variant] object Value)
+        {
+            if (FLastRow != -1 && Row > FLastRow + 1)
+                DoLoadRow();
+            base.PutColumnData(Col, Row, Value);
+        }
+
+        protected internal void DoLoadRow()
+        {
+            FCommand.Execute(1);
+            FLoadedRows = FLastRow + 1;
+        }
+
+        /// <summary>
+        /// Sends the last row put, which no later row has sent.
+        /// </summary>
+        public override void DoLoad()
+        {
+            if (FLastRow >= FLoadedRows)
+                DoLoadRow();
+        }
+
+        public override void Finish()
+        {
+            if (FCommand != null)
+            {
+                FCommand.Unprepare();
+                FCommand.Free();
+                FCommand = null;
+            }
+            base.Finish();
+        }
     }
 
     [Borland.Delphi.TUnitName("Devart.IbDac.IBCClassesUni")]
