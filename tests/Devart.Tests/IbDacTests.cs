@@ -13,7 +13,8 @@ namespace Devart.Tests
     /// (libfbclient2) on a database file the connection creates: IbDac's own connection,
     /// transaction, command and record set, then the universal components over the provider named
     /// InterBase (with the prepared statements of UniDacTests.RunPrepared, the script of
-    /// UniDacTests.RunScript, the provider's macros and a connect string's charset).
+    /// UniDacTests.RunScript, the loader of UniDacTests.RunLoader, the provider's macros and a
+    /// connect string's charset).
     /// </summary>
     public class IbDacTests
     {
@@ -116,6 +117,7 @@ namespace Devart.Tests
                 Connection.SpecificOptions["UseUnicode"] = "True";
                 Connection.Connect();
                 UniDacTests.RunPrepared(Connection);
+                UniDacTests.RunLoader(Connection, "UNI_LOAD");
                 UniDacTests.RunScript(Connection);
                 Query.Connection = Connection;
                 Query.SQL.Text = "CREATE TABLE UNI_ITEMS (ID INTEGER NOT NULL PRIMARY KEY, NAME VARCHAR(20), MADE DATE, NOTE BLOB SUB_TYPE TEXT)";

@@ -7,7 +7,8 @@ namespace Devart.Tests
     /// The universal components over the provider named PostgreSQL, on the server PgServer starts:
     /// statements with the provider's function expansion, a query reading the rows back under the
     /// provider's macro, then the jobs every provider runs (UniDacTests.RunJobs), a script
-    /// (UniDacTests.RunScript) and its prepared statements (UniDacTests.RunPrepared).
+    /// (UniDacTests.RunScript), its prepared statements (UniDacTests.RunPrepared) and its loader
+    /// (UniDacTests.RunLoader).
     /// </summary>
     public class UniPostgreSQLTests : IClassFixture<PgServer>
     {
@@ -52,6 +53,7 @@ namespace Devart.Tests
                 UniDacTests.RunJobs(Connection, "TIMESTAMP");
                 UniDacTests.RunScript(Connection);
                 UniDacTests.RunPrepared(Connection);
+                UniDacTests.RunLoader(Connection, "uni_load");
             }
             finally
             {
