@@ -12,7 +12,7 @@ namespace Devart.Tests
     /// Firebird's embedded engine (Debian's firebird3.0-server-core) through its client library
     /// (libfbclient2) on a database file the connection creates: IbDac's own connection,
     /// transaction, command and record set, then the universal components over the provider named
-    /// InterBase (with the prepared statements of UniDacTests.RunPrepared).
+    /// InterBase (with the prepared statements of UniDacTests.RunPrepared and its RunMetaData).
     /// </summary>
     public class IbDacTests
     {
@@ -170,6 +170,7 @@ namespace Devart.Tests
 
                 Query.SQL.Text = "SELECT * FROM MISSING";
                 Assert.Contains("Table unknown", Assert.Throws<EUniError>(() => Query.Open()).Message);
+                UniDacTests.RunMetaData(Connection, Nom => Nom.ToUpperInvariant(), "PK_UNI_META");
             }
             finally
             {

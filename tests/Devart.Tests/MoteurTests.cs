@@ -11,7 +11,7 @@ namespace Devart.Tests
     /// every named user stop there). Each test's setup puts the project where the cipher would have
     /// left it: the connection defined through its setters with an empty password, the session
     /// user's name set without re-encrypting rights. Then the engine's own code runs on a SQLite
-    /// database the test makes, over the UniDAC driver.
+    /// database the test makes (the warehouse table's drop also on a Firebird one), over the UniDAC driver.
     /// </summary>
     public class MoteurTests : IDisposable
     {
@@ -114,12 +114,12 @@ namespace Devart.Tests
                 FConnexion.mrModeleList[i].VerifierChargement();
         }
 
-        private mrConnexion.TmrConnexion Definir(mrConnexion.TmrConnexion aConnexion, string aBase)
+        private mrConnexion.TmrConnexion Definir(mrConnexion.TmrConnexion aConnexion, string aBase, string aCouche = "SQLite")
         {
-            aConnexion.CoucheDBExpress = "SQLite";
+            aConnexion.CoucheDBExpress = aCouche;
             aConnexion.IsUniDAC = true;
-            aConnexion.SyntaxeSQL = mrConnexion.TmrConnexion.ClassSyntaxeSQLParDefaut(mrConnexion.TmrConnexion.ConnectionClass.Instance, "SQLite", "", true);
-            aConnexion.ParametreCommaText = "Database=" + FDossier + aBase + ",FetchRows=25";
+            aConnexion.SyntaxeSQL = mrConnexion.TmrConnexion.ClassSyntaxeSQLParDefaut(mrConnexion.TmrConnexion.ConnectionClass.Instance, aCouche, "", true);
+            aConnexion.ParametreCommaText = "Database=" + FDossier + aBase + (aCouche == "Firebird" ? ",User_name=SYSDBA" : "") + ",FetchRows=25";
             aConnexion.ReInitialiserConnection(false, true);
             return aConnexion;
         }
@@ -304,6 +304,59 @@ namespace Devart.Tests
             Assert.Contains("[Execution]", execution);
             Assert.Contains("DebutETL=", execution);
             Assert.Contains("FinETL=", execution);
+            projet.mrConnSourceList.FermerConnexionList();
+        }
+
+        /// <summary>
+        /// The drop of a model's warehouse table, as a rename of the model does it: its existence
+        /// checked on a fresh connection, then SupprimerTableBD, which reads the table's primary key
+        /// and index columns from the metadata before the DROP; a new connection no longer finds it.
+        /// </summary>
+        [Theory]
+        [InlineData("SQLite", "Entrepot.db")]
+        [InlineData("Firebird", "Entrepot.fdb")]
+        public void E16_Suppression_de_la_table_de_l_entrepot(string aCouche, string aBase)
+        {
+            var projet = new mrProjetData.TmrProjetData(null, FProjet.mrLogin, null, "Ventes", FDossier);
+            projet.mrUtilisateur = new UtilisateurSession(projet, "Admin");
+            projet.ChargerTout(null, true, false, "", false, null, false);
+            var modele = Definir(projet.mrConnSourceList.GetByNom("Ventes", null), "Ventes.db").mrModeleList[0];
+            modele.VerifierChargement();
+            mrProjet.Units.mrProjet.QuelProduit = TProduitType.pData;
+            var entrepot = new TUniConnection(null) { ProviderName = aCouche == "SQLite" ? "SQLite" : "InterBase", Database = FDossier + aBase, Username = "SYSDBA", LoginPrompt = false };
+            if (aCouche == "SQLite")
+                CreerBase(entrepot.Database);
+            else
+            {
+                var creation = new Devart.IbDac.TGDSConnection();
+                creation.SetDatabase(entrepot.Database);
+                creation.SetUsername("SYSDBA");
+                creation.CreateDatabase();
+                creation.Disconnect();
+            }
+            projet.mrConnDW = new mrConnexion.TmrConnexion(projet, projet.mrConnSourceList, mrConstante.Units.mrConstante.cDatawarehouse, aCouche, "");
+            Definir(projet.mrConnDW, aBase, aCouche);
+            string table = modele.NomTableSQL(true);
+            var query = new TUniQuery(null) { Connection = entrepot };
+            // the table as the load creates it, its first field the primary key, with an index
+            modele.mrChampBIList[0].IsClePrimaire = true;
+            string creer = modele.GetRequeteCreerTable();
+            foreach (var sql in new[] { creer.Substring(0, creer.LastIndexOf(')')) + ", PRIMARY KEY (" + modele.mrChampBIList[0].NomSQL + "))", "CREATE INDEX IX_MONTANT ON " + table + " (MONTANT)" })
+            {
+                query.SQL.Text = sql;
+                query.ExecSQL();
+            }
+            entrepot.Disconnect();
+
+            Assert.True(projet.mrConnDW.IsTableBDExist(table));
+            Assert.True(projet.mrConnDW.SupprimerTableBD(table, modele, false, false));
+            projet.mrConnDW.mrConnectionSource.Close();
+            var tables = new Borland.Vcl.TStringList();
+            entrepot.GetTableNames(tables, false, false);
+            Assert.Equal(0, tables.Count);
+            query.Free();
+            entrepot.Disconnect();
+            entrepot.Dispose();
             projet.mrConnSourceList.FermerConnexionList();
         }
 

@@ -11,7 +11,8 @@ namespace Devart.Tests
     /// <summary>
     /// The universal components over the SQLite provider, found by its name: statements and a
     /// query on a file database, with the provider's function and macro expansion in the SQL,
-    /// then the jobs that every provider runs (RunJobs) and its prepared statements (RunPrepared).
+    /// then the jobs that every provider runs (RunJobs), its prepared statements (RunPrepared) and
+    /// its metadata (RunMetaData).
     /// </summary>
     public class UniDacTests
     {
@@ -136,6 +137,58 @@ namespace Devart.Tests
             Assert.False(Connection.Connected);
         }
 
+        /// <summary>
+        /// The rows of one kind of metadata, each as the given fields' values joined by spaces,
+        /// read through a TUniMetaData on the connection.
+        /// </summary>
+        internal static string[] MetaData(TUniConnection Connection, string Kind, string Restrictions, params string[] Fields)
+        {
+            TUniMetaData MetaData = new TUniMetaData(null);
+            try
+            {
+                MetaData.Connection = Connection;
+                MetaData.MetaDataKind = Kind;
+                MetaData.Restrictions.Text = Restrictions.Replace(";", "\r\n");
+                MetaData.Open();
+                var Rows = new System.Collections.Generic.List<string>();
+                for (; !MetaData.Eof; MetaData.Next())
+                    Rows.Add(string.Join(" ", Array.ConvertAll(Fields, Name => MetaData.FieldByName(Name).AsString)));
+                return Rows.ToArray();
+            }
+            finally
+            {
+                MetaData.Free();
+            }
+        }
+
+        /// <summary>
+        /// The metadata of a table with a primary key, a default and an index of two columns, read
+        /// on a fresh connection: "Tables" and "Columns" with their name restrictions, "Constraints"
+        /// (PRIMARY KEY, under the name the provider gives it) and "IndexColumns" give the rows of
+        /// its DDL, as the PostgreSQL metadata does; Nom writes a name as the provider keeps it.
+        /// </summary>
+        internal static void RunMetaData(TUniConnection Connection, Func<string, string> Nom, string ClePrimaire)
+        {
+            string Table = Nom("uni_meta"), Id = Nom("id"), Name = Nom("name"), Price = Nom("price"), Index = Nom("ix_uni_meta");
+            Connection.Disconnect();
+            TUniQuery Query = new TUniQuery(null) { Connection = Connection };
+            Query.SQL.Text = "CREATE TABLE uni_meta (id INT NOT NULL, name VARCHAR(20), price DOUBLE PRECISION DEFAULT 0, CONSTRAINT pk_uni_meta PRIMARY KEY (id))";
+            Query.ExecSQL();
+            Query.SQL.Text = "CREATE INDEX ix_uni_meta ON uni_meta (name, price)";
+            Query.ExecSQL();
+            Query.Free();
+            Connection.Disconnect();
+            Connection.Connect();
+            Assert.Equal(new[] { Table + " TABLE" }, MetaData(Connection, "Tables", "TABLE_NAME=" + Table, "TABLE_NAME", "TABLE_TYPE"));
+            Assert.Equal(new[] { Table + " " + Id + " 1 0", Table + " " + Name + " 2 1", Table + " " + Price + " 3 1" },
+                MetaData(Connection, "Columns", "TABLE_NAME=" + Table, "TABLE_NAME", "COLUMN_NAME", "POSITION", "NULLABLE"));
+            Assert.Equal(new[] { Price + " 3 0" }, MetaData(Connection, "Columns", "TABLE_NAME=" + Table + ";COLUMN_NAME=" + Price, "COLUMN_NAME", "POSITION", "DEFAULT_VALUE"));
+            Assert.Equal(new[] { Table + " " + ClePrimaire + " PRIMARY KEY" },
+                MetaData(Connection, "Constraints", "TABLE_NAME=" + Table + ";CONSTRAINT_TYPE=PRIMARY KEY", "TABLE_NAME", "CONSTRAINT_NAME", "CONSTRAINT_TYPE"));
+            Assert.Equal(new[] { Index + " " + Name + " 1", Index + " " + Price + " 2", ClePrimaire + " " + Id + " 1" },
+                MetaData(Connection, "IndexColumns", "TABLE_NAME=" + Table, "INDEX_NAME", "COLUMN_NAME", "COLUMN_POSITION"));
+        }
+
         [Fact]
         public void QueryOnTheProviderNamedSQLiteReadsWhatItsStatementsWrote()
         {
@@ -167,6 +220,7 @@ namespace Devart.Tests
                 Assert.True(Query.Eof);
                 RunJobs(Connection, "DATETIME");
                 RunPrepared(Connection);
+                RunMetaData(Connection, Nom => Nom, "sqlite_autoindex_uni_meta_1");
             }
             finally
             {

@@ -157,6 +157,34 @@ namespace Devart.Dac
                 Where = Where + " AND ";
             Where = Where + Name + " = '" + Value.Replace("'", "''") + "'";
         }
+
+        /// <summary>
+        /// " AND Name = :Param" when a value is given, the value added to Values, the parameters
+        /// of the SQL in their order (see OpenSQL); "" otherwise.
+        /// </summary>
+        protected internal string AndParam(string Name, string Param, string Value, System.Collections.Generic.List<string> Values)
+        {
+            if (string.IsNullOrEmpty(Value))
+                return "";
+            Values.Add(Value);
+            return " AND " + Name + " = :" + Param;
+        }
+
+        /// <summary>
+        /// Opens SQL on the record set, its parameters taking Values (strings) in their order.
+        /// </summary>
+        protected internal TData OpenSQL(string SQL, System.Collections.Generic.List<string> Values)
+        {
+            TCRCommand Command = FRecordSet.GetCommand();
+            FRecordSet.SetSQL(Command.ParseSQL(SQL, Command.Params, true, ""));
+            for (int i = 0; i < Values.Count; i++)
+            {
+                Command.Params[i].SetDataType(MemData.dtString);
+                Command.Params[i].SetValue(Values[i]);
+            }
+            FRecordSet.Open();
+            return FRecordSet;
+        }
     }
 
     /// <summary>

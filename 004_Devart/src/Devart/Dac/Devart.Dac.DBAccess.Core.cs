@@ -962,6 +962,9 @@ namespace Devart.Dac
                 throw new EDAError("Connection is not defined");
             if (!Connection.Connected)
                 Connection.Connect();
+            // a provider whose statements need a transaction gets one started, as a data set's does
+            if (Connection.IsMultipleTransactionsSupported() && UsedTransaction() != null)
+                TDBAccessUtils.GainTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, UsedTransaction());
         }
 
         protected internal virtual void EndConnection()
@@ -979,6 +982,8 @@ namespace Devart.Dac
                 FIMetaData = (TCRMetaData)UsedConnection().GetIMetaDataClass().CreateInstance();
             }
             SetIRecordSet(FIMetaData.GetMetaData(UsedConnection().FIConnection, UsedTransaction() != null ? UsedTransaction().FITransaction : null, FMetaDataKind, FRestrictions));
+            // each kind has its own columns: the field definitions are those of these rows
+            FieldDefs.Updated = false;
             base.OpenCursor(InfoQuery);
         }
 

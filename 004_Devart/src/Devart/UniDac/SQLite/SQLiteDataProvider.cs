@@ -241,41 +241,40 @@ namespace Devart.SQLiteDac
 
         /// <summary>
         /// Tables and views of the database, read from sqlite_master (its own sqlite_ tables aside);
-        /// TABLE_TYPE=TABLE keeps the tables only. SQLite has no catalog or schema: both are empty.
+        /// TABLE_TYPE=TABLE keeps the tables only, TABLE_NAME one of them (names compared without
+        /// case, as SQLite does). SQLite has no catalog or schema: both are empty.
         /// </summary>
         protected internal override Devart.Dac.TData GetTables(Borland.Vcl.TStrings Restrictions)
         {
-            string Type = Restrictions.get_Values("TABLE_TYPE").Trim();
-            string SQL = "SELECT '' AS TABLE_CATALOG, '' AS TABLE_SCHEMA, name AS TABLE_NAME, upper(type) AS TABLE_TYPE FROM sqlite_master"
-                + " WHERE type IN ('table', 'view') AND name NOT LIKE 'sqlite!_%' ESCAPE '!' AND upper(type) LIKE :TABLE_TYPE ORDER BY name";
-            FRecordSet.SetSQL(SQL);
-            Devart.Dac.TCRCommand Command = FRecordSet.GetCommand();
-            Command.ParseSQL(SQL, Command.Params, true, "");
-            Command.Params[0].SetDataType(Devart.Dac.Units.MemData.dtString);
-            Command.Params[0].SetValue(Type == "" ? "%" : Type.ToUpperInvariant());
-            FRecordSet.Open();
-            return FRecordSet;
+            System.Collections.Generic.List<string> Values = new System.Collections.Generic.List<string>();
+            return OpenSQL("SELECT '' AS TABLE_CATALOG, '' AS TABLE_SCHEMA, name AS TABLE_NAME, upper(type) AS TABLE_TYPE FROM sqlite_master"
+                + " WHERE type IN ('table', 'view') AND name NOT LIKE 'sqlite!_%' ESCAPE '!'"
+                + AndParam("upper(type)", "TABLE_TYPE", Restrictions.get_Values("TABLE_TYPE").Trim().ToUpperInvariant(), Values)
+                + AndParam("name COLLATE NOCASE", "TABLE_NAME", Restrictions.get_Values("TABLE_NAME").Trim(), Values) + " ORDER BY name", Values);
         }
 
         /// <summary>
-        /// Columns of the table named by the TABLE_NAME restriction, read from SQLite's table_info
-        /// pragma; NULLABLE is 0 for a NOT NULL column.
+        /// Columns of the tables (TABLE_NAME: of one table; COLUMN_NAME: one column), read from
+        /// SQLite's table_info pragma; NULLABLE is 0 for a NOT NULL column. SQLite keeps no length,
+        /// precision or scale apart from the declared type (DATA_TYPE): they are NULL.
         /// </summary>
         protected internal override Devart.Dac.TData GetColumns(Borland.Vcl.TStrings Restrictions)
         {
-            string Table = Restrictions.get_Values("TABLE_NAME").Trim();
-            string SQL = "SELECT name, type, \"notnull\", dflt_value FROM pragma_table_info(:TABLE_NAME) ORDER BY cid";
-            FRecordSet.SetSQL(SQL);
-            Devart.Dac.TCRCommand Command = FRecordSet.GetCommand();
-            Command.ParseSQL(SQL, Command.Params, true, "");
-            Command.Params[0].SetDataType(Devart.Dac.Units.MemData.dtString);
-            Command.Params[0].SetValue(Table);
-            FRecordSet.Open();
+            System.Collections.Generic.List<string> Values = new System.Collections.Generic.List<string>();
+            OpenSQL("SELECT CAST(m.name AS TEXT), p.name, p.cid + 1, p.type, p.\"notnull\", p.dflt_value FROM sqlite_master m, pragma_table_info(m.name) p"
+                + " WHERE m.type IN ('table', 'view') AND m.name NOT LIKE 'sqlite!_%' ESCAPE '!'"
+                + AndParam("m.name COLLATE NOCASE", "TABLE_NAME", Restrictions.get_Values("TABLE_NAME").Trim(), Values)
+                + AndParam("p.name COLLATE NOCASE", "COLUMN_NAME", Restrictions.get_Values("COLUMN_NAME").Trim(), Values) + " ORDER BY m.name, p.cid", Values);
             FMemData.Fields.Clear();
+            AddField("TABLE_CATALOG", Devart.Dac.Units.MemData.dtString, 100);
+            AddField("TABLE_SCHEMA", Devart.Dac.Units.MemData.dtString, 100);
             AddField("TABLE_NAME", Devart.Dac.Units.MemData.dtString, 100);
             AddField("COLUMN_NAME", Devart.Dac.Units.MemData.dtString, 100);
             AddField("POSITION", Devart.Dac.Units.MemData.dtInteger, -1);
             AddField("DATA_TYPE", Devart.Dac.Units.MemData.dtString, 100);
+            AddField("DATA_LENGTH", Devart.Dac.Units.MemData.dtInteger, -1);
+            AddField("DATA_PRECISION", Devart.Dac.Units.MemData.dtInteger, -1);
+            AddField("DATA_SCALE", Devart.Dac.Units.MemData.dtInteger, -1);
             AddField("NULLABLE", Devart.Dac.Units.MemData.dtInteger, -1);
             AddField("DEFAULT_VALUE", Devart.Dac.Units.MemData.dtString, 1000);
             FMemData.InitFields();
@@ -286,23 +285,27 @@ namespace Devart.SQLiteDac
             try
             {
                 FRecordSet.SetToBegin();
-                for (int Position = 1; ; Position++)
+                for (;;)
                 {
                     FRecordSet.GetNextRecord(RecBuf);
                     if (FRecordSet.Eof)
                         break;
                     object Value;
                     FMemDataHelper.InitRecord();
-                    FMemDataHelper[1] = Table;
+                    FMemDataHelper[1] = "";
+                    FMemDataHelper[2] = "";
                     FRecordSet.GetFieldAsVariant(1, RecBuf, out Value);
-                    FMemDataHelper[2] = Value;
-                    FMemDataHelper[3] = Position;
+                    FMemDataHelper[3] = Value;
                     FRecordSet.GetFieldAsVariant(2, RecBuf, out Value);
                     FMemDataHelper[4] = Value;
                     FRecordSet.GetFieldAsVariant(3, RecBuf, out Value);
-                    FMemDataHelper[5] = Convert.ToInt32(Value) == 0 ? 1 : 0;
+                    FMemDataHelper[5] = Convert.ToInt32(Value);
                     FRecordSet.GetFieldAsVariant(4, RecBuf, out Value);
                     FMemDataHelper[6] = Value;
+                    FRecordSet.GetFieldAsVariant(5, RecBuf, out Value);
+                    FMemDataHelper[10] = Convert.ToInt32(Value) == 0 ? 1 : 0;
+                    FRecordSet.GetFieldAsVariant(6, RecBuf, out Value);
+                    FMemDataHelper[11] = Value;
                     FMemDataHelper.AppendRecord();
                 }
             }
@@ -313,6 +316,40 @@ namespace Devart.SQLiteDac
             }
             FMemData.SetToBegin();
             return FMemData;
+        }
+
+        /// <summary>
+        /// PRIMARY KEY and UNIQUE constraints of the tables, from SQLite's index_list pragma: a
+        /// constraint is named after the index SQLite made for it; an INTEGER PRIMARY KEY (the rowid)
+        /// has none, nor a name. SQLite keeps no name for its FOREIGN KEY and CHECK constraints.
+        /// </summary>
+        protected internal override Devart.Dac.TData GetConstraints(Borland.Vcl.TStrings Restrictions)
+        {
+            System.Collections.Generic.List<string> Values = new System.Collections.Generic.List<string>();
+            return OpenSQL("SELECT * FROM (SELECT '' AS TABLE_CATALOG, '' AS TABLE_SCHEMA, m.name AS TABLE_NAME, i.name AS CONSTRAINT_NAME,"
+                + " CASE i.origin WHEN 'pk' THEN 'PRIMARY KEY' ELSE 'UNIQUE' END AS CONSTRAINT_TYPE FROM sqlite_master m, pragma_index_list(m.name) i"
+                + " WHERE m.type = 'table' AND i.origin IN ('pk', 'u') UNION ALL SELECT '', '', m.name, '', 'PRIMARY KEY' FROM sqlite_master m"
+                + " WHERE m.type = 'table' AND EXISTS (SELECT 1 FROM pragma_table_info(m.name) WHERE pk > 0)"
+                + " AND NOT EXISTS (SELECT 1 FROM pragma_index_list(m.name) WHERE origin = 'pk')) WHERE 1 = 1"
+                + AndParam("TABLE_NAME COLLATE NOCASE", "TABLE_NAME", Restrictions.get_Values("TABLE_NAME").Trim(), Values)
+                + AndParam("CONSTRAINT_NAME COLLATE NOCASE", "CONSTRAINT_NAME", Restrictions.get_Values("CONSTRAINT_NAME").Trim(), Values)
+                + AndParam("CONSTRAINT_TYPE", "CONSTRAINT_TYPE", Restrictions.get_Values("CONSTRAINT_TYPE").Trim().ToUpperInvariant(), Values)
+                + " ORDER BY TABLE_NAME, CONSTRAINT_NAME", Values);
+        }
+
+        /// <summary>
+        /// Columns of the tables' indexes (those SQLite made for PRIMARY KEY and UNIQUE included),
+        /// from the index_list and index_xinfo pragmas, in their order in the index.
+        /// </summary>
+        protected internal override Devart.Dac.TData GetIndexColumns(Borland.Vcl.TStrings Restrictions)
+        {
+            System.Collections.Generic.List<string> Values = new System.Collections.Generic.List<string>();
+            return OpenSQL("SELECT '' AS TABLE_CATALOG, '' AS TABLE_SCHEMA, m.name AS TABLE_NAME, '' AS INDEX_CATALOG, '' AS INDEX_SCHEMA,"
+                + " i.name AS INDEX_NAME, c.name AS COLUMN_NAME, c.seqno + 1 AS COLUMN_POSITION, c.\"desc\" AS DESCENDING"
+                + " FROM sqlite_master m, pragma_index_list(m.name) i, pragma_index_xinfo(i.name) c WHERE m.type = 'table' AND c.key = 1"
+                + AndParam("m.name COLLATE NOCASE", "TABLE_NAME", Restrictions.get_Values("TABLE_NAME").Trim(), Values)
+                + AndParam("i.name COLLATE NOCASE", "INDEX_NAME", Restrictions.get_Values("INDEX_NAME").Trim(), Values)
+                + " ORDER BY m.name, i.name, c.seqno", Values);
         }
         
     }
