@@ -13,8 +13,8 @@ namespace Devart.Tests
     /// (libfbclient2) on a database file the connection creates: IbDac's own connection,
     /// transaction, command and record set, then the universal components over the provider named
     /// InterBase (with the prepared statements of UniDacTests.RunPrepared, the script of
-    /// UniDacTests.RunScript, the loader of UniDacTests.RunLoader, the provider's macros and a
-    /// connect string's charset).
+    /// UniDacTests.RunScript, the loader of UniDacTests.RunLoader, the metadata of
+    /// UniDacTests.RunMetaData, the provider's macros and a connect string's charset).
     /// </summary>
     public class IbDacTests
     {
@@ -185,6 +185,7 @@ namespace Devart.Tests
 
                 Query.SQL.Text = "SELECT * FROM MISSING";
                 Assert.Contains("Table unknown", Assert.Throws<EUniError>(() => Query.Open()).Message);
+                UniDacTests.RunMetaData(Connection, Nom => Nom.ToUpperInvariant(), "PK_UNI_META");
             }
             finally
             {
