@@ -224,5 +224,98 @@ namespace Devart.Tests
                 File.Delete(FileName);
             }
         }
+
+        private static TUniConnection NewUniConnection(string FileName)
+        {
+            TGDSConnection Creator = new TGDSConnection();
+            Creator.SetDatabase(FileName);
+            Creator.SetUsername("SYSDBA");
+            Creator.CreateDatabase();
+            Creator.Disconnect();
+            Creator.Free();
+            TUniConnection Connection = new TUniConnection(null);
+            Connection.ProviderName = "InterBase";
+            Connection.Database = FileName;
+            Connection.Username = "SYSDBA";
+            Connection.LoginPrompt = false;
+            return Connection;
+        }
+
+        [Fact]
+        public void WithPoolingTheSecondConnectIsServedByThePool()
+        {
+            string FileName = NewDatabase();
+            TUniConnection Connection = NewUniConnection(FileName);
+            TUniQuery Query = new TUniQuery(null);
+            try
+            {
+                Connection.Pooling = true;
+                TCRConnection[] Pooled = new TCRConnection[2];
+                Query.Connection = Connection;
+                Query.SQL.Text = "SELECT CURRENT_CONNECTION AS C, CAST(:N AS INTEGER) * 2 AS TWICE FROM RDB$DATABASE";
+                int[] Attachments = new int[2];
+                for (int i = 0; i < 2; i++)
+                {
+                    Connection.Connect();
+                    Query.ParamByName("N").AsInteger = 20 + i;
+                    Query.Open();
+                    Attachments[i] = Query.FieldByName("C").AsInteger;
+                    Assert.Equal(40 + 2 * i, Query.FieldByName("TWICE").AsInteger);
+                    Query.Close();
+                    Pooled[i] = Connection.GetIConnection();
+                    Connection.Disconnect();
+                    Assert.False(Pooled[i].Pool == null);
+                }
+                Assert.Same(Pooled[0], Pooled[1]);
+                Assert.Equal(Attachments[0], Attachments[1]);
+                ((TCRLocalConnectionPool)Pooled[0].Pool).Clear();
+            }
+            finally
+            {
+                Query.Free();
+                Connection.Dispose();
+                File.Delete(FileName);
+            }
+        }
+
+        [Fact]
+        public void AProcedureCallGivesItsOutParameters()
+        {
+            string FileName = NewDatabase();
+            TUniConnection Connection = NewUniConnection(FileName);
+            TUniQuery Query = new TUniQuery(null);
+            try
+            {
+                Connection.Connect();
+                Query.Connection = Connection;
+                Query.SQL.Text = "CREATE PROCEDURE P_CALC (A INTEGER, B INTEGER) RETURNS (SOMME INTEGER, PRODUIT INTEGER) AS BEGIN SOMME = A + B; PRODUIT = A * B; END";
+                Query.ExecSQL();
+                Query.CreateProcCall("p_calc");
+                Query.ParamByName("A").AsInteger = 6;
+                Query.ParamByName("B").AsInteger = 7;
+                Query.Execute();
+                Assert.Equal(13, Query.ParamByName("SOMME").AsInteger);
+                Assert.Equal(42, Query.ParamByName("PRODUIT").AsInteger);
+
+                Query.SQL.Text = "EXECUTE PROCEDURE P_CALC(:A, :B)";
+                Query.ParamByName("A").AsInteger = 2;
+                Query.ParamByName("B").AsInteger = 5;
+                Query.ExecSQL();
+                Query.Params.CreateParam(Borland.Vcl.TFieldType.ftInteger, "SOMME", Borland.Vcl.TParamType.ptOutput);
+                Query.Params.CreateParam(Borland.Vcl.TFieldType.ftInteger, "PRODUIT", Borland.Vcl.TParamType.ptOutput);
+                Query.ExecSQL();
+                Assert.Equal(7, Query.ParamByName("SOMME").AsInteger);
+                Assert.Equal(10, Query.ParamByName("PRODUIT").AsInteger);
+
+                Assert.Contains("P_MISSING", Assert.ThrowsAny<Exception>(() => Query.CreateProcCall("p_missing")).Message.ToUpperInvariant());
+            }
+            finally
+            {
+                Query.Free();
+                Connection.Disconnect();
+                Connection.Dispose();
+                File.Delete(FileName);
+            }
+        }
     }
 }

@@ -1,3 +1,5 @@
+using System;
+using Devart.Dac;
 using Devart.UniDac;
 using Xunit;
 
@@ -51,6 +53,82 @@ namespace Devart.Tests
                 Assert.True(Query.Eof);
                 UniDacTests.RunJobs(Connection, "TIMESTAMP");
                 UniDacTests.RunPrepared(Connection);
+            }
+            finally
+            {
+                Query.Free();
+                Connection.Disconnect();
+                Connection.Dispose();
+            }
+        }
+
+        private TUniConnection NewConnection()
+        {
+            TUniConnection Connection = new TUniConnection(null);
+            Connection.ProviderName = "PostgreSQL";
+            Connection.Server = "127.0.0.1";
+            Connection.Port = Server.Port;
+            Connection.Database = "postgres";
+            Connection.Username = "devart";
+            Connection.Password = "devart";
+            Connection.LoginPrompt = false;
+            return Connection;
+        }
+
+        [Fact]
+        public void WithPoolingTheSecondConnectIsServedByThePool()
+        {
+            TUniConnection Connection = NewConnection();
+            TUniQuery Query = new TUniQuery(null);
+            try
+            {
+                Connection.Pooling = true;
+                TCRConnection[] Pooled = new TCRConnection[2];
+                Query.Connection = Connection;
+                Query.SQL.Text = "SELECT pg_backend_pid() AS pid, CAST(:n AS INTEGER) * 2 AS twice";
+                int[] Pids = new int[2];
+                for (int i = 0; i < 2; i++)
+                {
+                    Connection.Connect();
+                    Query.ParamByName("n").AsInteger = 20 + i;
+                    Query.Open();
+                    Pids[i] = Query.FieldByName("pid").AsInteger;
+                    Assert.Equal(40 + 2 * i, Query.FieldByName("twice").AsInteger);
+                    Query.Close();
+                    Pooled[i] = Connection.GetIConnection();
+                    Connection.Disconnect();
+                    Assert.False(Pooled[i].Pool == null);
+                }
+                Assert.Same(Pooled[0], Pooled[1]);
+                Assert.Equal(Pids[0], Pids[1]);
+                ((TCRLocalConnectionPool)Pooled[0].Pool).Clear();
+            }
+            finally
+            {
+                Query.Free();
+                Connection.Dispose();
+            }
+        }
+
+        [Fact]
+        public void AFunctionCallGivesItsOutParameters()
+        {
+            TUniConnection Connection = NewConnection();
+            TUniQuery Query = new TUniQuery(null);
+            try
+            {
+                Connection.Connect();
+                Query.Connection = Connection;
+                Query.SQL.Text = "CREATE OR REPLACE FUNCTION f_calc(a INTEGER, b INTEGER, OUT somme INTEGER, OUT produit INTEGER) AS $$ SELECT a + b, a * b $$ LANGUAGE SQL";
+                Query.ExecSQL();
+                Query.CreateProcCall("f_calc");
+                Query.ParamByName("a").AsInteger = 6;
+                Query.ParamByName("b").AsInteger = 7;
+                Query.Execute();
+                Assert.Equal(13, Query.ParamByName("somme").AsInteger);
+                Assert.Equal(42, Query.ParamByName("produit").AsInteger);
+
+                Assert.Contains("f_missing", Assert.ThrowsAny<Exception>(() => Query.CreateProcCall("f_missing")).Message);
             }
             finally
             {

@@ -183,7 +183,13 @@ namespace Devart.Dac
         {
             if (FIConnection != null && IsMultipleTransactionsSupported())
                 TDBAccessUtils.DisconnectTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, this);
-            if (FIConnection != null)
+            if (FIConnection != null && FIConnection.Pool != null)
+            {
+                // a pooled connection goes back to its pool; the next Connect takes one from it
+                FIConnection.ReturnToPool();
+                SetIConnection(null);
+            }
+            else if (FIConnection != null)
                 FIConnection.Disconnect();
         }
 

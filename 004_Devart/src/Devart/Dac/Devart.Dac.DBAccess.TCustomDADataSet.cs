@@ -322,6 +322,7 @@ namespace Devart.Dac
                     FIRecordSet.SetSQL(FinalSQL);
                 WriteParams();
                 FIRecordSet.ExecCommand();
+                ReadParams();
                 FRowsAffected = FICommand != null ? FICommand.RowsAffected : 0;
                 if (Started)
                     TDBAccessUtils.AutoCommitTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Transaction, UsedConnection().AutoCommit);
@@ -343,6 +344,9 @@ namespace Devart.Dac
         protected internal virtual bool GetIsQuery()
         {
             string S = FinalSQL.TrimStart().ToUpperInvariant();
+            for (int i = 0; i < Params.Count; i++)
+                if (Params[i].ParamType >= TParamType.ptOutput)
+                    return false;  // its row goes into the output parameters
             return S.StartsWith("SELECT") || S.StartsWith("WITH");
         }
 

@@ -295,7 +295,10 @@ namespace Devart.Dac
     {
         public bool DMLRefresh { get { return FDMLRefresh; } set { FDMLRefresh = value; } }
 
-        /// <summary>Sets SQL to the provider's call of stored procedure Name.</summary>
+        /// <summary>
+        /// Sets SQL to the provider's call of stored procedure Name; Params take the parameters
+        /// the provider described, with their types and directions (output ones included).
+        /// </summary>
         protected internal void InternalCreateProcCall(string Name, bool NeedDescribe, bool IsQuery)
         {
             BeginConnection();
@@ -303,6 +306,13 @@ namespace Devart.Dac
             {
                 CheckIRecordSet();
                 SQL.Text = FICommand.CreateProcCall(Name, NeedDescribe, IsQuery);
+                for (int i = 0; i < FICommand.Params.Count; i++)
+                {
+                    TParamDesc ParamDesc = FICommand.Params[i];
+                    TDAParam Param = (TDAParam)(Params.FindParam(ParamDesc.GetName()) ?? Params.CreateParam(TFieldType.ftUnknown, ParamDesc.GetName(), TParamType.ptUnknown));
+                    Param.DataType = GetFieldType(ParamDesc.GetDataType());
+                    Param.ParamType = (TParamType)(int)ParamDesc.GetParamType();
+                }
             }
             finally
             {

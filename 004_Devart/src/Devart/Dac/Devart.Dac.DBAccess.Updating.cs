@@ -43,6 +43,10 @@ namespace Devart.Dac
             TParamDescs ParamDescs = FICommand.Params;
             if (!Prepared)
                 FICommand.SetSQL(FICommand.ParseSQL(FICommand.SQL, ParamDescs, true, ""));
+            // output parameters have no placeholder: the command takes them after the others
+            for (int i = 0; i < Params.Count; i++)
+                if (Params[i].ParamType >= TParamType.ptOutput && ParamDescs.FindParam(Params[i].Name) == null)
+                    FICommand.AddParam().SetName(Params[i].Name);
             if (ParamDescs.Count == 0)
                 for (int i = 0; i < Params.Count; i++)
                 {
@@ -58,6 +62,20 @@ namespace Devart.Dac
                 ParamDescs[i].SetDataType((ushort)GetFieldTypeMapClass().GetDataType(Param.DataType));
                 ParamDescs[i].SetParamType((TParamDirection)(int)Param.ParamType);
                 ParamDescs[i].SetValue(Param.Value);
+            }
+        }
+
+        /// <summary>
+        /// Takes back the values the provider command gave its output parameters.
+        /// </summary>
+        protected internal void ReadParams()
+        {
+            for (int i = 0; i < FICommand.Params.Count; i++)
+            {
+                TParamDesc ParamDesc = FICommand.Params[i];
+                TDAParam Param = Params.FindParam(ParamDesc.GetName()) as TDAParam;
+                if (Param != null && ParamDesc.GetParamType() > TParamDirection.pdInput)
+                    Param.Value = ParamDesc.GetNull() ? null : ParamDesc.GetValue();
             }
         }
 

@@ -453,6 +453,7 @@ using Devart.IbDac.Units;
                             }
                         }
 
+                        P.ReadBuffer();
                         k++;
                     }
                 }
@@ -1338,14 +1339,16 @@ using Devart.IbDac.Units;
             TGDSRecordSet Query;
             int i, j;
             string result;
+            // an unquoted name is the engine's upper-case name, as the description below reads it
+            string ProcName = SQLInfo.IsQuoted(SysUtils.Trim(Name)) ? Name : Devart.Dac.Units.CRFunctions._UpperCase(SysUtils.Trim(Name));
             if (IsQuery)
             {
 
-                result = "SELECT * FROM " + NormalizeObjectName(this, Name);
+                result = "SELECT * FROM " + NormalizeObjectName(this, ProcName);
             }
             else
             {
-                result = "EXECUTE PROCEDURE " + NormalizeObjectName(this, Name);
+                result = "EXECUTE PROCEDURE " + NormalizeObjectName(this, ProcName);
             }
 
             try
@@ -1561,7 +1564,8 @@ using Devart.IbDac.Units;
             // The input area is sized for bound inputs only, k - l; inputs are still indexed by
             // position i below, so unbound inputs must come after the bound ones.
             CheckSQLDA(k - l, Params.Count - k);
-            if (NeedDescribe)
+            // EXECUTE PROCEDURE (statement type 8) returns its outputs: those not given are described
+            if ((NeedDescribe) || (FSQLType == 8))
             {
                 DescribeParams(false, k);
             }

@@ -674,6 +674,14 @@ namespace Devart.IbDac
     [Borland.Delphi.TUnitName("Devart.IbDac.IBCConnectionPoolUni")]
     public partial class TIBCConnectionPoolManager : TCRConnectionPoolManager
     {
+        /// <summary>
+        /// Every pool this manager creates is a TIBCLocalConnectionPool tied to this manager.
+        /// </summary>
+        protected internal override TCRConnectionPool CreateCRConnectionPool(TCRConnectionParameters ConnectionParameters)
+        {
+            return new TIBCLocalConnectionPool(this, ConnectionParameters);
+        }
+
         [CLSCompliant(false), ComVisible(false)]
         public partial class ConnectionPoolManagerClassInfo : TCRConnectionPoolManager.ConnectionPoolManagerClass
         {

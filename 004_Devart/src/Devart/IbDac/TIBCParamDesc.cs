@@ -195,6 +195,69 @@ namespace Devart.IbDac
 		}
 
 		/// <summary>
+		/// Takes as value and null flag what a run left in an output parameter's buffer and
+		/// indicator (the command's ReadOutParams has laid it out as WriteBuffer does, a VARYING
+		/// text behind its 16-bit length); a blob or array stays the object it is.
+		/// </summary>
+		protected internal void ReadBuffer()
+		{
+			FIsNull = Marshal.ReadInt16(FIndicator) < 0;
+			if (FValue == IntPtr.Zero || FData is TSharedObject)
+				return;
+			if (FIsNull)
+			{
+				FData = null;
+				return;
+			}
+			int Offset = FDataType == 1 || FDataType == 25 ? 2 : 0;
+			switch (FDataType)
+			{
+				case 1:
+				case 102:
+					FData = Marshal.PtrToStringAnsi(new IntPtr(FValue.ToInt64() + Offset));
+					break;
+				case 25:
+				case 103:
+					FData = Marshal.PtrToStringUni(new IntPtr(FValue.ToInt64() + Offset));
+					break;
+				case 2:
+				case 3:
+				case 9:
+				case 34:
+					FData = (int)Marshal.ReadInt16(FValue);
+					break;
+				case 10:
+					FData = Marshal.ReadInt16(FValue) != 0;
+					break;
+				case 4:
+					FData = Marshal.ReadInt32(FValue);
+					break;
+				case 5:
+					FData = BitConverter.Int64BitsToDouble(Marshal.ReadInt64(FValue));
+					break;
+				case 6:
+				case 7:
+				case 8:
+					FData = (TDateTime)BitConverter.Int64BitsToDouble(Marshal.ReadInt64(FValue));
+					break;
+				case 11:
+					FData = Marshal.ReadInt64(FValue);
+					break;
+				case 12:
+				case 27:
+					FData = Marshal.ReadInt64(FValue) / 10000m;
+					break;
+				case 28:
+				{
+					byte[] Bytes = new byte[34];
+					Marshal.Copy(FValue, Bytes, 0, 34);
+					FData = FMTBcd.VarFMTBcdCreate(TBcd.FromBytes(Bytes));
+					break;
+				}
+			}
+		}
+
+		/// <summary>
 		/// Writes the value into the buffer, allocating it (again) when there is none or it is too
 		/// small. A text's Size covers it: the command sizes the text's UTF-8 copy by Size.
 		/// </summary>

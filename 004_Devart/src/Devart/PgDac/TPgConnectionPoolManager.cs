@@ -9,6 +9,13 @@ namespace Devart.PgDac
     [Borland.Delphi.TUnitName("Devart.PgDac.PgConnectionPoolUni")]
     public partial class TPgConnectionPoolManager : Devart.Dac.TCRConnectionPoolManager
     {
+        /// <summary>
+        /// Every pool this manager creates is a TPgLocalConnectionPool tied to this manager.
+        /// </summary>
+        protected internal override Devart.Dac.TCRConnectionPool CreateCRConnectionPool(Devart.Dac.TCRConnectionParameters ConnectionParameters)
+        {
+            return new TPgLocalConnectionPool(this, ConnectionParameters);
+        }
 
         #region Class TPgConnectionPoolManager
 

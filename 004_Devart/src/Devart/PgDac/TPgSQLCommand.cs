@@ -299,9 +299,8 @@ namespace Devart.PgDac
                     if (TableInfo.Eof)
                     {
                         string s2 = Runtime.LoadResString(typeof(PgConstsUni), "Devart.PgDac.PgConstsUni:SStoredProcNotFound");
-                        object[] args = new object[2];
-                        args[0] = Schema;
-                        args[1] = Name;
+                        object[] args = new object[1];
+                        args[0] = Name;
                         throw ExceptionHelper.CreateFmt(Runtime.GetClassRef(typeof(Exception).TypeHandle), s2, args);
                     }
 
