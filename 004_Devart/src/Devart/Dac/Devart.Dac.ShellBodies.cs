@@ -54,8 +54,27 @@ namespace Devart.Dac
             Dispose();
         }
 
+        protected internal TCRCommand FInsertCommand;
+
+        /// <summary>
+        /// A loader with no way of its own sends the rows one at a time through a prepared INSERT
+        /// with one parameter per column, on a command of its connection's class.
+        /// </summary>
         protected internal virtual void DoPrepare()
         {
+            FInsertCommand = (TCRCommand)FConnection.GetCommandClass().CreateInstance();
+            FInsertCommand.SetConnection(FConnection);
+            FInsertCommand.SetTransaction(FTransaction);
+            string Names = "", Values = "";
+            for (int i = 0; i < Columns.Count; i++)
+            {
+                Names += (i > 0 ? ", " : "") + FInsertCommand.SQLInfo.NormalizeName(Columns[i].Name, false, false);
+                Values += (i > 0 ? ", :P" : ":P") + i;
+            }
+            FInsertCommand.SetSQL(FInsertCommand.ParseSQL("INSERT INTO " + FInsertCommand.SQLInfo.NormalizeName(FTableName, false, false) + " (" + Names + ") VALUES (" + Values + ")", FInsertCommand.Params, true, ""));
+            for (int i = 0; i < Columns.Count; i++)
+                FInsertCommand.Params[i].SetDataType(Columns[i].DataType);
+            FInsertCommand.Prepare();
         }
 
         public virtual void Prepare()
@@ -65,8 +84,18 @@ namespace Devart.Dac
             DoPrepare();
         }
 
+        /// <summary>
+        /// A value for a later row (rows are put numbered from 1) sends the row before it, whose
+        /// values the parameters hold.
+        /// </summary>
         protected internal virtual void DoPutColumnData(int Col, int Row, [Borland.Vcl.Variant] object Value)
         {
+            if (Row - 1 > FLoadedRows)
+            {
+                FInsertCommand.Execute(1);
+                FLoadedRows = Row - 1;
+            }
+            FInsertCommand.Params[Col].SetValue(Value);
         }
 
         public virtual void PutColumnData(int Col, int Row, [Borland.Vcl.Variant] object Value)
@@ -83,12 +112,26 @@ namespace Devart.Dac
                 FLastRow--;
         }
 
+        /// <summary>
+        /// Sends the last row put, which no later row has sent.
+        /// </summary>
         public virtual void DoLoad()
         {
+            if (FInsertCommand != null && FLastRow >= FLoadedRows)
+            {
+                FInsertCommand.Execute(1);
+                FLoadedRows = FLastRow + 1;
+            }
         }
 
         public virtual void Finish()
         {
+            if (FInsertCommand != null)
+            {
+                FInsertCommand.Unprepare();
+                FInsertCommand.Free();
+                FInsertCommand = null;
+            }
             FLastRow = -1;
         }
 
