@@ -95,8 +95,8 @@ namespace Devart.Tests
 
         /// <summary>
         /// Statements prepared before they run: a CREATE TABLE and an INSERT executed, a SELECT with
-        /// a parameter opened twice with other values, Prepared dropped by UnPrepare, the connection
-        /// closed afterwards.
+        /// a parameter opened twice with other values, Prepared dropped by UnPrepare and by a
+        /// Disconnect, the query opened again after the reconnect, the connection closed afterwards.
         /// </summary>
         internal static void RunPrepared(TUniConnection Connection)
         {
@@ -127,6 +127,14 @@ namespace Devart.Tests
                 Assert.True(Query.Prepared);
                 Query.UnPrepare();
                 Assert.False(Query.Prepared);
+                // a prepared query is unprepared by Disconnect and runs again after the reconnect
+                Query.Prepare();
+                Connection.Disconnect();
+                Assert.False(Query.Prepared);
+                Connection.Connect();
+                Query.Open();
+                Assert.Equal("n1", Query.Fields[0].AsString);
+                Query.Close();
             }
             finally
             {

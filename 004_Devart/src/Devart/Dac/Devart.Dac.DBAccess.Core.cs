@@ -181,6 +181,9 @@ namespace Devart.Dac
 
         protected internal virtual void DoDisconnect()
         {
+            // the data sets close and drop their prepared statements while the connection is there
+            foreach (Component DataSet in FDataSets.ToArray())
+                ((TCustomDADataSet)DataSet).Disconnect();
             if (FIConnection != null && IsMultipleTransactionsSupported())
                 TDBAccessUtils.DisconnectTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, this);
             if (FIConnection != null)

@@ -146,6 +146,16 @@ namespace Devart.Dac
             FCommand.FSQL.OnChange += delegate (object Sender) { UnPrepare(); };
         }
 
+        /// <summary>
+        /// The data set leaves its connection's list, whose data sets a Disconnect closes.
+        /// </summary>
+        public override void Dispose()
+        {
+            if (FConnection != null)
+                FConnection.UnregisterDataSet(this);
+            base.Dispose();
+        }
+
         protected internal virtual TDADataSetOptions CreateOptions()
         {
             return new TDADataSetOptions(this);
@@ -523,8 +533,12 @@ namespace Devart.Dac
                 {
                     if (Active)
                         Close();
+                    if (FConnection != null)
+                        FConnection.UnregisterDataSet(this);
                     FConnection = value;
                     FCommand.Connection = value;
+                    if (value != null)
+                        value.RegisterDataSet(this);
                 }
             }
         }
