@@ -181,6 +181,82 @@ namespace Devart.Tests
             }
         }
 
+        private static TUniConnection NewUniConnection(string FileName)
+        {
+            TUniConnection Connection = new TUniConnection(null);
+            Connection.ProviderName = "InterBase";
+            Connection.Database = FileName;
+            Connection.Username = "SYSDBA";
+            Connection.LoginPrompt = false;
+            Connection.SpecificOptions["Charset"] = "UTF8";
+            Connection.SpecificOptions["UseUnicode"] = "True";
+            return Connection;
+        }
+
+        private static string ReadNames(TUniQuery Query)
+        {
+            Query.SQL.Text = "SELECT NAME FROM UNI_AUTO ORDER BY ID";
+            Query.Open();
+            string Result = "";
+            for (; !Query.Eof; Query.Next())
+                Result += Query.Fields[0].AsString + ";";
+            Query.Close();
+            return Result;
+        }
+
+        /// <summary>
+        /// Under AutoCommit (the default) an INSERT and an Edit/Post run after a SELECT left open
+        /// are committed: a second connection sees them, and they are there after a reconnect.
+        /// </summary>
+        [Fact]
+        public void RowsWrittenAfterAQueryAreCommittedUnderAutoCommit()
+        {
+            string FileName = NewDatabase();
+            TGDSConnection Creator = new TGDSConnection();
+            Creator.SetDatabase(FileName);
+            Creator.SetUsername("SYSDBA");
+            Creator.CreateDatabase();
+            Creator.Disconnect();
+            TUniConnection Connection = NewUniConnection(FileName);
+            TUniConnection Other = NewUniConnection(FileName);
+            TUniQuery Query = new TUniQuery(null);
+            TUniQuery Select = new TUniQuery(null);
+            TUniQuery OtherQuery = new TUniQuery(null);
+            try
+            {
+                Query.Connection = Connection;
+                Select.Connection = Connection;
+                OtherQuery.Connection = Other;
+                Query.SQL.Text = "CREATE TABLE UNI_AUTO (ID INTEGER NOT NULL PRIMARY KEY, NAME VARCHAR(20))";
+                Query.ExecSQL();
+                Query.SQL.Text = "INSERT INTO UNI_AUTO (ID, NAME) VALUES (1, 'un')";
+                Query.ExecSQL();
+                Select.SQL.Text = "SELECT ID, NAME FROM UNI_AUTO";
+                Select.Open();
+                Query.SQL.Text = "INSERT INTO UNI_AUTO (ID, NAME) VALUES (2, 'deux')";
+                Query.ExecSQL();
+                Select.Edit();
+                Select.FieldByName("NAME").AsString = "édité";
+                Select.Post();
+                Assert.Equal("édité;deux;", ReadNames(OtherQuery));
+                Select.Close();
+                Connection.Disconnect();
+                Assert.Equal("édité;deux;", ReadNames(Query));
+            }
+            finally
+            {
+                Select.Free();
+                Query.Free();
+                OtherQuery.Free();
+                Connection.Disconnect();
+                Connection.Dispose();
+                Other.Disconnect();
+                Other.Dispose();
+                Creator.Free();
+                File.Delete(FileName);
+            }
+        }
+
         [Fact]
         public void EventsPostedByAnotherConnectionReachTheAlerter()
         {

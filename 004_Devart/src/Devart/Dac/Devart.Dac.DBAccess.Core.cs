@@ -437,6 +437,8 @@ namespace Devart.Dac
         protected internal TCRIsolationLevel FIsolationLevel;
         protected internal TCRTransactionAction FDefaultCloseAction = TCRTransactionAction.taCommit;
         protected internal TDATransactionErrorEvent FOnError;
+        /// <summary>Started by a statement that needed one (GainTransaction), not by StartTransaction.</summary>
+        protected internal bool FImplicitlyStarted;
         protected internal bool Disposed_;
 
         public TDATransaction() : this(null)
@@ -519,6 +521,7 @@ namespace Devart.Dac
             CheckITransaction();
             FITransaction.IsolationLevel = FIsolationLevel;
             FITransaction.StartTransaction();
+            FImplicitlyStarted = false;
         }
 
         public virtual void Commit()

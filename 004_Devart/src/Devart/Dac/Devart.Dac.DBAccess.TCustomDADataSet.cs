@@ -319,7 +319,8 @@ namespace Devart.Dac
 
         /// <summary>
         /// Runs the statement; one that had to start its transaction commits it when the
-        /// connection's AutoCommit is on.
+        /// connection's AutoCommit is on, one run in the transaction another statement started
+        /// (a query's, whose cursor still reads in it) commits it retaining.
         /// </summary>
         protected internal virtual void InternalExecute()
         {
@@ -335,6 +336,8 @@ namespace Devart.Dac
                 FRowsAffected = FICommand != null ? FICommand.RowsAffected : 0;
                 if (Started)
                     TDBAccessUtils.AutoCommitTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Transaction, UsedConnection().AutoCommit);
+                else if (Transaction != null && Transaction.FImplicitlyStarted && Transaction.Active && UsedConnection().AutoCommit)
+                    Transaction.CommitRetaining();
             }
             finally
             {

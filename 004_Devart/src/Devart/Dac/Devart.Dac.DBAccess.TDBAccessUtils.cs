@@ -60,12 +60,16 @@ namespace Devart.Dac
         }
 
         /// <summary>
-        /// Starts the transaction for a statement that needs one, unless it is active already.
+        /// Starts the transaction for a statement that needs one, unless it is active already;
+        /// under AutoCommit the statements that write commit it.
         /// </summary>
         public static void GainTransaction(DBAccessUtilsFactory Self, TDATransaction Obj)
         {
             if (!Obj.Active)
+            {
                 Obj.StartTransaction();
+                Obj.FImplicitlyStarted = true;
+            }
         }
 
         public static void ReleaseTransaction(DBAccessUtilsFactory Self, TDATransaction Obj)

@@ -443,7 +443,7 @@ namespace Devart.IbDac
 
 		public override void StartTransaction()
 		{
-			// One still running (a query's, which nothing commits) ends, its work kept, before the new one.
+			// One still running (a query's) ends, its work kept, before the new one.
 			if (GetInTransaction())
 				Commit();
 			byte[] TPB = GetTPB();
