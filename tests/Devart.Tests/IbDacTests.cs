@@ -12,7 +12,8 @@ namespace Devart.Tests
     /// Firebird's embedded engine (Debian's firebird3.0-server-core) through its client library
     /// (libfbclient2) on a database file the connection creates: IbDac's own connection,
     /// transaction, command and record set, then the universal components over the provider named
-    /// InterBase (with the prepared statements of UniDacTests.RunPrepared).
+    /// InterBase (with the prepared statements of UniDacTests.RunPrepared and the TUniSQL statements
+    /// of UniDacTests.RunSQL).
     /// </summary>
     public class IbDacTests
     {
@@ -115,6 +116,7 @@ namespace Devart.Tests
                 Connection.SpecificOptions["UseUnicode"] = "True";
                 Connection.Connect();
                 UniDacTests.RunPrepared(Connection);
+                UniDacTests.RunSQL(Connection);
                 Query.Connection = Connection;
                 Query.SQL.Text = "CREATE TABLE UNI_ITEMS (ID INTEGER NOT NULL PRIMARY KEY, NAME VARCHAR(20), MADE DATE, NOTE BLOB SUB_TYPE TEXT)";
                 Query.ExecSQL();

@@ -11,7 +11,8 @@ namespace Devart.Tests
     /// <summary>
     /// The universal components over the SQLite provider, found by its name: statements and a
     /// query on a file database, with the provider's function and macro expansion in the SQL,
-    /// then the jobs that every provider runs (RunJobs) and its prepared statements (RunPrepared).
+    /// then the jobs that every provider runs (RunJobs), its TUniSQL statements (RunSQL) and its
+    /// prepared statements (RunPrepared).
     /// </summary>
     public class UniDacTests
     {
@@ -144,6 +145,53 @@ namespace Devart.Tests
             Assert.False(Connection.Connected);
         }
 
+        /// <summary>
+        /// A new TUniSQL prepares and runs a CREATE TABLE, runs an INSERT with parameters twice as
+        /// it is and twice prepared (rows read back), then a statement on a missing table gives
+        /// the provider's error.
+        /// </summary>
+        internal static void RunSQL(TUniConnection Connection)
+        {
+            TUniSQL SQL = new TUniSQL(null);
+            TUniQuery Query = new TUniQuery(null);
+            try
+            {
+                SQL.Connection = Connection;
+                SQL.SQL.Text = "CREATE TABLE uni_sql (id INTEGER, nom VARCHAR(20))";
+                SQL.Prepare();
+                SQL.Execute();
+                SQL.SQL.Text = "INSERT INTO uni_sql (id, nom) VALUES (:id, :nom)";
+                foreach (int Id in new[] { 1, 2, 3, 4 })
+                {
+                    if (Id == 3)
+                        SQL.Prepare();
+                    SQL.Params.ParamByName("id").AsInteger = Id;
+                    SQL.Params.ParamByName("nom").AsString = "é" + Id;
+                    SQL.Execute();
+                }
+                Assert.True(SQL.Prepared);
+                SQL.UnPrepare();
+                Query.Connection = Connection;
+                Query.SQL.Text = "SELECT id, nom FROM uni_sql ORDER BY id";
+                Query.Open();
+                foreach (int Id in new[] { 1, 2, 3, 4 })
+                {
+                    Assert.Equal(Id, Query.Fields[0].AsInteger);
+                    Assert.Equal("é" + Id, Query.Fields[1].AsString);
+                    Query.Next();
+                }
+                Assert.True(Query.Eof);
+                Query.Close();
+                SQL.SQL.Text = "DELETE FROM no_such_table";
+                Assert.Contains("no_such_table", Assert.ThrowsAny<EDAError>(() => SQL.Execute()).Message, StringComparison.OrdinalIgnoreCase);
+            }
+            finally
+            {
+                Query.Free();
+                SQL.Free();
+            }
+        }
+
         [Fact]
         public void QueryOnTheProviderNamedSQLiteReadsWhatItsStatementsWrote()
         {
@@ -174,6 +222,7 @@ namespace Devart.Tests
                 Query.Next();
                 Assert.True(Query.Eof);
                 RunJobs(Connection, "DATETIME");
+                RunSQL(Connection);
                 RunPrepared(Connection);
             }
             finally

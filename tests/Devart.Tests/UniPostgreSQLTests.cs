@@ -6,8 +6,8 @@ namespace Devart.Tests
     /// <summary>
     /// The universal components over the provider named PostgreSQL, on the server PgServer starts:
     /// statements with the provider's function expansion, a query reading the rows back under the
-    /// provider's macro, then the jobs every provider runs (UniDacTests.RunJobs) and its prepared
-    /// statements (UniDacTests.RunPrepared).
+    /// provider's macro, then the jobs every provider runs (UniDacTests.RunJobs), its TUniSQL
+    /// statements (UniDacTests.RunSQL) and its prepared statements (UniDacTests.RunPrepared).
     /// </summary>
     public class UniPostgreSQLTests : IClassFixture<PgServer>
     {
@@ -50,6 +50,7 @@ namespace Devart.Tests
                 Query.Next();
                 Assert.True(Query.Eof);
                 UniDacTests.RunJobs(Connection, "TIMESTAMP");
+                UniDacTests.RunSQL(Connection);
                 UniDacTests.RunPrepared(Connection);
             }
             finally

@@ -640,11 +640,14 @@ namespace Devart.Dac
         }
 
         /// <summary>
-        /// With ParamCheck on, a new SQL text makes Params hold one parameter for each name the
-        /// connection's command finds in it; parameters kept by name keep their values.
+        /// A new SQL text unprepares the statement. With ParamCheck on, it makes Params hold one
+        /// parameter for each name the connection's command finds in it; parameters kept by name
+        /// keep their values.
         /// </summary>
         protected internal virtual void SQLChanged(object Sender)
         {
+            if (FPrepared)
+                UnPrepare();
             if (!FParamCheck || UsedConnection() == null)
                 return;
             if (FICommand == null)
@@ -742,9 +745,11 @@ namespace Devart.Dac
         }
 
         /// <summary>
-        /// Connects when needed, passes the SQL to the provider command and runs it Iters times.
+        /// Connects when needed and hands the provider command its connection and transaction; a
+        /// provider whose statements need a transaction gets one started, as a dataset's
+        /// BeginConnection does.
         /// </summary>
-        protected internal virtual void InternalExecute(int Iters)
+        protected internal virtual void BeginConnection()
         {
             if (FICommand == null)
                 CreateICommand();
@@ -756,13 +761,36 @@ namespace Devart.Dac
             if (Transaction != null)
             {
                 Transaction.CheckITransaction();
+                if (Connection.IsMultipleTransactionsSupported())
+                    TDBAccessUtils.GainTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Transaction);
                 FICommand.SetTransaction(Transaction.FITransaction);
             }
-            FICommand.SetSQL(FinalSQL);
+        }
+
+        /// <summary>
+        /// Runs the statement Iters times with its parameters, as a dataset's InternalExecute does:
+        /// a prepared statement keeps its SQL; under AutoCommit a transaction it had to start is
+        /// committed, one another statement started (a query's) is committed retaining.
+        /// </summary>
+        protected internal virtual void InternalExecute(int Iters)
+        {
+            TDATransaction Transaction = UsedTransaction();
+            bool Started = Transaction != null && !Transaction.Active;
+            BeginConnection();
+            if (!FPrepared)
+                FICommand.SetSQL(FinalSQL);
+            TCustomDADataSet.WriteParams(FICommand, FParams, FPrepared, GetFieldTypeMapClass());
             if (FBeforeExecute != null)
                 FBeforeExecute(this);
             FICommand.Execute(Iters);
             FRowsAffected = FICommand.RowsAffected;
+            if (Transaction != null && Transaction.FImplicitlyStarted && Transaction.Active && UsedConnection().AutoCommit && FAutoCommit)
+            {
+                if (Started)
+                    Transaction.Commit();
+                else
+                    Transaction.CommitRetaining();
+            }
             if (FAfterExecute != null)
                 FAfterExecute(this, true);
         }
@@ -777,13 +805,21 @@ namespace Devart.Dac
             InternalExecute(Iters);
         }
 
+        /// <summary>
+        /// Prepares the statement with its parameters; a transaction started for it is committed
+        /// under AutoCommit, as a dataset's Prepare does.
+        /// </summary>
         public virtual void Prepare()
         {
-            if (FICommand == null)
-                CreateICommand();
+            TDATransaction Transaction = UsedTransaction();
+            bool Started = Transaction != null && !Transaction.Active;
+            BeginConnection();
             FICommand.SetSQL(FinalSQL);
+            TCustomDADataSet.WriteParams(FICommand, FParams, false, GetFieldTypeMapClass());
             FICommand.Prepare();
             FPrepared = true;
+            if (Started && Transaction.FImplicitlyStarted && UsedConnection().AutoCommit && FAutoCommit)
+                Transaction.Commit();
         }
 
         public virtual void UnPrepare()

@@ -30,19 +30,24 @@ namespace Devart.Dac
             return false;
         }
 
+        protected internal void WriteParams()
+        {
+            WriteParams(FICommand, Params, Prepared, GetFieldTypeMapClass());
+        }
+
         /// <summary>
         /// Hands the parameters to the provider command: the command lists the placeholders of
         /// its SQL and takes the text it rewrites them into (a prepared command keeps those it was
         /// prepared with), and each placeholder takes the type, direction and value of the
-        /// parameter of its name.
+        /// parameter of its name. A TCustomDASQL writes its own through here too.
         /// </summary>
-        protected internal void WriteParams()
+        protected internal static void WriteParams(TCRCommand ICommand, TDAParams Params, bool Prepared, TFieldTypeMap.FieldTypeMapFactory FieldTypeMap)
         {
-            if (FICommand == null)
+            if (ICommand == null)
                 return;
-            TParamDescs ParamDescs = FICommand.Params;
+            TParamDescs ParamDescs = ICommand.Params;
             if (!Prepared)
-                FICommand.SetSQL(FICommand.ParseSQL(FICommand.SQL, ParamDescs, true, ""));
+                ICommand.SetSQL(ICommand.ParseSQL(ICommand.SQL, ParamDescs, true, ""));
             if (ParamDescs.Count == 0)
                 for (int i = 0; i < Params.Count; i++)
                 {
@@ -55,7 +60,7 @@ namespace Devart.Dac
                 TDAParam Param = Params.FindParam(ParamDescs[i].GetName()) as TDAParam;
                 if (Param == null)
                     continue;
-                ParamDescs[i].SetDataType((ushort)GetFieldTypeMapClass().GetDataType(Param.DataType));
+                ParamDescs[i].SetDataType((ushort)FieldTypeMap.GetDataType(Param.DataType));
                 ParamDescs[i].SetParamType((TParamDirection)(int)Param.ParamType);
                 ParamDescs[i].SetValue(Param.Value);
             }
