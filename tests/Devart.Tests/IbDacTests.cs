@@ -12,15 +12,30 @@ namespace Devart.Tests
     /// Firebird's embedded engine (Debian's firebird3.0-server-core) through its client library
     /// (libfbclient2) on a database file the connection creates: IbDac's own connection,
     /// transaction, command and record set, then the universal components over the provider named
-    /// InterBase (with the prepared statements of UniDacTests.RunPrepared, the script of
-    /// UniDacTests.RunScript, the loader of UniDacTests.RunLoader, the metadata of
-    /// UniDacTests.RunMetaData, the provider's macros and a connect string's charset).
+    /// InterBase (with the prepared statements of UniDacTests.RunPrepared, the TUniSQL statements of
+    /// UniDacTests.RunSQL, the script of UniDacTests.RunScript, the loader of UniDacTests.RunLoader,
+    /// the metadata of UniDacTests.RunMetaData, the provider's macros and a connect string's charset).
     /// </summary>
     public class IbDacTests
     {
         private static string NewDatabase()
         {
             return Path.Combine(Path.GetTempPath(), "ibdac-" + Guid.NewGuid().ToString("N") + ".fdb");
+        }
+
+        /// <summary>
+        /// A new database file, created through IbDac's connection.
+        /// </summary>
+        private static string CreatedDatabase()
+        {
+            string FileName = NewDatabase();
+            TGDSConnection Creator = new TGDSConnection();
+            Creator.SetDatabase(FileName);
+            Creator.SetUsername("SYSDBA");
+            Creator.CreateDatabase();
+            Creator.Disconnect();
+            Creator.Free();
+            return FileName;
         }
 
         private static void Execute(TGDSConnection Connection, string SQL, params object[] Values)
@@ -99,24 +114,14 @@ namespace Devart.Tests
         [Fact]
         public void QueryOnTheProviderNamedInterBaseReadsWhatItsStatementsWrote()
         {
-            string FileName = NewDatabase();
-            TGDSConnection Creator = new TGDSConnection();
-            Creator.SetDatabase(FileName);
-            Creator.SetUsername("SYSDBA");
-            Creator.CreateDatabase();
-            Creator.Disconnect();
-            TUniConnection Connection = new TUniConnection(null);
+            string FileName = CreatedDatabase();
+            TUniConnection Connection = NewUniConnection(FileName);
             TUniQuery Query = new TUniQuery(null);
             try
             {
-                Connection.ProviderName = "InterBase";
-                Connection.Database = FileName;
-                Connection.Username = "SYSDBA";
-                Connection.LoginPrompt = false;
-                Connection.SpecificOptions["Charset"] = "UTF8";
-                Connection.SpecificOptions["UseUnicode"] = "True";
                 Connection.Connect();
                 UniDacTests.RunPrepared(Connection);
+                UniDacTests.RunSQL(Connection);
                 UniDacTests.RunLoader(Connection, "UNI_LOAD");
                 UniDacTests.RunScript(Connection);
                 Query.Connection = Connection;
@@ -192,7 +197,76 @@ namespace Devart.Tests
                 Query.Free();
                 Connection.Disconnect();
                 Connection.Dispose();
-                Creator.Free();
+                File.Delete(FileName);
+            }
+        }
+
+        private static TUniConnection NewUniConnection(string FileName)
+        {
+            TUniConnection Connection = new TUniConnection(null);
+            Connection.ProviderName = "InterBase";
+            Connection.Database = FileName;
+            Connection.Username = "SYSDBA";
+            Connection.LoginPrompt = false;
+            Connection.SpecificOptions["Charset"] = "UTF8";
+            Connection.SpecificOptions["UseUnicode"] = "True";
+            return Connection;
+        }
+
+        private static string ReadNames(TUniQuery Query)
+        {
+            Query.SQL.Text = "SELECT NAME FROM UNI_AUTO ORDER BY ID";
+            Query.Open();
+            string Result = "";
+            for (; !Query.Eof; Query.Next())
+                Result += Query.Fields[0].AsString + ";";
+            Query.Close();
+            return Result;
+        }
+
+        /// <summary>
+        /// Under AutoCommit (the default) an INSERT and an Edit/Post run after a SELECT left open
+        /// are committed: a second connection sees them, and they are there after a reconnect.
+        /// </summary>
+        [Fact]
+        public void RowsWrittenAfterAQueryAreCommittedUnderAutoCommit()
+        {
+            string FileName = CreatedDatabase();
+            TUniConnection Connection = NewUniConnection(FileName);
+            TUniConnection Other = NewUniConnection(FileName);
+            TUniQuery Query = new TUniQuery(null);
+            TUniQuery Select = new TUniQuery(null);
+            TUniQuery OtherQuery = new TUniQuery(null);
+            try
+            {
+                Query.Connection = Connection;
+                Select.Connection = Connection;
+                OtherQuery.Connection = Other;
+                Query.SQL.Text = "CREATE TABLE UNI_AUTO (ID INTEGER NOT NULL PRIMARY KEY, NAME VARCHAR(20))";
+                Query.ExecSQL();
+                Query.SQL.Text = "INSERT INTO UNI_AUTO (ID, NAME) VALUES (1, 'un')";
+                Query.ExecSQL();
+                Select.SQL.Text = "SELECT ID, NAME FROM UNI_AUTO";
+                Select.Open();
+                Query.SQL.Text = "INSERT INTO UNI_AUTO (ID, NAME) VALUES (2, 'deux')";
+                Query.ExecSQL();
+                Select.Edit();
+                Select.FieldByName("NAME").AsString = "édité";
+                Select.Post();
+                Assert.Equal("édité;deux;", ReadNames(OtherQuery));
+                Select.Close();
+                Connection.Disconnect();
+                Assert.Equal("édité;deux;", ReadNames(Query));
+            }
+            finally
+            {
+                Select.Free();
+                Query.Free();
+                OtherQuery.Free();
+                Connection.Disconnect();
+                Connection.Dispose();
+                Other.Disconnect();
+                Other.Dispose();
                 File.Delete(FileName);
             }
         }
@@ -200,12 +274,7 @@ namespace Devart.Tests
         [Fact]
         public void CharsetOfAConnectStringReadsBackAndCarriesAccents()
         {
-            string FileName = NewDatabase();
-            TGDSConnection Creator = new TGDSConnection();
-            Creator.SetDatabase(FileName);
-            Creator.SetUsername("SYSDBA");
-            Creator.CreateDatabase();
-            Creator.Disconnect();
+            string FileName = CreatedDatabase();
             TUniConnection First = new TUniConnection(null), Connection = new TUniConnection(null);
             TUniQuery Query = new TUniQuery(null);
             try
@@ -236,7 +305,6 @@ namespace Devart.Tests
                 Connection.Disconnect();
                 Connection.Dispose();
                 First.Dispose();
-                Creator.Free();
                 File.Delete(FileName);
             }
         }
@@ -285,26 +353,10 @@ namespace Devart.Tests
             }
         }
 
-        private static TUniConnection NewUniConnection(string FileName)
-        {
-            TGDSConnection Creator = new TGDSConnection();
-            Creator.SetDatabase(FileName);
-            Creator.SetUsername("SYSDBA");
-            Creator.CreateDatabase();
-            Creator.Disconnect();
-            Creator.Free();
-            TUniConnection Connection = new TUniConnection(null);
-            Connection.ProviderName = "InterBase";
-            Connection.Database = FileName;
-            Connection.Username = "SYSDBA";
-            Connection.LoginPrompt = false;
-            return Connection;
-        }
-
         [Fact]
         public void WithPoolingTheSecondConnectIsServedByThePool()
         {
-            string FileName = NewDatabase();
+            string FileName = CreatedDatabase();
             TUniConnection Connection = NewUniConnection(FileName);
             TUniQuery Query = new TUniQuery(null);
             try
@@ -341,7 +393,7 @@ namespace Devart.Tests
         [Fact]
         public void AProcedureCallGivesItsOutParameters()
         {
-            string FileName = NewDatabase();
+            string FileName = CreatedDatabase();
             TUniConnection Connection = NewUniConnection(FileName);
             TUniQuery Query = new TUniQuery(null);
             try

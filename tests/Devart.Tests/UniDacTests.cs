@@ -11,8 +11,9 @@ namespace Devart.Tests
     /// <summary>
     /// The universal components over the SQLite provider, found by its name: statements and a
     /// query on a file database, with the provider's function and macro expansion in the SQL,
-    /// then the jobs that every provider runs (RunJobs), a script (RunScript), its prepared
-    /// statements (RunPrepared), its loader (RunLoader) and its metadata (RunMetaData).
+    /// then the jobs that every provider runs (RunJobs), its TUniSQL statements (RunSQL), a script
+    /// (RunScript), its prepared statements (RunPrepared), its loader (RunLoader) and its metadata
+    /// (RunMetaData).
     /// </summary>
     public class UniDacTests
     {
@@ -156,8 +157,8 @@ namespace Devart.Tests
 
         /// <summary>
         /// Statements prepared before they run: a CREATE TABLE and an INSERT executed, a SELECT with
-        /// a parameter opened twice with other values, Prepared dropped by UnPrepare, the connection
-        /// closed afterwards.
+        /// a parameter opened twice with other values, Prepared dropped by UnPrepare and by a
+        /// Disconnect, the query opened again after the reconnect, the connection closed afterwards.
         /// </summary>
         internal static void RunPrepared(TUniConnection Connection)
         {
@@ -188,6 +189,14 @@ namespace Devart.Tests
                 Assert.True(Query.Prepared);
                 Query.UnPrepare();
                 Assert.False(Query.Prepared);
+                // a prepared query is unprepared by Disconnect and runs again after the reconnect
+                Query.Prepare();
+                Connection.Disconnect();
+                Assert.False(Query.Prepared);
+                Connection.Connect();
+                Query.Open();
+                Assert.Equal("n1", Query.Fields[0].AsString);
+                Query.Close();
             }
             finally
             {
@@ -292,6 +301,53 @@ namespace Devart.Tests
                 MetaData(Connection, "IndexColumns", "TABLE_NAME=" + Table, "INDEX_NAME", "COLUMN_NAME", "COLUMN_POSITION"));
         }
 
+        /// <summary>
+        /// A new TUniSQL prepares and runs a CREATE TABLE, runs an INSERT with parameters twice as
+        /// it is and twice prepared (rows read back), then a statement on a missing table gives
+        /// the provider's error.
+        /// </summary>
+        internal static void RunSQL(TUniConnection Connection)
+        {
+            TUniSQL SQL = new TUniSQL(null);
+            TUniQuery Query = new TUniQuery(null);
+            try
+            {
+                SQL.Connection = Connection;
+                SQL.SQL.Text = "CREATE TABLE uni_sql (id INTEGER, nom VARCHAR(20))";
+                SQL.Prepare();
+                SQL.Execute();
+                SQL.SQL.Text = "INSERT INTO uni_sql (id, nom) VALUES (:id, :nom)";
+                foreach (int Id in new[] { 1, 2, 3, 4 })
+                {
+                    if (Id == 3)
+                        SQL.Prepare();
+                    SQL.Params.ParamByName("id").AsInteger = Id;
+                    SQL.Params.ParamByName("nom").AsString = "é" + Id;
+                    SQL.Execute();
+                }
+                Assert.True(SQL.Prepared);
+                SQL.UnPrepare();
+                Query.Connection = Connection;
+                Query.SQL.Text = "SELECT id, nom FROM uni_sql ORDER BY id";
+                Query.Open();
+                foreach (int Id in new[] { 1, 2, 3, 4 })
+                {
+                    Assert.Equal(Id, Query.Fields[0].AsInteger);
+                    Assert.Equal("é" + Id, Query.Fields[1].AsString);
+                    Query.Next();
+                }
+                Assert.True(Query.Eof);
+                Query.Close();
+                SQL.SQL.Text = "DELETE FROM no_such_table";
+                Assert.Contains("no_such_table", Assert.ThrowsAny<EDAError>(() => SQL.Execute()).Message, StringComparison.OrdinalIgnoreCase);
+            }
+            finally
+            {
+                Query.Free();
+                SQL.Free();
+            }
+        }
+
         [Fact]
         public void QueryOnTheProviderNamedSQLiteReadsWhatItsStatementsWrote()
         {
@@ -322,6 +378,7 @@ namespace Devart.Tests
                 Query.Next();
                 Assert.True(Query.Eof);
                 RunJobs(Connection, "DATETIME");
+                RunSQL(Connection);
                 RunScript(Connection);
                 RunPrepared(Connection);
                 RunLoader(Connection, "uni_load");

@@ -8,9 +8,9 @@ namespace Devart.Tests
     /// <summary>
     /// The universal components over the provider named PostgreSQL, on the server PgServer starts:
     /// statements with the provider's function expansion, a query reading the rows back under the
-    /// provider's macro, then the jobs every provider runs (UniDacTests.RunJobs), a script
-    /// (UniDacTests.RunScript), its prepared statements (UniDacTests.RunPrepared) and its loader
-    /// (UniDacTests.RunLoader).
+    /// provider's macro, then the jobs every provider runs (UniDacTests.RunJobs), its TUniSQL
+    /// statements (UniDacTests.RunSQL), a script (UniDacTests.RunScript), its prepared statements
+    /// (UniDacTests.RunPrepared) and its loader (UniDacTests.RunLoader).
     /// </summary>
     public class UniPostgreSQLTests : IClassFixture<PgServer>
     {
@@ -53,6 +53,7 @@ namespace Devart.Tests
                 Query.Next();
                 Assert.True(Query.Eof);
                 UniDacTests.RunJobs(Connection, "TIMESTAMP");
+                UniDacTests.RunSQL(Connection);
                 UniDacTests.RunScript(Connection);
                 UniDacTests.RunPrepared(Connection);
                 UniDacTests.RunLoader(Connection, "uni_load");

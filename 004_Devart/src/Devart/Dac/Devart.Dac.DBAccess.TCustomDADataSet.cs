@@ -146,6 +146,16 @@ namespace Devart.Dac
             FCommand.FSQL.OnChange += delegate (object Sender) { UnPrepare(); };
         }
 
+        /// <summary>
+        /// The data set leaves its connection's list, whose data sets a Disconnect closes.
+        /// </summary>
+        public override void Dispose()
+        {
+            if (FConnection != null)
+                FConnection.UnregisterDataSet(this);
+            base.Dispose();
+        }
+
         protected internal virtual TDADataSetOptions CreateOptions()
         {
             return new TDADataSetOptions(this);
@@ -309,7 +319,8 @@ namespace Devart.Dac
 
         /// <summary>
         /// Runs the statement; one that had to start its transaction commits it when the
-        /// connection's AutoCommit is on.
+        /// connection's AutoCommit is on, one run in the transaction another statement started
+        /// (a query's, whose cursor still reads in it) commits it retaining.
         /// </summary>
         protected internal virtual void InternalExecute()
         {
@@ -326,6 +337,8 @@ namespace Devart.Dac
                 FRowsAffected = FICommand != null ? FICommand.RowsAffected : 0;
                 if (Started)
                     TDBAccessUtils.AutoCommitTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Transaction, UsedConnection().AutoCommit);
+                else if (Transaction != null && Transaction.FImplicitlyStarted && Transaction.Active && UsedConnection().AutoCommit)
+                    Transaction.CommitRetaining();
             }
             finally
             {
@@ -527,8 +540,12 @@ namespace Devart.Dac
                 {
                     if (Active)
                         Close();
+                    if (FConnection != null)
+                        FConnection.UnregisterDataSet(this);
                     FConnection = value;
                     FCommand.Connection = value;
+                    if (value != null)
+                        value.RegisterDataSet(this);
                 }
             }
         }
