@@ -115,6 +115,7 @@ namespace Devart.Tests
                 Connection.SpecificOptions["UseUnicode"] = "True";
                 Connection.Connect();
                 UniDacTests.RunPrepared(Connection);
+                UniDacTests.RunBlobs(Connection, "BLOB SUB_TYPE BINARY");
                 Query.Connection = Connection;
                 Query.SQL.Text = "CREATE TABLE UNI_ITEMS (ID INTEGER NOT NULL PRIMARY KEY, NAME VARCHAR(20), MADE DATE, NOTE BLOB SUB_TYPE TEXT)";
                 Query.ExecSQL();

@@ -136,6 +136,54 @@ namespace Devart.Tests
             Assert.False(Connection.Connected);
         }
 
+        /// <summary>
+        /// Binary values written through a parameter (AsBlob) and through an Edit/Post: the 256
+        /// byte values and bytes with a NUL inside read back equal; the connection closed afterwards.
+        /// </summary>
+        internal static void RunBlobs(TUniConnection Connection, string BlobType)
+        {
+            byte[] All = new byte[256];
+            for (int i = 0; i < All.Length; i++)
+                All[i] = (byte)i;
+            byte[] Nul = { 0x41, 0x80, 0xFF, 0x00, 0x42 };
+            TUniQuery Query = new TUniQuery(null);
+            try
+            {
+                Query.Connection = Connection;
+                Query.SQL.Text = "CREATE TABLE uni_blobs (id INTEGER NOT NULL PRIMARY KEY, data " + BlobType + ")";
+                Query.ExecSQL();
+                Query.SQL.Text = "INSERT INTO uni_blobs (id, data) VALUES (:id, :data)";
+                foreach (int Id in new[] { 1, 2 })
+                {
+                    Query.ParamByName("id").AsInteger = Id;
+                    Query.ParamByName("data").AsBlob = Id == 1 ? All : Nul;
+                    Query.ExecSQL();
+                }
+                Query.SQL.Text = "SELECT id, data FROM uni_blobs ORDER BY id";
+                Query.Open();
+                Assert.Equal(All, Query.FieldByName("data").AsBytes);
+                Query.Edit();
+                Query.FieldByName("data").AsBytes = Nul;
+                Query.Post();
+                Query.Next();
+                Assert.Equal(Nul, Query.FieldByName("data").AsBytes);
+                Query.Edit();
+                Query.FieldByName("data").AsBytes = All;
+                Query.Post();
+                Query.Close();
+                Query.Open();
+                Assert.Equal(Nul, Query.FieldByName("data").AsBytes);
+                Query.Next();
+                Assert.Equal(All, Query.FieldByName("data").AsBytes);
+                Query.Close();
+            }
+            finally
+            {
+                Query.Free();
+            }
+            Connection.Disconnect();
+        }
+
         [Fact]
         public void QueryOnTheProviderNamedSQLiteReadsWhatItsStatementsWrote()
         {
@@ -166,6 +214,7 @@ namespace Devart.Tests
                 Query.Next();
                 Assert.True(Query.Eof);
                 RunJobs(Connection, "DATETIME");
+                RunBlobs(Connection, "BLOB");
                 RunPrepared(Connection);
             }
             finally

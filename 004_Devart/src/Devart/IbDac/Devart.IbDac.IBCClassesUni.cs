@@ -874,7 +874,8 @@ namespace Devart.IbDac
 				if (Field.SubDataType != 1 && Field.SubDataType != 25)
 				{
 					gCHandleTarget = Marshal.ReadIntPtr(FieldData);
-					Value = ((TBlob)MemUtils.GetGCHandleTarget(gCHandleTarget)).AsString;
+					// A binary blob's value is its bytes, a text blob's (sub type 1) its text.
+					Value = ((TIBCFieldDesc)Field).SQLSubType != 1 ? (object)((TBlob)MemUtils.GetGCHandleTarget(gCHandleTarget)).AsBytes : ((TBlob)MemUtils.GetGCHandleTarget(gCHandleTarget)).AsString;
 					break;
 				}
 				base.GetFieldDataAsVariant(Field, RecBuf, FieldData, ref Value);

@@ -128,8 +128,8 @@ namespace Devart.SQLiteDac
 		}
 		
 		/// <summary>
-		/// Binds a value as binary data; a variant of type 12 must hold a TBlob, otherwise the
-		/// value is bound as the byte form of its string.
+		/// Binds a value as binary data; a variant of type 12 must hold a TBlob, a byte array is
+		/// bound as its bytes, otherwise the value is bound as the byte form of its string.
 		/// </summary>
 		internal void BindBlob(int Index, [In] [Variant] object Value)
 		{
@@ -153,7 +153,7 @@ namespace Devart.SQLiteDac
 				Check(FConnection.FAPI.sqlite3_bind_blob(FStmt, Index + 1, pStr, P.Used, LiteCallUni.SQLITE_STATIC));
 			}
 			else {
-				Str.Data = Borland.Delphi.Units.System.ToAnsiText(Borland.Vcl.Units.Variants.VarToStr(Value));
+				Str.Data = Value is byte[] ? (byte[])Value : Borland.Delphi.Units.System.ToAnsiText(Borland.Vcl.Units.Variants.VarToStr(Value));
 				pStr = Marshal.AllocHGlobal(Str.Data != null ? Str.Data.Length : 0);
 				Marshal.Copy(Str.Data, 0,pStr, Str.Data != null ? Str.Data.Length : 0);
 				
