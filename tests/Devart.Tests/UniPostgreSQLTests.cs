@@ -49,6 +49,7 @@ namespace Devart.Tests
                 Assert.Equal("alpha", Query.FieldByName("name").AsString);
                 Query.Next();
                 Assert.True(Query.Eof);
+                RunUnpreparedExecute(Connection);
                 UniDacTests.RunJobs(Connection, "TIMESTAMP");
                 UniDacTests.RunPrepared(Connection);
             }
@@ -57,6 +58,50 @@ namespace Devart.Tests
                 Query.Free();
                 Connection.Disconnect();
                 Connection.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// With the specific option UnpreparedExecute (the simple query protocol), a SELECT without
+        /// and with a parameter opens with its rows, unprepared and prepared.
+        /// </summary>
+        private static void RunUnpreparedExecute(TUniConnection Connection)
+        {
+            TUniQuery Query = new TUniQuery(null);
+            try
+            {
+                Query.Connection = Connection;
+                Query.SpecificOptions["UnpreparedExecute"] = "True";
+                Query.SpecificOptions["CommandTimeout"] = "20"; // a read that waits for nothing fails instead of hanging
+                foreach (bool Prepared in new[] { false, true })
+                {
+                    Query.SQL.Text = "SELECT id, name FROM uni_items ORDER BY id";
+                    if (Prepared)
+                        Query.Prepare();
+                    Query.Open();
+                    Assert.Equal(1, Query.Fields[0].AsInteger);
+                    Assert.Equal("alpha", Query.Fields[1].AsString);
+                    Query.Next();
+                    Assert.Equal(2, Query.Fields[0].AsInteger);
+                    Assert.Equal("bravo", Query.Fields[1].AsString);
+                    Query.Next();
+                    Assert.True(Query.Eof);
+                    Query.Close();
+                    Query.SQL.Text = "SELECT id, name FROM uni_items WHERE id = :id";
+                    Query.ParamByName("id").AsInteger = 2;
+                    if (Prepared)
+                        Query.Prepare();
+                    Query.Open();
+                    Assert.Equal(2, Query.Fields[0].AsInteger);
+                    Assert.Equal("bravo", Query.Fields[1].AsString);
+                    Query.Next();
+                    Assert.True(Query.Eof);
+                    Query.Close();
+                }
+            }
+            finally
+            {
+                Query.Free();
             }
         }
     }

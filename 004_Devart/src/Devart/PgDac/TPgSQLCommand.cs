@@ -826,6 +826,8 @@ namespace Devart.PgDac
                 TempRecordSet.SetProp(27, (object)VariantHelper.op_Implicit(false));
                 TempRecordSet.SetProp(1010, (object)VariantHelper.op_Implicit(true));
                 TempRecordSet.SetProp(1014, (object)VariantHelper.op_Implicit(true));
+                // The row is read in the format the statement ran with: text on the simple protocol.
+                TempRecordSet.SetProp(1009, (object)VariantHelper.op_Implicit(UseSimpleProtocol()));
                 TempRecordSet.SetConnection(FUsedConnection);
                 TempRecordSet.GetCommand().SetCursor(FCursor);
                 ((TCRRecordSet) TempRecordSet).Open();

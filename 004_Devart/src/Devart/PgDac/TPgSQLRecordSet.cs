@@ -323,7 +323,8 @@ public partial class TPgSQLRecordSet : TCRRecordSet
 
 	/// <summary>
 	/// Describes result columns. If the command is inactive, it is prepared or executed only for
-	/// the description and returned to inactive in the finally block.
+	/// the description and returned to inactive in the finally block. On the simple protocol a
+	/// prepared statement is described by running it too: preparing told nothing of its rows.
 	/// </summary>
 	protected internal override void InternalInitFields()
 	{
@@ -331,7 +332,7 @@ public partial class TPgSQLRecordSet : TCRRecordSet
 		int j, SaveLength;
 
 		TCursorState SaveCursorState = FCommand.GetCursorState();
-		if (SaveCursorState == TCursorState.csInactive)
+		if (SaveCursorState == TCursorState.csInactive || SaveCursorState == TCursorState.csPrepared && FCommand.NativeCursor() && FCommand.UseSimpleProtocol())
 		{
 			if (!FCommand.UseSimpleProtocol())
 				InternalPrepare();
