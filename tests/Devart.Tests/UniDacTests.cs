@@ -136,6 +136,51 @@ namespace Devart.Tests
             Assert.False(Connection.Connected);
         }
 
+        /// <summary>
+        /// A field encrypted by a TUniEncryptor: the value posted through the query reads back
+        /// plain, a query without encryption sees another text, a wrong password is refused by
+        /// the encryptor's check of the decrypted data.
+        /// </summary>
+        internal static void RunEncryption(TUniConnection Connection)
+        {
+            TUniEncryptor Encryptor = new TUniEncryptor(null);
+            TUniQuery Query = new TUniQuery(null);
+            TUniQuery Plain = new TUniQuery(null);
+            try
+            {
+                Encryptor.Password = "secret";
+                Query.Connection = Connection;
+                Plain.Connection = Connection;
+                Plain.SQL.Text = "CREATE TABLE uni_secret (id INTEGER PRIMARY KEY, code VARCHAR(200))";
+                Plain.ExecSQL();
+                Query.SQL.Text = "SELECT id, code FROM uni_secret";
+                Query.Encryption.Encryptor = Encryptor;
+                Query.Encryption.Fields = "code";
+                Query.Open();
+                Query.Append();
+                Query.FieldByName("id").AsInteger = 1;
+                Query.FieldByName("code").AsString = "Poires d'été";
+                Query.Post();
+                Query.Close();
+                Query.Open();
+                Assert.Equal("Poires d'été", Query.FieldByName("code").AsString);
+                Query.Close();
+                Plain.SQL.Text = "SELECT code FROM uni_secret";
+                Plain.Open();
+                Assert.DoesNotContain("Poires", Plain.Fields[0].AsString);
+                Plain.Close();
+                Encryptor.Password = "wrong";
+                Exception Error = Assert.ThrowsAny<Exception>(() => Query.Open());
+                Assert.True(Error is EInvalidEncData || Error is EInvalidHash, Error.ToString());
+            }
+            finally
+            {
+                Plain.Free();
+                Query.Free();
+                Encryptor.Free();
+            }
+        }
+
         [Fact]
         public void QueryOnTheProviderNamedSQLiteReadsWhatItsStatementsWrote()
         {
@@ -166,6 +211,7 @@ namespace Devart.Tests
                 Query.Next();
                 Assert.True(Query.Eof);
                 RunJobs(Connection, "DATETIME");
+                RunEncryption(Connection);
                 RunPrepared(Connection);
             }
             finally

@@ -50,6 +50,7 @@ namespace Devart.Tests
                 Query.Next();
                 Assert.True(Query.Eof);
                 UniDacTests.RunJobs(Connection, "TIMESTAMP");
+                UniDacTests.RunEncryption(Connection);
                 UniDacTests.RunPrepared(Connection);
             }
             finally

@@ -139,6 +139,7 @@ namespace Devart.Dac
         public TCustomDADataSet(Component Owner) : base(Owner)
         {
             FOptions = CreateOptions();
+            FEncryption = CreateEncryption();
             for (int i = 0; i < FUpdateSQL.Length; i++)
                 FUpdateSQL[i] = new TStringList();
             CreateCommand();
@@ -215,6 +216,12 @@ namespace Devart.Dac
             base.SetIRecordSet(Value);
             FIRecordSet = Value as TCRRecordSet;
             FICommand = FIRecordSet != null ? FIRecordSet.GetCommand() : null;
+            // a new record set takes the encryptor and encrypted fields (later changes reach it through TDAEncryption)
+            if (FIRecordSet != null && FEncryption != null)
+            {
+                FIRecordSet.Encryptor = FEncryption.Encryptor;
+                FIRecordSet.SetProp(56, FEncryption.Fields);
+            }
         }
 
         public void CheckIRecordSet()
@@ -402,6 +409,7 @@ namespace Devart.Dac
                 Param.DataType = FieldDesc.DataType == MemData.dtBlob ? TFieldType.ftBlob : TFieldType.ftMemo;
                 Value = FieldDesc.DataType == MemData.dtBlob ? (object)((TBlob)Value).AsBytes : ((TBlob)Value).AsString;
             }
+            Param.FEncryptor = FieldDesc is TCRFieldDesc ? ((TCRFieldDesc)FieldDesc).get_Encryptor() : null;
             Param.Value = Value;
         }
 

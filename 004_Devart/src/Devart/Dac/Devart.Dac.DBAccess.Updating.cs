@@ -57,6 +57,7 @@ namespace Devart.Dac
                     continue;
                 ParamDescs[i].SetDataType((ushort)GetFieldTypeMapClass().GetDataType(Param.DataType));
                 ParamDescs[i].SetParamType((TParamDirection)(int)Param.ParamType);
+                ParamDescs[i].SetEncryptor(Param.FEncryptor);
                 ParamDescs[i].SetValue(Param.Value);
             }
         }
@@ -922,6 +923,8 @@ namespace Devart.Dac
     public partial class TDAParam
     {
         protected internal TSharedObject FParamObject;
+        // the encryption of the field whose value the parameter carries (AssignFieldValue), for the command's parameter
+        protected internal TEncryptionMethod FEncryptor;
 
         /// <summary>
         /// Object value of the parameter (a blob, cursor or object).

@@ -190,7 +190,8 @@ namespace Devart.Dac
             else
             {
                 int HashLen = FDataHeader == TCREncDataHeader.ehTagAndHash ? FHash.HashSize >> 3 : 0;
-                int Body = (8 + DataLen + BlockSize - 1) / BlockSize * BlockSize;
+                // padded so that the body and the hash fill whole blocks, as Decrypt checks
+                int Body = (8 + DataLen + HashLen + BlockSize - 1) / BlockSize * BlockSize - HashLen;
                 Result = new byte[24 + Body + HashLen];
                 System.Runtime.InteropServices.Marshal.Copy(Devart.Dac.Units.CREncryption.PKEY_GUID, Result, 0, 16);
                 byte[] Random = new byte[12];
@@ -213,7 +214,7 @@ namespace Devart.Dac
             Length = (uint)Result.Length;
             if (DataType == 1 || DataType == 25)
             {
-                string Text = "";
+                string Text = new string('0', Result.Length * 2);
                 Devart.Dac.Units.CREncryption.BinToHexW(Result, ref Text, Result.Length);
                 Length = (uint)Text.Length;
                 return Text;

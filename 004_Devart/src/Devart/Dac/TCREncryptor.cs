@@ -19,7 +19,7 @@ namespace Devart.Dac
 			if (Value != FEncryptionAlgorithm)
 			{
 				FEncryptionAlgorithm = Value;
-				FEncryptor.Free();
+				FEncryptor?.Free();
 				FEncryptor = null;
 			}
 		}
@@ -31,7 +31,7 @@ namespace Devart.Dac
 				FPassword = Value;
 				FKey = new Byte[0];
 				Password2Key();
-				FEncryptor.Free();
+				FEncryptor?.Free();
 				FEncryptor = null;
 				CheckEncryptor();
 			}
@@ -159,7 +159,7 @@ namespace Devart.Dac
 				Marshal.FreeHGlobal(FTmpBuffer);
 				FHashSHA1.Free();
 				FHashMD5.Free();
-				FEncryptor.Free();
+				FEncryptor?.Free();
 				base.Dispose();
 				Disposed_ = true;
 			}
@@ -350,7 +350,7 @@ namespace Devart.Dac
 			FKey = new Byte[Count < 0 ? 0 : Count];
 			Buffer.BlockCopy((Array)Key, Offset, (Array)FKey, 0, Count);
 			FPassword = "";
-			FEncryptor.Free();
+			FEncryptor?.Free();
 			FEncryptor = null;
 			CheckEncryptor();
 		}

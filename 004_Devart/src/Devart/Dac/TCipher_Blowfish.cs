@@ -7,6 +7,8 @@ namespace Devart.Dac
     [Borland.Delphi.TUnitName("Devart.Dac.CRCipher")]
     public partial class TCipher_Blowfish : TSymmetricAlgorithm
     {
+        protected internal override Org.BouncyCastle.Crypto.IBlockCipher CreateEngine() { return new Org.BouncyCastle.Crypto.Engines.BlowfishEngine(); }
+
         /// <summary>
         /// Reference for the Blowfish cipher. It reports the buffer and key limits that the base
         /// algorithm reads through GetContext.

@@ -124,9 +124,8 @@ namespace Devart.Dac
 				{
 					DBDataType = 1;
 					s.Data = Borland.Delphi.Units.System.ToAnsiText(Variants.VarToStr(Value));
-					Buffer = System.Text.Encoding.ASCII.GetBytes(Borland.Delphi.Units.System.FromAnsiText(s.Data));
-					// Size is the ANSI character count, which matches the byte count of an ASCII
-					// buffer.
+					// the text's ANSI bytes, as the record set holds them (Size counts them)
+					Buffer = s.Data;
 					Size = (uint)((s.Data != null) ? s.Data.Length : 0);
 					break;
 				}

@@ -140,8 +140,21 @@ namespace Devart.Dac
                     EncodeBuffer(Buffer, 0, Buffer, 0, BufferSize);
             }
         }
-        protected internal virtual void Encode([In] uint[] Data, int Offset, [DefaultParameterValue(0)] int DataSize) {}
-        protected internal virtual void Decode([In] uint[] Data, int Offset, [DefaultParameterValue(0)] int DataSize) {}
+        // One block of Data (at word Offset) through the engine that Init keyed for this direction.
+        protected internal virtual void Encode([In] uint[] Data, int Offset, [DefaultParameterValue(0)] int DataSize) { CodeBlock(FEncoder, Data, Offset); }
+        protected internal virtual void Decode([In] uint[] Data, int Offset, [DefaultParameterValue(0)] int DataSize) { CodeBlock(FDecoder, Data, Offset); }
+
+        // The algorithm's block transform (outside code); a cipher without one stays uninitialized.
+        protected internal Org.BouncyCastle.Crypto.IBlockCipher FEncoder, FDecoder;
+        protected internal virtual Org.BouncyCastle.Crypto.IBlockCipher CreateEngine() { return null; }
+
+        private void CodeBlock(Org.BouncyCastle.Crypto.IBlockCipher Engine, uint[] Data, int Offset)
+        {
+            byte[] Block = new byte[FBufSize];
+            Buffer.BlockCopy(Data, Offset << 2, Block, 0, FBufSize);
+            Engine.ProcessBlock(Block, 0, Block, 0);
+            Buffer.BlockCopy(Block, 0, Data, Offset << 2, FBufSize);
+        }
         protected internal void InternalEncodeBuffer([In] uint[] Data, int DataSize)
         {
             if (!Initialized)
@@ -253,7 +266,17 @@ namespace Devart.Dac
                     break;
             }
         }
-        protected internal virtual void Init([In] byte[] Key, [In] uint[] IVector) {}
+        protected internal virtual void Init([In] byte[] Key, [In] uint[] IVector)
+        {
+            if (CreateEngine() == null)
+                return;
+            InitBegin(Key.Length);
+            FEncoder = CreateEngine();
+            FEncoder.Init(true, new Org.BouncyCastle.Crypto.Parameters.KeyParameter(Key));
+            FDecoder = CreateEngine();
+            FDecoder.Init(false, new Org.BouncyCastle.Crypto.Parameters.KeyParameter(Key));
+            InitEnd(IVector);
+        }
 
 
         protected internal virtual void Protect() {

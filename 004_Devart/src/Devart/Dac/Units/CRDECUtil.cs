@@ -149,11 +149,11 @@ namespace Devart.Dac.Units {
         }
 
         /// <summary>
-        /// Parameters are source then destination, swapped here to match the order CopyMemory
-        /// expects.
+        /// Parameters are source then destination; overlapping ranges are copied as CopyMemory
+        /// does, without kernel32 (not there under Mono on Linux).
         /// </summary>
         public static void CopyBuffer(nint Source, nint Dest, int Count) {
-            CopyMemory(Dest, Source, (uint)Count);
+            global::System.Buffer.MemoryCopy((void*)Source, (void*)Dest, Count, Count);
         }
 
         public unsafe static void InitDecUtil() {
