@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Borland.Delphi;
 using Borland.Vcl;
@@ -181,6 +182,44 @@ namespace Devart.Tests
             }
         }
 
+        /// <summary>
+        /// An active TUniSQLMonitor with OnSQL: a statement run by ExecSQL, a query opened and the
+        /// INSERT of a posted row reach it once each with their text; once the monitor is gone,
+        /// nothing more does.
+        /// </summary>
+        internal static void RunMonitor(TUniConnection Connection)
+        {
+            List<string> Texts = new List<string>();
+            TUniSQLMonitor Monitor = new TUniSQLMonitor(null);
+            TUniQuery Query = new TUniQuery(null);
+            try
+            {
+                Monitor.OnSQL += delegate (object Sender, string Text, TDATraceFlag Flag) { Texts.Add(Text.Trim()); };
+                Monitor.Active = true;
+                Query.Connection = Connection;
+                Query.SQL.Text = "CREATE TABLE uni_watched (id INTEGER)";
+                Query.ExecSQL();
+                Query.SQL.Text = "SELECT id FROM uni_watched";
+                Query.Open();
+                Query.Append();
+                Query.Fields[0].AsInteger = 1;
+                Query.Post();
+                Query.Close();
+                Assert.Equal(3, Texts.Count);
+                Assert.Equal("CREATE TABLE uni_watched (id INTEGER)", Texts[0]);
+                Assert.Equal("SELECT id FROM uni_watched", Texts[1]);
+                Assert.StartsWith("INSERT INTO uni_watched", Texts[2]);
+                Monitor.Dispose();
+                Query.Open();
+                Assert.Equal(3, Texts.Count);
+            }
+            finally
+            {
+                Query.Free();
+                Monitor.Dispose();
+            }
+        }
+
         [Fact]
         public void QueryOnTheProviderNamedSQLiteReadsWhatItsStatementsWrote()
         {
@@ -212,6 +251,7 @@ namespace Devart.Tests
                 Assert.True(Query.Eof);
                 RunJobs(Connection, "DATETIME");
                 RunEncryption(Connection);
+                RunMonitor(Connection);
                 RunPrepared(Connection);
             }
             finally

@@ -51,6 +51,7 @@ namespace Devart.Tests
                 Assert.True(Query.Eof);
                 UniDacTests.RunJobs(Connection, "TIMESTAMP");
                 UniDacTests.RunEncryption(Connection);
+                UniDacTests.RunMonitor(Connection);
                 UniDacTests.RunPrepared(Connection);
             }
             finally

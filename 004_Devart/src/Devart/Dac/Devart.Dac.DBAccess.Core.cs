@@ -866,6 +866,7 @@ namespace Devart.Dac
         /// </summary>
         public new virtual void Dispose()
         {
+            UnregisterMonitor();
             base.Dispose();
         }
 
@@ -887,8 +888,8 @@ namespace Devart.Dac
         }
 
         protected internal bool FActive = true;
-        protected internal TMonitorOptions FOptions;
-        protected internal TDATraceFlags FTraceFlags;
+        protected internal TMonitorOptions FOptions = (TMonitorOptions)15;
+        protected internal TDATraceFlags FTraceFlags = (TDATraceFlags)1643;
         protected internal TOnSQLEvent FOnSQL;
         protected internal TDBMonitorOptions FDBMonitorOptions = new TDBMonitorOptions();
 
@@ -896,8 +897,13 @@ namespace Devart.Dac
         {
         }
 
+        /// <summary>
+        /// A new monitor watches from its creation (while Active) until it is disposed.
+        /// </summary>
         public TCustomDASQLMonitor(Component Owner) : base()
         {
+            RegisterMonitor();
+            SetMonitor();
         }
 
         protected internal virtual void SetMonitor()

@@ -303,6 +303,7 @@ namespace Devart.Dac
                         FIRecordSet.SetSQL(FinalSQL);
                     WriteParams();
                 }
+                MonitorSQL();
             }
             base.OpenCursor(InfoQuery);
         }
@@ -328,6 +329,7 @@ namespace Devart.Dac
                 if (!Prepared)
                     FIRecordSet.SetSQL(FinalSQL);
                 WriteParams();
+                MonitorSQL();
                 FIRecordSet.ExecCommand();
                 FRowsAffected = FICommand != null ? FICommand.RowsAffected : 0;
                 if (Started)

@@ -31,6 +31,17 @@ namespace Devart.Dac
         }
 
         /// <summary>
+        /// Tells the connection's SQL monitors (or the debug output) about the statement about to run.
+        /// </summary>
+        protected internal void MonitorSQL()
+        {
+            uint StartTime = 0U;
+            TCustomDASQLMonitor.MonitorClass MonitorClass = UsedConnection().SQLMonitorClass() as TCustomDASQLMonitor.MonitorClass;
+            if (!FLockDebug && (TCustomDASQLMonitor.HasMonitor(MonitorClass) || Debug))
+                TCustomDASQLMonitor.SQLExecute(MonitorClass, this, FinalSQL, Params, "", ref StartTime, true);
+        }
+
+        /// <summary>
         /// Hands the parameters to the provider command: the command lists the placeholders of
         /// its SQL and takes the text it rewrites them into (a prepared command keeps those it was
         /// prepared with), and each placeholder takes the type, direction and value of the
@@ -961,20 +972,20 @@ namespace Devart.Dac
         }
 
         /// <summary>
-        /// Tells the monitors about a statement run for Sender, before it runs (BeforeEvent) and
-        /// after.
+        /// Tells the monitors about a statement run for Sender: OnSQL gets it once, before it runs
+        /// (BeforeEvent); the call after it only ends the timing.
         /// </summary>
         public static void SQLExecute(MonitorClass Self, object Sender, string SQL, TDAParams Params, string Caption, ref uint StartTime, bool BeforeEvent)
         {
             if (BeforeEvent)
                 StartTime = unchecked((uint)Environment.TickCount);
-            if (!HasMonitor(Self))
+            if (!BeforeEvent || !HasMonitor(Self))
                 return;
             List<TCustomDASQLMonitor> Monitors;
             lock (FMonitors)
                 Monitors = new List<TCustomDASQLMonitor>(FMonitors);
             foreach (TCustomDASQLMonitor Monitor in Monitors)
-                if (Monitor.FActive && Self.InstanceType().IsInstanceOfType(Monitor) && Monitor.FOnSQL != null)
+                if (Monitor.FActive && Self.InstanceType().IsInstanceOfType(Monitor) && Monitor.FOnSQL != null && (Monitor.FTraceFlags & TDATraceFlags.tfQExecute) != 0)
                     Monitor.FOnSQL(Sender, SQL, TDATraceFlag.tfQExecute);
         }
 
