@@ -12,9 +12,8 @@ namespace Devart.Tests
     /// Firebird's embedded engine (Debian's firebird3.0-server-core) through its client library
     /// (libfbclient2) on a database file the connection creates: IbDac's own connection,
     /// transaction, command and record set, then the universal components over the provider named
-    /// InterBase (with the prepared statements of UniDacTests.RunPrepared, the TUniSQL statements of
-    /// UniDacTests.RunSQL, the script of UniDacTests.RunScript, the loader of UniDacTests.RunLoader,
-    /// the metadata of UniDacTests.RunMetaData, the provider's macros and a connect string's charset).
+    /// InterBase (with the checks of UniDacTests that it calls, the provider's macros and a connect
+    /// string's charset).
     /// </summary>
     public class IbDacTests
     {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Borland.Delphi;
 using Borland.Vcl;
@@ -11,9 +12,8 @@ namespace Devart.Tests
     /// <summary>
     /// The universal components over the SQLite provider, found by its name: statements and a
     /// query on a file database, with the provider's function and macro expansion in the SQL,
-    /// then the jobs that every provider runs (RunJobs), its TUniSQL statements (RunSQL), a script
-    /// (RunScript), its prepared statements (RunPrepared), its loader (RunLoader) and its metadata
-    /// (RunMetaData).
+    /// then the checks that each provider's test calls (RunJobs, RunSQL, RunScript, RunPrepared,
+    /// RunLoader, RunMetaData, RunBlobs, RunEncryption, RunMonitor).
     /// </summary>
     public class UniDacTests
     {
@@ -349,6 +349,51 @@ namespace Devart.Tests
         }
 
         /// <summary>
+        /// A field encrypted by a TUniEncryptor: the value posted through the query reads back
+        /// plain, a query without encryption sees another text, a wrong password is refused by
+        /// the encryptor's check of the decrypted data.
+        /// </summary>
+        internal static void RunEncryption(TUniConnection Connection)
+        {
+            TUniEncryptor Encryptor = new TUniEncryptor(null);
+            TUniQuery Query = new TUniQuery(null);
+            TUniQuery Plain = new TUniQuery(null);
+            try
+            {
+                Encryptor.Password = "secret";
+                Query.Connection = Connection;
+                Plain.Connection = Connection;
+                Plain.SQL.Text = "CREATE TABLE uni_secret (id INTEGER PRIMARY KEY, code VARCHAR(200))";
+                Plain.ExecSQL();
+                Query.SQL.Text = "SELECT id, code FROM uni_secret";
+                Query.Encryption.Encryptor = Encryptor;
+                Query.Encryption.Fields = "code";
+                Query.Open();
+                Query.Append();
+                Query.FieldByName("id").AsInteger = 1;
+                Query.FieldByName("code").AsString = "Poires d'été";
+                Query.Post();
+                Query.Close();
+                Query.Open();
+                Assert.Equal("Poires d'été", Query.FieldByName("code").AsString);
+                Query.Close();
+                Plain.SQL.Text = "SELECT code FROM uni_secret";
+                Plain.Open();
+                Assert.DoesNotContain("Poires", Plain.Fields[0].AsString);
+                Plain.Close();
+                Encryptor.Password = "wrong";
+                Exception Error = Assert.ThrowsAny<Exception>(() => Query.Open());
+                Assert.True(Error is EInvalidEncData || Error is EInvalidHash, Error.ToString());
+            }
+            finally
+            {
+                Plain.Free();
+                Query.Free();
+                Encryptor.Free();
+            }
+        }
+
+        /// <summary>
         /// Binary values written through a parameter (AsBlob) and through an Edit/Post: the 256
         /// byte values and bytes with a NUL inside read back equal; the connection closed afterwards.
         /// </summary>
@@ -396,6 +441,44 @@ namespace Devart.Tests
             Connection.Disconnect();
         }
 
+        /// <summary>
+        /// An active TUniSQLMonitor with OnSQL: a statement run by ExecSQL, a query opened and the
+        /// INSERT of a posted row reach it once each with their text; once the monitor is gone,
+        /// nothing more does.
+        /// </summary>
+        internal static void RunMonitor(TUniConnection Connection)
+        {
+            List<string> Texts = new List<string>();
+            TUniSQLMonitor Monitor = new TUniSQLMonitor(null);
+            TUniQuery Query = new TUniQuery(null);
+            try
+            {
+                Monitor.OnSQL += delegate (object Sender, string Text, TDATraceFlag Flag) { Texts.Add(Text.Trim()); };
+                Monitor.Active = true;
+                Query.Connection = Connection;
+                Query.SQL.Text = "CREATE TABLE uni_watched (id INTEGER)";
+                Query.ExecSQL();
+                Query.SQL.Text = "SELECT id FROM uni_watched";
+                Query.Open();
+                Query.Append();
+                Query.Fields[0].AsInteger = 1;
+                Query.Post();
+                Query.Close();
+                Assert.Equal(3, Texts.Count);
+                Assert.Equal("CREATE TABLE uni_watched (id INTEGER)", Texts[0]);
+                Assert.Equal("SELECT id FROM uni_watched", Texts[1]);
+                Assert.StartsWith("INSERT INTO uni_watched", Texts[2]);
+                Monitor.Dispose();
+                Query.Open();
+                Assert.Equal(3, Texts.Count);
+            }
+            finally
+            {
+                Query.Free();
+                Monitor.Dispose();
+            }
+        }
+
         [Fact]
         public void QueryOnTheProviderNamedSQLiteReadsWhatItsStatementsWrote()
         {
@@ -429,6 +512,8 @@ namespace Devart.Tests
                 RunSQL(Connection);
                 RunScript(Connection);
                 RunBlobs(Connection, "BLOB");
+                RunEncryption(Connection);
+                RunMonitor(Connection);
                 RunPrepared(Connection);
                 RunLoader(Connection, "uni_load");
                 RunMetaData(Connection, Nom => Nom, "sqlite_autoindex_uni_meta_1");

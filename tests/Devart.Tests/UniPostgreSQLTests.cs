@@ -8,9 +8,8 @@ namespace Devart.Tests
     /// <summary>
     /// The universal components over the provider named PostgreSQL, on the server PgServer starts:
     /// statements with the provider's function expansion, a query reading the rows back under the
-    /// provider's macro, then the jobs every provider runs (UniDacTests.RunJobs), its TUniSQL
-    /// statements (UniDacTests.RunSQL), a script (UniDacTests.RunScript), its prepared statements
-    /// (UniDacTests.RunPrepared) and its loader (UniDacTests.RunLoader).
+    /// provider's macro, then the checks of UniDacTests that it calls (RunJobs, RunSQL, RunScript,
+    /// RunPrepared, RunLoader, RunEncryption, RunMonitor).
     /// </summary>
     public class UniPostgreSQLTests : IClassFixture<PgServer>
     {
@@ -56,6 +55,8 @@ namespace Devart.Tests
                 UniDacTests.RunJobs(Connection, "TIMESTAMP");
                 UniDacTests.RunSQL(Connection);
                 UniDacTests.RunScript(Connection);
+                UniDacTests.RunEncryption(Connection);
+                UniDacTests.RunMonitor(Connection);
                 UniDacTests.RunPrepared(Connection);
                 UniDacTests.RunLoader(Connection, "uni_load");
             }

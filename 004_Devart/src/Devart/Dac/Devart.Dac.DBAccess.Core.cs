@@ -914,6 +914,7 @@ namespace Devart.Dac
         /// </summary>
         public new virtual void Dispose()
         {
+            UnregisterMonitor();
             base.Dispose();
         }
 
@@ -935,8 +936,8 @@ namespace Devart.Dac
         }
 
         protected internal bool FActive = true;
-        protected internal TMonitorOptions FOptions;
-        protected internal TDATraceFlags FTraceFlags;
+        protected internal TMonitorOptions FOptions = (TMonitorOptions)15;
+        protected internal TDATraceFlags FTraceFlags = (TDATraceFlags)1643;
         protected internal TOnSQLEvent FOnSQL;
         protected internal TDBMonitorOptions FDBMonitorOptions = new TDBMonitorOptions();
 
@@ -944,8 +945,13 @@ namespace Devart.Dac
         {
         }
 
+        /// <summary>
+        /// A new monitor watches from its creation (while Active) until it is disposed.
+        /// </summary>
         public TCustomDASQLMonitor(Component Owner) : base()
         {
+            RegisterMonitor();
+            SetMonitor();
         }
 
         protected internal virtual void SetMonitor()
