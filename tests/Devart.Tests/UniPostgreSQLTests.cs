@@ -157,30 +157,20 @@ namespace Devart.Tests
                 Query.SpecificOptions["UnpreparedExecute"] = "True";
                 Query.SpecificOptions["CommandTimeout"] = "20"; // a read that waits for nothing fails instead of hanging
                 foreach (bool Prepared in new[] { false, true })
-                {
-                    Query.SQL.Text = "SELECT id, name FROM uni_items ORDER BY id";
-                    if (Prepared)
-                        Query.Prepare();
-                    Query.Open();
-                    Assert.Equal(1, Query.Fields[0].AsInteger);
-                    Assert.Equal("alpha", Query.Fields[1].AsString);
-                    Query.Next();
-                    Assert.Equal(2, Query.Fields[0].AsInteger);
-                    Assert.Equal("bravo", Query.Fields[1].AsString);
-                    Query.Next();
-                    Assert.True(Query.Eof);
-                    Query.Close();
-                    Query.SQL.Text = "SELECT id, name FROM uni_items WHERE id = :id";
-                    Query.ParamByName("id").AsInteger = 2;
-                    if (Prepared)
-                        Query.Prepare();
-                    Query.Open();
-                    Assert.Equal(2, Query.Fields[0].AsInteger);
-                    Assert.Equal("bravo", Query.Fields[1].AsString);
-                    Query.Next();
-                    Assert.True(Query.Eof);
-                    Query.Close();
-                }
+                    foreach (string Where in new[] { "", " WHERE id = :id" })
+                    {
+                        Query.SQL.Text = "SELECT id, name FROM uni_items" + Where + " ORDER BY id";
+                        if (Where != "")
+                            Query.ParamByName("id").AsInteger = 2;
+                        if (Prepared)
+                            Query.Prepare();
+                        Query.Open();
+                        string Rows = "";
+                        for (; !Query.Eof; Query.Next())
+                            Rows += Query.Fields[0].AsInteger + "=" + Query.Fields[1].AsString + " ";
+                        Assert.Equal(Where == "" ? "1=alpha 2=bravo " : "2=bravo ", Rows);
+                        Query.Close();
+                    }
             }
             finally
             {

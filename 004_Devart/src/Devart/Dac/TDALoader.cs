@@ -604,7 +604,7 @@ namespace Devart.Dac
 			if (!Disposed_)
 			{
 				FColumns.Free();
-				FILoader.Free();
+				FILoader?.Free();
 				base.Dispose();
 				Disposed_ = true;
 			}
