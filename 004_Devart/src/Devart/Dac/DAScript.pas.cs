@@ -73,8 +73,11 @@ namespace Devart.Dac {
   public partial class TDAScriptProcessor {
     protected internal TDelimiterState FDelimiterState;
 
+    /// <summary>
+    /// The parser of the connection's provider (its command's).
+    /// </summary>
     protected internal virtual TSQLParser.SqlParserClass GetParserClass() {
-      return TSQLParser.SqlParserClass.Instance;
+      return UsedConnection().GetICommandClass().GetParserClass();
     }
 
     protected internal TCustomDAConnection UsedConnection() {
