@@ -98,7 +98,8 @@ namespace Devart.Tests
         /// <summary>
         /// The loader on a connected provider: it reads the columns of its table, refuses a column
         /// the table lacks with its own message, loads three rows put by OnPutData, then the three
-        /// rows of an in-memory data set into a second table (the rows read back each time).
+        /// rows of an in-memory data set into a second table and those of a query on the same
+        /// connection into a third (the rows read back each time).
         /// Table is named as the server keeps an unquoted name (upper case on InterBase). The
         /// connection is closed afterwards.
         /// </summary>
@@ -122,7 +123,7 @@ namespace Devart.Tests
             try
             {
                 Query.Connection = Connection;
-                foreach (string Name in new[] { Table, Table + "2" })
+                foreach (string Name in new[] { Table, Table + "2", Table + "3" })
                 {
                     Query.SQL.Text = "CREATE TABLE " + Name + " (id INTEGER, name VARCHAR(20))";
                     Query.ExecSQL();
@@ -145,6 +146,11 @@ namespace Devart.Tests
                 Loader.TableName = Table + "2";
                 Loader.LoadFromDataSet(DataSet);
                 ReadBack(Table + "2", "alpha", "bravo", "charlie");
+                // from a query on the same connection: the load commits, then the query is closed
+                Loader.TableName = Table + "3";
+                Query.SQL.Text = "SELECT id, name FROM " + Table + "2";
+                Loader.LoadFromDataSet(Query);
+                ReadBack(Table + "3", "alpha", "bravo", "charlie");
             }
             finally
             {

@@ -272,9 +272,13 @@ namespace Devart.IbDac
 				case 1:
 				case 12:
 					GDS.Busy();
-					// Only cursor statements (SQL types 1 and 12) hold an open cursor to close.
+					// Only cursor statements (SQL types 1 and 12) hold an open cursor to close. The end
+					// of its transaction (a Commit) closed it already: the server then answers
+					// isc_dsql_cursor_close_err, nothing is left to close.
 					Status = GDS.isc_dsql_free_statement(FCommand.FStatusVector, FCommand.FStmtHandle, 1);
 					GDS.Release();
+					if (Status == (int)IBErrorCodes.isc_dsql_cursor_close_err)
+						Status = 0;
 					break;
 				}
 			}
