@@ -303,8 +303,8 @@ namespace Devart.Tests
 
         /// <summary>
         /// A new TUniSQL prepares and runs a CREATE TABLE, runs an INSERT with parameters twice as
-        /// it is and twice prepared (rows read back), then a statement on a missing table gives
-        /// the provider's error.
+        /// it is and twice prepared (rows read back), runs a DELETE prepared before a Disconnect
+        /// after the reconnect, then a statement on a missing table gives the provider's error.
         /// </summary>
         internal static void RunSQL(TUniConnection Connection)
         {
@@ -338,6 +338,15 @@ namespace Devart.Tests
                 }
                 Assert.True(Query.Eof);
                 Query.Close();
+                // a prepared statement is unprepared by Disconnect and runs again after the reconnect
+                SQL.SQL.Text = "DELETE FROM uni_sql WHERE id = :id";
+                SQL.Params.ParamByName("id").AsInteger = 4;
+                SQL.Prepare();
+                Connection.Disconnect();
+                Assert.False(SQL.Prepared);
+                Connection.Connect();
+                SQL.Execute();
+                Assert.Equal(1, SQL.RowsAffected);
                 SQL.SQL.Text = "DELETE FROM no_such_table";
                 Assert.Contains("no_such_table", Assert.ThrowsAny<EDAError>(() => SQL.Execute()).Message, StringComparison.OrdinalIgnoreCase);
             }

@@ -181,9 +181,13 @@ namespace Devart.Dac
 
         protected internal virtual void DoDisconnect()
         {
-            // the data sets close and drop their prepared statements while the connection is there
+            // the data sets close and drop their prepared statements while the connection is there,
+            // as do the prepared SQL components
             foreach (Component DataSet in FDataSets.ToArray())
-                ((TCustomDADataSet)DataSet).Disconnect();
+                if (DataSet is TCustomDASQL)
+                    ((TCustomDASQL)DataSet).UnPrepare();
+                else
+                    ((TCustomDADataSet)DataSet).Disconnect();
             if (FIConnection != null && IsMultipleTransactionsSupported())
                 TDBAccessUtils.DisconnectTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, this);
             if (FIConnection != null && FIConnection.Pool != null)
@@ -824,6 +828,8 @@ namespace Devart.Dac
             TCustomDADataSet.WriteParams(FICommand, FParams, false, GetFieldTypeMapClass());
             FICommand.Prepare();
             FPrepared = true;
+            // the connection's Disconnect unprepares it
+            UsedConnection().RegisterDataSet(this);
             if (Started && Transaction.FImplicitlyStarted && UsedConnection().AutoCommit && FAutoCommit)
                 Transaction.Commit();
         }
@@ -833,6 +839,8 @@ namespace Devart.Dac
             if (FICommand != null)
                 FICommand.Unprepare();
             FPrepared = false;
+            if (UsedConnection() != null)
+                UsedConnection().UnregisterDataSet(this);
         }
 
         public string FinalSQL
