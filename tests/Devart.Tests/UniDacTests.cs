@@ -451,15 +451,16 @@ namespace Devart.Tests
         }
 
         /// <summary>
-        /// An active TUniSQLMonitor with OnSQL: a statement run by ExecSQL, a query opened and the
-        /// INSERT of a posted row reach it once each with their text; once the monitor is gone,
-        /// nothing more does.
+        /// An active TUniSQLMonitor with OnSQL: a statement run by ExecSQL, a query opened, the
+        /// INSERT of a posted row and a TUniSQL's statement reach it once each with their text;
+        /// once the monitor is gone, nothing more does.
         /// </summary>
         internal static void RunMonitor(TUniConnection Connection)
         {
             List<string> Texts = new List<string>();
             TUniSQLMonitor Monitor = new TUniSQLMonitor(null);
             TUniQuery Query = new TUniQuery(null);
+            TUniSQL SQL = new TUniSQL(null);
             try
             {
                 Monitor.OnSQL += delegate (object Sender, string Text, TDATraceFlag Flag) { Texts.Add(Text.Trim()); };
@@ -473,16 +474,21 @@ namespace Devart.Tests
                 Query.Fields[0].AsInteger = 1;
                 Query.Post();
                 Query.Close();
-                Assert.Equal(3, Texts.Count);
+                SQL.Connection = Connection;
+                SQL.SQL.Text = "DELETE FROM uni_watched";
+                SQL.Execute();
+                Assert.Equal(4, Texts.Count);
                 Assert.Equal("CREATE TABLE uni_watched (id INTEGER)", Texts[0]);
                 Assert.Equal("SELECT id FROM uni_watched", Texts[1]);
                 Assert.StartsWith("INSERT INTO uni_watched", Texts[2]);
+                Assert.Equal("DELETE FROM uni_watched", Texts[3]);
                 Monitor.Dispose();
                 Query.Open();
-                Assert.Equal(3, Texts.Count);
+                Assert.Equal(4, Texts.Count);
             }
             finally
             {
+                SQL.Free();
                 Query.Free();
                 Monitor.Dispose();
             }
