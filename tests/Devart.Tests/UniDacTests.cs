@@ -309,8 +309,8 @@ namespace Devart.Tests
 
         /// <summary>
         /// A new TUniSQL prepares and runs a CREATE TABLE, runs an INSERT with parameters twice as
-        /// it is and twice prepared (rows read back), then a statement on a missing table gives
-        /// the provider's error.
+        /// it is and twice prepared (rows read back), runs a DELETE prepared before a Disconnect
+        /// after the reconnect, then a statement on a missing table gives the provider's error.
         /// </summary>
         internal static void RunSQL(TUniConnection Connection)
         {
@@ -344,6 +344,15 @@ namespace Devart.Tests
                 }
                 Assert.True(Query.Eof);
                 Query.Close();
+                // a prepared statement is unprepared by Disconnect and runs again after the reconnect
+                SQL.SQL.Text = "DELETE FROM uni_sql WHERE id = :id";
+                SQL.Params.ParamByName("id").AsInteger = 4;
+                SQL.Prepare();
+                Connection.Disconnect();
+                Assert.False(SQL.Prepared);
+                Connection.Connect();
+                SQL.Execute();
+                Assert.Equal(1, SQL.RowsAffected);
                 SQL.SQL.Text = "DELETE FROM no_such_table";
                 Assert.Contains("no_such_table", Assert.ThrowsAny<EDAError>(() => SQL.Execute()).Message, StringComparison.OrdinalIgnoreCase);
             }
@@ -448,15 +457,16 @@ namespace Devart.Tests
         }
 
         /// <summary>
-        /// An active TUniSQLMonitor with OnSQL: a statement run by ExecSQL, a query opened and the
-        /// INSERT of a posted row reach it once each with their text; once the monitor is gone,
-        /// nothing more does.
+        /// An active TUniSQLMonitor with OnSQL: a statement run by ExecSQL, a query opened, the
+        /// INSERT of a posted row and a TUniSQL's statement reach it once each with their text;
+        /// once the monitor is gone, nothing more does.
         /// </summary>
         internal static void RunMonitor(TUniConnection Connection)
         {
             List<string> Texts = new List<string>();
             TUniSQLMonitor Monitor = new TUniSQLMonitor(null);
             TUniQuery Query = new TUniQuery(null);
+            TUniSQL SQL = new TUniSQL(null);
             try
             {
                 Monitor.OnSQL += delegate (object Sender, string Text, TDATraceFlag Flag) { Texts.Add(Text.Trim()); };
@@ -470,16 +480,21 @@ namespace Devart.Tests
                 Query.Fields[0].AsInteger = 1;
                 Query.Post();
                 Query.Close();
-                Assert.Equal(3, Texts.Count);
+                SQL.Connection = Connection;
+                SQL.SQL.Text = "DELETE FROM uni_watched";
+                SQL.Execute();
+                Assert.Equal(4, Texts.Count);
                 Assert.Equal("CREATE TABLE uni_watched (id INTEGER)", Texts[0]);
                 Assert.Equal("SELECT id FROM uni_watched", Texts[1]);
                 Assert.StartsWith("INSERT INTO uni_watched", Texts[2]);
+                Assert.Equal("DELETE FROM uni_watched", Texts[3]);
                 Monitor.Dispose();
                 Query.Open();
-                Assert.Equal(3, Texts.Count);
+                Assert.Equal(4, Texts.Count);
             }
             finally
             {
+                SQL.Free();
                 Query.Free();
                 Monitor.Dispose();
             }

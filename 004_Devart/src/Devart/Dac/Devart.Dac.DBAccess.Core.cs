@@ -181,9 +181,13 @@ namespace Devart.Dac
 
         protected internal virtual void DoDisconnect()
         {
-            // the data sets close and drop their prepared statements while the connection is there
+            // the data sets close and drop their prepared statements while the connection is there,
+            // as do the prepared SQL components
             foreach (Component DataSet in FDataSets.ToArray())
-                ((TCustomDADataSet)DataSet).Disconnect();
+                if (DataSet is TCustomDASQL)
+                    ((TCustomDASQL)DataSet).UnPrepare();
+                else
+                    ((TCustomDADataSet)DataSet).Disconnect();
             if (FIConnection != null && IsMultipleTransactionsSupported())
                 TDBAccessUtils.DisconnectTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, this);
             if (FIConnection != null && FIConnection.Pool != null)
@@ -788,6 +792,7 @@ namespace Devart.Dac
             TCustomDADataSet.WriteParams(FICommand, FParams, FPrepared, GetFieldTypeMapClass());
             if (FBeforeExecute != null)
                 FBeforeExecute(this);
+            MonitorSQL();
             FICommand.Execute(Iters);
             FRowsAffected = FICommand.RowsAffected;
             if (Transaction != null && Transaction.FImplicitlyStarted && Transaction.Active && UsedConnection().AutoCommit && FAutoCommit)
@@ -799,6 +804,18 @@ namespace Devart.Dac
             }
             if (FAfterExecute != null)
                 FAfterExecute(this, true);
+        }
+
+        /// <summary>
+        /// Tells the connection's SQL monitors (or the debug output) about the statement about to
+        /// run, as a data set's MonitorSQL does.
+        /// </summary>
+        protected internal void MonitorSQL()
+        {
+            uint StartTime = 0U;
+            TCustomDASQLMonitor.MonitorClass MonitorClass = UsedConnection().SQLMonitorClass() as TCustomDASQLMonitor.MonitorClass;
+            if (TCustomDASQLMonitor.HasMonitor(MonitorClass) || Debug)
+                TCustomDASQLMonitor.SQLExecute(MonitorClass, this, FinalSQL, FParams, "", ref StartTime, true);
         }
 
         public void Execute()
@@ -824,6 +841,8 @@ namespace Devart.Dac
             TCustomDADataSet.WriteParams(FICommand, FParams, false, GetFieldTypeMapClass());
             FICommand.Prepare();
             FPrepared = true;
+            // the connection's Disconnect unprepares it
+            UsedConnection().RegisterDataSet(this);
             if (Started && Transaction.FImplicitlyStarted && UsedConnection().AutoCommit && FAutoCommit)
                 Transaction.Commit();
         }
@@ -833,6 +852,8 @@ namespace Devart.Dac
             if (FICommand != null)
                 FICommand.Unprepare();
             FPrepared = false;
+            if (UsedConnection() != null)
+                UsedConnection().UnregisterDataSet(this);
         }
 
         public string FinalSQL
