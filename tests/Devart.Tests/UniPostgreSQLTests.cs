@@ -23,17 +23,10 @@ namespace Devart.Tests
         [Fact]
         public void QueryOnTheProviderNamedPostgreSQLReadsWhatItsStatementsWrote()
         {
-            TUniConnection Connection = new TUniConnection(null);
+            TUniConnection Connection = NewConnection();
             TUniQuery Query = new TUniQuery(null);
             try
             {
-                Connection.ProviderName = "PostgreSQL";
-                Connection.Server = "127.0.0.1";
-                Connection.Port = Server.Port;
-                Connection.Database = "postgres";
-                Connection.Username = "devart";
-                Connection.Password = "devart";
-                Connection.LoginPrompt = false;
                 Connection.Connect();
                 Query.Connection = Connection;
                 Query.SQL.Text = "CREATE TABLE uni_items (id INTEGER, name VARCHAR(20))";
