@@ -792,7 +792,7 @@ namespace Devart.Dac
             TCustomDADataSet.WriteParams(FICommand, FParams, FPrepared, GetFieldTypeMapClass());
             if (FBeforeExecute != null)
                 FBeforeExecute(this);
-            MonitorSQL();
+            TCustomDADataSet.MonitorSQL(this, UsedConnection(), FinalSQL, FParams, Debug);
             FICommand.Execute(Iters);
             FRowsAffected = FICommand.RowsAffected;
             if (Transaction != null && Transaction.FImplicitlyStarted && Transaction.Active && UsedConnection().AutoCommit && FAutoCommit)
@@ -804,18 +804,6 @@ namespace Devart.Dac
             }
             if (FAfterExecute != null)
                 FAfterExecute(this, true);
-        }
-
-        /// <summary>
-        /// Tells the connection's SQL monitors (or the debug output) about the statement about to
-        /// run, as a data set's MonitorSQL does.
-        /// </summary>
-        protected internal void MonitorSQL()
-        {
-            uint StartTime = 0U;
-            TCustomDASQLMonitor.MonitorClass MonitorClass = UsedConnection().SQLMonitorClass() as TCustomDASQLMonitor.MonitorClass;
-            if (TCustomDASQLMonitor.HasMonitor(MonitorClass) || Debug)
-                TCustomDASQLMonitor.SQLExecute(MonitorClass, this, FinalSQL, FParams, "", ref StartTime, true);
         }
 
         public void Execute()

@@ -35,15 +35,22 @@ namespace Devart.Dac
             WriteParams(FICommand, Params, Prepared, GetFieldTypeMapClass());
         }
 
-        /// <summary>
-        /// Tells the connection's SQL monitors (or the debug output) about the statement about to run.
-        /// </summary>
         protected internal void MonitorSQL()
         {
+            if (!FLockDebug)
+                MonitorSQL(this, UsedConnection(), FinalSQL, Params, Debug);
+        }
+
+        /// <summary>
+        /// Tells the connection's SQL monitors (or the debug output) about the statement about to
+        /// run. A TCustomDASQL tells of its own through here too.
+        /// </summary>
+        protected internal static void MonitorSQL(Component Sender, TCustomDAConnection Connection, string SQL, TDAParams Params, bool Debug)
+        {
             uint StartTime = 0U;
-            TCustomDASQLMonitor.MonitorClass MonitorClass = UsedConnection().SQLMonitorClass() as TCustomDASQLMonitor.MonitorClass;
-            if (!FLockDebug && (TCustomDASQLMonitor.HasMonitor(MonitorClass) || Debug))
-                TCustomDASQLMonitor.SQLExecute(MonitorClass, this, FinalSQL, Params, "", ref StartTime, true);
+            TCustomDASQLMonitor.MonitorClass MonitorClass = Connection.SQLMonitorClass() as TCustomDASQLMonitor.MonitorClass;
+            if (TCustomDASQLMonitor.HasMonitor(MonitorClass) || Debug)
+                TCustomDASQLMonitor.SQLExecute(MonitorClass, Sender, SQL, Params, "", ref StartTime, true);
         }
 
         /// <summary>
