@@ -6,8 +6,9 @@ namespace Devart.Tests
 {
     /// <summary>
     /// The universal components over the provider named MySQL, on the server .ci/run starts (the
-    /// MYSQL_* settings point at it): statements, a query reading the rows back, then the jobs
-    /// every provider runs (UniDacTests.RunJobs).
+    /// MYSQL_* settings point at it): statements, a query reading the rows back, then the checks
+    /// of UniDacTests that it calls (RunJobs, RunScript, RunLoader, RunMetaData) and a script with
+    /// the provider's DELIMITER.
     /// </summary>
     public class UniMySQLTests
     {
@@ -51,6 +52,19 @@ namespace Devart.Tests
                 Query.Next();
                 Assert.True(Query.Eof);
                 UniDacTests.RunJobs(Connection, "DATETIME");
+                UniDacTests.RunScript(Connection);
+                // the provider's parser: a ';' in a backquoted name splits nothing, DELIMITER sets the one of a procedure's body
+                TUniScript Script = new TUniScript(null) { Connection = Connection };
+                Script.SQL.Text = "CREATE TABLE uni_delim (`note;x` VARCHAR(20));\nDELIMITER //\nCREATE PROCEDURE p_deux() BEGIN INSERT INTO uni_delim VALUES ('a;b');"
+                    + " INSERT INTO uni_delim VALUES ('c'); END//\nDELIMITER ;\nCALL p_deux();";
+                Script.Execute();
+                Script.Dispose();
+                Query.SQL.Text = "SELECT GROUP_CONCAT(`note;x` ORDER BY `note;x`) FROM uni_delim";
+                Query.Open();
+                Assert.Equal("a;b,c", Query.Fields[0].AsString);
+                Query.Close();
+                UniDacTests.RunLoader(Connection, "uni_load");
+                UniDacTests.RunMetaData(Connection, Nom => Nom, "PRIMARY");
             }
             finally
             {

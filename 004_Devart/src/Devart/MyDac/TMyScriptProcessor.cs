@@ -13,6 +13,7 @@ namespace Devart.MyDac {
         {
             public static MyScriptProcessorClass Default = new MyScriptProcessorClass();
             public MyScriptProcessorClass() { FInstanceTypeHandle = typeof(TMyScriptProcessor).TypeHandle; }
+            public override object CreateInstance(Devart.Dac.TDAScript Owner) { return new TMyScriptProcessor(Owner); }
         }
 
         internal int FFirstCode;
