@@ -282,8 +282,9 @@ namespace Devart.Tests
         /// <summary>
         /// The metadata of a table with a primary key, a default and an index of two columns, read
         /// on a fresh connection: "Tables" and "Columns" with their name restrictions, "Constraints"
-        /// (PRIMARY KEY, under the name the provider gives it) and "IndexColumns" give the rows of
-        /// its DDL, as the PostgreSQL metadata does; Nom writes a name as the provider keeps it.
+        /// (PRIMARY KEY, under the name the provider gives it), "IndexColumns" and "Indexes" (UNIQUE
+        /// 1 or 0) give the rows of its DDL, as the PostgreSQL metadata does; Nom writes a name as
+        /// the provider keeps it.
         /// </summary>
         internal static void RunMetaData(TUniConnection Connection, Func<string, string> Nom, string ClePrimaire)
         {
@@ -305,6 +306,8 @@ namespace Devart.Tests
                 MetaData(Connection, "Constraints", "TABLE_NAME=" + Table + ";CONSTRAINT_TYPE=PRIMARY KEY", "TABLE_NAME", "CONSTRAINT_NAME", "CONSTRAINT_TYPE"));
             Assert.Equal(new[] { Index + " " + Name + " 1", Index + " " + Price + " 2", ClePrimaire + " " + Id + " 1" },
                 MetaData(Connection, "IndexColumns", "TABLE_NAME=" + Table, "INDEX_NAME", "COLUMN_NAME", "COLUMN_POSITION"));
+            Assert.Equal(new[] { Index + " 0", ClePrimaire + " 1" }, MetaData(Connection, "Indexes", "TABLE_NAME=" + Table, "INDEX_NAME", "UNIQUE"));
+            Assert.Equal(new[] { Table + " " + Index }, MetaData(Connection, "Indexes", "TABLE_NAME=" + Table + ";INDEX_NAME=" + Index, "TABLE_NAME", "INDEX_NAME"));
         }
 
         /// <summary>

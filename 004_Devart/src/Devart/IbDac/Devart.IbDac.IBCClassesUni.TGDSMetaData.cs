@@ -115,5 +115,19 @@ namespace Devart.IbDac
 				+ AndParam("i.RDB$RELATION_NAME", "TABLE_NAME", Restrictions.get_Values("TABLE_NAME").Trim(), Values)
 				+ AndParam("i.RDB$INDEX_NAME", "INDEX_NAME", Restrictions.get_Values("INDEX_NAME").Trim(), Values) + " ORDER BY 3, 6, 8", Values);
 		}
+
+		/// <summary>
+		/// Indexes of the tables (those of the constraints included, system ones aside), from
+		/// RDB$INDICES; UNIQUE is 1 or 0.
+		/// </summary>
+		protected internal override Devart.Dac.TData GetIndexes(Borland.Vcl.TStrings Restrictions)
+		{
+			System.Collections.Generic.List<string> Values = new System.Collections.Generic.List<string>();
+			return OpenSQL("SELECT CAST(NULL AS VARCHAR(1)) AS TABLE_CATALOG, CAST(NULL AS VARCHAR(1)) AS TABLE_SCHEMA, CAST(TRIM(RDB$RELATION_NAME) AS VARCHAR(63)) AS TABLE_NAME,"
+				+ " CAST(NULL AS VARCHAR(1)) AS INDEX_CATALOG, CAST(NULL AS VARCHAR(1)) AS INDEX_SCHEMA, CAST(TRIM(RDB$INDEX_NAME) AS VARCHAR(63)) AS INDEX_NAME,"
+				+ " COALESCE(RDB$UNIQUE_FLAG, 0) AS \"UNIQUE\" FROM RDB$INDICES WHERE COALESCE(RDB$SYSTEM_FLAG, 0) = 0"
+				+ AndParam("RDB$RELATION_NAME", "TABLE_NAME", Restrictions.get_Values("TABLE_NAME").Trim(), Values)
+				+ AndParam("RDB$INDEX_NAME", "INDEX_NAME", Restrictions.get_Values("INDEX_NAME").Trim(), Values) + " ORDER BY 3, 6", Values);
+		}
 	}
 }

@@ -85,6 +85,19 @@ namespace Devart.MyDac
         }
 
         /// <summary>
+        /// Indexes of the tables (PRIMARY and those of the constraints included), from
+        /// information_schema; UNIQUE is 1 or 0.
+        /// </summary>
+        protected internal override TData GetIndexes(Borland.Vcl.TStrings Restrictions)
+        {
+            System.Collections.Generic.List<string> Values = new System.Collections.Generic.List<string>();
+            return OpenSQL("SELECT TABLE_SCHEMA AS TABLE_CATALOG, '' AS TABLE_SCHEMA, TABLE_NAME, INDEX_SCHEMA AS INDEX_CATALOG, '' AS INDEX_SCHEMA, INDEX_NAME,"
+                + " 1 - NON_UNIQUE AS `UNIQUE` FROM information_schema.STATISTICS WHERE TABLE_SCHEMA = DATABASE() AND SEQ_IN_INDEX = 1"
+                + AndParam("TABLE_NAME", "TABLE_NAME", Restrictions.get_Values("TABLE_NAME").Trim(), Values)
+                + AndParam("INDEX_NAME", "INDEX_NAME", Restrictions.get_Values("INDEX_NAME").Trim(), Values) + " ORDER BY 3, 6", Values);
+        }
+
+        /// <summary>
         /// Columns of the tables' indexes, from information_schema, in their order in the index.
         /// </summary>
         protected internal override TData GetIndexColumns(Borland.Vcl.TStrings Restrictions)

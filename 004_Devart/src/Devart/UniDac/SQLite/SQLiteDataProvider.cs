@@ -351,6 +351,20 @@ namespace Devart.SQLiteDac
                 + AndParam("i.name COLLATE NOCASE", "INDEX_NAME", Restrictions.get_Values("INDEX_NAME").Trim(), Values)
                 + " ORDER BY m.name, i.name, c.seqno", Values);
         }
+
+        /// <summary>
+        /// Indexes of the tables (those SQLite made for PRIMARY KEY and UNIQUE included), from the
+        /// index_list pragma; UNIQUE is 1 or 0.
+        /// </summary>
+        protected internal override Devart.Dac.TData GetIndexes(Borland.Vcl.TStrings Restrictions)
+        {
+            System.Collections.Generic.List<string> Values = new System.Collections.Generic.List<string>();
+            return OpenSQL("SELECT '' AS TABLE_CATALOG, '' AS TABLE_SCHEMA, m.name AS TABLE_NAME, '' AS INDEX_CATALOG, '' AS INDEX_SCHEMA,"
+                + " i.name AS INDEX_NAME, i.\"unique\" AS \"UNIQUE\" FROM sqlite_master m, pragma_index_list(m.name) i WHERE m.type = 'table'"
+                + AndParam("m.name COLLATE NOCASE", "TABLE_NAME", Restrictions.get_Values("TABLE_NAME").Trim(), Values)
+                + AndParam("i.name COLLATE NOCASE", "INDEX_NAME", Restrictions.get_Values("INDEX_NAME").Trim(), Values)
+                + " ORDER BY m.name, i.name", Values);
+        }
         
     }
     [Borland.Delphi.TUnitNameAttribute("Devart.SQLiteDac.LiteServicesUni")]
