@@ -21,7 +21,7 @@ namespace Devart.Tests
         /// What a user does through a query on a connected provider: a table created, rows inserted
         /// with parameters (text, number, NULL, dates), read back with their types, the rows updated,
         /// one edited through the dataset (its NULL memo given a text), the query reused for another
-        /// SELECT, a bad statement (the server's message) and a statement opened that gives no rows
+        /// SELECT, a join of columns sharing names (the second id read as id_1), a bad statement (the server's message) and a statement opened that gives no rows
         /// (the library's own message).
         /// </summary>
         internal static void RunJobs(TUniConnection Connection, string StampType)
@@ -81,6 +81,11 @@ namespace Devart.Tests
                 Assert.Equal(2, Query.FieldCount);
                 Assert.Equal("pêches", Query.Fields[0].AsString);
                 Assert.Equal("édité", Query.Fields[1].AsString);
+                Query.Close();
+                // columns sharing a name each get their own field, the repeated name made distinct
+                Query.SQL.Text = "SELECT a.id, a.name, b.id, b.name FROM uni_jobs a JOIN uni_jobs b ON b.id = a.id + 1";
+                Query.Open();
+                Assert.Equal("1 renamed 2 édité", string.Join(" ", Array.ConvertAll(new[] { "id", "name", "id_1", "name_1" }, Name => Query.FieldByName(Name).AsString)));
                 Query.Close();
 
                 Query.SQL.Text = "SELECT * FROM no_such_table";

@@ -946,7 +946,7 @@ namespace Devart.Dac
       if (FieldType!=TFieldType.ftUnknown)
 			{
         bool tmp = (bool)(FieldDesc.Required && FLocalConstraints);
-        Result = new TFieldDef(FieldDefs, FieldDesc.Name, FieldType, FieldSize, tmp, (int)(FieldDesc.FieldNo));
+        Result = new TFieldDef(FieldDefs, GetUniqueFieldDefName("", FieldDesc.Name, 0), FieldType, FieldSize, tmp, (int)(FieldDesc.FieldNo));
         if (FieldDesc.ReadOnly)
           Result.Attributes = Result.Attributes|TFieldAttributes.faReadonly;
         if (FieldType==TFieldType.ftADT || FieldType==TFieldType.ftArray)
@@ -4583,7 +4583,7 @@ namespace Devart.Dac
     #region Helpers
 
     /// <summary>
-    /// Returns a child field def name that is not yet used under the parent
+    /// Returns a field def name that is not yet used under the parent (at the top level when it is empty)
     /// </summary>
     private String 
     GetUniqueFieldDefName(String ParentFieldName, String FieldName, int Index)
@@ -4595,8 +4595,8 @@ namespace Devart.Dac
       else
         Name = FieldName+"_"+Borland.Vcl.Units.SysUtils.IntToStr(Index);
       // Appends _1, _2, and so on until the dotted name is free. For example, if A.X exists, the
-      // result is X_1.
-      if (FieldDefs.IndexOf(ParentFieldName+"."+Name) != -1)
+      // result is X_1; a second top-level ID is ID_1.
+      if (FieldDefs.IndexOf(ParentFieldName=="" ? Name : ParentFieldName+"."+Name) != -1)
         Result = GetUniqueFieldDefName(ParentFieldName, FieldName, Index+1);
       else
         Result = Name;
