@@ -220,8 +220,9 @@ namespace Devart.Tests
         /// <summary>
         /// A script of a CREATE TABLE, three INSERTs (a ';' in a string), an UPDATE and comments
         /// (one holding a ';') gives its rows read back; a script with a bad statement raises the
-        /// provider's error, the statement before it done and the one after it not run; the connection
-        /// closed afterwards.
+        /// provider's error, the statement before it done and the one after it not run; a query with a
+        /// table macro reads the table its value names, then another (uni_sql of RunSQL); the
+        /// connection closed afterwards.
         /// </summary>
         internal static void RunScript(TUniConnection Connection)
         {
@@ -251,6 +252,14 @@ namespace Devart.Tests
                 for (; !Query.Eof; Query.Next())
                     Rows += Query.Fields[0].AsInteger + "=" + Query.Fields[1].AsString + " ";
                 Assert.Equal("1=a;b 2=deux 3=three 4=four ", Rows);
+                // a table macro: the query opens the table its value names, a '&tab' in a string left as it is
+                Query.SQL.Text = "SELECT '&tab' AS m, t.* FROM &tab t ORDER BY id";
+                Query.MacroByName("tab").Value = "uni_script";
+                Query.Open();
+                Assert.Equal("&tab a;b", Query.Fields[0].AsString + " " + Query.FieldByName("name").AsString);
+                Query.MacroByName("tab").Value = "uni_sql";
+                Query.Open();
+                Assert.Equal("&tab é1", Query.Fields[0].AsString + " " + Query.FieldByName("nom").AsString);
             }
             finally
             {

@@ -650,14 +650,15 @@ namespace Devart.Dac
         }
 
         /// <summary>
-        /// A new SQL text unprepares the statement. With ParamCheck on, it makes Params hold one
-        /// parameter for each name the connection's command finds in it; parameters kept by name
-        /// keep their values.
+        /// A new SQL text unprepares the statement and makes Macros hold one macro for each &amp;name
+        /// in it. With ParamCheck on, it makes Params hold one parameter for each name the
+        /// connection's command finds in it; parameters and macros kept by name keep their values.
         /// </summary>
         protected internal virtual void SQLChanged(object Sender)
         {
             if (FPrepared)
                 UnPrepare();
+            FMacros.Scan(FSQL.Text);
             if (!FParamCheck || UsedConnection() == null)
                 return;
             if (FICommand == null)

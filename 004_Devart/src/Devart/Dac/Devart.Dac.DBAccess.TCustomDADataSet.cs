@@ -565,6 +565,7 @@ namespace Devart.Dac
         public TStrings SQL { get { return FCommand.SQL; } set { FCommand.SQL = value; } }
         public TDAParams Params { get { return FCommand.Params; } set { FCommand.Params = value; } }
         public TMacros Macros { get { return FCommand.Macros; } }
+        public TMacro MacroByName(string Name) { return FCommand.Macros.MacroByName(Name); }
         public TDADataSetOptions Options { get { return FOptions; } }
         public TRefreshOptions RefreshOptions { get { return FRefreshOptions; } set { FRefreshOptions = value; } }
         public TCustomDAUpdateSQL UpdateObject { get { return FUpdateObject; } set { FUpdateObject = value; } }

@@ -390,8 +390,21 @@ namespace Devart.Dac
             public static new MacrosFactory Instance;
         }
 
+        protected internal MarshalByRefObject FOwner;
+
         public TMacros(MarshalByRefObject Owner) : base(TMacro.MacroFactory.Instance)
         {
+            FOwner = Owner;
+        }
+
+        /// <summary>
+        /// A macro's new value changes its statement's text as a new SQL does.
+        /// </summary>
+        protected internal override void Update(TCollectionItem Item)
+        {
+            TCustomDASQL SQL = FOwner as TCustomDASQL;
+            if (Item != null && SQL != null)
+                SQL.FSQL.Changed();
         }
 
         public TMacro FindMacro(string Name)
@@ -405,34 +418,84 @@ namespace Devart.Dac
             return null;
         }
 
+        public TMacro MacroByName(string Name)
+        {
+            TMacro Result = FindMacro(Name);
+            if (Result == null)
+                throw new EDAError(Borland.Vcl.Units.SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(DAConsts), "Devart.Dac.DAConsts:SMacroNotFound"), Name));
+            return Result;
+        }
+
         /// <summary>
-        /// Replaces each &amp;Name of the text by the value of the active macro of that name.
+        /// Makes the macros those of the &amp;Name of the SQL, as the parser reads it (a &amp; in
+        /// a string or a comment is none); a macro kept by name keeps its value.
+        /// </summary>
+        public void Scan(string SQL)
+        {
+            List<string> Names = new List<string>();
+            Walk(SQL, Name => { Names.Add(Name); return null; });
+            BeginUpdate();
+            try
+            {
+                for (int i = Count - 1; i >= 0; i--)
+                    if (!Names.Exists(Name => string.Equals(Name, ((TMacro)GetItem(i)).Name, StringComparison.OrdinalIgnoreCase)))
+                        Delete(i);
+                foreach (string Name in Names)
+                    if (FindMacro(Name) == null)
+                        ((TMacro)Add()).FName = Name;
+            }
+            finally
+            {
+                EndUpdate();
+            }
+        }
+
+        /// <summary>
+        /// Replaces each &amp;Name of the text (outside strings and comments) by the value of the
+        /// active macro of that name.
         /// </summary>
         public void Expand(ref string SQL)
         {
-            StringBuilder Result = new StringBuilder();
-            string Text = SQL ?? "";
-            int i = 0;
-            while (i < Text.Length)
+            SQL = Walk(SQL, Name =>
             {
-                if (Text[i] == '&' && i + 1 < Text.Length && (char.IsLetter(Text[i + 1]) || Text[i + 1] == '_'))
+                TMacro Macro = FindMacro(Name);
+                return Macro == null ? null : Macro.Active ? Macro.Value : "";
+            });
+        }
+
+        /// <summary>
+        /// The text with each &amp;Name the parser finds outside strings and comments replaced by
+        /// Value(Name), or kept when that is null.
+        /// </summary>
+        private string Walk(string SQL, Func<string, string> Value)
+        {
+            TSQLParser Parser = (TSQLParser)FParserClass.CreateInstance(SQL ?? "");
+            StringBuilder Result = new StringBuilder();
+            try
+            {
+                Parser.OmitBlank = false;
+                Parser.OmitComment = false;
+                string Lexem, Name;
+                int Code;
+                while ((Code = Parser.GetNext(out Lexem)) != CRParser.lcEnd)
                 {
-                    int j = i + 1;
-                    while (j < Text.Length && (char.IsLetterOrDigit(Text[j]) || Text[j] == '_'))
-                        j++;
-                    TMacro Macro = FindMacro(Text.Substring(i + 1, j - i - 1));
-                    if (Macro != null)
+                    string Text = null;
+                    if (Lexem == "&" && Parser.IsMacroAllowed(Code))
                     {
-                        if (Macro.Active)
-                            Result.Append(Macro.Value);
-                        i = j;
-                        continue;
+                        Parser.GetNext(out Name);
+                        if (Name.Length > 0 && (char.IsLetter(Name[0]) || Name[0] == '_'))
+                            Text = Value(Name);
+                        if (Text == null)
+                            Parser.Back();
                     }
+                    Result.Append(Text ?? Lexem);
                 }
-                Result.Append(Text[i]);
-                i++;
             }
-            SQL = Result.ToString();
+            finally
+            {
+                Parser.Free();
+            }
+            return Result.ToString();
         }
     }
 
@@ -452,7 +515,7 @@ namespace Devart.Dac
         }
 
         public string Name { get { return FName; } set { FName = value ?? ""; } }
-        public string Value { get { return FValue; } set { FValue = value ?? ""; } }
+        public string Value { get { return FValue; } set { FValue = value ?? ""; Changed(false); } }
         public bool Active { get { return FActive; } set { FActive = value; } }
     }
 }
