@@ -146,6 +146,89 @@ namespace Devart.Tests
             }
         }
 
+        [Fact]
+        public void ATUniSQLRunAgainAfterTheServerRefusedItSendsItsNewValues()
+        {
+            TUniConnection Connection = NewConnection();
+            TUniSQL SQL = new TUniSQL(null);
+            TUniQuery Query = new TUniQuery(null);
+            try
+            {
+                Connection.Connect();
+                SQL.Connection = Connection;
+                SQL.SQL.Text = "CREATE TEMP TABLE refus (id INTEGER PRIMARY KEY, nom VARCHAR(20))";
+                SQL.Execute();
+                SQL.SQL.Text = "INSERT INTO refus (id, nom) VALUES (:id, :nom)";
+                foreach (object[] Row in new[] { new object[] { 3, "trois" }, new object[] { 3, "doublon" }, new object[] { 9, "neuf" } })
+                {
+                    SQL.Params.ParamByName("id").AsInteger = (int)Row[0];
+                    SQL.Params.ParamByName("nom").AsString = (string)Row[1];
+                    if ((string)Row[1] == "doublon")
+                        Assert.ThrowsAny<EDAError>(() => SQL.Execute());
+                    else
+                        SQL.Execute();
+                }
+                Query.Connection = Connection;
+                Query.SQL.Text = "SELECT string_agg(id || ' ' || nom, ', ' ORDER BY id) FROM refus";
+                Query.Open();
+                Assert.Equal("3 trois, 9 neuf", Query.Fields[0].AsString);
+            }
+            finally
+            {
+                Query.Free();
+                SQL.Free();
+                Connection.Disconnect();
+                Connection.Dispose();
+            }
+        }
+
+        [Fact]
+        public void AParameterNameUsedTwiceTakesItsValueAtBothPlaces()
+        {
+            TUniConnection Connection = NewConnection();
+            TUniQuery Query = new TUniQuery(null);
+            try
+            {
+                Connection.Connect();
+                Query.Connection = Connection;
+                Query.SQL.Text = "SELECT string_agg(CAST(g AS TEXT), ' ' ORDER BY g) FROM generate_series(1, 10) g WHERE g > :a AND g < :b OR g = :a";
+                Query.ParamByName("a").AsInteger = 7;
+                Query.ParamByName("b").AsInteger = 9;
+                Query.Open();
+                Assert.Equal("7 8", Query.Fields[0].AsString);
+            }
+            finally
+            {
+                Query.Free();
+                Connection.Disconnect();
+                Connection.Dispose();
+            }
+        }
+
+        [Fact]
+        public void AValueOfTheWrongTypeGivesTheConversionErrorAndTheConnectionGoesOn()
+        {
+            TUniConnection Connection = NewConnection();
+            TUniQuery Query = new TUniQuery(null);
+            try
+            {
+                Connection.Connect();
+                Query.Connection = Connection;
+                Query.SQL.Text = "SELECT g FROM generate_series(1, 3) g WHERE g = :n";
+                Query.ParamByName("n").AsString = "douze";
+                Assert.IsType<FormatException>(Assert.ThrowsAny<Exception>(() => Query.Open()));
+                Query.ParamByName("n").AsInteger = 2;
+                Query.Open();
+                Assert.Equal(2, Query.Fields[0].AsInteger);
+            }
+            finally
+            {
+                Query.Free();
+                Connection.Disconnect();
+                Connection.Dispose();
+            }
+        }
+
         /// <summary>
         /// With the specific option UnpreparedExecute (the simple query protocol), a SELECT without
         /// and with a parameter opens with its rows, unprepared and prepared.

@@ -126,8 +126,9 @@ namespace Devart.Dac
                 {
                     FSocket.Shutdown(SocketShutdown.Both);
                 }
-                catch (SocketException)
+                catch (Exception)
                 {
+                    // a socket already shut down, or freed by the collector before a finalizer's disconnect
                 }
                 FSocket.Close();
                 FSocket = null;

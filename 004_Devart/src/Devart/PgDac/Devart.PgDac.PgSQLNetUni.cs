@@ -592,6 +592,7 @@ namespace Devart.PgDac
 		{
 			FWriteBuffer.SetLength(0L);
 			FWriteBuffer.Position = 0L;
+			FOffsetStackPos = 0;
 		}
 		
 		public int GetWriteBufferSize()

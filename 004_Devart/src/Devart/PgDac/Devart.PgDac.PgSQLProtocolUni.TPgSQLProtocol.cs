@@ -451,8 +451,17 @@ namespace Devart.PgDac
             for (int i = 0; i < Params.Length; i++)
                 FNet.WriteInt16(Params[i].FormatCode);
             FNet.WriteInt16((short)Params.Length);
-            for (int i = 0; i < Params.Length; i++)
-                BindParam(FNet, i, Params[i]);
+            try
+            {
+                for (int i = 0; i < Params.Length; i++)
+                    BindParam(FNet, i, Params[i]);
+            }
+            catch
+            {
+                // a value that does not convert: the half-written message is not sent
+                FNet.ClearWriteBuffer();
+                throw;
+            }
             FNet.WriteInt16((short)Fields.Length);
             for (int i = 0; i < Fields.Length; i++)
                 FNet.WriteInt16(Fields[i].FormatCode);

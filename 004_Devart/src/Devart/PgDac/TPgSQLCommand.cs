@@ -747,10 +747,12 @@ namespace Devart.PgDac
 
                 Runtime.LastError = null;
             }
-
-            if (TempPrepared)
+            finally
             {
-                Unprepare();
+                if (TempPrepared)
+                {
+                    Unprepare();
+                }
             }
         }
 
@@ -1219,7 +1221,7 @@ namespace Devart.PgDac
                             TPgSQLParamDesc theParamDesc = null;
                             if (i > -1)
                             {
-                                theParamDesc = GetParam(i);
+                                theParamDesc = PP.Params[i] as TPgSQLParamDesc;
                             }
 
                             if (FScanParams && i == -1)
