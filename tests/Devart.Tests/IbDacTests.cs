@@ -390,6 +390,52 @@ namespace Devart.Tests
             }
         }
 
+        /// <summary>
+        /// A script's own commands: SET TERM around a procedure whose body holds ';', then its call;
+        /// SET SQL DIALECT, SET NAMES, CREATE DATABASE, CONNECT and SET AUTODDL, then a table made in
+        /// the new database, which DROP DATABASE removes.
+        /// </summary>
+        [Fact]
+        public void AScriptRunsItsOwnCommands()
+        {
+            string FileName = CreatedDatabase(), Other = NewDatabase();
+            TUniConnection Connection = NewUniConnection(FileName);
+            TUniScript Script = new TUniScript(null) { Connection = Connection };
+            TUniQuery Query = new TUniQuery(null) { Connection = Connection };
+            try
+            {
+                Script.SQL.Text = "CREATE TABLE T_LOG (N INTEGER);\nSET TERM ^ ;\n"
+                    + "CREATE PROCEDURE P_LOG (A INTEGER) AS BEGIN INSERT INTO T_LOG VALUES (:A); INSERT INTO T_LOG VALUES (:A * 2); END^\n"
+                    + "SET TERM ; ^\nEXECUTE PROCEDURE P_LOG(21);";
+                Script.Execute();
+                Query.SQL.Text = "SELECT SUM(N) FROM T_LOG";
+                Query.Open();
+                Assert.Equal(63, Query.Fields[0].AsInteger);
+                Query.Close();
+
+                Script.SQL.Text = "SET SQL DIALECT 3;\nSET NAMES UTF8;\nCREATE DATABASE '" + Other + "' USER 'SYSDBA' DEFAULT CHARACTER SET UTF8;\n"
+                    + "CONNECT '" + Other + "' USER 'SYSDBA';\nSET AUTODDL ON;\nCREATE TABLE T_NEW (NOM VARCHAR(10));\nINSERT INTO T_NEW VALUES ('été');";
+                Script.Execute();
+                Assert.Equal(Other, Connection.Database);
+                Query.SQL.Text = "SELECT NOM FROM T_NEW";
+                Query.Open();
+                Assert.Equal("été", Query.Fields[0].AsString);
+                Query.Close();
+                Script.SQL.Text = "DROP DATABASE;";
+                Script.Execute();
+                Assert.False(File.Exists(Other));
+            }
+            finally
+            {
+                Query.Free();
+                Script.Dispose();
+                Connection.Disconnect();
+                Connection.Dispose();
+                File.Delete(FileName);
+                File.Delete(Other);
+            }
+        }
+
         [Fact]
         public void AProcedureCallGivesItsOutParameters()
         {

@@ -89,7 +89,13 @@ namespace Devart.Dac {
     /// </summary>
     protected internal virtual void Reset() {
       FDelimiterState = TDelimiterState.dsNone;
+      FBlockDepth = 0;
     }
+
+    /// <summary>
+    /// The blocks that CheckLexem finds open in the statement; a delimiter in one ends nothing.
+    /// </summary>
+    protected internal int FBlockDepth;
 
     /// <summary>
     /// Each lexem of a statement passes here; descendants mark the statement kind or a
@@ -114,8 +120,8 @@ namespace Devart.Dac {
 
     /// <summary>
     /// Runs the script's next statement; false when none is left. The statement runs from the
-    /// parser's first lexem that is no blank or comment to the delimiter (a string, a quoted name
-    /// or a comment holds none; a word may end with it), to a lexem GetReady takes as the end, or
+    /// parser's first lexem that is no blank or comment to the delimiter (a string, a quoted name,
+    /// a comment or an open block holds none; a word may end with it), to a lexem GetReady takes as the end, or
     /// to the end of the text. Blanks and comments alone, a statement marked Omit or ST_COMMENT are
     /// not run; after the word CheckLexem marks as ST_DELIMETER, the text up to the end of the line
     /// (or a blank, IsBlankEndsDelimeter) is the new delimiter.
@@ -134,7 +140,7 @@ namespace Devart.Dac {
         Any = true;
         int LexemPos = FParser.PrevPos;
         int DelimiterPos = FParser.CurrPos;
-        if (FDelimiterState == TDelimiterState.dsNone && Code != Units.CRParser.lcString && Code != Units.CRParser.lcComment
+        if (FDelimiterState == TDelimiterState.dsNone && FBlockDepth == 0 && Code != Units.CRParser.lcString && Code != Units.CRParser.lcComment
           && !FParser.IsIdentQuote(Text[LexemPos])) {
           DelimiterPos = LexemPos;
           while (DelimiterPos < FParser.CurrPos && string.CompareOrdinal(Text, DelimiterPos, FDelimiter, 0, FDelimiter.Length) != 0)
@@ -172,8 +178,15 @@ namespace Devart.Dac {
         }
       }
       if (Start >= 0 && !Omit && StatementType != Units.DAScript.ST_DELIMETER && StatementType != Units.DAScript.ST_COMMENT)
-        FOwner.ExecuteStatement(Text.Substring(Start, End - Start));
+        ExecuteStatement(Text.Substring(Start, End - Start), StatementType);
       return Any;
+    }
+
+    /// <summary>
+    /// Runs a statement of the script; descendants carry out the kinds CheckLexem marks as their own.
+    /// </summary>
+    protected internal virtual void ExecuteStatement(string SQL, int StatementType) {
+      FOwner.ExecuteStatement(SQL);
     }
 
     /// <summary>

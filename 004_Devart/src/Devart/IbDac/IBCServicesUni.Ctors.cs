@@ -25,7 +25,8 @@ namespace Devart.IbDac
 		}
 
 		// What a script's SET AUTODDL, CONNECT, SET NAMES, SET SQL DIALECT, CREATE DATABASE and DROP
-		// DATABASE set on the owner's connection; the components' processors write them.
+		// DATABASE set on the owner's connection; the components' processors write them, and
+		// ExecuteStatement (IBCScriptProcessorUni.cs) calls them.
 		protected internal abstract void SetAutoDDL(bool Value);
 		protected internal abstract void SetDatabase(TCustomDAConnection Connection, string Value);
 		protected internal abstract void SetRole(TCustomDAConnection Connection, string Value);
