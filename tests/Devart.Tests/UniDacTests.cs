@@ -529,6 +529,19 @@ namespace Devart.Tests
                 Assert.Equal("alpha", Query.FieldByName("NAME").AsString);
                 Query.Next();
                 Assert.True(Query.Eof);
+                // a trigger's body holds ';' (and a CASE ... END); BEGIN; ... COMMIT; runs statement by statement
+                TUniScript Script = new TUniScript(null) { Connection = Connection };
+                Script.SQL.Text = "CREATE TABLE LOG (WHAT TEXT);\nCREATE TRIGGER ITEMS_INS AFTER INSERT ON ITEMS BEGIN\n"
+                    + "  INSERT INTO LOG (WHAT) VALUES ('new ' || NEW.NAME);\n"
+                    + "  UPDATE ITEMS SET NAME = CASE WHEN NEW.ID > 2 THEN upper(NEW.NAME) END WHERE ID = NEW.ID;\nEND;\n"
+                    + "BEGIN;\nINSERT INTO ITEMS (ID, NAME) VALUES (3, 'charlie');\nCOMMIT;";
+                Script.Execute();
+                Script.Dispose();
+                Query.SQL.Text = "SELECT NAME, (SELECT WHAT FROM LOG) FROM ITEMS WHERE ID = 3";
+                Query.Open();
+                Assert.Equal("CHARLIE", Query.Fields[0].AsString);
+                Assert.Equal("new charlie", Query.Fields[1].AsString);
+                Query.Close();
                 RunJobs(Connection, "DATETIME");
                 RunSQL(Connection);
                 RunScript(Connection);

@@ -10,6 +10,32 @@ namespace Devart.SQLiteDac
         {
             return TLiteParser.LiteParserMeta.Instance;
         }
+
+        internal int FLexemNo;
+        internal string FFirstWord;
+
+        protected internal override void Reset()
+        {
+            base.Reset();
+            FLexemNo = 0;
+        }
+
+        /// <summary>
+        /// CREATE [TEMP] TRIGGER runs to the END of its body: in it BEGIN and CASE open a block that
+        /// END closes (a BEGIN that starts a statement starts a transaction).
+        /// </summary>
+        protected internal override void CheckLexem(int Code, ref int StatementType, ref bool Omit)
+        {
+            if (Code == Devart.Dac.Units.CRParser.lcBlank || Code == Devart.Dac.Units.CRParser.lcComment)
+                return;
+            string Word = FParser.Text.Substring(FParser.PrevPos, FParser.CurrPos - FParser.PrevPos).ToUpperInvariant();
+            if (FLexemNo++ == 0)
+                FFirstWord = Word;
+            else if (FLexemNo <= 3 && FFirstWord == "CREATE" && Word == "TRIGGER")
+                StatementType = Devart.Dac.Units.DAScript.ST_SPECIFIC_SQL;
+            else if (StatementType == Devart.Dac.Units.DAScript.ST_SPECIFIC_SQL)
+                FBlockDepth += Code == 103 || Code == 105 ? 1 : Code == 151 ? -1 : 0;
+        }
     }
 
     public partial class TCustomLiteDumpProcessor : Devart.Dac.TDADumpProcessor
