@@ -436,6 +436,47 @@ namespace Devart.Tests
             }
         }
 
+        /// <summary>
+        /// A load over an existing key: with InsertMode imUpdateOrInsert the row is updated, with
+        /// the default (imInsert) the load fails on the key.
+        /// </summary>
+        [Fact]
+        public void ALoadOverAnExistingKeyUpdatesItsRowWithUpdateOrInsert()
+        {
+            string FileName = CreatedDatabase();
+            TUniConnection Connection = NewUniConnection(FileName);
+            TUniQuery Query = new TUniQuery(null) { Connection = Connection };
+            TUniLoader Loader = new TUniLoader(null) { Connection = Connection, TableName = "T_KEYS" };
+            try
+            {
+                Query.SQL.Text = "CREATE TABLE T_KEYS (ID INTEGER NOT NULL PRIMARY KEY, NAME VARCHAR(10))";
+                Query.ExecSQL();
+                Query.SQL.Text = "INSERT INTO T_KEYS VALUES (1, 'old')";
+                Query.ExecSQL();
+                Loader.set_OnPutData(Sender =>
+                {
+                    Loader.PutColumnData("ID", 1, 1);
+                    Loader.PutColumnData("NAME", 1, "new");
+                    Loader.PutColumnData("ID", 2, 2);
+                    Loader.PutColumnData("NAME", 2, "two");
+                });
+                Assert.Contains("PRIMARY", Assert.ThrowsAny<Exception>(() => Loader.Load()).Message.ToUpperInvariant());
+                Loader.SpecificOptions["InsertMode"] = "imUpdateOrInsert";
+                Loader.Load();
+                Query.SQL.Text = "SELECT LIST(ID || '=' || NAME, ' ') FROM (SELECT ID, NAME FROM T_KEYS ORDER BY ID)";
+                Query.Open();
+                Assert.Equal("1=new 2=two", Query.Fields[0].AsString);
+            }
+            finally
+            {
+                Loader.Free();
+                Query.Free();
+                Connection.Disconnect();
+                Connection.Dispose();
+                File.Delete(FileName);
+            }
+        }
+
         [Fact]
         public void AProcedureCallGivesItsOutParameters()
         {

@@ -71,10 +71,18 @@ namespace Devart.Dac
                 Names += (i > 0 ? ", " : "") + FInsertCommand.SQLInfo.NormalizeName(Columns[i].Name, false, false);
                 Values += (i > 0 ? ", :P" : ":P") + i;
             }
-            FInsertCommand.SetSQL(FInsertCommand.ParseSQL("INSERT INTO " + FInsertCommand.SQLInfo.NormalizeName(FTableName, false, false) + " (" + Names + ") VALUES (" + Values + ")", FInsertCommand.Params, true, ""));
+            FInsertCommand.SetSQL(FInsertCommand.ParseSQL(GetInsertHead() + FInsertCommand.SQLInfo.NormalizeName(FTableName, false, false) + " (" + Names + ") VALUES (" + Values + ")", FInsertCommand.Params, true, ""));
             for (int i = 0; i < Columns.Count; i++)
                 FInsertCommand.Params[i].SetDataType(Columns[i].DataType);
             FInsertCommand.Prepare();
+        }
+
+        /// <summary>
+        /// The words that start the loader's INSERT; a loader's insert mode may give others.
+        /// </summary>
+        protected internal virtual string GetInsertHead()
+        {
+            return "INSERT INTO ";
         }
 
         public virtual void Prepare()

@@ -920,6 +920,24 @@ namespace Devart.IbDac
     [Borland.Delphi.TUnitName("Devart.IbDac.IBCClassesUni")]
     public partial class TGDSLoader : TCRLoader
     {
+        protected internal _TIBCInsertMode FInsertMode;
+
+        /// <summary>
+        /// InsertMode (1030); imUpdateOrInsert updates the row whose key exists.
+        /// </summary>
+        public override bool SetProp(int Prop, [Borland.Vcl.Variant] object Value)
+        {
+            if (Prop != 1030)
+                return base.SetProp(Prop, Value);
+            FInsertMode = (_TIBCInsertMode)Convert.ToInt32(Value);
+            return true;
+        }
+
+        protected internal override string GetInsertHead()
+        {
+            return FInsertMode == _TIBCInsertMode._imUpdateOrInsert ? "UPDATE OR INSERT INTO " : base.GetInsertHead();
+        }
+
         [CLSCompliant(false), ComVisible(false)]
         public partial class LoaderClassInfo : TCRLoader.CRLoaderClass
         {

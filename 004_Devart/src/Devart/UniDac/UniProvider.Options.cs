@@ -159,7 +159,9 @@ namespace Devart.UniDac
 			int I;
 			if (int.TryParse(S, out I))
 				return Enum.ToObject(FEnumType, I);
-			return Enum.Parse(FEnumType, S, true);
+			// a value may be named without the '_' that starts the enum's names
+			string Name = Array.Find(Enum.GetNames(FEnumType), N => string.Equals(N.TrimStart('_'), S, StringComparison.OrdinalIgnoreCase));
+			return Enum.Parse(FEnumType, Name ?? S, true);
 		}
 
 		public override string GetAsString([Variant] object Value)

@@ -54,7 +54,7 @@ namespace Devart.IbDac
 
     /// <summary>How the loader writes its rows (the loader's InsertMode option).</summary>
     [TUnitName("Devart.IbDac.IBCClassesUni")]
-    public enum _TIBCInsertMode { _imInsert }
+    public enum _TIBCInsertMode { _imInsert, _imUpdateOrInsert }
 }
 
 namespace Devart.Dac.IbDacProvider
