@@ -35,6 +35,31 @@ namespace Devart.Tests
                 Connection.SpecificOptions["Direct"] = "False";
                 Connection.Connect();
                 Query.Connection = Connection;
+                // a load over an existing key: DuplicateKeys dkIgnore skips the row, dkReplace replaces it
+                Query.SQL.Text = "DROP TABLE IF EXISTS uni_keys";
+                Query.ExecSQL();
+                Query.SQL.Text = "CREATE TABLE uni_keys (id INTEGER PRIMARY KEY, name VARCHAR(10))";
+                Query.ExecSQL();
+                Query.SQL.Text = "INSERT INTO uni_keys VALUES (1, 'old')";
+                Query.ExecSQL();
+                TUniLoader Loader = new TUniLoader(null) { Connection = Connection, TableName = "uni_keys" };
+                Loader.set_OnPutData(Sender =>
+                {
+                    Loader.PutColumnData("id", 1, 1);
+                    Loader.PutColumnData("name", 1, "new");
+                    Loader.PutColumnData("id", 2, 2);
+                    Loader.PutColumnData("name", 2, "two");
+                });
+                foreach (string Mode in new[] { "dkIgnore", "dkReplace" })
+                {
+                    Loader.SpecificOptions["DuplicateKeys"] = Mode;
+                    Loader.Load();
+                    Query.SQL.Text = "SELECT GROUP_CONCAT(id, '=', name ORDER BY id SEPARATOR ' ') FROM uni_keys";
+                    Query.Open();
+                    Assert.Equal(Mode == "dkIgnore" ? "1=old 2=two" : "1=new 2=two", Query.Fields[0].AsString);
+                    Query.Close();
+                }
+                Loader.Free();
                 Query.SQL.Text = "DROP TABLE IF EXISTS uni_items";
                 Query.ExecSQL();
                 Query.SQL.Text = "CREATE TABLE uni_items (id INTEGER, name VARCHAR(20))";

@@ -6,11 +6,11 @@ using Devart.Dac;
 namespace Devart.MyDac
 {
     /// <summary>What the loader does with a row whose key exists (the UniDAC option DuplicateKeys).</summary>
-    public enum _TMyDuplicateKeys { _dkNone }
+    public enum _TMyDuplicateKeys { _dkNone, _dkIgnore, _dkReplace }
 
     /// <summary>
-    /// Bulk loader of the MySQL back-end, named by the UniDAC MySQL provider; its options
-    /// (LockTable, Delayed, RowsPerQuery, DuplicateKeys) reach it through SetProp.
+    /// Bulk loader of the MySQL back-end, named by the UniDAC MySQL provider; of its options
+    /// (LockTable, Delayed, RowsPerQuery, DuplicateKeys) DuplicateKeys is applied, through SetProp.
     /// </summary>
     [TUnitName("Devart.MyDac.MyClassesUni")]
     public partial class TMySQLLoader : TCRLoader
@@ -20,6 +20,24 @@ namespace Devart.MyDac
         {
             public static MySQLLoaderClass Default = new MySQLLoaderClass();
             public MySQLLoaderClass() { FInstanceTypeHandle = typeof(TMySQLLoader).TypeHandle; }
+            public override object CreateInstance() { return new TMySQLLoader(); }
+            protected internal override TCRRecordSet.RecordSetClass GetRecordSetClass() { return TMySQLRecordset.MySQLRecordsetClass.Default; }
+        }
+
+        protected internal _TMyDuplicateKeys FDuplicateKeys;
+
+        /// <summary>DuplicateKeys (1040): a row whose key exists is skipped (dkIgnore) or replaced (dkReplace).</summary>
+        public override bool SetProp(int Prop, [Borland.Vcl.Variant] object Value)
+        {
+            if (Prop != 1040)
+                return base.SetProp(Prop, Value);
+            FDuplicateKeys = (_TMyDuplicateKeys)Convert.ToInt32(Value);
+            return true;
+        }
+
+        protected internal override string GetInsertHead()
+        {
+            return FDuplicateKeys == _TMyDuplicateKeys._dkIgnore ? "INSERT IGNORE INTO " : FDuplicateKeys == _TMyDuplicateKeys._dkReplace ? "REPLACE INTO " : base.GetInsertHead();
         }
     }
 
