@@ -390,6 +390,93 @@ namespace Devart.Tests
             }
         }
 
+        /// <summary>
+        /// A script's own commands: SET TERM around a procedure whose body holds ';', then its call;
+        /// SET SQL DIALECT, SET NAMES, CREATE DATABASE, CONNECT and SET AUTODDL, then a table made in
+        /// the new database, which DROP DATABASE removes.
+        /// </summary>
+        [Fact]
+        public void AScriptRunsItsOwnCommands()
+        {
+            string FileName = CreatedDatabase(), Other = NewDatabase();
+            TUniConnection Connection = NewUniConnection(FileName);
+            TUniScript Script = new TUniScript(null) { Connection = Connection };
+            TUniQuery Query = new TUniQuery(null) { Connection = Connection };
+            try
+            {
+                Script.SQL.Text = "CREATE TABLE T_LOG (N INTEGER);\nSET TERM ^ ;\n"
+                    + "CREATE PROCEDURE P_LOG (A INTEGER) AS BEGIN INSERT INTO T_LOG VALUES (:A); INSERT INTO T_LOG VALUES (:A * 2); END^\n"
+                    + "SET TERM ; ^\nEXECUTE PROCEDURE P_LOG(21);";
+                Script.Execute();
+                Query.SQL.Text = "SELECT SUM(N) FROM T_LOG";
+                Query.Open();
+                Assert.Equal(63, Query.Fields[0].AsInteger);
+                Query.Close();
+
+                Script.SQL.Text = "SET SQL DIALECT 3;\nSET NAMES UTF8;\nCREATE DATABASE '" + Other + "' USER 'SYSDBA' DEFAULT CHARACTER SET UTF8;\n"
+                    + "CONNECT '" + Other + "' USER 'SYSDBA';\nSET AUTODDL ON;\nCREATE TABLE T_NEW (NOM VARCHAR(10));\nINSERT INTO T_NEW VALUES ('été');";
+                Script.Execute();
+                Assert.Equal(Other, Connection.Database);
+                Query.SQL.Text = "SELECT NOM FROM T_NEW";
+                Query.Open();
+                Assert.Equal("été", Query.Fields[0].AsString);
+                Query.Close();
+                Script.SQL.Text = "DROP DATABASE;";
+                Script.Execute();
+                Assert.False(File.Exists(Other));
+            }
+            finally
+            {
+                Query.Free();
+                Script.Dispose();
+                Connection.Disconnect();
+                Connection.Dispose();
+                File.Delete(FileName);
+                File.Delete(Other);
+            }
+        }
+
+        /// <summary>
+        /// A load over an existing key: with InsertMode imUpdateOrInsert the row is updated, with
+        /// the default (imInsert) the load fails on the key.
+        /// </summary>
+        [Fact]
+        public void ALoadOverAnExistingKeyUpdatesItsRowWithUpdateOrInsert()
+        {
+            string FileName = CreatedDatabase();
+            TUniConnection Connection = NewUniConnection(FileName);
+            TUniQuery Query = new TUniQuery(null) { Connection = Connection };
+            TUniLoader Loader = new TUniLoader(null) { Connection = Connection, TableName = "T_KEYS" };
+            try
+            {
+                Query.SQL.Text = "CREATE TABLE T_KEYS (ID INTEGER NOT NULL PRIMARY KEY, NAME VARCHAR(10))";
+                Query.ExecSQL();
+                Query.SQL.Text = "INSERT INTO T_KEYS VALUES (1, 'old')";
+                Query.ExecSQL();
+                Loader.set_OnPutData(Sender =>
+                {
+                    Loader.PutColumnData("ID", 1, 1);
+                    Loader.PutColumnData("NAME", 1, "new");
+                    Loader.PutColumnData("ID", 2, 2);
+                    Loader.PutColumnData("NAME", 2, "two");
+                });
+                Assert.Contains("PRIMARY", Assert.ThrowsAny<Exception>(() => Loader.Load()).Message.ToUpperInvariant());
+                Loader.SpecificOptions["InsertMode"] = "imUpdateOrInsert";
+                Loader.Load();
+                Query.SQL.Text = "SELECT LIST(ID || '=' || NAME, ' ') FROM (SELECT ID, NAME FROM T_KEYS ORDER BY ID)";
+                Query.Open();
+                Assert.Equal("1=new 2=two", Query.Fields[0].AsString);
+            }
+            finally
+            {
+                Loader.Free();
+                Query.Free();
+                Connection.Disconnect();
+                Connection.Dispose();
+                File.Delete(FileName);
+            }
+        }
+
         [Fact]
         public void AProcedureCallGivesItsOutParameters()
         {
