@@ -7,7 +7,7 @@ namespace Devart.Tests
     /// <summary>
     /// The universal components over the provider named MySQL, on the server .ci/run starts (the
     /// MYSQL_* settings point at it): statements, a query reading the rows back, then the checks
-    /// of UniDacTests that it calls (RunJobs, RunScript, RunLoader, RunMetaData) and a script with
+    /// of UniDacTests that it calls (RunJobs, RunSQL, RunScript, RunLoader, RunMetaData) and a script with
     /// the provider's DELIMITER.
     /// </summary>
     public class UniMySQLTests
@@ -77,6 +77,7 @@ namespace Devart.Tests
                 Query.Next();
                 Assert.True(Query.Eof);
                 UniDacTests.RunJobs(Connection, "DATETIME");
+                UniDacTests.RunSQL(Connection);
                 UniDacTests.RunScript(Connection);
                 // the provider's parser: a ';' in a backquoted name splits nothing, DELIMITER sets the one of a procedure's body
                 TUniScript Script = new TUniScript(null) { Connection = Connection };
