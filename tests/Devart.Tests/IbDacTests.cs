@@ -381,6 +381,7 @@ namespace Devart.Tests
                 Assert.Same(Pooled[0], Pooled[1]);
                 Assert.Equal(Attachments[0], Attachments[1]);
                 ((TCRLocalConnectionPool)Pooled[0].Pool).Clear();
+                UniDacTests.RunPooling(() => NewUniConnection(FileName), "SELECT CURRENT_CONNECTION, CAST(:N AS INTEGER) * 2 FROM RDB$DATABASE");
             }
             finally
             {

@@ -13,7 +13,7 @@ namespace Devart.Tests
     /// The universal components over the SQLite provider, found by its name: statements and a
     /// query on a file database, with the provider's function and macro expansion in the SQL,
     /// then the checks that each provider's test calls (RunJobs, RunSQL, RunScript, RunPrepared,
-    /// RunLoader, RunMetaData, RunBlobs, RunEncryption, RunMonitor).
+    /// RunLoader, RunMetaData, RunBlobs, RunEncryption, RunMonitor, RunPooling).
     /// </summary>
     public class UniDacTests
     {
@@ -497,6 +497,51 @@ namespace Devart.Tests
                 SQL.Free();
                 Query.Free();
                 Monitor.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Pooling with a half-second ConnectionLifetime on connections NewConnection gives; SQL reads
+        /// the server's id of the session and twice its parameter N. A connection left in the pool past
+        /// its lifetime is not handed out again: the next Connect has a new session, with the right
+        /// values; a second connection while the first is in use has a session of its own.
+        /// </summary>
+        internal static void RunPooling(Func<TUniConnection> NewConnection, string SQL)
+        {
+            TUniConnection First = NewConnection(), Second = NewConnection();
+            TUniQuery Query = new TUniQuery(null);
+            int Session(TUniConnection Connection, int N)
+            {
+                Connection.Pooling = true;
+                Connection.PoolingOptions.ConnectionLifetime = 500;
+                Connection.Connect();
+                Query.Connection = Connection;
+                Query.SQL.Text = SQL;
+                Query.ParamByName("N").AsInteger = N;
+                Query.Open();
+                Assert.Equal(2 * N, Query.Fields[1].AsInteger);
+                int Id = Query.Fields[0].AsInteger;
+                Query.Close();
+                return Id;
+            }
+            try
+            {
+                int Old = Session(First, 1);
+                First.Disconnect();
+                System.Threading.Thread.Sleep(1000);
+                int New = Session(First, 2);
+                Assert.NotEqual(Old, New);
+                Assert.NotEqual(New, Session(Second, 3));
+                TCRLocalConnectionPool Pool = (TCRLocalConnectionPool)First.GetIConnection().Pool;
+                Second.Disconnect();
+                First.Disconnect();
+                Pool.Clear();
+            }
+            finally
+            {
+                Query.Free();
+                First.Dispose();
+                Second.Dispose();
             }
         }
 

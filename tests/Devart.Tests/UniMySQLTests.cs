@@ -7,7 +7,7 @@ namespace Devart.Tests
     /// <summary>
     /// The universal components over the provider named MySQL, on the server .ci/run starts (the
     /// MYSQL_* settings point at it): statements, a query reading the rows back, then the jobs
-    /// every provider runs (UniDacTests.RunJobs).
+    /// every provider runs (UniDacTests.RunJobs), and pooling (UniDacTests.RunPooling).
     /// </summary>
     public class UniMySQLTests
     {
@@ -17,22 +17,28 @@ namespace Devart.Tests
             return string.IsNullOrEmpty(Value) ? Default : Value;
         }
 
+        private static TUniConnection NewConnection()
+        {
+            TUniConnection Connection = new TUniConnection(null);
+            Connection.ProviderName = "MySQL";
+            Connection.Server = Setting("MYSQL_HOST", "localhost");
+            Connection.Port = int.Parse(Setting("MYSQL_PORT", "3306"));
+            Connection.Username = Setting("MYSQL_USER", "devart");
+            Connection.Password = Setting("MYSQL_PASSWORD", "devart");
+            Connection.Database = Setting("MYSQL_DATABASE", "devart_test");
+            Connection.LoginPrompt = false;
+            // Through the client library: the direct protocol is not in the tree.
+            Connection.SpecificOptions["Direct"] = "False";
+            return Connection;
+        }
+
         [Fact]
         public void QueryOnTheProviderNamedMySQLReadsWhatItsStatementsWrote()
         {
-            TUniConnection Connection = new TUniConnection(null);
+            TUniConnection Connection = NewConnection();
             TUniQuery Query = new TUniQuery(null);
             try
             {
-                Connection.ProviderName = "MySQL";
-                Connection.Server = Setting("MYSQL_HOST", "localhost");
-                Connection.Port = int.Parse(Setting("MYSQL_PORT", "3306"));
-                Connection.Username = Setting("MYSQL_USER", "devart");
-                Connection.Password = Setting("MYSQL_PASSWORD", "devart");
-                Connection.Database = Setting("MYSQL_DATABASE", "devart_test");
-                Connection.LoginPrompt = false;
-                // Through the client library: the direct protocol is not in the tree.
-                Connection.SpecificOptions["Direct"] = "False";
                 Connection.Connect();
                 Query.Connection = Connection;
                 Query.SQL.Text = "DROP TABLE IF EXISTS uni_items";
@@ -58,6 +64,12 @@ namespace Devart.Tests
                 Connection.Disconnect();
                 Connection.Dispose();
             }
+        }
+
+        [Fact]
+        public void WithPoolingAConnectionPastItsLifetimeIsReplaced()
+        {
+            UniDacTests.RunPooling(NewConnection, "SELECT CONNECTION_ID(), :N * 2");
         }
     }
 }

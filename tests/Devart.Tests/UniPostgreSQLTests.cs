@@ -9,7 +9,7 @@ namespace Devart.Tests
     /// The universal components over the provider named PostgreSQL, on the server PgServer starts:
     /// statements with the provider's function expansion, a query reading the rows back under the
     /// provider's macro, then the checks of UniDacTests that it calls (RunJobs, RunSQL, RunScript,
-    /// RunPrepared, RunLoader, RunEncryption, RunMonitor).
+    /// RunPrepared, RunLoader, RunEncryption, RunMonitor, RunPooling).
     /// </summary>
     public class UniPostgreSQLTests : IClassFixture<PgServer>
     {
@@ -110,6 +110,7 @@ namespace Devart.Tests
                 Assert.Same(Pooled[0], Pooled[1]);
                 Assert.Equal(Pids[0], Pids[1]);
                 ((TCRLocalConnectionPool)Pooled[0].Pool).Clear();
+                UniDacTests.RunPooling(NewConnection, "SELECT pg_backend_pid(), CAST(:N AS INTEGER) * 2");
             }
             finally
             {

@@ -256,7 +256,7 @@ namespace Devart.Dac
                         FCreated[Connection] = DateTime.Now;
                     return Connection;
                 }
-                if (!FConnectionParameters.Validate || Pooled.Connection.CheckIsValid())
+                if (!IsExpired(Pooled.Created) && (!FConnectionParameters.Validate || Pooled.Connection.CheckIsValid()))
                     return Pooled.Connection;
                 lock (FLock)
                 {

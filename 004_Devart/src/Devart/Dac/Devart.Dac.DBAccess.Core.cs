@@ -192,9 +192,12 @@ namespace Devart.Dac
                 TDBAccessUtils.DisconnectTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, this);
             if (FIConnection != null && FIConnection.Pool != null)
             {
-                // a pooled connection goes back to its pool; the next Connect takes one from it
+                // a pooled connection goes back to its pool; the next Connect takes one from it,
+                // maybe another, whose transaction the internal one takes up then (CheckITransaction)
                 FIConnection.ReturnToPool();
                 SetIConnection(null);
+                if (FInternalDefTransaction != null)
+                    FInternalDefTransaction.SetITransaction(null);
             }
             else if (FIConnection != null)
                 FIConnection.Disconnect();

@@ -12,6 +12,12 @@ namespace Devart.MyDac
 		{
 		    public static MyConnectionPoolManagerClass Default = new MyConnectionPoolManagerClass();
 		    public MyConnectionPoolManagerClass() { FInstanceTypeHandle = typeof(TMyConnectionPoolManager).TypeHandle; }
+
+		    /// <summary>A connection from the unit's shared manager, as the other providers' managers give.</summary>
+		    public override TCRConnection GetConnection(TCRConnectionParameters ConnectionParameters, TCustomDASQLMonitor.MonitorClass SQLMonitorClass)
+		    {
+		        return Devart.MyDac.Units.MyConnectionPoolUni.ConnectionPoolManager.InternalGetConnection(ConnectionParameters);
+		    }
 		}
 
 		/// <summary>
