@@ -120,6 +120,36 @@ namespace Devart.Tests
         }
 
         [Fact]
+        public void ANewDatabaseListsItsTwoTables()
+        {
+            TUniConnection Connection = NewConnection();
+            TUniQuery Query = new TUniQuery(null);
+            Borland.Vcl.TStringList Tables = new Borland.Vcl.TStringList();
+            try
+            {
+                Query.Connection = Connection;
+                Query.SQL.Text = "CREATE DATABASE uni_tables";
+                Query.ExecSQL();
+                Connection.Disconnect();
+                Connection.Database = "uni_tables";
+                foreach (string Table in new[] { "uni_b", "uni_a" })
+                {
+                    Query.SQL.Text = "CREATE TABLE " + Table + " (id INTEGER)";
+                    Query.ExecSQL();
+                }
+                Connection.GetTableNames(Tables);
+                Assert.Equal("uni_a,uni_b", Tables.CommaText);
+            }
+            finally
+            {
+                Tables.Free();
+                Query.Free();
+                Connection.Disconnect();
+                Connection.Dispose();
+            }
+        }
+
+        [Fact]
         public void AFunctionCallGivesItsOutParameters()
         {
             TUniConnection Connection = NewConnection();

@@ -121,7 +121,8 @@ namespace Devart.Dac
 
         /// <summary>
         /// Fills List with the table names the provider's metadata gives ("Tables"); with
-        /// AllTables each name carries its schema, with OnlyTables views are left out.
+        /// AllTables each name carries its schema, without it only the current schema's tables are
+        /// listed (where the provider has schemas); with OnlyTables views are left out.
         /// </summary>
         public void GetTableNames(TStrings List, bool AllTables = false, bool OnlyTables = false)
         {
@@ -129,6 +130,8 @@ namespace Devart.Dac
             try
             {
                 MetaData.MetaDataKind = "Tables";
+                if (!AllTables)
+                    MetaData.Restrictions.Add("SCOPE=LOCAL");
                 if (OnlyTables)
                     MetaData.Restrictions.Add("TABLE_TYPE=TABLE");
                 MetaData.Open();
