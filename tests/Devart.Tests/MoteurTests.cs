@@ -21,6 +21,26 @@ namespace Devart.Tests
             public UtilisateurSession(mrProjet.TmrProjet aProjet, string aNom) : base(aProjet, aProjet.mrUtilisateurList) { FNom = aNom; }
         }
 
+        /// <summary>
+        /// The data product's project Ventes, its preferences set as the registry would give them:
+        /// the warehouse table of each model named goes with the model's name.
+        /// </summary>
+        internal class ProjetData : mrProjetData.TmrProjetData
+        {
+            private class Preferences : mrPreferenceData.TmrPreferenceData
+            {
+                public Preferences(ProjetData aProjet, string[] aModeles) : base(aProjet)
+                {
+                    FModeleTableSupprimeeList.CommaText = string.Join(",", aModeles);
+                }
+            }
+
+            public ProjetData(mrLogin.TmrLogin aLogin, string aDossier, params string[] aModeles) : base(null, aLogin, null, "Ventes", aDossier)
+            {
+                FmrPreferenceData = new Preferences(this, aModeles);
+            }
+        }
+
         private const string cModele = @"<?xml version=""1.0"" encoding=""UTF-8""?>
 <TmrModele>
   <IsTexteSQLAuto>True</IsTexteSQLAuto>
@@ -357,6 +377,47 @@ namespace Devart.Tests
             query.Free();
             entrepot.Disconnect();
             entrepot.Dispose();
+            projet.mrConnSourceList.FermerConnexionList();
+        }
+
+        /// <summary>
+        /// A model renamed twice, its warehouse table made before each rename as a load makes it:
+        /// each rename drops the table of the name before, so neither is left.
+        /// </summary>
+        [Theory]
+        [InlineData("SQLite", "Entrepot.db")]
+        [InlineData("Firebird", "Entrepot.fdb")]
+        public void E16_Renommage_du_modele_deux_fois(string aCouche, string aBase)
+        {
+            var projet = new ProjetData(FProjet.mrLogin, FDossier, "Ventes/Commandes2", "Ventes/Commandes");
+            projet.mrUtilisateur = new UtilisateurSession(projet, "Admin");
+            projet.ChargerTout(null, true, false, "", false, null, false);
+            var modele = Definir(projet.mrConnSourceList.GetByNom("Ventes", null), "Ventes.db").mrModeleList[0];
+            modele.VerifierChargement();
+            mrProjet.Units.mrProjet.QuelProduit = TProduitType.pData;
+            if (aCouche == "SQLite")
+                CreerBase(FDossier + aBase);
+            else
+            {
+                var creation = new Devart.IbDac.TGDSConnection();
+                creation.SetDatabase(FDossier + aBase);
+                creation.SetUsername("SYSDBA");
+                creation.CreateDatabase();
+                creation.Disconnect();
+            }
+            projet.mrConnDW = new mrConnexion.TmrConnexion(projet, projet.mrConnSourceList, mrConstante.Units.mrConstante.cDatawarehouse, aCouche, "");
+            var entrepot = Definir(projet.mrConnDW, aBase, aCouche).mrConnectionDestination;
+            foreach (var nom in new[] { "Commandes2", "Commandes" })
+            {
+                var creation = entrepot.CreerQuery();
+                creation.SetSQL(modele.GetRequeteCreerTable());
+                creation.Executer();
+                creation.Liberer();
+                modele.Nom = nom;
+            }
+            projet.mrConnDW.RafraichirNomTableList();
+            Assert.Equal("", projet.mrConnDW.NomTableList.CommaText);
+            projet.mrConnDW.FermerConnexion();
             projet.mrConnSourceList.FermerConnexionList();
         }
 

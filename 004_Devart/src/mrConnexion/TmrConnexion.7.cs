@@ -34,11 +34,10 @@ namespace mrConnexion
         FmrConnectionSource.RafraichirNomTableListClassique(FNomTableList);
     }
 
-    /// <summary>Whether the database has the table aNomTable (names compared without case).</summary>
+    /// <summary>Whether the database has the table aNomTable now (its table list read again; names compared without case).</summary>
     public bool IsTableBDExist(string aNomTable)
     {
-        if (FNomTableList.Count == 0)
-            RafraichirNomTableList();
+        RafraichirNomTableList();
         for (int I = 0; I < FNomTableList.Count; I++)
             if (Borland.Vcl.Units.SysUtils.SameText(StripQuoteMarks(FNomTableList.get_Strings(I)), StripQuoteMarks(aNomTable)))
                 return true;
