@@ -8,7 +8,7 @@ namespace Devart.Tests
     /// The universal components over the provider named MySQL, on the server .ci/run starts (the
     /// MYSQL_* settings point at it): statements, a query reading the rows back, then the checks
     /// of UniDacTests that it calls (RunJobs, RunSQL, RunScript, RunLoader, RunMetaData) and a script with
-    /// the provider's DELIMITER.
+    /// the provider's DELIMITER, and pooling (UniDacTests.RunPooling).
     /// </summary>
     public class UniMySQLTests
     {
@@ -18,22 +18,28 @@ namespace Devart.Tests
             return string.IsNullOrEmpty(Value) ? Default : Value;
         }
 
+        private static TUniConnection NewConnection()
+        {
+            TUniConnection Connection = new TUniConnection(null);
+            Connection.ProviderName = "MySQL";
+            Connection.Server = Setting("MYSQL_HOST", "localhost");
+            Connection.Port = int.Parse(Setting("MYSQL_PORT", "3306"));
+            Connection.Username = Setting("MYSQL_USER", "devart");
+            Connection.Password = Setting("MYSQL_PASSWORD", "devart");
+            Connection.Database = Setting("MYSQL_DATABASE", "devart_test");
+            Connection.LoginPrompt = false;
+            // Through the client library: the direct protocol is not in the tree.
+            Connection.SpecificOptions["Direct"] = "False";
+            return Connection;
+        }
+
         [Fact]
         public void QueryOnTheProviderNamedMySQLReadsWhatItsStatementsWrote()
         {
-            TUniConnection Connection = new TUniConnection(null);
+            TUniConnection Connection = NewConnection();
             TUniQuery Query = new TUniQuery(null);
             try
             {
-                Connection.ProviderName = "MySQL";
-                Connection.Server = Setting("MYSQL_HOST", "localhost");
-                Connection.Port = int.Parse(Setting("MYSQL_PORT", "3306"));
-                Connection.Username = Setting("MYSQL_USER", "devart");
-                Connection.Password = Setting("MYSQL_PASSWORD", "devart");
-                Connection.Database = Setting("MYSQL_DATABASE", "devart_test");
-                Connection.LoginPrompt = false;
-                // Through the client library: the direct protocol is not in the tree.
-                Connection.SpecificOptions["Direct"] = "False";
                 Connection.Connect();
                 Query.Connection = Connection;
                 // a load over an existing key: DuplicateKeys dkIgnore skips the row, dkReplace replaces it
@@ -98,6 +104,12 @@ namespace Devart.Tests
                 Connection.Disconnect();
                 Connection.Dispose();
             }
+        }
+
+        [Fact]
+        public void WithPoolingAConnectionPastItsLifetimeIsReplaced()
+        {
+            UniDacTests.RunPooling(NewConnection, "SELECT CONNECTION_ID(), :N * 2");
         }
     }
 }

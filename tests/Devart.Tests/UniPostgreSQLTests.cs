@@ -9,7 +9,7 @@ namespace Devart.Tests
     /// The universal components over the provider named PostgreSQL, on the server PgServer starts:
     /// statements with the provider's function expansion, a query reading the rows back under the
     /// provider's macro, then the checks of UniDacTests that it calls (RunJobs, RunSQL, RunScript,
-    /// RunPrepared, RunLoader, RunEncryption, RunMonitor).
+    /// RunPrepared, RunLoader, RunEncryption, RunMonitor, RunPooling).
     /// </summary>
     public class UniPostgreSQLTests : IClassFixture<PgServer>
     {
@@ -110,10 +110,41 @@ namespace Devart.Tests
                 Assert.Same(Pooled[0], Pooled[1]);
                 Assert.Equal(Pids[0], Pids[1]);
                 ((TCRLocalConnectionPool)Pooled[0].Pool).Clear();
+                UniDacTests.RunPooling(NewConnection, "SELECT pg_backend_pid(), CAST(:N AS INTEGER) * 2");
             }
             finally
             {
                 Query.Free();
+                Connection.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ANewDatabaseListsItsTwoTables()
+        {
+            TUniConnection Connection = NewConnection();
+            TUniQuery Query = new TUniQuery(null);
+            Borland.Vcl.TStringList Tables = new Borland.Vcl.TStringList();
+            try
+            {
+                Query.Connection = Connection;
+                Query.SQL.Text = "CREATE DATABASE uni_tables";
+                Query.ExecSQL();
+                Connection.Disconnect();
+                Connection.Database = "uni_tables";
+                foreach (string Table in new[] { "uni_b", "uni_a" })
+                {
+                    Query.SQL.Text = "CREATE TABLE " + Table + " (id INTEGER)";
+                    Query.ExecSQL();
+                }
+                Connection.GetTableNames(Tables);
+                Assert.Equal("uni_a,uni_b", Tables.CommaText);
+            }
+            finally
+            {
+                Tables.Free();
+                Query.Free();
+                Connection.Disconnect();
                 Connection.Dispose();
             }
         }
