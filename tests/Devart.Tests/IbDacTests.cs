@@ -418,6 +418,14 @@ namespace Devart.Tests
                 Query.ExecSQL();
                 Assert.Equal(7, Query.ParamByName("SOMME").AsInteger);
                 Assert.Equal(10, Query.ParamByName("PRODUIT").AsInteger);
+                // with DescribeParams the outputs the server describes need not be declared
+                Query.SpecificOptions["DescribeParams"] = "True";
+                Query.SQL.Text = "EXECUTE PROCEDURE P_CALC(:A, :B)";
+                Query.ParamByName("A").AsInteger = 3;
+                Query.ParamByName("B").AsInteger = 4;
+                Query.ExecSQL();
+                Assert.Equal(7, Query.ParamByName("SOMME").AsInteger);
+                Assert.Equal(12, Query.ParamByName("PRODUIT").AsInteger);
 
                 Assert.Contains("P_MISSING", Assert.ThrowsAny<Exception>(() => Query.CreateProcCall("p_missing")).Message.ToUpperInvariant());
             }

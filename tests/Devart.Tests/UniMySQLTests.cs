@@ -17,22 +17,28 @@ namespace Devart.Tests
             return string.IsNullOrEmpty(Value) ? Default : Value;
         }
 
+        private static TUniConnection NewConnection()
+        {
+            TUniConnection Connection = new TUniConnection(null);
+            Connection.ProviderName = "MySQL";
+            Connection.Server = Setting("MYSQL_HOST", "localhost");
+            Connection.Port = int.Parse(Setting("MYSQL_PORT", "3306"));
+            Connection.Username = Setting("MYSQL_USER", "devart");
+            Connection.Password = Setting("MYSQL_PASSWORD", "devart");
+            Connection.Database = Setting("MYSQL_DATABASE", "devart_test");
+            Connection.LoginPrompt = false;
+            // Through the client library: the direct protocol is not in the tree.
+            Connection.SpecificOptions["Direct"] = "False";
+            return Connection;
+        }
+
         [Fact]
         public void QueryOnTheProviderNamedMySQLReadsWhatItsStatementsWrote()
         {
-            TUniConnection Connection = new TUniConnection(null);
+            TUniConnection Connection = NewConnection();
             TUniQuery Query = new TUniQuery(null);
             try
             {
-                Connection.ProviderName = "MySQL";
-                Connection.Server = Setting("MYSQL_HOST", "localhost");
-                Connection.Port = int.Parse(Setting("MYSQL_PORT", "3306"));
-                Connection.Username = Setting("MYSQL_USER", "devart");
-                Connection.Password = Setting("MYSQL_PASSWORD", "devart");
-                Connection.Database = Setting("MYSQL_DATABASE", "devart_test");
-                Connection.LoginPrompt = false;
-                // Through the client library: the direct protocol is not in the tree.
-                Connection.SpecificOptions["Direct"] = "False";
                 Connection.Connect();
                 Query.Connection = Connection;
                 Query.SQL.Text = "DROP TABLE IF EXISTS uni_items";
@@ -51,6 +57,34 @@ namespace Devart.Tests
                 Query.Next();
                 Assert.True(Query.Eof);
                 UniDacTests.RunJobs(Connection, "DATETIME");
+            }
+            finally
+            {
+                Query.Free();
+                Connection.Disconnect();
+                Connection.Dispose();
+            }
+        }
+
+        [Fact]
+        public void AProcedureCallGivesItsOutParameters()
+        {
+            TUniConnection Connection = NewConnection();
+            TUniQuery Query = new TUniQuery(null);
+            try
+            {
+                Connection.Connect();
+                Query.Connection = Connection;
+                Query.SQL.Text = "DROP PROCEDURE IF EXISTS p_calc";
+                Query.ExecSQL();
+                Query.SQL.Text = "CREATE PROCEDURE p_calc(a INT, b INT, OUT somme INT, OUT produit INT) BEGIN SET somme = a + b; SET produit = a * b; END";
+                Query.ExecSQL();
+                Query.CreateProcCall("p_calc");
+                Query.ParamByName("a").AsInteger = 6;
+                Query.ParamByName("b").AsInteger = 7;
+                Query.ExecSQL();
+                Assert.Equal(13, Query.ParamByName("somme").AsInteger);
+                Assert.Equal(42, Query.ParamByName("produit").AsInteger);
             }
             finally
             {

@@ -135,6 +135,11 @@ namespace Devart.Tests
                 Query.Execute();
                 Assert.Equal(13, Query.ParamByName("somme").AsInteger);
                 Assert.Equal(42, Query.ParamByName("produit").AsInteger);
+                // opened, the call gives its outputs as the row's fields
+                Query.Open();
+                Assert.Equal(13, Query.FieldByName("somme").AsInteger);
+                Assert.Equal(42, Query.FieldByName("produit").AsInteger);
+                Query.Close();
 
                 Assert.Contains("f_missing", Assert.ThrowsAny<Exception>(() => Query.CreateProcCall("f_missing")).Message);
             }

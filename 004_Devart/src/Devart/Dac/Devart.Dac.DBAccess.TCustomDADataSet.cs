@@ -311,7 +311,7 @@ namespace Devart.Dac
                 {
                     if (!Prepared)
                         FIRecordSet.SetSQL(FinalSQL);
-                    WriteParams();
+                    WriteParams(false);
                 }
                 MonitorSQL();
             }

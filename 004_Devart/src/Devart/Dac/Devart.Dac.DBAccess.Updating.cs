@@ -30,9 +30,9 @@ namespace Devart.Dac
             return false;
         }
 
-        protected internal void WriteParams()
+        protected internal void WriteParams(bool Outputs = true)
         {
-            WriteParams(FICommand, Params, Prepared, GetFieldTypeMapClass());
+            WriteParams(FICommand, Params, Prepared, GetFieldTypeMapClass(), Outputs);
         }
 
         protected internal void MonitorSQL()
@@ -57,9 +57,10 @@ namespace Devart.Dac
         /// Hands the parameters to the provider command: the command lists the placeholders of
         /// its SQL and takes the text it rewrites them into (a prepared command keeps those it was
         /// prepared with), and each placeholder takes the type, direction and value of the
-        /// parameter of its name. A TCustomDASQL writes its own through here too.
+        /// parameter of its name. A TCustomDASQL writes its own through here too. Outputs is false
+        /// for an opened statement: its row is its result, not output values.
         /// </summary>
-        protected internal static void WriteParams(TCRCommand ICommand, TDAParams Params, bool Prepared, TFieldTypeMap.FieldTypeMapFactory FieldTypeMap)
+        protected internal static void WriteParams(TCRCommand ICommand, TDAParams Params, bool Prepared, TFieldTypeMap.FieldTypeMapFactory FieldTypeMap, bool Outputs = true)
         {
             if (ICommand == null)
                 return;
@@ -68,7 +69,7 @@ namespace Devart.Dac
                 ICommand.SetSQL(ICommand.ParseSQL(ICommand.SQL, ParamDescs, true, ""));
             // output parameters have no placeholder: the command takes them after the others
             for (int i = 0; i < Params.Count; i++)
-                if (Params[i].ParamType >= TParamType.ptOutput && ParamDescs.FindParam(Params[i].Name) == null)
+                if (Outputs && Params[i].ParamType >= TParamType.ptOutput && ParamDescs.FindParam(Params[i].Name) == null)
                     ICommand.AddParam().SetName(Params[i].Name);
             if (ParamDescs.Count == 0)
                 for (int i = 0; i < Params.Count; i++)
@@ -90,7 +91,8 @@ namespace Devart.Dac
         }
 
         /// <summary>
-        /// Takes back the values the provider command gave its output parameters.
+        /// Takes back the values the provider command gave its output parameters; an output the
+        /// provider described (Firebird's DescribeParams) and Params lack is added to them.
         /// </summary>
         protected internal void ReadParams()
         {
@@ -98,6 +100,8 @@ namespace Devart.Dac
             {
                 TParamDesc ParamDesc = FICommand.Params[i];
                 TDAParam Param = Params.FindParam(ParamDesc.GetName()) as TDAParam;
+                if (Param == null && ParamDesc.GetParamType() > TParamDirection.pdInput)
+                    Param = (TDAParam)Params.CreateParam(GetFieldType(ParamDesc.GetDataType()), ParamDesc.GetName(), (TParamType)(int)ParamDesc.GetParamType());
                 if (Param != null && ParamDesc.GetParamType() > TParamDirection.pdInput)
                     Param.Value = ParamDesc.GetNull() ? null : ParamDesc.GetValue();
             }

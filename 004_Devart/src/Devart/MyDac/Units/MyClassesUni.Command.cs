@@ -193,6 +193,7 @@ namespace Devart.MyDac
                     FRowsAffected = (int)Con.FMySQLAPI.mysql_affected_rows(Con.FMySQL);
                     SkipMoreResults();
                     SetCursorState(TCursorState.csInactive);
+                    ReadOutParams();
                 }
             }
             catch
@@ -202,6 +203,76 @@ namespace Devart.MyDac
             }
             if (FAfterExecute != null)
                 FAfterExecute(this, true);
+        }
+
+        /// <summary>
+        /// Builds CALL Name(...) from the procedure's parameters as the server lists them: an
+        /// input is a :Name mark, an output the session variable @Name that Execute reads back.
+        /// </summary>
+        public override string CreateProcCall(string Name, bool NeedDescribe, bool IsQuery)
+        {
+            FParams.Clear();
+            string Args = "";
+            foreach (object[] Row in SelectRows("SELECT PARAMETER_NAME, PARAMETER_MODE FROM information_schema.PARAMETERS WHERE SPECIFIC_SCHEMA = DATABASE() "
+                + "AND SPECIFIC_NAME = :Name AND ROUTINE_TYPE = 'PROCEDURE' ORDER BY ORDINAL_POSITION", Name))
+            {
+                TParamDesc Param = AddParam();
+                Param.SetName(Convert.ToString(Row[0]));
+                Param.SetParamType("IN".Equals(Row[1]) ? TParamDirection.pdInput : "OUT".Equals(Row[1]) ? TParamDirection.pdOutput : TParamDirection.pdInputOutput);
+                Args += (Args == "" ? "" : ", ") + (Param.GetParamType() == TParamDirection.pdInput ? ":" : "@") + Param.GetName();
+            }
+            return "CALL " + Name + "(" + Args + ")";
+        }
+
+        /// <summary>After a procedure call, its output parameters take the values of their @Name.</summary>
+        protected internal void ReadOutParams()
+        {
+            string Select = "";
+            for (int i = 0; i < FParams.Count; i++)
+                if (FParams[i].GetParamType() > TParamDirection.pdInput)
+                    Select += (Select == "" ? "SELECT @" : ", @") + FParams[i].GetName();
+            if (Select == "")
+                return;
+            object[] Values = SelectRows(Select, null)[0];
+            for (int i = 0, n = 0; i < FParams.Count; i++)
+                if (FParams[i].GetParamType() > TParamDirection.pdInput)
+                    FParams[i].SetValue(Values[n++]);
+        }
+
+        /// <summary>The rows a SELECT gives on this command's connection; Value fills its :mark, if any.</summary>
+        private System.Collections.Generic.List<object[]> SelectRows(string SQL, object Value)
+        {
+            System.Collections.Generic.List<object[]> Rows = new System.Collections.Generic.List<object[]>();
+            TMySQLRecordset RecordSet = new TMySQLRecordset();
+            IntPtr Buf = IntPtr.Zero;
+            try
+            {
+                RecordSet.SetConnection(FConnection);
+                RecordSet.SetSQL(SQL);
+                RecordSet.FCommand.ParseSQL(SQL, RecordSet.FCommand.Params, true, "");
+                if (Value != null)
+                {
+                    RecordSet.FCommand.Params[0].SetDataType(MemData.dtString);
+                    RecordSet.FCommand.Params[0].SetValue(Value);
+                }
+                RecordSet.Open();
+                RecordSet.AllocRecBuf(out Buf);
+                for (RecordSet.GetNextRecord(Buf); !RecordSet.Eof; RecordSet.GetNextRecord(Buf))
+                {
+                    object[] Row = new object[RecordSet.Fields.Count];
+                    for (int i = 0; i < Row.Length; i++)
+                        RecordSet.GetFieldAsVariant(RecordSet.Fields[i], Buf, out Row[i]);
+                    Rows.Add(Row);
+                }
+                RecordSet.Close();
+            }
+            finally
+            {
+                if (Buf != IntPtr.Zero)
+                    RecordSet.FreeRecBuf(Buf);
+                RecordSet.Free();
+            }
+            return Rows;
         }
 
         /// <summary>Reads off the results of the statements that followed the first one.</summary>
