@@ -298,6 +298,21 @@ namespace Devart.Tests
                 // 12 characters on the server (with no charset it would hold the 14 bytes of UTF-8)
                 Assert.Equal(12, Query.Fields[1].AsInteger);
                 Query.Close();
+                // without UseUnicode too, a literal and a CHAR(10) value read without the blanks
+                // that pad them (under UTF8 to four bytes a character)
+                Connection.Disconnect();
+                Connection.SpecificOptions["UseUnicode"] = "False";
+                Connection.Connect();
+                Query.SQL.Text = "CREATE TABLE CS_CODES (CODE CHAR(10) CHARACTER SET UTF8)";
+                Query.ExecSQL();
+                Query.SQL.Text = "INSERT INTO CS_CODES (CODE) VALUES (:CODE)";
+                Query.ParamByName("CODE").AsString = "code";
+                Query.ExecSQL();
+                Query.SQL.Text = "SELECT 'ib', CODE FROM CS_CODES";
+                Query.Open();
+                Assert.Equal("ib", Query.Fields[0].AsString);
+                Assert.Equal("code", Query.Fields[1].AsString);
+                Query.Close();
             }
             finally
             {

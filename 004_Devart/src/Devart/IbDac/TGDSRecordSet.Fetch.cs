@@ -103,7 +103,10 @@ namespace Devart.IbDac
 			return FieldDesc.DataType == MemData.dtString && !FieldDesc.Fixed;
 		}
 
-		/// <summary>Ends each VARCHAR value of a fetched record with a zero, as the record engine reads a string.</summary>
+		/// <summary>
+		/// Ends each VARCHAR value of a fetched record with a zero, as the record engine reads a
+		/// string; under TrimFixedChar a CHAR value ends before the blanks that pad it.
+		/// </summary>
 		private void EndVarChars(IntPtr RecBuf)
 		{
 			for (int i = 0; i < FieldCount; i++)
@@ -112,6 +115,13 @@ namespace Devart.IbDac
 				if (IsVarChar(FieldDesc) && !FieldDesc.HasParent() && FieldDesc.FieldDescKind == TFieldDescKind.fdkData && FieldDesc.ActualFieldNo >= 1)
 				{
 					int Len = Math.Min((ushort)Marshal.ReadInt16(RecBuf, FieldDesc.Offset - 2), FieldDesc.Size - 1);
+					Marshal.WriteByte(RecBuf, FieldDesc.Offset + Len, 0);
+				}
+				else if (FieldDesc.DataType == MemData.dtString && FieldDesc.Fixed && TrimFixedChar && !FieldDesc.HasParent() && FieldDesc.FieldDescKind == TFieldDescKind.fdkData && FieldDesc.ActualFieldNo >= 1)
+				{
+					int Len = FieldDesc.Size - 1;
+					while (Len > 0 && Marshal.ReadByte(RecBuf, FieldDesc.Offset + Len - 1) == 32)
+						Len--;
 					Marshal.WriteByte(RecBuf, FieldDesc.Offset + Len, 0);
 				}
 			}
