@@ -93,5 +93,34 @@ namespace Devart.Tests
                 Connection.Dispose();
             }
         }
+
+        [Fact]
+        public void ProviderOptionsGoThroughTheConnectString()
+        {
+            TUniConnection First = NewConnection(), Connection = new TUniConnection(null);
+            TUniQuery Query = new TUniQuery(null);
+            try
+            {
+                First.SpecificOptions["Charset"] = "utf8mb4";
+                First.SpecificOptions["UseUnicode"] = "True";
+                Connection.ConnectString = First.ConnectString;
+                Assert.Contains("Charset=utf8mb4", Connection.ConnectString);
+                Connection.Connect();
+                Query.Connection = Connection;
+                // the variable's text reads whole (under UseUnicode the session is utf8)
+                Query.SQL.Text = "SELECT @@character_set_client, CHAR_LENGTH(@@character_set_client)";
+                Query.Open();
+                Assert.StartsWith("utf8", Query.Fields[0].AsString);
+                Assert.Equal(Query.Fields[1].AsInteger, Query.Fields[0].AsString.Length);
+                Query.Close();
+            }
+            finally
+            {
+                Query.Free();
+                Connection.Disconnect();
+                Connection.Dispose();
+                First.Dispose();
+            }
+        }
     }
 }

@@ -448,7 +448,7 @@ namespace Devart.MyDac
             if (FFieldsAsString && !IsBlobColumn(F._type))
             {
                 Field.DataType = Unicode ? MemData.dtWideString : MemData.dtString;
-                Field.Length = Math.Max(1, (int)F.LengthInBytes / (Unicode && F.CharsetNr != 63 && !IsNumberOrDateColumn(F._type) ? 4 : 1));
+                Field.Length = Math.Max(1, (int)F.LengthInBytes / (Unicode && F.CharsetNr != 63 && !IsNumberOrDateColumn(F._type) ? 3 : 1));
                 return;
             }
             switch (F._type)
@@ -500,9 +500,10 @@ namespace Devart.MyDac
                         break;
                     }
                     // CHAR, VARCHAR, ENUM, SET and NULL columns: a string of the column's length in
-                    // characters (its byte length over the charset's widest character).
+                    // characters (its byte length over the charset's widest character: three bytes
+                    // in the utf8 a Unicode connection sets).
                     Field.DataType = Unicode ? MemData.dtWideString : MemData.dtString;
-                    Field.Length = Math.Max(1, (int)F.LengthInBytes / (Unicode && F.CharsetNr != 63 ? 4 : 1));
+                    Field.Length = Math.Max(1, (int)F.LengthInBytes / (Unicode && F.CharsetNr != 63 ? 3 : 1));
                     break;
             }
         }

@@ -250,42 +250,42 @@ namespace Devart.UniDac.MySQL
 				// The `as` cast yields null if the runtime metaclass is not a ProviderDescriptor.
 				// GetProviderName would then throw NullReferenceException.
 				FConnectionOptions = new TOptionsList((Borland.Delphi.Units.System.ClassOf(this) as TMySQLUniProvider.ProviderDescriptor).GetProviderName());
-				// Each option carries a name, a property id, the classes it is applied to, and a
-				// default value. This timeout defaults to 15.
-				FConnectionOptions.Add(new TIntegerOption("ConnectionTimeout", 1001, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant((sbyte)15)));
-				FConnectionOptions.Add(new TStringOption("Charset", 1009, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant("")));
-				FConnectionOptions.Add(new TBooleanOption("UseUnicode", 1018, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant(false)));
+				// Each option carries a name, a property id, the classes it is applied to, a default
+				// value and whether a connect string carries it. This timeout defaults to 15.
+				FConnectionOptions.Add(new TIntegerOption("ConnectionTimeout", 1001, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant((sbyte)15), true));
+				FConnectionOptions.Add(new TStringOption("Charset", 1009, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant(""), true));
+				FConnectionOptions.Add(new TBooleanOption("UseUnicode", 1018, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant(false), true));
 				// Applied to the connection class only, not to the connection parameters, so it
 				// has no effect on parameter objects.
 				FConnectionOptions.Add(new TBooleanOption("OptimizedBigint", 1033, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default }, new Variant(false)));
 				// Like OptimizedBigint, this option targets the connection class alone.
 				FConnectionOptions.Add(new TBooleanOption("NullForZeroDelphiDate", 1041, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default }, new Variant(false)));
-				FConnectionOptions.Add(new TBooleanOption("Compress", 1007, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant(false)));
-				FConnectionOptions.Add(new TEnumeratorOption("Protocol", 1011, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, TMyProtocol.mpDefault, typeof(Devart.MyDac.TMyProtocol)));
+				FConnectionOptions.Add(new TBooleanOption("Compress", 1007, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant(false), true));
+				FConnectionOptions.Add(new TEnumeratorOption("Protocol", 1011, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, TMyProtocol.mpDefault, typeof(Devart.MyDac.TMyProtocol), true));
 				// The only connection option that is also routed to the connect dialog service, so
 				// the dialog can react to it.
-				FConnectionOptions.Add(new TBooleanOption("Embedded", 1030, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance, TMyConnectDialogService.MyConnectDialogServiceClass.Default }, new Variant(false)));
+				FConnectionOptions.Add(new TBooleanOption("Embedded", 1030, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance, TMyConnectDialogService.MyConnectDialogServiceClass.Default }, new Variant(false), true));
 				// Defaults to true, unlike the other boolean connection options here, which
 				// default to false.
-				FConnectionOptions.Add(new TBooleanOption("Direct", 1031, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant(true)));
-				FConnectionOptions.Add(new TStringOption("EmbeddedParams", 1019, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant("")));
-				FConnectionOptions.Add(new TBooleanOption("Interactive", 1042, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant(false)));
+				FConnectionOptions.Add(new TBooleanOption("Direct", 1031, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant(true), true));
+				FConnectionOptions.Add(new TStringOption("EmbeddedParams", 1019, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant(""), true));
+				FConnectionOptions.Add(new TBooleanOption("Interactive", 1042, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant(false), true));
 				// The option name is spelled this way. Users must write it exactly like this in
 				// their option strings.
-				FConnectionOptions.Add(new TStringOption("SSLChipherList", 1020, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant("")));
-				FConnectionOptions.Add(new TStringOption("SSLCACert", 1021, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant("")));
-				FConnectionOptions.Add(new TStringOption("SSLKey", 1022, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant("")));
-				FConnectionOptions.Add(new TStringOption("SSLCert", 1023, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant("")));
+				FConnectionOptions.Add(new TStringOption("SSLChipherList", 1020, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant(""), true));
+				FConnectionOptions.Add(new TStringOption("SSLCACert", 1021, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant(""), true));
+				FConnectionOptions.Add(new TStringOption("SSLKey", 1022, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant(""), true));
+				FConnectionOptions.Add(new TStringOption("SSLCert", 1023, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant(""), true));
 				// The HTTP and proxy options use ids 57–63, outside the 10xx range used by the
 				// other connection options. Do not renumber them to fit the pattern.
-				FConnectionOptions.Add(new TStringOption("HttpUrl", 57, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant("")));
-				FConnectionOptions.Add(new TStringOption("HttpUsername", 58, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant("")));
-				FConnectionOptions.Add(new TStringOption("HttpPassword", 59, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant("")));
-				FConnectionOptions.Add(new TStringOption("ProxyHostname", 60, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant("")));
+				FConnectionOptions.Add(new TStringOption("HttpUrl", 57, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant(""), true));
+				FConnectionOptions.Add(new TStringOption("HttpUsername", 58, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant(""), true));
+				FConnectionOptions.Add(new TStringOption("HttpPassword", 59, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant(""), true));
+				FConnectionOptions.Add(new TStringOption("ProxyHostname", 60, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant(""), true));
 				// Defaults to 0, while the string options beside it default to empty strings.
-				FConnectionOptions.Add(new TIntegerOption("ProxyPort", 61, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant((sbyte)0)));
-				FConnectionOptions.Add(new TStringOption("ProxyUsername", 62, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant("")));
-				FConnectionOptions.Add(new TStringOption("ProxyPassword", 63, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant("")));
+				FConnectionOptions.Add(new TIntegerOption("ProxyPort", 61, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant((sbyte)0), true));
+				FConnectionOptions.Add(new TStringOption("ProxyUsername", 62, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant(""), true));
+				FConnectionOptions.Add(new TStringOption("ProxyPassword", 63, new DelphiClassRef[] { TMySQLConnection.MySQLConnectionClass.Default, TMyConnectionParameters.TMyConnectionParametersClass.Instance }, new Variant(""), true));
 			}
 			Result = FConnectionOptions;
 			return Result;
