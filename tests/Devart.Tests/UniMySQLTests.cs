@@ -111,5 +111,62 @@ namespace Devart.Tests
         {
             UniDacTests.RunPooling(NewConnection, "SELECT CONNECTION_ID(), :N * 2");
         }
+
+        [Fact]
+        public void AProcedureCallGivesItsOutParameters()
+        {
+            TUniConnection Connection = NewConnection();
+            TUniQuery Query = new TUniQuery(null);
+            try
+            {
+                Connection.Connect();
+                Query.Connection = Connection;
+                Query.SQL.Text = "DROP PROCEDURE IF EXISTS p_calc";
+                Query.ExecSQL();
+                Query.SQL.Text = "CREATE PROCEDURE p_calc(a INT, b INT, OUT somme INT, OUT produit INT) BEGIN SET somme = a + b; SET produit = a * b; END";
+                Query.ExecSQL();
+                Query.CreateProcCall("p_calc");
+                Query.ParamByName("a").AsInteger = 6;
+                Query.ParamByName("b").AsInteger = 7;
+                Query.ExecSQL();
+                Assert.Equal(13, Query.ParamByName("somme").AsInteger);
+                Assert.Equal(42, Query.ParamByName("produit").AsInteger);
+            }
+            finally
+            {
+                Query.Free();
+                Connection.Disconnect();
+                Connection.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ProviderOptionsGoThroughTheConnectString()
+        {
+            TUniConnection First = NewConnection(), Connection = new TUniConnection(null);
+            TUniQuery Query = new TUniQuery(null);
+            try
+            {
+                First.SpecificOptions["Charset"] = "utf8mb4";
+                First.SpecificOptions["UseUnicode"] = "True";
+                Connection.ConnectString = First.ConnectString;
+                Assert.Contains("Charset=utf8mb4", Connection.ConnectString);
+                Connection.Connect();
+                Query.Connection = Connection;
+                // the variable's text reads whole (under UseUnicode the session is utf8)
+                Query.SQL.Text = "SELECT @@character_set_client, CHAR_LENGTH(@@character_set_client)";
+                Query.Open();
+                Assert.StartsWith("utf8", Query.Fields[0].AsString);
+                Assert.Equal(Query.Fields[1].AsInteger, Query.Fields[0].AsString.Length);
+                Query.Close();
+            }
+            finally
+            {
+                Query.Free();
+                Connection.Disconnect();
+                Connection.Dispose();
+                First.Dispose();
+            }
+        }
     }
 }
