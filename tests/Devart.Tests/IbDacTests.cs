@@ -271,6 +271,36 @@ namespace Devart.Tests
             }
         }
 
+        /// <summary>
+        /// A prepared TUniSQL, freed, leaves its table: a DROP TABLE of it goes through.
+        /// </summary>
+        [Fact]
+        public void AFreedPreparedStatementLeavesItsTableToBeDropped()
+        {
+            string FileName = CreatedDatabase();
+            TUniConnection Connection = NewUniConnection(FileName);
+            TUniSQL SQL = new TUniSQL(null) { Connection = Connection };
+            TUniQuery Query = new TUniQuery(null) { Connection = Connection };
+            try
+            {
+                Query.SQL.Text = "CREATE TABLE UNI_FREED (ID INTEGER)";
+                Query.ExecSQL();
+                SQL.SQL.Text = "INSERT INTO UNI_FREED (ID) VALUES (1)";
+                SQL.Prepare();
+                SQL.Execute();
+                SQL.Free();
+                Query.SQL.Text = "DROP TABLE UNI_FREED";
+                Query.ExecSQL();
+            }
+            finally
+            {
+                Query.Free();
+                Connection.Disconnect();
+                Connection.Dispose();
+                File.Delete(FileName);
+            }
+        }
+
         [Fact]
         public void CharsetOfAConnectStringReadsBackAndCarriesAccents()
         {

@@ -531,6 +531,21 @@ namespace Devart.Tests
                 Assert.True(Query.Eof);
                 RunJobs(Connection, "DATETIME");
                 RunSQL(Connection);
+                // a prepared TUniSQL given another connection leaves the first: each disconnects
+                TUniConnection Other = new TUniConnection(null) { ProviderName = "SQLite", Database = FileName, LoginPrompt = false };
+                TUniSQL Moved = new TUniSQL(null) { Connection = Connection };
+                Moved.SQL.Text = "DELETE FROM uni_sql WHERE id = 3";
+                Moved.Prepare();
+                Moved.Connection = Other;
+                Moved.Prepare();
+                Moved.Execute();
+                Assert.Equal(1, Moved.RowsAffected);
+                Connection.Disconnect();
+                Assert.True(Moved.Prepared);
+                Other.Disconnect();
+                Assert.False(Moved.Prepared);
+                Moved.Free();
+                Other.Dispose();
                 RunScript(Connection);
                 RunBlobs(Connection, "BLOB");
                 RunEncryption(Connection);

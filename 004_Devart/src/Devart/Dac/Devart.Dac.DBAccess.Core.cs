@@ -617,10 +617,12 @@ namespace Devart.Dac
     {
         /// <summary>
         /// Delphi's destructor: the components deriving from this one override it and end with
-        /// base.Dispose(), which runs Dispose(true).
+        /// base.Dispose(), which runs Dispose(true). A prepared statement is unprepared first.
         /// </summary>
         public new virtual void Dispose()
         {
+            if (FPrepared)
+                UnPrepare();
             base.Dispose();
         }
 
@@ -859,7 +861,7 @@ namespace Devart.Dac
         public TStrings SQL { get { return FSQL; } set { FSQL.Assign(value); } }
         public TDAParams Params { get { return FParams; } set { FParams.Assign(value); } }
         public TMacros Macros { get { return FMacros; } set { FMacros.Assign(value); } }
-        public TCustomDAConnection Connection { get { return FConnection; } set { if (FConnection != value) FICommand = null; FConnection = value; if (FSQL.Count > 0) SQLChanged(FSQL); } }
+        public TCustomDAConnection Connection { get { return FConnection; } set { if (FConnection != value) { if (FPrepared) UnPrepare(); FICommand = null; } FConnection = value; if (FSQL.Count > 0) SQLChanged(FSQL); } }
         public TDATransaction Transaction { get { return FTransaction; } set { FTransaction = value; } }
         public bool ParamCheck { get { return FParamCheck; } set { FParamCheck = value; } }
         public bool AutoCommit { get { return FAutoCommit; } set { FAutoCommit = value; } }
