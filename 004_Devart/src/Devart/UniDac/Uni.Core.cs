@@ -255,6 +255,31 @@ namespace Devart.UniDac
 			return new TUniParams(this);
 		}
 
+		/// <summary>The provider's errors are raised as EUniError, as the universal datasets raise them.</summary>
+		protected internal override void InternalExecute(int Iters)
+		{
+			try
+			{
+				base.InternalExecute(Iters);
+			}
+			catch (Exception E)
+			{
+				Units.Uni.HandleInternalError(E);
+			}
+		}
+
+		public override void Prepare()
+		{
+			try
+			{
+				base.Prepare();
+			}
+			catch (Exception E)
+			{
+				Units.Uni.HandleInternalError(E);
+			}
+		}
+
 		/// <summary>Parameter changes drop what was resolved from them; nothing is cached here.</summary>
 		protected internal void ResetParamRefs()
 		{
