@@ -226,7 +226,8 @@ namespace Devart.Tests
 
         /// <summary>
         /// Under AutoCommit (the default) an INSERT and an Edit/Post run after a SELECT left open
-        /// are committed: a second connection sees them, and they are there after a reconnect.
+        /// are committed: a second connection sees them, and they are there after a reconnect; once the
+        /// SELECTs are closed, the table can be dropped.
         /// </summary>
         [Fact]
         public void RowsWrittenAfterAQueryAreCommittedUnderAutoCommit()
@@ -257,6 +258,9 @@ namespace Devart.Tests
                 Select.Close();
                 Connection.Disconnect();
                 Assert.Equal("édité;deux;", ReadNames(Query));
+                // the closed SELECTs' transactions are ended: the table can be dropped
+                Query.SQL.Text = "DROP TABLE UNI_AUTO";
+                Query.ExecSQL();
             }
             finally
             {

@@ -309,8 +309,9 @@ namespace Devart.Tests
 
         /// <summary>
         /// The drop of a model's warehouse table, as a rename of the model does it: its existence
-        /// checked on a fresh connection, then SupprimerTableBD, which reads the table's primary key
-        /// and index columns from the metadata before the DROP; a new connection no longer finds it.
+        /// checked on a fresh connection, the table read through the engine's source connection, then
+        /// SupprimerTableBD, which reads the table's primary key and index columns from the metadata
+        /// before the DROP; a new connection no longer finds it.
         /// </summary>
         [Theory]
         [InlineData("SQLite", "Entrepot.db")]
@@ -349,6 +350,7 @@ namespace Devart.Tests
             entrepot.Disconnect();
 
             Assert.True(projet.mrConnDW.IsTableBDExist(table));
+            Assert.Empty(Lire(projet.mrConnDW.mrConnectionSource, "SELECT * FROM " + table));
             Assert.True(projet.mrConnDW.SupprimerTableBD(table, modele, false, false));
             projet.mrConnDW.mrConnectionSource.Close();
             var tables = new Borland.Vcl.TStringList();

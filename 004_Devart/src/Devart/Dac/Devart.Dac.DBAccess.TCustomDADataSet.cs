@@ -318,11 +318,21 @@ namespace Devart.Dac
             base.OpenCursor(InfoQuery);
         }
 
+        /// <summary>
+        /// Under AutoCommit, a transaction a statement started is committed once no other open data
+        /// set of the connection uses it (on Firebird a read transaction holds the tables it read).
+        /// </summary>
         protected internal override void CloseCursor()
         {
             base.CloseCursor();
             if (UsedConnection() != null)
+            {
                 EndConnection();
+                TDATransaction Transaction = UsedTransaction();
+                if (Transaction != null && Transaction.FImplicitlyStarted && Transaction.Active && UsedConnection().AutoCommit
+                    && !UsedConnection().FDataSets.Exists(D => D != this && D is TCustomDADataSet && ((TCustomDADataSet)D).Active && ((TCustomDADataSet)D).UsedTransaction() == Transaction))
+                    Transaction.Commit();
+            }
         }
 
         /// <summary>

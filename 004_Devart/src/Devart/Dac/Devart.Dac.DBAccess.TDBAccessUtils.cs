@@ -61,7 +61,8 @@ namespace Devart.Dac
 
         /// <summary>
         /// Starts the transaction for a statement that needs one, unless it is active already;
-        /// under AutoCommit the statements that write commit it.
+        /// under AutoCommit the statements that write commit it, as does the close of the last
+        /// data set open in it.
         /// </summary>
         public static void GainTransaction(DBAccessUtilsFactory Self, TDATransaction Obj)
         {

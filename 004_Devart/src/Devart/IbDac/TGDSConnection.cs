@@ -411,7 +411,7 @@ namespace Devart.IbDac
 			get { return (TGDSConnection)GetConnection(0); }
 		}
 
-		/// <summary>The transaction parameter buffer of the isolation level and ReadOnly.</summary>
+		/// <summary>The transaction parameter buffer of the isolation level and ReadOnly, with a lock timeout of one second.</summary>
 		protected internal byte[] GetTPB()
 		{
 			List<byte> TPB = new List<byte>();
@@ -431,7 +431,9 @@ namespace Devart.IbDac
 					TPB.Add(IBCCallUni.isc_tpb_rec_version);
 					break;
 			}
-			TPB.Add(IBCCallUni.isc_tpb_nowait);
+			// waits a second at most for a lock: another connection then lets go of a table it read
+			// (its cached metadata), which a DROP TABLE needs
+			TPB.AddRange(new byte[] { IBCCallUni.isc_tpb_wait, IBCCallUni.isc_tpb_lock_timeout, 4, 1, 0, 0, 0 });
 			return TPB.ToArray();
 		}
 
