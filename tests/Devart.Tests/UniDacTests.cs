@@ -310,7 +310,8 @@ namespace Devart.Tests
         /// <summary>
         /// A new TUniSQL prepares and runs a CREATE TABLE, runs an INSERT with parameters twice as
         /// it is and twice prepared (rows read back), runs a DELETE prepared before a Disconnect
-        /// after the reconnect, then a statement on a missing table gives the provider's error as an EUniError.
+        /// after the reconnect, then a statement on a missing table, prepared or run, gives the provider's
+        /// error as an EUniError.
         /// </summary>
         internal static void RunSQL(TUniConnection Connection)
         {
@@ -354,6 +355,7 @@ namespace Devart.Tests
                 SQL.Execute();
                 Assert.Equal(1, SQL.RowsAffected);
                 SQL.SQL.Text = "DELETE FROM no_such_table";
+                Assert.Contains("no_such_table", Assert.Throws<EUniError>(() => SQL.Prepare()).Message, StringComparison.OrdinalIgnoreCase);
                 Assert.Contains("no_such_table", Assert.Throws<EUniError>(() => SQL.Execute()).Message, StringComparison.OrdinalIgnoreCase);
             }
             finally
