@@ -226,7 +226,8 @@ namespace Devart.Tests
 
         /// <summary>
         /// Under AutoCommit (the default) an INSERT and an Edit/Post run after a SELECT left open
-        /// are committed: a second connection sees them, and they are there after a reconnect.
+        /// are committed: a second connection sees them, and they are there after a reconnect; once the
+        /// SELECTs are closed, the table can be dropped.
         /// </summary>
         [Fact]
         public void RowsWrittenAfterAQueryAreCommittedUnderAutoCommit()
@@ -257,6 +258,9 @@ namespace Devart.Tests
                 Select.Close();
                 Connection.Disconnect();
                 Assert.Equal("édité;deux;", ReadNames(Query));
+                // the closed SELECTs' transactions are ended: the table can be dropped
+                Query.SQL.Text = "DROP TABLE UNI_AUTO";
+                Query.ExecSQL();
             }
             finally
             {
@@ -267,6 +271,36 @@ namespace Devart.Tests
                 Connection.Dispose();
                 Other.Disconnect();
                 Other.Dispose();
+                File.Delete(FileName);
+            }
+        }
+
+        /// <summary>
+        /// A prepared TUniSQL, freed, leaves its table: a DROP TABLE of it goes through.
+        /// </summary>
+        [Fact]
+        public void AFreedPreparedStatementLeavesItsTableToBeDropped()
+        {
+            string FileName = CreatedDatabase();
+            TUniConnection Connection = NewUniConnection(FileName);
+            TUniSQL SQL = new TUniSQL(null) { Connection = Connection };
+            TUniQuery Query = new TUniQuery(null) { Connection = Connection };
+            try
+            {
+                Query.SQL.Text = "CREATE TABLE UNI_FREED (ID INTEGER)";
+                Query.ExecSQL();
+                SQL.SQL.Text = "INSERT INTO UNI_FREED (ID) VALUES (1)";
+                SQL.Prepare();
+                SQL.Execute();
+                SQL.Free();
+                Query.SQL.Text = "DROP TABLE UNI_FREED";
+                Query.ExecSQL();
+            }
+            finally
+            {
+                Query.Free();
+                Connection.Disconnect();
+                Connection.Dispose();
                 File.Delete(FileName);
             }
         }

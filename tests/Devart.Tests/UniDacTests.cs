@@ -327,7 +327,8 @@ namespace Devart.Tests
         /// <summary>
         /// A new TUniSQL prepares and runs a CREATE TABLE, runs an INSERT with parameters twice as
         /// it is and twice prepared (rows read back), runs a DELETE prepared before a Disconnect
-        /// after the reconnect, then a statement on a missing table gives the provider's error.
+        /// after the reconnect, then a statement on a missing table, prepared or run, gives the provider's
+        /// error as an EUniError.
         /// </summary>
         internal static void RunSQL(TUniConnection Connection)
         {
@@ -371,7 +372,8 @@ namespace Devart.Tests
                 SQL.Execute();
                 Assert.Equal(1, SQL.RowsAffected);
                 SQL.SQL.Text = "DELETE FROM no_such_table";
-                Assert.Contains("no_such_table", Assert.ThrowsAny<EDAError>(() => SQL.Execute()).Message, StringComparison.OrdinalIgnoreCase);
+                Assert.Contains("no_such_table", Assert.Throws<EUniError>(() => SQL.Prepare()).Message, StringComparison.OrdinalIgnoreCase);
+                Assert.Contains("no_such_table", Assert.Throws<EUniError>(() => SQL.Execute()).Message, StringComparison.OrdinalIgnoreCase);
             }
             finally
             {
@@ -606,6 +608,21 @@ namespace Devart.Tests
                 Query.Close();
                 RunJobs(Connection, "DATETIME");
                 RunSQL(Connection);
+                // a prepared TUniSQL given another connection leaves the first: each disconnects
+                TUniConnection Other = new TUniConnection(null) { ProviderName = "SQLite", Database = FileName, LoginPrompt = false };
+                TUniSQL Moved = new TUniSQL(null) { Connection = Connection };
+                Moved.SQL.Text = "DELETE FROM uni_sql WHERE id = 3";
+                Moved.Prepare();
+                Moved.Connection = Other;
+                Moved.Prepare();
+                Moved.Execute();
+                Assert.Equal(1, Moved.RowsAffected);
+                Connection.Disconnect();
+                Assert.True(Moved.Prepared);
+                Other.Disconnect();
+                Assert.False(Moved.Prepared);
+                Moved.Free();
+                Other.Dispose();
                 RunScript(Connection);
                 RunBlobs(Connection, "BLOB");
                 RunEncryption(Connection);
