@@ -372,7 +372,8 @@ namespace Devart.Tests
                 SQL.Execute();
                 Assert.Equal(1, SQL.RowsAffected);
                 SQL.SQL.Text = "DELETE FROM no_such_table";
-                Assert.Contains("no_such_table", Assert.Throws<EUniError>(() => SQL.Prepare()).Message, StringComparison.OrdinalIgnoreCase);
+                // from Prepare where the provider prepares on the server (MySQL's prepare is the client's)
+                Assert.Contains("no_such_table", Assert.Throws<EUniError>(() => { SQL.Prepare(); SQL.Execute(); }).Message, StringComparison.OrdinalIgnoreCase);
                 Assert.Contains("no_such_table", Assert.Throws<EUniError>(() => SQL.Execute()).Message, StringComparison.OrdinalIgnoreCase);
             }
             finally
