@@ -124,6 +124,7 @@ namespace Devart.Tests
                 UniDacTests.RunLoader(Connection, "UNI_LOAD");
                 UniDacTests.RunScript(Connection);
                 UniDacTests.RunBlobs(Connection, "BLOB SUB_TYPE BINARY");
+                UniDacTests.RunEncryption(Connection, "BLOB SUB_TYPE TEXT", "BLOB SUB_TYPE BINARY");
                 Query.Connection = Connection;
                 Query.SQL.Text = "CREATE TABLE UNI_ITEMS (ID INTEGER NOT NULL PRIMARY KEY, NAME VARCHAR(20), MADE DATE, NOTE BLOB SUB_TYPE TEXT)";
                 Query.ExecSQL();

@@ -364,41 +364,86 @@ namespace Devart.Tests
         }
 
         /// <summary>
-        /// A field encrypted by a TUniEncryptor: the value posted through the query reads back
-        /// plain, a query without encryption sees another text, a wrong password is refused by
-        /// the encryptor's check of the decrypted data.
+        /// Fields encrypted by a TUniEncryptor, under each of its algorithms: a text, an accented
+        /// memo and the 256 byte values posted through the query read back plain, a query without
+        /// encryption sees other data; the row, which has no key field, is edited; a wrong password
+        /// is refused by the encryptor's check of the decrypted data, and under ihSkipData or
+        /// ihIgnoreError reads the text as when only its stored hash is altered, with no error.
         /// </summary>
-        internal static void RunEncryption(TUniConnection Connection)
+        internal static void RunEncryption(TUniConnection Connection, string MemoType, string BlobType)
         {
+            byte[] All = new byte[256];
+            for (int i = 0; i < All.Length; i++)
+                All[i] = (byte)i;
+            string Memo = "Crème brûlée à l'été";
             TUniEncryptor Encryptor = new TUniEncryptor(null);
             TUniQuery Query = new TUniQuery(null);
             TUniQuery Plain = new TUniQuery(null);
             try
             {
-                Encryptor.Password = "secret";
                 Query.Connection = Connection;
                 Plain.Connection = Connection;
-                Plain.SQL.Text = "CREATE TABLE uni_secret (id INTEGER PRIMARY KEY, code VARCHAR(200))";
+                Plain.SQL.Text = "CREATE TABLE uni_secret (id INTEGER, code VARCHAR(200), memo " + MemoType + ", data " + BlobType + ")";
                 Plain.ExecSQL();
-                Query.SQL.Text = "SELECT id, code FROM uni_secret";
+                Query.SQL.Text = "SELECT id, code, memo, data FROM uni_secret";
                 Query.Encryption.Encryptor = Encryptor;
-                Query.Encryption.Fields = "code";
-                Query.Open();
-                Query.Append();
-                Query.FieldByName("id").AsInteger = 1;
-                Query.FieldByName("code").AsString = "Poires d'été";
-                Query.Post();
-                Query.Close();
-                Query.Open();
-                Assert.Equal("Poires d'été", Query.FieldByName("code").AsString);
-                Query.Close();
-                Plain.SQL.Text = "SELECT code FROM uni_secret";
+                Query.Encryption.Fields = "code, memo, data";
+                foreach (TCREncryptionAlgorithm Algorithm in Enum.GetValues(typeof(TCREncryptionAlgorithm)))
+                {
+                    Encryptor.EncryptionAlgorithm = Algorithm;
+                    Encryptor.Password = "Clé-Secrète-7";
+                    Plain.SQL.Text = "DELETE FROM uni_secret";
+                    Plain.ExecSQL();
+                    Query.Open();
+                    Query.Append();
+                    Query.FieldByName("id").AsInteger = 1;
+                    Query.FieldByName("code").AsString = "Poires d'été";
+                    Query.FieldByName("memo").AsString = Memo;
+                    Query.FieldByName("data").AsBytes = All;
+                    Query.Post();
+                    Query.Close();
+                    Query.Open();
+                    Assert.Equal("Poires d'été", Query.FieldByName("code").AsString);
+                    Assert.Equal(Memo, Query.FieldByName("memo").AsString);
+                    Assert.Equal(All, Query.FieldByName("data").AsBytes);
+                    Query.Edit(); // no key field: the update finds the row by its other fields
+                    Query.FieldByName("code").AsString = "Pêches";
+                    Query.Post();
+                    Query.Close();
+                    Query.Open();
+                    Assert.Equal("Pêches", Query.FieldByName("code").AsString);
+                    Query.Close();
+                    Plain.SQL.Text = "SELECT code, memo, data FROM uni_secret";
+                    Plain.Open();
+                    Assert.DoesNotContain("Pêches", Plain.Fields[0].AsString);
+                    Assert.NotEqual(Memo, Plain.Fields[1].AsString);
+                    Assert.NotEqual(All, Plain.Fields[2].AsBytes);
+                    Plain.Close();
+                    Encryptor.Password = "wrong";
+                    Exception Error = Assert.ThrowsAny<Exception>(() => Query.Open());
+                    Assert.True(Error is EInvalidEncData || Error is EInvalidHash, Algorithm + ": " + Error);
+                }
+                // the text's stored hash altered (its last hex digit), then the right one and a wrong password
                 Plain.Open();
-                Assert.DoesNotContain("Poires", Plain.Fields[0].AsString);
+                string Code = Plain.Fields[0].AsString;
                 Plain.Close();
-                Encryptor.Password = "wrong";
-                Exception Error = Assert.ThrowsAny<Exception>(() => Query.Open());
-                Assert.True(Error is EInvalidEncData || Error is EInvalidHash, Error.ToString());
+                Plain.SQL.Text = "UPDATE uni_secret SET code = :code";
+                foreach (TCRInvalidHashAction Action in new[] { TCRInvalidHashAction.ihSkipData, TCRInvalidHashAction.ihIgnoreError })
+                {
+                    Encryptor.InvalidHashAction = Action;
+                    Encryptor.Password = "Clé-Secrète-7";
+                    Plain.ParamByName("code").AsString = Code.Substring(0, Code.Length - 1) + (Code.EndsWith("0") ? "1" : "0");
+                    Plain.ExecSQL();
+                    Query.Open();
+                    Assert.Equal(Action == TCRInvalidHashAction.ihSkipData, Query.FieldByName("code").IsNull);
+                    Query.Close();
+                    Plain.ParamByName("code").AsString = Code;
+                    Plain.ExecSQL();
+                    Encryptor.Password = "wrong";
+                    Query.Open();
+                    Assert.Equal(Action == TCRInvalidHashAction.ihSkipData, Query.FieldByName("code").IsNull);
+                    Query.Close();
+                }
             }
             finally
             {
@@ -533,7 +578,7 @@ namespace Devart.Tests
                 RunSQL(Connection);
                 RunScript(Connection);
                 RunBlobs(Connection, "BLOB");
-                RunEncryption(Connection);
+                RunEncryption(Connection, "TEXT", "BLOB");
                 RunMonitor(Connection);
                 RunPrepared(Connection);
                 RunLoader(Connection, "uni_load");

@@ -7,7 +7,7 @@ namespace Devart.Tests
     /// <summary>
     /// The universal components over the provider named MySQL, on the server .ci/run starts (the
     /// MYSQL_* settings point at it): statements, a query reading the rows back, then the jobs
-    /// every provider runs (UniDacTests.RunJobs).
+    /// every provider runs (UniDacTests.RunJobs) and field encryption (UniDacTests.RunEncryption).
     /// </summary>
     public class UniMySQLTests
     {
@@ -51,6 +51,9 @@ namespace Devart.Tests
                 Query.Next();
                 Assert.True(Query.Eof);
                 UniDacTests.RunJobs(Connection, "DATETIME");
+                Query.SQL.Text = "DROP TABLE IF EXISTS uni_secret";
+                Query.ExecSQL();
+                UniDacTests.RunEncryption(Connection, "TEXT", "BLOB");
             }
             finally
             {

@@ -57,7 +57,7 @@ namespace Devart.Tests
                 Query.Open();
                 Assert.Equal(2, Query.Fields[0].AsInteger);
                 Query.Close();
-                UniDacTests.RunEncryption(Connection);
+                UniDacTests.RunEncryption(Connection, "TEXT", "BYTEA");
                 UniDacTests.RunMonitor(Connection);
                 UniDacTests.RunPrepared(Connection);
                 UniDacTests.RunLoader(Connection, "uni_load");

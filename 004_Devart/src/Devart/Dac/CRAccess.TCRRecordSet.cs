@@ -313,7 +313,9 @@ namespace Devart.Dac
                   else
                   {
                     Marshal.WriteByte(DataPtr, (int)DataLen, (byte)(0));
-                    Data.Data = Borland.Delphi.Units.System.ToAnsiText(Marshal.PtrToStringAnsi(DataPtr, (int)DataLen));
+                    // the decrypted bytes as they are (under ihIgnoreError they may be no valid text)
+                    Data.Data = new byte[DataLen];
+                    Marshal.Copy(DataPtr, Data.Data, 0, (int)DataLen);
                     Marshal.FreeHGlobal(DataPtr);
                     Blob.AsAnsiString = Data;
                   }

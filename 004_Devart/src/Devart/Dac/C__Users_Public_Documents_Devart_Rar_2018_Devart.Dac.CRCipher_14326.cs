@@ -13,6 +13,8 @@ namespace Devart.Dac
 	[TUnitNameAttribute("Devart.Dac.CRCipher")]
 	public partial class TCipher_3DES : TCipher_1DES
 	{
+		protected internal override Org.BouncyCastle.Crypto.IBlockCipher CreateEngine() { return new Org.BouncyCastle.Crypto.Engines.DesEdeEngine(); }
+
 		[ComVisible(false)]
 		[CLSCompliant(false)]
 		public partial class Cipher3DESFactory : TCipher_1DES.Cipher1DESFactory
@@ -99,6 +101,8 @@ namespace Devart.Dac
 	[TUnitNameAttribute("Devart.Dac.CRCipher")]
 	public partial class TCipher_Rijndael : TSymmetricAlgorithm
 	{
+		protected internal override Org.BouncyCastle.Crypto.IBlockCipher CreateEngine() { return new Org.BouncyCastle.Crypto.Engines.AesEngine(); }
+
 		[ComVisible(false)]
 		[CLSCompliant(false)]
 		public partial class CipherRijndaelFactory : TSymmetricAlgorithm.ContextProvider
@@ -139,6 +143,8 @@ namespace Devart.Dac
 	[TUnitNameAttribute("Devart.Dac.CRCipher")]
 	public partial class TCipher_Cast128 : TSymmetricAlgorithm
 	{
+		protected internal override Org.BouncyCastle.Crypto.IBlockCipher CreateEngine() { return new Org.BouncyCastle.Crypto.Engines.Cast5Engine(); }
+
 		[ComVisible(false)]
 		[CLSCompliant(false)]
 		public partial class CipherCast128Factory : TSymmetricAlgorithm.ContextProvider
@@ -179,6 +185,20 @@ namespace Devart.Dac
 	[TUnitNameAttribute("Devart.Dac.CRCipher")]
 	public partial class TCipher_RC4 : TSymmetricAlgorithm
 	{
+		protected internal override Org.BouncyCastle.Crypto.IBlockCipher CreateEngine() { return new KeyStream(); }
+		// decoding XORs the next bytes of the same key stream again, so it runs through the encoder's stream
+		protected internal override void Decode([In] uint[] Data, int Offset, [DefaultParameterValue(0)] int DataSize) { Encode(Data, Offset, DataSize); }
+
+		// RC4 is a stream cipher: a block (BufSize, 32 bytes) is XORed with the next bytes of its key stream.
+		private sealed class KeyStream : Org.BouncyCastle.Crypto.IBlockCipher
+		{
+			private readonly Org.BouncyCastle.Crypto.Engines.RC4Engine Engine = new Org.BouncyCastle.Crypto.Engines.RC4Engine();
+			public string AlgorithmName { get { return Engine.AlgorithmName; } }
+			public void Init(bool ForEncryption, Org.BouncyCastle.Crypto.ICipherParameters Parameters) { Engine.Init(ForEncryption, Parameters); }
+			public int GetBlockSize() { return 0x20; }
+			public int ProcessBlock(byte[] Input, int InOff, byte[] Output, int OutOff) { Engine.ProcessBytes(Input, InOff, 0x20, Output, OutOff); return 0x20; }
+		}
+
 		[ComVisible(false)]
 		[CLSCompliant(false)]
 		public partial class CipherRC4Factory : TSymmetricAlgorithm.ContextProvider

@@ -429,6 +429,10 @@ namespace Devart.Dac
                 Value = FieldDesc.DataType == MemData.dtBlob ? (object)((TBlob)Value).AsBytes : ((TBlob)Value).AsString;
             }
             Param.FEncryptor = FieldDesc is TCRFieldDesc ? ((TCRFieldDesc)FieldDesc).get_Encryptor() : null;
+            // an encrypted value is encrypted as its field's type (a wide text as UTF-16, a blob read as
+            // text as bytes), as the record set decrypts it
+            if (Param.FEncryptor != null)
+                Param.DataType = GetFieldTypeMapClass().GetFieldType(FieldDesc.DataType);
             Param.Value = Value;
         }
 

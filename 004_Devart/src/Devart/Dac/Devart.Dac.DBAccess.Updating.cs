@@ -798,7 +798,8 @@ namespace Devart.Dac
 
         /// <summary>
         /// The WHERE conditions of a statement: the key fields, else the data fields that are
-        /// no blobs.
+        /// no blobs and not encrypted (the record holds an encrypted field decrypted: encrypted
+        /// again, with a new IV, it is not the text stored).
         /// </summary>
         protected internal virtual void GenerateConditions(StringBuilder SB, TStatementType StatementType, bool ModifiedFieldsOnly, TKeyAndDataFields KeyAndDataFields, int Index = -1)
         {
@@ -807,7 +808,7 @@ namespace Devart.Dac
                     AddFieldToCondition(SB, FieldDesc, StatementType, ModifiedFieldsOnly, Index);
             else if (KeyAndDataFields.DataFieldDescs != null)
                 foreach (TCRFieldDesc FieldDesc in KeyAndDataFields.DataFieldDescs)
-                    if (!FieldDesc.IsBlob)
+                    if (!FieldDesc.IsBlob && FieldDesc.get_Encryptor() == null)
                         AddFieldToCondition(SB, FieldDesc, StatementType, ModifiedFieldsOnly, Index);
             if (SB.Length == 0)
                 Db.DatabaseError(LoadResString(typeof(DAConsts), "Devart.Dac.DAConsts:SNoKeyFields"), null);

@@ -268,9 +268,13 @@ namespace Devart.Dac
 					{
 						FEncryptor.DecodeBuffer(State.Data + 24, State.Data + 24, (Int32)(Length));
 						UInt32 DataLen = (UInt32)(Marshal.ReadInt32(State.Data, 28));
+						// a wrong key reads a wrong length too: with a hash, the whole body goes to the hash
+						// check, and the invalid-hash action decides (as for an altered hash)
 						if (DataLen > Length - 8)
 						{
-							throw new EInvalidEncData(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof (DAConsts), "Devart.Dac.DAConsts:SInvalidEncData"));
+							if (State.HashLen == 0)
+								throw new EInvalidEncData(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof (DAConsts), "Devart.Dac.DAConsts:SInvalidEncData"));
+							DataLen = Length - 8;
 						}
 						MemUtils.CopyBuffer(State.Data + 32, State.Data, (Int32) DataLen);
 						State.Result = true;
@@ -902,9 +906,12 @@ namespace Devart.Dac
 							case TCREncDataHeader.ehTagAndHash:
 							case TCREncDataHeader.ehTag:
 								NewL = (UInt32)(Marshal.ReadInt32(State.Data, Offset + 4));
+								// as in Decrypt: with a hash, a wrong length goes to the hash check
 								if (NewL > Length - 8)
 								{
-									throw new EInvalidEncData(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof (DAConsts), "Devart.Dac.DAConsts:SInvalidEncData"));
+									if (State.HashLen == 0)
+										throw new EInvalidEncData(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof (DAConsts), "Devart.Dac.DAConsts:SInvalidEncData"));
+									NewL = Length - 8;
 								}
 								P.Used = P.Used - Offset - 8;
 								L = L - 8;

@@ -114,12 +114,14 @@ namespace Devart.Dac
 			uint Size;
 			AnsiString s;
 			// Several data type codes share one encoding, and DBDataType tells the encryption
-			// method which of three forms the buffer holds: codes 1 and 20 as code 1, codes 25 and
-			// 26 as code 25, and codes 21, 22, 23, 13, 14 and 30 as code 21.
+			// method which of three forms the buffer holds: codes 1, 20 and 14 (memo) as code 1,
+			// codes 25, 26 and 30 (wide memo) as code 25, and codes 21, 22, 23 and 13 (blob) as
+			// code 21. Memos are stored as text (hex), as the record set decrypts them.
 			switch (DataType)
 			{
 				// internally we need to encode the value to be exactly as in the database column
 				case 1:
+				case 14:
 				case 20:
 				{
 					DBDataType = 1;
@@ -131,6 +133,7 @@ namespace Devart.Dac
 				}
 				case 25:
 				case 26:
+				case 30:
 				{
 					DBDataType = 25;
 					string ws = Variants.VarToWideStr(Value);
@@ -140,6 +143,7 @@ namespace Devart.Dac
 					Size = (uint)(((ws != null) ? ws.Length : 0) * 2);
 					break;
 				}
+				case 13:
 				case 21:
 				case 22:
 				case 23:
@@ -156,18 +160,9 @@ namespace Devart.Dac
 					{
 						s.Data = Borland.Delphi.Units.System.ToAnsiText(Variants.VarToStr(Value));
 						Size = (uint)((s.Data != null) ? s.Data.Length : 0);
-						Buffer = System.Text.Encoding.ASCII.GetBytes(Borland.Delphi.Units.System.FromAnsiText(s.Data));
+						// the ANSI bytes that Size counts
+						Buffer = s.Data;
 					}
-					break;
-				}
-				case 13:
-				case 14:
-				case 30:
-				{
-					DBDataType = 21;
-					s.Data = Borland.Delphi.Units.System.ToAnsiText(Variants.VarToStr(Value));
-					Buffer = System.Text.Encoding.ASCII.GetBytes(Borland.Delphi.Units.System.FromAnsiText(s.Data));
-					Size = (uint)((s.Data != null) ? s.Data.Length : 0);
 					break;
 				}
 				// do not encrypt values in other data types

@@ -1959,7 +1959,8 @@ using Devart.IbDac.Units;
                                     Blob.AsBytes = (byte[])ParamValue;
                                 else if (!Param.GetNull())
                                     Blob.AsString = Convert.ToString(ParamValue);
-                                Param.SetObject(Blob);
+                                // the value, encrypted already by SetValue, goes in as it is (SetObject would encrypt it again)
+                                Param.FData = Blob;
                             }
 
                             Blob = Param.GetObject() as TIBCBlob;

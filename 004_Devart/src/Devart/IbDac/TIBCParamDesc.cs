@@ -259,13 +259,14 @@ namespace Devart.IbDac
 
 		/// <summary>
 		/// Writes the value into the buffer, allocating it (again) when there is none or it is too
-		/// small. A text's Size covers it: the command sizes the text's UTF-8 copy by Size.
+		/// small. A text's Size covers it (as stored: encrypted, it is longer): the command sizes the
+		/// text's UTF-8 copy by Size.
 		/// </summary>
 		public override void SetValue(object Value)
 		{
 			base.SetValue(Value);
 			if ((IsTextType || IsWideTextType) && !GetNull())
-				FSize = Math.Max(FSize, Convert.ToString(Value).Length);
+				FSize = Math.Max(FSize, Convert.ToString(GetValue()).Length);
 			if (FValue == IntPtr.Zero || GetBufferSize() > FValueSize)
 				AllocBuffer();
 			else

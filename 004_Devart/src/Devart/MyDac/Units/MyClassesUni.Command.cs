@@ -127,7 +127,7 @@ namespace Devart.MyDac
 
         /// <summary>
         /// The statement with each :Name replaced by the literal of its parameter (by name, else by
-        /// position).
+        /// position); bytes (a blob's, an encrypted value's) as a hex literal, whole.
         /// </summary>
         public string GetFinalSQL()
         {
@@ -147,7 +147,7 @@ namespace Devart.MyDac
                 if (Param == null)
                     SB.Append(FSQL, Mark.Item1, Mark.Item2);
                 else
-                    MyClassesUni.AppendValueToSQL(SB, Param.GetDataType(), Param.GetNull() ? null : Param.GetValue(), false,
+                    MyClassesUni.AppendValueToSQL(SB, Param.GetDataType(), Param.GetNull() ? null : Param.GetValue(), true,
                         Con != null && Con.FUseUnicode, Con == null || Con.FNeedBackslashes, Con != null ? Con.FServerPrimaryVer : 5, "");
                 Pos = Mark.Item1 + Mark.Item2;
             }
