@@ -7,8 +7,8 @@ namespace Devart.Tests
     /// <summary>
     /// The universal components over the provider named MySQL, on the server .ci/run starts (the
     /// MYSQL_* settings point at it): statements, a query reading the rows back, then the checks
-    /// of UniDacTests that it calls (RunJobs, RunSQL, RunScript, RunLoader, RunMetaData) and a script with
-    /// the provider's DELIMITER, and pooling (UniDacTests.RunPooling).
+    /// of UniDacTests that it calls (RunJobs, RunSQL, RunScript, RunLoader, RunMetaData, RunEncryption)
+    /// and a script with the provider's DELIMITER, and pooling (UniDacTests.RunPooling).
     /// </summary>
     public class UniMySQLTests
     {
@@ -97,6 +97,9 @@ namespace Devart.Tests
                 Query.Close();
                 UniDacTests.RunLoader(Connection, "uni_load");
                 UniDacTests.RunMetaData(Connection, Nom => Nom, "PRIMARY");
+                Query.SQL.Text = "DROP TABLE IF EXISTS uni_secret";
+                Query.ExecSQL();
+                UniDacTests.RunEncryption(Connection, "TEXT", "BLOB");
             }
             finally
             {
