@@ -171,6 +171,11 @@ namespace Devart.Tests
                 Assert.Equal(13, Query.FieldByName("somme").AsInteger);
                 Assert.Equal(42, Query.FieldByName("produit").AsInteger);
                 Query.Close();
+                // prepared (with its outputs, for ExecSQL) and then opened, likewise
+                Query.Prepare();
+                Query.Open();
+                Assert.Equal(13, Query.FieldByName("somme").AsInteger);
+                Query.Close();
 
                 Assert.Contains("f_missing", Assert.ThrowsAny<Exception>(() => Query.CreateProcCall("f_missing")).Message);
             }

@@ -309,6 +309,10 @@ namespace Devart.Dac
                 BeginConnection();
                 if (FIRecordSet != null)
                 {
+                    // a call prepared with its output parameters (for ExecSQL) opens unprepared
+                    for (int i = 0; i < Params.Count && Prepared; i++)
+                        if (Params[i].ParamType >= TParamType.ptOutput)
+                            UnPrepare();
                     if (!Prepared)
                         FIRecordSet.SetSQL(FinalSQL);
                     WriteParams(false);
