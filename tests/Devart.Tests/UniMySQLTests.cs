@@ -134,6 +134,15 @@ namespace Devart.Tests
                 Query.ExecSQL();
                 Assert.Equal(13, Query.ParamByName("somme").AsInteger);
                 Assert.Equal(42, Query.ParamByName("produit").AsInteger);
+                // an INOUT parameter goes in with its value; a text OUT one reads as text
+                Query.SQL.Text = "CREATE OR REPLACE PROCEDURE p_acc(a INT, INOUT acc INT, OUT msg VARCHAR(20)) BEGIN SET acc = acc * 10 + a; SET msg = CONCAT('acc=', acc); END";
+                Query.ExecSQL();
+                Query.CreateProcCall("p_acc");
+                Query.ParamByName("a").AsInteger = 3;
+                Query.ParamByName("acc").AsInteger = 4;
+                Query.ExecSQL();
+                Assert.Equal(43, Query.ParamByName("acc").AsInteger);
+                Assert.Equal("acc=43", Query.ParamByName("msg").AsString);
             }
             finally
             {

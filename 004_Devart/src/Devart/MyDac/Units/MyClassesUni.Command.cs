@@ -207,12 +207,13 @@ namespace Devart.MyDac
 
         /// <summary>
         /// Builds CALL Name(...) from the procedure's parameters as the server lists them: an
-        /// input is a :Name mark, an output the session variable @Name that Execute reads back.
+        /// input is a :Name mark, an output the session variable @Name that Execute reads back
+        /// (an INOUT one is set from its :Name mark before the call).
         /// </summary>
         public override string CreateProcCall(string Name, bool NeedDescribe, bool IsQuery)
         {
             FParams.Clear();
-            string Args = "";
+            string Args = "", Sets = "";
             foreach (object[] Row in SelectRows("SELECT PARAMETER_NAME, PARAMETER_MODE FROM information_schema.PARAMETERS WHERE SPECIFIC_SCHEMA = DATABASE() "
                 + "AND SPECIFIC_NAME = :Name AND ROUTINE_TYPE = 'PROCEDURE' ORDER BY ORDINAL_POSITION", Name))
             {
@@ -220,8 +221,10 @@ namespace Devart.MyDac
                 Param.SetName(Convert.ToString(Row[0]));
                 Param.SetParamType("IN".Equals(Row[1]) ? TParamDirection.pdInput : "OUT".Equals(Row[1]) ? TParamDirection.pdOutput : TParamDirection.pdInputOutput);
                 Args += (Args == "" ? "" : ", ") + (Param.GetParamType() == TParamDirection.pdInput ? ":" : "@") + Param.GetName();
+                if (Param.GetParamType() == TParamDirection.pdInputOutput)
+                    Sets += "SET @" + Param.GetName() + " = :" + Param.GetName() + "; ";
             }
-            return "CALL " + Name + "(" + Args + ")";
+            return Sets + "CALL " + Name + "(" + Args + ")";
         }
 
         /// <summary>After a procedure call, its output parameters take the values of their @Name.</summary>
@@ -239,7 +242,7 @@ namespace Devart.MyDac
                     FParams[i].SetValue(Values[n++]);
         }
 
-        /// <summary>The rows a SELECT gives on this command's connection; Value fills its :mark, if any.</summary>
+        /// <summary>The rows a SELECT gives on this command's connection (a text blob as its text); Value fills its :mark, if any.</summary>
         private System.Collections.Generic.List<object[]> SelectRows(string SQL, object Value)
         {
             System.Collections.Generic.List<object[]> Rows = new System.Collections.Generic.List<object[]>();
@@ -261,7 +264,11 @@ namespace Devart.MyDac
                 {
                     object[] Row = new object[RecordSet.Fields.Count];
                     for (int i = 0; i < Row.Length; i++)
+                    {
                         RecordSet.GetFieldAsVariant(RecordSet.Fields[i], Buf, out Row[i]);
+                        if (Row[i] is TBlob)
+                            Row[i] = ((TBlob)Row[i]).AsString;  // a string @variable reads as a text blob
+                    }
                     Rows.Add(Row);
                 }
                 RecordSet.Close();
