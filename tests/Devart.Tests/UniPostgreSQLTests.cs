@@ -48,14 +48,15 @@ namespace Devart.Tests
                 UniDacTests.RunJobs(Connection, "TIMESTAMP");
                 UniDacTests.RunSQL(Connection);
                 UniDacTests.RunScript(Connection);
-                // the provider's parser reads a function's $$ body, ';' inside it, as one lexem
+                // the provider's parser reads a function's $$ body, ';' inside it, as one lexem, and a &name in a $$ string as no macro
                 TUniScript Script = new TUniScript(null) { Connection = Connection };
                 Script.SQL.Text = "CREATE FUNCTION f_deux() RETURNS INTEGER AS $$ SELECT 1; SELECT 2; $$ LANGUAGE SQL;\nSELECT f_deux();";
                 Script.Execute();
                 Script.Dispose();
-                Query.SQL.Text = "SELECT f_deux()";
+                Query.SQL.Text = "SELECT f_deux(), $$&tab$$";
                 Query.Open();
                 Assert.Equal(2, Query.Fields[0].AsInteger);
+                Assert.Equal("&tab", Query.Fields[1].AsString);
                 Query.Close();
                 UniDacTests.RunEncryption(Connection, "TEXT", "BYTEA");
                 UniDacTests.RunMonitor(Connection);

@@ -656,13 +656,16 @@ namespace Devart.Dac
 
         /// <summary>
         /// A new SQL text unprepares the statement and makes Macros hold one macro for each &amp;name
-        /// in it. With ParamCheck on, it makes Params hold one parameter for each name the
+        /// in it, read with the provider's parser (its strings and comments hold none). With
+        /// ParamCheck on, it makes Params hold one parameter for each name the
         /// connection's command finds in it; parameters and macros kept by name keep their values.
         /// </summary>
         protected internal virtual void SQLChanged(object Sender)
         {
             if (FPrepared)
                 UnPrepare();
+            if (UsedConnection() != null)
+                FMacros.SetParserClass(UsedConnection().GetICommandClass().GetParserClass());
             FMacros.Scan(FSQL.Text);
             if (!FParamCheck || UsedConnection() == null)
                 return;
