@@ -85,15 +85,15 @@ namespace Devart.Tests
                 UniDacTests.RunJobs(Connection, "DATETIME");
                 UniDacTests.RunSQL(Connection);
                 UniDacTests.RunScript(Connection);
-                // the provider's parser: a ';' in a backquoted name splits nothing, DELIMITER sets the one of a procedure's body
+                // the provider's parser: a ';' in a backquoted name or in a string after a backslash's quote splits nothing, DELIMITER sets the one of a procedure's body
                 TUniScript Script = new TUniScript(null) { Connection = Connection };
                 Script.SQL.Text = "CREATE TABLE uni_delim (`note;x` VARCHAR(20));\nDELIMITER //\nCREATE PROCEDURE p_deux() BEGIN INSERT INTO uni_delim VALUES ('a;b');"
-                    + " INSERT INTO uni_delim VALUES ('c'); END//\nDELIMITER ;\nCALL p_deux();";
+                    + " INSERT INTO uni_delim VALUES ('c'); END//\nDELIMITER ;\nCALL p_deux();\nINSERT INTO uni_delim VALUES ('d\\';e');";
                 Script.Execute();
                 Script.Dispose();
                 Query.SQL.Text = "SELECT GROUP_CONCAT(`note;x` ORDER BY `note;x`) FROM uni_delim";
                 Query.Open();
-                Assert.Equal("a;b,c", Query.Fields[0].AsString);
+                Assert.Equal("a;b,c,d';e", Query.Fields[0].AsString);
                 Query.Close();
                 UniDacTests.RunLoader(Connection, "uni_load");
                 UniDacTests.RunMetaData(Connection, Nom => Nom, "PRIMARY");

@@ -5,7 +5,8 @@ namespace Devart.MyDac {
     using Devart.Dac;
 
     /// <summary>
-    /// SQL parser for MySQL text: backquoted identifiers, strings in single or double quotes,
+    /// SQL parser for MySQL text: backquoted identifiers, strings in single or double quotes (a
+    /// backslash escapes a character),
     /// '#' comments, and the MySQL keywords of MyParserUni.
     /// </summary>
     [TUnitName("Devart.MyDac.MyParserUni")]
@@ -21,6 +22,15 @@ namespace Devart.MyDac {
 
         protected internal override bool IsStringQuote(char Ch) {
             return Ch == '\'' || Ch == '"';
+        }
+
+        /// <summary>
+        /// In a string a backslash escapes the character after it; a doubled quote stands for one.
+        /// </summary>
+        protected internal override void ToRightQuoteP(char RightQuote) {
+            while (FPos < FText.Length && (FText[FPos] != RightQuote || FPos + 1 < FText.Length && FText[FPos + 1] == RightQuote))
+                FPos += FText[FPos] == RightQuote || FText[FPos] == '\\' && IsStringQuote(RightQuote) ? 2 : 1;
+            FPos = System.Math.Min(FPos, FText.Length);
         }
 
         protected internal override bool IsInlineComment(char Ch, int Pos) {
