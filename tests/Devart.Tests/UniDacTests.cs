@@ -569,24 +569,31 @@ namespace Devart.Tests
         /// Pooling with a half-second ConnectionLifetime on connections NewConnection gives; SQL reads
         /// the server's id of the session and twice its parameter N. A connection left in the pool past
         /// its lifetime is not handed out again: the next Connect has a new session, with the right
-        /// values; a second connection while the first is in use has a session of its own.
+        /// values; a second connection while the first is in use has a session of its own. The first
+        /// one's query runs in an explicit transaction, started and committed each time.
         /// </summary>
         internal static void RunPooling(Func<TUniConnection> NewConnection, string SQL)
         {
             TUniConnection First = NewConnection(), Second = NewConnection();
             TUniQuery Query = new TUniQuery(null);
+            TUniTransaction Transaction = new TUniTransaction(null) { DefaultConnection = First };
             int Session(TUniConnection Connection, int N)
             {
                 Connection.Pooling = true;
                 Connection.PoolingOptions.ConnectionLifetime = 500;
                 Connection.Connect();
                 Query.Connection = Connection;
+                Query.Transaction = Connection == First ? Transaction : null;
+                if (Connection == First)
+                    Transaction.StartTransaction();
                 Query.SQL.Text = SQL;
                 Query.ParamByName("N").AsInteger = N;
                 Query.Open();
                 Assert.Equal(2 * N, Query.Fields[1].AsInteger);
                 int Id = Query.Fields[0].AsInteger;
                 Query.Close();
+                if (Connection == First)
+                    Transaction.Commit();
                 return Id;
             }
             try
@@ -605,6 +612,7 @@ namespace Devart.Tests
             finally
             {
                 Query.Free();
+                Transaction.Free();
                 First.Dispose();
                 Second.Dispose();
             }

@@ -193,11 +193,9 @@ namespace Devart.Dac
             if (FIConnection != null && FIConnection.Pool != null)
             {
                 // a pooled connection goes back to its pool; the next Connect takes one from it,
-                // maybe another, whose transaction the internal one takes up then (CheckITransaction)
+                // maybe another, whose transaction the data sets' transactions take up (CheckITransaction)
                 FIConnection.ReturnToPool();
                 SetIConnection(null);
-                if (FInternalDefTransaction != null)
-                    FInternalDefTransaction.SetITransaction(null);
             }
             else if (FIConnection != null)
                 FIConnection.Disconnect();
@@ -486,6 +484,11 @@ namespace Devart.Dac
 
         protected internal void CheckITransaction()
         {
+            // a pooled Connect may have given the default connection another connection: the
+            // transaction of the one handed back is dropped, and one of the new one's taken
+            if (FITransaction != null && FDefaultConnection != null && FDefaultConnection.FIConnection != null
+                && !FITransaction.FConnections.Contains(FDefaultConnection.FIConnection))
+                SetITransaction(null);
             if (FITransaction == null)
             {
                 if (FShareTransaction && FDefaultConnection != null)
