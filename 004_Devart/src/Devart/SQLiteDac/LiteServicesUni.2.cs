@@ -34,7 +34,7 @@ namespace Devart.SQLiteDac
             else if (FLexemNo <= 3 && FFirstWord == "CREATE" && Word == "TRIGGER")
                 StatementType = Devart.Dac.Units.DAScript.ST_SPECIFIC_SQL;
             else if (StatementType == Devart.Dac.Units.DAScript.ST_SPECIFIC_SQL)
-                FBlockDepth += Code == 103 || Code == 105 ? 1 : Code == 151 ? -1 : 0;
+                FBlockDepth += Code == 103 || Code == 105 ? 1 : Code == 151 ? -1 : 0;  // the parser's codes of BEGIN, CASE; END
         }
     }
 
