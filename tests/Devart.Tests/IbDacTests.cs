@@ -359,6 +359,41 @@ namespace Devart.Tests
             }
         }
 
+        /// <summary>
+        /// Options.TrimFixedChar off keeps the blanks that pad a CHAR value; on, they are cut.
+        /// </summary>
+        [Fact]
+        public void TrimFixedCharOffKeepsTheBlanksOfACharValue()
+        {
+            string FileName = CreatedDatabase();
+            TUniConnection Connection = NewUniConnection(FileName);
+            TUniQuery Query = new TUniQuery(null) { Connection = Connection };
+            try
+            {
+                Query.SQL.Text = "CREATE TABLE UNI_FIXED (CODE CHAR(10))";
+                Query.ExecSQL();
+                Query.SQL.Text = "INSERT INTO UNI_FIXED (CODE) VALUES (:CODE)";
+                Query.ParamByName("CODE").AsString = "ab";
+                Query.ExecSQL();
+                Query.SQL.Text = "SELECT CODE FROM UNI_FIXED";
+                Query.Options.TrimFixedChar = false;
+                Query.Open();
+                Assert.Equal("ab        ", Query.Fields[0].AsString);
+                Query.Close();
+                Query.Options.TrimFixedChar = true;
+                Query.Open();
+                Assert.Equal("ab", Query.Fields[0].AsString);
+                Query.Close();
+            }
+            finally
+            {
+                Query.Free();
+                Connection.Disconnect();
+                Connection.Dispose();
+                File.Delete(FileName);
+            }
+        }
+
         [Fact]
         public void EventsPostedByAnotherConnectionReachTheAlerter()
         {

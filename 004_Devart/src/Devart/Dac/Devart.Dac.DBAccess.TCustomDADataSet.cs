@@ -269,8 +269,8 @@ namespace Devart.Dac
         }
 
         /// <summary>
-        /// Connects the connection if needed and hands the provider record set its connection
-        /// and transaction; EndConnection undoes the count.
+        /// Connects the connection if needed and hands the provider record set its connection,
+        /// transaction and Options.TrimFixedChar; EndConnection undoes the count.
         /// </summary>
         protected internal virtual void BeginConnection(bool NoConnectCheck = true)
         {
@@ -284,6 +284,7 @@ namespace Devart.Dac
             if (FIRecordSet != null)
             {
                 FIRecordSet.SetConnection(Connection.FIConnection);
+                FIRecordSet.TrimFixedChar = Options.TrimFixedChar;
                 TDATransaction Transaction = UsedTransaction();
                 if (Transaction != null)
                 {
