@@ -488,6 +488,46 @@ namespace Devart.Tests
         }
 
         /// <summary>
+        /// COMMIT and ROLLBACK sent as statements end the transaction, AutoCommit off: a script runs
+        /// past its COMMITs, whose rows another connection sees; ExecSQL("ROLLBACK") undoes an insert.
+        /// </summary>
+        [Fact]
+        public void CommitAndRollbackStatementsEndTheTransaction()
+        {
+            string FileName = CreatedDatabase();
+            TUniConnection Connection = NewUniConnection(FileName), Other = NewUniConnection(FileName);
+            TUniScript Script = new TUniScript(null) { Connection = Connection };
+            TUniQuery Query = new TUniQuery(null) { Connection = Connection }, OtherQuery = new TUniQuery(null) { Connection = Other };
+            try
+            {
+                Query.SQL.Text = "CREATE TABLE UNI_AUTO (ID INTEGER, NAME VARCHAR(20))";
+                Query.ExecSQL();
+                Connection.AutoCommit = false;
+                Script.SQL.Text = "INSERT INTO UNI_AUTO VALUES (1, 'un');\nCOMMIT;\nINSERT INTO UNI_AUTO VALUES (2, 'deux');\nCOMMIT WORK;";
+                Script.Execute();
+                Assert.Equal("un;deux;", ReadNames(OtherQuery));
+                Connection.StartTransaction();
+                Query.SQL.Text = "INSERT INTO UNI_AUTO VALUES (3, 'trois')";
+                Query.ExecSQL();
+                Query.SQL.Text = "ROLLBACK";
+                Query.ExecSQL();
+                Assert.False(Connection.InTransaction);
+                Assert.Equal("un;deux;", ReadNames(Query));
+            }
+            finally
+            {
+                Script.Dispose();
+                Query.Free();
+                OtherQuery.Free();
+                Connection.Disconnect();
+                Connection.Dispose();
+                Other.Disconnect();
+                Other.Dispose();
+                File.Delete(FileName);
+            }
+        }
+
+        /// <summary>
         /// A load over an existing key: with InsertMode imUpdateOrInsert the row is updated, with
         /// the default (imInsert) the load fails on the key.
         /// </summary>
