@@ -189,6 +189,45 @@ namespace Devart.Tests
         }
 
         [Fact]
+        public void AFunctionCallGivesItsTextOutParameter()
+        {
+            TUniConnection Connection = NewConnection();
+            TUniQuery Query = new TUniQuery(null);
+            try
+            {
+                Connection.Connect();
+                Query.Connection = Connection;
+                Query.SQL.Text = "CREATE OR REPLACE FUNCTION f_txt(t TEXT, OUT r TEXT, OUT n INTEGER) AS $$ SELECT t || '!', length(t) $$ LANGUAGE SQL";
+                Query.ExecSQL();
+                Query.CreateProcCall("f_txt");
+                foreach (string T in new[] { "abc", "déjà vu" })
+                {
+                    Query.ParamByName("t").AsString = T;
+                    Query.ExecSQL();
+                    Assert.Equal(T + "!", Query.ParamByName("r").AsString);
+                    Assert.Equal(T.Length, Query.ParamByName("n").AsInteger);
+                }
+                Query.Open();
+                Assert.Equal("déjà vu!", Query.FieldByName("r").AsString);
+                Query.Close();
+                Query.Prepare();
+                Query.Open();
+                Assert.Equal("déjà vu!", Query.FieldByName("r").AsString);
+                Query.Close();
+                Query.UnPrepare();
+                Query.ParamByName("t").Clear();
+                Query.ExecSQL();
+                Assert.True(Query.ParamByName("r").IsNull);
+            }
+            finally
+            {
+                Query.Free();
+                Connection.Disconnect();
+                Connection.Dispose();
+            }
+        }
+
+        [Fact]
         public void ATUniSQLRunAgainAfterTheServerRefusedItSendsItsNewValues()
         {
             TUniConnection Connection = NewConnection();

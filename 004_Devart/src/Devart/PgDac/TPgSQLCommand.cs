@@ -908,13 +908,14 @@ namespace Devart.PgDac
                                             case 14:
                                             case 30:
                                                 // A blob-like column goes into a string value when
-                                                // the parameter is type 1 (ANSI) or 25 (wide), and
-                                                // into the parameter's blob otherwise.
+                                                // the parameter is type 1 (ANSI), 25 (wide) or a memo
+                                                // (14, 30: its value is held as text, it has no blob),
+                                                // and into the parameter's blob otherwise.
                                                 if (theParamDesc.GetDataType() == 1)
                                                 {
                                                     theParamDesc.Value = (object)VariantHelper.op_Implicit((TempObject as TBlob).AsAnsiString);
                                                 }
-                                                else if (theParamDesc.GetDataType() == 25)
+                                                else if (theParamDesc.GetDataType() == 25 || theParamDesc.GetDataType() == 14 || theParamDesc.GetDataType() == 30)
                                                 {
                                                     theParamDesc.Value = (object)VariantHelper.op_Implicit((TempObject as TBlob).AsWideString);
                                                 }
