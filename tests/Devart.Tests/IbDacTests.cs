@@ -100,6 +100,8 @@ namespace Devart.Tests
 
                 EIBCError E = Assert.Throws<EIBCError>(() => Execute(Connection, "INSERT INTO ITEMS (ID) VALUES (1)"));
                 Assert.Equal(-803, E.ErrorCode);
+                // the provider's own message has its text, not its resource key
+                Assert.Equal("The SQL text is empty", Assert.ThrowsAny<Exception>(() => Execute(Connection, " ")).Message);
                 Transaction.Rollback();
             }
             finally

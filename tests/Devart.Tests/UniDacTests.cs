@@ -660,6 +660,7 @@ namespace Devart.Tests
                 Assert.Equal("CHARLIE", Query.Fields[0].AsString);
                 Assert.Equal("new charlie", Query.Fields[1].AsString);
                 Query.Close();
+                Assert.Equal("Stored procedures are not supported", Assert.ThrowsAny<Exception>(() => Query.CreateProcCall("p")).Message);
                 RunJobs(Connection, "DATETIME");
                 RunSQL(Connection);
                 // a prepared TUniSQL given another connection leaves the first: each disconnects
