@@ -660,6 +660,22 @@ namespace Devart.Tests
                 Assert.Equal("CHARLIE", Query.Fields[0].AsString);
                 Assert.Equal("new charlie", Query.Fields[1].AsString);
                 Query.Close();
+                // Options.LongStrings off reads a string of 255 characters or more as a memo, on again as a string
+                Query.SQL.Text = "CREATE TABLE LONGS (TEXTE VARCHAR(300))";
+                Query.ExecSQL();
+                Query.SQL.Text = "INSERT INTO LONGS (TEXTE) VALUES ('long')";
+                Query.ExecSQL();
+                Query.SQL.Text = "SELECT TEXTE FROM LONGS";
+                Query.Options.LongStrings = false;
+                Query.Open();
+                Assert.True(Query.Fields[0].IsBlob());
+                Assert.Equal("long", Query.Fields[0].AsString);
+                Query.Close();
+                Query.Options.LongStrings = true;
+                Query.Open();
+                Assert.False(Query.Fields[0].IsBlob());
+                Assert.Equal("long", Query.Fields[0].AsString);
+                Query.Close();
                 RunJobs(Connection, "DATETIME");
                 RunSQL(Connection);
                 // a prepared TUniSQL given another connection leaves the first: each disconnects

@@ -270,7 +270,7 @@ namespace Devart.Dac
 
         /// <summary>
         /// Connects the connection if needed and hands the provider record set its connection,
-        /// transaction and Options.TrimFixedChar; EndConnection undoes the count.
+        /// transaction, Options.TrimFixedChar and Options.LongStrings; EndConnection undoes the count.
         /// </summary>
         protected internal virtual void BeginConnection(bool NoConnectCheck = true)
         {
@@ -285,6 +285,10 @@ namespace Devart.Dac
             {
                 FIRecordSet.SetConnection(Connection.FIConnection);
                 FIRecordSet.TrimFixedChar = Options.TrimFixedChar;
+                // a changed LongStrings changes the fields' types: their definitions are made again
+                if (FIRecordSet.FLongStrings != Options.LongStrings)
+                    FieldDefs.Updated = false;
+                FIRecordSet.SetProp(25, Options.LongStrings);
                 TDATransaction Transaction = UsedTransaction();
                 if (Transaction != null)
                 {
