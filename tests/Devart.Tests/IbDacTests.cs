@@ -25,12 +25,14 @@ namespace Devart.Tests
         /// <summary>
         /// A new database file, created through IbDac's connection.
         /// </summary>
-        private static string CreatedDatabase()
+        private static string CreatedDatabase(string Clause = null)
         {
             string FileName = NewDatabase();
             TGDSConnection Creator = new TGDSConnection();
             Creator.SetDatabase(FileName);
             Creator.SetUsername("SYSDBA");
+            if (Clause != null)
+                Creator.SetParams(new Borland.Vcl.TStringList { Text = Clause });
             Creator.CreateDatabase();
             Creator.Disconnect();
             Creator.Free();
@@ -192,6 +194,36 @@ namespace Devart.Tests
                 Query.SQL.Text = "SELECT * FROM MISSING";
                 Assert.Contains("Table unknown", Assert.Throws<EUniError>(() => Query.Open()).Message);
                 UniDacTests.RunMetaData(Connection, Nom => Nom.ToUpperInvariant(), "PK_UNI_META");
+            }
+            finally
+            {
+                Query.Free();
+                Connection.Disconnect();
+                Connection.Dispose();
+                File.Delete(FileName);
+            }
+        }
+
+        /// <summary>
+        /// In a database whose default character set is UTF8, an accented encrypted memo (a text
+        /// blob) is stored and reads back, with and without UseUnicode.
+        /// </summary>
+        [Fact]
+        public void AnEncryptedMemoInAUtf8DatabaseReadsBack()
+        {
+            string FileName = CreatedDatabase("DEFAULT CHARACTER SET UTF8");
+            TUniConnection Connection = NewUniConnection(FileName);
+            TUniQuery Query = new TUniQuery(null) { Connection = Connection };
+            try
+            {
+                foreach (string UseUnicode in new[] { "True", "False" })
+                {
+                    Connection.Disconnect();
+                    Connection.SpecificOptions["UseUnicode"] = UseUnicode;
+                    UniDacTests.RunEncryption(Connection, "BLOB SUB_TYPE TEXT", "BLOB SUB_TYPE BINARY");
+                    Query.SQL.Text = "DROP TABLE uni_secret";
+                    Query.ExecSQL();
+                }
             }
             finally
             {

@@ -1128,7 +1128,7 @@ namespace Devart.IbDac
 			RuntimeHelpers.RunClassConstructor(typeof(IBCClassesUni).TypeHandle);
 		}
 
-		private static void MapSqlType(TGDSRecordSet Self, short InternalType, int CharsetID, int SQLPrecision, int SQLScale, int SQLSubType, bool IsDbKey, ref ushort DataType, ref int DataSize, ref int Precision)
+		private static void MapSqlType(TGDSRecordSet Self, short InternalType, int CharsetID, int SQLPrecision, int SQLScale, int SQLSubType, bool IsDbKey, bool IsEncrypted, ref ushort DataType, ref int DataSize, ref int Precision)
 		{
 			Precision = 0;
 			switch (InternalType)
@@ -1233,9 +1233,11 @@ namespace Devart.IbDac
 				break;
 			case 520:
 			case 550:
-				if (Self.FConnection.FEnableMemos && SQLSubType == 1)
+				// an encrypted text blob is a memo (a plain one: a data set hands a wide memo's value on as
+				// a memo's), so that its value is encrypted and stored as text (hex)
+				if ((Self.FConnection.FEnableMemos || IsEncrypted) && SQLSubType == 1)
 				{
-					if (Self.FConnection.FUseUnicode && (CharsetID == 3 || CharsetID == 4 || CharsetID == 0))
+					if (Self.FConnection.FUseUnicode && !IsEncrypted && (CharsetID == 3 || CharsetID == 4 || CharsetID == 0))
 					{
 						DataType = 30;
 					}
@@ -1527,7 +1529,7 @@ namespace Devart.IbDac
 			}
 			else
 			{
-				MapSqlType(Self, SQLVAR.sqltype, Field.CharsetID, SQLVAR.sqlprecision, System.Math.Abs((int)SQLVAR.sqlscale), SQLVAR.sqlsubtype, Field.SubDataType == 101, ref mappedType, ref sqllen, ref precision);
+				MapSqlType(Self, SQLVAR.sqltype, Field.CharsetID, SQLVAR.sqlprecision, System.Math.Abs((int)SQLVAR.sqlscale), SQLVAR.sqlsubtype, Field.SubDataType == 101, Self.FieldIsEncrypted(Field.Name), ref mappedType, ref sqllen, ref precision);
 				Field.DataType = mappedType;
 				Field.Length = (ushort)precision;
 				if (Self.FFieldsAsString)
