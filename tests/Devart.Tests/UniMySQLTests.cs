@@ -67,6 +67,22 @@ namespace Devart.Tests
                     Query.Close();
                 }
                 Loader.Free();
+                // an edit and a delete find their row by its primary key of two columns, not by a FLOAT's inexact value
+                Query.SQL.Text = "CREATE TABLE uni_pk (a INT, b VARCHAR(5), f FLOAT, PRIMARY KEY (a, b))";
+                Query.ExecSQL();
+                Query.SQL.Text = "INSERT INTO uni_pk VALUES (1, 'x', 0.1), (1, 'y', 0.1)";
+                Query.ExecSQL();
+                Query.SQL.Text = "SELECT a, b, f FROM uni_pk ORDER BY b";
+                Query.Open();
+                Query.Delete();
+                Query.Edit();
+                Query.FieldByName("f").AsFloat = 2;
+                Query.Post();
+                Query.Close();
+                Query.SQL.Text = "SELECT GROUP_CONCAT(b, f) FROM uni_pk";
+                Query.Open();
+                Assert.Equal("y2", Query.Fields[0].AsString);
+                Query.Close();
                 Query.SQL.Text = "DROP TABLE IF EXISTS uni_items";
                 Query.ExecSQL();
                 Query.SQL.Text = "CREATE TABLE uni_items (id INTEGER, name VARCHAR(20))";
@@ -94,6 +110,13 @@ namespace Devart.Tests
                 Query.SQL.Text = "SELECT GROUP_CONCAT(`note;x` ORDER BY `note;x`) FROM uni_delim";
                 Query.Open();
                 Assert.Equal("a;b,c,d';e", Query.Fields[0].AsString);
+                Query.Close();
+                // a &name in a '#' comment, even right after a name, is no macro; a '#' in a string starts no comment
+                Query.SQL.Text = "SELECT '#' AS n#&tab\n, &col";
+                Assert.Equal(1, Query.Macros.Count);
+                Query.MacroByName("col").Value = "2";
+                Query.Open();
+                Assert.Equal("# 2", Query.Fields[0].AsString + " " + Query.Fields[1].AsString);
                 Query.Close();
                 UniDacTests.RunLoader(Connection, "uni_load");
                 UniDacTests.RunMetaData(Connection, Nom => Nom, "PRIMARY");

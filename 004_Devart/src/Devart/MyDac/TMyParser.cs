@@ -33,6 +33,11 @@ namespace Devart.MyDac {
             FPos = System.Math.Min(FPos, FText.Length);
         }
 
+        /// <summary>A '#' starts a comment, even right after a name, so it is no letter of one.</summary>
+        protected internal override bool IsAlpha(char Ch) {
+            return Ch != '#' && base.IsAlpha(Ch);
+        }
+
         protected internal override bool IsInlineComment(char Ch, int Pos) {
             return Ch == '#' || base.IsInlineComment(Ch, Pos);
         }

@@ -50,6 +50,11 @@ namespace Devart.MyDac
             {
                 return TMySQLInfo.TMySQLInfoClass.Instance;
             }
+
+            public override TSQLParser.SqlParserClass GetParserClass()
+            {
+                return TMyParser.ParserClasses.fnd;
+            }
         }
 
         protected internal int FCommandTimeout;
@@ -445,7 +450,7 @@ namespace Devart.MyDac
             Field.ActualName = FieldText(F.OrgName, Unicode);
             Field.FMySQLType = F._type;
             Field.FIsUnsigned = (F.Flags & 32) != 0;
-            Field.FIsPrimaryKey = (F.Flags & 2) != 0;
+            Field.IsKey = Field.FIsPrimaryKey = (F.Flags & 2) != 0;
             Field.FIsBinary = (F.Flags & 128) != 0 && F.CharsetNr == 63;
             Field.Required = (F.Flags & 1) != 0;
             Field.IsAutoIncrement = (F.Flags & 512) != 0;
