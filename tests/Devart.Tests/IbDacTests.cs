@@ -122,6 +122,7 @@ namespace Devart.Tests
             {
                 Connection.Connect();
                 UniDacTests.RunPrepared(Connection);
+                UniDacTests.RunDefaults(Connection, "UNI_DEFAULTS");
                 UniDacTests.RunSQL(Connection);
                 UniDacTests.RunLoader(Connection, "UNI_LOAD");
                 UniDacTests.RunScript(Connection);

@@ -12,8 +12,8 @@ namespace Devart.Tests
     /// <summary>
     /// The universal components over the SQLite provider, found by its name: statements and a
     /// query on a file database, with the provider's function and macro expansion in the SQL,
-    /// then the checks that each provider's test calls (RunJobs, RunSQL, RunScript, RunPrepared,
-    /// RunLoader, RunMetaData, RunBlobs, RunEncryption, RunMonitor, RunPooling).
+    /// then the checks that each provider's test calls (RunJobs, RunDefaults, RunSQL, RunScript,
+    /// RunPrepared, RunLoader, RunMetaData, RunBlobs, RunEncryption, RunMonitor, RunPooling).
     /// </summary>
     public class UniDacTests
     {
@@ -93,6 +93,38 @@ namespace Devart.Tests
                 Assert.Contains("no_such_table", Error.Message);
                 Query.SQL.Text = "DELETE FROM uni_jobs WHERE id = 0";
                 Assert.Equal("The SQL statement returns no rows", Assert.ThrowsAny<Exception>(() => Query.Open()).Message);
+            }
+            finally
+            {
+                Query.Free();
+            }
+        }
+
+        /// <summary>
+        /// Options.DefaultValues: off, a query of one table leaves DefaultExpression empty; on, each
+        /// field holds its column's default, and opened again (the reading of the defaults closing
+        /// the former one's query) an Append gives the new record those defaults. Table is named as
+        /// the server keeps an unquoted name.
+        /// </summary>
+        internal static void RunDefaults(TUniConnection Connection, string Table)
+        {
+            TUniQuery Query = new TUniQuery(null) { Connection = Connection };
+            try
+            {
+                Query.SQL.Text = "CREATE TABLE " + Table + " (id INTEGER, qty INTEGER DEFAULT 5, name VARCHAR(20) DEFAULT 'abc')";
+                Query.ExecSQL();
+                Query.SQL.Text = "SELECT id, qty, name FROM " + Table;
+                foreach (bool On in new[] { false, true })
+                {
+                    Query.Options.DefaultValues = On;
+                    Query.Open();
+                    Assert.Equal(On ? "5 'abc'" : " ", Query.FieldByName("qty").DefaultExpression + " " + Query.FieldByName("name").DefaultExpression);
+                    Query.Close();
+                }
+                Query.Open();
+                Query.Append();
+                Assert.Equal("5 abc", Query.FieldByName("qty").AsString + " " + Query.FieldByName("name").AsString);
+                Query.Cancel();
             }
             finally
             {
@@ -678,6 +710,7 @@ namespace Devart.Tests
                 Assert.Equal("long", Query.Fields[0].AsString);
                 Query.Close();
                 RunJobs(Connection, "DATETIME");
+                RunDefaults(Connection, "uni_defaults");
                 RunSQL(Connection);
                 // a prepared TUniSQL given another connection leaves the first: each disconnects
                 TUniConnection Other = new TUniConnection(null) { ProviderName = "SQLite", Database = FileName, LoginPrompt = false };

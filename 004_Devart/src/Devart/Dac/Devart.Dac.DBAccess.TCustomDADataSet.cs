@@ -328,8 +328,9 @@ namespace Devart.Dac
         }
 
         /// <summary>
-        /// Under AutoCommit, a transaction a statement started is committed once no other open data
-        /// set of the connection uses it (on Firebird a read transaction holds the tables it read).
+        /// Under AutoCommit, a transaction a statement started is committed once no other data set of
+        /// the connection has a cursor open in it, one still opening included (on Firebird a read
+        /// transaction holds the tables it read).
         /// </summary>
         protected internal override void CloseCursor()
         {
@@ -339,7 +340,7 @@ namespace Devart.Dac
                 EndConnection();
                 TDATransaction Transaction = UsedTransaction();
                 if (Transaction != null && Transaction.FImplicitlyStarted && Transaction.Active && UsedConnection().AutoCommit
-                    && !UsedConnection().FDataSets.Exists(D => D != this && D is TCustomDADataSet && ((TCustomDADataSet)D).Active && ((TCustomDADataSet)D).UsedTransaction() == Transaction))
+                    && !UsedConnection().FDataSets.Exists(D => D != this && D is TCustomDADataSet && ((TCustomDADataSet)D).IsCursorOpen() && ((TCustomDADataSet)D).UsedTransaction() == Transaction))
                     Transaction.Commit();
             }
         }

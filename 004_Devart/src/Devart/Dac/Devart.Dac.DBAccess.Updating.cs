@@ -563,11 +563,17 @@ namespace Devart.Dac
             FIdentityField = DetectIdentityField();
         }
 
+        /// <summary>
+        /// After the fields are made: the updating table, its fields, the key generator field and,
+        /// under Options.DefaultValues, the fields' defaults read from the server.
+        /// </summary>
         public virtual void InitCursor()
         {
             InitUpdatingTable();
             InitUpdatingTableFields();
             FKeyGeneratorField = DetectKeyGeneratorField();
+            if (FDataSet.Options.DefaultValues)
+                FillFieldsDefaultValues();
         }
 
         protected internal virtual bool PreventPSKeyFields(ref string PSKeyFields)

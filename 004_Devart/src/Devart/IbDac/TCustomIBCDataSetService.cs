@@ -223,15 +223,16 @@ namespace Devart.IbDac
           if (field != null)
           {
             // Computed columns are made read-only and get no default. A column-level default (Rel)
-            // takes precedence over a domain default (Fld).
+            // takes precedence over a domain default (Fld). The sources are text blobs, read as text
+            // (their Value is bytes while the connection's memos are off).
             if (!Q.Fields[1].IsNull)
               field.ReadOnly = true;
             else
               if (!Q.Fields[2].IsNull)
-                SetFieldDefaultExpression(field, Devart.Dac.Units.CRFunctions._VarToStr(Q.Fields[2].Value));
+                SetFieldDefaultExpression(field, Q.Fields[2].AsString);
               else
                 if (!Q.Fields[3].IsNull)
-                  SetFieldDefaultExpression(field, Devart.Dac.Units.CRFunctions._VarToStr(Q.Fields[3].Value));
+                  SetFieldDefaultExpression(field, Q.Fields[3].AsString);
           }
           Q.Next();
         }
