@@ -102,9 +102,10 @@ namespace Devart.Tests
 
         /// <summary>
         /// The loader on a connected provider: it reads the columns of its table, refuses a column
-        /// the table lacks with its own message, loads three rows put by OnPutData, then the three
-        /// rows of an in-memory data set into a second table and those of a query on the same
-        /// connection into a third (the rows read back each time).
+        /// the table lacks with its own message, loads three rows put by OnPutData (a name in the
+        /// second only), then the three rows of an in-memory data set into a second table and those
+        /// of a query on the same connection into a third (the rows read back each time: a value not
+        /// given, as made never is, reads as NULL).
         /// Table is named as the server keeps an unquoted name (upper case on InterBase). The
         /// connection is closed afterwards.
         /// </summary>
@@ -115,12 +116,13 @@ namespace Devart.Tests
             TCustomDADataSet DataSet = MemDataSetTests.Filled(false);
             void ReadBack(string Name, params string[] Names)
             {
-                Query.SQL.Text = "SELECT id, name FROM " + Name + " ORDER BY id";
+                Query.SQL.Text = "SELECT id, name, made FROM " + Name + " ORDER BY id";
                 Query.Open();
                 for (int Row = 1; Row <= 3; Row++, Query.Next())
                 {
                     Assert.Equal(Row, Query.Fields[0].AsInteger);
-                    Assert.Equal(Names[Row - 1], Query.Fields[1].AsString);
+                    Assert.Equal(Names[Row - 1], Query.Fields[1].IsNull ? null : Query.Fields[1].AsString);
+                    Assert.True(Query.Fields[2].IsNull);
                 }
                 Assert.True(Query.Eof);
                 Query.Close();
@@ -130,12 +132,12 @@ namespace Devart.Tests
                 Query.Connection = Connection;
                 foreach (string Name in new[] { Table, Table + "2", Table + "3" })
                 {
-                    Query.SQL.Text = "CREATE TABLE " + Name + " (id INTEGER, name VARCHAR(20))";
+                    Query.SQL.Text = "CREATE TABLE " + Name + " (id INTEGER, name VARCHAR(20), made DATE)";
                     Query.ExecSQL();
                 }
                 Loader.Connection = Connection;
                 Loader.TableName = Table;
-                Assert.Equal(2, Loader.Columns.Count);
+                Assert.Equal(3, Loader.Columns.Count);
                 Loader.set_OnPutData(Sender => Loader.PutColumnData("nosuch", 1, 1));
                 Assert.Equal("Column nosuch not found", Assert.ThrowsAny<Exception>(() => Loader.Load()).Message);
                 Loader.set_OnPutData(Sender =>
@@ -143,11 +145,12 @@ namespace Devart.Tests
                     for (int Row = 1; Row <= 3; Row++)
                     {
                         Loader.PutColumnData("id", Row, Row);
-                        Loader.PutColumnData("name", Row, "n" + Row);
+                        if (Row == 2)
+                            Loader.PutColumnData("name", Row, "n" + Row);
                     }
                 });
                 Loader.Load();
-                ReadBack(Table, "n1", "n2", "n3");
+                ReadBack(Table, null, "n2", null);
                 Loader.TableName = Table + "2";
                 Loader.LoadFromDataSet(DataSet);
                 ReadBack(Table + "2", "alpha", "bravo", "charlie");

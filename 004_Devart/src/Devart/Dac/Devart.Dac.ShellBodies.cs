@@ -74,6 +74,7 @@ namespace Devart.Dac
             FInsertCommand.SetSQL(FInsertCommand.ParseSQL(GetInsertHead() + FInsertCommand.SQLInfo.NormalizeName(FTableName, false, false) + " (" + Names + ") VALUES (" + Values + ")", FInsertCommand.Params, true, ""));
             for (int i = 0; i < Columns.Count; i++)
                 FInsertCommand.Params[i].SetDataType(Columns[i].DataType);
+            ClearRow(FInsertCommand);
             FInsertCommand.Prepare();
         }
 
@@ -94,7 +95,7 @@ namespace Devart.Dac
 
         /// <summary>
         /// A value for a later row (rows are put numbered from 1) sends the row before it, whose
-        /// values the parameters hold.
+        /// values the parameters hold; then they are null, as is a column that a row is not given.
         /// </summary>
         protected internal virtual void DoPutColumnData(int Col, int Row, [Borland.Vcl.Variant] object Value)
         {
@@ -102,8 +103,18 @@ namespace Devart.Dac
             {
                 FInsertCommand.Execute(1);
                 FLoadedRows = Row - 1;
+                ClearRow(FInsertCommand);
             }
             FInsertCommand.Params[Col].SetValue(Value);
+        }
+
+        /// <summary>
+        /// Sets the parameters of the loader's INSERT null before a row is put.
+        /// </summary>
+        protected internal static void ClearRow(TCRCommand Command)
+        {
+            for (int i = 0; i < Command.Params.Count; i++)
+                Command.Params[i].SetValue(null);
         }
 
         public virtual void PutColumnData(int Col, int Row, [Borland.Vcl.Variant] object Value)

@@ -28,6 +28,7 @@ namespace Devart.Dac
             FCommand.Execute(1);
             // Rows are numbered from zero, so after row 4 is sent five rows are loaded.
             FLoadedRows = FLastRow + 1;
+            ClearRow(FCommand);
         }
 
         protected internal override void DoPrepare()
@@ -70,6 +71,7 @@ namespace Devart.Dac
             sql.Append(')');
 
             FCommand.SetSQL(sql.ToString());
+            ClearRow(FCommand);
             FCommand.Prepare();
         }
 
