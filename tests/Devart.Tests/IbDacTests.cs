@@ -192,6 +192,8 @@ namespace Devart.Tests
                 Query.SQL.Text = "SELECT * FROM MISSING";
                 Assert.Contains("Table unknown", Assert.Throws<EUniError>(() => Query.Open()).Message);
                 UniDacTests.RunMetaData(Connection, Nom => Nom.ToUpperInvariant(), "PK_UNI_META");
+                // a closed metadata's read transaction is committed under AutoCommit, as a query's is
+                Assert.False(Connection.InTransaction);
             }
             finally
             {

@@ -1042,8 +1042,16 @@ namespace Devart.Dac
                 TDBAccessUtils.GainTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, UsedTransaction());
         }
 
+        /// <summary>
+        /// Under AutoCommit, the transaction BeginConnection started is committed once no open data
+        /// set of the connection uses it, as a data set's is on its close.
+        /// </summary>
         protected internal virtual void EndConnection()
         {
+            TDATransaction Transaction = UsedTransaction();
+            if (Transaction != null && Transaction.FImplicitlyStarted && Transaction.Active && UsedConnection() != null && UsedConnection().AutoCommit
+                && !UsedConnection().FDataSets.Exists(D => D is TCustomDADataSet && ((TCustomDADataSet)D).Active && ((TCustomDADataSet)D).UsedTransaction() == Transaction))
+                Transaction.Commit();
         }
 
         /// <summary>
