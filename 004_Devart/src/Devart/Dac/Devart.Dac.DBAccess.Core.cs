@@ -1043,14 +1043,14 @@ namespace Devart.Dac
         }
 
         /// <summary>
-        /// Under AutoCommit, the transaction BeginConnection started is committed once no open data
-        /// set of the connection uses it, as a data set's is on its close.
+        /// Under AutoCommit, the transaction BeginConnection started is committed once no data set with a
+        /// cursor open in it (one still opening too) uses it, as a data set's is on its close.
         /// </summary>
         protected internal virtual void EndConnection()
         {
             TDATransaction Transaction = UsedTransaction();
             if (Transaction != null && Transaction.FImplicitlyStarted && Transaction.Active && UsedConnection() != null && UsedConnection().AutoCommit
-                && !UsedConnection().FDataSets.Exists(D => D is TCustomDADataSet && ((TCustomDADataSet)D).Active && ((TCustomDADataSet)D).UsedTransaction() == Transaction))
+                && !UsedConnection().FDataSets.Exists(D => D is TCustomDADataSet && ((TCustomDADataSet)D).IsCursorOpen() && ((TCustomDADataSet)D).UsedTransaction() == Transaction))
                 Transaction.Commit();
         }
 
