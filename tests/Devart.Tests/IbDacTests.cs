@@ -236,6 +236,23 @@ namespace Devart.Tests
             }
         }
 
+        /// <summary>
+        /// The second connection's transaction waits a second for the row's lock.
+        /// </summary>
+        [Fact]
+        public void AnEditRereadsItsRowAndLocksItUnderPessimisticLocking()
+        {
+            string FileName = CreatedDatabase();
+            try
+            {
+                UniDacTests.RunEditLocks(() => NewUniConnection(FileName), null);
+            }
+            finally
+            {
+                File.Delete(FileName);
+            }
+        }
+
         private static TUniConnection NewUniConnection(string FileName)
         {
             TUniConnection Connection = new TUniConnection(null);

@@ -13,7 +13,7 @@ namespace Devart.Tests
     /// The universal components over the SQLite provider, found by its name: statements and a
     /// query on a file database, with the provider's function and macro expansion in the SQL,
     /// then the checks that each provider's test calls (RunJobs, RunSQL, RunScript, RunPrepared,
-    /// RunLoader, RunMetaData, RunBlobs, RunEncryption, RunMonitor, RunPooling).
+    /// RunLoader, RunMetaData, RunBlobs, RunEncryption, RunMonitor, RunPooling, RunEditLocks).
     /// </summary>
     public class UniDacTests
     {
@@ -562,6 +562,62 @@ namespace Devart.Tests
                 SQL.Free();
                 Query.Free();
                 Monitor.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// A row in Edit while a second connection writes it (LockWait, when given, bounds how long
+        /// that one waits for a lock): under RefreshOptions roBeforeEdit Edit reads the other's change;
+        /// under LockMode lmPessimistic the other's UPDATE fails on the row's lock while it is in Edit,
+        /// and goes through after Cancel and after Post; a Delete under it removes the row. The row is
+        /// found by its KeyFields (not all providers tell their key columns).
+        /// </summary>
+        internal static void RunEditLocks(Func<TUniConnection> NewConnection, string LockWait)
+        {
+            TUniConnection Connection = NewConnection(), Other = NewConnection();
+            TUniQuery Query = new TUniQuery(null) { Connection = Connection };
+            TUniSQL Writer = new TUniSQL(null) { Connection = Other };
+            void Write(string SQL)
+            {
+                Writer.SQL.Text = SQL;
+                Writer.Execute();
+            }
+            try
+            {
+                Write("CREATE TABLE uni_lock (id INTEGER NOT NULL PRIMARY KEY, name VARCHAR(20))");
+                Write("INSERT INTO uni_lock (id, name) VALUES (1, 'un')");
+                if (LockWait != null)
+                    Write(LockWait);
+                Query.SQL.Text = "SELECT id, name FROM uni_lock";
+                Query.KeyFields = "id";
+                Query.RefreshOptions = TRefreshOptions.roBeforeEdit;
+                Query.Open();
+                Write("UPDATE uni_lock SET name = 'autre' WHERE id = 1");
+                Query.Edit();
+                Assert.Equal("autre", Query.FieldByName("name").AsString);
+                Query.Cancel();
+                Query.LockMode = TLockMode.lmPessimistic;
+                Query.Edit();
+                Assert.ThrowsAny<Exception>(() => Write("UPDATE uni_lock SET name = 'bloqué' WHERE id = 1"));
+                Query.Cancel();
+                Write("UPDATE uni_lock SET name = 'libre' WHERE id = 1");
+                Query.Edit();
+                Query.FieldByName("name").AsString = "posté";
+                Query.Post();
+                Write("UPDATE uni_lock SET name = 'relâché' WHERE id = 1");
+                Query.Delete();
+                Assert.Equal(0, Query.RecordCount);
+                Query.Close();
+                Write("DROP TABLE uni_lock");
+            }
+            finally
+            {
+                Writer.Free();
+                Query.Free();
+                Connection.Disconnect();
+                Connection.Dispose();
+                Other.Disconnect();
+                Other.Dispose();
             }
         }
 

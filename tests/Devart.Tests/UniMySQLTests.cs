@@ -8,7 +8,7 @@ namespace Devart.Tests
     /// The universal components over the provider named MySQL, on the server .ci/run starts (the
     /// MYSQL_* settings point at it): statements, a query reading the rows back, then the checks
     /// of UniDacTests that it calls (RunJobs, RunSQL, RunScript, RunLoader, RunMetaData, RunEncryption)
-    /// and a script with the provider's DELIMITER, and pooling (UniDacTests.RunPooling).
+    /// and a script with the provider's DELIMITER, pooling (UniDacTests.RunPooling) and a row's lock (RunEditLocks).
     /// </summary>
     public class UniMySQLTests
     {
@@ -130,6 +130,12 @@ namespace Devart.Tests
                 Connection.Disconnect();
                 Connection.Dispose();
             }
+        }
+
+        [Fact]
+        public void AnEditRereadsItsRowAndLocksItUnderPessimisticLocking()
+        {
+            UniDacTests.RunEditLocks(NewConnection, "SET innodb_lock_wait_timeout = 1");
         }
 
         [Fact]

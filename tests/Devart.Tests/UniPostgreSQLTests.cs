@@ -9,7 +9,7 @@ namespace Devart.Tests
     /// The universal components over the provider named PostgreSQL, on the server PgServer starts:
     /// statements with the provider's function expansion, a query reading the rows back under the
     /// provider's macro, then the checks of UniDacTests that it calls (RunJobs, RunSQL, RunScript,
-    /// RunPrepared, RunLoader, RunEncryption, RunMonitor, RunPooling).
+    /// RunPrepared, RunLoader, RunEncryption, RunMonitor, RunPooling, RunEditLocks).
     /// </summary>
     public class UniPostgreSQLTests : IClassFixture<PgServer>
     {
@@ -69,6 +69,12 @@ namespace Devart.Tests
                 Connection.Disconnect();
                 Connection.Dispose();
             }
+        }
+
+        [Fact]
+        public void AnEditRereadsItsRowAndLocksItUnderPessimisticLocking()
+        {
+            UniDacTests.RunEditLocks(NewConnection, "SET lock_timeout = '1s'");
         }
 
         private TUniConnection NewConnection()

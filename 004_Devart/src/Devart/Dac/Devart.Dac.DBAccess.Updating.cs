@@ -119,6 +119,49 @@ namespace Devart.Dac
         }
 
         /// <summary>
+        /// Edit, Insert and Delete let the updater prepare the row first (its refresh under
+        /// RefreshOptions roBeforeEdit, its lock under LockMode lmPessimistic); Cancel, and a Delete
+        /// that fails, let it go. A Post ends the lock as it writes the row. A data set whose service
+        /// is not of this layer has no such updater.
+        /// </summary>
+        private TDADataSetUpdater Updater()
+        {
+            return (FDataSetService as TDADataSetService)?.FUpdater;
+        }
+
+        protected internal override void InternalEdit()
+        {
+            Updater()?.PrepareUpdate();
+            base.InternalEdit();
+        }
+
+        protected internal override void InternalInsert()
+        {
+            Updater()?.PrepareAppend();
+            base.InternalInsert();
+        }
+
+        protected internal override void InternalDelete()
+        {
+            Updater()?.PrepareDelete();
+            try
+            {
+                base.InternalDelete();
+            }
+            catch
+            {
+                Updater()?.UnPrepareAppendUpdateDelete();
+                throw;
+            }
+        }
+
+        protected internal override void InternalCancel()
+        {
+            Updater()?.UnPrepareAppendUpdateDelete();
+            base.InternalCancel();
+        }
+
+        /// <summary>
         /// The key field descriptions of the updating table and the dataset fields that show
         /// them.
         /// </summary>

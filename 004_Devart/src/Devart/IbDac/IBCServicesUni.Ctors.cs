@@ -16,6 +16,13 @@ namespace Devart.IbDac
 		public TCustomIBCSQLGenerator(TDADataSetService AOwner) : base(AOwner)
 		{
 		}
+
+		// Firebird's FOR UPDATE takes no lock: WITH LOCK locks the row the select reads.
+		protected internal override void GenerateLockSQL(TKeyAndDataFields KeyAndDataFields, int Index = -1)
+		{
+			base.GenerateLockSQL(KeyAndDataFields, Index);
+			FFooterSB.Append(" WITH LOCK");
+		}
 	}
 
 	public abstract partial class TCustomIBCScriptProcessor

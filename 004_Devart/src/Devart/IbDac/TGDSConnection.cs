@@ -523,6 +523,38 @@ namespace Devart.IbDac
 			Finish(G => new Func<IntPtr, IntPtr, int>(G.isc_rollback_retaining), false);
 		}
 
+		/// <summary>Runs a savepoint's statement in the transaction.</summary>
+		private void Exec(string SQL)
+		{
+			TGDSConnection Connection = FirstConnection;
+			IntPtr Text = Marshal.StringToHGlobalAnsi(SQL);
+			Connection.FGDS.Busy();
+			try
+			{
+				Check(Connection.FGDS.isc_dsql_execute_immediate(FStatusVector, Connection.FDatabaseHandle, FTransactionHandle, (ushort)SQL.Length, Text, (ushort)Connection.FSQLDialect, IntPtr.Zero));
+			}
+			finally
+			{
+				Connection.FGDS.Release();
+				Marshal.FreeHGlobal(Text);
+			}
+		}
+
+		public override void Savepoint(string Name)
+		{
+			Exec("SAVEPOINT " + Name);
+		}
+
+		public override void ReleaseSavepoint(string Name)
+		{
+			Exec("RELEASE SAVEPOINT " + Name);
+		}
+
+		public override void RollbackToSavepoint(string Name)
+		{
+			Exec("ROLLBACK TO SAVEPOINT " + Name);
+		}
+
 		public override bool GetInTransaction()
 		{
 			return FActive && Marshal.ReadIntPtr(FTransactionHandle) != IntPtr.Zero;
