@@ -124,6 +124,7 @@ namespace Devart.Tests
             {
                 Connection.Connect();
                 UniDacTests.RunPrepared(Connection);
+                UniDacTests.RunJoin(Connection);
                 UniDacTests.RunSQL(Connection);
                 UniDacTests.RunLoader(Connection, "UNI_LOAD");
                 UniDacTests.RunScript(Connection);

@@ -12,7 +12,7 @@ namespace Devart.Tests
     /// <summary>
     /// The universal components over the SQLite provider, found by its name: statements and a
     /// query on a file database, with the provider's function and macro expansion in the SQL,
-    /// then the checks that each provider's test calls (RunJobs, RunSQL, RunScript, RunPrepared,
+    /// then the checks that each provider's test calls (RunJobs, RunJoin, RunSQL, RunScript, RunPrepared,
     /// RunLoader, RunMetaData, RunBlobs, RunEncryption, RunMonitor, RunPooling).
     /// </summary>
     public class UniDacTests
@@ -93,6 +93,49 @@ namespace Devart.Tests
                 Assert.Contains("no_such_table", Error.Message);
                 Query.SQL.Text = "DELETE FROM uni_jobs WHERE id = 0";
                 Assert.Equal("The SQL statement returns no rows", Assert.ThrowsAny<Exception>(() => Query.Open()).Message);
+            }
+            finally
+            {
+                Query.Free();
+            }
+        }
+
+        /// <summary>
+        /// A row of a two-table join edited, another deleted: the changes go to the table the FROM
+        /// names first, its row found by its own columns, none of the other table's.
+        /// </summary>
+        internal static void RunJoin(TUniConnection Connection)
+        {
+            TUniQuery Query = new TUniQuery(null) { Connection = Connection };
+            try
+            {
+                foreach (string SQL in new[] { "CREATE TABLE uni_ja (id INTEGER NOT NULL PRIMARY KEY, name VARCHAR(20))",
+                    "CREATE TABLE uni_jb (bid INTEGER NOT NULL PRIMARY KEY, ja_id INTEGER, kind VARCHAR(20))",
+                    "INSERT INTO uni_ja (id, name) VALUES (1, 'un')", "INSERT INTO uni_ja (id, name) VALUES (2, 'deux')",
+                    "INSERT INTO uni_ja (id, name) VALUES (3, 'trois')", "INSERT INTO uni_jb (bid, ja_id, kind) VALUES (1, 2, 'x')",
+                    "INSERT INTO uni_jb (bid, ja_id, kind) VALUES (2, 3, 'y')" })
+                {
+                    Query.SQL.Text = SQL;
+                    Query.ExecSQL();
+                }
+                Query.SQL.Text = "SELECT a.id, a.name, b.bid, b.kind FROM uni_ja a JOIN uni_jb b ON b.ja_id = a.id WHERE a.id = :id";
+                Query.ParamByName("id").AsInteger = 2;
+                Query.Open();
+                Query.Edit();
+                Query.FieldByName("name").AsString = "zwei";
+                Query.Post();
+                Query.Close();
+                Query.ParamByName("id").AsInteger = 3;
+                Query.Open();
+                Query.Delete();
+                Query.Close();
+                Query.SQL.Text = "SELECT name FROM uni_ja ORDER BY id";
+                Query.Open();
+                Assert.Equal("un", Query.Fields[0].AsString);
+                Query.Next();
+                Assert.Equal("zwei", Query.Fields[0].AsString);
+                Query.Next();
+                Assert.True(Query.Eof);
             }
             finally
             {
@@ -678,6 +721,7 @@ namespace Devart.Tests
                 Assert.Equal("long", Query.Fields[0].AsString);
                 Query.Close();
                 RunJobs(Connection, "DATETIME");
+                RunJoin(Connection);
                 RunSQL(Connection);
                 // a prepared TUniSQL given another connection leaves the first: each disconnects
                 TUniConnection Other = new TUniConnection(null) { ProviderName = "SQLite", Database = FileName, LoginPrompt = false };

@@ -7,7 +7,7 @@ namespace Devart.Tests
     /// <summary>
     /// The universal components over the provider named MySQL, on the server .ci/run starts (the
     /// MYSQL_* settings point at it): statements, a query reading the rows back, then the checks
-    /// of UniDacTests that it calls (RunJobs, RunSQL, RunScript, RunLoader, RunMetaData, RunEncryption)
+    /// of UniDacTests that it calls (RunJobs, RunJoin, RunSQL, RunScript, RunLoader, RunMetaData, RunEncryption)
     /// and a script with the provider's DELIMITER, and pooling (UniDacTests.RunPooling).
     /// </summary>
     public class UniMySQLTests
@@ -99,6 +99,7 @@ namespace Devart.Tests
                 Query.Next();
                 Assert.True(Query.Eof);
                 UniDacTests.RunJobs(Connection, "DATETIME");
+                UniDacTests.RunJoin(Connection);
                 UniDacTests.RunSQL(Connection);
                 UniDacTests.RunScript(Connection);
                 // the provider's parser: a ';' in a backquoted name or in a string after a backslash's quote splits nothing, DELIMITER sets the one of a procedure's body

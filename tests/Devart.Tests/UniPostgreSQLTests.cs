@@ -8,7 +8,7 @@ namespace Devart.Tests
     /// <summary>
     /// The universal components over the provider named PostgreSQL, on the server PgServer starts:
     /// statements with the provider's function expansion, a query reading the rows back under the
-    /// provider's macro, then the checks of UniDacTests that it calls (RunJobs, RunSQL, RunScript,
+    /// provider's macro, then the checks of UniDacTests that it calls (RunJobs, RunJoin, RunSQL, RunScript,
     /// RunPrepared, RunLoader, RunEncryption, RunMonitor, RunPooling).
     /// </summary>
     public class UniPostgreSQLTests : IClassFixture<PgServer>
@@ -46,6 +46,7 @@ namespace Devart.Tests
                 Assert.True(Query.Eof);
                 RunUnpreparedExecute(Connection);
                 UniDacTests.RunJobs(Connection, "TIMESTAMP");
+                UniDacTests.RunJoin(Connection);
                 UniDacTests.RunSQL(Connection);
                 UniDacTests.RunScript(Connection);
                 // the provider's parser reads a function's $$ body, ';' inside it, as one lexem, and a &name in a $$ string as no macro

@@ -614,7 +614,8 @@ namespace Devart.Dac
 
         /// <summary>
         /// Key fields of the updating table: the KeyFields list of the dataset, else the fields
-        /// described as keys, else the identity field, else (ForceAll) every data field.
+        /// described as keys (not those of a join's other tables), else the identity field, else
+        /// (ForceAll) every data field.
         /// </summary>
         public virtual void GetKeyFieldDescs(out TCRFieldDesc[] KeyFieldDescs, bool ForceAll = false)
         {
@@ -629,8 +630,9 @@ namespace Devart.Dac
             else
             {
                 for (int i = 0; i < Data.Fields.Count; i++)
-                    if (Data.Fields[i].IsKey && Data.Fields[i] is TCRFieldDesc)
-                        Result.Add((TCRFieldDesc)Data.Fields[i]);
+                    if (Data.Fields[i].IsKey && Data.Fields[i] is TCRFieldDesc FieldDesc &&
+                        (FieldDesc.TableInfo == null || UpdatingTableInfo == null || FieldDesc.TableInfo == UpdatingTableInfo))
+                        Result.Add(FieldDesc);
                 if (Result.Count == 0 && FIdentityField != null)
                     Result.Add(FIdentityField);
                 if (Result.Count == 0 && ForceAll)

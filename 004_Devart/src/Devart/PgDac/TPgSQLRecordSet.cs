@@ -848,7 +848,8 @@ public partial class TPgSQLRecordSet : TCRRecordSet
 
 	/// <summary>
 	/// Reads the columns of the tables the result comes from (Columns metadata by TABLE_OID) and
-	/// sets NOT NULL as Required and the column default as DefaultExpr on the matching fields.
+	/// sets the table as TableInfo, NOT NULL as Required and the column default as DefaultExpr on the
+	/// matching fields.
 	/// Runs only when extended fields info or default values are asked for.
 	/// </summary>
 	protected internal void GetExtFieldsInfo()
@@ -881,6 +882,7 @@ public partial class TPgSQLRecordSet : TCRRecordSet
 					ushort PositionNo = Columns.Fields.FieldByName("POSITION").FieldNo;
 					ushort NullableNo = Columns.Fields.FieldByName("NULLABLE").FieldNo;
 					ushort DefaultNo = Columns.Fields.FieldByName("DEFAULT_VALUE").FieldNo;
+					ushort TableNameNo = Columns.Fields.FieldByName("TABLE_NAME").FieldNo;
 					for (int i = 0; i < FFields.Count; i++)
 					{
 						TPgSQLFieldDesc Field = FFields[i] as TPgSQLFieldDesc;
@@ -889,6 +891,11 @@ public partial class TPgSQLRecordSet : TCRRecordSet
 						if (!FindRecordByFieldValue(ref Cursor, PositionNo, Field.TableCol.ToString()))
 							continue;
 						object Value;
+						// the column's table: a join's updating table writes its own columns only
+						Columns.GetFieldAsVariant(TableNameNo, Cursor.RecBuf, out Value);
+						Field.TableInfo = TablesInfo.FindByName(CRFunctions._VarToStr(Value));
+						if (Field.TableInfo == null)
+							(Field.TableInfo = TablesInfo.Add()).TableName = CRFunctions._VarToStr(Value);
 						Columns.GetFieldAsVariant(NullableNo, Cursor.RecBuf, out Value);
 						if (FExtendedFieldsInfo && Value != null)
 							Field.Required = Convert.ToInt32(Value) == 0;

@@ -448,6 +448,11 @@ namespace Devart.MyDac
         {
             Field.Name = FieldText(F.Name, Unicode);
             Field.ActualName = FieldText(F.OrgName, Unicode);
+            // the column's table (none for an expression): a join's updating table writes its own columns only
+            string Table = FieldText(F.OrgTable, Unicode);
+            Field.TableInfo = Table == "" ? null : TablesInfo.FindByName(Table);
+            if (Table != "" && Field.TableInfo == null)
+                (Field.TableInfo = TablesInfo.Add()).TableName = Table;
             Field.FMySQLType = F._type;
             Field.FIsUnsigned = (F.Flags & 32) != 0;
             Field.IsKey = Field.FIsPrimaryKey = (F.Flags & 2) != 0;
