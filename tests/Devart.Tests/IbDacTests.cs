@@ -104,6 +104,8 @@ namespace Devart.Tests
                 Assert.Equal(-803, E.ErrorCode);
                 // the provider's own message has its text, not its resource key
                 Assert.Equal("The SQL text is empty", Assert.ThrowsAny<Exception>(() => Execute(Connection, " ")).Message);
+                // a statement goes to the client as a C string, the zero that ends it included
+                Assert.Equal(new byte[] { 0x41, 0 }, Devart.IbDac.Units.IBCCallUni.StringToPtrGDS("A", true));
                 Transaction.Rollback();
             }
             finally
@@ -125,6 +127,7 @@ namespace Devart.Tests
                 Connection.Connect();
                 UniDacTests.RunPrepared(Connection);
                 UniDacTests.RunDefaults(Connection, "UNI_DEFAULTS");
+                UniDacTests.RunLongStrings(Connection, "UNI_LONGS");
                 UniDacTests.RunJoin(Connection);
                 UniDacTests.RunSQL(Connection);
                 UniDacTests.RunLoader(Connection, "UNI_LOAD");

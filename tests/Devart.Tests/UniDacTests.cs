@@ -12,7 +12,7 @@ namespace Devart.Tests
     /// <summary>
     /// The universal components over the SQLite provider, found by its name: statements and a
     /// query on a file database, with the provider's function and macro expansion in the SQL,
-    /// then the checks that each provider's test calls (RunJobs, RunJoin, RunDefaults, RunSQL, RunScript,
+    /// then the checks that each provider's test calls (RunJobs, RunLongStrings, RunJoin, RunDefaults, RunSQL, RunScript,
     /// RunPrepared, RunLoader, RunMetaData, RunBlobs, RunEncryption, RunMonitor, RunPooling, RunEditLocks).
     /// </summary>
     public class UniDacTests
@@ -103,17 +103,18 @@ namespace Devart.Tests
         /// <summary>
         /// Options.DefaultValues: off, a query of one table leaves DefaultExpression empty; on, each
         /// field holds its column's default, and opened again (the reading of the defaults closing
-        /// the former one's query) an Append gives the new record those defaults. Table is named as
-        /// the server keeps an unquoted name.
+        /// the former one's query) an Append gives the new record those defaults, and leaves null
+        /// (to the server) those that are the server's expressions. Table is named as the server
+        /// keeps an unquoted name.
         /// </summary>
         internal static void RunDefaults(TUniConnection Connection, string Table)
         {
             TUniQuery Query = new TUniQuery(null) { Connection = Connection };
             try
             {
-                Query.SQL.Text = "CREATE TABLE " + Table + " (id INTEGER, qty INTEGER DEFAULT 5, name VARCHAR(20) DEFAULT 'abc')";
+                Query.SQL.Text = "CREATE TABLE " + Table + " (id INTEGER, qty INTEGER DEFAULT 5, name VARCHAR(20) DEFAULT 'abc', made DATE DEFAULT CURRENT_DATE, note VARCHAR(20) DEFAULT NULL)";
                 Query.ExecSQL();
-                Query.SQL.Text = "SELECT id, qty, name FROM " + Table;
+                Query.SQL.Text = "SELECT id, qty, name, made, note FROM " + Table;
                 foreach (bool On in new[] { false, true })
                 {
                     Query.Options.DefaultValues = On;
@@ -124,7 +125,42 @@ namespace Devart.Tests
                 Query.Open();
                 Query.Append();
                 Assert.Equal("5 abc", Query.FieldByName("qty").AsString + " " + Query.FieldByName("name").AsString);
+                Assert.True(Query.FieldByName("made").IsNull && Query.FieldByName("note").IsNull);
                 Query.Cancel();
+            }
+            finally
+            {
+                Query.Free();
+            }
+        }
+
+        /// <summary>
+        /// Options.LongStrings off reads a VARCHAR(300) as a memo, whose accented text is posted;
+        /// on again, it is a string holding that text. Table is named as the server keeps an
+        /// unquoted name.
+        /// </summary>
+        internal static void RunLongStrings(TUniConnection Connection, string Table)
+        {
+            TUniQuery Query = new TUniQuery(null) { Connection = Connection };
+            try
+            {
+                Query.SQL.Text = "CREATE TABLE " + Table + " (ID INTEGER NOT NULL PRIMARY KEY, TEXTE VARCHAR(300))";
+                Query.ExecSQL();
+                Query.SQL.Text = "INSERT INTO " + Table + " (ID, TEXTE) VALUES (1, 'long')";
+                Query.ExecSQL();
+                Query.SQL.Text = "SELECT ID, TEXTE FROM " + Table;
+                Query.Options.LongStrings = false;
+                Query.Open();
+                Assert.True(Query.Fields[1].IsBlob());
+                Assert.Equal("long", Query.Fields[1].AsString);
+                Query.Edit();
+                Query.Fields[1].AsString = "l'été";
+                Query.Post();
+                Query.Close();
+                Query.Options.LongStrings = true;
+                Query.Open();
+                Assert.False(Query.Fields[1].IsBlob());
+                Assert.Equal("l'été", Query.Fields[1].AsString);
             }
             finally
             {
@@ -795,22 +831,14 @@ namespace Devart.Tests
                 Assert.Equal("new charlie", Query.Fields[1].AsString);
                 Query.Close();
                 Assert.Equal("Stored procedures are not supported", Assert.ThrowsAny<Exception>(() => Query.CreateProcCall("p")).Message);
-                // Options.LongStrings off reads a string of 255 characters or more as a memo, on again as a string
-                Query.SQL.Text = "CREATE TABLE LONGS (TEXTE VARCHAR(300))";
-                Query.ExecSQL();
-                Query.SQL.Text = "INSERT INTO LONGS (TEXTE) VALUES ('long')";
-                Query.ExecSQL();
-                Query.SQL.Text = "SELECT TEXTE FROM LONGS";
-                Query.Options.LongStrings = false;
-                Query.Open();
-                Assert.True(Query.Fields[0].IsBlob());
-                Assert.Equal("long", Query.Fields[0].AsString);
-                Query.Close();
-                Query.Options.LongStrings = true;
-                Query.Open();
-                Assert.False(Query.Fields[0].IsBlob());
-                Assert.Equal("long", Query.Fields[0].AsString);
-                Query.Close();
+                // an in-memory database opens without ForceCreateDatabase; a missing file is refused in words
+                TUniConnection Memory = new TUniConnection(null) { ProviderName = "SQLite", Database = ":memory:", LoginPrompt = false };
+                Memory.Connect();
+                Memory.Disconnect();
+                Memory.Database = FileName + ".none";
+                Assert.Equal("Database " + FileName + ".none does not exist", Assert.ThrowsAny<Exception>(() => Memory.Connect()).Message);
+                Memory.Dispose();
+                RunLongStrings(Connection, "LONGS");
                 RunJobs(Connection, "DATETIME");
                 RunJoin(Connection);
                 RunDefaults(Connection, "uni_defaults");

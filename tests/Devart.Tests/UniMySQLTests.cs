@@ -7,7 +7,7 @@ namespace Devart.Tests
     /// <summary>
     /// The universal components over the provider named MySQL, on the server .ci/run starts (the
     /// MYSQL_* settings point at it): statements, a query reading the rows back, then the checks
-    /// of UniDacTests that it calls (RunJobs, RunJoin, RunSQL, RunScript, RunLoader, RunMetaData, RunEncryption)
+    /// of UniDacTests that it calls (RunJobs, RunJoin, RunSQL, RunScript, RunLongStrings, RunLoader, RunMetaData, RunEncryption)
     /// and a script with the provider's DELIMITER, pooling (UniDacTests.RunPooling) and a row's lock (RunEditLocks).
     /// </summary>
     public class UniMySQLTests
@@ -119,6 +119,13 @@ namespace Devart.Tests
                 Query.Open();
                 Assert.Equal("# 2", Query.Fields[0].AsString + " " + Query.Fields[1].AsString);
                 Query.Close();
+                // "--" starts a comment only before a blank: in "1--&col" it is a minus twice, the macro after it
+                Query.SQL.Text = "SELECT 1--&col";
+                Query.MacroByName("col").Value = "1";
+                Query.Open();
+                Assert.Equal(2, Query.Fields[0].AsInteger);
+                Query.Close();
+                UniDacTests.RunLongStrings(Connection, "uni_longs");
                 UniDacTests.RunLoader(Connection, "uni_load");
                 UniDacTests.RunMetaData(Connection, Nom => Nom, "PRIMARY");
                 Query.SQL.Text = "DROP TABLE IF EXISTS uni_secret";

@@ -45,6 +45,16 @@ namespace Devart.Tests
                 Query.Next();
                 Assert.True(Query.Eof);
                 RunUnpreparedExecute(Connection);
+                // an unquoted name is the server's lower-case one: a row of a query naming its table in capitals is posted
+                Query.SQL.Text = "SELECT id, name FROM UNI_Items WHERE id = 1";
+                Query.Open();
+                Query.Edit();
+                Query.Fields[1].AsString = "Alpha";
+                Query.Post();
+                Query.Close();
+                Query.Open();
+                Assert.Equal("Alpha", Query.Fields[1].AsString);
+                Query.Close();
                 UniDacTests.RunJobs(Connection, "TIMESTAMP");
                 UniDacTests.RunJoin(Connection);
                 UniDacTests.RunSQL(Connection);

@@ -152,12 +152,13 @@ namespace Devart.Dac
         }
 
         /// <summary>
-        /// Adds the table that the FROM clause names first (unquoted), the updating table of a
-        /// dataset; a subquery there adds none.
+        /// Adds the table that the FROM clause names first (unquoted; an unquoted name in lower case
+        /// where the server folds it so), the updating table of a dataset; a subquery there adds none.
         /// </summary>
         public virtual void ParseTablesInfo(string SQL, TCRTablesInfo TablesInfo)
         {
-            string Table = UnQuote(Units.DBAccess._GetFrom(SQL, FParserClass, true));
+            string Table = Units.DBAccess._GetFrom(SQL, FParserClass, true);
+            Table = IsQuoted(Table) || IdentCase() != TIdentCase.icLower ? UnQuote(Table) : Table.ToLowerInvariant();
             if (Table != "" && !Table.StartsWith("(") && TablesInfo.FindByName(Table) == null)
                 TablesInfo.Add().TableName = Table;
         }

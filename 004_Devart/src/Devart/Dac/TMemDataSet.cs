@@ -2097,9 +2097,18 @@ namespace Devart.Dac
             if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(fld.DefaultExpression ,"")!=0)
 						{
               String val = fld.DefaultExpression;
+              // A server's expression (NULL, CURRENT_USER, CURRENT_TIMESTAMP, 'NOW', a function) is no
+              // value: a text field takes a quoted text only, another field what it converts; else it
+              // stays null, the INSERT leaves it out and the server's default fills it.
+              bool Literal = true;
               if (!(Devart.Dac.Units.MemDS.DefaultExpressionOldBehavior))
+              {
+                Literal = val.StartsWith("'") || !(fld is TStringField || fld is TMemoField);
                 val = SysUtils.AnsiDequotedStr(val, '\'');
-              fld.AsString = val;
+              }
+              if (Literal)
+                try { fld.AsString = val; }
+                catch (FormatException) when (!Devart.Dac.Units.MemDS.DefaultExpressionOldBehavior) { }
 						}
             i_1++;
 				  } while (i_1!=t_1);

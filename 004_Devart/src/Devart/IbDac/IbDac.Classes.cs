@@ -1968,11 +1968,12 @@ using Devart.IbDac.Units;
                             Blob.Transaction = FTransaction;
                             Blob.Streamed = FStreamedBlobs;
                             // Blobs and arrays bind their server ID, not their content, as the
-                            // column data.
+                            // column data. A memo's is a text blob in the connection's charset (the
+                            // scale), which the server converts into a CHAR or VARCHAR column.
                             Param.FInternalValue = Blob.GetIDPtr();
                             column.sqltype = 521;
-                            column.sqlsubtype = (short)(Blob.SubType);
-                            column.sqlscale = 0;
+                            column.sqlsubtype = (short)(Param.DataType == 13 ? Blob.SubType : 1);
+                            column.sqlscale = (short)(Param.DataType == 13 ? 0 : FConnection.FCharsetId);
                             column.sqllen = 8;
                             break;
                         }

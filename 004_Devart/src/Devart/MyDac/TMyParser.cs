@@ -7,7 +7,7 @@ namespace Devart.MyDac {
     /// <summary>
     /// SQL parser for MySQL text: backquoted identifiers, strings in single or double quotes (a
     /// backslash escapes a character),
-    /// '#' comments, and the MySQL keywords of MyParserUni.
+    /// '#' comments, "-- " comments, and the MySQL keywords of MyParserUni.
     /// </summary>
     [TUnitName("Devart.MyDac.MyParserUni")]
     public class TMyParser : TSQLParser {
@@ -38,8 +38,9 @@ namespace Devart.MyDac {
             return Ch != '#' && base.IsAlpha(Ch);
         }
 
+        /// <summary>'#' starts a comment, and "--" when a blank or a control character follows it ("1--1" is 1 - -1).</summary>
         protected internal override bool IsInlineComment(char Ch, int Pos) {
-            return Ch == '#' || base.IsInlineComment(Ch, Pos);
+            return Ch == '#' || base.IsInlineComment(Ch, Pos) && this[Pos + 2] <= ' ';
         }
 
         static TMyParser() {

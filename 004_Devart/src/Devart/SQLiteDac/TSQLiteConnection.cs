@@ -608,13 +608,14 @@ namespace Devart.SQLiteDac
 				IntPtr databaseName = default(IntPtr);
 				if (!FForceCreateDatabase)
 				{
-					if (FDatabase != LiteConstsUni.SInMemoryDB)
+					// the names of an in-memory and of a temporary database are texts of the unit's keys
+					if (FDatabase != Borland.Delphi.Units.System.LoadResString(typeof(LiteConstsUni), LiteConstsUni.SInMemoryDB))
 					{
-				    	if (FDatabase != LiteConstsUni.STempDB)
+				    	if (FDatabase != Borland.Delphi.Units.System.LoadResString(typeof(LiteConstsUni), LiteConstsUni.STempDB))
 						{
 				    		if (!SysUtils.FileExists(FDatabase))
 				    		{
-				    			throw new Exception(SysUtils.Format(LiteConstsUni.SDatabaseDoesntExist, new object[]{FDatabase}));
+				    			throw new Exception(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(LiteConstsUni), LiteConstsUni.SDatabaseDoesntExist), new object[]{FDatabase}));
 				    		}
 				    	}
 				    }

@@ -1552,16 +1552,16 @@ namespace Devart.IbDac.Units
 
         /// <summary>
         /// Returns the bytes for the client library: UTF-8 when UseUnicode is set, otherwise the
-        /// system ANSI code page (Encoding.Default on .NET Framework). No zero terminator is
-        /// appended, so a caller that needs a C string must add one. A null S throws
-        /// ArgumentNullException from GetBytes.
+        /// system ANSI code page (Encoding.Default on .NET Framework), with the zero terminator of a
+        /// C string (the client reads a statement or a name up to it). A null S throws
+        /// ArgumentNullException.
         /// </summary>
         public static byte[] StringToPtrGDS([System.Runtime.InteropServices.In()] string S, bool UseUnicode) {
             byte[] Result;
             if (UseUnicode) {
-                Result = Encoding.UTF8.GetBytes(S);
+                Result = Encoding.UTF8.GetBytes(S + "\0");
             } else {
-                Result = Encoding.Default.GetBytes(S);
+                Result = Encoding.Default.GetBytes(S + "\0");
             };
             return Result;
         }

@@ -521,6 +521,9 @@ namespace Devart.MyDac
                     // in the utf8 a Unicode connection sets).
                     Field.DataType = Unicode ? MemData.dtWideString : MemData.dtString;
                     Field.Length = Math.Max(1, (int)F.LengthInBytes / (Unicode && F.CharsetNr != 63 ? 3 : 1));
+                    // without LongStrings, one of 255 characters or more is a memo
+                    if (!FLongStrings && Field.Length >= 255)
+                        Field.DataType = Unicode ? MemData.dtWideMemo : MemData.dtMemo;
                     break;
             }
         }
