@@ -227,6 +227,40 @@ namespace Devart.Tests
             }
         }
 
+        /// <summary>
+        /// Under UseUnicode an array (a parameter, a column, the catalog's argument lists that
+        /// CreateProcCall reads) goes as text, as without it: the call gives its varchar output.
+        /// </summary>
+        [Fact]
+        public void UnderUseUnicodeArraysGoAsTextAndAFunctionCallGivesItsOutput()
+        {
+            TUniConnection Connection = NewConnection();
+            TUniQuery Query = new TUniQuery(null);
+            try
+            {
+                Connection.SpecificOptions["UseUnicode"] = "True";
+                Connection.Connect();
+                Query.Connection = Connection;
+                Query.SQL.Text = "SELECT CAST(:a AS INTEGER[]), ARRAY['été', 'b']";
+                Query.ParamByName("a").AsString = "{1,2,3}";
+                Query.Open();
+                Assert.Equal("{1,2,3} {été,b}", Query.Fields[0].AsString + " " + Query.Fields[1].AsString);
+                Query.Close();
+                Query.SQL.Text = "CREATE OR REPLACE FUNCTION f_vc(t VARCHAR, OUT r VARCHAR) AS $$ SELECT (t || '!')::varchar $$ LANGUAGE SQL";
+                Query.ExecSQL();
+                Query.CreateProcCall("f_vc");
+                Query.ParamByName("t").AsString = "déjà vu";
+                Query.ExecSQL();
+                Assert.Equal("déjà vu!", Query.ParamByName("r").AsString);
+            }
+            finally
+            {
+                Query.Free();
+                Connection.Disconnect();
+                Connection.Dispose();
+            }
+        }
+
         [Fact]
         public void ATUniSQLRunAgainAfterTheServerRefusedItSendsItsNewValues()
         {

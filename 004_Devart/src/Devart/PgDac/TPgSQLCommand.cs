@@ -89,12 +89,12 @@ namespace Devart.PgDac
             int Result;
             // Text format (0) is used for every value on the simple protocol and for fields when
             // FFieldsAsText is set; otherwise binary (1) is used except for the types listed
-            // below.
+            // below (25 is type 1 under UseUnicode: arrays, enums and the rest read as text).
             if (IsField && FFieldsAsText || UseSimpleProtocol())
             {
                 Result = 0;
             }
-            else if (DataType < 2 || DataType == 29 || DataType >= 100 && DataType <= 102)
+            else if (DataType < 2 || DataType == 25 || DataType == 29 || DataType >= 100 && DataType <= 102)
             {
                 Result = 0;
             }
