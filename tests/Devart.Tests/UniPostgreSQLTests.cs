@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Devart.Dac;
 using Devart.UniDac;
 using Xunit;
@@ -177,6 +178,25 @@ namespace Devart.Tests
                 Query.Open();
                 Assert.Equal(13, Query.FieldByName("somme").AsInteger);
                 Query.Close();
+
+                // a function with no input opens, and its outputs of other types get plain values (bytes for a bytea, a string for an interval)
+                Query.SpecificOptions["CommandTimeout"] = "20"; // a misread row fails instead of hanging
+                Query.SQL.Text = "CREATE OR REPLACE FUNCTION f_types(OUT b BYTEA, OUT d DATE, OUT ts TIMESTAMP, OUT t TIME, OUT n NUMERIC, OUT f FLOAT8, OUT ok BOOLEAN, OUT big BIGINT, OUT v VARCHAR, OUT i INTERVAL) AS $$ "
+                    + "SELECT '\\x41004243'::BYTEA, DATE '2024-02-29', TIMESTAMP '2024-02-29 13:14:15.5', TIME '13:14:15', 12.345, 1.5, TRUE, 9000000000, 'héllo', INTERVAL '1 day 02:03:04' $$ LANGUAGE SQL";
+                Query.ExecSQL();
+                Query.CreateProcCall("f_types");
+                Query.Open();
+                Assert.Equal("1 day 02:03:04", Query.FieldByName("i").AsString);
+                Query.Close();
+                foreach (bool Prepared in new[] { false, true })
+                {
+                    if (Prepared)
+                        Query.Prepare();
+                    Query.ExecSQL();
+                    Assert.Equal(new byte[] { 0x41, 0, 0x42, 0x43 }, (byte[])Query.ParamByName("b").Value);
+                    Assert.Equal(new object[] { new DateTime(2024, 2, 29), new DateTime(2024, 2, 29, 13, 14, 15, 500), new DateTime(1899, 12, 30, 13, 14, 15), 12.345, 1.5, true, 9000000000L, "héllo", "1 day 02:03:04" },
+                        new[] { "d", "ts", "t", "n", "f", "ok", "big", "v", "i" }.Select(Name => Query.ParamByName(Name).Value));
+                }
 
                 Assert.Contains("f_missing", Assert.ThrowsAny<Exception>(() => Query.CreateProcCall("f_missing")).Message);
             }

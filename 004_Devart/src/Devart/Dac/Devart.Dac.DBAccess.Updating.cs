@@ -71,9 +71,13 @@ namespace Devart.Dac
             for (int i = 0; i < Params.Count; i++)
                 if (Outputs && Params[i].ParamType >= TParamType.ptOutput && ParamDescs.FindParam(Params[i].Name) == null)
                     ICommand.AddParam().SetName(Params[i].Name);
+            // with no placeholder listed every parameter is handed over, but for an opened
+            // statement none of its outputs (a call of a function with no input)
             if (ParamDescs.Count == 0)
                 for (int i = 0; i < Params.Count; i++)
                 {
+                    if (!Outputs && Params[i].ParamType >= TParamType.ptOutput)
+                        continue;
                     TParamDesc ParamDesc = new TParamDesc();
                     ParamDesc.SetName(Params[i].Name);
                     ParamDescs.Add(ParamDesc);

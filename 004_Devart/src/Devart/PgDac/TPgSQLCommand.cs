@@ -89,12 +89,13 @@ namespace Devart.PgDac
             int Result;
             // Text format (0) is used for every value on the simple protocol and for fields when
             // FFieldsAsText is set; otherwise binary (1) is used except for the types listed
-            // below.
+            // below. The string types (1, 20, 25, 26) are among them: a string is read as text,
+            // and an interval or a geometric value held as a string has a binary form that is not.
             if (IsField && FFieldsAsText || UseSimpleProtocol())
             {
                 Result = 0;
             }
-            else if (DataType < 2 || DataType == 29 || DataType >= 100 && DataType <= 102)
+            else if (DataType < 2 || DataType == 20 || DataType == 25 || DataType == 26 || DataType == 29 || DataType >= 100 && DataType <= 102)
             {
                 Result = 0;
             }
@@ -850,7 +851,6 @@ namespace Devart.PgDac
                     Index = 0;
                     object Variant;
                     TSharedObject TempObject;
-                    TBlob TempBlob;
                     ushort TypeOnServer;
                     ushort ParamDataType;
                     int limit = FParams.Count - 1;
@@ -910,7 +910,8 @@ namespace Devart.PgDac
                                                 // A blob-like column goes into a string value when
                                                 // the parameter is type 1 (ANSI), 25 (wide) or a memo
                                                 // (14, 30: its value is held as text, it has no blob),
-                                                // and into the parameter's blob otherwise.
+                                                // and into a byte array value otherwise (a blob
+                                                // parameter holds its bytes, it has no blob either).
                                                 if (theParamDesc.GetDataType() == 1)
                                                 {
                                                     theParamDesc.Value = (object)VariantHelper.op_Implicit((TempObject as TBlob).AsAnsiString);
@@ -921,8 +922,7 @@ namespace Devart.PgDac
                                                 }
                                                 else
                                                 {
-                                                    TempBlob = (TBlob) theParamDesc.GetObject();
-                                                    TempBlob.Assign(TempObject as TBlob);
+                                                    theParamDesc.Value = (object)(TempObject as TBlob).AsBytes;
                                                 }
 
                                                 break;
