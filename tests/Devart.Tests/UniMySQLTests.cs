@@ -98,6 +98,16 @@ namespace Devart.Tests
                 Assert.Equal("alpha", Query.FieldByName("name").AsString);
                 Query.Next();
                 Assert.True(Query.Eof);
+                // a table named with its database: its row is posted
+                Query.SQL.Text = "SELECT id, name FROM " + Connection.Database + ".uni_items WHERE id = 2";
+                Query.Open();
+                Query.Edit();
+                Query.Fields[1].AsString = "Bravo";
+                Query.Post();
+                Query.Close();
+                Query.Open();
+                Assert.Equal("Bravo", Query.Fields[1].AsString);
+                Query.Close();
                 UniDacTests.RunJobs(Connection, "DATETIME");
                 UniDacTests.RunJoin(Connection);
                 UniDacTests.RunSQL(Connection);

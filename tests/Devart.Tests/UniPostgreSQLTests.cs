@@ -56,8 +56,28 @@ namespace Devart.Tests
                 Query.Open();
                 Assert.Equal("Alpha", Query.Fields[1].AsString);
                 Query.Close();
+                // a schema-qualified table: its row is posted, with the fields' table read from the server and without
+                foreach (string Ext in new[] { "True", "False" })
+                {
+                    Query.SpecificOptions["ExtendedFieldsInfo"] = Ext;
+                    Query.SQL.Text = "SELECT id, name FROM public.uni_items WHERE id = 2";
+                    Query.Open();
+                    Query.Edit();
+                    Query.Fields[1].AsString = "Bravo" + Ext;
+                    Query.Post();
+                    Query.Close();
+                    Query.Open();
+                    Assert.Equal("Bravo" + Ext, Query.Fields[1].AsString);
+                    Query.Close();
+                }
+                Query.SpecificOptions["ExtendedFieldsInfo"] = "True";
                 UniDacTests.RunJobs(Connection, "TIMESTAMP");
                 UniDacTests.RunJoin(Connection);
+                // no column of the updating table (the FROM's first): the data set is read-only, not a Post that writes nothing
+                Query.SQL.Text = "SELECT b.kind FROM uni_ja a JOIN uni_jb b ON b.ja_id = a.id";
+                Query.Open();
+                Assert.Equal("Cannot modify a read-only dataset", Assert.ThrowsAny<Exception>(() => Query.Edit()).Message);
+                Query.Close();
                 UniDacTests.RunSQL(Connection);
                 UniDacTests.RunScript(Connection);
                 // the provider's parser reads a function's $$ body, ';' inside it, as one lexem, and a &name in a $$ string as no macro

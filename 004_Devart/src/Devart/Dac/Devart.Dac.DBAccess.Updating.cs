@@ -133,6 +133,15 @@ namespace Devart.Dac
             return (FDataSetService as TDADataSetService)?.FUpdater;
         }
 
+        /// <summary>
+        /// As the service detects it (not ReadOnly; update statements, or an updating table with a
+        /// field of its own): else Edit, Insert and Delete are refused, not a Post that writes nothing.
+        /// </summary>
+        protected internal override bool GetCanModify()
+        {
+            return !(FDataSetService is TDADataSetService Service) || Service.DetectCanModify();
+        }
+
         protected internal override void InternalEdit()
         {
             Updater()?.PrepareUpdate();

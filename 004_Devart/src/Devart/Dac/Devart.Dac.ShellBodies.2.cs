@@ -102,8 +102,18 @@ namespace Devart.Dac
             TObjectHelper.Free((object)this);
         }
 
+        /// <summary>
+        /// The name quoted (when asked or needed) or unquoted; a qualified name (schema.table) part by
+        /// part at its dots outside quotes, as the dotted whole quoted would name no object.
+        /// </summary>
         public virtual string NormalizeName(string Value, bool QuoteNames = false, bool UnQuoteNames = false)
         {
+            bool InQuote = false;
+            for (int i = 0; i < (Value ?? "").Length; i++)
+                if (Value[i] == LeftQuote() || Value[i] == RightQuote())
+                    InQuote = Value[i] == LeftQuote() ? !InQuote : false;
+                else if (Value[i] == '.' && !InQuote && i > 0)
+                    return NormalizeName(Value.Substring(0, i), QuoteNames, UnQuoteNames) + "." + NormalizeName(Value.Substring(i + 1), QuoteNames, UnQuoteNames);
             if (UnQuoteNames)
                 return UnQuote(Value);
             if (QuoteNames || QuotesNeeded(Value))

@@ -486,6 +486,7 @@ namespace Devart.MyDac {
 					// The cv4 and cv411 structs hold org_table as a raw pointer that has to be
 					// read as an ANSI string. The cv410 struct holds it already marshalled.
 					result.OrgTable.Data = Borland.Delphi.Units.System.ToAnsiText(Marshal.PtrToStringAnsi(field4.org_table));
+					result.Db.Data = Borland.Delphi.Units.System.ToAnsiText(Marshal.PtrToStringAnsi(field4.db));
 					result.Flags = field4.flags;
 					result._type = field4._type;
 					result.LengthInBytes = CorrectFieldLen(field4.length);
@@ -499,6 +500,7 @@ namespace Devart.MyDac {
 					result.OrgName = field41.org_name;
 					result.Table = field41.table;
 					result.OrgTable = field41.org_table;
+					result.Db.Data = Borland.Delphi.Units.System.ToAnsiText(Marshal.PtrToStringAnsi(field41.db));
 					result.Flags = field41.flags;
 					result._type = field41._type;
 					result.LengthInBytes = CorrectFieldLen(field41.length);
@@ -512,6 +514,7 @@ namespace Devart.MyDac {
 					result.OrgName = field411.org_name;
 					result.Table = field411.table;
 					result.OrgTable.Data = Borland.Delphi.Units.System.ToAnsiText(Marshal.PtrToStringAnsi(field411.org_table));
+					result.Db.Data = Borland.Delphi.Units.System.ToAnsiText(Marshal.PtrToStringAnsi(field411.db));
 					result.Flags = field411.flags;
 					result._type = field411._type;
 					result.LengthInBytes = CorrectFieldLen(field411.length);

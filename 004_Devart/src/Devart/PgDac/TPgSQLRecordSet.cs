@@ -883,6 +883,7 @@ public partial class TPgSQLRecordSet : TCRRecordSet
 					ushort NullableNo = Columns.Fields.FieldByName("NULLABLE").FieldNo;
 					ushort DefaultNo = Columns.Fields.FieldByName("DEFAULT_VALUE").FieldNo;
 					ushort TableNameNo = Columns.Fields.FieldByName("TABLE_NAME").FieldNo;
+					ushort TableSchemaNo = Columns.Fields.FieldByName("TABLE_SCHEMA").FieldNo;
 					for (int i = 0; i < FFields.Count; i++)
 					{
 						TPgSQLFieldDesc Field = FFields[i] as TPgSQLFieldDesc;
@@ -891,9 +892,11 @@ public partial class TPgSQLRecordSet : TCRRecordSet
 						if (!FindRecordByFieldValue(ref Cursor, PositionNo, Field.TableCol.ToString()))
 							continue;
 						object Value;
-						// the column's table: a join's updating table writes its own columns only
+						// the column's table (the FROM's entry named with its schema or without): a join's updating table writes its own columns only
+						object Schema;
+						Columns.GetFieldAsVariant(TableSchemaNo, Cursor.RecBuf, out Schema);
 						Columns.GetFieldAsVariant(TableNameNo, Cursor.RecBuf, out Value);
-						Field.TableInfo = TablesInfo.FindByName(CRFunctions._VarToStr(Value));
+						Field.TableInfo = TablesInfo.FindByName(CRFunctions._VarToStr(Schema) + "." + CRFunctions._VarToStr(Value)) ?? TablesInfo.FindByName(CRFunctions._VarToStr(Value));
 						if (Field.TableInfo == null)
 							(Field.TableInfo = TablesInfo.Add()).TableName = CRFunctions._VarToStr(Value);
 						Columns.GetFieldAsVariant(NullableNo, Cursor.RecBuf, out Value);

@@ -52,6 +52,7 @@ namespace Devart.MyDac
         public AnsiString OrgName;
         public AnsiString Table;
         public AnsiString OrgTable;
+        public AnsiString Db;
         public uint Flags;
         public TMySqlFieldType _type;
         public uint LengthInBytes;

@@ -448,9 +448,9 @@ namespace Devart.MyDac
         {
             Field.Name = FieldText(F.Name, Unicode);
             Field.ActualName = FieldText(F.OrgName, Unicode);
-            // the column's table (none for an expression): a join's updating table writes its own columns only
+            // the column's table (none for an expression; the FROM's entry named with its database or without): a join's updating table writes its own columns only
             string Table = FieldText(F.OrgTable, Unicode);
-            Field.TableInfo = Table == "" ? null : TablesInfo.FindByName(Table);
+            Field.TableInfo = Table == "" ? null : TablesInfo.FindByName(FieldText(F.Db, Unicode) + "." + Table) ?? TablesInfo.FindByName(Table);
             if (Table != "" && Field.TableInfo == null)
                 (Field.TableInfo = TablesInfo.Add()).TableName = Table;
             Field.FMySQLType = F._type;
