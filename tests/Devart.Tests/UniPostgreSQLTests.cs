@@ -245,6 +245,31 @@ namespace Devart.Tests
         }
 
         /// <summary>
+        /// Without UseUnicode, on a UTF8 server, ten accented characters in VARCHAR(10) and CHAR(10)
+        /// read back whole, and with TrimFixedChar off 'été' in CHAR(10) keeps its seven blanks.
+        /// </summary>
+        [Fact]
+        public void WithoutUseUnicodeAccentedCharactersReadBackWhole()
+        {
+            TUniConnection Connection = NewConnection();
+            TUniQuery Query = new TUniQuery(null);
+            try
+            {
+                Query.Connection = Connection;
+                Query.SQL.Text = "SELECT CAST('éèêëàâäôöû' AS VARCHAR(10)), CAST('éèêëàâäôöû' AS CHAR(10)), CAST('été' AS CHAR(10))";
+                Query.Options.TrimFixedChar = false;
+                Query.Open();
+                Assert.Equal("éèêëàâäôöû|éèêëàâäôöû|été       ", Query.Fields[0].AsString + "|" + Query.Fields[1].AsString + "|" + Query.Fields[2].AsString);
+            }
+            finally
+            {
+                Query.Free();
+                Connection.Disconnect();
+                Connection.Dispose();
+            }
+        }
+
+        /// <summary>
         /// Under UseUnicode an array (a parameter, a column, the catalog's argument lists that
         /// CreateProcCall reads) goes as text, as without it: the call gives its varchar output.
         /// </summary>

@@ -81,6 +81,21 @@ namespace Devart.PgDac
             return FConnection != null && FConnection.FUseUnicode;
         }
 
+        /// <summary>
+        /// Bytes a character takes at most in the client encoding the server reports: UTF8, GB18030,
+        /// EUC_TW and MULE_INTERNAL 4, the other EUC ones and JOHAB 3, SJIS, BIG5, GBK and UHC 2, the others 1.
+        /// </summary>
+        private int CharLength()
+        {
+            switch (FConnection == null || FConnection.FProtocol == null ? "" : FConnection.FProtocol.GetServerParameter("client_encoding").ToString().ToUpperInvariant())
+            {
+                case "UTF8": case "UNICODE": case "GB18030": case "EUC_TW": case "MULE_INTERNAL": return 4;
+                case "EUC_JP": case "EUC_JIS_2004": case "EUC_CN": case "EUC_KR": case "JOHAB": return 3;
+                case "SJIS": case "SHIFT_JIS_2004": case "BIG5": case "GBK": case "UHC": return 2;
+                default: return 1;
+            }
+        }
+
         private ushort StringType(bool FlatBuffers)
         {
             if (UseUnicode())
@@ -205,6 +220,10 @@ namespace Devart.PgDac
                 case OID_TIMESTAMPTZ: SubDataType = 113; break;
                 case OID_INTERVAL: SubDataType = 112; break;
             }
+            // a string without UseUnicode holds the bytes the server sends in its client encoding:
+            // its length is in bytes, as Firebird's are (under UTF8 four a character)
+            if (DataType == MemData.dtString || DataType == MemData.dtExtString)
+                Length *= CharLength();
             switch (DataType)
             {
                 case MemData.dtString:
