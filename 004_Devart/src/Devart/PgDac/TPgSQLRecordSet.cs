@@ -724,7 +724,7 @@ public partial class TPgSQLRecordSet : TCRRecordSet
 		Field.DataType = DataType;
 		Field.SubDataType = SubDataType;
 		Field.Size = Size;
-		Field.Length = (ushort)FieldLength;
+		Field.Length = FieldLength;
 		Field.Scale = (ushort)FieldScale;
 		Field.Fixed = Fixed;
 		Field.ObjectType = ObjectType;
