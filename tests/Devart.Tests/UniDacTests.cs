@@ -134,9 +134,11 @@ namespace Devart.Tests
 
         /// <summary>
         /// A row of a two-table join edited, another deleted: the changes go to the table the FROM
-        /// names first, its row found by its own columns, none of the other table's.
+        /// names first (Qualifier before its name: db. or schema.), its row found by its own columns,
+        /// none of the other table's. The other table's fields are read-only (Options.SetFieldsReadOnly),
+        /// so not required: an insert gives the updating table's columns only.
         /// </summary>
-        internal static void RunJoin(TUniConnection Connection)
+        internal static void RunJoin(TUniConnection Connection, string Qualifier = "")
         {
             TUniQuery Query = new TUniQuery(null) { Connection = Connection };
             try
@@ -150,7 +152,7 @@ namespace Devart.Tests
                     Query.SQL.Text = SQL;
                     Query.ExecSQL();
                 }
-                Query.SQL.Text = "SELECT a.id, a.name, b.bid, b.kind FROM uni_ja a JOIN uni_jb b ON b.ja_id = a.id WHERE a.id = :id";
+                Query.SQL.Text = "SELECT a.id, a.name, b.bid, b.kind FROM " + Qualifier + "uni_ja a JOIN uni_jb b ON b.ja_id = a.id WHERE a.id = :id";
                 Query.ParamByName("id").AsInteger = 2;
                 Query.Open();
                 Query.Edit();
@@ -160,12 +162,18 @@ namespace Devart.Tests
                 Query.ParamByName("id").AsInteger = 3;
                 Query.Open();
                 Query.Delete();
+                Assert.True(Query.FieldByName("kind").ReadOnly);
+                Query.Append();
+                Query.FieldByName("id").AsInteger = 4;
+                Query.Post();
                 Query.Close();
                 Query.SQL.Text = "SELECT name FROM uni_ja ORDER BY id";
                 Query.Open();
                 Assert.Equal("un", Query.Fields[0].AsString);
                 Query.Next();
                 Assert.Equal("zwei", Query.Fields[0].AsString);
+                Query.Next();
+                Assert.True(Query.Fields[0].IsNull);
                 Query.Next();
                 Assert.True(Query.Eof);
             }
@@ -648,7 +656,8 @@ namespace Devart.Tests
         /// that one waits for a lock): under RefreshOptions roBeforeEdit Edit reads the other's change;
         /// under LockMode lmPessimistic the other's UPDATE fails on the row's lock while it is in Edit,
         /// and goes through after Cancel and after Post; a Delete under it removes the row. The row is
-        /// found by its KeyFields (not all providers tell their key columns).
+        /// found by its KeyFields (not all providers tell their key columns). Under CachedUpdates a posted
+        /// edit's lock goes with CancelUpdates.
         /// </summary>
         internal static void RunEditLocks(Func<TUniConnection> NewConnection, string LockWait)
         {
@@ -685,6 +694,16 @@ namespace Devart.Tests
                 Write("UPDATE uni_lock SET name = 'relâché' WHERE id = 1");
                 Query.Delete();
                 Assert.Equal(0, Query.RecordCount);
+                Query.Close();
+                // cached, a posted edit keeps its lock until CancelUpdates lets it go
+                Write("INSERT INTO uni_lock (id, name) VALUES (2, 'deux')");
+                Query.CachedUpdates = true;
+                Query.Open();
+                Query.Edit();
+                Query.FieldByName("name").AsString = "caché";
+                Query.Post();
+                Query.CancelUpdates();
+                Write("UPDATE uni_lock SET name = 'rendu' WHERE id = 2");
                 Query.Close();
                 Write("DROP TABLE uni_lock");
             }

@@ -99,7 +99,7 @@ namespace Devart.Tests
                 Query.Next();
                 Assert.True(Query.Eof);
                 UniDacTests.RunJobs(Connection, "DATETIME");
-                UniDacTests.RunJoin(Connection);
+                UniDacTests.RunJoin(Connection, "`" + Setting("MYSQL_DATABASE", "devart_test") + "`.");
                 UniDacTests.RunSQL(Connection);
                 UniDacTests.RunScript(Connection);
                 // the provider's parser: a ';' in a backquoted name or in a string after a backslash's quote splits nothing, DELIMITER sets the one of a procedure's body

@@ -46,7 +46,13 @@ namespace Devart.Tests
                 Assert.True(Query.Eof);
                 RunUnpreparedExecute(Connection);
                 UniDacTests.RunJobs(Connection, "TIMESTAMP");
-                UniDacTests.RunJoin(Connection);
+                UniDacTests.RunJoin(Connection, "public.");
+                // without ExtendedFieldsInfo the tables of a join's columns are not read: its columns are read-only
+                Query.SQL.Text = "SELECT a.id, a.name, b.kind FROM uni_ja a JOIN uni_jb b ON b.ja_id = a.id";
+                Query.SpecificOptions["ExtendedFieldsInfo"] = "False";
+                Query.Open();
+                Assert.True(Query.FieldByName("name").ReadOnly);
+                Query.Close();
                 UniDacTests.RunSQL(Connection);
                 UniDacTests.RunScript(Connection);
                 // the provider's parser reads a function's $$ body, ';' inside it, as one lexem, and a &name in a $$ string as no macro

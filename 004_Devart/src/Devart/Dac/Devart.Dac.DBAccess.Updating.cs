@@ -109,13 +109,19 @@ namespace Devart.Dac
 
         /// <summary>
         /// With a dataset service of the data access layer (the provider's), the updating table
-        /// and its fields are known once the fields are.
+        /// and its fields are known once the fields are. Under Options.SetFieldsReadOnly a field of
+        /// a join's other table, never written, is read-only (so not required either).
         /// </summary>
         protected internal override void InternalOpen()
         {
             base.InternalOpen();
-            if (FDataSetService is TDADataSetService)
-                ((TDADataSetService)FDataSetService).InitCursor();
+            if (FDataSetService is TDADataSetService Service)
+            {
+                Service.InitCursor();
+                for (int i = 0; Options.SetFieldsReadOnly && Service.UpdatingTableInfo != null && i < Fields.Count; i++)
+                    if (Fields[i].FieldNo > 0 && GetFieldDesc(Fields[i]) is TCRFieldDesc FieldDesc && FieldDesc.TableInfo != null && FieldDesc.TableInfo != Service.UpdatingTableInfo)
+                        Fields[i].ReadOnly = true;
+            }
         }
 
         /// <summary>
@@ -781,9 +787,10 @@ namespace Devart.Dac
                 FParamsInfo.Clear();
         }
 
+        /// <summary>The updating table's name for a statement, a qualified one (db.table) part by part.</summary>
         protected internal string TableName()
         {
-            return SQLInfo().NormalizeName(FTableInfo.TableName, FDataSet.Options.QuoteNames, false);
+            return string.Join(".", Array.ConvertAll(FTableInfo.TableName.Split('.'), Part => SQLInfo().NormalizeName(Part, FDataSet.Options.QuoteNames, false)));
         }
 
         /// <summary>

@@ -878,6 +878,9 @@ namespace Devart.Dac
 
         public override void CancelUpdates()
         {
+            // told while the changes are still there: the updater lets the locks they hold go
+            if (FOnCacheCanceled != null)
+                FOnCacheCanceled();
             PItemHeader Item = FirstItem;
             while (Item != IntPtr.Zero)
             {
@@ -890,8 +893,6 @@ namespace Devart.Dac
             FRecordCount = CountVisible();
             if (CurrentItem == IntPtr.Zero)
                 SetToBegin();
-            if (FOnCacheCanceled != null)
-                FOnCacheCanceled();
         }
 
         public override void RevertRecord()

@@ -850,19 +850,25 @@ public partial class TPgSQLRecordSet : TCRRecordSet
 	/// Reads the columns of the tables the result comes from (Columns metadata by TABLE_OID) and
 	/// sets the table as TableInfo, NOT NULL as Required and the column default as DefaultExpr on the
 	/// matching fields.
-	/// Runs only when extended fields info or default values are asked for.
+	/// Runs only when extended fields info or default values are asked for; else the columns of
+	/// several tables (a join), whose tables are not known, are read-only.
 	/// </summary>
 	protected internal void GetExtFieldsInfo()
 	{
 		FNeedExtFieldsInfo = false;
-		if (!FExtendedFieldsInfo && !FDefaultValues)
-			return;
 		System.Collections.Generic.List<int> TableOIDs = new System.Collections.Generic.List<int>();
 		for (int i = 0; i < FFields.Count; i++)
 		{
 			TPgSQLFieldDesc Field = FFields[i] as TPgSQLFieldDesc;
 			if (Field != null && Field.TableOID != 0 && Field.TableCol > 0 && !TableOIDs.Contains(Field.TableOID))
 				TableOIDs.Add(Field.TableOID);
+		}
+		if (!FExtendedFieldsInfo && !FDefaultValues)
+		{
+			for (int i = 0; TableOIDs.Count > 1 && i < FFields.Count; i++)
+				if (FFields[i] is TPgSQLFieldDesc Field && Field.TableOID != 0)
+					Field.ReadOnly = true;
+			return;
 		}
 		if (TableOIDs.Count == 0)
 			return;
