@@ -72,11 +72,17 @@ namespace Devart.Tests
                 }
                 Query.SpecificOptions["ExtendedFieldsInfo"] = "True";
                 UniDacTests.RunJobs(Connection, "TIMESTAMP");
-                UniDacTests.RunJoin(Connection);
+                UniDacTests.RunJoin(Connection, "public.");
                 // no column of the updating table (the FROM's first): the data set is read-only, not a Post that writes nothing
                 Query.SQL.Text = "SELECT b.kind FROM uni_ja a JOIN uni_jb b ON b.ja_id = a.id";
                 Query.Open();
                 Assert.Equal("Cannot modify a read-only dataset", Assert.ThrowsAny<Exception>(() => Query.Edit()).Message);
+                Query.Close();
+                // without ExtendedFieldsInfo the tables of a join's columns are not read: its columns are read-only
+                Query.SQL.Text = "SELECT a.id, a.name, b.kind FROM uni_ja a JOIN uni_jb b ON b.ja_id = a.id";
+                Query.SpecificOptions["ExtendedFieldsInfo"] = "False";
+                Query.Open();
+                Assert.True(Query.FieldByName("name").ReadOnly);
                 Query.Close();
                 UniDacTests.RunSQL(Connection);
                 UniDacTests.RunScript(Connection);

@@ -113,13 +113,19 @@ namespace Devart.Dac
 
         /// <summary>
         /// With a dataset service of the data access layer (the provider's), the updating table
-        /// and its fields are known once the fields are.
+        /// and its fields are known once the fields are. Under Options.SetFieldsReadOnly a field of
+        /// a join's other table, never written, is read-only (so not required either).
         /// </summary>
         protected internal override void InternalOpen()
         {
             base.InternalOpen();
-            if (FDataSetService is TDADataSetService)
-                ((TDADataSetService)FDataSetService).InitCursor();
+            if (FDataSetService is TDADataSetService Service)
+            {
+                Service.InitCursor();
+                for (int i = 0; Options.SetFieldsReadOnly && Service.UpdatingTableInfo != null && i < Fields.Count; i++)
+                    if (Fields[i].FieldNo > 0 && GetFieldDesc(Fields[i]) is TCRFieldDesc FieldDesc && FieldDesc.TableInfo != null && FieldDesc.TableInfo != Service.UpdatingTableInfo)
+                        Fields[i].ReadOnly = true;
+            }
         }
 
         /// <summary>
