@@ -780,10 +780,17 @@ namespace Devart.Dac
             return Result;
         }
 
+        /// <summary>
+        /// The table of that name; else one the SQL names qualified (db.table, schema.table),
+        /// as the server's bare name of a column's table finds it.
+        /// </summary>
         public TCRTableInfo FindByName(string TableName)
         {
             for (int i = 0; i < FList.Count; i++)
                 if (string.Equals(FList[i].TableName, TableName, FCaseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase))
+                    return FList[i];
+            for (int i = 0; i < FList.Count; i++)
+                if (FList[i].TableName.EndsWith("." + TableName, FCaseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase))
                     return FList[i];
             return null;
         }
