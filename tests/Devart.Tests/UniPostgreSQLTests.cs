@@ -71,6 +71,23 @@ namespace Devart.Tests
                     Query.Close();
                 }
                 Query.SpecificOptions["ExtendedFieldsInfo"] = "True";
+                // a quoted name in a qualified one (public."Mixed"), a quoted name holding a dot ("a.b"): their rows are posted
+                foreach (string Table in new[] { "public.\"Mixed\"", "\"a.b\"" })
+                {
+                    Query.SQL.Text = "CREATE TABLE " + Table + " (id INTEGER PRIMARY KEY, name VARCHAR(20))";
+                    Query.ExecSQL();
+                    Query.SQL.Text = "INSERT INTO " + Table + " VALUES (1, 'a')";
+                    Query.ExecSQL();
+                    Query.SQL.Text = "SELECT id, name FROM " + Table;
+                    Query.Open();
+                    Query.Edit();
+                    Query.Fields[1].AsString = Table;
+                    Query.Post();
+                    Query.Close();
+                    Query.Open();
+                    Assert.Equal(Table, Query.Fields[1].AsString);
+                    Query.Close();
+                }
                 UniDacTests.RunJobs(Connection, "TIMESTAMP");
                 UniDacTests.RunJoin(Connection);
                 // no column of the updating table (the FROM's first): the data set is read-only, not a Post that writes nothing

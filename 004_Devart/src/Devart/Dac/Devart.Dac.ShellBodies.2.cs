@@ -122,6 +122,22 @@ namespace Devart.Dac
         }
 
         /// <summary>
+        /// The name as the server holds it: a quoted part unquoted (kept quoted when it holds a dot, not to
+        /// read as schema.table), an unquoted one in lower case where the server folds it so; a qualified
+        /// name (public."Mixed") part by part at its dots outside quotes.
+        /// </summary>
+        protected internal string ServerName(string Value)
+        {
+            bool InQuote = false;
+            for (int i = 0; i < Value.Length; i++)
+                if (Value[i] == LeftQuote() || Value[i] == RightQuote())
+                    InQuote = Value[i] == LeftQuote() ? !InQuote : false;
+                else if (Value[i] == '.' && !InQuote && i > 0)
+                    return ServerName(Value.Substring(0, i)) + "." + ServerName(Value.Substring(i + 1));
+            return IsQuoted(Value) && Value.Contains(".") ? Value : IsQuoted(Value) || IdentCase() != TIdentCase.icLower ? UnQuote(Value) : Value.ToLowerInvariant();
+        }
+
+        /// <summary>
         /// Splits a list of names separated by ';' or ',' (quoted names kept whole).
         /// </summary>
         public virtual void NamesToList(string Value, TStrings List)
@@ -163,12 +179,11 @@ namespace Devart.Dac
 
         /// <summary>
         /// Adds the table that the FROM clause names first (unquoted; an unquoted name in lower case
-        /// where the server folds it so), the updating table of a dataset; a subquery there adds none.
+        /// where the server folds it so; a qualified name part by part), the updating table of a dataset; a subquery there adds none.
         /// </summary>
         public virtual void ParseTablesInfo(string SQL, TCRTablesInfo TablesInfo)
         {
-            string Table = Units.DBAccess._GetFrom(SQL, FParserClass, true);
-            Table = IsQuoted(Table) || IdentCase() != TIdentCase.icLower ? UnQuote(Table) : Table.ToLowerInvariant();
+            string Table = ServerName(Units.DBAccess._GetFrom(SQL, FParserClass, true));
             if (Table != "" && !Table.StartsWith("(") && TablesInfo.FindByName(Table) == null)
                 TablesInfo.Add().TableName = Table;
         }

@@ -892,13 +892,14 @@ public partial class TPgSQLRecordSet : TCRRecordSet
 						if (!FindRecordByFieldValue(ref Cursor, PositionNo, Field.TableCol.ToString()))
 							continue;
 						object Value;
-						// the column's table (the FROM's entry named with its schema or without): a join's updating table writes its own columns only
+						// the column's table (the FROM's entry named with its schema or without, a name holding a dot quoted as there): a join's updating table writes its own columns only
 						object Schema;
 						Columns.GetFieldAsVariant(TableSchemaNo, Cursor.RecBuf, out Schema);
 						Columns.GetFieldAsVariant(TableNameNo, Cursor.RecBuf, out Value);
-						Field.TableInfo = TablesInfo.FindByName(CRFunctions._VarToStr(Schema) + "." + CRFunctions._VarToStr(Value)) ?? TablesInfo.FindByName(CRFunctions._VarToStr(Value));
+						string Table = CRFunctions._VarToStr(Value).Contains(".") ? FCommand.SQLInfo.Quote(CRFunctions._VarToStr(Value)) : CRFunctions._VarToStr(Value);
+						Field.TableInfo = TablesInfo.FindByName(CRFunctions._VarToStr(Schema) + "." + Table) ?? TablesInfo.FindByName(Table);
 						if (Field.TableInfo == null)
-							(Field.TableInfo = TablesInfo.Add()).TableName = CRFunctions._VarToStr(Value);
+							(Field.TableInfo = TablesInfo.Add()).TableName = Table;
 						Columns.GetFieldAsVariant(NullableNo, Cursor.RecBuf, out Value);
 						if (FExtendedFieldsInfo && Value != null)
 							Field.Required = Convert.ToInt32(Value) == 0;
