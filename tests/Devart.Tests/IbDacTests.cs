@@ -129,6 +129,7 @@ namespace Devart.Tests
                 UniDacTests.RunDefaults(Connection, "UNI_DEFAULTS");
                 UniDacTests.RunLongStrings(Connection, "UNI_LONGS");
                 UniDacTests.RunJoin(Connection);
+                UniDacTests.RunMasterDetail(Connection);
                 UniDacTests.RunSQL(Connection);
                 UniDacTests.RunLoader(Connection, "UNI_LOAD");
                 UniDacTests.RunScript(Connection);

@@ -12,7 +12,7 @@ namespace Devart.Tests
     /// <summary>
     /// The universal components over the SQLite provider, found by its name: statements and a
     /// query on a file database, with the provider's function and macro expansion in the SQL,
-    /// then the checks that each provider's test calls (RunJobs, RunLongStrings, RunJoin, RunDefaults, RunSQL, RunScript,
+    /// then the checks that each provider's test calls (RunJobs, RunLongStrings, RunJoin, RunMasterDetail, RunDefaults, RunSQL, RunScript,
     /// RunPrepared, RunLoader, RunMetaData, RunBlobs, RunEncryption, RunMonitor, RunPooling, RunEditLocks).
     /// </summary>
     public class UniDacTests
@@ -216,6 +216,47 @@ namespace Devart.Tests
             finally
             {
                 Query.Free();
+            }
+        }
+
+        /// <summary>
+        /// Master/detail by a parameter: the detail (WHERE master_id = :id, MasterSource the master's
+        /// data source) holds the rows of the master's record, follows its Next, and an Edit/Post of
+        /// the detail writes that row (an empty detail would make it an insert).
+        /// </summary>
+        internal static void RunMasterDetail(TUniConnection Connection)
+        {
+            TUniQuery Master = new TUniQuery(null) { Connection = Connection };
+            TUniQuery Detail = new TUniQuery(null) { Connection = Connection };
+            TDataSource Source = new TDataSource(null) { DataSet = Master };
+            try
+            {
+                foreach (string SQL in new[] { "CREATE TABLE uni_md (did INTEGER NOT NULL PRIMARY KEY, master_id INTEGER, what VARCHAR(20))",
+                    "INSERT INTO uni_md (did, master_id, what) VALUES (1, 1, 'a')", "INSERT INTO uni_md (did, master_id, what) VALUES (2, 2, 'b')" })
+                {
+                    Master.SQL.Text = SQL;
+                    Master.ExecSQL();
+                }
+                Master.SQL.Text = "SELECT DISTINCT master_id AS id FROM uni_md ORDER BY master_id";
+                Master.Open();
+                Detail.SQL.Text = "SELECT did, master_id, what FROM uni_md WHERE master_id = :id";
+                Detail.MasterSource = Source;
+                Detail.Open();
+                Assert.Equal("a", Detail.FieldByName("what").AsString);
+                Master.Next();
+                Assert.Equal("2 b", Detail.FieldByName("did").AsString + " " + Detail.FieldByName("what").AsString);
+                Detail.Edit();
+                Detail.FieldByName("what").AsString = "bb";
+                Detail.Post();
+                Master.SQL.Text = "SELECT COUNT(*), MAX(what) FROM uni_md";
+                Master.Open();
+                Assert.Equal("2 bb", Master.Fields[0].AsString + " " + Master.Fields[1].AsString);
+            }
+            finally
+            {
+                Detail.Free();
+                Source.Free();
+                Master.Free();
             }
         }
 
@@ -860,6 +901,7 @@ namespace Devart.Tests
                 RunLongStrings(Connection, "LONGS");
                 RunJobs(Connection, "DATETIME");
                 RunJoin(Connection);
+                RunMasterDetail(Connection);
                 RunDefaults(Connection, "uni_defaults");
                 RunSQL(Connection);
                 // a prepared TUniSQL given another connection leaves the first: each disconnects

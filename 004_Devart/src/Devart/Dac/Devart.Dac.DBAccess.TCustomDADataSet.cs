@@ -320,6 +320,8 @@ namespace Devart.Dac
                             UnPrepare();
                     if (!Prepared)
                         FIRecordSet.SetSQL(FinalSQL);
+                    if (IsMasterDatasetActive() && !IsConnectedToMaster())
+                        SetMasterParams(Params);
                     WriteParams(false);
                 }
                 MonitorSQL();
@@ -483,8 +485,31 @@ namespace Devart.Dac
             return Params.FindParam(Value);
         }
 
+        /// <summary>
+        /// Master/detail by parameters (a MasterSource without MasterFields and DetailFields): the
+        /// parameters named as a field of the master take that field's value.
+        /// </summary>
         public virtual void SetMasterParams(TDAParams Params)
         {
+            for (int i = 0; i < Params.Count; i++)
+                if (DataSource.DataSet.FindField(Params[i].Name) is TField Field)
+                    Params[i].Value = Field.Value;
+        }
+
+        /// <summary>By parameters, each record of the master opens the detail again with its values.</summary>
+        protected internal override bool MDLinksRefreshed()
+        {
+            return base.MDLinksRefreshed() || !IsConnectedToMaster();
+        }
+
+        protected internal override void RefreshDetail(object Sender)
+        {
+            base.RefreshDetail(Sender);
+            if (Active && !UseLocalMasterDetailFilter())
+            {
+                Close();
+                Open();
+            }
         }
 
         public virtual bool IsMasterDatasetActive()

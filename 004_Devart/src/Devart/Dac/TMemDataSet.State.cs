@@ -277,5 +277,18 @@ namespace Devart.Dac
         {
             get { return FDataSet; }
         }
+
+        /// <summary>The master opened or moved to another record: an open detail follows it.</summary>
+        protected internal override void ActiveChanged()
+        {
+            if (FDataSet.Active)
+                FDataSet.MasterRecordChanged();
+        }
+
+        protected internal override void RecordChanged(TField Field)
+        {
+            if (Field == null && FDataSet.Active)
+                FDataSet.MasterRecordChanged();
+        }
     }
 }

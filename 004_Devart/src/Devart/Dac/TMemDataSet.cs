@@ -3044,7 +3044,7 @@ namespace Devart.Dac
     /// <summary>
     /// Setter and getter for MasterSource. Метод property MasterSource Delphi
     /// </summary>
-    protected internal TDataSource 
+    public TDataSource 
     MasterSource
     {
       get
@@ -3062,7 +3062,7 @@ namespace Devart.Dac
     /// <summary>
     /// Setter and getter for MasterFields. Метод property MasterFields Delphi
     /// </summary>
-    protected internal String 
+    public String 
     MasterFields
     {
       get
@@ -3080,7 +3080,7 @@ namespace Devart.Dac
     /// <summary>
     /// Setter and getter for DetailFields. Метод property DetailFields Delphi
     /// </summary>
-    protected internal String 
+    public String 
     DetailFields
     {
       get
