@@ -621,6 +621,46 @@ namespace Devart.Tests
         }
 
         /// <summary>
+        /// An open query's Refresh after the connection's Rollback or Commit (which closed its cursor)
+        /// reads the rows again.
+        /// </summary>
+        [Fact]
+        public void RefreshAfterRollbackOrCommitRereadsTheRows()
+        {
+            string FileName = CreatedDatabase();
+            TUniConnection Connection = NewUniConnection(FileName);
+            TUniQuery Query = new TUniQuery(null) { Connection = Connection }, Select = new TUniQuery(null) { Connection = Connection };
+            try
+            {
+                Query.SQL.Text = "CREATE TABLE UNI_AUTO (ID INTEGER NOT NULL PRIMARY KEY, NAME VARCHAR(20))";
+                Query.ExecSQL();
+                Query.SQL.Text = "INSERT INTO UNI_AUTO VALUES (1, 'un')";
+                Query.ExecSQL();
+                Select.SQL.Text = "SELECT NAME FROM UNI_AUTO ORDER BY ID";
+                Connection.StartTransaction();
+                Select.Open();
+                Query.SQL.Text = "INSERT INTO UNI_AUTO VALUES (2, 'deux')";
+                Query.ExecSQL();
+                Connection.Rollback();
+                Select.Refresh();
+                Assert.Equal(1, Select.RecordCount);
+                Connection.StartTransaction();
+                Query.ExecSQL();
+                Connection.Commit();
+                Select.Refresh();
+                Assert.Equal(2, Select.RecordCount);
+            }
+            finally
+            {
+                Select.Free();
+                Query.Free();
+                Connection.Disconnect();
+                Connection.Dispose();
+                File.Delete(FileName);
+            }
+        }
+
+        /// <summary>
         /// A load over an existing key: with InsertMode imUpdateOrInsert the row is updated, with
         /// the default (imInsert) the load fails on the key.
         /// </summary>

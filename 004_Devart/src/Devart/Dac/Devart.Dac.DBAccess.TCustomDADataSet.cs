@@ -328,6 +328,22 @@ namespace Devart.Dac
         }
 
         /// <summary>
+        /// Refresh reopens the cursor in the transaction, started again when a Commit or Rollback ended it.
+        /// </summary>
+        protected internal override void DataReopen()
+        {
+            BeginConnection();
+            try
+            {
+                base.DataReopen();
+            }
+            finally
+            {
+                EndConnection();
+            }
+        }
+
+        /// <summary>
         /// Under AutoCommit, a transaction a statement started is committed once no other data set of
         /// the connection has a cursor open in it, one still opening included (on Firebird a read
         /// transaction holds the tables it read).

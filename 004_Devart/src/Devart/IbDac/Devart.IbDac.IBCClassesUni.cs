@@ -614,7 +614,9 @@ namespace Devart.IbDac
 				GDS.Busy();
 				int status = GDS.isc_dsql_free_statement(FCommand.FStatusVector, FCommand.FStmtHandle, 1);
 				GDS.Release();
-				Check(status);
+				// a Commit or Rollback closed the cursor already, as in InternalClose
+				if (status != (int)IBErrorCodes.isc_dsql_cursor_close_err)
+					Check(status);
 			}
 			InternalOpen(true);
 		}
