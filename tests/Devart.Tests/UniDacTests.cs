@@ -221,8 +221,8 @@ namespace Devart.Tests
 
         /// <summary>
         /// Master/detail by a parameter: the detail (WHERE master_id = :id, MasterSource the master's
-        /// data source) holds the rows of the master's record, follows its Next, and an Edit/Post of
-        /// the detail writes that row (an empty detail would make it an insert).
+        /// data source) holds the rows of the master's record, follows its Next, and an Edit of the
+        /// detail is posted when the master leaves its record, writing that row (an empty detail would make it an insert).
         /// </summary>
         internal static void RunMasterDetail(TUniConnection Connection)
         {
@@ -247,7 +247,7 @@ namespace Devart.Tests
                 Assert.Equal("2 b", Detail.FieldByName("did").AsString + " " + Detail.FieldByName("what").AsString);
                 Detail.Edit();
                 Detail.FieldByName("what").AsString = "bb";
-                Detail.Post();
+                Master.Prior();
                 Master.SQL.Text = "SELECT COUNT(*), MAX(what) FROM uni_md";
                 Master.Open();
                 Assert.Equal("2 bb", Master.Fields[0].AsString + " " + Master.Fields[1].AsString);

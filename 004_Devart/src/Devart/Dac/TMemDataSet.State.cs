@@ -290,5 +290,12 @@ namespace Devart.Dac
             if (Field == null && FDataSet.Active)
                 FDataSet.MasterRecordChanged();
         }
+
+        /// <summary>The master leaves its record: a detail in Edit or Insert is posted first.</summary>
+        protected internal override void CheckBrowseMode()
+        {
+            if (FDataSet.Active)
+                FDataSet.CheckBrowseMode();
+        }
     }
 }
