@@ -105,7 +105,7 @@ namespace Devart.Tests
         /// field holds its column's default, and opened again (the reading of the defaults closing
         /// the former one's query) an Append gives the new record those defaults, and leaves null
         /// (to the server) those that are the server's expressions. Table is named as the server
-        /// keeps an unquoted name.
+        /// keeps an unquoted name; a text default's cast ('abc'::character varying) is left aside.
         /// </summary>
         internal static void RunDefaults(TUniConnection Connection, string Table)
         {
@@ -119,7 +119,7 @@ namespace Devart.Tests
                 {
                     Query.Options.DefaultValues = On;
                     Query.Open();
-                    Assert.Equal(On ? "5 'abc'" : " ", Query.FieldByName("qty").DefaultExpression + " " + Query.FieldByName("name").DefaultExpression);
+                    Assert.Equal(On ? "5 'abc'" : " ", Query.FieldByName("qty").DefaultExpression + " " + Query.FieldByName("name").DefaultExpression.Split(':')[0]);
                     Query.Close();
                 }
                 Query.Open();

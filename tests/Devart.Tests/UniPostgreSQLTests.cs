@@ -9,7 +9,7 @@ namespace Devart.Tests
     /// <summary>
     /// The universal components over the provider named PostgreSQL, on the server PgServer starts:
     /// statements with the provider's function expansion, a query reading the rows back under the
-    /// provider's macro, then the checks of UniDacTests that it calls (RunJobs, RunJoin, RunMasterDetail, RunSQL, RunScript,
+    /// provider's macro, then the checks of UniDacTests that it calls (RunJobs, RunJoin, RunMasterDetail, RunDefaults, RunSQL, RunScript,
     /// RunPrepared, RunLoader, RunEncryption, RunMonitor, RunPooling, RunEditLocks).
     /// </summary>
     public class UniPostgreSQLTests : IClassFixture<PgServer>
@@ -91,6 +91,7 @@ namespace Devart.Tests
                 UniDacTests.RunJobs(Connection, "TIMESTAMP");
                 UniDacTests.RunJoin(Connection, "public.");
                 UniDacTests.RunMasterDetail(Connection);
+                UniDacTests.RunDefaults(Connection, "uni_defaults");
                 // no column of the updating table (the FROM's first): the data set is read-only, not a Post that writes nothing
                 Query.SQL.Text = "SELECT b.kind FROM uni_ja a JOIN uni_jb b ON b.ja_id = a.id";
                 Query.Open();

@@ -270,7 +270,8 @@ namespace Devart.Dac
 
         /// <summary>
         /// Connects the connection if needed and hands the provider record set its connection,
-        /// transaction, Options.TrimFixedChar and Options.LongStrings; EndConnection undoes the count.
+        /// transaction, Options.TrimFixedChar, Options.LongStrings and Options.DefaultValues; EndConnection
+        /// undoes the count.
         /// </summary>
         protected internal virtual void BeginConnection(bool NoConnectCheck = true)
         {
@@ -289,6 +290,7 @@ namespace Devart.Dac
                 if (FIRecordSet.FLongStrings != Options.LongStrings)
                     FieldDefs.Updated = false;
                 FIRecordSet.SetProp(25, Options.LongStrings);
+                FIRecordSet.SetProp(52, Options.DefaultValues);
                 TDATransaction Transaction = UsedTransaction();
                 if (Transaction != null)
                 {

@@ -17,6 +17,21 @@ namespace Devart.PgDac
         {
         }
 
+        /// <summary>
+        /// Each field takes the column default that the record set read into its field desc
+        /// (record set prop 52, Options.DefaultValues).
+        /// </summary>
+        protected internal override void FillFieldsDefaultValues()
+        {
+            for (int i = 0; i < GetIRecordSet().Fields.Count; i++)
+            {
+                TCRFieldDesc fd = GetIRecordSet().Fields[i] as TCRFieldDesc;
+                TField field = fd == null || string.IsNullOrEmpty(fd.DefaultExpr) ? null : FDataSet.GetField(fd);
+                if (field != null)
+                    field.DefaultExpression = fd.DefaultExpr;
+            }
+        }
+
 
         #region Class TCustomPgDataSetService
 

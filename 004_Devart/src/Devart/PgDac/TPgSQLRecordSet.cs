@@ -911,7 +911,7 @@ public partial class TPgSQLRecordSet : TCRRecordSet
 							Field.Required = Convert.ToInt32(Value) == 0;
 						Columns.GetFieldAsVariant(DefaultNo, Cursor.RecBuf, out Value);
 						if (FDefaultValues && Value != null)
-							SetDefaultExpr(Field, CRFunctions._VarToStr(Value));
+							SetDefaultExpr(Field, Value is TBlob ? ((TBlob)Value).AsString : CRFunctions._VarToStr(Value)); // the text column is read as a memo
 					}
 				}
 				finally
