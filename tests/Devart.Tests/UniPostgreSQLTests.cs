@@ -92,6 +92,16 @@ namespace Devart.Tests
                 UniDacTests.RunJoin(Connection, "public.");
                 UniDacTests.RunMasterDetail(Connection);
                 UniDacTests.RunDefaults(Connection, "uni_defaults");
+                // a NOT NULL column the server fills (a serial) is not required: a row appended without it posts
+                Query.SQL.Text = "CREATE TABLE uni_serial (id SERIAL PRIMARY KEY, name VARCHAR(10) NOT NULL)";
+                Query.ExecSQL();
+                Query.SQL.Text = "SELECT id, name FROM uni_serial";
+                Query.Open();
+                Query.Append();
+                Query.FieldByName("name").AsString = "un";
+                Query.Post();
+                Assert.True(Query.FieldByName("name").Required);
+                Query.Close();
                 // no column of the updating table (the FROM's first): the data set is read-only, not a Post that writes nothing
                 Query.SQL.Text = "SELECT b.kind FROM uni_ja a JOIN uni_jb b ON b.ja_id = a.id";
                 Query.Open();

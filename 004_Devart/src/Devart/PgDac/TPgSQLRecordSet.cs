@@ -848,8 +848,8 @@ public partial class TPgSQLRecordSet : TCRRecordSet
 
 	/// <summary>
 	/// Reads the columns of the tables the result comes from (Columns metadata by TABLE_OID) and
-	/// sets the table as TableInfo, NOT NULL as Required and the column default as DefaultExpr on the
-	/// matching fields.
+	/// sets the table as TableInfo, NOT NULL without a default as Required and the column default as
+	/// DefaultExpr on the matching fields.
 	/// Runs only when extended fields info or default values are asked for; else the columns of
 	/// several tables (a join), whose tables are not known, are read-only.
 	/// </summary>
@@ -906,10 +906,13 @@ public partial class TPgSQLRecordSet : TCRRecordSet
 						Field.TableInfo = TablesInfo.FindByName(CRFunctions._VarToStr(Schema) + "." + Table) ?? TablesInfo.FindByName(Table);
 						if (Field.TableInfo == null)
 							(Field.TableInfo = TablesInfo.Add()).TableName = Table;
+						// NOT NULL is Required unless the server fills the column (a default, a serial)
+						object Default;
+						Columns.GetFieldAsVariant(DefaultNo, Cursor.RecBuf, out Default);
 						Columns.GetFieldAsVariant(NullableNo, Cursor.RecBuf, out Value);
 						if (FExtendedFieldsInfo && Value != null)
-							Field.Required = Convert.ToInt32(Value) == 0;
-						Columns.GetFieldAsVariant(DefaultNo, Cursor.RecBuf, out Value);
+							Field.Required = Convert.ToInt32(Value) == 0 && Default == null;
+						Value = Default;
 						if (FDefaultValues && Value != null)
 							SetDefaultExpr(Field, Value is TBlob ? ((TBlob)Value).AsString : CRFunctions._VarToStr(Value)); // the text column is read as a memo
 					}
