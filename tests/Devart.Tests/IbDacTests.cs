@@ -202,6 +202,10 @@ namespace Devart.Tests
                 Query.SQL.Text = "SELECT * FROM MISSING";
                 Assert.Contains("Table unknown", Assert.Throws<EUniError>(() => Query.Open()).Message);
                 UniDacTests.RunMetaData(Connection, Nom => Nom.ToUpperInvariant(), "PK_UNI_META");
+                // a table name given quoted is the name as written
+                Query.SQL.Text = "CREATE TABLE \"Mixed\" (\"a.b\" INTEGER)";
+                Query.ExecSQL();
+                Assert.Equal(new[] { "Mixed a.b" }, UniDacTests.MetaData(Connection, "Columns", "TABLE_NAME=\"Mixed\"", "TABLE_NAME", "COLUMN_NAME"));
                 // a closed metadata's read transaction is committed under AutoCommit, as a query's is
                 Assert.False(Connection.InTransaction);
             }

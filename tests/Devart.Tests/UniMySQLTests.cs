@@ -108,6 +108,14 @@ namespace Devart.Tests
                 Query.Open();
                 Assert.Equal("Bravo", Query.Fields[1].AsString);
                 Query.Close();
+                // no updating table in a derived table (MariaDB names it by its alias), no column of it in an expression: read-only
+                foreach (string SQL in new[] { "SELECT * FROM (SELECT id, name FROM uni_items) t", "SELECT COUNT(*) FROM uni_items" })
+                {
+                    Query.SQL.Text = SQL;
+                    Query.Open();
+                    Assert.False(Query.CanModify, SQL);
+                    Query.Close();
+                }
                 UniDacTests.RunJobs(Connection, "DATETIME");
                 UniDacTests.RunJoin(Connection, "`" + Setting("MYSQL_DATABASE", "devart_test") + "`.");
                 UniDacTests.RunMasterDetail(Connection);

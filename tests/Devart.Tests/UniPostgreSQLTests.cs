@@ -96,6 +96,11 @@ namespace Devart.Tests
                 Query.Open();
                 Assert.Equal("Cannot modify a read-only dataset", Assert.ThrowsAny<Exception>(() => Query.Edit()).Message);
                 Query.Close();
+                // no column of a table, only an expression: read-only
+                Query.SQL.Text = "SELECT COUNT(*) FROM uni_ja";
+                Query.Open();
+                Assert.False(Query.CanModify);
+                Query.Close();
                 // without ExtendedFieldsInfo the tables of a join's columns are not read: its columns are read-only
                 Query.SQL.Text = "SELECT a.id, a.name, b.kind FROM uni_ja a JOIN uni_jb b ON b.ja_id = a.id";
                 Query.SpecificOptions["ExtendedFieldsInfo"] = "False";

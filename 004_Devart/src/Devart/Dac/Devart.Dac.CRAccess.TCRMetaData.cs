@@ -160,12 +160,15 @@ namespace Devart.Dac
 
         /// <summary>
         /// " AND Name = :Param" when a value is given, the value added to Values, the parameters
-        /// of the SQL in their order (see OpenSQL); "" otherwise.
+        /// of the SQL in their order (see OpenSQL); "" otherwise. A value in double quotes is an
+        /// identifier written as is (as in AddWhere).
         /// </summary>
         protected internal string AndParam(string Name, string Param, string Value, System.Collections.Generic.List<string> Values)
         {
             if (string.IsNullOrEmpty(Value))
                 return "";
+            if (Value.Length >= 2 && Value[0] == '"' && Value[Value.Length - 1] == '"')
+                Value = Value.Substring(1, Value.Length - 2).Replace("\"\"", "\"");
             Values.Add(Value);
             return " AND " + Name + " = :" + Param;
         }

@@ -696,6 +696,8 @@ public partial class TPgSQLRecordSet : TCRRecordSet
 		Field.ActualFieldNo = (ushort)FieldNo;
 		Field.TableOID = ItemDesc.TableOid;
 		Field.TableCol = ItemDesc.TableCol;
+		// an expression (of no table) is read-only
+		Field.ReadOnly = ItemDesc.TableOid == 0;
 
 		int FieldLength = 0, FieldScale = 0;
 		ushort DataType = 0, SubDataType = 0;

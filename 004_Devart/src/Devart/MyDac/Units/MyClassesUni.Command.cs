@@ -448,10 +448,12 @@ namespace Devart.MyDac
         {
             Field.Name = FieldText(F.Name, Unicode);
             Field.ActualName = FieldText(F.OrgName, Unicode);
-            // the column's table (none for an expression; the FROM's entry named with its database or without): a join's updating table writes its own columns only
+            // the column's table (none for an expression, which is read-only; the FROM's entry named with its database or without): a join's updating table writes its own columns only;
+            // after a FROM whose first entry is a subquery (a derived table, which MariaDB names by its alias) none is added
             string Table = FieldText(F.OrgTable, Unicode);
+            Field.ReadOnly = Table == "";
             Field.TableInfo = Table == "" ? null : TablesInfo.FindByName(FieldText(F.Db, Unicode) + "." + Table) ?? TablesInfo.FindByName(Table);
-            if (Table != "" && Field.TableInfo == null)
+            if (Table != "" && Field.TableInfo == null && TablesInfo.Count > 0)
                 (Field.TableInfo = TablesInfo.Add()).TableName = Table;
             Field.FMySQLType = F._type;
             Field.FIsUnsigned = (F.Flags & 32) != 0;
