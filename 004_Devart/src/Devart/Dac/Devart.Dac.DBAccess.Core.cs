@@ -1048,10 +1048,7 @@ namespace Devart.Dac
         /// </summary>
         protected internal virtual void EndConnection()
         {
-            TDATransaction Transaction = UsedTransaction();
-            if (Transaction != null && Transaction.FImplicitlyStarted && Transaction.Active && UsedConnection() != null && UsedConnection().AutoCommit
-                && !UsedConnection().FDataSets.Exists(D => D is TCustomDADataSet && ((TCustomDADataSet)D).IsCursorOpen() && ((TCustomDADataSet)D).UsedTransaction() == Transaction))
-                Transaction.Commit();
+            TCustomDADataSet.CommitUnused(UsedConnection(), UsedTransaction(), null);
         }
 
         /// <summary>

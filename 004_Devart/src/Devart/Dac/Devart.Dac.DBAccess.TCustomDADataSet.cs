@@ -358,11 +358,19 @@ namespace Devart.Dac
             if (UsedConnection() != null)
             {
                 EndConnection();
-                TDATransaction Transaction = UsedTransaction();
-                if (Transaction != null && Transaction.FImplicitlyStarted && Transaction.Active && UsedConnection().AutoCommit
-                    && !UsedConnection().FDataSets.Exists(D => D != this && D is TCustomDADataSet && ((TCustomDADataSet)D).IsCursorOpen() && ((TCustomDADataSet)D).UsedTransaction() == Transaction))
-                    Transaction.Commit();
+                CommitUnused(UsedConnection(), UsedTransaction(), this);
             }
+        }
+
+        /// <summary>
+        /// Under AutoCommit, commits a transaction a statement started once no data set of the connection
+        /// but Closing has a cursor open in it (one still opening included).
+        /// </summary>
+        internal static void CommitUnused(TCustomDAConnection Connection, TDATransaction Transaction, object Closing)
+        {
+            if (Transaction != null && Transaction.FImplicitlyStarted && Transaction.Active && Connection != null && Connection.AutoCommit
+                && !Connection.FDataSets.Exists(D => D != Closing && D is TCustomDADataSet && ((TCustomDADataSet)D).IsCursorOpen() && ((TCustomDADataSet)D).UsedTransaction() == Transaction))
+                Transaction.Commit();
         }
 
         /// <summary>

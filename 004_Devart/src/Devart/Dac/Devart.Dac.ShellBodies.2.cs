@@ -108,17 +108,26 @@ namespace Devart.Dac
         /// </summary>
         public virtual string NormalizeName(string Value, bool QuoteNames = false, bool UnQuoteNames = false)
         {
-            bool InQuote = false;
-            for (int i = 0; i < (Value ?? "").Length; i++)
-                if (Value[i] == LeftQuote() || Value[i] == RightQuote())
-                    InQuote = Value[i] == LeftQuote() ? !InQuote : false;
-                else if (Value[i] == '.' && !InQuote && i > 0)
-                    return NormalizeName(Value.Substring(0, i), QuoteNames, UnQuoteNames) + "." + NormalizeName(Value.Substring(i + 1), QuoteNames, UnQuoteNames);
+            int i = QualifierDot(Value);
+            if (i > 0)
+                return NormalizeName(Value.Substring(0, i), QuoteNames, UnQuoteNames) + "." + NormalizeName(Value.Substring(i + 1), QuoteNames, UnQuoteNames);
             if (UnQuoteNames)
                 return UnQuote(Value);
             if (QuoteNames || QuotesNeeded(Value))
                 return Quote(Value);
             return Value;
+        }
+
+        /// <summary>The first dot of a qualified name (schema.table) outside quotes, not a leading one; else -1.</summary>
+        protected internal int QualifierDot(string Value)
+        {
+            bool InQuote = false;
+            for (int i = 0; i < (Value ?? "").Length; i++)
+                if (Value[i] == LeftQuote() || Value[i] == RightQuote())
+                    InQuote = Value[i] == LeftQuote() ? !InQuote : false;
+                else if (Value[i] == '.' && !InQuote && i > 0)
+                    return i;
+            return -1;
         }
 
         /// <summary>
@@ -128,12 +137,9 @@ namespace Devart.Dac
         /// </summary>
         protected internal string ServerName(string Value)
         {
-            bool InQuote = false;
-            for (int i = 0; i < Value.Length; i++)
-                if (Value[i] == LeftQuote() || Value[i] == RightQuote())
-                    InQuote = Value[i] == LeftQuote() ? !InQuote : false;
-                else if (Value[i] == '.' && !InQuote && i > 0)
-                    return ServerName(Value.Substring(0, i)) + "." + ServerName(Value.Substring(i + 1));
+            int i = QualifierDot(Value);
+            if (i > 0)
+                return ServerName(Value.Substring(0, i)) + "." + ServerName(Value.Substring(i + 1));
             return IsQuoted(Value) && Value.Contains(".") ? Value : IsQuoted(Value) || IdentCase() != TIdentCase.icLower ? UnQuote(Value) : Value.ToLowerInvariant();
         }
 
