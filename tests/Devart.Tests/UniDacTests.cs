@@ -12,7 +12,7 @@ namespace Devart.Tests
     /// <summary>
     /// The universal components over the SQLite provider, found by its name: statements and a
     /// query on a file database, with the provider's function and macro expansion in the SQL,
-    /// then the checks that each provider's test calls (RunJobs, RunLongStrings, RunJoin, RunMasterDetail, RunDefaults, RunSQL, RunScript,
+    /// then the checks that each provider's test calls (RunJobs, RunLongStrings, RunJoin, RunMasterDetail, RunDefaults, RunServerKey, RunSQL, RunScript,
     /// RunPrepared, RunLoader, RunMetaData, RunBlobs, RunEncryption, RunMonitor, RunPooling, RunEditLocks).
     /// </summary>
     public class UniDacTests
@@ -127,6 +127,60 @@ namespace Devart.Tests
                 Assert.Equal("5 abc", Query.FieldByName("qty").AsString + " " + Query.FieldByName("name").AsString);
                 Assert.True(Query.FieldByName("made").IsNull && Query.FieldByName("note").IsNull);
                 Query.Cancel();
+            }
+            finally
+            {
+                Query.Free();
+            }
+        }
+
+        /// <summary>
+        /// A new row whose key the server fills: Table (id, nom VARCHAR(20) NOT NULL, note VARCHAR(20))
+        /// holds the row 1 a 1, its key id given by the server; KeyOptions sets what the provider needs
+        /// to learn the key. Appended without its key and posted, the row holds its key 2 and an Edit
+        /// changes that row; under roAfterInsert a Post ends the insert once; a row without nom is
+        /// refused naming nom, and the data set takes the next row.
+        /// </summary>
+        internal static void RunServerKey(TUniConnection Connection, string Table, Action<TUniQuery> KeyOptions)
+        {
+            TUniQuery Query = new TUniQuery(null) { Connection = Connection };
+            string Rows()
+            {
+                Query.Close();
+                Query.Open();
+                List<string> Lines = new List<string>();
+                for (; !Query.Eof; Query.Next())
+                    Lines.Add(Query.FieldByName("id").AsString + " " + Query.FieldByName("nom").AsString + " " + Query.FieldByName("note").AsString);
+                Lines.Sort();
+                return string.Join("; ", Lines);
+            }
+            void Append(string Nom, string Note)
+            {
+                Query.Append();
+                if (Nom != null)
+                    Query.FieldByName("nom").AsString = Nom;
+                Query.FieldByName("note").AsString = Note;
+                Query.Post();
+            }
+            try
+            {
+                Query.SQL.Text = "SELECT * FROM " + Table;
+                KeyOptions?.Invoke(Query);
+                Query.Open();
+                Append("b", "5");
+                Assert.Equal(2, Query.FieldByName("id").AsInteger);
+                Query.Edit();
+                Query.FieldByName("nom").AsString = "b2";
+                Query.Post();
+                Assert.Equal("1 a 1; 2 b2 5", Rows());
+                Query.RefreshOptions = TRefreshOptions.roAfterInsert;
+                Append("c", "6");
+                Assert.Equal(TDataSetState.dsBrowse, Query.State);
+                Assert.Equal(3, Query.FieldByName("id").AsInteger);
+                Assert.Contains("nom", Assert.ThrowsAny<Exception>(() => Append(null, "7")).Message);
+                Query.Cancel();
+                Append("d", "8");
+                Assert.Equal("1 a 1; 2 b2 5; 3 c 6; 4 d 8", Rows());
             }
             finally
             {
