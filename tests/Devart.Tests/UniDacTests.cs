@@ -957,6 +957,11 @@ namespace Devart.Tests
                 RunJoin(Connection);
                 RunMasterDetail(Connection);
                 RunDefaults(Connection, "uni_defaults");
+                Query.SQL.Text = "CREATE TABLE uni_key (id INTEGER PRIMARY KEY AUTOINCREMENT, nom VARCHAR(20) NOT NULL, note VARCHAR(20))";
+                Query.ExecSQL();
+                Query.SQL.Text = "INSERT INTO uni_key (nom, note) VALUES ('a', '1')";
+                Query.ExecSQL();
+                RunServerKey(Connection, "uni_key", null);
                 RunSQL(Connection);
                 // a prepared TUniSQL given another connection leaves the first: each disconnects
                 TUniConnection Other = new TUniConnection(null) { ProviderName = "SQLite", Database = FileName, LoginPrompt = false };

@@ -82,6 +82,15 @@ namespace Devart.SQLiteDac
         // The table name is split first, so only its table part goes into the restriction.
         Units.LiteClassesUni.SQLiteInfo.SplitObjectName(this.GetTablesInfo()[this.FUpdatingTableInfoIdx].TableName, ref info);
         string table = info.Table;
+        // The server fills only the column that is the table's rowid: its INTEGER PRIMARY KEY, the
+        // one primary key SQLite keeps no index for.
+        (this.FUpdater as TCustomLiteDataSetUpdater).CheckUpdateQuery(TStatementType.stCustom);
+        TCustomDADataSet RowIdQuery = this.FUpdater.UpdateQuery as TCustomDADataSet;
+        RowIdQuery.SQL.Text = "SELECT p.name FROM pragma_table_info(:name) p WHERE p.pk = 1 AND NOT EXISTS (SELECT 1 FROM pragma_index_list(p.arg) WHERE origin = 'pk')";
+        RowIdQuery.Params.ParamByName("name").AsString = table;
+        RowIdQuery.Open();
+        string RowId = RowIdQuery.Eof ? "" : RowIdQuery.Fields[0].AsString;
+        RowIdQuery.Close();
         ExtTable = new TDAMetaData((TComponent) null);
         try
         {
@@ -103,7 +112,7 @@ namespace Devart.SQLiteDac
               F = (TField) null;
             if (F != null)
             {
-              if (ExtTable.FieldByName("NULLABLE").AsInteger == 0)
+              if (SysUtils.CompareText(name, RowId) == 0)
               {
                 fd.IsAutoIncrement = true;
                 F.AutoGenerateValue = TAutoRefreshFlag.arAutoInc;
