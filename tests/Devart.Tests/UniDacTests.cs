@@ -962,6 +962,30 @@ namespace Devart.Tests
                 Query.SQL.Text = "INSERT INTO uni_key (nom, note) VALUES ('a', '1')";
                 Query.ExecSQL();
                 RunServerKey(Connection, "uni_key", null);
+                // without UseUnicode a VARCHAR(10) holds ten accented characters (more bytes): a TUniSQL parameter's, an Append's, an Edit's
+                Query.SQL.Text = "CREATE TABLE uni_accents (id INTEGER, nom VARCHAR(10))";
+                Query.ExecSQL();
+                TUniSQL Accents = new TUniSQL(null) { Connection = Connection };
+                Accents.SQL.Text = "INSERT INTO uni_accents (id, nom) VALUES (1, :nom)";
+                Accents.Params.ParamByName("nom").AsString = "Éléphante";
+                Accents.Execute();
+                Accents.Free();
+                Query.SQL.Text = "SELECT id, nom FROM uni_accents ORDER BY id";
+                Query.Open();
+                Assert.Equal("Éléphante", Query.FieldByName("nom").AsString);
+                Query.Edit();
+                Query.FieldByName("nom").AsString = "Éléphantes";
+                Query.Post();
+                Query.Append();
+                Query.FieldByName("id").AsInteger = 2;
+                Query.FieldByName("nom").AsString = "Éléphante";
+                Query.Post();
+                Query.Close();
+                Query.Open();
+                string Edited = Query.FieldByName("nom").AsString;
+                Query.Next();
+                Assert.Equal("Éléphantes Éléphante", Edited + " " + Query.FieldByName("nom").AsString);
+                Query.Close();
                 RunSQL(Connection);
                 // a prepared TUniSQL given another connection leaves the first: each disconnects
                 TUniConnection Other = new TUniConnection(null) { ProviderName = "SQLite", Database = FileName, LoginPrompt = false };

@@ -273,11 +273,15 @@ using Borland.Vcl;
       else if (Field.DataType == 1 ||
         Field.DataType == 25)
       {
-          // A string column with no declared length gets 8192 characters. From 32 characters up,
+          // A string column with no declared length gets 8192 characters. From a length of 32 up,
           // unless flat buffers are requested, the value moves out of the record into a separately
           // allocated buffer (type 20 or 26) and the record holds only its pointer.
           if (Field.Length <= 0)
               Field.Length = 8 * 1024;
+          // a string without UseUnicode holds SQLite's text as UTF-8 bytes: its length is in bytes,
+          // four a character
+          if (Field.DataType == 1)
+              Field.Length *= 4;
           if ((!(FFlatBuffers)) && Field.Length >= 32)
           {
               if (Field.DataType == 1)
