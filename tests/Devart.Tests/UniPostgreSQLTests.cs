@@ -9,7 +9,7 @@ namespace Devart.Tests
     /// <summary>
     /// The universal components over the provider named PostgreSQL, on the server PgServer starts:
     /// statements with the provider's function expansion, a query reading the rows back under the
-    /// provider's macro, then the checks of UniDacTests that it calls (RunJobs, RunJoin, RunMasterDetail, RunDefaults, RunSQL, RunScript,
+    /// provider's macro, then the checks of UniDacTests that it calls (RunJobs, RunJoin, RunMasterDetail, RunDefaults, RunServerKey, RunSQL, RunScript,
     /// RunPrepared, RunLoader, RunEncryption, RunMonitor, RunPooling, RunEditLocks).
     /// </summary>
     public class UniPostgreSQLTests : IClassFixture<PgServer>
@@ -102,6 +102,12 @@ namespace Devart.Tests
                 Query.Post();
                 Assert.True(Query.FieldByName("name").Required);
                 Query.Close();
+                // a SERIAL key named by KeyFields and the KeySequence option: an appended row holds its key
+                Query.SQL.Text = "CREATE TABLE uni_key (id SERIAL PRIMARY KEY, nom VARCHAR(20) NOT NULL, note VARCHAR(20))";
+                Query.ExecSQL();
+                Query.SQL.Text = "INSERT INTO uni_key (nom, note) VALUES ('a', '1')";
+                Query.ExecSQL();
+                UniDacTests.RunServerKey(Connection, "uni_key", Key => { Key.KeyFields = "id"; Key.SpecificOptions["KeySequence"] = "uni_key_id_seq"; });
                 // no column of the updating table (the FROM's first): the data set is read-only, not a Post that writes nothing
                 Query.SQL.Text = "SELECT b.kind FROM uni_ja a JOIN uni_jb b ON b.ja_id = a.id";
                 Query.Open();

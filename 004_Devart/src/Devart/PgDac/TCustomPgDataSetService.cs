@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using Borland.Vcl;
+using Borland.Vcl.Units;
 using Borland.Delphi;
 using Devart.Dac;
 using Devart.PgDac;
@@ -13,8 +14,39 @@ namespace Devart.PgDac
     [Borland.Delphi.TUnitName("Devart.PgDac.PgServicesUni")]
     public partial class TCustomPgDataSetService : Devart.Dac.TDADataSetService
     {
+        protected internal string FKeySequence = "";
+        protected internal _TSequenceMode FSequenceMode = _TSequenceMode._smPost;
+
         public TCustomPgDataSetService(Devart.Dac.TMemDataSet AOwner) : base(AOwner)
         {
+        }
+
+        protected internal override void CreateDataSetUpdater()
+        {
+            SetDataSetUpdater(new TCustomPgDataSetUpdater(this));
+        }
+
+        /// <summary>The specific options KeySequence (102) and SequenceMode (103, a boxed _TSequenceMode).</summary>
+        public override bool SetProp(int Prop, object Value)
+        {
+            switch (Prop)
+            {
+                case 102: FKeySequence = Convert.ToString(Value); return true;
+                case 103: FSequenceMode = (_TSequenceMode)Value; return true;
+                default: return base.SetProp(Prop, Value);
+            }
+        }
+
+        /// <summary>
+        /// The first of KeyFields, when a KeySequence is given: the field its sequence fills.
+        /// </summary>
+        protected internal override TField DetectKeyGeneratorField()
+        {
+            if (SysUtils.Trim(FKeySequence) == "" || FDataSet.KeyFields == "")
+                return null;
+            int Pos = 1;
+            TFieldDesc fd = GetIRecordSet().FindField(Db.ExtractFieldName(FDataSet.KeyFields, ref Pos));
+            return fd == null ? null : FDataSet.GetField(fd);
         }
 
         /// <summary>

@@ -14,6 +14,41 @@ namespace Devart.PgDac
         {
         }
 
+        /// <summary>
+        /// The key generator field takes in the new record the next value of the service's
+        /// KeySequence (SELECT nextval), so the INSERT writes it and the record holds its key.
+        /// </summary>
+        protected internal void GetSequenceNextVal()
+        {
+            TCustomDADataSet Query = UsedConnection().CreateDataSet();
+            try
+            {
+                Query.SQL.Text = "SELECT nextval(:Seq)";
+                Query.Params.ParamByName("Seq").AsString = ((TCustomPgDataSetService)FDataSetService).FKeySequence;
+                Query.Open();
+                FDataSet.Data.PutFieldAsVariant(FDataSet.GetFieldDesc(FDataSetService.KeyGeneratorField).FieldNo, FDataSet.GetNewRecBuf(), Query.Fields[0].Value, false);
+            }
+            finally
+            {
+                Query.Free();
+            }
+        }
+
+        /// <summary>Under SequenceMode smInsert the key is taken as the record is appended.</summary>
+        protected internal override void PrepareAppend()
+        {
+            if (FDataSetService.KeyGeneratorField != null && ((TCustomPgDataSetService)FDataSetService).FSequenceMode == _TSequenceMode._smInsert)
+                GetSequenceNextVal();
+        }
+
+        /// <summary>A key generator field still null in the new record takes its key as the record is posted (or applied).</summary>
+        protected internal override bool PerformAppend()
+        {
+            if (FDataSetService.KeyGeneratorField != null && FDataSet.Data.GetNull(FDataSet.GetFieldDesc(FDataSetService.KeyGeneratorField), FDataSet.GetNewRecBuf()))
+                GetSequenceNextVal();
+            return base.PerformAppend();
+        }
+
 
         #region Class TCustomPgDataSetUpdater
 
