@@ -46,8 +46,8 @@ namespace Devart.Tests
                 Query.Next();
                 Assert.True(Query.Eof);
                 RunUnpreparedExecute(Connection);
-                // an unquoted name is the server's lower-case one: a row of a query naming its table in capitals is posted
-                Query.SQL.Text = "SELECT id, name FROM UNI_Items WHERE id = 1";
+                // an unquoted name is the server's lower-case one: a row of a query naming its table in capitals is posted, its renamed column to that column
+                Query.SQL.Text = "SELECT id, name AS libelle FROM UNI_Items WHERE id = 1";
                 Query.Open();
                 Query.Edit();
                 Query.Fields[1].AsString = "Alpha";

@@ -850,8 +850,8 @@ public partial class TPgSQLRecordSet : TCRRecordSet
 
 	/// <summary>
 	/// Reads the columns of the tables the result comes from (Columns metadata by TABLE_OID) and
-	/// sets the table as TableInfo, NOT NULL without a default as Required and the column default as
-	/// DefaultExpr on the matching fields.
+	/// sets the column's name as ActualName, the table as TableInfo, NOT NULL without a default as
+	/// Required and the column default as DefaultExpr on the matching fields.
 	/// Runs only when extended fields info or default values are asked for; else the columns of
 	/// several tables (a join), whose tables are not known, are read-only.
 	/// </summary>
@@ -892,6 +892,7 @@ public partial class TPgSQLRecordSet : TCRRecordSet
 					ushort DefaultNo = Columns.Fields.FieldByName("DEFAULT_VALUE").FieldNo;
 					ushort TableNameNo = Columns.Fields.FieldByName("TABLE_NAME").FieldNo;
 					ushort TableSchemaNo = Columns.Fields.FieldByName("TABLE_SCHEMA").FieldNo;
+					ushort ColumnNameNo = Columns.Fields.FieldByName("COLUMN_NAME").FieldNo;
 					for (int i = 0; i < FFields.Count; i++)
 					{
 						TPgSQLFieldDesc Field = FFields[i] as TPgSQLFieldDesc;
@@ -900,6 +901,9 @@ public partial class TPgSQLRecordSet : TCRRecordSet
 						if (!FindRecordByFieldValue(ref Cursor, PositionNo, Field.TableCol.ToString()))
 							continue;
 						object Value;
+						// the column's own name, which an alias (nom AS libelle) does not change
+						Columns.GetFieldAsVariant(ColumnNameNo, Cursor.RecBuf, out Value);
+						Field.ActualName = CRFunctions._VarToStr(Value);
 						// the column's table (the FROM's entry named with its schema or without, a name holding a dot quoted as there): a join's updating table writes its own columns only
 						object Schema;
 						Columns.GetFieldAsVariant(TableSchemaNo, Cursor.RecBuf, out Schema);
