@@ -7,7 +7,7 @@ namespace Devart.Tests
     /// <summary>
     /// The universal components over the provider named MySQL, on the server .ci/run starts (the
     /// MYSQL_* settings point at it): statements, a query reading the rows back, then the checks
-    /// of UniDacTests that it calls (RunJobs, RunJoin, RunMasterDetail, RunSQL, RunScript, RunLongStrings, RunLoader, RunMetaData, RunEncryption)
+    /// of UniDacTests that it calls (RunJobs, RunJoin, RunMasterDetail, RunServerKey, RunSQL, RunScript, RunLongStrings, RunLoader, RunMetaData, RunEncryption)
     /// and a script with the provider's DELIMITER, pooling (UniDacTests.RunPooling) and a row's lock (RunEditLocks).
     /// </summary>
     public class UniMySQLTests
@@ -119,6 +119,13 @@ namespace Devart.Tests
                 UniDacTests.RunJobs(Connection, "DATETIME");
                 UniDacTests.RunJoin(Connection, "`" + Setting("MYSQL_DATABASE", "devart_test") + "`.");
                 UniDacTests.RunMasterDetail(Connection);
+                foreach (string SQL in new[] { "DROP TABLE IF EXISTS uni_key", "CREATE TABLE uni_key (id INT AUTO_INCREMENT PRIMARY KEY, nom VARCHAR(20) NOT NULL, note VARCHAR(20))",
+                    "INSERT INTO uni_key (nom, note) VALUES ('a', '1')" })
+                {
+                    Query.SQL.Text = SQL;
+                    Query.ExecSQL();
+                }
+                UniDacTests.RunServerKey(Connection, "uni_key", null);
                 UniDacTests.RunSQL(Connection);
                 UniDacTests.RunScript(Connection);
                 // the provider's parser: a ';' in a backquoted name or in a string after a backslash's quote splits nothing, DELIMITER sets the one of a procedure's body

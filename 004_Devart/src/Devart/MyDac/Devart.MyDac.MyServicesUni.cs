@@ -886,6 +886,7 @@ namespace Devart.MyDac
 		{
 		    public static CustomMyDataSetServiceClass Default = new CustomMyDataSetServiceClass();
 		    public CustomMyDataSetServiceClass() { FInstanceTypeHandle = typeof(TCustomMyDataSetService).TypeHandle; }
+		    public override object CreateInstance(Devart.Dac.TMemDataSet AOwner) { return new TCustomMyDataSetService(AOwner); }
 		}
 
 		protected internal TLockRecordTypeI FLockType;
@@ -902,6 +903,25 @@ namespace Devart.MyDac
 		protected internal override void CreateSQLGenerator()
 		{
 			SetSQLGenerator(new TCustomMySQLGenerator(this));
+		}
+
+		/// <summary>
+		/// The first AUTO_INCREMENT column of the updating table (null when none): after an insert
+		/// the updater gives it the connection's last insert id.
+		/// </summary>
+		protected internal override Devart.Dac.TCRFieldDesc DetectIdentityField()
+		{
+			Devart.Dac.TCRRecordSet RecordSet = GetIRecordSet();
+			for (int i = 0; i < RecordSet.FieldCount; i++)
+				if (RecordSet.Fields[i] is Devart.Dac.TCRFieldDesc Field && Field.IsAutoIncrement && object.Equals(Field.TableInfo, UpdatingTableInfo))
+					return Field;
+			return null;
+		}
+
+		/// <summary>The AUTO_INCREMENT column is written like the others when given a value.</summary>
+		protected internal override bool IdentityFieldIsData()
+		{
+			return true;
 		}
 
 		public new TMySQLConnection GetIConnection()

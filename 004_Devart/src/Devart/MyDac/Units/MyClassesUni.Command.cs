@@ -459,8 +459,9 @@ namespace Devart.MyDac
             Field.FIsUnsigned = (F.Flags & 32) != 0;
             Field.IsKey = Field.FIsPrimaryKey = (F.Flags & 2) != 0;
             Field.FIsBinary = (F.Flags & 128) != 0 && F.CharsetNr == 63;
-            Field.Required = (F.Flags & 1) != 0;
             Field.IsAutoIncrement = (F.Flags & 512) != 0;
+            // NOT NULL, unless the server fills it (AUTO_INCREMENT)
+            Field.Required = (F.Flags & 1) != 0 && !Field.IsAutoIncrement;
             Field.DBType = (ushort)F._type;
             Field.DBLength = (int)F.LengthInBytes;
             Field.Scale = (int)F.Decimals;
