@@ -139,7 +139,8 @@ namespace Devart.Tests
         /// holds the row 1 a 1, its key id given by the server; KeyOptions sets what the provider needs
         /// to learn the key. Appended without its key and posted, the row holds its key 2 and an Edit
         /// changes that row; under roAfterInsert a Post ends the insert once; a row without nom is
-        /// refused naming nom, and the data set takes the next row.
+        /// refused naming nom, and the data set takes the next row. With Options.RequiredFields off nom is
+        /// not required: the server refuses that row (its EDAError naming nom).
         /// </summary>
         internal static void RunServerKey(TUniConnection Connection, string Table, Action<TUniQuery> KeyOptions)
         {
@@ -181,6 +182,13 @@ namespace Devart.Tests
                 Query.Cancel();
                 Append("d", "8");
                 Assert.Equal("1 a 1; 2 b2 5; 3 c 6; 4 d 8", Rows());
+                // Options.RequiredFields off: nom is not required, the row without it is refused by the server
+                Query.Options.RequiredFields = false;
+                Query.Close();
+                Query.Open();
+                Assert.False(Query.FieldByName("nom").Required);
+                Assert.Contains("nom", Assert.ThrowsAny<EDAError>(() => Append(null, "9")).Message, StringComparison.OrdinalIgnoreCase);
+                Query.Cancel();
             }
             finally
             {

@@ -33,7 +33,7 @@ namespace Devart.Dac
         public bool AutoPrepare;
         public bool QuoteNames;
         public bool QueryRecCount;
-        public bool RequiredFields = true;
+        protected internal bool FRequiredFields = true;
         public bool RemoveOnRefresh = true;
         public bool DefaultValues;
         public bool FieldsOrigin;
@@ -86,6 +86,24 @@ namespace Devart.Dac
             D.EnableBCD = EnableBCD;
             D.EnableFMTBCD = EnableFMTBCD;
             D.FAutoClose = FAutoClose;
+        }
+
+        /// <summary>
+        /// Off, no field is required and the server is left to refuse a missing value: the owner's
+        /// LocalConstraints, its field definitions made again.
+        /// </summary>
+        public bool RequiredFields
+        {
+            get { return FRequiredFields; }
+            set
+            {
+                FRequiredFields = value;
+                if (FOwner != null)
+                {
+                    FOwner.LocalConstraints = value;
+                    FOwner.FieldDefs.Updated = false;
+                }
+            }
         }
 
         public bool AutoClose
