@@ -116,6 +116,19 @@ namespace Devart.Tests
                     Assert.False(Query.CanModify, SQL);
                     Query.Close();
                 }
+                // under LocalUpdate the derived table's row is edited in the data set only
+                Query.SQL.Text = "SELECT * FROM (SELECT id, name FROM uni_items) t ORDER BY id";
+                Query.LocalUpdate = true;
+                Query.Open();
+                Query.Edit();
+                Query.FieldByName("name").AsString = "local";
+                Query.Post();
+                Assert.Equal("local", Query.FieldByName("name").AsString);
+                Query.Close();
+                Query.Open();
+                Assert.Equal("alpha", Query.FieldByName("name").AsString);
+                Query.Close();
+                Query.LocalUpdate = false;
                 UniDacTests.RunJobs(Connection, "DATETIME");
                 UniDacTests.RunJoin(Connection, "`" + Setting("MYSQL_DATABASE", "devart_test") + "`.");
                 UniDacTests.RunMasterDetail(Connection);

@@ -140,8 +140,8 @@ namespace Devart.Dac
         }
 
         /// <summary>
-        /// As the service detects it (not ReadOnly; update statements, or an updating table with a
-        /// field of its own): else Edit, Insert and Delete are refused, not a Post that writes nothing.
+        /// As the service detects it (not ReadOnly; LocalUpdate, update statements, or an updating
+        /// table with a field of its own): else Edit, Insert and Delete are refused, not a Post that writes nothing.
         /// </summary>
         protected internal override bool GetCanModify()
         {
@@ -585,12 +585,14 @@ namespace Devart.Dac
 
         /// <summary>
         /// The dataset can write its changes: it is not read-only and names an updating table
-        /// or has its own update statements.
+        /// or has its own update statements, or keeps them in itself (LocalUpdate).
         /// </summary>
         protected internal virtual bool DetectCanModify()
         {
             if (FDataSet.ReadOnly)
                 return false;
+            if (FDataSet.LocalUpdate)
+                return true;
             if (FDataSet.UpdateObject != null)
                 return true;
             for (int i = 0; i < FDataSet.FUpdateSQL.Length; i++)
