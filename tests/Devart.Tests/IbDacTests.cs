@@ -265,6 +265,20 @@ namespace Devart.Tests
             }
         }
 
+        [Fact]
+        public void WithAutoCommitOffTheStatementsStayInOneTransaction()
+        {
+            string FileName = CreatedDatabase();
+            try
+            {
+                UniDacTests.RunAutoCommitOff(() => NewUniConnection(FileName));
+            }
+            finally
+            {
+                File.Delete(FileName);
+            }
+        }
+
         private static TUniConnection NewUniConnection(string FileName)
         {
             TUniConnection Connection = new TUniConnection(null);

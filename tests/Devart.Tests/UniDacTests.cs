@@ -13,7 +13,7 @@ namespace Devart.Tests
     /// The universal components over the SQLite provider, found by its name: statements and a
     /// query on a file database, with the provider's function and macro expansion in the SQL,
     /// then the checks that each provider's test calls (RunJobs, RunLongStrings, RunJoin, RunMasterDetail, RunDefaults, RunServerKey, RunSQL, RunScript,
-    /// RunPrepared, RunLoader, RunMetaData, RunBlobs, RunEncryption, RunMonitor, RunPooling, RunEditLocks).
+    /// RunPrepared, RunLoader, RunMetaData, RunBlobs, RunEncryption, RunMonitor, RunPooling, RunEditLocks, RunAutoCommitOff).
     /// </summary>
     public class UniDacTests
     {
@@ -850,6 +850,85 @@ namespace Devart.Tests
         }
 
         /// <summary>
+        /// AutoCommit off on one of two connections NewConnection gives: the INSERTs of an ExecSQL, a
+        /// TUniSQL and a data set's Post stay in one transaction (InTransaction), which the other
+        /// connection does not see and Rollback ends; an INSERT and Commit, which it then sees; a script's
+        /// ROLLBACK line ends the transaction its INSERT ran in, a TUniSQL's COMMIT the next one; what
+        /// a Disconnect leaves uncommitted is rolled back. The other reads with its cursor closed (a
+        /// SQLite reader holds the file against the writer's commit).
+        /// </summary>
+        internal static void RunAutoCommitOff(Func<TUniConnection> NewConnection)
+        {
+            TUniConnection Connection = NewConnection(), Other = NewConnection();
+            TUniQuery Query = new TUniQuery(null) { Connection = Connection }, Reader = new TUniQuery(null) { Connection = Other };
+            TUniSQL Writer = new TUniSQL(null) { Connection = Connection };
+            TUniScript Script = new TUniScript(null) { Connection = Connection };
+            string Seen()
+            {
+                Reader.SQL.Text = "SELECT id FROM uni_autocommit ORDER BY id";
+                Reader.Open();
+                string Ids = "";
+                for (; !Reader.Eof; Reader.Next())
+                    Ids += Reader.Fields[0].AsInteger + " ";
+                Reader.Close();
+                return Ids;
+            }
+            try
+            {
+                Reader.SQL.Text = "CREATE TABLE uni_autocommit (id INTEGER NOT NULL PRIMARY KEY)";
+                Reader.ExecSQL();
+                Connection.AutoCommit = false;
+                Query.SQL.Text = "INSERT INTO uni_autocommit (id) VALUES (1)";
+                Query.ExecSQL();
+                Assert.True(Connection.InTransaction);
+                Writer.SQL.Text = "INSERT INTO uni_autocommit (id) VALUES (2)";
+                Writer.Execute();
+                Query.SQL.Text = "SELECT id FROM uni_autocommit";
+                Query.Open();
+                Query.Append();
+                Query.Fields[0].AsInteger = 3;
+                Query.Post();
+                Query.Close();
+                Assert.Equal("", Seen());
+                Connection.Rollback();
+                Assert.False(Connection.InTransaction);
+                Assert.Equal("", Seen());
+                Writer.SQL.Text = "INSERT INTO uni_autocommit (id) VALUES (4)";
+                Writer.Execute();
+                Connection.Commit();
+                Assert.Equal("4 ", Seen());
+                Script.SQL.Text = "INSERT INTO uni_autocommit (id) VALUES (5);\nROLLBACK;\nINSERT INTO uni_autocommit (id) VALUES (6);";
+                Script.Execute();
+                Assert.True(Connection.InTransaction);
+                Assert.Equal("4 ", Seen());
+                Writer.SQL.Text = "COMMIT";
+                Writer.Execute();
+                Assert.False(Connection.InTransaction);
+                Assert.Equal("4 6 ", Seen());
+                Query.SQL.Text = "INSERT INTO uni_autocommit (id) VALUES (7)";
+                Query.ExecSQL();
+                Connection.Disconnect();
+                Connection.Connect();
+                Assert.False(Connection.InTransaction);
+                Assert.Equal("4 6 ", Seen());
+                Connection.Disconnect();
+                Reader.SQL.Text = "DROP TABLE uni_autocommit";
+                Reader.ExecSQL();
+            }
+            finally
+            {
+                Script.Dispose();
+                Writer.Free();
+                Query.Free();
+                Reader.Free();
+                Connection.Disconnect();
+                Connection.Dispose();
+                Other.Disconnect();
+                Other.Dispose();
+            }
+        }
+
+        /// <summary>
         /// Pooling with a half-second ConnectionLifetime on connections NewConnection gives; SQL reads
         /// the server's id of the session and twice its parameter N. A connection left in the pool past
         /// its lifetime is not handed out again: the next Connect has a new session, with the right
@@ -980,6 +1059,7 @@ namespace Devart.Tests
                 RunPrepared(Connection);
                 RunLoader(Connection, "uni_load");
                 RunMetaData(Connection, Nom => Nom, "sqlite_autoindex_uni_meta_1");
+                RunAutoCommitOff(() => new TUniConnection(null) { ProviderName = "SQLite", Database = FileName, LoginPrompt = false });
             }
             finally
             {

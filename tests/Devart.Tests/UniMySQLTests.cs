@@ -8,7 +8,7 @@ namespace Devart.Tests
     /// The universal components over the provider named MySQL, on the server .ci/run starts (the
     /// MYSQL_* settings point at it): statements, a query reading the rows back, then the checks
     /// of UniDacTests that it calls (RunJobs, RunJoin, RunMasterDetail, RunSQL, RunScript, RunLongStrings, RunLoader, RunMetaData, RunEncryption)
-    /// and a script with the provider's DELIMITER, pooling (UniDacTests.RunPooling) and a row's lock (RunEditLocks).
+    /// and a script with the provider's DELIMITER, pooling (UniDacTests.RunPooling), a row's lock (RunEditLocks) and AutoCommit off (RunAutoCommitOff).
     /// </summary>
     public class UniMySQLTests
     {
@@ -163,6 +163,12 @@ namespace Devart.Tests
         public void AnEditRereadsItsRowAndLocksItUnderPessimisticLocking()
         {
             UniDacTests.RunEditLocks(NewConnection, "SET innodb_lock_wait_timeout = 1");
+        }
+
+        [Fact]
+        public void WithAutoCommitOffTheStatementsStayInOneTransaction()
+        {
+            UniDacTests.RunAutoCommitOff(NewConnection);
         }
 
         [Fact]

@@ -10,7 +10,7 @@ namespace Devart.Tests
     /// The universal components over the provider named PostgreSQL, on the server PgServer starts:
     /// statements with the provider's function expansion, a query reading the rows back under the
     /// provider's macro, then the checks of UniDacTests that it calls (RunJobs, RunJoin, RunMasterDetail, RunDefaults, RunSQL, RunScript,
-    /// RunPrepared, RunLoader, RunEncryption, RunMonitor, RunPooling, RunEditLocks).
+    /// RunPrepared, RunLoader, RunEncryption, RunMonitor, RunPooling, RunEditLocks, RunAutoCommitOff).
     /// </summary>
     public class UniPostgreSQLTests : IClassFixture<PgServer>
     {
@@ -147,6 +147,12 @@ namespace Devart.Tests
         public void AnEditRereadsItsRowAndLocksItUnderPessimisticLocking()
         {
             UniDacTests.RunEditLocks(NewConnection, "SET lock_timeout = '1s'");
+        }
+
+        [Fact]
+        public void WithAutoCommitOffTheStatementsStayInOneTransaction()
+        {
+            UniDacTests.RunAutoCommitOff(NewConnection);
         }
 
         private TUniConnection NewConnection()

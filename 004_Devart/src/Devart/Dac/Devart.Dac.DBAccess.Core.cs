@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 using Borland.Delphi;
 using Borland.Vcl;
 using Devart.Dac.Units;
@@ -188,7 +189,7 @@ namespace Devart.Dac
                     ((TCustomDASQL)DataSet).UnPrepare();
                 else
                     ((TCustomDADataSet)DataSet).Disconnect();
-            if (FIConnection != null && IsMultipleTransactionsSupported())
+            if (FIConnection != null && NeedTransaction())
                 TDBAccessUtils.DisconnectTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, this);
             if (FIConnection != null && FIConnection.Pool != null)
             {
@@ -325,6 +326,16 @@ namespace Devart.Dac
         protected internal virtual bool IsMultipleTransactionsSupported()
         {
             return false;
+        }
+
+        /// <summary>
+        /// Whether a statement runs in a transaction, started for it when none is active: on a
+        /// provider that needs one for each statement, and with AutoCommit off, where the statements
+        /// then stay in it until Commit or Rollback.
+        /// </summary>
+        protected internal bool NeedTransaction()
+        {
+            return IsMultipleTransactionsSupported() || !FAutoCommit;
         }
 
         protected internal virtual TDATransaction UsedTransaction()
@@ -552,6 +563,23 @@ namespace Devart.Dac
             FITransaction.Rollback();
         }
 
+        /// <summary>
+        /// A COMMIT or ROLLBACK statement (WORK may follow) run while the transaction is active is
+        /// carried out as its Commit or Rollback, so that it ends here too and the next statement
+        /// starts another; true when SQL was one.
+        /// </summary>
+        protected internal bool EndedBy(string SQL)
+        {
+            Match End = Regex.Match(SQL, @"^\s*(COMMIT|ROLLBACK)(\s+WORK)?\s*$", RegexOptions.IgnoreCase);
+            if (!End.Success || !GetActive())
+                return false;
+            if (End.Groups[1].Value.ToUpperInvariant() == "COMMIT")
+                Commit();
+            else
+                Rollback();
+            return true;
+        }
+
         public void CommitRetaining()
         {
             DoCommitRetaining();
@@ -768,8 +796,8 @@ namespace Devart.Dac
 
         /// <summary>
         /// Connects when needed and hands the provider command its connection and transaction; a
-        /// provider whose statements need a transaction gets one started, as a dataset's
-        /// BeginConnection does.
+        /// provider whose statements need a transaction gets one started (AutoCommit off too), as a
+        /// dataset's BeginConnection does.
         /// </summary>
         protected internal virtual void BeginConnection()
         {
@@ -783,7 +811,7 @@ namespace Devart.Dac
             if (Transaction != null)
             {
                 Transaction.CheckITransaction();
-                if (Connection.IsMultipleTransactionsSupported())
+                if (Connection.NeedTransaction())
                     TDBAccessUtils.GainTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Transaction);
                 FICommand.SetTransaction(Transaction.FITransaction);
             }
@@ -792,11 +820,14 @@ namespace Devart.Dac
         /// <summary>
         /// Runs the statement Iters times with its parameters, as a dataset's InternalExecute does:
         /// a prepared statement keeps its SQL; under AutoCommit a transaction it had to start is
-        /// committed, one another statement started (a query's) is committed retaining.
+        /// committed, one another statement started (a query's) is committed retaining; a COMMIT or
+        /// ROLLBACK ends the active transaction (EndedBy).
         /// </summary>
         protected internal virtual void InternalExecute(int Iters)
         {
             TDATransaction Transaction = UsedTransaction();
+            if (Transaction != null && Transaction.EndedBy(FinalSQL))
+                return;
             bool Started = Transaction != null && !Transaction.Active;
             BeginConnection();
             if (!FPrepared)

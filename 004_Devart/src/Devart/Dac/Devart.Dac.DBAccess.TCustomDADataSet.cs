@@ -295,8 +295,8 @@ namespace Devart.Dac
                 if (Transaction != null)
                 {
                     Transaction.CheckITransaction();
-                    // a provider whose statements need a transaction gets one started
-                    if (Connection.IsMultipleTransactionsSupported())
+                    // a provider whose statements need a transaction gets one started, as AutoCommit off does
+                    if (Connection.NeedTransaction())
                         TDBAccessUtils.GainTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, Transaction);
                     FIRecordSet.SetTransaction(Transaction.FITransaction);
                 }
@@ -376,11 +376,14 @@ namespace Devart.Dac
         /// <summary>
         /// Runs the statement; one that had to start its transaction commits it when the
         /// connection's AutoCommit is on, one run in the transaction another statement started
-        /// (a query's, whose cursor still reads in it) commits it retaining.
+        /// (a query's, whose cursor still reads in it) commits it retaining. A COMMIT or ROLLBACK
+        /// ends the active transaction (EndedBy).
         /// </summary>
         protected internal virtual void InternalExecute()
         {
             TDATransaction Transaction = UsedTransaction();
+            if (Transaction != null && Transaction.EndedBy(FinalSQL))
+                return;
             bool Started = Transaction != null && !Transaction.Active && UsedConnection().IsMultipleTransactionsSupported();
             BeginConnection();
             try
