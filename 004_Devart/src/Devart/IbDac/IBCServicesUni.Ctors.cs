@@ -9,6 +9,33 @@ namespace Devart.IbDac
 		public TCustomIBCDataSetUpdater(TDataSetService AOwner) : base(AOwner)
 		{
 		}
+
+		// KeyGenerator's next value (GEN_ID by GeneratorStep) goes into the key field's record: when
+		// the row is appended under gmInsert, before its INSERT under gmPost (a key set stays).
+		private void GetGeneratorNextVal()
+		{
+			TCustomIBCDataSetService Service = (TCustomIBCDataSetService)FDataSetService;
+			CheckUpdateQuery(TStatementType.stCustom);
+			TCustomDADataSet Query = (TCustomDADataSet)FUpdateQuery;
+			Query.SQL.Text = "SELECT GEN_ID(" + FDataSet.SQLInfo.NormalizeName(Service.FKeyGenerator, FDataSet.Options.QuoteNames, false) + ", CAST(:STEP AS INTEGER)) FROM RDB$DATABASE";
+			Query.Params[0].AsInteger = Service.FGeneratorStep;
+			Query.Open();
+			FDataSet.Data.PutFieldAsVariant(FDataSet.GetFieldDesc(Service.KeyGeneratorField).FieldNo, FDataSet.GetNewRecBuf(), Query.Fields[0].Value, false);
+			Query.Close();
+		}
+
+		protected internal override void PrepareAppend()
+		{
+			if (FDataSetService.KeyGeneratorField != null && ((TCustomIBCDataSetService)FDataSetService).FGeneratorMode == _TGeneratorMode._gmInsert)
+				GetGeneratorNextVal();
+		}
+
+		protected internal override bool PerformAppend()
+		{
+			if (FDataSetService.KeyGeneratorField != null && ((TCustomIBCDataSetService)FDataSetService).FGeneratorMode == _TGeneratorMode._gmPost && FDataSetService.KeyGeneratorField.IsNull)
+				GetGeneratorNextVal();
+			return base.PerformAppend();
+		}
 	}
 
 	public partial class TCustomIBCSQLGenerator

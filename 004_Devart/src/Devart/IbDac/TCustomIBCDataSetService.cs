@@ -162,6 +162,9 @@ namespace Devart.IbDac
           fd = GetIRecordSet().FindFieldByActualName(Name) as TCRFieldDesc;
         if (fd != null)
           Result = FDataSet.GetField(fd);
+        // The generator gives the key its value (TCustomIBCDataSetUpdater), so it is not required.
+        if (Result != null)
+          Result.Required = false;
       }
       return Result;
     }
