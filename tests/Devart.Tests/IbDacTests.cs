@@ -622,6 +622,13 @@ namespace Devart.Tests
                 Script.SQL.Text = "INSERT INTO UNI_AUTO VALUES (1, 'un');\nCOMMIT;\nINSERT INTO UNI_AUTO VALUES (2, 'deux');\nCOMMIT WORK;";
                 Script.Execute();
                 Assert.Equal("un;deux;", ReadNames(OtherQuery));
+                // under AutoDDL (the default) a DDL statement is committed: the INSERT after it finds its table
+                Script.SQL.Text = "CREATE TABLE UNI_DDL (ID INTEGER);\nINSERT INTO UNI_DDL VALUES (1);";
+                Script.Execute();
+                Script.SpecificOptions.set_Values("AutoDDL", "False");
+                Script.SQL.Text = "CREATE TABLE UNI_NO_DDL (ID INTEGER);\nINSERT INTO UNI_NO_DDL VALUES (1);";
+                Assert.Contains("Table unknown", Assert.ThrowsAny<Exception>(() => Script.Execute()).Message);
+                Connection.Rollback();
                 Connection.StartTransaction();
                 Query.SQL.Text = "INSERT INTO UNI_AUTO VALUES (3, 'trois')";
                 Query.ExecSQL();

@@ -17,6 +17,17 @@ namespace Devart.IbDac
 			ST_CREATE_DATABASE = 0x105, ST_DROP_DATABASE = 0x106;
 		internal int FLexemNo;
 		internal int FFirstCode;
+		internal bool FAutoDDL = true;
+
+		/// <summary>
+		/// AutoDDL (prAutoDDL), from the script's specific options.
+		/// </summary>
+		public bool SetProp(int Prop, object Value)
+		{
+			if (Prop == IBCScriptProcessorUni.prAutoDDL)
+				FAutoDDL = Convert.ToBoolean(Value);
+			return Prop == IBCScriptProcessorUni.prAutoDDL;
+		}
 
 		protected internal override void Reset()
 		{
@@ -36,6 +47,9 @@ namespace Devart.IbDac
 				FFirstCode = Code;
 				if (Code == IBCParserUni.lxCONNECT)
 					StatementType = ST_CONNECT;
+				else if (Code == IBCParserUni.lxCREATE || Code == IBCParserUni.lxALTER || Code == IBCParserUni.lxDROP || Code == IBCParserUni.lxDECLARE
+					|| Code == IBCParserUni.lxGRANT || Code == IBCParserUni.lxREVOKE)
+					StatementType = IBCScriptProcessorUni.ST_DDL;
 			}
 			else if (FLexemNo == 2 && FFirstCode == 139)
 				StatementType = Code == IBCParserUni.lxTERM ? ST_TERM : Code == IBCParserUni.lxAUTODDL ? ST_AUTODDL
@@ -57,6 +71,9 @@ namespace Devart.IbDac
 			if (StatementType < ST_TERM || StatementType > ST_DROP_DATABASE)
 			{
 				base.ExecuteStatement(SQL, StatementType);
+				// under AutoDDL a DDL statement is committed, so the statements after it see what it made
+				if (StatementType == IBCScriptProcessorUni.ST_DDL && FAutoDDL)
+					TDBAccessUtils.AutoCommitTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, FOwner.FStatementDataSet.UsedTransaction(), true);
 				return;
 			}
 			TSQLParser Parser = (TSQLParser)GetParserClass().CreateInstance(SQL);
@@ -77,7 +94,7 @@ namespace Devart.IbDac
 					FDelimiter = string.Concat(Words.GetRange(2, Words.Count - 2));
 					break;
 				case ST_AUTODDL:
-					SetAutoDDL(Words.Count < 3 || !string.Equals(Words[2], "OFF", StringComparison.OrdinalIgnoreCase));
+					SetAutoDDL(FAutoDDL = Words.Count < 3 || !string.Equals(Words[2], "OFF", StringComparison.OrdinalIgnoreCase));
 					break;
 				case ST_NAMES:
 					SetCharset(Connection, Words[2]);
