@@ -226,6 +226,27 @@ namespace Devart.Tests
                 Assert.Equal(new[] { "Mixed a.b" }, UniDacTests.MetaData(Connection, "Columns", "TABLE_NAME=\"Mixed\"", "TABLE_NAME", "COLUMN_NAME"));
                 // a closed metadata's read transaction is committed under AutoCommit, as a query's is
                 Assert.False(Connection.InTransaction);
+                // a metadata read left open (fetched 25 rows at a time) keeps its cursor while another
+                // metadata read, then a query, opens and closes in its transaction
+                int Count = UniDacTests.MetaData(Connection, "Columns", "", "COLUMN_NAME").Length, Read = 0;
+                TUniMetaData Columns = new TUniMetaData(null) { Connection = Connection, MetaDataKind = "Columns" };
+                try
+                {
+                    Columns.Open();
+                    UniDacTests.MetaData(Connection, "Tables", "", "TABLE_NAME");
+                    Columns.Next();
+                    Query.SQL.Text = "SELECT ID FROM UNI_ITEMS";
+                    Query.Open();
+                    Query.Close();
+                    for (; !Columns.Eof; Columns.Next())
+                        Read++;
+                }
+                finally
+                {
+                    Columns.Free();
+                }
+                Assert.True(Count > 25);
+                Assert.Equal(Count - 1, Read);
             }
             finally
             {

@@ -186,6 +186,8 @@ namespace Devart.Dac
             foreach (Component DataSet in FDataSets.ToArray())
                 if (DataSet is TCustomDASQL)
                     ((TCustomDASQL)DataSet).UnPrepare();
+                else if (DataSet is TDAMetaData)
+                    ((TDAMetaData)DataSet).Close();
                 else
                     ((TCustomDADataSet)DataSet).Disconnect();
             if (FIConnection != null && IsMultipleTransactionsSupported())
@@ -1057,6 +1059,8 @@ namespace Devart.Dac
         protected internal override void OpenCursor(bool InfoQuery)
         {
             BeginConnection();
+            // while open, a cursor of the connection's transaction, as a data set's (CommitUnused)
+            UsedConnection().RegisterDataSet(this);
             if (FIMetaData == null)
             {
                 FIMetaData = (TCRMetaData)UsedConnection().GetIMetaDataClass().CreateInstance();
@@ -1070,6 +1074,7 @@ namespace Devart.Dac
         protected internal override void CloseCursor()
         {
             base.CloseCursor();
+            UsedConnection()?.UnregisterDataSet(this);
             EndConnection();
         }
 

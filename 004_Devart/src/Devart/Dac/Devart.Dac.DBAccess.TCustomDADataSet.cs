@@ -364,12 +364,13 @@ namespace Devart.Dac
 
         /// <summary>
         /// Under AutoCommit, commits a transaction a statement started once no data set of the connection
-        /// but Closing has a cursor open in it (one still opening included).
+        /// but Closing has a cursor open in it (one still opening included), an open metadata read neither.
         /// </summary>
         internal static void CommitUnused(TCustomDAConnection Connection, TDATransaction Transaction, object Closing)
         {
             if (Transaction != null && Transaction.FImplicitlyStarted && Transaction.Active && Connection != null && Connection.AutoCommit
-                && !Connection.FDataSets.Exists(D => D != Closing && D is TCustomDADataSet && ((TCustomDADataSet)D).IsCursorOpen() && ((TCustomDADataSet)D).UsedTransaction() == Transaction))
+                && !Connection.FDataSets.Exists(D => D != Closing && (D is TCustomDADataSet && ((TCustomDADataSet)D).IsCursorOpen() && ((TCustomDADataSet)D).UsedTransaction() == Transaction
+                    || D is TDAMetaData && ((TDAMetaData)D).IsCursorOpen() && ((TDAMetaData)D).UsedTransaction() == Transaction)))
                 Transaction.Commit();
         }
 
