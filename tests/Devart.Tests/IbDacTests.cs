@@ -462,37 +462,51 @@ namespace Devart.Tests
         }
 
         /// <summary>
-        /// Options.TrimFixedChar off keeps the blanks that pad a CHAR value; on, they are cut.
+        /// Options.TrimFixedChar off keeps the blanks that pad a CHAR value to its length, in a database
+        /// without a charset and in a UTF8 one without UseUnicode (whose CHAR comes padded to four bytes
+        /// a character); on, they are cut.
         /// </summary>
         [Fact]
         public void TrimFixedCharOffKeepsTheBlanksOfACharValue()
         {
-            string FileName = CreatedDatabase();
-            TUniConnection Connection = NewUniConnection(FileName);
-            TUniQuery Query = new TUniQuery(null) { Connection = Connection };
-            try
+            foreach (string Clause in new[] { null, "DEFAULT CHARACTER SET UTF8" })
             {
-                Query.SQL.Text = "CREATE TABLE UNI_FIXED (CODE CHAR(10))";
-                Query.ExecSQL();
-                Query.SQL.Text = "INSERT INTO UNI_FIXED (CODE) VALUES (:CODE)";
-                Query.ParamByName("CODE").AsString = "ab";
-                Query.ExecSQL();
-                Query.SQL.Text = "SELECT CODE FROM UNI_FIXED";
-                Query.Options.TrimFixedChar = false;
-                Query.Open();
-                Assert.Equal("ab        ", Query.Fields[0].AsString);
-                Query.Close();
-                Query.Options.TrimFixedChar = true;
-                Query.Open();
-                Assert.Equal("ab", Query.Fields[0].AsString);
-                Query.Close();
-            }
-            finally
-            {
-                Query.Free();
-                Connection.Disconnect();
-                Connection.Dispose();
-                File.Delete(FileName);
+                string FileName = CreatedDatabase(Clause);
+                TUniConnection Connection = NewUniConnection(FileName);
+                TUniQuery Query = new TUniQuery(null) { Connection = Connection };
+                string Rows()
+                {
+                    Query.Open();
+                    string Result = "";
+                    for (; !Query.Eof; Query.Next())
+                        Result += Query.Fields[0].AsString + "|" + Query.Fields[1].AsString + ";";
+                    Query.Close();
+                    return Result;
+                }
+                try
+                {
+                    Connection.SpecificOptions["UseUnicode"] = Clause == null ? "True" : "False";
+                    Query.SQL.Text = "CREATE TABLE UNI_FIXED (CODE CHAR(10))";
+                    Query.ExecSQL();
+                    Query.SQL.Text = "INSERT INTO UNI_FIXED (CODE) VALUES (:CODE)";
+                    foreach (string Code in Clause == null ? new[] { "ab" } : new[] { "ab", "été" })
+                    {
+                        Query.ParamByName("CODE").AsString = Code;
+                        Query.ExecSQL();
+                    }
+                    Query.SQL.Text = "SELECT CODE, CAST('xy' AS CHAR(4)) FROM UNI_FIXED ORDER BY CODE";
+                    Query.Options.TrimFixedChar = false;
+                    Assert.Equal(Clause == null ? "ab        |xy  ;" : "ab        |xy  ;été       |xy  ;", Rows());
+                    Query.Options.TrimFixedChar = true;
+                    Assert.Equal(Clause == null ? "ab|xy;" : "ab|xy;été|xy;", Rows());
+                }
+                finally
+                {
+                    Query.Free();
+                    Connection.Disconnect();
+                    Connection.Dispose();
+                    File.Delete(FileName);
+                }
             }
         }
 

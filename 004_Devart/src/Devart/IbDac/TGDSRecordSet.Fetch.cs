@@ -105,7 +105,8 @@ namespace Devart.IbDac
 
 		/// <summary>
 		/// Ends each VARCHAR value of a fetched record with a zero, as the record engine reads a
-		/// string; under TrimFixedChar a CHAR value ends before the blanks that pad it.
+		/// string; under TrimFixedChar a CHAR value ends before the blanks that pad it, else a UTF-8
+		/// one (padded to CharLength bytes a character) after its Length / CharLength characters.
 		/// </summary>
 		private void EndVarChars(IntPtr RecBuf)
 		{
@@ -117,11 +118,17 @@ namespace Devart.IbDac
 					int Len = Math.Min((ushort)Marshal.ReadInt16(RecBuf, FieldDesc.Offset - 2), FieldDesc.Size - 1);
 					Marshal.WriteByte(RecBuf, FieldDesc.Offset + Len, 0);
 				}
-				else if (FieldDesc.DataType == MemData.dtString && FieldDesc.Fixed && TrimFixedChar && !FieldDesc.HasParent() && FieldDesc.FieldDescKind == TFieldDescKind.fdkData && FieldDesc.ActualFieldNo >= 1)
+				else if (FieldDesc.DataType == MemData.dtString && FieldDesc.Fixed && !FieldDesc.HasParent() && FieldDesc.FieldDescKind == TFieldDescKind.fdkData && FieldDesc.ActualFieldNo >= 1)
 				{
-					int Len = FieldDesc.Size - 1;
-					while (Len > 0 && Marshal.ReadByte(RecBuf, FieldDesc.Offset + Len - 1) == 32)
-						Len--;
+					TIBCFieldDesc IBCFieldDesc = (TIBCFieldDesc)FieldDesc;
+					int Len = FieldDesc.Size - 1, Chars = FieldDesc.Length / IBCFieldDesc.CharLength;
+					if (TrimFixedChar)
+						while (Len > 0 && Marshal.ReadByte(RecBuf, FieldDesc.Offset + Len - 1) == 32)
+							Len--;
+					else if (IBCFieldDesc.CharsetID == 3 || IBCFieldDesc.CharsetID == 4)
+						for (Len = 0; Len < FieldDesc.Size - 1 && (Chars > 0 || (Marshal.ReadByte(RecBuf, FieldDesc.Offset + Len) & 0xC0) == 0x80); Len++)
+							if ((Marshal.ReadByte(RecBuf, FieldDesc.Offset + Len) & 0xC0) != 0x80)
+								Chars--;
 					Marshal.WriteByte(RecBuf, FieldDesc.Offset + Len, 0);
 				}
 			}
