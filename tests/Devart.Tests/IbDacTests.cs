@@ -136,7 +136,7 @@ namespace Devart.Tests
                 UniDacTests.RunBlobs(Connection, "BLOB SUB_TYPE BINARY");
                 UniDacTests.RunEncryption(Connection, "BLOB SUB_TYPE TEXT", "BLOB SUB_TYPE BINARY");
                 Query.Connection = Connection;
-                // a key a BEFORE INSERT trigger fills from a generator, which KeyGenerator names; an identity column
+                // a key a BEFORE INSERT trigger fills from a generator, which KeyGenerator names (as unquoted in SQL); an identity column
                 // (nom quoted: the refused row's message names it as RunServerKey writes it)
                 foreach (string SQL in new[] { "CREATE TABLE UNI_TRIGGER_KEY (ID INTEGER NOT NULL PRIMARY KEY, \"nom\" VARCHAR(20) NOT NULL, NOTE VARCHAR(20))",
                     "CREATE GENERATOR G_TRIGGER_KEY", "CREATE TRIGGER T_TRIGGER_KEY FOR UNI_TRIGGER_KEY BEFORE INSERT AS BEGIN IF (NEW.ID IS NULL) THEN NEW.ID = GEN_ID(G_TRIGGER_KEY, 1); END",
@@ -147,7 +147,7 @@ namespace Devart.Tests
                     Query.SQL.Text = SQL;
                     Query.ExecSQL();
                 }
-                UniDacTests.RunServerKey(Connection, "UNI_TRIGGER_KEY", Key => { Key.KeyFields = "id"; Key.SpecificOptions["KeyGenerator"] = "G_TRIGGER_KEY"; });
+                UniDacTests.RunServerKey(Connection, "UNI_TRIGGER_KEY", Key => { Key.KeyFields = "id"; Key.SpecificOptions["KeyGenerator"] = "g_trigger_key"; });
                 // the identity's key is learned through its own generator (nothing gives the INSERT's RETURNING back)
                 Query.SQL.Text = "SELECT RDB$GENERATOR_NAME FROM RDB$RELATION_FIELDS WHERE RDB$RELATION_NAME = 'UNI_IDENTITY_KEY' AND RDB$FIELD_NAME = 'ID'";
                 Query.Open();

@@ -139,7 +139,7 @@ namespace Devart.Tests
         /// holds the row 1 a 1, its key id given by the server; KeyOptions sets what the provider needs
         /// to learn the key. Appended without its key and posted, the row holds its key 2 and an Edit
         /// changes that row; under roAfterInsert a Post ends the insert once; a row without nom is
-        /// refused naming nom, and the data set takes the next row. With Options.RequiredFields off nom is
+        /// refused naming nom, and the data set takes the next row; under CachedUpdates a row applied holds its key. With Options.RequiredFields off nom is
         /// not required: the server refuses that row (its EDAError naming nom).
         /// </summary>
         internal static void RunServerKey(TUniConnection Connection, string Table, Action<TUniQuery> KeyOptions)
@@ -182,6 +182,21 @@ namespace Devart.Tests
                 Query.Cancel();
                 Append("d", "8");
                 Assert.Equal("1 a 1; 2 b2 5; 3 c 6; 4 d 8", Rows());
+                // under CachedUpdates the applied row holds its key, so its edit is applied to it
+                Query.Close();
+                Query.CachedUpdates = true;
+                Query.Open();
+                Append("e", "9");
+                Query.ApplyUpdates();
+                Query.CommitUpdates();
+                Assert.Equal(5, Query.FieldByName("id").AsInteger);
+                Query.Edit();
+                Query.FieldByName("nom").AsString = "e2";
+                Query.Post();
+                Query.ApplyUpdates();
+                Assert.Equal("1 a 1; 2 b2 5; 3 c 6; 4 d 8; 5 e2 9", Rows());
+                Query.Close();
+                Query.CachedUpdates = false;
                 // Options.RequiredFields off: nom is not required, the row without it is refused by the server
                 Query.Options.RequiredFields = false;
                 Query.Close();

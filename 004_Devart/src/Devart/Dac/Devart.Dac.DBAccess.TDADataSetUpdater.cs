@@ -991,6 +991,9 @@ namespace Devart.Dac
             if (result)
             {
                 SetIdentityFieldValue();
+                // applied from the cache, an inserted row's old values are its new ones, its key included
+                if (FDataSet.FInCacheProcessing)
+                    MemUtils.CopyBuffer(GetIRecordSet().FNewCacheRecBuf, GetIRecordSet().FOldCacheRecBuf, GetIRecordSet().RecordSize);
                 if (FUpdateQuery != null && FUpdateQuery is TCustomDADataSet)
                     FDataSet.FLastInsertId = (FUpdateQuery as TCustomDADataSet).FLastInsertId;
                 if (((FDataSet.RefreshOptions & TRefreshOptions.roAfterInsert) != 0) && RefreshAfterInsertAllowed())

@@ -796,6 +796,8 @@ namespace Devart.Dac
                         if (FOnApplyRecord != null)
                             FOnApplyRecord(StatusToKind(Item.Status), ref Action, i == Items.Count - 1);
                     } while (Action == TUpdateRecAction.urRetry);
+                    if (Action == TUpdateRecAction.urApplied && FNewCacheRecBuf != IntPtr.Zero)
+                        MemUtils.CopyBuffer(FNewCacheRecBuf, ItemRecBuf(Item), RecordSize);
                     Item.UpdateResult = Action;
                     if (Action == TUpdateRecAction.urAbort)
                         break;

@@ -17,7 +17,7 @@ namespace Devart.IbDac
 			TCustomIBCDataSetService Service = (TCustomIBCDataSetService)FDataSetService;
 			CheckUpdateQuery(TStatementType.stCustom);
 			TCustomDADataSet Query = (TCustomDADataSet)FUpdateQuery;
-			Query.SQL.Text = "SELECT GEN_ID(" + FDataSet.SQLInfo.NormalizeName(Service.FKeyGenerator, FDataSet.Options.QuoteNames, false) + ", CAST(:STEP AS INTEGER)) FROM RDB$DATABASE";
+			Query.SQL.Text = "SELECT GEN_ID(" + Service.FKeyGenerator + ", CAST(:STEP AS INTEGER)) FROM RDB$DATABASE";
 			Query.Params[0].AsInteger = Service.FGeneratorStep;
 			Query.Open();
 			FDataSet.Data.PutFieldAsVariant(FDataSet.GetFieldDesc(Service.KeyGeneratorField).FieldNo, FDataSet.GetNewRecBuf(), Query.Fields[0].Value, false);

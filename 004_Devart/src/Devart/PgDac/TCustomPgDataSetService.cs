@@ -46,7 +46,10 @@ namespace Devart.PgDac
                 return null;
             int Pos = 1;
             TFieldDesc fd = GetIRecordSet().FindField(Db.ExtractFieldName(FDataSet.KeyFields, ref Pos));
-            return fd == null ? null : FDataSet.GetField(fd);
+            TField Result = fd == null ? null : FDataSet.GetField(fd);
+            if (Result != null)
+                Result.Required = false;
+            return Result;
         }
 
         /// <summary>
