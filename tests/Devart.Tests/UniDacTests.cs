@@ -924,7 +924,7 @@ namespace Devart.Tests
                 Script.Execute();
                 Assert.True(Connection.InTransaction);
                 Assert.Equal("4 ", Seen());
-                Writer.SQL.Text = "COMMIT";
+                Writer.SQL.Text = "Commit;";
                 Writer.Execute();
                 Assert.False(Connection.InTransaction);
                 Assert.Equal("4 6 ", Seen());
@@ -934,6 +934,13 @@ namespace Devart.Tests
                 Connection.Connect();
                 Assert.False(Connection.InTransaction);
                 Assert.Equal("4 6 ", Seen());
+                // StartTransaction ends the transaction a statement started, as a server's START TRANSACTION does
+                Query.ExecSQL();
+                Connection.StartTransaction();
+                Writer.SQL.Text = "INSERT INTO uni_autocommit (id) VALUES (8)";
+                Writer.Execute();
+                Connection.Rollback();
+                Assert.Equal("4 6 7 ", Seen());
                 Connection.Disconnect();
                 Reader.SQL.Text = "DROP TABLE uni_autocommit";
                 Reader.ExecSQL();

@@ -548,6 +548,9 @@ namespace Devart.Dac
             if (FDefaultConnection != null && !FDefaultConnection.Connected)
                 FDefaultConnection.Connect();
             CheckITransaction();
+            // one a statement started (AutoCommit off) is committed first, as a server's START TRANSACTION does
+            if (GetActive() && FImplicitlyStarted)
+                FITransaction.Commit();
             FITransaction.IsolationLevel = FIsolationLevel;
             FITransaction.StartTransaction();
             FImplicitlyStarted = false;
@@ -566,13 +569,13 @@ namespace Devart.Dac
         }
 
         /// <summary>
-        /// A COMMIT or ROLLBACK statement (WORK may follow) run while the transaction is active is
+        /// A COMMIT or ROLLBACK statement (WORK or TRANSACTION may follow, then a ';') run while the transaction is active is
         /// carried out as its Commit or Rollback, so that it ends here too and the next statement
         /// starts another; true when SQL was one.
         /// </summary>
         protected internal bool EndedBy(string SQL)
         {
-            Match End = Regex.Match(SQL, @"^\s*(COMMIT|ROLLBACK)(\s+WORK)?\s*$", RegexOptions.IgnoreCase);
+            Match End = Regex.Match(SQL, @"^\s*(COMMIT|ROLLBACK)(\s+(WORK|TRANSACTION))?\s*;?\s*$", RegexOptions.IgnoreCase);
             if (!End.Success || !GetActive())
                 return false;
             if (End.Groups[1].Value.ToUpperInvariant() == "COMMIT")
