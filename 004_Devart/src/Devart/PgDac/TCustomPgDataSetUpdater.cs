@@ -20,18 +20,13 @@ namespace Devart.PgDac
         /// </summary>
         protected internal void GetSequenceNextVal()
         {
-            TCustomDADataSet Query = UsedConnection().CreateDataSet();
-            try
-            {
-                Query.SQL.Text = "SELECT nextval(:Seq)";
-                Query.Params.ParamByName("Seq").AsString = ((TCustomPgDataSetService)FDataSetService).FKeySequence;
-                Query.Open();
-                FDataSet.Data.PutFieldAsVariant(FDataSet.GetFieldDesc(FDataSetService.KeyGeneratorField).FieldNo, FDataSet.GetNewRecBuf(), Query.Fields[0].Value, false);
-            }
-            finally
-            {
-                Query.Free();
-            }
+            CheckUpdateQuery(TStatementType.stCustom);
+            TCustomDADataSet Query = (TCustomDADataSet)FUpdateQuery;
+            Query.SQL.Text = "SELECT nextval(:Seq)";
+            Query.Params.ParamByName("Seq").AsString = ((TCustomPgDataSetService)FDataSetService).FKeySequence;
+            Query.Open();
+            FDataSet.Data.PutFieldAsVariant(FDataSet.GetFieldDesc(FDataSetService.KeyGeneratorField).FieldNo, FDataSet.GetNewRecBuf(), Query.Fields[0].Value, false);
+            Query.Close();
         }
 
         /// <summary>Under SequenceMode smInsert the key is taken as the record is appended.</summary>
