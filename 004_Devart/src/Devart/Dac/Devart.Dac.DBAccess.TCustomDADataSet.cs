@@ -387,8 +387,8 @@ namespace Devart.Dac
         internal static void CommitUnused(TCustomDAConnection Connection, TDATransaction Transaction, object Closing)
         {
             if (Transaction != null && Transaction.FImplicitlyStarted && Transaction.Active && Connection != null && Connection.AutoCommit
-                && !Connection.FDataSets.Exists(D => D != Closing && (D is TCustomDADataSet && ((TCustomDADataSet)D).IsCursorOpen() && ((TCustomDADataSet)D).UsedTransaction() == Transaction
-                    || D is TDAMetaData && ((TDAMetaData)D).IsCursorOpen() && ((TDAMetaData)D).UsedTransaction() == Transaction)))
+                && !Connection.FDataSets.Exists(D => D != Closing && (D is TCustomDADataSet DataSet && DataSet.IsCursorOpen() && DataSet.UsedTransaction() == Transaction
+                    || D is TDAMetaData MetaData && MetaData.IsCursorOpen() && MetaData.UsedTransaction() == Transaction)))
                 Transaction.Commit();
         }
 
