@@ -139,7 +139,7 @@ namespace Devart.Tests
         /// holds the row 1 a 1, its key id given by the server; KeyOptions sets what the provider needs
         /// to learn the key. Appended without its key and posted, the row holds its key 2 and an Edit
         /// changes that row; under roAfterInsert a Post ends the insert once; a row without nom is
-        /// refused naming nom, and the data set takes the next row; under CachedUpdates a row applied holds its key. With Options.RequiredFields off nom is
+        /// refused naming nom, and the data set takes the next row; under CachedUpdates a row applied holds its key and its edit updates it, its delete deletes it. With Options.RequiredFields off nom is
         /// not required: the server refuses that row (its EDAError naming nom).
         /// </summary>
         internal static void RunServerKey(TUniConnection Connection, string Table, Action<TUniQuery> KeyOptions)
@@ -182,17 +182,22 @@ namespace Devart.Tests
                 Query.Cancel();
                 Append("d", "8");
                 Assert.Equal("1 a 1; 2 b2 5; 3 c 6; 4 d 8", Rows());
-                // under CachedUpdates the applied row holds its key, so its edit is applied to it
+                // under CachedUpdates the applied row holds its key and is no longer pending, so its edit
+                // (without CommitUpdates) updates it and its delete deletes it
                 Query.Close();
                 Query.CachedUpdates = true;
                 Query.Open();
                 Append("e", "9");
                 Query.ApplyUpdates();
-                Query.CommitUpdates();
+                Assert.False(Query.UpdatesPending);
                 Assert.Equal(5, Query.FieldByName("id").AsInteger);
                 Query.Edit();
                 Query.FieldByName("nom").AsString = "e2";
                 Query.Post();
+                Query.ApplyUpdates();
+                Append("f", "10");
+                Query.ApplyUpdates();
+                Query.Delete();
                 Query.ApplyUpdates();
                 Assert.Equal("1 a 1; 2 b2 5; 3 c 6; 4 d 8; 5 e2 9", Rows());
                 Query.Close();
@@ -963,7 +968,9 @@ namespace Devart.Tests
         /// the server's id of the session and twice its parameter N. A connection left in the pool past
         /// its lifetime is not handed out again: the next Connect has a new session, with the right
         /// values; a second connection while the first is in use has a session of its own. The first
-        /// one's query runs in an explicit transaction, started and committed each time.
+        /// one's query runs in an explicit transaction, started and committed each time. Before that, a
+        /// transaction left open at Disconnect is rolled back: the next Connect, served by the pool, finds
+        /// neither its row nor a transaction.
         /// </summary>
         internal static void RunPooling(Func<TUniConnection> NewConnection, string SQL)
         {
@@ -991,6 +998,27 @@ namespace Devart.Tests
             }
             try
             {
+                First.Pooling = true;
+                First.Connect();
+                Query.Connection = First;
+                Query.SQL.Text = "CREATE TABLE pool_rows (n INTEGER)";
+                Query.ExecSQL();
+                First.StartTransaction();
+                Query.SQL.Text = "INSERT INTO pool_rows VALUES (1)";
+                Query.ExecSQL();
+                TCRConnection Pooled = First.GetIConnection();
+                First.Disconnect();
+                First.Connect();
+                Assert.Same(Pooled, First.GetIConnection());
+                Query.SQL.Text = "SELECT COUNT(*) FROM pool_rows";
+                Query.Open();
+                Assert.Equal(0, Query.Fields[0].AsInteger);
+                Query.Close();
+                Assert.False(First.InTransaction);
+                Query.SQL.Text = "DROP TABLE pool_rows";
+                Query.ExecSQL();
+                First.Disconnect();
+                ((TCRLocalConnectionPool)Pooled.Pool).Clear();
                 int Old = Session(First, 1);
                 First.Disconnect();
                 System.Threading.Thread.Sleep(1000);

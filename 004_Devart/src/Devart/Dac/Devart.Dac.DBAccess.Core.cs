@@ -191,7 +191,8 @@ namespace Devart.Dac
                     ((TDAMetaData)DataSet).Close();
                 else
                     ((TCustomDADataSet)DataSet).Disconnect();
-            if (FIConnection != null && NeedTransaction())
+            // what is left of a transaction is rolled back, also before a pooled session goes back to its pool
+            if (FIConnection != null && (NeedTransaction() || FIConnection.Pool != null))
                 TDBAccessUtils.DisconnectTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, this);
             if (FIConnection != null && FIConnection.Pool != null)
             {

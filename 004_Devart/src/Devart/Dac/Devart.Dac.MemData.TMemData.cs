@@ -621,6 +621,9 @@ namespace Devart.Dac
                 return;
             if (!FCachedUpdates && !FLocalUpdate)
                 InternalUpdate(RecBuf);
+            // an applied change is the server's row now: its edit is an update of that row, its delete a delete
+            if (FCachedUpdates && CurrentItem.UpdateResult == TUpdateRecAction.urApplied)
+                CommitItem(CurrentItem);
             if (FCachedUpdates && CurrentItem.Status == TItemStatus.isUnmodified)
             {
                 PItemHeader Rollback = NewItem();
@@ -676,6 +679,8 @@ namespace Devart.Dac
             PItemHeader Next = Item.Next;
             if (!FCachedUpdates && !FLocalUpdate)
                 InternalDelete();
+            if (FCachedUpdates && Item.UpdateResult == TUpdateRecAction.urApplied)
+                CommitItem(Item);
             if (FCachedUpdates && Item.Status != TItemStatus.isAppended)
             {
                 if (Item.Rollback == IntPtr.Zero)
@@ -747,7 +752,7 @@ namespace Devart.Dac
             get
             {
                 for (PItemHeader Item = FirstItem; Item != IntPtr.Zero; Item = Item.Next)
-                    if (Item.Status != TItemStatus.isUnmodified)
+                    if (Item.Status != TItemStatus.isUnmodified && Item.UpdateResult != TUpdateRecAction.urApplied)
                         return true;
                 return false;
             }
@@ -833,16 +838,7 @@ namespace Devart.Dac
                         DisposeItem(Current);
                     }
                     else
-                    {
-                        if (Current.Rollback != IntPtr.Zero)
-                        {
-                            FreeComplexFields(ItemRecBuf(Current.Rollback), true);
-                            BlockMan.FreeItem(Current.Rollback);
-                            Current.Rollback = IntPtr.Zero;
-                        }
-                        Current.Status = TItemStatus.isUnmodified;
-                        Current.UpdateResult = TUpdateRecAction.urNone;
-                    }
+                        CommitItem(Current);
                 }
                 Current = Next;
             }
@@ -850,6 +846,21 @@ namespace Devart.Dac
             FRecordCount = CountVisible();
             if (FOnCacheApplied != null)
                 FOnCacheApplied();
+        }
+
+        /// <summary>
+        /// Makes the item's change its stored record: it loses its original record.
+        /// </summary>
+        private void CommitItem(PItemHeader Item)
+        {
+            if (Item.Rollback != IntPtr.Zero)
+            {
+                FreeComplexFields(ItemRecBuf(Item.Rollback), true);
+                BlockMan.FreeItem(Item.Rollback);
+                Item.Rollback = IntPtr.Zero;
+            }
+            Item.Status = TItemStatus.isUnmodified;
+            Item.UpdateResult = TUpdateRecAction.urNone;
         }
 
         /// <summary>
