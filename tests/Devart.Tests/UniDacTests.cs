@@ -882,8 +882,8 @@ namespace Devart.Tests
         /// TUniSQL and a data set's Post stay in one transaction (InTransaction), which the other
         /// connection does not see and Rollback ends; an INSERT and Commit, which it then sees; a script's
         /// ROLLBACK line ends the transaction its INSERT ran in, a TUniSQL's COMMIT the next one; what
-        /// a Disconnect leaves uncommitted is rolled back. The other reads with its cursor closed (a
-        /// SQLite reader holds the file against the writer's commit).
+        /// a Disconnect leaves uncommitted is rolled back, under AutoCommit too after StartTransaction.
+        /// The other reads with its cursor closed (a SQLite reader holds the file against the writer's commit).
         /// </summary>
         internal static void RunAutoCommitOff(Func<TUniConnection> NewConnection)
         {
@@ -945,6 +945,15 @@ namespace Devart.Tests
                 Writer.SQL.Text = "INSERT INTO uni_autocommit (id) VALUES (8)";
                 Writer.Execute();
                 Connection.Rollback();
+                Assert.Equal("4 6 7 ", Seen());
+                // under AutoCommit, a Disconnect ends the transaction StartTransaction began: after Connect none is active
+                Connection.Disconnect();
+                Connection.AutoCommit = true;
+                Connection.StartTransaction();
+                Writer.Execute();
+                Connection.Disconnect();
+                Connection.Connect();
+                Assert.False(Connection.InTransaction);
                 Assert.Equal("4 6 7 ", Seen());
                 Connection.Disconnect();
                 Reader.SQL.Text = "DROP TABLE uni_autocommit";

@@ -191,8 +191,9 @@ namespace Devart.Dac
                     ((TDAMetaData)DataSet).Close();
                 else
                     ((TCustomDADataSet)DataSet).Disconnect();
-            // what is left of a transaction is rolled back, also before a pooled session goes back to its pool
-            if (FIConnection != null && (NeedTransaction() || FIConnection.Pool != null))
+            // what is left of a transaction is rolled back: before a pooled session goes back to its pool, and
+            // under AutoCommit too, where the server's own rollback at the close left it active here
+            if (FIConnection != null)
                 TDBAccessUtils.DisconnectTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, this);
             if (FIConnection != null && FIConnection.Pool != null)
             {
