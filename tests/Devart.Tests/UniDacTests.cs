@@ -978,14 +978,15 @@ namespace Devart.Tests
         /// its lifetime is not handed out again: the next Connect has a new session, with the right
         /// values; a second connection while the first is in use has a session of its own. The first
         /// one's query runs in an explicit transaction, started and committed each time. Before that, a
-        /// transaction left open at Disconnect is rolled back: the next Connect, served by the pool, finds
-        /// neither its row nor a transaction.
+        /// transaction left open at Disconnect, the connection's and a TUniTransaction's, is rolled back: the
+        /// next Connect, served by the pool, finds neither their rows nor a transaction.
         /// </summary>
         internal static void RunPooling(Func<TUniConnection> NewConnection, string SQL)
         {
             TUniConnection First = NewConnection(), Second = NewConnection();
             TUniQuery Query = new TUniQuery(null);
             TUniTransaction Transaction = new TUniTransaction(null) { DefaultConnection = First };
+            TUniTransaction Other = new TUniTransaction(null) { DefaultConnection = First };
             int Session(TUniConnection Connection, int N)
             {
                 Connection.Pooling = true;
@@ -1012,18 +1013,26 @@ namespace Devart.Tests
                 Query.Connection = First;
                 Query.SQL.Text = "CREATE TABLE pool_rows (n INTEGER)";
                 Query.ExecSQL();
-                First.StartTransaction();
-                Query.SQL.Text = "INSERT INTO pool_rows VALUES (1)";
-                Query.ExecSQL();
                 TCRConnection Pooled = First.GetIConnection();
-                First.Disconnect();
-                First.Connect();
-                Assert.Same(Pooled, First.GetIConnection());
-                Query.SQL.Text = "SELECT COUNT(*) FROM pool_rows";
-                Query.Open();
-                Assert.Equal(0, Query.Fields[0].AsInteger);
-                Query.Close();
-                Assert.False(First.InTransaction);
+                foreach (TUniTransaction Left in new[] { null, Other })
+                {
+                    if (Left == null)
+                        First.StartTransaction();
+                    else
+                        Left.StartTransaction();
+                    Query.Transaction = Left;
+                    Query.SQL.Text = "INSERT INTO pool_rows VALUES (1)";
+                    Query.ExecSQL();
+                    Query.Transaction = null;
+                    First.Disconnect();
+                    First.Connect();
+                    Assert.Same(Pooled, First.GetIConnection());
+                    Query.SQL.Text = "SELECT COUNT(*) FROM pool_rows";
+                    Query.Open();
+                    Assert.Equal(0, Query.Fields[0].AsInteger);
+                    Query.Close();
+                    Assert.False(First.InTransaction);
+                }
                 Query.SQL.Text = "DROP TABLE pool_rows";
                 Query.ExecSQL();
                 First.Disconnect();
@@ -1043,6 +1052,7 @@ namespace Devart.Tests
             {
                 Query.Free();
                 Transaction.Free();
+                Other.Free();
                 First.Dispose();
                 Second.Dispose();
             }

@@ -191,10 +191,14 @@ namespace Devart.Dac
                     ((TDAMetaData)DataSet).Close();
                 else
                     ((TCustomDADataSet)DataSet).Disconnect();
-            // what is left of a transaction is rolled back: before a pooled session goes back to its pool, and
-            // under AutoCommit too, where the server's own rollback at the close left it active here
+            // what is left of a transaction, the connection's own and one started on it (a TUniTransaction), is
+            // rolled back: before a pooled session goes back to its pool, and under AutoCommit too, where the
+            // server's own rollback at the close left it active here
             if (FIConnection != null)
                 TDBAccessUtils.DisconnectTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, this);
+            foreach (TDATransaction Transaction in FTransactions.ToArray())
+                if (Transaction.Active)
+                    Transaction.Rollback();
             if (FIConnection != null && FIConnection.Pool != null)
             {
                 // a pooled connection goes back to its pool; the next Connect takes one from it,
@@ -556,18 +560,23 @@ namespace Devart.Dac
             FITransaction.IsolationLevel = FIsolationLevel;
             FITransaction.StartTransaction();
             FImplicitlyStarted = false;
+            // the connection knows the transactions started on it until they end (TransactionCount)
+            if (FDefaultConnection != null && !FDefaultConnection.FTransactions.Contains(this))
+                FDefaultConnection.FTransactions.Add(this);
         }
 
         public virtual void Commit()
         {
             CheckActive();
             FITransaction.Commit();
+            FDefaultConnection?.FTransactions.Remove(this);
         }
 
         public virtual void Rollback()
         {
             CheckActive();
             FITransaction.Rollback();
+            FDefaultConnection?.FTransactions.Remove(this);
         }
 
         /// <summary>
