@@ -133,11 +133,21 @@ namespace Devart.Tests
                 UniDacTests.RunJoin(Connection, "`" + Setting("MYSQL_DATABASE", "devart_test") + "`.");
                 UniDacTests.RunMasterDetail(Connection);
                 foreach (string SQL in new[] { "DROP TABLE IF EXISTS uni_key", "CREATE TABLE uni_key (id INT AUTO_INCREMENT PRIMARY KEY, nom VARCHAR(20) NOT NULL, note VARCHAR(20))",
-                    "INSERT INTO uni_key (nom, note) VALUES ('a', '1')" })
+                    "INSERT INTO uni_key (nom, note) VALUES ('a', '1')", "DROP TABLE IF EXISTS uni_def", "CREATE TABLE uni_def (id INT, qty INT NOT NULL DEFAULT 5)" })
                 {
                     Query.SQL.Text = SQL;
                     Query.ExecSQL();
                 }
+                // a NOT NULL column with a DEFAULT is not required: the row posted without it takes the server's default
+                Query.SQL.Text = "SELECT id, qty FROM uni_def";
+                Query.Open();
+                Query.Append();
+                Query.Fields[0].AsInteger = 1;
+                Query.Post();
+                Query.Close();
+                Query.Open();
+                Assert.Equal(5, Query.Fields[1].AsInteger);
+                Query.Close();
                 UniDacTests.RunServerKey(Connection, "uni_key", null);
                 UniDacTests.RunSQL(Connection);
                 UniDacTests.RunScript(Connection);

@@ -460,8 +460,8 @@ namespace Devart.MyDac
             Field.IsKey = Field.FIsPrimaryKey = (F.Flags & 2) != 0;
             Field.FIsBinary = (F.Flags & 128) != 0 && F.CharsetNr == 63;
             Field.IsAutoIncrement = (F.Flags & 512) != 0;
-            // NOT NULL, unless the server fills it (AUTO_INCREMENT)
-            Field.Required = (F.Flags & 1) != 0 && !Field.IsAutoIncrement;
+            // NOT NULL, unless the server fills it (AUTO_INCREMENT, or a DEFAULT: no NO_DEFAULT_VALUE flag, 4096)
+            Field.Required = (F.Flags & 1) != 0 && (F.Flags & 4096) != 0 && !Field.IsAutoIncrement;
             Field.DBType = (ushort)F._type;
             Field.DBLength = (int)F.LengthInBytes;
             Field.Scale = (int)F.Decimals;
