@@ -1142,6 +1142,27 @@ namespace Devart.Tests
                 Query.Next();
                 Assert.Equal("Éléphantes Éléphante", Edited + " " + Query.FieldByName("nom").AsString);
                 Query.Close();
+                // with UseUnicode it holds ten characters outside the BMP (two UTF-16 units each)
+                TUniQuery Wide = new TUniQuery(null) { Connection = new TUniConnection(null) { ProviderName = "SQLite", Database = FileName, LoginPrompt = false } };
+                Wide.Connection.SpecificOptions["UseUnicode"] = "True";
+                Wide.SQL.Text = "INSERT INTO uni_accents (id, nom) VALUES (3, :nom)";
+                Wide.Params.ParamByName("nom").AsString = string.Concat(System.Linq.Enumerable.Repeat("\U0001F600", 10));
+                Wide.ExecSQL();
+                Wide.SQL.Text = "SELECT nom FROM uni_accents WHERE id = 3";
+                Wide.Open();
+                Assert.Equal(string.Concat(System.Linq.Enumerable.Repeat("\U0001F600", 10)), Wide.Fields[0].AsString);
+                Wide.Connection.Dispose();
+                Wide.Free();
+                // a constraint ON CONFLICT ROLLBACK ends the transaction on the server: the Rollback after it
+                // ends it here too (SQLite's ROLLBACK fails), and Disconnect has none left to roll back
+                Query.SQL.Text = "CREATE TABLE uni_conflict (id INTEGER UNIQUE ON CONFLICT ROLLBACK)";
+                Query.ExecSQL();
+                Connection.StartTransaction();
+                Query.SQL.Text = "INSERT INTO uni_conflict (id) VALUES (1)";
+                Query.ExecSQL();
+                Assert.ThrowsAny<Exception>(() => Query.ExecSQL());
+                Assert.Equal("cannot rollback - no transaction is active", Assert.ThrowsAny<Exception>(() => Connection.Rollback()).Message);
+                Assert.False(Connection.InTransaction);
                 RunSQL(Connection);
                 // a prepared TUniSQL given another connection leaves the first: each disconnects
                 TUniConnection Other = new TUniConnection(null) { ProviderName = "SQLite", Database = FileName, LoginPrompt = false };

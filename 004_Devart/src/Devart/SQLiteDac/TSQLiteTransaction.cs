@@ -33,8 +33,10 @@ namespace Devart.SQLiteDac
 
 		public override void Rollback()
 		{
-			GetSQLiteConnection().ExecCommand("ROLLBACK");
+			// a ROLLBACK fails when the server has already ended the transaction (ON CONFLICT ROLLBACK,
+			// RAISE(ROLLBACK), SQLITE_FULL): it is ended here too
 			FActive = false;
+			GetSQLiteConnection().ExecCommand("ROLLBACK");
 		}
 
 		public override void Savepoint(string Name)
