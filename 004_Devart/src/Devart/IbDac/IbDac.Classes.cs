@@ -256,9 +256,9 @@ using Devart.IbDac.Units;
         {
             int result;
             // Counts are not queried when disabled, when unprepared, for statement type 5, for a
-            // COMMIT or ROLLBACK (10, 11: the server gives no count), or for type 8 unless the
-            // parsed type marks a RETURNING statement; all three counters then read -1.
-            if ((!FQueryRowsAffected) || (!GetPrepared()) || (FSQLType == 5) || (FSQLType == 10) || (FSQLType == 11) || ((FSQLType == 8) && (FParsedSQLType != 2)))
+            // COMMIT, ROLLBACK or SET GENERATOR (10, 11, 13: the server gives no count), or for
+            // type 8 unless the parsed type marks a RETURNING statement; all three counters then read -1.
+            if ((!FQueryRowsAffected) || (!GetPrepared()) || (FSQLType == 5) || (FSQLType == 10) || (FSQLType == 11) || (FSQLType == 13) || ((FSQLType == 8) && (FParsedSQLType != 2)))
             {
                 FRowsInserted = -1;
                 FRowsUpdated = -1;
