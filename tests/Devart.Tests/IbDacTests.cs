@@ -674,8 +674,8 @@ namespace Devart.Tests
                 // under AutoDDL (the default) a DDL statement is committed: the INSERT after it finds its table
                 Script.SQL.Text = "CREATE TABLE UNI_DDL (ID INTEGER);\nINSERT INTO UNI_DDL VALUES (1);";
                 Script.Execute();
-                // SET GENERATOR (which the server gives no row count for) runs too
-                Script.SQL.Text = "CREATE GENERATOR G_DDL;\nSET GENERATOR G_DDL TO 10;";
+                // so is a RECREATE; SET GENERATOR (which the server gives no row count for) runs too
+                Script.SQL.Text = "CREATE GENERATOR G_DDL;\nSET GENERATOR G_DDL TO 10;\nRECREATE TABLE UNI_RE (ID INTEGER);\nINSERT INTO UNI_RE VALUES (1);";
                 Script.Execute();
                 Script.SpecificOptions.set_Values("AutoDDL", "False");
                 Script.SQL.Text = "CREATE TABLE UNI_NO_DDL (ID INTEGER);\nINSERT INTO UNI_NO_DDL VALUES (1);";

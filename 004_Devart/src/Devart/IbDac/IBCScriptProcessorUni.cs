@@ -48,7 +48,7 @@ namespace Devart.IbDac
 				if (Code == IBCParserUni.lxCONNECT)
 					StatementType = ST_CONNECT;
 				else if (Code == IBCParserUni.lxCREATE || Code == IBCParserUni.lxALTER || Code == IBCParserUni.lxDROP || Code == IBCParserUni.lxDECLARE
-					|| Code == IBCParserUni.lxGRANT || Code == IBCParserUni.lxREVOKE)
+					|| Code == IBCParserUni.lxGRANT || Code == IBCParserUni.lxREVOKE || Code == IBCParserUni.lxRECREATE)
 					StatementType = IBCScriptProcessorUni.ST_DDL;
 			}
 			else if (FLexemNo == 2 && FFirstCode == 139)

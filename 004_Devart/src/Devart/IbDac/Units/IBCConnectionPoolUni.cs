@@ -343,7 +343,7 @@ Devart.IbDac.Units.IBCArrayUni.InitArrays();
 public sealed class IBCParserUni {
 public static TStringList IBCKeywordLexems;
 /// <summary>
-/// Starts at 1000, and the lexeme codes below run to 1025. Each code must match the value passed
+/// Starts at 1000, and the lexeme codes below run to 1026. Each code must match the value passed
 /// for its word in InitKeywordLexems.
 /// </summary>
 public const ushort lxIBCFirst = 1000;
@@ -373,6 +373,7 @@ public const ushort lxSTART = 1022;
 public const ushort lxTERM = 1023;
 public const ushort lxTRIGGER = 1024;
 public const ushort lxTYPE = 1025;
+public const ushort lxRECREATE = 1026;
 public static void Finalization() {
 try {
 // Frees only this extended copy. The shared SQLKeywordLexems list it was built from is not freed
@@ -411,6 +412,7 @@ Devart.IbDac.Units.IBCParserUni.IBCKeywordLexems.AddObject("START", 1022);
 Devart.IbDac.Units.IBCParserUni.IBCKeywordLexems.AddObject("TERM", 1023);
 Devart.IbDac.Units.IBCParserUni.IBCKeywordLexems.AddObject("TRIGGER", 1024);
 Devart.IbDac.Units.IBCParserUni.IBCKeywordLexems.AddObject("TYPE", 1025);
+Devart.IbDac.Units.IBCParserUni.IBCKeywordLexems.AddObject("RECREATE", 1026);
 // Sorting must come after all additions. The list is sorted with CRCmpStrings, which its lookups
 // are expected to use as well.
 Devart.IbDac.Units.IBCParserUni.IBCKeywordLexems.CustomSort(Devart.Dac.Units.CRParser.CRCmpStrings);
