@@ -140,7 +140,8 @@ namespace Devart.Tests
         /// to learn the key. Appended without its key and posted, the row holds its key 2 and an Edit
         /// changes that row; under roAfterInsert a Post ends the insert once; a row without nom is
         /// refused naming nom, and the data set takes the next row; under CachedUpdates a row applied holds its key and its edit updates it, its delete deletes it. With Options.RequiredFields off nom is
-        /// not required: the server refuses that row (its EDAError naming nom).
+        /// not required: the server refuses that row (its EDAError naming nom). Under roAfterUpdate a posted row
+        /// of swapped aliases (nom AS note, note AS nom) is read back into the fields of its columns.
         /// </summary>
         internal static void RunServerKey(TUniConnection Connection, string Table, Action<TUniQuery> KeyOptions)
         {
@@ -209,6 +210,15 @@ namespace Devart.Tests
                 Assert.False(Query.FieldByName("nom").Required);
                 Assert.Contains("nom", Assert.ThrowsAny<EDAError>(() => Append(null, "9")).Message, StringComparison.OrdinalIgnoreCase);
                 Query.Cancel();
+                // under roAfterUpdate the row read back gives each aliased field its own column
+                Query.Close();
+                Query.SQL.Text = "SELECT id, {if INTERBASE}\"nom\"{else}nom{endif} AS note, note AS nom FROM " + Table + " WHERE id = 1";
+                Query.RefreshOptions = TRefreshOptions.roAfterUpdate;
+                Query.Open();
+                Query.Edit();
+                Query.FieldByName("note").AsString = "a2";
+                Query.Post();
+                Assert.Equal("a2 1", Query.FieldByName("note").AsString + " " + Query.FieldByName("nom").AsString);
             }
             finally
             {

@@ -1989,7 +1989,13 @@ namespace Devart.Dac
                     SrcFieldDesc = SrcRecordSet.Fields[It];
                     FieldName = SrcFieldDesc.Name;
                     IRFD = null;
-                    QueryFieldNo = Self.FDataSetService.FSQLGenerator.DecodeFieldIndex(FieldName);
+                    // A column goes to the updating table's field of that column first (an aliased field
+                    // has its column as ActualName), then to the field of its name.
+                    string ColumnName = string.IsNullOrEmpty(SrcFieldDesc.ActualName) ? FieldName : SrcFieldDesc.ActualName;
+                    for (int i = 0; i < IRS.Fields.Count && IRFD == null; i++)
+                        if (IRS.Fields[i] is TCRFieldDesc FD && SysUtils.SameText(FD.ActualName, ColumnName) && (FD.TableInfo == null || FD.TableInfo == Self.FDataSetService.UpdatingTableInfo))
+                            IRFD = FD;
+                    QueryFieldNo = IRFD == null ? Self.FDataSetService.FSQLGenerator.DecodeFieldIndex(FieldName) : -1;
                     if (QueryFieldNo >= 0)
                         IRFD = IRS.Fields[QueryFieldNo];
                     if (IRFD == null)
