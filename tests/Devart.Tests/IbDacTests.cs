@@ -596,7 +596,8 @@ namespace Devart.Tests
                 Assert.Same(Pooled[0], Pooled[1]);
                 Assert.Equal(Attachments[0], Attachments[1]);
                 ((TCRLocalConnectionPool)Pooled[0].Pool).Clear();
-                UniDacTests.RunPooling(() => NewUniConnection(FileName), "SELECT CURRENT_CONNECTION, CAST(:N AS INTEGER) * 2 FROM RDB$DATABASE");
+                UniDacTests.RunPooling(() => NewUniConnection(FileName), "SELECT CURRENT_CONNECTION, CAST(:N AS INTEGER) * 2 FROM RDB$DATABASE",
+                    "DELETE FROM MON$ATTACHMENTS WHERE MON$ATTACHMENT_ID = {0}");
             }
             finally
             {

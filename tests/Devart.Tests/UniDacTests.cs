@@ -979,9 +979,11 @@ namespace Devart.Tests
         /// values; a second connection while the first is in use has a session of its own. The first
         /// one's query runs in an explicit transaction, started and committed each time. Before that, a
         /// transaction left open at Disconnect, the connection's and a TUniTransaction's, is rolled back: the
-        /// next Connect, served by the pool, finds neither their rows nor a transaction.
+        /// next Connect, served by the pool, finds neither their rows nor a transaction. When the server ends
+        /// the session inside one (Kill, given its id), pooled or not, Disconnect still closes it and the next
+        /// Connect has a live session without them.
         /// </summary>
-        internal static void RunPooling(Func<TUniConnection> NewConnection, string SQL)
+        internal static void RunPooling(Func<TUniConnection> NewConnection, string SQL, string Kill)
         {
             TUniConnection First = NewConnection(), Second = NewConnection();
             TUniQuery Query = new TUniQuery(null);
@@ -1033,6 +1035,37 @@ namespace Devart.Tests
                     Query.Close();
                     Assert.False(First.InTransaction);
                 }
+                foreach (bool Pooling in new[] { true, false })
+                    foreach (bool Own in new[] { true, false })
+                    {
+                        TUniConnection Lost = NewConnection();
+                        Lost.Pooling = Pooling;
+                        TUniTransaction Left = new TUniTransaction(null) { DefaultConnection = Lost };
+                        TUniQuery Ended = new TUniQuery(null) { Connection = Lost };
+                        Ended.SQL.Text = SQL;
+                        Ended.ParamByName("N").AsInteger = 0;
+                        Ended.Open();
+                        Query.SQL.Text = string.Format(Kill, Ended.Fields[0].AsInteger);
+                        Ended.Close();
+                        if (Own)
+                            Lost.StartTransaction();
+                        else
+                            Left.StartTransaction();
+                        Ended.Transaction = Own ? null : Left;
+                        Ended.SQL.Text = "INSERT INTO pool_rows VALUES (1)";
+                        Ended.ExecSQL();
+                        Query.ExecSQL();
+                        System.Threading.Thread.Sleep(200);
+                        Lost.Disconnect();
+                        Lost.Connect();
+                        Assert.False(Lost.InTransaction || Left.Active);
+                        Ended.SQL.Text = "SELECT COUNT(*) FROM pool_rows";
+                        Ended.Open();
+                        Assert.Equal(0, Ended.Fields[0].AsInteger);
+                        Ended.Free();
+                        Left.Free();
+                        Lost.Dispose();
+                    }
                 Query.SQL.Text = "DROP TABLE pool_rows";
                 Query.ExecSQL();
                 First.Disconnect();

@@ -194,7 +194,7 @@ namespace Devart.Tests
         [Fact]
         public void WithPoolingAConnectionPastItsLifetimeIsReplaced()
         {
-            UniDacTests.RunPooling(NewConnection, "SELECT CONNECTION_ID(), :N * 2");
+            UniDacTests.RunPooling(NewConnection, "SELECT CONNECTION_ID(), :N * 2", "KILL {0}");
         }
 
         [Fact]

@@ -195,10 +195,26 @@ namespace Devart.Dac
             // rolled back: before a pooled session goes back to its pool, and under AutoCommit too, where the
             // server's own rollback at the close left it active here
             if (FIConnection != null)
-                TDBAccessUtils.DisconnectTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, this);
-            foreach (TDATransaction Transaction in FTransactions.ToArray())
-                if (Transaction.Active)
-                    Transaction.Rollback();
+                try
+                {
+                    TDBAccessUtils.DisconnectTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, this);
+                    foreach (TDATransaction Transaction in FTransactions.ToArray())
+                        if (Transaction.Active)
+                            Transaction.Rollback();
+                }
+                catch (Exception)
+                {
+                    // a session the server has lost takes no ROLLBACK: it is closed all the same (a pooled one
+                    // is not kept) and its transactions are over
+                    if (FIConnection.Pool != null)
+                        FIConnection.IsValid = false;
+                    foreach (TDATransaction Transaction in new List<TDATransaction>(FTransactions) { UsedTransaction() })
+                        if (Transaction.Active)
+                        {
+                            Transaction.FITransaction.FActive = false;
+                            FTransactions.Remove(Transaction);
+                        }
+                }
             if (FIConnection != null && FIConnection.Pool != null)
             {
                 // a pooled connection goes back to its pool; the next Connect takes one from it,
