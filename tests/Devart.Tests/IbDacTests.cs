@@ -597,7 +597,7 @@ namespace Devart.Tests
                 Assert.Equal(Attachments[0], Attachments[1]);
                 ((TCRLocalConnectionPool)Pooled[0].Pool).Clear();
                 UniDacTests.RunPooling(() => NewUniConnection(FileName), "SELECT CURRENT_CONNECTION, CAST(:N AS INTEGER) * 2 FROM RDB$DATABASE",
-                    "DELETE FROM MON$ATTACHMENTS WHERE MON$ATTACHMENT_ID = {0}");
+                    "DELETE FROM MON$ATTACHMENTS WHERE MON$ATTACHMENT_ID = :ID");
             }
             finally
             {

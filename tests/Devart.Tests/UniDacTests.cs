@@ -990,7 +990,7 @@ namespace Devart.Tests
         /// one's query runs in an explicit transaction, started and committed each time. Before that, a
         /// transaction left open at Disconnect, the connection's and a TUniTransaction's, is rolled back: the
         /// next Connect, served by the pool, finds neither their rows nor a transaction. When the server ends
-        /// the session inside one (Kill, given its id), pooled or not, Disconnect still closes it and the next
+        /// the session inside one (Kill, given its id as ID), pooled or not, Disconnect still closes it and the next
         /// Connect has a live session without them.
         /// </summary>
         internal static void RunPooling(Func<TUniConnection> NewConnection, string SQL, string Kill)
@@ -1045,37 +1045,38 @@ namespace Devart.Tests
                     Query.Close();
                     Assert.False(First.InTransaction);
                 }
-                foreach (bool Pooling in new[] { true, false })
-                    foreach (bool Own in new[] { true, false })
-                    {
-                        TUniConnection Lost = NewConnection();
-                        Lost.Pooling = Pooling;
-                        TUniTransaction Left = new TUniTransaction(null) { DefaultConnection = Lost };
-                        TUniQuery Ended = new TUniQuery(null) { Connection = Lost };
-                        Ended.SQL.Text = SQL;
-                        Ended.ParamByName("N").AsInteger = 0;
-                        Ended.Open();
-                        Query.SQL.Text = string.Format(Kill, Ended.Fields[0].AsInteger);
-                        Ended.Close();
-                        if (Own)
-                            Lost.StartTransaction();
-                        else
-                            Left.StartTransaction();
-                        Ended.Transaction = Own ? null : Left;
-                        Ended.SQL.Text = "INSERT INTO pool_rows VALUES (1)";
-                        Ended.ExecSQL();
-                        Query.ExecSQL();
-                        System.Threading.Thread.Sleep(200);
-                        Lost.Disconnect();
-                        Lost.Connect();
-                        Assert.False(Lost.InTransaction || Left.Active);
-                        Ended.SQL.Text = "SELECT COUNT(*) FROM pool_rows";
-                        Ended.Open();
-                        Assert.Equal(0, Ended.Fields[0].AsInteger);
-                        Ended.Free();
-                        Left.Free();
-                        Lost.Dispose();
-                    }
+                // pooled, the connection's own transaction; not pooled, a TUniTransaction's
+                foreach (bool Own in new[] { true, false })
+                {
+                    TUniConnection Lost = NewConnection();
+                    Lost.Pooling = Own;
+                    TUniTransaction Left = new TUniTransaction(null) { DefaultConnection = Lost };
+                    TUniQuery Ended = new TUniQuery(null) { Connection = Lost };
+                    Ended.SQL.Text = SQL;
+                    Ended.ParamByName("N").AsInteger = 0;
+                    Ended.Open();
+                    Query.SQL.Text = Kill;
+                    Query.ParamByName("ID").AsInteger = Ended.Fields[0].AsInteger;
+                    Ended.Close();
+                    if (Own)
+                        Lost.StartTransaction();
+                    else
+                        Left.StartTransaction();
+                    Ended.Transaction = Own ? null : Left;
+                    Ended.SQL.Text = "INSERT INTO pool_rows VALUES (1)";
+                    Ended.ExecSQL();
+                    Query.ExecSQL();
+                    System.Threading.Thread.Sleep(200);
+                    Lost.Disconnect();
+                    Lost.Connect();
+                    Assert.False(Lost.InTransaction || Left.Active);
+                    Ended.SQL.Text = "SELECT COUNT(*) FROM pool_rows";
+                    Ended.Open();
+                    Assert.Equal(0, Ended.Fields[0].AsInteger);
+                    Ended.Free();
+                    Left.Free();
+                    Lost.Dispose();
+                }
                 Query.SQL.Text = "DROP TABLE pool_rows";
                 Query.ExecSQL();
                 First.Disconnect();

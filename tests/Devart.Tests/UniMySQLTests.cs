@@ -204,7 +204,7 @@ namespace Devart.Tests
         [Fact]
         public void WithPoolingAConnectionPastItsLifetimeIsReplaced()
         {
-            UniDacTests.RunPooling(NewConnection, "SELECT CONNECTION_ID(), :N * 2", "KILL {0}");
+            UniDacTests.RunPooling(NewConnection, "SELECT CONNECTION_ID(), :N * 2", "KILL :ID");
         }
 
         [Fact]

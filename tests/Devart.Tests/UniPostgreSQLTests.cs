@@ -205,7 +205,7 @@ namespace Devart.Tests
                 Assert.Same(Pooled[0], Pooled[1]);
                 Assert.Equal(Pids[0], Pids[1]);
                 ((TCRLocalConnectionPool)Pooled[0].Pool).Clear();
-                UniDacTests.RunPooling(NewConnection, "SELECT pg_backend_pid(), CAST(:N AS INTEGER) * 2", "SELECT pg_terminate_backend({0})");
+                UniDacTests.RunPooling(NewConnection, "SELECT pg_backend_pid(), CAST(:N AS INTEGER) * 2", "SELECT pg_terminate_backend(CAST(:ID AS INTEGER))");
             }
             finally
             {
