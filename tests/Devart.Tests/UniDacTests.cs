@@ -1190,11 +1190,12 @@ namespace Devart.Tests
                 TUniQuery Wide = new TUniQuery(null) { Connection = new TUniConnection(null) { ProviderName = "SQLite", Database = FileName, LoginPrompt = false } };
                 Wide.Connection.SpecificOptions["UseUnicode"] = "True";
                 Wide.SQL.Text = "INSERT INTO uni_accents (id, nom) VALUES (3, :nom)";
-                Wide.Params.ParamByName("nom").AsString = string.Concat(System.Linq.Enumerable.Repeat("\U0001F600", 10));
+                string Emoji = string.Concat(System.Linq.Enumerable.Repeat("\U0001F600", 10));
+                Wide.Params.ParamByName("nom").AsString = Emoji;
                 Wide.ExecSQL();
                 Wide.SQL.Text = "SELECT nom FROM uni_accents WHERE id = 3";
                 Wide.Open();
-                Assert.Equal(string.Concat(System.Linq.Enumerable.Repeat("\U0001F600", 10)), Wide.Fields[0].AsString);
+                Assert.Equal(Emoji, Wide.Fields[0].AsString);
                 Wide.Connection.Dispose();
                 Wide.Free();
                 // a constraint ON CONFLICT ROLLBACK ends the transaction on the server: the Rollback after it

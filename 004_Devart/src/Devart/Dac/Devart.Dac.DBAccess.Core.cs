@@ -195,10 +195,15 @@ namespace Devart.Dac
             // rolled back: before a pooled session goes back to its pool, and under AutoCommit too, where the
             // server's own rollback at the close left it active here
             if (FIConnection != null)
+            {
+                // the transaction the connection's statements use first, as before, then those started on it
+                List<TDATransaction> Left = new List<TDATransaction>(FTransactions);
+                TDATransaction Used = UsedTransaction();
+                if (Used != null)
+                    Left.Insert(0, Used);
                 try
                 {
-                    TDBAccessUtils.DisconnectTransaction(TDBAccessUtils.DBAccessUtilsFactory.Ibc, this);
-                    foreach (TDATransaction Transaction in FTransactions.ToArray())
+                    foreach (TDATransaction Transaction in Left)
                         if (Transaction.Active)
                             Transaction.Rollback();
                 }
@@ -208,13 +213,14 @@ namespace Devart.Dac
                     // is not kept) and its transactions are over
                     if (FIConnection.Pool != null)
                         FIConnection.IsValid = false;
-                    foreach (TDATransaction Transaction in new List<TDATransaction>(FTransactions) { UsedTransaction() })
+                    foreach (TDATransaction Transaction in Left)
                         if (Transaction.Active)
                         {
                             Transaction.FITransaction.FActive = false;
                             FTransactions.Remove(Transaction);
                         }
                 }
+            }
             if (FIConnection != null && FIConnection.Pool != null)
             {
                 // a pooled connection goes back to its pool; the next Connect takes one from it,
