@@ -1077,6 +1077,30 @@ namespace Devart.Tests
                     Left.Free();
                     Lost.Dispose();
                 }
+                // a TUniTransaction ends by its DefaultCloseAction: committed at Disconnect under taCommit, rolled back
+                // (its default) when freed, at once
+                TUniTransaction Freed = new TUniTransaction(null) { DefaultConnection = First };
+                Other.DefaultCloseAction = TCRTransactionAction.taCommit;
+                foreach (TUniTransaction Left in new[] { Other, Freed })
+                {
+                    Left.StartTransaction();
+                    Query.Transaction = Left;
+                    Query.SQL.Text = "INSERT INTO pool_rows VALUES (1)";
+                    Query.ExecSQL();
+                    Query.Transaction = null;
+                    if (Left == Other)
+                    {
+                        First.Disconnect();
+                        First.Connect();
+                    }
+                    else
+                        Left.Free();
+                    Assert.Equal(0, First.TransactionCount);
+                    Query.SQL.Text = "SELECT COUNT(*) FROM pool_rows";
+                    Query.Open();
+                    Assert.Equal(1, Query.Fields[0].AsInteger);
+                    Query.Close();
+                }
                 Query.SQL.Text = "DROP TABLE pool_rows";
                 Query.ExecSQL();
                 First.Disconnect();
@@ -1186,15 +1210,16 @@ namespace Devart.Tests
                 Query.Next();
                 Assert.Equal("Éléphantes Éléphante", Edited + " " + Query.FieldByName("nom").AsString);
                 Query.Close();
-                // with UseUnicode it holds ten characters outside the BMP (two UTF-16 units each)
+                // with UseUnicode the field's size is the declared length, in UTF-16 units: five characters outside the BMP
                 TUniQuery Wide = new TUniQuery(null) { Connection = new TUniConnection(null) { ProviderName = "SQLite", Database = FileName, LoginPrompt = false } };
                 Wide.Connection.SpecificOptions["UseUnicode"] = "True";
                 Wide.SQL.Text = "INSERT INTO uni_accents (id, nom) VALUES (3, :nom)";
-                string Emoji = string.Concat(System.Linq.Enumerable.Repeat("\U0001F600", 10));
+                string Emoji = string.Concat(System.Linq.Enumerable.Repeat("\U0001F600", 5));
                 Wide.Params.ParamByName("nom").AsString = Emoji;
                 Wide.ExecSQL();
                 Wide.SQL.Text = "SELECT nom FROM uni_accents WHERE id = 3";
                 Wide.Open();
+                Assert.Equal(10, Wide.Fields[0].Size);
                 Assert.Equal(Emoji, Wide.Fields[0].AsString);
                 Wide.Connection.Dispose();
                 Wide.Free();

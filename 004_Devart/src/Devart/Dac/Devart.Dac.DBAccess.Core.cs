@@ -191,9 +191,9 @@ namespace Devart.Dac
                     ((TDAMetaData)DataSet).Close();
                 else
                     ((TCustomDADataSet)DataSet).Disconnect();
-            // what is left of a transaction, the connection's own and one started on it (a TUniTransaction), is
-            // rolled back: before a pooled session goes back to its pool, and under AutoCommit too, where the
-            // server's own rollback at the close left it active here
+            // what is left of a transaction is ended, the connection's own rolled back and one started on it (a
+            // TUniTransaction) by its DefaultCloseAction: before a pooled session goes back to its pool, and under
+            // AutoCommit too, where the server's own rollback at the close left it active here
             if (FIConnection != null)
             {
                 // the transaction the connection's statements use first, as before, then those started on it
@@ -204,7 +204,9 @@ namespace Devart.Dac
                 try
                 {
                     foreach (TDATransaction Transaction in Left)
-                        if (Transaction.Active)
+                        if (Transaction.Active && Transaction != FInternalDefTransaction)
+                            Transaction.CloseTransaction();
+                        else if (Transaction.Active)
                             Transaction.Rollback();
                 }
                 catch (Exception)
@@ -480,7 +482,19 @@ namespace Devart.Dac
         /// </summary>
         public new virtual void Dispose()
         {
+            // an active transaction that is freed ends by its DefaultCloseAction
+            if (!Disposed_ && GetActive())
+                CloseTransaction();
             base.Dispose();
+        }
+
+        /// <summary>Ends the active transaction by its DefaultCloseAction: committed or rolled back.</summary>
+        protected internal void CloseTransaction()
+        {
+            if (FDefaultCloseAction == TCRTransactionAction.taCommit)
+                Commit();
+            else
+                Rollback();
         }
 
         protected internal TCRTransaction FITransaction;

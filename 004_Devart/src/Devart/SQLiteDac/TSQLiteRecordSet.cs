@@ -279,11 +279,9 @@ using Borland.Vcl;
           if (Field.Length <= 0)
               Field.Length = 8 * 1024;
           // a string without UseUnicode holds SQLite's text as UTF-8 bytes: its length is in bytes,
-          // four a character; with UseUnicode in UTF-16 units, two a character (outside the BMP)
+          // four a character; with UseUnicode it is the declared length, in characters
           if (Field.DataType == 1)
               Field.Length *= 4;
-          else
-              Field.Length *= 2;
           if ((!(FFlatBuffers)) && Field.Length >= 32)
           {
               if (Field.DataType == 1)

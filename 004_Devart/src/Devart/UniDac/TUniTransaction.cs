@@ -159,6 +159,7 @@ namespace Devart.UniDac
         public TUniTransaction(Component AOwner): base(AOwner)
         {
             FSpecificOptions = new TUniTransactionSpecificOptions(this, new TGetUniProviderFunc(GetProvider));
+            FDefaultCloseAction = TCRTransactionAction.taRollback;
 
         }
     
