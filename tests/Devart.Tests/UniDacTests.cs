@@ -990,8 +990,9 @@ namespace Devart.Tests
         /// one's query runs in an explicit transaction, started and committed each time. Before that, a
         /// transaction left open at Disconnect, the connection's and a TUniTransaction's, is rolled back: the
         /// next Connect, served by the pool, finds neither their rows nor a transaction. When the server ends
-        /// the session inside one (Kill, given its id as ID), pooled or not, Disconnect still closes it and the next
-        /// Connect has a live session without them.
+        /// the session inside one (Kill, given its id as ID), pooled or not, Disconnect, after the TUniTransaction's Free
+        /// too, still closes it and the next Connect has a live session without them. A TUniTransaction left open ends by
+        /// its DefaultCloseAction.
         /// </summary>
         internal static void RunPooling(Func<TUniConnection> NewConnection, string SQL, string Kill)
         {
@@ -1045,11 +1046,13 @@ namespace Devart.Tests
                     Query.Close();
                     Assert.False(First.InTransaction);
                 }
-                // pooled, the connection's own transaction; not pooled, a TUniTransaction's
-                foreach (bool Own in new[] { true, false })
+                // pooled, the connection's own transaction; not pooled, a TUniTransaction's; pooled, a TUniTransaction's
+                // freed before the Disconnect
+                foreach (int Case in new[] { 0, 1, 2 })
                 {
+                    bool Own = Case == 0;
                     TUniConnection Lost = NewConnection();
-                    Lost.Pooling = Own;
+                    Lost.Pooling = Case != 1;
                     TUniTransaction Left = new TUniTransaction(null) { DefaultConnection = Lost };
                     TUniQuery Ended = new TUniQuery(null) { Connection = Lost };
                     Ended.SQL.Text = SQL;
@@ -1067,6 +1070,8 @@ namespace Devart.Tests
                     Ended.ExecSQL();
                     Query.ExecSQL();
                     System.Threading.Thread.Sleep(200);
+                    if (Case == 2)
+                        Left.Free();
                     Lost.Disconnect();
                     Lost.Connect();
                     Assert.False(Lost.InTransaction || Left.Active);

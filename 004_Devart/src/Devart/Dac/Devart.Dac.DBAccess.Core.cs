@@ -211,16 +211,8 @@ namespace Devart.Dac
                 }
                 catch (Exception)
                 {
-                    // a session the server has lost takes no ROLLBACK: it is closed all the same (a pooled one
-                    // is not kept) and its transactions are over
-                    if (FIConnection.Pool != null)
-                        FIConnection.IsValid = false;
-                    foreach (TDATransaction Transaction in Left)
-                        if (Transaction.Active)
-                        {
-                            Transaction.FITransaction.FActive = false;
-                            FTransactions.Remove(Transaction);
-                        }
+                    // a session the server has lost takes no ROLLBACK: it is closed all the same
+                    EndLostTransactions(Left);
                 }
             }
             if (FIConnection != null && FIConnection.Pool != null)
@@ -232,6 +224,22 @@ namespace Devart.Dac
             }
             else if (FIConnection != null)
                 FIConnection.Disconnect();
+        }
+
+        /// <summary>
+        /// Marks over the transactions of a session the server has lost, which take no ROLLBACK (nor COMMIT); a pooled
+        /// session is not kept.
+        /// </summary>
+        protected internal void EndLostTransactions(List<TDATransaction> Left)
+        {
+            if (FIConnection != null && FIConnection.Pool != null)
+                FIConnection.IsValid = false;
+            foreach (TDATransaction Transaction in Left)
+                if (Transaction.Active)
+                {
+                    Transaction.FITransaction.FActive = false;
+                    FTransactions.Remove(Transaction);
+                }
         }
 
         protected internal virtual bool GetConnected()
@@ -482,9 +490,17 @@ namespace Devart.Dac
         /// </summary>
         public new virtual void Dispose()
         {
-            // an active transaction that is freed ends by its DefaultCloseAction
+            // an active transaction that is freed ends by its DefaultCloseAction; one its server can no longer
+            // end is over all the same, as at Disconnect
             if (!Disposed_ && GetActive())
-                CloseTransaction();
+                try
+                {
+                    CloseTransaction();
+                }
+                catch (Exception)
+                {
+                    FDefaultConnection?.EndLostTransactions(new List<TDATransaction> { this });
+                }
             base.Dispose();
         }
 
