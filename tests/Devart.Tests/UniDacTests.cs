@@ -1027,25 +1027,6 @@ namespace Devart.Tests
                 Query.SQL.Text = "CREATE TABLE pool_rows (n INTEGER)";
                 Query.ExecSQL();
                 TCRConnection Pooled = First.GetIConnection();
-                foreach (TUniTransaction Left in new[] { null, Other })
-                {
-                    if (Left == null)
-                        First.StartTransaction();
-                    else
-                        Left.StartTransaction();
-                    Query.Transaction = Left;
-                    Query.SQL.Text = "INSERT INTO pool_rows VALUES (1)";
-                    Query.ExecSQL();
-                    Query.Transaction = null;
-                    First.Disconnect();
-                    First.Connect();
-                    Assert.Same(Pooled, First.GetIConnection());
-                    Query.SQL.Text = "SELECT COUNT(*) FROM pool_rows";
-                    Query.Open();
-                    Assert.Equal(0, Query.Fields[0].AsInteger);
-                    Query.Close();
-                    Assert.False(First.InTransaction);
-                }
                 // pooled, the connection's own transaction; not pooled, a TUniTransaction's; pooled, a TUniTransaction's
                 // freed before the Disconnect
                 foreach (int Case in new[] { 0, 1, 2 })
@@ -1082,29 +1063,34 @@ namespace Devart.Tests
                     Left.Free();
                     Lost.Dispose();
                 }
-                // a TUniTransaction ends by its DefaultCloseAction: committed at Disconnect under taCommit, rolled back
-                // (its default) when freed, at once
+                // left open at Disconnect, the connection's own transaction and a TUniTransaction's are rolled back, one
+                // under taCommit committed; a TUniTransaction freed is rolled back (its default) at once
                 TUniTransaction Freed = new TUniTransaction(null) { DefaultConnection = First };
-                Other.DefaultCloseAction = TCRTransactionAction.taCommit;
-                foreach (TUniTransaction Left in new[] { Other, Freed })
+                TUniTransaction Committing = new TUniTransaction(null) { DefaultConnection = First, DefaultCloseAction = TCRTransactionAction.taCommit };
+                foreach (TUniTransaction Left in new[] { null, Other, Freed, Committing })
                 {
-                    Left.StartTransaction();
+                    if (Left == null)
+                        First.StartTransaction();
+                    else
+                        Left.StartTransaction();
                     Query.Transaction = Left;
                     Query.SQL.Text = "INSERT INTO pool_rows VALUES (1)";
                     Query.ExecSQL();
                     Query.Transaction = null;
-                    if (Left == Other)
+                    if (Left == Freed)
+                        Left.Free();
+                    else
                     {
                         First.Disconnect();
                         First.Connect();
+                        Assert.Same(Pooled, First.GetIConnection());
                     }
-                    else
-                        Left.Free();
                     Assert.Equal(0, First.TransactionCount);
                     Query.SQL.Text = "SELECT COUNT(*) FROM pool_rows";
                     Query.Open();
-                    Assert.Equal(1, Query.Fields[0].AsInteger);
+                    Assert.Equal(Left == Committing ? 1 : 0, Query.Fields[0].AsInteger);
                     Query.Close();
+                    Assert.False(First.InTransaction);
                 }
                 Query.SQL.Text = "DROP TABLE pool_rows";
                 Query.ExecSQL();
