@@ -21,7 +21,6 @@ namespace Devart.Tests
         private static TMySQLConnection Connect()
         {
             TMySQLConnection Connection = new TMySQLConnection();
-            Connection.SetProp(1031, false);
             Connection.SetServer(Setting("MYSQL_HOST", "localhost"));
             Connection.SetProp(39, int.Parse(Setting("MYSQL_PORT", "3306")));
             Connection.SetUsername(Setting("MYSQL_USER", "devart"));

@@ -47,18 +47,42 @@ namespace Devart.Tests
             }
         }
 
-        private static void Executer(string aCouche, string aParametre, string aNomTableListe)
+        [Fact]
+        public void MySQLConnectionWithItsDefaultOptionsGetsTheUniDACDriverRunsQueriesAndListsTablesAndFields()
         {
-            var connexion = new mrConnexion.TmrConnexion(null, null, "Ventes", aCouche, "");
+            // The engine passes no port: the client library takes MYSQL_TCP_PORT (.ci/run sets it).
+            Func<string, string, string> reglage = (nom, defaut) => Environment.GetEnvironmentVariable(nom) ?? defaut;
+            Executer("MySQL", "HostName=" + reglage("MYSQL_HOST", "localhost") + ",Database=" + reglage("MYSQL_DATABASE", "devart_test") + ",User_name=" + reglage("MYSQL_USER", "devart"), "produit",
+                reglage("MYSQL_PASSWORD", "devart"), "DROP TABLE IF EXISTS produit");
+        }
+
+        /// <summary>
+        /// What TmrConnexion.Charger leaves of a connection with a password: the clear one among its
+        /// parameters (the password's setter also encrypts it with the users' cipher).
+        /// </summary>
+        private class ConnexionDefinie : mrConnexion.TmrConnexion
+        {
+            public ConnexionDefinie(string aCouche) : base(null, null, "Ventes", aCouche, "") { }
+
+            public void DefinirMotDePasse(string aMotDePasse)
+            {
+                FParametre.set_Values("Password", aMotDePasse);
+            }
+        }
+
+        private static void Executer(string aCouche, string aParametre, string aNomTableListe, string aMotDePasse = "", params string[] aAvant)
+        {
+            var connexion = new ConnexionDefinie(aCouche);
             connexion.IsUniDAC = true;
             connexion.ParametreCommaText = aParametre;
+            connexion.DefinirMotDePasse(aMotDePasse);
             connexion.ReInitialiserConnection(false, true);
             Assert.IsType<mrUniDACConnection.TmrUniDACConnection>(connexion.mrConnectionSource);
             try
             {
                 connexion.mrConnectionSource.Open();
                 var query = connexion.mrConnectionSource.CreerQuery();
-                foreach (var sql in new[] { "CREATE TABLE produit (code INTEGER, nom VARCHAR(30))", "INSERT INTO produit VALUES (1, 'Pommes')", "INSERT INTO produit VALUES (2, 'Poires')" })
+                foreach (var sql in aAvant.Concat(new[] { "CREATE TABLE produit (code INTEGER, nom VARCHAR(30))", "INSERT INTO produit VALUES (1, 'Pommes')", "INSERT INTO produit VALUES (2, 'Poires')" }))
                 {
                     query.SetSQL(sql);
                     query.Executer();

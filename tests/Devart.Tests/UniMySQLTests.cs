@@ -28,8 +28,6 @@ namespace Devart.Tests
             Connection.Password = Setting("MYSQL_PASSWORD", "devart");
             Connection.Database = Setting("MYSQL_DATABASE", "devart_test");
             Connection.LoginPrompt = false;
-            // Through the client library: the direct protocol is not in the tree.
-            Connection.SpecificOptions["Direct"] = "False";
             return Connection;
         }
 

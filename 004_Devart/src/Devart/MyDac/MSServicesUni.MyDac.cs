@@ -150,20 +150,20 @@ namespace Devart.MyDac
 	}
 
 	[TUnitName("Devart.MyDac.MySqlApiDirectUni")]
-	public partial class TMySQLAPIDirect : TMySQLAPI, IDisposable
+	public partial class TMySQLAPIDirect : TMySQLAPIClient, IDisposable
 	{
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class MySqlApiDirectFactory : TMySQLAPI.MySQLAPIClass
+		public class MySqlApiDirectFactory : TMySQLAPIClient.ClientLibraryInfo
 		{
 			/// <summary>
-			/// Direct API factory. Its parent is the root API prototype, so it sits beside the
-			/// client API, not under it.
+			/// Direct API factory. Its parent is the client factory's prototype: the direct API
+			/// hands its calls on to the client library, so the chain runs direct -> client -> API.
 			/// </summary>
 			public MySqlApiDirectFactory()
 			{
 				FInstanceTypeHandle = typeof(TMySQLAPIDirect).TypeHandle;
-				FClassParent = TMySQLAPI.MySQLAPIClass.MySqlApiPrototype;
+				FClassParent = TMySQLAPIClient.ClientLibraryInfo.MySqlApiClientPrototype;
 			}
 			#region Class construction/destruction
 			private static MySqlApiDirectFactory MySqlApiDirectPrototype;

@@ -5,19 +5,20 @@ using Devart.Dac;
 namespace Devart.MyDac
 {
     // The direct mode (MySQL's own wire protocol without the client library): the classes with the
-    // members their callers use. The protocol itself is not written: the client library
-    // (libmysql.dll, MariaDB's client library off Windows) serves MySQL here, and a direct call falls
-    // to TMySQLAPI's abstract members, which raise an error.
+    // members their callers use. The protocol itself is not written: the direct API hands its calls
+    // on to the client library (libmysql.dll, MariaDB's client library off Windows) through the
+    // client API it derives from. The I/O handler and the HTTP tunnel options are kept, not used.
 
     public partial class TMySQLAPIDirect
     {
         protected internal TCRIOHandler FIOHandler;
         protected internal THttpOptions FHttpOptions;
 
-        public virtual void Dispose()
+        public override void Dispose()
         {
             FIOHandler = null;
             FHttpOptions = null;
+            base.Dispose();
         }
 
         /// <summary>The I/O handler the connection's socket goes through.</summary>
