@@ -51,9 +51,8 @@ namespace Devart.Tests
         public void MySQLConnectionWithItsDefaultOptionsGetsTheUniDACDriverRunsQueriesAndListsTablesAndFields()
         {
             // The engine passes no port: the client library takes MYSQL_TCP_PORT (.ci/run sets it).
-            Func<string, string, string> reglage = (nom, defaut) => Environment.GetEnvironmentVariable(nom) ?? defaut;
-            Executer("MySQL", "HostName=" + reglage("MYSQL_HOST", "localhost") + ",Database=" + reglage("MYSQL_DATABASE", "devart_test") + ",User_name=" + reglage("MYSQL_USER", "devart"), "produit",
-                reglage("MYSQL_PASSWORD", "devart"), "DROP TABLE IF EXISTS produit");
+            Executer("MySQL", "HostName=" + UniMySQLTests.Setting("MYSQL_HOST", "localhost") + ",Database=" + UniMySQLTests.Setting("MYSQL_DATABASE", "devart_test") + ",User_name=" + UniMySQLTests.Setting("MYSQL_USER", "devart"), "produit",
+                UniMySQLTests.Setting("MYSQL_PASSWORD", "devart"), "DROP TABLE IF EXISTS produit");
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace Devart.Tests
     /// </summary>
     public class UniMySQLTests
     {
-        private static string Setting(string Name, string Default)
+        internal static string Setting(string Name, string Default)
         {
             string Value = Environment.GetEnvironmentVariable(Name);
             return string.IsNullOrEmpty(Value) ? Default : Value;
