@@ -149,7 +149,7 @@ namespace MyExcelEPPlus.FW.Classe
                     // cell by cell from the last row up to the first.
                     if (value.ColonneDebut == value.ColonneFin)
                     {
-                        if (value.LigneDebut > value.LigneFin)
+                        if (value.LigneDebut < value.LigneFin)
                         {
                             System.Collections.Generic.List<ExcelRangeBase> merge = this.GetAddressMergeCells(MyRange, value);
                             if (MyRange.Merge == false)
@@ -201,10 +201,10 @@ namespace MyExcelEPPlus.FW.Classe
         {
             int count = MyRange.Count();
             // Splitting on '!' and ':' assumes an address of the form "C1:F98" with no sheet
-            // prefix; a prefixed or single-cell address shifts or drops the parts read below.
+            // prefix; a prefixed address shifts the parts read below, and a single cell is both ends.
             string[] rangeDelimiteur = this.MyRange.Address.Split(new char[] { '!', ':' });
             string rangeStart = rangeDelimiteur[0];
-            string rangeEnd = rangeDelimiteur[1];
+            string rangeEnd = rangeDelimiteur[rangeDelimiteur.Length - 1];
 
             int colStart = TableurHelper.GetNumeroColonne(TableurHelper.GetLettreColonne(rangeStart)); // C1
             int colEnd = TableurHelper.GetNumeroColonne(TableurHelper.GetLettreColonne(rangeEnd)); // F98
