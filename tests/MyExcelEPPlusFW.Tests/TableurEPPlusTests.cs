@@ -180,6 +180,17 @@ namespace MyExcelEPPlusFW.Tests
         }
 
         [Fact]
+        public void Comparer_PlagesDePlusieursCellules_AuxMemesValeurs()
+        {
+            using (var premier = EcrireGrille(12.5))
+            using (var second = EcrireGrille(12.5))
+            {
+                string message;
+                Assert.True(premier.GetRange("Données!C6:D6").Equals(second.GetRange("Données!C6:D6"), out message), message);
+            }
+        }
+
+        [Fact]
         public void Comparer_DeuxClasseursEnregistres()
         {
             var autre = Path.ChangeExtension(chemin, ".autre.xlsx");

@@ -220,6 +220,15 @@ namespace MyExcelEPPlus.FW.Classe
                 return premierDecimal.Equals(secondDecimal);
             }
 
+            var premierTableau = premiereValeur as object[,];
+            var secondTableau = secondeValeur as object[,];
+            if (premierTableau != null && secondTableau != null)
+            {
+                return premierTableau.GetLength(0) == secondTableau.GetLength(0)
+                  && premierTableau.GetLength(1) == secondTableau.GetLength(1)
+                  && premierTableau.Cast<object>().Zip(secondTableau.Cast<object>(), (a, b) => ValuesEqual(a, b)).All(x => x);
+            }
+
             return premiereValeur.Equals(secondeValeur);
         }
 
