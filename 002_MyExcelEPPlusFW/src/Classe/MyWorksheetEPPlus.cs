@@ -75,9 +75,8 @@ namespace MyExcelEPPlus.FW.Classe
         /// </summary>
         public IMyRange GetUsedRange()
         {
-            // Cells with no address is the whole worksheet range, not a range trimmed to the used
-            // cells.
-            return new MyRangeEPPlus(this.maTableur, this.monSheet.Cells);
+            // Dimension gives the used cells; an empty sheet has none, so the whole range is kept.
+            return new MyRangeEPPlus(this.maTableur, this.monSheet.Dimension == null ? this.monSheet.Cells : this.monSheet.Cells[this.monSheet.Dimension.Address]);
         }
 
         /// <summary>
