@@ -149,7 +149,7 @@ namespace GalroVik.FW.Classe
             for (int i = 0; i < Count; ++i)
             {
                 if (i != 0) StringDataBuffer.Append(delimiter);
-                if (this[i].Contains(' ') || this[i].Contains(delimiter))
+                if (this[i].Contains(' ') || this[i].Contains(delimiter) || this[i].Contains(delimitedTextQuoteChar))
                 {
                     StringDataBuffer.Append(delimitedTextQuoteChar).Append(this[i].Replace(strChar, strDoubleDelimitedTextQuoteChar)).Append(delimitedTextQuoteChar);
                 }
@@ -184,7 +184,7 @@ namespace GalroVik.FW.Classe
                 {
                     stringSaisie = targetText.Substring(currentPos, outputIndex);
                     //epurer le ",: on retire les ,
-                    if (stringSaisie.Contains(' ') || stringSaisie.Contains(delimiter))
+                    if (stringSaisie.Contains(' ') || stringSaisie.Contains(delimiter) || (stringSaisie.Length > 1 && stringSaisie[0] == delimitedTextQuoteChar))
                     {
                         stringSaisie = stringSaisie.Substring(1, stringSaisie.Length - 2).Replace(strDoubleDelimitedTextQuoteChar, strChar);
                     }
@@ -200,7 +200,7 @@ namespace GalroVik.FW.Classe
                 }
             }
             stringSaisie = targetText.Substring(currentPos, outputIndex);
-            if (stringSaisie.Contains(' ') || stringSaisie.Contains(delimiter))
+            if (stringSaisie.Contains(' ') || stringSaisie.Contains(delimiter) || (stringSaisie.Length > 1 && stringSaisie[0] == delimitedTextQuoteChar))
             {
                 stringSaisie = stringSaisie.Substring(1, stringSaisie.Length - 2).Replace(strDoubleDelimitedTextQuoteChar, strChar);
             }
