@@ -9,12 +9,14 @@ namespace GalroVik.Helper
 	{
 		public static void AttendreDansUnAutreThread(double millisecond, Action action, Dispatcher dispatcher = null)
 		{
-			// Timer defaults to AutoReset, so the action repeats every interval until the timer is
-			// stopped or collected.
+			// Timer defaults to AutoReset, so it is turned off here and the timer is disposed
+			// when it fires, running the action once.
 			var timer = new Timer(millisecond);
+			timer.AutoReset = false;
 			timer.Elapsed +=
 				(o, e) =>
 				{
+					timer.Dispose();
 					if (dispatcher == null)
 					{
 						action();
