@@ -724,7 +724,7 @@ internal sealed class SingleVariant : VariantValue
 			SetSingleValue(global::System.Convert.ToSingle((object)((DateTimeVariant)other).GetDateTimeValue()));
 			break;
 		case 2:
-			SetSingleValue((float)((StringVariant)other).GetStringValue());
+			SetSingleValue(global::System.Convert.ToSingle(((StringVariant)other).GetStringValue()));
 			break;
 		default:
 			throw new global::System.ArgumentOutOfRangeException();
