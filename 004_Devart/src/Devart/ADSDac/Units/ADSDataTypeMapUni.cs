@@ -41,7 +41,7 @@ namespace Devart.ADSDac.Units
 		
 		public const ushort adsTimeStamp = 1219;
 		
-		public const ushort adsBinary = 1223;
+		public const ushort adsBinary = 1221;
 		
 		public const ushort adsLogical = 1220;
 		
@@ -94,7 +94,7 @@ namespace Devart.ADSDac.Units
 			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(1218, "Time", false, false);
 			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(1219, "TimeStamp", false, false);
 			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(1220, "Logical", false, false);
-			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(1223, "Binary", true, false);
+			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(1221, "Binary", true, false);
 			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(1222, "VarBinary", true, false);
 			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(1223, "Image", false, false);
 			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(1205, "Memo", false, false);
