@@ -82,9 +82,9 @@ namespace Devart.ASEDac
 				Result = CRFunctions._Format("DRIVER={Adaptive Server Enterprise};UID=%s;PWD=%s;server=%s;port=%d", new object[] {this.FUsername, this.FPassword, LServer, LPort});
 				if (!string.IsNullOrEmpty(LDatabase))
 				{
-					// The value here keeps the space after "database=" and "App=", unlike the
-					// older driver's keys.
-					Result = Result + ";database= " + LDatabase;
+					// The value here keeps the space after "App=", unlike the older driver's
+					// key.
+					Result = Result + ";database=" + LDatabase;
 				}
 				if (!string.IsNullOrEmpty(LApplicationName))
 				{
