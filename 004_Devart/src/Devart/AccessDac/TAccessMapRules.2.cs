@@ -10,7 +10,7 @@ namespace Devart.AccessDac {
 	/// Data-type mapping rules for Access, backed by the unit-level converter manager.
 	/// </summary>
 	[Borland.Delphi.TUnitName("Devart.AccessDac.AccessDataTypeMapUni")]
-	public class TAccessMapRules : TCRMapRules
+	public partial class TAccessMapRules : TCRMapRules
 	{
 		[global::System.Runtime.InteropServices.ComVisible(false)]
 		[global::System.CLSCompliant(false)]
