@@ -58,7 +58,7 @@ public sealed class ASEDataTypeMapUni {
     CRDataTypeMap.DBTypeInfos.Add(1307, "SmallInt", false, false);
     CRDataTypeMap.DBTypeInfos.Add(1308, "TinyInt", false, false);
     CRDataTypeMap.DBTypeInfos.Add(1309, "Integer", false, false);
-    CRDataTypeMap.DBTypeInfos.Add(1311, "Decimal", false, false);
+    CRDataTypeMap.DBTypeInfos.Add(1311, "Decimal", true, true);
     CRDataTypeMap.DBTypeInfos.Add(1312, "Float", false, false);
     CRDataTypeMap.DBTypeInfos.Add(1313, "Double", false, false);
     // Real is flagged true here but false in the DB2 table. Keep this difference when copying rows

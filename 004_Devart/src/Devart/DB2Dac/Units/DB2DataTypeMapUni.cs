@@ -55,7 +55,7 @@ public sealed class DB2DataTypeMapUni {
     CRDataTypeMap.DBTypeInfos.Add(1407, "SmallInt", false, false);
     CRDataTypeMap.DBTypeInfos.Add(1409, "Integer", false, false);
     CRDataTypeMap.DBTypeInfos.Add(1410, "BigInt", false, false);
-    CRDataTypeMap.DBTypeInfos.Add(1411, "Decimal", false, false);
+    CRDataTypeMap.DBTypeInfos.Add(1411, "Decimal", true, true);
     CRDataTypeMap.DBTypeInfos.Add(1412, "Float", false, false);
     CRDataTypeMap.DBTypeInfos.Add(1413, "Double", false, false);
     CRDataTypeMap.DBTypeInfos.Add(1414, "Real", false, false);

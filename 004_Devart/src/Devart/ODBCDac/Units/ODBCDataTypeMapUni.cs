@@ -85,7 +85,7 @@ namespace Devart.ODBCDac.Units
 			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ODBCDataTypeMapUni.odbcTinyInt, "TinyInt", false, false);
 			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ODBCDataTypeMapUni.odbcInteger, "Integer", false, false);
 			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ODBCDataTypeMapUni.odbcBigInt, "BigInt", false, false);
-			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ODBCDataTypeMapUni.odbcDecimal, "Decimal", false, false);
+			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ODBCDataTypeMapUni.odbcDecimal, "Decimal", true, true);
 			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ODBCDataTypeMapUni.odbcFloat, "Float", false, false);
 			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ODBCDataTypeMapUni.odbcDouble, "Double", false, false);
 			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ODBCDataTypeMapUni.odbcReal, "Real", false, false);
