@@ -243,7 +243,7 @@ namespace Devart.Dac
                 if (Blob.IsUnicode)
                 {
                   WData = Blob.AsWideString;
-                  DataLen = (uint)(((WData != null) ? WData.Length : 0));
+                  DataLen = (uint)(((WData != null) ? WData.Length * 2 : 0));
                   if (DataLen > 0)
                     DataPtr = Marshal.StringToHGlobalUni(WData);
                   else
