@@ -112,12 +112,13 @@ using Devart.Dac.Units;
       
       /// <summary>
       /// The guard flag stops the option caption assignments below from flipping FLabelSet to
-      /// custom. The Value passed in is not used in this base version, which always applies the
-      /// same English captions.
+      /// custom. The Value passed in is stored, but this base version always applies the same
+      /// English captions.
       /// </summary>
       protected internal virtual void SetLabelSet(TLabelSet Value) {
         // This must be set before any caption is touched, and the finally clears it even if an
         // assignment throws.
+        FLabelSet = Value;
         InSetLabelSet = true;
         try {
           FCaption = @"Connect";
@@ -406,7 +407,8 @@ using Devart.Dac.Units;
       }
       
       public virtual void GetOptions(ref TConnectDialogOption[] Options, [DefaultParameterValue(true)] bool Ordered) {
-        // With a null or empty array, the upper bound passed is -1.
+        // The array is refilled with the three base options before it is sorted.
+        Options = new TConnectDialogOption[] { FServerOption, FUserNameOption, FPasswordOption };
         if (Ordered) SortOptions(Options, 0, (Options != null ? Options.Length : 0) - 1);
       }
       
