@@ -21,7 +21,7 @@ namespace Devart.Dac
 		/// Without PreserveSig, a failing HRESULT is thrown as an exception and the out parameter
 		/// is left unassigned.
 		/// </summary>
-		void BeginTransaction([In, MarshalAs(UnmanagedType.IUnknown)] object punkOuter, int isoLevel, uint isoFlags, [MarshalAs(UnmanagedType.Interface), In] ref ICRTransactionOptions pOptions, [MarshalAs(UnmanagedType.Interface)] out ICRTransaction ppTransaction);
+		void BeginTransaction([In, MarshalAs(UnmanagedType.IUnknown)] object punkOuter, int isoLevel, uint isoFlags, [MarshalAs(UnmanagedType.Interface), In] ICRTransactionOptions pOptions, [MarshalAs(UnmanagedType.Interface)] out ICRTransaction ppTransaction);
 	}
 
 	/// <summary>
