@@ -74,13 +74,13 @@ namespace Devart.Dac
 		}
 
 		/// <summary>
-		/// A wide memo is read here with InternalMemoToWStr, not InternalWideMemoToWStr, whereas
-		/// WideMemoToExtWStr uses the wide reader. Keep this in mind when changing either reader.
+		/// A wide memo is read here with InternalWideMemoToWStr, the same wide reader that
+		/// WideMemoToExtWStr uses. Keep this in mind when changing either reader.
 		/// </summary>
 		public static void WideMemoToWStr(TStringHeap StringHeap, System.IntPtr Source, int SourceLen, int SourceScale, System.IntPtr Dest, int DestLen, int DestScale, bool IgnoreConvertErrors)
 		{
 			string Val;
-			InternalMemoToWStr(ConverterContext.Default, Source, out Val);
+			InternalWideMemoToWStr(ConverterContext.Default, Source, out Val);
 			InternalWriteWStr(ConverterContext.Default, Val, Dest, DestLen, IgnoreConvertErrors);
 		}
 
