@@ -125,9 +125,9 @@ namespace Devart.Dac
         public static int Size20(int Value) { int Result = 20; return Result; }
         
         /// <summary>
-        /// Ignores Value and always returns 20.
+        /// Ignores Value and always returns 32.
         /// </summary>
-        public static int Size32(int Value) { int Result = 20; return Result; }
+        public static int Size32(int Value) { int Result = 32; return Result; }
         
         /// <summary>
         /// Ignores Value and always returns 38. That is the length of GUID text with braces and
