@@ -540,13 +540,13 @@ namespace Devart.Dac
             WStrToMemo(StringHeap, extValue, SourceLen, SourceScale, Dest, DestLen, DestScale, IgnoreConvertErrors);
         }
         /// <summary>
-        /// Delegates to WStrToMemo, so the text reaches the blob through its AsAnsiString path.
+        /// Delegates to WStrToWideMemo, so the text reaches the blob through its AsWideString path.
         /// </summary>
         public static void ExtWStrToWideMemo(TStringHeap StringHeap, System.IntPtr Source, int SourceLen, int SourceScale, System.IntPtr Dest, int DestLen, int DestScale, bool IgnoreConvertErrors)
         {
             System.IntPtr extValue;
             extValue = Marshal.ReadIntPtr(Source);
-            WStrToMemo(StringHeap, extValue, SourceLen, SourceScale, Dest, DestLen, DestScale, IgnoreConvertErrors);
+            WStrToWideMemo(StringHeap, extValue, SourceLen, SourceScale, Dest, DestLen, DestScale, IgnoreConvertErrors);
         }
         public static void ExtWStrToBytes(TStringHeap StringHeap, System.IntPtr Source, int SourceLen, int SourceScale, System.IntPtr Dest, int DestLen, int DestScale, bool IgnoreConvertErrors)
         {
