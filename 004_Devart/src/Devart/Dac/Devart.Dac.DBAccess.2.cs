@@ -354,9 +354,9 @@ namespace Devart.Dac
 						// uncommitted in the caller's transaction.
 						if ((NeedCommit || AutoCommitExplicitTransaction) != false)
 						{
-							// When the connection supports multiple transactions, the retaining
-							// commit keeps the transaction context open.
-							if (!this.FOwner.Connection.IsMultipleTransactionsSupported())
+							// When the connection supports multiple transactions, a caller's
+							// transaction gets a retaining commit that keeps its context open.
+							if (!this.FOwner.Connection.IsMultipleTransactionsSupported() || NeedCommit)
 							{
 								Transaction.Commit();
 							}
