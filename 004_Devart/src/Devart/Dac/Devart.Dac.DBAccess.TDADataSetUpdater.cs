@@ -21,6 +21,8 @@ namespace Devart.Dac
 
         private const int VarVariant = 12;
 
+        private const int VarDouble = 5;
+
         protected internal TDADataSetService FDataSetService;
         
         protected internal TLockTrStarted FLockTrStarted;
@@ -1303,6 +1305,16 @@ namespace Devart.Dac
             }
         }
 
+        /// <summary>
+        /// A date or timestamp variant as the number of days of its TDateTime.
+        /// </summary>
+        private static double DateValue([In] [Variant] object Value)
+        {
+            if (Variants.VarType(Value) == SqlTimSt.VarSQLTimeStamp())
+                return SqlTimSt.SQLTimeStampToDateTime(SqlTimSt.VarToSQLTimeStamp(Value)).Value;
+            return (double)Variants.VarAsType(Value, VarDouble);
+        }
+
         protected internal virtual bool LockCompare([In] [Variant] object Value1, [In] [Variant] object Value2)
         {
             bool result = MemUtils.VarEqual(Value1, Value2);
@@ -1311,7 +1323,7 @@ namespace Devart.Dac
                 // Date and timestamp values within DateTimeFilterDelta of each other are treated
                 // as equal. This allows for the precision the server loses in a round trip.
                 if (Variants.VarType(Value1) == Variants.VarType(Value2))
-                    if ((Variants.VarType(Value1) == VarDate || Variants.VarType(Value1) == SqlTimSt.VarSQLTimeStamp()) && (System.Math.Abs((double)Value1 - (double)Value2) < MemData.DateTimeFilterDelta))
+                    if ((Variants.VarType(Value1) == VarDate || Variants.VarType(Value1) == SqlTimSt.VarSQLTimeStamp()) && (System.Math.Abs(DateValue(Value1) - DateValue(Value2)) < MemData.DateTimeFilterDelta))
                         result = true;
             }
             return result;
