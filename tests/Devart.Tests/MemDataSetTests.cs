@@ -142,5 +142,17 @@ namespace Devart.Tests
             Assert.Equal(new[] { "bravo", "delta", "charlie" }, Names(DataSet));
             Assert.False(DataSet.Locate("ID", 1, (TLocateOptions)0));
         }
+
+        [Fact]
+        public void BlobCopyHeldInPiecesIsDefragmented()
+        {
+            TBlob Blob = new TBlob(false);
+            Blob.PieceSize = 4;
+            Blob.AsString = "abcdefghij";
+            TBlob Copy = Blob.Clone();
+            Copy.Defrag();
+            Assert.Equal("abcdefghij", Copy.AsString);
+            Assert.Equal("abcdefghij", Blob.AsString);
+        }
     }
 }

@@ -444,8 +444,11 @@ namespace Devart.Dac {
                 // The copy is read while the original chain is still attached, because Read walks
                 // FFirstPiece.
                 Read(0, (uint)len, new(pieceAddress + size));
-                // The pieces moved to Dest still carry this object's hash code in Blob.
+                // The pieces moved to Dest are given Dest's hash code in Blob.
                 Dest.FFirstPiece = FFirstPiece;
+                for (var p = Dest.FFirstPiece; p != IntPtr.Zero; p = p.Next) {
+                    p.Blob = Dest.GetHashCode();
+                }
                 FFirstPiece = IntPtr.Zero;
                 AppendPiece(Piece);
             }
@@ -541,9 +544,9 @@ namespace Devart.Dac {
                                 Marshal.ReadInt16(IntPtr.Add(piece.Next, sizeof(TPieceHeader))) == 10) {
                                 result = (byte)(1 << 1);
                             } else {
-                                result = (byte)0;
+                                result = (byte)(wordData == 10 ? 2 : 0);
                             }
-                            cr_or_lf_pos = result;
+                            cr_or_lf_pos = (wordData == 13) ? result : 0;
                             if (result == 2) {
                                 Marshal.WriteInt32(buffers.Dest, 655373);
                                 nint destPtr = buffers.Dest;
@@ -560,6 +563,8 @@ namespace Devart.Dac {
                             // ending the piece. Nothing is then carried into the next piece.
                             cr_or_lf_pos = 0;
                         }
+                    } else {
+                        cr_or_lf_pos = 0;
                     }
                     // Used counts the source bytes not yet read. The next-piece sizing below
                     // relies on it.
@@ -662,6 +667,8 @@ namespace Devart.Dac {
                         else {
                             cr_or_lf_pos = 0;
                         }
+                    } else {
+                        cr_or_lf_pos = 0;
                     }
 
                     buffers.Used -= piece.Used;
@@ -791,6 +798,8 @@ namespace Devart.Dac {
                         } else {
                             cr_or_lf_pos = 0;
                         }
+                    } else {
+                        cr_or_lf_pos = 0;
                     }
 
                     buffers.Used -= piece.Used;
@@ -888,6 +897,8 @@ namespace Devart.Dac {
                         else {
                             cr_or_lf_pos = 0;
                         }
+                    } else {
+                        cr_or_lf_pos = 0;
                     }
 
                     buffers.Used -= piece.Used;
