@@ -184,6 +184,10 @@ namespace Devart.Dac
 				(Dest as TDALoader).Connection = Connection;
 				(Dest as TDALoader).Transaction = Transaction;
 				(Dest as TDALoader).FTableName = TableName;
+				if ((Dest as TDALoader).FILoader != null)
+				{
+					(Dest as TDALoader).FILoader.TableName = TableName;
+				}
 				(Dest as TDALoader).Columns.Assign(Columns);
 				(Dest as TDALoader).AutoCommit = AutoCommit;
 			}
@@ -721,14 +725,22 @@ namespace Devart.Dac
 						}
 					}
 					// With no columns defined they are built from the dataset's fields and each
-					// field is sent to the column of the same index. Otherwise fields are paired
-					// with columns by name.
+					// writable field is sent to its column in order, read-only fields being
+					// skipped. Otherwise fields are paired with columns by name.
 					if (Columns.Count == 0)
 					{
 						CreateColumnsByFields(Info.DataSet.Fields);
+						int ColIndex = 0;
 						for (int I = 0; I < Info.DataSet.FieldCount; I++)
 						{
-							Info.ColNo[I] = I;
+							if (Info.DataSet.Fields[I].ReadOnly)
+							{
+								Info.ColNo[I] = -1;
+							}
+							else
+							{
+								Info.ColNo[I] = ColIndex++;
+							}
 						}
 					}
 					else
