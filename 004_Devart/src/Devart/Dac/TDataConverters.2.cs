@@ -167,10 +167,10 @@ public partial class TDataConverters
 		// owned by StringHeap.
 		StringHeap.DisposeBuf(Marshal.ReadIntPtr(Dest));
 		IntPtr buf = StringHeap.NewBuf(bufLen);
-		InternalCopyToVarBytes(Self, Source, SourceLen, buf, bufLen, IgnoreConvertErrors);
-		// The new pointer is stored only after the copy succeeds. If the copy throws, Dest still
-		// holds the pointer that was just disposed.
+		// The new pointer is stored before the copy. If the copy throws, Dest still holds the
+		// new buffer and not the one that was just disposed.
 		Marshal.WriteIntPtr(Dest, buf);
+		InternalCopyToVarBytes(Self, Source, SourceLen, buf, bufLen, IgnoreConvertErrors);
 	}
 
 	protected internal static void InternalExactCopyFromBytes(ConverterContext Self, IntPtr Source, int SourceLen, IntPtr Dest, int DestLen, bool IgnoreConvertErrors)
@@ -204,8 +204,8 @@ public partial class TDataConverters
 		{
 			// The value is stored scaled by 10000, as the error text shows by dividing by 10000.0.
 			// Only scales 0..3 are checked, so scale 4 and above never raise an error here. The
-			// remainder test is "> 0", so a negative value with excess digits is not reported.
-			if (DestScale >= 0 && DestScale < 4 && i64 % Devart.Dac.Units.CRDataTypeMap.DecValue[DestScale] > 0L)
+			// remainder test is "!= 0", so a negative value with excess digits is also reported.
+			if (DestScale >= 0 && DestScale < 4 && i64 % Devart.Dac.Units.CRDataTypeMap.DecValue[DestScale] != 0L)
 			{
 				if (!IgnoreConvertErrors)
 				{
