@@ -388,9 +388,9 @@ public static void FMTBCDToBCD(TStringHeap StringHeap, IntPtr Source, int Source
   TBcd BcdValueNorm = new TBcd();
 
   InternalReadFMTBCD(ConverterContext.dmrErrDataConvert, Source, out BcdValue);
-  // When errors are not ignored, only an integral TBcd passes this check, and any fraction is
-  // reported.
-  if (!CRFunctions.IsBcdInt(BcdValue)) {
+  // When errors are not ignored, only a TBcd with at most four decimal places passes this check,
+  // and any further fraction is reported.
+  if (!CRFunctions.IsBcdInt(BcdValue * 10000d)) {
     if (!IgnoreConvertErrors) {
       throw EDataTypeMappingError.CreateFmt(EDataMappingError.MappingErrorKind.EDataMapping, "Value cannot be converted: %s", new object[] { FMTBcd.BcdToStr(BcdValue) });
     }
@@ -399,7 +399,7 @@ public static void FMTBCDToBCD(TStringHeap StringHeap, IntPtr Source, int Source
     FMTBcd.NormalizeBcd(BcdValue, ref BcdValueNorm, BcdValue.Precision, 4);
   }
   else {
-    // An integral value needs no normalization and is scaled as it is.
+    // A value with at most four decimal places needs no normalization and is scaled as it is.
     BcdValueNorm = BcdValue;
   }
   // Scaling to the implied four-place Int64 form: 2.5 normalized to 2.5000 becomes 25000.
