@@ -598,6 +598,7 @@ namespace Devart.Dac
 						{
               Data.FreeComplexFields(Buffer, true);
               RecInfo.RefComplexFields = false;
+              FInInserting = false;
 						}
 					}
           if (FInEditing)
@@ -617,10 +618,11 @@ namespace Devart.Dac
 						{
               Data.FreeComplexFields(Buffer, false);
               RecInfo.RefComplexFields = false;
+              FInEditing = false;
 						}
 					}
-          // These unconditional frees run after the flag-guarded frees above. Both paths are
-          // reached when a record was being inserted or edited at close.
+          // These frees run after the flag-guarded frees above, only when those released nothing
+          // for a record being inserted or edited at close.
           if (FInInserting)
             Data.FreeComplexFields(ActiveBuffer(), true);
           if (FInEditing)
@@ -871,9 +873,9 @@ namespace Devart.Dac
 			{
         c = Data.Fields.Count;
         int tmp;
-        // Field names are captured only when FieldDefs were not updated yet. A count or name
+        // Field names are captured only when FieldDefs are already updated. A count or name
         // change after ExplicitInitFields marks them stale.
-        tmp = Convert.ToInt32((FieldDefs==null || FieldDefs.Updated)?false:true);
+        tmp = Convert.ToInt32((FieldDefs!=null && FieldDefs.Updated)?true:false);
         f = (tmp!=0);
         if (f)
 				{
