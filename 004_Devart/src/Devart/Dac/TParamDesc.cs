@@ -447,8 +447,9 @@ namespace Devart.Dac
 	public virtual void SetNull([In] bool Value)
 	{
 		FIsNull = Value;
-		// A shared object stays stored when the null flag changes; any other value is cleared.
-		if (!(FData is TSharedObject))
+		// A shared object stays stored when the null flag changes; any other value is cleared
+		// when the parameter is set null.
+		if (Value && !(FData is TSharedObject))
 			FData = Variants.Unassigned();
 	}
 
