@@ -94,7 +94,7 @@ namespace Devart.Dac.Units {
                 if ((B >> 4) != 0) {
                     return I - F + 1;
                 }
-                F++;
+                I--;
             }
             if (F < I) {
                 do {
