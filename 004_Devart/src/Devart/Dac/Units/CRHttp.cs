@@ -83,8 +83,8 @@ public sealed class CRHttp
             i = 1;
             cnt = (InputString?.Length ?? 0) + 1;
             result_Idx = 1;
-            // Stops on the Number-th delimiter or at the end of the string. In either case i ends
-            // one position past the word's last character.
+            // Stops on the Number-th delimiter or at the end of the string. i then ends one
+            // position past that delimiter, or one past the string's last character.
             while (((n != Number) && (i != cnt))) {
                 if ((InputString[i-1] == Delimiter)) {
                     n = (n + 1);
@@ -99,7 +99,7 @@ public sealed class CRHttp
             // result_Idx stays 1 when the requested word was never reached, so Number == 1 is
             // needed to tell a real first word apart.
             if ((result_Idx > 1 || Number == 1)) {
-                result = Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(InputString,result_Idx,i - result_Idx - 1);
+                result = Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(InputString,result_Idx,i - result_Idx - ((n == Number) ? 1 : 0));
             }
         }
         return result;
