@@ -1028,9 +1028,10 @@ using Devart.IbDac.Units;
                             FetchStatus = GDS.isc_dsql_fetch(FStatusVector, FStmtHandle, (ushort)FConnection.FSQLDialect, FOutXSQLDA.FXSQLDA);
                             GDS.Release();
                             // Status 100 marks the end of the data: the result stays false and the
-                            // state is left as executing.
+                            // state returns to executed.
                             if (FetchStatus == 100)
                             {
+                                SetCursorState(Devart.Dac.TCursorState.csExecuted);
                                 result = false;
                                 break;
                             }
@@ -1071,8 +1072,11 @@ using Devart.IbDac.Units;
                     throw;
                 }
 
-                // Output values are copied only after a fetch that raised no error.
-                ReadOutParams();
+                // Output values are copied only after a fetch that returned a row.
+                if (result)
+                {
+                    ReadOutParams();
+                }
                 FExecuting = false;
                 if (FAfterExecute != null)
                 {
@@ -2014,7 +2018,7 @@ using Devart.IbDac.Units;
         {
             if ((Executing) && (GetStmtHandle() != IntPtr.Zero))
             {
-                Check(GDS.fb_cancel_operation(FStatusVector, FStmtHandle, IBCCallUni.CANCEL_OPTION));
+                Check(GDS.fb_cancel_operation(FStatusVector, FConnection.FDatabaseHandle, IBCCallUni.CANCEL_OPTION));
             }
         }
 
@@ -2181,7 +2185,7 @@ using Devart.IbDac.Units;
                 byte[][] Ptrs = default(byte[][]);
                 IntPtr[] P = default(IntPtr[]);
                 Array.Resize(ref Ptrs, statements_length);
-                // The batch status vector allows 4 bytes per statement, separate from the
+                // The local vector allows 4 bytes per statement; errors are reported through the
                 // command's own status vector.
                 StatusVector = Marshal.AllocHGlobal(statements_length << 2);
                 ResVector = Marshal.AllocHGlobal(statements_length * sizeof(IntPtr));
@@ -2202,7 +2206,7 @@ using Devart.IbDac.Units;
                     }
 
                     GDS.Busy();
-                    Status = GDS.isc_dsql_batch_execute_immed(StatusVector, FConnection.FDatabaseHandle, FTransaction.FTransactionHandle, FConnection.FSQLDialect, (uint)(statements_length), ResVector, ResultPtr);
+                    Status = GDS.isc_dsql_batch_execute_immed(FStatusVector, FConnection.FDatabaseHandle, FTransaction.FTransactionHandle, FConnection.FSQLDialect, (uint)(statements_length), ResVector, ResultPtr);
                     GDS.Release();
                     Check(Status);
                 }
@@ -2375,11 +2379,11 @@ using Devart.IbDac.Units;
                 // dashes, giving a unique name per command.
                 result = SysUtils.UpperCase(SysUtils.GUIDToString(GUID));
                 StrBld.Append("IBC");
-                StrBld.Append(Borland.Delphi.Units.System.Copy(result, 1, 8));
-                StrBld.Append(Borland.Delphi.Units.System.Copy(result, 10, 4));
-                StrBld.Append(Borland.Delphi.Units.System.Copy(result, 15, 4));
-                StrBld.Append(Borland.Delphi.Units.System.Copy(result, 20, 4));
-                StrBld.Append(Borland.Delphi.Units.System.Copy(result, 25, 12));
+                StrBld.Append(Borland.Delphi.Units.System.Copy(result, 2, 8));
+                StrBld.Append(Borland.Delphi.Units.System.Copy(result, 11, 4));
+                StrBld.Append(Borland.Delphi.Units.System.Copy(result, 16, 4));
+                StrBld.Append(Borland.Delphi.Units.System.Copy(result, 21, 4));
+                StrBld.Append(Borland.Delphi.Units.System.Copy(result, 26, 12));
                 result = StrBld.ToString();
             }
 
