@@ -1445,16 +1445,16 @@ namespace Devart.IbDac.Units
                 Result <<= 1;
             }
 
-            // The terminator is two zero bytes, one UTF-16 unit. With MaxDestBytes 0 there is no
-            // room, so nothing is written.
-            if (AddNull && MaxDestBytes > 0)
+            // The terminator is two zero bytes, one UTF-16 unit. With MaxDestBytes 0 or 1 there is
+            // no room, so nothing is written.
+            if (AddNull && MaxDestBytes > 1)
             {
                 // When the text already fills Dest, the terminator overwrites the last character
                 // and never goes past the end. Example: MaxDestBytes 8 with 4 or more characters
                 // keeps 3 characters, writes the terminator at offset 6 and returns 8.
                 // MaxDestBytes 10 with exactly 5 characters also keeps only 4.
-                if (Result >= MaxDestBytes)
-                    Result = MaxDestBytes - 2;
+                if (Result > (MaxDestBytes & ~1) - 2)
+                    Result = (MaxDestBytes & ~1) - 2;
                 System.Runtime.InteropServices.Marshal.WriteInt16(Dest, Result, 0);
                 // The returned count includes the terminator, so the text holds (Result - 2) / 2
                 // characters.
