@@ -309,7 +309,7 @@ namespace Devart.MyDac {
 
         /// <summary>
         /// MySQL-specific fields are copied only when Dest is TMyConnectionParameters.
-        /// base.AssignTo always runs, including for other targets. HttpOptions is not copied here.
+        /// base.AssignTo always runs, including for other targets. HttpOptions values are copied too.
         /// </summary>
         protected internal override void AssignTo(MarshalByRefObject Dest) {
             if (((Dest) is TMyConnectionParameters)) {
@@ -328,6 +328,13 @@ namespace Devart.MyDac {
                 ((Dest) as TMyConnectionParameters).SSL_Key = SSL_Key;
                 ((Dest) as TMyConnectionParameters).SSL_Cert = SSL_Cert;
                 ((Dest) as TMyConnectionParameters).EmbParams.Assign(EmbParams);
+                ((Dest) as TMyConnectionParameters).HttpOptions.Url = HttpOptions.Url;
+                ((Dest) as TMyConnectionParameters).HttpOptions.Username = HttpOptions.Username;
+                ((Dest) as TMyConnectionParameters).HttpOptions.Password = HttpOptions.Password;
+                ((Dest) as TMyConnectionParameters).HttpOptions.ProxyOptions.Hostname = HttpOptions.ProxyOptions.Hostname;
+                ((Dest) as TMyConnectionParameters).HttpOptions.ProxyOptions.Port = HttpOptions.ProxyOptions.Port;
+                ((Dest) as TMyConnectionParameters).HttpOptions.ProxyOptions.Username = HttpOptions.ProxyOptions.Username;
+                ((Dest) as TMyConnectionParameters).HttpOptions.ProxyOptions.Password = HttpOptions.ProxyOptions.Password;
             }
             // Runs after the MySQL fields, so anything the base class copies that overlaps them is
             // written last.
@@ -388,7 +395,7 @@ namespace Devart.MyDac {
         /// <summary>
         /// Decides whether a pooled connection can be reused. Database is compared
         /// case-insensitively and Charset by exact string. SSL fields count only when this side's
-        /// Protocol is mpSSL, and EmbParams and HttpOptions are never compared.
+        /// Protocol is mpSSL, HttpOptions only when it is mpHttp, and EmbParams is never compared.
         /// </summary>
         public override bool Equals(TCRConnectionParameters Obj) {
             TMyConnectionParameters Other;
@@ -411,7 +418,14 @@ namespace Devart.MyDac {
                         && !((Protocol == TMyProtocol.mpSSL) && ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Other.SSL_Cipher, SSL_Cipher) != 0)
                             || (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Other.SSL_CA, SSL_CA) != 0)
                             || (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Other.SSL_Key, SSL_Key) != 0)
-                            || (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Other.SSL_Cert, SSL_Cert) != 0)));
+                            || (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Other.SSL_Cert, SSL_Cert) != 0)))
+                        && !((Protocol == TMyProtocol.mpHttp) && ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Other.HttpOptions.Url, HttpOptions.Url) != 0)
+                            || (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Other.HttpOptions.Username, HttpOptions.Username) != 0)
+                            || (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Other.HttpOptions.Password, HttpOptions.Password) != 0)
+                            || (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Other.HttpOptions.ProxyOptions.Hostname, HttpOptions.ProxyOptions.Hostname) != 0)
+                            || (Other.HttpOptions.ProxyOptions.Port != HttpOptions.ProxyOptions.Port)
+                            || (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Other.HttpOptions.ProxyOptions.Username, HttpOptions.ProxyOptions.Username) != 0)
+                            || (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Other.HttpOptions.ProxyOptions.Password, HttpOptions.ProxyOptions.Password) != 0)));
             }
             return result;
         }
@@ -432,9 +446,8 @@ namespace Devart.MyDac {
                 case 5:
                     ConnectionTimeout = VariantHelper.op_Implicit(Value);
                     break;
-                // Ids 57 to 63 write into the HTTP tunnel options and proxy options. They are not
-                // part of Equals, so changing them does not stop a pooled connection from being
-                // reused.
+                // Ids 57 to 63 write into the HTTP tunnel options and proxy options. Equals
+                // compares them when Protocol is mpHttp.
                 case 57:
                     FHttpOptions.Url = VariantHelper.op_Implicit(Value);
                     break;
