@@ -133,10 +133,9 @@ namespace Devart.MyDac {
                   }
                 }
               CopyLen = (uint)System.Text.Encoding.UTF8.GetBytes(ReadableWStr, 0, (ReadableWStr != null ? ReadableWStr.Length : 0), WB.UTF8Buff, 0);
-              // The terminating zero is written and counted in buffer_length, one byte past the
-              // space reserved in the first pass.
+              // The terminating zero is written to the scratch buffer only; the copy and
+              // buffer_length exclude it, staying within the space reserved in the first pass.
               WB.UTF8Buff[CopyLen] = ((byte)0);
-              CopyLen = CopyLen + 1;
               System.Runtime.InteropServices.Marshal.Copy(WB.UTF8Buff, 0, pBnd.buffer, (int)CopyLen);
               pBnd.buffer_length = CopyLen;
               return;
@@ -152,8 +151,8 @@ namespace Devart.MyDac {
               CopyLen = (uint)((WB.ParamsGC != null ? WB.ParamsGC.Length : 0));
               {
                 nint[] Copy_WB_ParamsGC = WB.ParamsGC;
-                // The list grows by one entry per array parameter; the count is held in a byte.
-                byte Copy_Count = (byte)(CopyLen + 1);
+                // The list grows by one entry per array parameter.
+                int Copy_Count = (int)(CopyLen + 1);
                 nint[] CopyParamsGC = new nint[Copy_Count];
                 nint[] ToParamsGC = CopyParamsGC;
                 if (Copy_Count > 0)
@@ -192,7 +191,7 @@ namespace Devart.MyDac {
               CopyLen = (uint)((WB.ParamsStr != null ? WB.ParamsStr.Length : 0));
               {
                 nint[] Copy_WB_ParamsStr = WB.ParamsStr;
-                byte Copy_Count = (byte)(CopyLen + 1);
+                int Copy_Count = (int)(CopyLen + 1);
                 nint[] CopyParamsStr = new nint[Copy_Count];
                 nint[] ToParamsStr = CopyParamsStr;
                 if (Copy_Count > 0)
