@@ -39,7 +39,7 @@ namespace Devart.MyDac {
 			// 5.0.2 give false, while 5.0.3 and 5.1.0 give true. The test reads minor and release
 			// together, so any minor of 1 or more selects the newer layout once major is 5 or
 			// above.
-			if ((major < 5) || ((minor < 1) && (release < 3)))
+			if ((major < 5) || ((major == 5) && (minor < 1) && (release < 3)))
 				need503 = false;
 			else
 				need503 = true;
@@ -554,7 +554,7 @@ namespace Devart.MyDac {
 				throw new Exception("Invalid fields count");
 			pLens = this.mysql_fetch_lengths(pres);
 			for (i = 0; i < fieldCount; i++)
-				Lens[i] = Marshal.ReadInt32(pLens, i << 2);
+				Lens[i] = Marshal.ReadInt32(MySqlApiUni.ObjToIntPtr(pLens), i << 2);
 		}
 		
 		/// <summary>
