@@ -205,7 +205,7 @@ namespace Devart.ODBCDac
 
         /// <summary>
         /// Walks the installed driver list and compares names case-insensitively; the loop stops
-        /// only on SQL_NO_DATA or a match.
+        /// on SQL_NO_DATA, an error or a match.
         /// </summary>
         protected internal bool IsDriverPresent(string Name)
         {
@@ -219,7 +219,7 @@ namespace Devart.ODBCDac
                 RetCode = Cli.SQLDrivers(Cli.SQLHEnv(), CliDefs.SQL_FETCH_FIRST, ptr, 256, ref DescLength, System.IntPtr.Zero, 0, ref DriverAttributesLength);
                 while (true)
                 {
-                    if (RetCode == SQLConst.SQL_NO_DATA)
+                    if (RetCode == SQLConst.SQL_NO_DATA || ODBCCallUni.IsODBCError(RetCode))
                     {
                         break;
                     }
@@ -474,8 +474,8 @@ namespace Devart.ODBCDac
                 FConnected = false;
                 try
                 {
-                    // A handle borrowed through AssignConnect is not disconnected here, but it is
-                    // still freed and cleared below.
+                    // A handle borrowed through AssignConnect is neither disconnected nor freed
+                    // here; it is only cleared below.
                     if (FNativeConnection)
                     {
                         Check(Cli.SQLDisconnect(FSQLHDbc));
@@ -483,7 +483,8 @@ namespace Devart.ODBCDac
                 }
                 finally
                 {
-                    Cli.SQLFreeHandle(SQLConst.SQL_HANDLE_DBC, FSQLHDbc);
+                    if (FNativeConnection)
+                        Cli.SQLFreeHandle(SQLConst.SQL_HANDLE_DBC, FSQLHDbc);
                     FSQLHDbc = System.IntPtr.Zero;
                     // Reset so the next connection made by this object is treated as its own.
                     FNativeConnection = true;
