@@ -79,8 +79,11 @@ namespace Devart.ODBCDac.Units
         {
             /* with CRDataTypeMap */
 			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ODBCDataTypeMapUni.odbcChar, "Char", true, false);
+			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ODBCDataTypeMapUni.odbcWideChar, "WideChar", true, false);
 			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ODBCDataTypeMapUni.odbcVarChar, "VarChar", true, false);
+			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ODBCDataTypeMapUni.odbcWideVarChar, "WideVarChar", true, false);
 			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ODBCDataTypeMapUni.odbcLongVarChar, "LongVarChar", false, false);
+			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ODBCDataTypeMapUni.odbcWideLongVarChar, "WideLongVarChar", false, false);
 			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ODBCDataTypeMapUni.odbcSmallInt, "SmallInt", false, false);
 			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ODBCDataTypeMapUni.odbcTinyInt, "TinyInt", false, false);
 			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ODBCDataTypeMapUni.odbcInteger, "Integer", false, false);
