@@ -757,9 +757,9 @@ namespace Devart.Odac
 
 		public override void UpdateRecord(IntPtr RecBuf)
 		{
-				// Writes the change to the database through the reference. MarkDelete is called
+				// Writes the change to the database through the reference. MarkUpdate is called
 				// before Flush.
-				FRef.MarkDelete();
+				FRef.MarkUpdate();
 				FRef.Flush();
 		}
 

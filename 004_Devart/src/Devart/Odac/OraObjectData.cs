@@ -103,7 +103,7 @@ namespace Devart.Odac {
         /// Writes the change to the database through the reference.
         /// </summary>
         public override void UpdateRecord(nint RecBuf) {
-            FRef.MarkDelete();
+            FRef.MarkUpdate();
             FRef.Flush();
         }
         
