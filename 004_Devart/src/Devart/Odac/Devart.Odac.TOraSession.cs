@@ -164,6 +164,10 @@ namespace Devart.Odac
                     this.Disconnect();
                 }
                 this.FOCICallStyle = Value;
+                if (this.FIConnection != null)
+                {
+                    this.FIConnection.SetOCICallStyle(Value);
+                }
             }
         }
 
