@@ -177,9 +177,9 @@ namespace Devart.Odac
       Borland.Vcl.Units.SysUtils.DecodeDate(Value, ref Year, ref Month, ref Day);
       ushort Hour = 0, Minute = 0, Second = 0, MSec = 0;
       Borland.Vcl.Units.SysUtils.DecodeTime(Value, ref Hour, ref Minute, ref Second, ref MSec);
-      // The millisecond part is not kept; the fraction passed on is always 0. The time zone is
+      // The millisecond part is passed on as a fraction in nanoseconds. The time zone is
       // passed as empty.
-      this.Construct((short)Year, (byte)Month, (byte)Day, (byte)Hour, (byte)Minute, (byte)Second, 0, "");
+      this.Construct((short)Year, (byte)Month, (byte)Day, (byte)Hour, (byte)Minute, (byte)Second, (uint)MSec * 1000000u, "");
     }
 
     internal String GetTimeZone()

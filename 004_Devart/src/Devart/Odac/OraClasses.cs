@@ -169,9 +169,8 @@ namespace Devart.Odac
 			ushort Hour = 0, Min = 0, Sec = 0, MSec = 0;
 			SysUtils.DecodeTime(Value, ref Hour, ref Min, ref Sec, ref MSec);
 
-			// Milliseconds from the decoded value are not passed on, so fractional seconds are
-			// always zero after this setter.
-			Construct((Int16) Year, (Byte) Month, (Byte) Day, (Byte) Hour, (Byte) Min, (Byte) Sec, 0, "");
+			// The milliseconds are passed on as a fraction in nanoseconds.
+			Construct((Int16) Year, (Byte) Month, (Byte) Day, (Byte) Hour, (Byte) Min, (Byte) Sec, (uint) MSec * 1000000u, "");
 		}
 
 		internal string GetTimeZone()
