@@ -650,7 +650,7 @@ namespace Devart.Odac
                                 F += 1;
                                 do
                                 {
-                                    Marshal.WriteInt16(arnlen, (short)(2 * I + 30));
+                                    Marshal.WriteInt16(arnlen, 2 * I, (short)30);
                                     I++;
                                 }
                                 while (I != F);
