@@ -1312,6 +1312,7 @@ namespace Devart.Odac {
                         Count = 0;
                         do {
                             i = Borland.Delphi.Units.System.Pos(".", Name);
+                            n = Borland.Delphi.Units.System.Pos("[", Name);
                             // Splits off the next name at a dot, but only when that dot comes
                             // before the next bracket. With "A.B[1]" the first pass takes "A"; the
                             // second sees no earlier dot and takes "B", leaving "[1]" for the
