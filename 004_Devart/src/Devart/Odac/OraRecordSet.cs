@@ -708,6 +708,7 @@ public partial class OraRecordSet : TCRRecordSet {
 		if (CanFetchBack() && (FFetchStart != 0)) {
 			FFetchAbsolute = true;
 			FreeAllItems();
+			FFetchStart = 0;
 			FFetchEnd = 0;
 		}
 	}
@@ -752,7 +753,7 @@ public partial class OraRecordSet : TCRRecordSet {
 					}
 					else if ((Bookmark.Order >= FFetchStart - (BlockMan.DefaultItemCount / 2)) && (Bookmark.Order < FFetchEnd + (BlockMan.DefaultItemCount / 2))) {
 						if (Bookmark.Order < FFetchStart) {
-							LoopTo = FFetchStart + 1;
+							LoopTo = FFetchStart - 1;
 							for (I = Bookmark.Order; I <= LoopTo; I++) {
 								Fetch(true);
 							}

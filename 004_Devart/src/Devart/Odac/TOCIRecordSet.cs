@@ -2764,6 +2764,7 @@ public override void SetToBegin() {
 	if ((CanFetchBack()) && (FFetchStart != 0)) {
 		FFetchAbsolute = true;
 		FreeAllItems();
+		FFetchStart = 0;
 		FFetchEnd = 0;
 	}
 
@@ -2869,7 +2870,7 @@ public override void SetToBookmark(PRecBookmark Bookmark) {
 					// an absolute position.
 					if ((Bookmark.Order >= FFetchStart - (BlockMan.DefaultItemCount >> 1)) && (Bookmark.Order < FFetchEnd + (BlockMan.DefaultItemCount >> 1))) {
 						if (Bookmark.Order < FFetchStart) {
-							int LastPos = FFetchStart + 1;
+							int LastPos = FFetchStart - 1;
 							for (int I = Bookmark.Order; I <= LastPos; I++) {
 								Fetch(true);
 							}
