@@ -1190,7 +1190,7 @@ protected internal unsafe bool GetFieldDesc8(int FieldNo, ref TCRFieldDesc Field
 					}
 
 					else {
-						switch(DBType) {
+						switch(Field.SubDataType) {
 							case 109 :
 							case 111 :
 								Field.Length = unchecked((ushort)GetDBFormatLength(ref NameLen, this, TNlsParamType.nlsTimeStampFormat));
@@ -1953,12 +1953,16 @@ public override void Reopen() {
 		if (GetNonBlocking()) {
 			tagMSG Msg = default;
 			while (hExecFetchThread != null) {
-				PeekMessage(out Msg, hODACWindow, 0, 0, 1);
+				if (PeekMessage(out Msg, hODACWindow, 0, 0, 1) != (LongBool)0) {
+					DispatchMessage(ref Msg);
+				}
 			}
 
 			while ((GetNonBlocking()) && (hFetchAllThread != null)) {
 				FStopFetch = true;
-				PeekMessage(out Msg, hODACWindow, 0, 0, 1);
+				if (PeekMessage(out Msg, hODACWindow, 0, 0, 1) != (LongBool)0) {
+					DispatchMessage(ref Msg);
+				}
 			}
 
 		}
@@ -2893,6 +2897,7 @@ public override void SetToBookmark(PRecBookmark Bookmark) {
 					}
 
 					else {
+						FetchPos.AFetchStart = Bookmark.Order;
 						FreeAllItems();
 						FFetchAbsolute = true;
 						FFetchStart = FetchPos.AFetchStart;
@@ -3325,7 +3330,7 @@ private static unsafe void ReadFetchedItems(TOCIRecordSet Self, ref BlockFetchSt
 							// slices, at FFetchRows*FFetchBlockItemSize + k*FFetchRows*2. With 25
 							// rows of 40 bytes, the second ref field's array starts at 1000 + 50 =
 							// 1050. OracleRef.Indicator points at this row's own indicator slot.
-							System.Runtime.InteropServices.Marshal.WriteInt16(OracleRef.Indicator, System.Runtime.InteropServices.Marshal.ReadInt16(Self.FFetchBlock, Self.FFetchRows * Self.FFetchBlockItemSize + (State.RefFieldCount * (Self.FFetchRows << 1))), unchecked((short)(I << 1)));
+							System.Runtime.InteropServices.Marshal.WriteInt16(OracleRef.Indicator, System.Runtime.InteropServices.Marshal.ReadInt16(Self.FFetchBlock, Self.FFetchRows * Self.FFetchBlockItemSize + (State.RefFieldCount * (Self.FFetchRows << 1)) + (I << 1)));
 							OracleRef.OCIRef = System.Runtime.InteropServices.Marshal.ReadIntPtr(ValBuf);
 							State.RefFieldCount = State.RefFieldCount + 1;
 							break;
@@ -3541,7 +3546,9 @@ private static unsafe void ReadFetchedItems(TOCIRecordSet Self, ref BlockFetchSt
 
 	}
 	finally {
-		Numb.Free();
+		if (Numb != null) {
+			Numb.Free();
+		}
 	}
 
 }
