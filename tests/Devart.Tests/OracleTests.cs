@@ -127,5 +127,11 @@ namespace Devart.Tests
             Assert.Equal("SELECT A, (SELECT MAX(B) FROM U GROUP BY C) M FROM T GROUP BY A ORDER BY A",
                 Devart.Odac.Units.Ora.SetGroupBy("SELECT A, (SELECT MAX(B) FROM U GROUP BY C) M FROM T ORDER BY A", "A"));
         }
+
+        [Fact]
+        public void QuotedNameWithADatabaseLinkIsNormalizedPartByPart()
+        {
+            Assert.Equal("\"emp\"@\"remote\"", Devart.Odac.Units.OraClasses.OCISQLInfo.NormalizeName("\"emp\"@\"remote\"", '"', '"'));
+        }
     }
 }

@@ -62,7 +62,7 @@ namespace Devart.Odac
             if (this.IsQuoted(Value))
             {
                 DotPos = Borland.Delphi.Units.System.Pos(System.String.Concat(Borland.Delphi.Units.System.__n52585a4b315c98648166f32b(RightQ), "."), Value);
-                MogPos = Borland.Delphi.Units.System.Pos(System.String.Concat("@", Borland.Delphi.Units.System.__n52585a4b315c98648166f32b(LeftQ)), Value);
+                MogPos = Borland.Delphi.Units.System.Pos(System.String.Concat("@", Borland.Delphi.Units.System.__n52585a4b315c98648166f32b(LeftQ)), Value) - 1;
             }
             else
             {
