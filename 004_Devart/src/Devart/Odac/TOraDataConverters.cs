@@ -110,31 +110,31 @@ namespace Devart.Odac
     /// <summary>
     /// The sbyte cast keeps the sign, so byte 0xFF becomes -1.
     /// </summary>
-    public static void Int8ToNumber(TStringHeap StringHeap, IntPtr Source, int SourceLen, int SourceScale, IntPtr Dest, int DestLen, int DestScale, bool IgnoreConvertErrors) { (MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(Source)) as TOraNumber).AsInteger = (sbyte)Marshal.ReadByte(Source); }
+    public static void Int8ToNumber(TStringHeap StringHeap, IntPtr Source, int SourceLen, int SourceScale, IntPtr Dest, int DestLen, int DestScale, bool IgnoreConvertErrors) { (MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(Dest)) as TOraNumber).AsInteger = (sbyte)Marshal.ReadByte(Source); }
     
     /// <summary>
     /// A plain byte read is unsigned, so 0xFF becomes 255.
     /// </summary>
-    public static void UInt8ToNumber(TStringHeap StringHeap, IntPtr Source, int SourceLen, int SourceScale, IntPtr Dest, int DestLen, int DestScale, bool IgnoreConvertErrors) { (MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(Source)) as TOraNumber).AsInteger = Marshal.ReadByte(Source); }
+    public static void UInt8ToNumber(TStringHeap StringHeap, IntPtr Source, int SourceLen, int SourceScale, IntPtr Dest, int DestLen, int DestScale, bool IgnoreConvertErrors) { (MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(Dest)) as TOraNumber).AsInteger = Marshal.ReadByte(Source); }
     
-    public static void Int16ToNumber(TStringHeap StringHeap, IntPtr Source, int SourceLen, int SourceScale, IntPtr Dest, int DestLen, int DestScale, bool IgnoreConvertErrors) { (MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(Source)) as TOraNumber).AsInteger = Marshal.ReadInt16(Source); }
+    public static void Int16ToNumber(TStringHeap StringHeap, IntPtr Source, int SourceLen, int SourceScale, IntPtr Dest, int DestLen, int DestScale, bool IgnoreConvertErrors) { (MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(Dest)) as TOraNumber).AsInteger = Marshal.ReadInt16(Source); }
     
     /// <summary>
     /// The ushort cast stops sign extension, so 0xFFFF becomes 65535 rather than -1.
     /// </summary>
-    public static void UInt16ToNumber(TStringHeap StringHeap, IntPtr Source, int SourceLen, int SourceScale, IntPtr Dest, int DestLen, int DestScale, bool IgnoreConvertErrors) { (MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(Source)) as TOraNumber).AsInteger = (ushort)Marshal.ReadInt16(Source); }
+    public static void UInt16ToNumber(TStringHeap StringHeap, IntPtr Source, int SourceLen, int SourceScale, IntPtr Dest, int DestLen, int DestScale, bool IgnoreConvertErrors) { (MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(Dest)) as TOraNumber).AsInteger = (ushort)Marshal.ReadInt16(Source); }
     
-    public static void Int32ToNumber(TStringHeap StringHeap, IntPtr Source, int SourceLen, int SourceScale, IntPtr Dest, int DestLen, int DestScale, bool IgnoreConvertErrors) { (MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(Source)) as TOraNumber).AsInteger = Marshal.ReadInt32(Source); }
+    public static void Int32ToNumber(TStringHeap StringHeap, IntPtr Source, int SourceLen, int SourceScale, IntPtr Dest, int DestLen, int DestScale, bool IgnoreConvertErrors) { (MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(Dest)) as TOraNumber).AsInteger = Marshal.ReadInt32(Source); }
     
     /// <summary>
     /// The uint cast followed by AsLargeInt keeps values above Int32.MaxValue positive. For
     /// example, 0xFFFFFFFF becomes 4294967295.
     /// </summary>
-    public static void UInt32ToNumber(TStringHeap StringHeap, IntPtr Source, int SourceLen, int SourceScale, IntPtr Dest, int DestLen, int DestScale, bool IgnoreConvertErrors) { (MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(Source)) as TOraNumber).AsLargeInt = (uint)Marshal.ReadInt32(Source); }
+    public static void UInt32ToNumber(TStringHeap StringHeap, IntPtr Source, int SourceLen, int SourceScale, IntPtr Dest, int DestLen, int DestScale, bool IgnoreConvertErrors) { (MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(Dest)) as TOraNumber).AsLargeInt = (uint)Marshal.ReadInt32(Source); }
     
-    public static void Int64ToNumber(TStringHeap StringHeap, IntPtr Source, int SourceLen, int SourceScale, IntPtr Dest, int DestLen, int DestScale, bool IgnoreConvertErrors) { (MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(Source)) as TOraNumber).AsLargeInt = Marshal.ReadInt64(Source); }
+    public static void Int64ToNumber(TStringHeap StringHeap, IntPtr Source, int SourceLen, int SourceScale, IntPtr Dest, int DestLen, int DestScale, bool IgnoreConvertErrors) { (MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(Dest)) as TOraNumber).AsLargeInt = Marshal.ReadInt64(Source); }
     
-    public static void FloatToNumber(TStringHeap StringHeap, IntPtr Source, int SourceLen, int SourceScale, IntPtr Dest, int DestLen, int DestScale, bool IgnoreConvertErrors) { (MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(Source)) as TOraNumber).AsFloat = BitConverter.Int64BitsToDouble(Marshal.ReadInt64(Source)); }
+    public static void FloatToNumber(TStringHeap StringHeap, IntPtr Source, int SourceLen, int SourceScale, IntPtr Dest, int DestLen, int DestScale, bool IgnoreConvertErrors) { (MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(Dest)) as TOraNumber).AsFloat = BitConverter.Int64BitsToDouble(Marshal.ReadInt64(Source)); }
 
     /// <summary>
     /// This is the inverse of NumberToBCD. The stored 64-bit count is divided by 10000, so 123456
@@ -143,7 +143,7 @@ namespace Devart.Odac
     public static void BCDToNumber(TStringHeap StringHeap, IntPtr Source, int SourceLen, int SourceScale, IntPtr Dest, int DestLen, int DestScale, bool IgnoreConvertErrors)
     {
       double tmp;
-      (MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(Source)) as TOraNumber).AsFloat = (tmp = System.Convert.ToDouble(Marshal.ReadInt64(Source))) / 10000;
+      (MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(Dest)) as TOraNumber).AsFloat = (tmp = System.Convert.ToDouble(Marshal.ReadInt64(Source))) / 10000;
     }
     
     /// <summary>
@@ -154,15 +154,15 @@ namespace Devart.Odac
     {
       TBcd tmp;
       InternalReadFMTBCD(ConversionMode.Default, Source, out tmp);
-      (MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(Source)) as TOraNumber).AsBCD = tmp;
+      (MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(Dest)) as TOraNumber).AsBCD = tmp;
     }
 
     /// <summary>
     /// The text must be zero-terminated, because SourceLen is not used to bound the read.
     /// </summary>
-    public static void AStrToNumber(TStringHeap StringHeap, IntPtr Source, int SourceLen, int SourceScale, IntPtr Dest, int DestLen, int DestScale, bool IgnoreConvertErrors) { (MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(Source)) as TOraNumber).AsString = Marshal.PtrToStringAnsi(Source); }
+    public static void AStrToNumber(TStringHeap StringHeap, IntPtr Source, int SourceLen, int SourceScale, IntPtr Dest, int DestLen, int DestScale, bool IgnoreConvertErrors) { (MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(Dest)) as TOraNumber).AsString = Marshal.PtrToStringAnsi(Source); }
     
-    public static void WStrToNumber(TStringHeap StringHeap, IntPtr Source, int SourceLen, int SourceScale, IntPtr Dest, int DestLen, int DestScale, bool IgnoreConvertErrors) { (MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(Source)) as TOraNumber).AsString = Marshal.PtrToStringUni(Source); }
+    public static void WStrToNumber(TStringHeap StringHeap, IntPtr Source, int SourceLen, int SourceScale, IntPtr Dest, int DestLen, int DestScale, bool IgnoreConvertErrors) { (MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(Dest)) as TOraNumber).AsString = Marshal.PtrToStringUni(Source); }
     
     /// <summary>
     /// An extended string holds a pointer to its text, so this dereferences once and then reuses
