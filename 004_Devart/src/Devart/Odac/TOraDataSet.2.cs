@@ -941,9 +941,9 @@ namespace Devart.Odac {
 			i = ErrorOffset();
 			if (i > 0) {
 				Row = 1;
-				while ((C[j-1] != (char)(0)) && (j - 1 < i)) {
+				while ((j - 1 < i) && (j - 1 < C.Length) && (C[j-1] != (char)(0))) {
 					if ((C[j-1] == '\x000D') || (C[j-1] == '\x000A')) {
-						if ((C[j-1] == '\x000D') && (C[j + 1 - 1] == '\x000A'))
+						if ((C[j-1] == '\x000D') && (j + 1 - 1 < C.Length) && (C[j + 1 - 1] == '\x000A'))
 							j = j + 2;
 						else
 							j++;
@@ -1023,7 +1023,7 @@ namespace Devart.Odac {
 			    // side through the link definition. Otherwise the session's cached schema is used.
 			    if (string.IsNullOrEmpty(TableInfo.Schema)) {
 				    if (!string.IsNullOrEmpty(DBLink)) {
-					    GetDBLinkSchema(this, OCIConnection, TableInfo);
+					    GetDBLinkSchema(this, OCIConnection, ref TableInfo);
 					    Schema = OCISQLInfo.NormalizeName(TableInfo.Schema, false, false);
 				    }
 				    else
@@ -1653,7 +1653,7 @@ namespace Devart.Odac {
 		/// session's user name. If the connection has no user name, SESSION_USER is queried
 		/// instead.
 		/// </summary>
-		static void GetDBLinkSchema([In] TOraDataSet Self, TOCIConnection OCIConnection, TExtTableInfo TableInfo) {
+		static void GetDBLinkSchema([In] TOraDataSet Self, TOCIConnection OCIConnection, ref TExtTableInfo TableInfo) {
 			TCustomDADataSet Select;
 			Select = Self.UsedConnection().CreateDataSet();
 			try
