@@ -883,10 +883,10 @@ namespace Devart.Odac
       int ErrorOfs = ErrorOffset();
       if (ErrorOfs > 0) {
         Row = 1;
-        while ((SQL[i - 1] != '\0') && ((i - 1) < ErrorOfs)) {
+        while (((i - 1) < SQL.Length) && (SQL[i - 1] != '\0') && ((i - 1) < ErrorOfs)) {
           if (SQL[i - 1] == '\r' || SQL[i - 1] == '\n') {
             // Advancing by two keeps CR LF from being counted as two rows.
-            if (SQL[i - 1] == '\r' && SQL[(i + 1) - 1] == '\n')
+            if (SQL[i - 1] == '\r' && i < SQL.Length && SQL[(i + 1) - 1] == '\n')
               i += 2;
             else
               i += 1;
