@@ -86,14 +86,12 @@ namespace Devart.Odac
 			Marshal.FreeHGlobal(this.FValue);
 			this.FValue = IntPtr.Zero;
 		  }
-		  else
-			if (this.FLength > 1)
+		  if (this.FLength > 1)
 		  {
 			ushort b;
 			b = this.FDataType;
-			// The buffer is released either way, but when FValueSize is 0 the per-item LOB,
-			// timestamp, interval and number objects of an array parameter still need freeing
-			// here.
+			// Whether or not a value buffer was allocated, the per-item LOB, timestamp, interval
+			// and number objects of an array parameter need freeing here.
 			if ((int) b == 13 || (int) b >= 102 && ((int) b < 104 || (int) b >= 109 && ((int) b < 114 || (int) b == 115 || (int) b >= 122 && (int) b < 124)))
 			  FreeObjectItems(this);
 		  }
@@ -962,7 +960,7 @@ namespace Devart.Odac
 		  {
 			if (Index != 1)
 			  Borland.Delphi.Units.System.AssertFailed("Assertion failure", @"D:\Projects\Delphi\Dac\Oracle\Source\OraClasses.pas", 5441);
-			VariantHelper.set_Items(this.FData, new int[1]{Index}, a);
+			this.FData = a;
 		  }
 		}
 
