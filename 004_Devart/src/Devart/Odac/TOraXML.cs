@@ -81,7 +81,9 @@ public class TOraXML : TOraObject
       // The buffer has one byte per character plus a terminator, so the text is stored as
       // single-byte ANSI.
       CacheValue = Marshal.AllocHGlobal((Value != null ? Value.Length : 0) + 1);
-      MemUtils.StrCopy(CacheValue, Marshal.StringToHGlobalAnsi(Borland.Delphi.Units.System.AnsiTextToString(Borland.Delphi.Units.System.ToAnsiText(Value))));
+      IntPtr AnsiValue = Marshal.StringToHGlobalAnsi(Borland.Delphi.Units.System.AnsiTextToString(Borland.Delphi.Units.System.ToAnsiText(Value)));
+      MemUtils.StrCopy(CacheValue, AnsiValue);
+      Marshal.FreeHGlobal(AnsiValue);
       Marshal.WriteByte(CacheValue, Value != null ? Value.Length : 0, 0);
     }
   }
