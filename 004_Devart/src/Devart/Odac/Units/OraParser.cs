@@ -146,6 +146,7 @@ namespace Devart.Odac.Units {
             OraKeywordLexems.AddObject("TRIGGER", ((object)(1022)));
             OraKeywordLexems.AddObject("TYPE", ((object)(1023)));
             OraKeywordLexems.AddObject("UNDEFINE", ((object)(1024)));
+            OraKeywordLexems.AddObject("UNIQUE", ((object)(1025)));
             OraKeywordLexems.AddObject("WRAPPED", ((object)(1026)));
             // The sort runs once, after every add, so the add order does not matter (PAUSE is
             // added before PARTITION). New keywords must be added before this call.
