@@ -523,8 +523,8 @@ namespace Devart.PgDac
         /// <summary>
         /// Converts a variant into the attribute's storage. A Null or Empty variant only sets the
         /// null flag. Complex types are assigned through the shared object's AsString or text
-        /// setters. Scalars are staged in a temporary unmanaged buffer and copied in by
-        /// SetAttributeValue.
+        /// setters. Scalars other than dates and times are staged in a temporary unmanaged buffer
+        /// and copied in by SetAttributeValue.
         /// </summary>
         protected internal void SetAttrValue([In] string Name, [In] object Value)
         {
@@ -632,7 +632,14 @@ namespace Devart.PgDac
                             case 6:
                             case 7:
                             case 8:
-                                Marshal.WriteInt64(AttrBuf, BitConverter.DoubleToInt64Bits((double)VariantHelper.op_Implicit(Value)));
+                                // Date and time values are written straight into the slot as a
+                                // TDateTime double, the form that AttrValueEx reads back.
+                                double TempDouble = (double)VariantHelper.op_Implicit(Value);
+                                GetAttribute(Name, out TempBuf);
+                                Marshal.WriteInt64(CRFunctions.PtrOffset(TempBuf, Attr.Offset), BitConverter.DoubleToInt64Bits(TempDouble));
+                                Marshal.WriteByte(TempBuf, ObjectType.Size + Attr.AttributeNo - 1, 0);
+                                Marshal.FreeHGlobal(AttrBuf);
+                                AttrBuf = IntPtr.Zero;
                                 break;
                             case 10:
                                 Marshal.WriteByte(AttrBuf, (byte)(VariantHelper.op_Implicit(Value)));
@@ -1053,7 +1060,7 @@ namespace Devart.PgDac
         /// <summary>
         /// Copies all values from a row of the same object type. Source with no buffer frees this
         /// buffer. Otherwise the null flags are copied as one block, and each attribute is then
-        /// deep-copied.
+        /// copied; cursors and large objects are shared.
         /// </summary>
         public void Assign(TPgRow Source)
         {
@@ -1139,6 +1146,18 @@ namespace Devart.PgDac
                             case 14:
                             case 30:
                                 (MemUtils.GetGCHandleTarget(TempPtr) as TBlob).Assign(MemUtils.GetGCHandleTarget(SourcePtr) as TBlob);
+                                break;
+                            case 32:
+                            case 108:
+                                // Cursors and large objects are shared the same way SetAsObject
+                                // stores them: the target's own object is released and the
+                                // source's object gains a reference.
+                                if (SourcePtr != TempPtr)
+                                {
+                                    (MemUtils.GetGCHandleTarget(TempPtr) as TSharedObject).Free();
+                                    Marshal.WriteIntPtr(Ptr2, SourcePtr);
+                                    (MemUtils.GetGCHandleTarget(SourcePtr) as TSharedObject).AddRef();
+                                }
                                 break;
                             default:
                                 // Inline types are copied byte for byte, Attr.Size bytes from the
