@@ -198,8 +198,8 @@ namespace Devart.PgDac
 			byte[] Data;
 			
 			Data = new byte[Count];
-			Marshal.Copy(Buffer, Data, 0, Count);
-			FWriteBuffer.Write(Data, Offset, Count);
+			Marshal.Copy(new IntPtr(Buffer.ToInt64() + Offset), Data, 0, Count);
+			FWriteBuffer.Write(Data, 0, Count);
 		}
 		
 		public void WriteByte(byte Value)
@@ -348,8 +348,8 @@ namespace Devart.PgDac
 		{
 			byte[] Data;
 			Data = new byte[Count < 0 ? 0 : Count];
-			ReadBytes(ref Data, Offset, Count);
-			Marshal.Copy(Data, 0, Buffer, Count);
+			ReadBytes(ref Data, 0, Count);
+			Marshal.Copy(Data, 0, new IntPtr(Buffer.ToInt64() + Offset), Count);
 		}
 		
 		public byte ReadByte()
