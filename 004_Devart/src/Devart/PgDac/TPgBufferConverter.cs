@@ -561,7 +561,7 @@ using PgDac;
           var Wrapped = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E).WrappedException : E;
           Borland.Delphi.Units.System.LastError = Wrapped;
           Blob.FreePiece(Piece);
-          Borland.Delphi.Units.System.LastError = null;
+          throw;
         }
       }
     }
@@ -588,7 +588,7 @@ using PgDac;
           var Wrapped = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E).WrappedException : E;
           Borland.Delphi.Units.System.LastError = Wrapped;
           Blob.FreePiece(Piece);
-          Borland.Delphi.Units.System.LastError = null;
+          throw;
         }
       }
     }
