@@ -60,7 +60,7 @@ namespace Devart.PgDac
 			this.AddFetchConverter(509, 109);
 			this.AddFetchConverter(518, 7);
 			this.AddFetchConverter(518, 8, 7, null, null);
-			this.AddFetchConverter(509, 31, 7, null, null);
+			this.AddFetchConverter(518, 31, 7, null, null);
 			this.AddFetchConverter(518, 110);
 			this.AddFetchConverter(518, 114, 110, null, null);
 			this.AddFetchConverter(519, 7);
