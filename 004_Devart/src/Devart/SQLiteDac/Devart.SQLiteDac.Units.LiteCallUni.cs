@@ -181,10 +181,10 @@ namespace Devart.SQLiteDac {
                 // other way, for example through Assign.
                 if (!this.FDirect)
                 {
-                    // This overwrites whatever ClientLibrary was set to before, so a value
-                    // assigned through the property has no effect on which file is loaded in
+                    // When ClientLibrary has not been set, the default file name is used in
                     // non-direct mode.
-                    this.FClientLibrary = "sqlite3.dll";
+                    if (string.IsNullOrEmpty(this.FClientLibrary))
+                        this.FClientLibrary = "sqlite3.dll";
                     this.LoadClientLibrary();
                     // A zero handle means loading failed. The exception is raised before
                     // InitFunctions runs and before FInitialized is set, so a failed call leaves
@@ -541,6 +541,8 @@ namespace Devart.SQLiteDac {
             this.sqlite3_enable_shared_cache = Source.sqlite3_enable_shared_cache;
             this.sqlite3_busy_timeout = Source.sqlite3_busy_timeout;
             this.sqlite3_busy_handler = Source.sqlite3_busy_handler;
+            this.sqlite3_key = Source.sqlite3_key;
+            this.sqlite3_rekey = Source.sqlite3_rekey;
         }
         public void Free() => TObjectHelper.Free((object)this);
 
