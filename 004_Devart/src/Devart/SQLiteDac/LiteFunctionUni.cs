@@ -137,7 +137,8 @@ namespace Devart.SQLiteDac
             // A blob's bytes are copied into a managed array because the native buffer is valid
             // only during the call.
             byte[] blob = new byte[size < 0 ? 0 : size];
-            Marshal.Copy(connection.API.sqlite3_value_blob.Invoke(value), blob, 0, size);
+            if (size > 0)
+              Marshal.Copy(connection.API.sqlite3_value_blob.Invoke(value), blob, 0, size);
             result[index] = (object) blob;
             break;
           }
@@ -170,7 +171,7 @@ namespace Devart.SQLiteDac
       switch (sqliteType)
       {
         case 1:
-          int intValue = Convert.ToInt32(Value);
+          long intValue = Convert.ToInt64(Value);
           connection.API.sqlite3_result_int64.Invoke(Context, intValue);
           break;
         case 2:
