@@ -47,9 +47,8 @@ namespace Devart.SQLiteDac
         SourceLen, int SourceScale, IntPtr Dest, int DestLen, int DestScale, [In] bool IgnoreConvertErrors)
         {
             DBAccess.TConvertStatus result = default(DBAccess.TConvertStatus);
-            // The 64-bit value is cut to 32 bits before conversion, so Unix seconds outside the
-            // Int32 range wrap around.
-            TDateTime dateTime = Borland.Vcl.Units.DateUtils.UnixToDateTime((long)((int)(Marshal.ReadInt64(Source))));
+            // The full 64-bit value of Unix seconds is passed to the conversion.
+            TDateTime dateTime = Borland.Vcl.Units.DateUtils.UnixToDateTime(Marshal.ReadInt64(Source));
             Marshal.WriteInt64(Dest, BitConverter.DoubleToInt64Bits((double)Borland.Vcl.Units.SysUtils.TimeStampToMSecs(Borland.Vcl.Units.SysUtils.DateTimeToTimeStamp(dateTime))));
             result = DBAccess.TConvertStatus.csSuccess;
             return result;
