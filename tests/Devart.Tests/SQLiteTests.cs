@@ -145,5 +145,28 @@ namespace Devart.Tests
                 File.Delete(FileName);
             }
         }
+
+        [Fact]
+        public void ABinaryValueLongerThanItsDeclaredLengthIsCutToIt()
+        {
+            string FileName = Path.Combine(Path.GetTempPath(), "sqlite-" + Guid.NewGuid().ToString("N") + ".db");
+            TSQLiteConnection Connection = Connect(FileName);
+            try
+            {
+                Execute(Connection, "CREATE TABLE CODES (ID INTEGER PRIMARY KEY, CODE BINARY(4))");
+                Execute(Connection, "INSERT INTO CODES (ID, CODE) VALUES (1, X'010203040506')");
+
+                List<object[]> Rows = Select(Connection, "SELECT ID, CODE FROM CODES");
+                Assert.Single(Rows);
+                Assert.Equal(1, Convert.ToInt32(Rows[0][0]));
+                Assert.Equal(new byte[] { 1, 2, 3, 4 }, (byte[])Rows[0][1]);
+            }
+            finally
+            {
+                Connection.Disconnect();
+                Connection.Free();
+                File.Delete(FileName);
+            }
+        }
     }
 }

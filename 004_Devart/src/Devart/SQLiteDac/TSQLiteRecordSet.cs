@@ -586,6 +586,7 @@ using Borland.Vcl;
 
             case 22:
               BufLen = FCommand.FConnection.FAPI.sqlite3_column_bytes(FCommand.FStmt, SQLColIndex);
+              BufLen = Borland.Vcl.Units.Math.Min(BufLen, (int)FieldDesc.Length);
               // The length prefix is written even for empty values, so a reader sees 0 bytes.
               Marshal.WriteInt16(Buf, (short)BufLen);
               if (BufLen <= 0)
