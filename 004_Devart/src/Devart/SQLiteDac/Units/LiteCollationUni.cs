@@ -62,7 +62,6 @@ namespace Devart.SQLiteDac.Units
       try
       {
         HCallBackLiteCollation.Free();
-        Marshal.FreeHGlobal(CallBackLiteCollationPtr);
       }
       finally
       {
@@ -70,29 +69,18 @@ namespace Devart.SQLiteDac.Units
     }
 
     /// <summary>
-    /// Copies the 40-byte stub and writes the delegate's entry point at offset 25, over the 4 zero
-    /// bytes in the stub; the stub then passes five arguments to CallBackLiteCollation and returns
-    /// its result.
+    /// The callback delegate is declared cdecl, the convention SQLite calls with, so its own
+    /// native entry point is the callback in 32-bit and 64-bit processes alike; the stub bytes
+    /// are not copied or run.
     /// </summary>
     public static void InitializeCallBack()
     {
-      CallBackLiteCollationPtr = Marshal.AllocHGlobal(40);
-      Marshal.Copy(CallBackLiteCollationCode, 0, CallBackLiteCollationPtr, 40);
       CollationCallBackHolder TempCb_;
-      IntPtr TempPtr_ = Marshal.AllocHGlobal(20);
-      try
-      {
-        TempCb_.Ptr = new TCallBackLiteCollation(CallBackLiteCollation);
-        // Pinning the delegate with a normal handle keeps the patched native address valid until
-        // Finalization frees it.
-        HCallBackLiteCollation = GCHandle.Alloc(TempCb_.Ptr as object, GCHandleType.Normal);
-        Marshal.StructureToPtr(TempCb_, TempPtr_, false);
-        Marshal.WriteIntPtr(CallBackLiteCollationPtr, 25, Marshal.ReadIntPtr(TempPtr_));
-      }
-      finally
-      {
-        Marshal.FreeHGlobal(TempPtr_);
-      }
+      TempCb_.Ptr = new TCallBackLiteCollation(CallBackLiteCollation);
+      // The normal handle keeps the delegate, and so its native entry point, alive until
+      // Finalization frees it.
+      HCallBackLiteCollation = GCHandle.Alloc(TempCb_.Ptr as object, GCHandleType.Normal);
+      CallBackLiteCollationPtr = Marshal.GetFunctionPointerForDelegate((Delegate)TempCb_.Ptr);
     }
   }
 }

@@ -14,10 +14,6 @@ namespace Devart.SQLiteDac.Units
     internal static IntPtr CallBackLiteFunctionPtr;
     internal static GCHandle HCallBackLiteFunction;
 
-    /// <summary>
-    /// The byte array must be set before InitializeCallBack runs, because that method copies it
-    /// into unmanaged memory.
-    /// </summary>
     static LiteFunctionUni()
     {
       CallBackLiteFunctionCode = new byte[] {(byte)0x55, (byte)0x8B, (byte)0xEC, (byte)0x8B, (byte)0x45, (byte)0x10
@@ -29,8 +25,9 @@ namespace Devart.SQLiteDac.Units
     }
 
     /// <summary>
-    /// SQLite calls this through the native stub; it reads a pointer from the context, then a
-    /// GCHandle stored 4 bytes into that block, and gives up silently when either pointer is zero.
+    /// SQLite calls this through the delegate's native entry point; it reads a pointer from the
+    /// context, then a GCHandle stored 4 bytes into that block, and gives up silently when either
+    /// pointer is zero.
     /// </summary>
     internal static void CallBackLiteFunction(IntPtr Context, Int32 ParamCount, IntPtr pData)
     {
@@ -54,7 +51,6 @@ namespace Devart.SQLiteDac.Units
       try
       {
         HCallBackLiteFunction.Free();
-        Marshal.FreeHGlobal(CallBackLiteFunctionPtr);
       }
       finally
       {
@@ -62,29 +58,18 @@ namespace Devart.SQLiteDac.Units
     }
 
     /// <summary>
-    /// Copies the 24-byte stub into unmanaged memory and patches the 4 zero bytes at offset 16 with
-    /// the delegate's native entry point, so the stub forwards its three arguments to
-    /// CallBackLiteFunction.
+    /// The callback delegate is declared cdecl, the convention SQLite calls with, so its own
+    /// native entry point is the callback in 32-bit and 64-bit processes alike; the stub bytes
+    /// are not copied or run.
     /// </summary>
     public static void InitializeCallBack()
     {
-      CallBackLiteFunctionPtr = Marshal.AllocHGlobal(24);
-      Marshal.Copy(CallBackLiteFunctionCode, 0, CallBackLiteFunctionPtr, 24);
       CallBackHolder TempCb_;
-      IntPtr TempPtr_ = Marshal.AllocHGlobal(20);
-      try
-      {
-        TempCb_.Ptr = new TCallBackLiteFunction(CallBackLiteFunction);
-        // The normal GCHandle keeps the delegate alive; if it were collected, the address written
-        // into the stub would be left dangling.
-        HCallBackLiteFunction = GCHandle.Alloc(TempCb_.Ptr as object, GCHandleType.Normal);
-        Marshal.StructureToPtr(TempCb_, TempPtr_, false);
-        Marshal.WriteIntPtr(CallBackLiteFunctionPtr, 16, Marshal.ReadIntPtr(TempPtr_));
-      }
-      finally
-      {
-        Marshal.FreeHGlobal(TempPtr_);
-      }
+      TempCb_.Ptr = new TCallBackLiteFunction(CallBackLiteFunction);
+      // The normal GCHandle keeps the delegate alive; if it were collected, its native entry
+      // point would be left dangling.
+      HCallBackLiteFunction = GCHandle.Alloc(TempCb_.Ptr as object, GCHandleType.Normal);
+      CallBackLiteFunctionPtr = Marshal.GetFunctionPointerForDelegate((Delegate)TempCb_.Ptr);
     }
   }
 }
