@@ -30,9 +30,8 @@ namespace Devart.Sdac
     internal void SetiOrdinal(
       uint Value)
     {
-      // On 64-bit, writing a pointer-sized value also writes 4 bytes at offset 4, which zeroes
-      // cPropertySets. Set the count after the ordinal.
-      Marshal.WriteIntPtr(Ptr, 0, (IntPtr)(long)Value);
+      // The ordinal is written as 32 bits so cPropertySets at offset 4 is left untouched.
+      Marshal.WriteInt32(Ptr, 0, (int)Value);
     }
 
     
