@@ -123,8 +123,8 @@ namespace Devart.Sdac
 				case 1028: Provider = (TOLEDBProvider)Value; break;
 				case 1030: PersistSecurityInfo = Convert.ToBoolean(Value); break;
 				case 1043: TrustServerCertificate = Convert.ToBoolean(Value); break;
-				case 1056: CompactVersion = CompactVersion; break;
-				case 1059: NativeClientVersion = NativeClientVersion; break;
+				case 1056: CompactVersion = (TCompactVersion)Value; break;
+				case 1059: NativeClientVersion = (TNativeClientVersion)Value; break;
 
 				default:
 					result = base.SetProp(Prop, Value);
