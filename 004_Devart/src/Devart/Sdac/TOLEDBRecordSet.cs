@@ -1367,6 +1367,7 @@ namespace Devart.Sdac
           FFetchExecutor.FreeOnTerminate = true;
           // String heap allocation must be thread-safe while the worker thread fills the buffers.
           StringHeap.ThreadSafety = true;
+          FFetchExecutor.Resume();
         }
         else
           DoFetchAll();
@@ -1405,7 +1406,7 @@ namespace Devart.Sdac
 
     public void DoFetchSendEvent(object Sender, object Event)
     {
-      if ((int)Event == 1)
+      if (Convert.ToInt32(Event) == 1)
         DoAfterFetch();
     }
 
@@ -3771,7 +3772,7 @@ namespace Devart.Sdac
                 if (Self.GetNull((ushort)(I + 1), State.pRec) == false)
                 {
                   GuidValue = (Guid)Marshal.PtrToStructure(pSrc, typeof(Guid));
-                  Src.Data = Borland.Delphi.Units.System.ToAnsiText("{" + SysUtils.GUIDToString(GuidValue) + "}");
+                  Src.Data = Borland.Delphi.Units.System.ToAnsiText(SysUtils.GUIDToString(GuidValue));
                   pGuid = Marshal.StringToHGlobalAnsi(Borland.Delphi.Units.System.FromAnsiText(Src.Data));
                   try
                   {
