@@ -70,5 +70,15 @@ namespace Devart.Tests
             RecordSet.GetProp(22, out FetchAll);
             Assert.False((bool)FetchAll);
         }
+
+        [Fact]
+        public void DecimalOfPrecision38IsBoundAsANumericOf16Bytes()
+        {
+            // SQL Server's widest decimal: 38 digits fill the 16 bytes of DB_NUMERIC, no more.
+            TBcd Bcd = Borland.Vcl.Units.FMTBcd.StrToBcd("12345678901234567890123456789012345678");
+            Devart.Sdac.Units.OLEDBCUni.DB_NUMERIC Numeric = Devart.Sdac.Units.OLEDBAccessUni.BcdToDBNumeric(Bcd);
+            Assert.Equal(38, Numeric.precision);
+            Assert.Equal("12345678901234567890123456789012345678", Borland.Vcl.Units.FMTBcd.BcdToStr(Devart.Sdac.Units.OLEDBAccessUni.DBNumericToBCD(Numeric)));
+        }
     }
 }

@@ -877,6 +877,7 @@ public sealed partial class OLEDBAccessUni
 			SignificantBytes = tempResult.precision >> 1;
 			if ((tempResult.precision & 1) != 0)
 				SignificantBytes++;
+			SignificantBytes = Min(SignificantBytes, (Int32)Internal.DataLength * 4);
 			j = SignificantBytes - 1;
 			for (i = 0; i <= j; i++)
 				tempResult.val[i] = Marshal.ReadByte(Internal.DataPtr, i);
