@@ -102,7 +102,7 @@ public sealed class ASEUniProvider
 			// TRUNCATE maps to ROUND with the same two arguments.
 			ASEFunctions.AddObject("TRUNCATE", "ROUND(%s, %s)");
 			ASEFunctions.AddObject("CEILING", "CEILING(%s)");
-			ASEFunctions.AddObject("CURRENT_DATE", "GETDATE");
+			ASEFunctions.AddObject("CURRENT_DATE", "GETDATE()");
 			ASEFunctions.AddObject("YEAR", "YEAR(%s)");
 			ASEFunctions.AddObject("MONTH", "MONTH(%s)");
 			ASEFunctions.AddObject("DAY", "DAY(%s)");
