@@ -15,7 +15,7 @@ namespace Devart.UniDac.Access {
 	/// set, loader, dialog, formatter and converter classes.
 	/// </summary>
 	[Borland.Delphi.TUnitName("Devart.UniDac.Access.AccessUniProvider")]
-	public class TAccessUniProvider : TODBCUniProvider
+	public partial class TAccessUniProvider : TODBCUniProvider
 	{
 		[global::System.Runtime.InteropServices.ComVisible(false)]
 		[global::System.CLSCompliant(false)]
