@@ -1146,6 +1146,12 @@ namespace Devart.Tests
                 Assert.Equal("alpha", Query.FieldByName("NAME").AsString);
                 Query.Next();
                 Assert.True(Query.Eof);
+                Query.Close();
+                // DATEADD keeps the time of day: two hours added to 10:00 give 12:00
+                Query.SQL.Text = "SELECT {fn DATEADD(hour, 2, '2024-01-01 10:00:00')}";
+                Query.Open();
+                Assert.Equal("2024-01-01 12:00:00", Query.Fields[0].AsString);
+                Query.Close();
                 // a trigger's body holds ';' (and a CASE ... END); BEGIN; ... COMMIT; runs statement by statement
                 TUniScript Script = new TUniScript(null) { Connection = Connection };
                 Script.SQL.Text = "CREATE TABLE LOG (WHAT TEXT);\nCREATE TRIGGER ITEMS_INS AFTER INSERT ON ITEMS BEGIN\n"

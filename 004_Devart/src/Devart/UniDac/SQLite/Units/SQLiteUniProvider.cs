@@ -59,9 +59,9 @@ namespace Devart.UniDac.SQLite.Units
             LiteFunctions.AddObject("TRIM", "TRIM(%s)");
             LiteFunctions.AddObject("CURRENT_DATE", "CURRENT_DATE");
             // Indexed placeholders reorder the arguments: argument 2 becomes the date, and
-            // arguments 1 and 0 form the modifier. For example, (day, 3, x) becomes DATE(x, '3
+            // arguments 1 and 0 form the modifier. For example, (day, 3, x) becomes DATETIME(x, '3
             // day').
-            LiteFunctions.AddObject("DATEADD", "DATE(%2:s, '%1:s %0:s')");
+            LiteFunctions.AddObject("DATEADD", "DATETIME(%2:s, '%1:s %0:s')");
             LiteFunctions.AddObject("__DATE_TIME_LITERAL", "%s");
             LiteFunctions.AddObject("__DATE_LITERAL", "%s");
             LiteFunctions.AddObject("__TIME_LITERAL", "%s");
