@@ -49,8 +49,8 @@ namespace Devart.UniDac
 
 
     /// <summary>
-    /// Copies the default connection, isolation level and specific options only when the target is
-    /// a TUniTransaction. Any other target is left untouched.
+    /// Copies the default connection, isolation level and specific options when the target is
+    /// a TUniTransaction, then hands the target on to the base assignment.
     /// </summary>
     protected internal override void AssignTo(MarshalByRefObject Dest)
     {
@@ -60,6 +60,7 @@ namespace Devart.UniDac
         (Dest as TUniTransaction).IsolationLevel = IsolationLevel;
         (Dest as TUniTransaction).SpecificOptions.Assign(SpecificOptions);
       }
+      base.AssignTo(Dest);
     }
 
     /// <summary>
