@@ -151,6 +151,7 @@ namespace Devart.UniDac
 			if ((FFixedUsedTransaction != null) && !object.Equals(Value, FFixedUsedTransaction) && (UsedConnection() != null) && (UsedConnection() as TUniConnection).IsMultipleTransactionsSupported())
 			{
 				Close();
+				UnPrepare();
 				// The pin is dropped only when nothing is prepared or open that still depends on
 				// it.
 				if ((!Prepared) && (!Active))
