@@ -448,5 +448,16 @@ namespace Devart.Tests
             modele.TesterJointure();
             Assert.Contains("jointure : 3", File.ReadAllText(FDossier + "Moteur.log"));
         }
+
+        [Fact]
+        public void E7_Une_premiere_description_d_un_champ_de_table_reecrit_les_formules_qui_le_nomment()
+        {
+            var modele = FConnexion.mrModeleList[0];
+            var nom = modele.mrTableList[0].mrChampList.GetByNomSQL("Nom");
+            var ttc = modele.mrChampBIList[2];
+            ttc.TexteFormule = "Length([(P).(Nom)]) * 2";
+            nom.DescriptionBDD = "Libellé";
+            Assert.Equal("Length([(P).(Nom : Libellé)]) * 2", ttc.TexteFormule);
+        }
     }
 }

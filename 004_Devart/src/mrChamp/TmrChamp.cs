@@ -73,7 +73,7 @@ namespace mrChamp
 					if (Proprietaire(Proprietaire(this)) is TmrModele) _TmrModele = (TmrModele)Proprietaire(Proprietaire(this));
 				}
 				if (_TmrModele != null) _TmrModele.SetIsModified(true);
-				_TDescriptionBDDOld = FDescriptionBDD;
+				_TDescriptionBDDOld = NomAvecDescriptionBDD("");
 				FDescriptionBDD = Value;
 				if (Proprietaire(this) is mrTable.TmrTable)
 				{
@@ -86,7 +86,7 @@ namespace mrChamp
 							// Formula references include the description ("Name : Description"),
 							// so a new description rewrites them from the old form to the new one,
 							// ignoring case.
-							_TmrModele.mrChampBIList[I].TexteFormule=Borland.Vcl.Units.SysUtils.StringReplace(_TmrModele.mrChampBIList[I].TexteFormule,"[("+((mrTable.TmrTable)Proprietaire(this)).Alias+").("+NomAvecDescriptionBDD(_TDescriptionBDDOld)+")]","[("+((mrTable.TmrTable)Proprietaire(this)).Alias+").("+NomAvecDescriptionBDD("")+")]",TReplaceFlags.rfReplaceAll|TReplaceFlags.rfIgnoreCase);
+							_TmrModele.mrChampBIList[I].TexteFormule=Borland.Vcl.Units.SysUtils.StringReplace(_TmrModele.mrChampBIList[I].TexteFormule,"[("+((mrTable.TmrTable)Proprietaire(this)).Alias+").("+_TDescriptionBDDOld+")]","[("+((mrTable.TmrTable)Proprietaire(this)).Alias+").("+NomAvecDescriptionBDD("")+")]",TReplaceFlags.rfReplaceAll|TReplaceFlags.rfIgnoreCase);
 						}
 					}
 				}
@@ -642,9 +642,9 @@ namespace mrChamp
 						{
 							if (_TmrOwnerFiltre.IsTenirComptePrecedent)
 							{
-								FRequetePourValeurList+=mrGenerateurSQL.TmrGenerateurSQL.ClassGenererWHERE(mrGenerateurSQL.TmrGenerateurSQL.SqlClauseKind.fyl, _TmrTableDisponibleList, true, _TmrJointureList, _TmrModele.mrFiltreWhere, _TmrOwnerFiltre.mrFiltreWhere, _TmrProjet.mrUtilisateur.mrFiltreWhere, filtreSupplTemp);
+								FRequetePourValeurList+=mrGenerateurSQL.TmrGenerateurSQL.ClassGenererWHERE(mrGenerateurSQL.TmrGenerateurSQL.SqlClauseKind.fyl, _TmrTableDisponibleList, true, _TmrJointureList, _TmrModele.mrFiltreWhere, _TmrOwnerFiltre.mrFiltreWhere, _TmrProjet.mrUtilisateur != null ? _TmrProjet.mrUtilisateur.mrFiltreWhere : null, filtreSupplTemp);
 							}
-							else FRequetePourValeurList+=mrGenerateurSQL.TmrGenerateurSQL.ClassGenererWHERE(mrGenerateurSQL.TmrGenerateurSQL.SqlClauseKind.fyl, _TmrTableDisponibleList, true, _TmrJointureList, _TmrModele.mrFiltreWhere, null, _TmrProjet.mrUtilisateur.mrFiltreWhere, filtreSupplTemp);
+							else FRequetePourValeurList+=mrGenerateurSQL.TmrGenerateurSQL.ClassGenererWHERE(mrGenerateurSQL.TmrGenerateurSQL.SqlClauseKind.fyl, _TmrTableDisponibleList, true, _TmrJointureList, _TmrModele.mrFiltreWhere, null, _TmrProjet.mrUtilisateur != null ? _TmrProjet.mrUtilisateur.mrFiltreWhere : null, filtreSupplTemp);
 						}
 						// Some connections order by column index. Otherwise the field's SQL
 						// expression is repeated in ORDER BY.
@@ -685,8 +685,8 @@ namespace mrChamp
 					if (_TmrProjet.mrConnDW.IsAS400()) FRequetePourValeurList+=" "+_TmrConnexion.GetNomElement(_TmrModele.GetAliasSQL());
 					FRequetePourValeurList+="\r\n\r\n";
 					if (_TmrOwnerFiltre!=null && _TmrOwnerFiltre.IsTenirComptePrecedent)
-						FRequetePourValeurList+=mrGenerateurSQL.TmrGenerateurSQL.ClassGenererWHERE(mrGenerateurSQL.TmrGenerateurSQL.SqlClauseKind.fyl, null, true, null, _TmrModele.mrFiltreWhere, _TmrOwnerFiltre.mrFiltreWhere, _TmrProjet.mrUtilisateur.mrFiltreWhere, filtreSupplTemp);
-					else FRequetePourValeurList+=mrGenerateurSQL.TmrGenerateurSQL.ClassGenererWHERE(mrGenerateurSQL.TmrGenerateurSQL.SqlClauseKind.fyl, null, true, null, _TmrModele.mrFiltreWhere, null, _TmrProjet.mrUtilisateur.mrFiltreWhere, filtreSupplTemp);
+						FRequetePourValeurList+=mrGenerateurSQL.TmrGenerateurSQL.ClassGenererWHERE(mrGenerateurSQL.TmrGenerateurSQL.SqlClauseKind.fyl, null, true, null, _TmrModele.mrFiltreWhere, _TmrOwnerFiltre.mrFiltreWhere, _TmrProjet.mrUtilisateur != null ? _TmrProjet.mrUtilisateur.mrFiltreWhere : null, filtreSupplTemp);
+					else FRequetePourValeurList+=mrGenerateurSQL.TmrGenerateurSQL.ClassGenererWHERE(mrGenerateurSQL.TmrGenerateurSQL.SqlClauseKind.fyl, null, true, null, _TmrModele.mrFiltreWhere, null, _TmrProjet.mrUtilisateur != null ? _TmrProjet.mrUtilisateur.mrFiltreWhere : null, filtreSupplTemp);
 					if (_TmrConnexion.IsOrderByUtiliseIndex()) FRequetePourValeurList+="ORDER BY 1\r\n\r\n";
 					else FRequetePourValeurList+="ORDER BY \r\n	"+FormuleSQL(false,false,1,null,0)+"\r\n\r\n";
 					SSSDD = _TmrConnexion.SyntaxeSQL;
