@@ -181,11 +181,16 @@ if( ! IsCalcule(false) )
 }
 else if( FCalculType == TCalculType.cInterne )
 {
-  vvv1 = vRcState.Report.GetConnexion().SyntaxeSQL;
-  gStr1 = vvv1.DelimTexteG;
+  gStr1 = "";
   gStr2 = "INTERNAL";
-  vvv2 = vRcState.Report.GetConnexion().SyntaxeSQL;
-  gStr3 = vvv2.DelimTexteD;
+  gStr3 = "";
+  if( vRcState.Report.GetConnexion() != null )
+  {
+    vvv1 = vRcState.Report.GetConnexion().SyntaxeSQL;
+    gStr1 = vvv1.DelimTexteG;
+    vvv2 = vRcState.Report.GetConnexion().SyntaxeSQL;
+    gStr3 = vvv2.DelimTexteD;
+  }
   Result = gStr1 + gStr2 + gStr3;
 }
 else
@@ -411,7 +416,7 @@ else
       {
       				( ( TmrChampBI )   vChamp ).RemplirChampSourceUtilise( vChampListHolder.aChampList, aIsExclureAgreged, aIsPourTable );
       }
-      else if( ( ( TmrChampBI )   vChamp ).CalculType ==  TCalculType.cInterne )
+      else if( ( ( ( TmrChampBI )   vChamp ).CalculType ==  TCalculType.cInterne ) || ( ( ( TmrChampBI )   vChamp ).CalculType ==  TCalculType.cTableur ) )
       {
         throw(new Exception(SysUtils.Format(mrResourceString.Units.mrResourceString.rs_ChampTransformeInterditModSsChargement, new object[] { vChamp.Nom } ) ));
       }
