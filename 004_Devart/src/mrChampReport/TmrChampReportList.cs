@@ -324,6 +324,10 @@ namespace mrChampReport
 		{
 			int i=0;
 			TCheckBoxState result = TCheckBoxState.cbUnchecked;
+			if(Count == 0)
+			{
+				return result;
+			}
 			// The subtotal array is zero-based and the enum value is one higher, so aggregation
 			// value 3 reads slot 2.
 			if(this[0].FSousTotalArray[(Byte)aAgregation - 1])
