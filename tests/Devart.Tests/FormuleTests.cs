@@ -81,6 +81,23 @@ namespace Devart.Tests
         }
 
         [Fact]
+        public void Zones_take_their_values_whatever_comes_before_them()
+        {
+            var report = Report();
+            // A value zone ahead of the name zone: its closing brace comes first in the text.
+            var taux = Champ(report, "Taux", TChampType.ftmrNumerique, "{value(Num):2} * {name(Num):Taux}", TCalculType.cInterne);
+            taux.ValeurZoneList = new Borland.Vcl.TStringList();
+            taux.ValeurZoneList.Add("3");
+            string texte = null;
+            var calcul = System.Threading.Tasks.Task.Run(() => texte = taux.GetTexteFormuleInterprete());
+            Assert.True(calcul.Wait(10000));
+            Assert.Equal("2 * 3", texte);
+            // A value zone typed with the long spelling the name zones accept is quoted as text.
+            var libelle = Champ(report, "Libelle", TChampType.ftmrTexte, "Concat({value(Texte):Total}; \" HT\")", TCalculType.cInterne);
+            Assert.Equal("Concat(\"Total\"; \" HT\")", libelle.GetTexteFormuleInterprete());
+        }
+
+        [Fact]
         public void Operators_keep_their_precedence()
         {
             Assert.Equal(14, Nombre("2 + 3 * 4"));

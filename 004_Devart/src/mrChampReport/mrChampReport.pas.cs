@@ -148,9 +148,8 @@ namespace mrChampReport
 					// untyped zone.
 					pos = Borland.Delphi.Units.System.Pos("{name", SysUtils.LowerCase(aFormule_));
 					posPointAlorsName = StrUtils.PosEx(":", aFormule_, pos);
-					// posFin is the first "}" anywhere in the formula, so the zone being handled
-					// must be the first brace group in it.
-					posFin = Borland.Delphi.Units.System.Pos("}", aFormule_);
+					// posFin is the first "}" after the start of the zone being handled.
+					posFin = StrUtils.PosEx("}", aFormule_, pos);
 					typeZone = StrUtils.MidStr(aFormule_, pos + 5, posPointAlorsName - pos - 5);
 					if (!aIsPourTest)
 					{
@@ -368,11 +367,11 @@ namespace mrChampReport
 			{
 				pos = Borland.Delphi.Units.System.Pos("{value", SysUtils.LowerCase(aFormule_));
 				posPointAlorsName = StrUtils.PosEx(":", aFormule_, pos);
-				posFin = Borland.Delphi.Units.System.Pos("}", aFormule_);
+				posFin = StrUtils.PosEx("}", aFormule_, pos);
 				// "{value" is six characters long, hence the offset of 6 where name zones use 5.
 				typeZone = StrUtils.MidStr(aFormule_, pos + 6, posPointAlorsName - pos - 6);
 				result = StrUtils.MidStr(aFormule_, posPointAlorsName + 1, posFin - posPointAlorsName - 1);
-				if (SysUtils.SameText(typeZone, "(Text)"))
+				if (SysUtils.SameText(typeZone, "(Text)") || SysUtils.SameText(typeZone, "(Texte)"))
 				{
 					if (System.String.CompareOrdinal(result, mrConstante.Units.mrConstante.cEmpty) == 0 && mrProjet.Units.mrProjet.QuelProduit != TProduitType.pPage)
 					{
@@ -483,7 +482,7 @@ namespace mrChampReport
 							}
 							else
 							{
-								if (SysUtils.SameText(typeZone, "(Num)"))
+								if (SysUtils.SameText(typeZone, "(Num)") || SysUtils.SameText(typeZone, "(Numerique)"))
 								{
 									if (System.String.CompareOrdinal(result, mrConstante.Units.mrConstante.cEmpty) == 0)
 									{
