@@ -1341,7 +1341,7 @@ namespace mrCommun.Units {
             cleSansEspace = SysUtils.StringReplace(SysUtils.LowerCase(aTexte), " ", "", TReplaceFlags.rfReplaceAll);
             for (int i = 1; i <= 2; i++) {
                 string moSqlSansEspace = SysUtils.StringReplace(SysUtils.LowerCase(mrConstante.Units.mrConstante.cMotsSQLInterditArray[i - 1]), " ", "", TReplaceFlags.rfReplaceAll);
-                for (j = 0; StrUtils.PosEx(moSqlSansEspace, cleSansEspace, j) != 0; j++) {
+                for (j = 1; StrUtils.PosEx(moSqlSansEspace, cleSansEspace, j) != 0; j++) {
                     int position = StrUtils.PosEx(moSqlSansEspace, cleSansEspace, j);
                     if (position != 0) {
                         if (StrUtils.MidStr(cleSansEspace, position - 1, 1) == "\"" && StrUtils.MidStr(cleSansEspace, position + (moSqlSansEspace?.Length ?? 0), 1) == "\"") {
