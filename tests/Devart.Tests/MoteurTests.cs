@@ -288,6 +288,16 @@ namespace Devart.Tests
         }
 
         [Fact]
+        public void E10_Valeur_de_filtre_date_d_une_connexion_fichier_reste_un_seul_litteral()
+        {
+            var fichier = new mrConnexion.TmrConnexion(FProjet, null, "Fichiers", "Fichier", "");
+            fichier.SyntaxeSQL = mrConnexion.TmrConnexion.ClassSyntaxeSQLParDefaut(mrConnexion.TmrConnexion.ConnectionClass.Instance, "Fichier", "", false);
+            Assert.Equal("'2024-03-05'", fichier.FormaterValeur("2024-03-05", TChampType.ftmrDate, TFiltreOperateurType.opEgal, TAgregationType.aNombreDe, false, false, false, true));
+            // A count of dates written with a Swiss thousands separator.
+            Assert.Equal("'1''000'", fichier.FormaterValeur("1'000", TChampType.ftmrDate, TFiltreOperateurType.opEgal, TAgregationType.aNombreDe, false, false, false, true));
+        }
+
+        [Fact]
         public void E16_Chargement_de_l_entrepot()
         {
             // The data product's project, its warehouse a second SQLite database defined as the source is.

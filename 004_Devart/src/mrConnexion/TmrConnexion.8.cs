@@ -254,12 +254,12 @@ namespace mrConnexion
 		    			{
 		    				if ( aTypeChamp == TChampType.ftmrDate )
 		    				{
-		    					// File connections take the raw user text between date delimiters
-		    					// without reformatting it, so the input must already be in the
-		    					// file driver's syntax.
+		    					// File connections take the user text, with any date delimiters in it
+		    					// doubled, between date delimiters without reformatting it, so the
+		    					// input must already be in the file driver's syntax.
 		    					if ( GetIsConnexionFichier() )
 		    					{
-		    						Result = FSyntaxeSQL.DelimDateG + aValeur + FSyntaxeSQL.DelimDateD;
+		    						Result = EncadrerLitteral( aValeur, FSyntaxeSQL.DelimDateG, FSyntaxeSQL.DelimDateD );
 		    					}
 		    					else
 		    					{
