@@ -55,6 +55,34 @@ namespace Devart.Tests
                 UniMySQLTests.Setting("MYSQL_PASSWORD", "devart"), "DROP TABLE IF EXISTS produit");
         }
 
+        [Fact]
+        public void MySQLTimestampColumnIsListedAsADateTimeField()
+        {
+            var connexion = new ConnexionDefinie("MySQL");
+            connexion.IsUniDAC = true;
+            connexion.ParametreCommaText = "HostName=" + UniMySQLTests.Setting("MYSQL_HOST", "localhost") + ",Database=" + UniMySQLTests.Setting("MYSQL_DATABASE", "devart_test") + ",User_name=" + UniMySQLTests.Setting("MYSQL_USER", "devart");
+            connexion.DefinirMotDePasse(UniMySQLTests.Setting("MYSQL_PASSWORD", "devart"));
+            connexion.ReInitialiserConnection(false, true);
+            try
+            {
+                connexion.mrConnectionSource.Open();
+                var query = connexion.mrConnectionSource.CreerQuery();
+                foreach (var sql in new[] { "DROP TABLE IF EXISTS passage", "CREATE TABLE passage (quand TIMESTAMP NULL, nombre INTEGER)" })
+                {
+                    query.SetSQL(sql);
+                    query.Executer();
+                }
+                query.Liberer();
+                var champs = new mrChamp.TmrChampList();
+                connexion.RemplirChampList(new mrTable.TmrTable(null, null, "passage"), "passage", champs);
+                Assert.Equal(new[] { mrConstante.TChampType.ftmrDateTime, mrConstante.TChampType.ftmrNumerique }, Enumerable.Range(0, champs.Count).Select(i => champs[i].TypeChamp).ToArray());
+            }
+            finally
+            {
+                connexion.mrConnectionSource.Close();
+            }
+        }
+
         /// <summary>
         /// What TmrConnexion.Charger leaves of a connection with a password: the clear one among its
         /// parameters (the password's setter also encrypts it with the users' cipher).

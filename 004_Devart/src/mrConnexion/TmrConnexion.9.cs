@@ -843,8 +843,8 @@ namespace mrConnexion
 						_Taille = 100;
 						_Type = SysUtils.LowerCase(_Query0.DataSet().Fields[1].AsString);
 						// The checks are plain substring tests applied in order, so the first
-						// match wins. For example, "timestamp" is caught by the numeric branch
-						// before the date-time branch is reached.
+						// match wins. For example, "datetime" is caught by the date-time branch
+						// before the date branch is reached.
 						if ((DelphiSystem.Pos("char", _Type) > 0) || (DelphiSystem.Pos("text", _Type) > 0) || (DelphiSystem.Pos("blob", _Type) > 0))
 						{
 							_CType = mrConstante.TChampType.ftmrTexte;
@@ -863,7 +863,7 @@ namespace mrConnexion
 								}
 							}
 						}
-						else if ((DelphiSystem.Pos("int", _Type) > 0) || (DelphiSystem.Pos("decimal", _Type) > 0) || (DelphiSystem.Pos("float", _Type) > 0) || (DelphiSystem.Pos("double", _Type) > 0) || (DelphiSystem.Pos("bit", _Type) > 0) || (DelphiSystem.Pos("binary", _Type) > 0) || (DelphiSystem.Pos("timestamp", _Type) > 0) || (DelphiSystem.Pos("year", _Type) > 0) || (DelphiSystem.Pos("bit", _Type) > 0) || (DelphiSystem.Pos("boolean", _Type) > 0) || (DelphiSystem.Pos("money", _Type) > 0) || (DelphiSystem.Pos("numeric", _Type) > 0) || (DelphiSystem.Pos("real", _Type) > 0))
+						else if ((DelphiSystem.Pos("int", _Type) > 0) || (DelphiSystem.Pos("decimal", _Type) > 0) || (DelphiSystem.Pos("float", _Type) > 0) || (DelphiSystem.Pos("double", _Type) > 0) || (DelphiSystem.Pos("bit", _Type) > 0) || (DelphiSystem.Pos("binary", _Type) > 0) || (DelphiSystem.Pos("year", _Type) > 0) || (DelphiSystem.Pos("bit", _Type) > 0) || (DelphiSystem.Pos("boolean", _Type) > 0) || (DelphiSystem.Pos("money", _Type) > 0) || (DelphiSystem.Pos("numeric", _Type) > 0) || (DelphiSystem.Pos("real", _Type) > 0))
 						{
 							_CType = mrConstante.TChampType.ftmrNumerique;
 						}
