@@ -5519,7 +5519,7 @@ namespace mrEditeur.Units
                     result = "DivServer5";
                     break;
                 case mrConstante.TEditeurType.eZalnoNor:
-                    result = "GcViewer5";
+                    result = "GcServer5";
                     break;
                 case mrConstante.TEditeurType.eEasyReport:
                     result = "EasyReportServer5";
