@@ -288,6 +288,18 @@ namespace Devart.Tests
         }
 
         [Fact]
+        public void E10_Filtre_relu_de_son_commentaire_garde_son_agregation()
+        {
+            var modele = FConnexion.mrModeleList[0];
+            var filtre = (mrFiltre.TmrFiltre)modele.mrFiltreWhere.mrFiltreList[1];
+            filtre.Agregation = TAgregationType.aSomme;
+            string commentaire = filtre.Commentaire();
+            filtre.Agregation = TAgregationType.aAucune;
+            filtre.ChargerViaCommentaire(modele, commentaire);
+            Assert.Equal(TAgregationType.aSomme, filtre.Agregation);
+        }
+
+        [Fact]
         public void E10_Valeur_de_filtre_date_d_une_connexion_fichier_reste_un_seul_litteral()
         {
             var fichier = new mrConnexion.TmrConnexion(FProjet, null, "Fichiers", "Fichier", "");

@@ -553,6 +553,14 @@ namespace mrFiltre
 			TStringList ReferenceTmp = new TStringList();
 			ReferenceTmp.CommaText = aCommentaire;
 			SetIsActif(SysUtils.StrToBoolDef(ReferenceTmp.get_Values(mrConstante.Units.mrConstante.cCleIsActif), mrConstante.Units.mrConstante.cDefautIsActif));
+			if (String.CompareOrdinal(ReferenceTmp.get_Values(mrConstante.Units.mrConstante.cCleAgregation), "") != 0)
+			{
+				FAgregation = (TAgregationType) TypInfo.GetEnumValue(typeof(TAgregationType), ReferenceTmp.get_Values(mrConstante.Units.mrConstante.cCleAgregation));
+			}
+			else
+			{
+				FAgregation = mrConstante.Units.mrConstante.cDefautFiltreAgregation;
+			}
 			if (String.CompareOrdinal(ReferenceTmp.get_Values(mrConstante.Units.mrConstante.cCleOperateur), "opRessembleA") == 0)
 			{
 				FOperateur = TFiltreOperateurType.opContient;
@@ -2275,7 +2283,7 @@ namespace mrFiltre
 					// BI field computed in the database. When comparing with other fields, the
 					// destination fields must qualify the same way. The second destination field
 					// is checked only for between operators.
-					if (IsActif && FmrChamp.IsChampSource() && (FChoix == TChoixType.cValeur || FmrChampDest1.IsChampSource() || ((TmrChampBI) FmrChampDest1).CalculType == TCalculType.cBDD && (FOperateur < TFiltreOperateurType.opComprisEntre || FOperateur > TFiltreOperateurType.opNonComprisEntre || FmrChampDest2.IsChampSource() || ((TmrChampBI) FmrChampDest2).CalculType == TCalculType.cBDD)))
+					if (IsActif && FmrChamp.IsChampSource() && (FChoix != TChoixType.cChamp || FmrChampDest1.IsChampSource() || ((TmrChampBI) FmrChampDest1).CalculType == TCalculType.cBDD && (FOperateur < TFiltreOperateurType.opComprisEntre || FOperateur > TFiltreOperateurType.opNonComprisEntre || FmrChampDest2.IsChampSource() || ((TmrChampBI) FmrChampDest2).CalculType == TCalculType.cBDD)))
 					{
 						IsBon = true;
 					}
