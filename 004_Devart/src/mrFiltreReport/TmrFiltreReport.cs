@@ -389,6 +389,8 @@ namespace mrFiltreReport
 			Retour.Zone1 = FZone1;
 			Retour.Zone2 = FZone2;
 			Retour.IsAfficher = FIsAfficher;
+			Retour.IsDefinirNombreMaxValeur = FIsDefinirNombreMaxValeur;
+			Retour.NombreMaxValeur = FNombreMaxValeur;
 			return result;
 		}
 		/// <summary>
