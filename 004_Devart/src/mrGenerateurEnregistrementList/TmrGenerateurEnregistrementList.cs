@@ -179,7 +179,9 @@ namespace mrGenerateurEnregistrementList {
                               false,
                               false,
                               (TDateTime) 0.000000f)) {
-                                mrReport.Units.mrReport.mrReport_OnExecuter(FmrReport, mrResourceString.Units.mrResourceString.rs_TraitementRequete);
+                                if (mrReport.Units.mrReport.mrReport_OnExecuter != null) {
+                                    mrReport.Units.mrReport.mrReport_OnExecuter(FmrReport, mrResourceString.Units.mrResourceString.rs_TraitementRequete);
+                                }
                             } else {
                                 mrReport.TmrReport.ClassSetIsAnnuled(mrReport.TmrReport.ReportContext.gjb, true);
                                 return result;
