@@ -437,13 +437,14 @@ namespace mrIBConnection
 							// key names are joined the same way, e.g. "ID;CODE".
 							if (SysUtils.SameText(aTableListClePrimaire, aTable.IndexDefs[mrIndex].Fields))
 							{
-								break;
+								continue;
 							}
 							else
 							{
 								if (System.String.Compare(aTableListClePrimaire, "") != 0)
 								{
-									continue;
+									Result = false;
+									return Result;
 								}
 							}
 							Result = false;
@@ -520,7 +521,8 @@ namespace mrIBConnection
 				{
 					mrSqlIndex = new Borland.Vcl.TIBSQL(this);
 					mrSqlIndex.Database = FIBDatabase;
-					// This TIBSQL has no transaction assigned before it is used.
+					// This TIBSQL uses the same local transaction as the index drops.
+					mrSqlIndex.Transaction = tempLocalTransaction;
 					string StrSql = "ALTER TABLE " + aModele.NomTableSQL(true) + " DROP CONSTRAINT " + StrIndexPrimaryKey;
 					try
 					{
