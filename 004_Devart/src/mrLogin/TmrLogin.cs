@@ -48,7 +48,7 @@ public void Liberer()
  // On release, the stored password and the TCP/IP marker are deleted for TCP/IP logins;
  // DeconnecterDuServeur acts only for products from pBuilder up to, but not including, pMessenger.
  if ((mrProjet.Units.mrProjet.QuelProduit == TProduitType.pData) || 
-  ((mrProjet.Units.mrProjet.QuelProduit >= TProduitType.pMessenger) && 
+  ((mrProjet.Units.mrProjet.QuelProduit >= TProduitType.pBuilder) && 
   ((mrProjet.Units.mrProjet.QuelProduit < TProduitType.pConsole) || 
   (mrProjet.Units.mrProjet.QuelProduit == TProduitType.pPage))))
  {
