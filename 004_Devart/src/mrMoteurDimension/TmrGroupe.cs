@@ -1282,6 +1282,7 @@ namespace mrMoteurDimension
 				{
 					if (aIndicateur == null)
 					{
+						xNbIndicTotaux = 0;
 						for (j = 0; j <= FMoteur.FmrChampIndicateurList.Count - 1; j++)
 						{
 							if (!FMoteur.FmrChampIndicateurList[j].IsVisible)
