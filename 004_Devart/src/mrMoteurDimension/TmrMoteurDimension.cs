@@ -678,10 +678,9 @@ namespace mrMoteurDimension
                         else
                         {
                             l = FmrChampDimensionList.IndexOf(O.ReferenceColonne) + 1;
-                            // This loop starts from the visible column count, unlike the row
-                            // branch and the null-reference branch, which use the full column
-                            // count.
-                            for (k = FCountDimensionColonneVisible + FCountDimensionLigne - 1; k >= l; k--)
+                            // This loop starts from the full column count, like the row branch
+                            // and the null-reference branch.
+                            for (k = FCountDimensionColonne + FCountDimensionLigne - 1; k >= l; k--)
                             {
                                 Ligne.AffecterValeur(k, mrConstante.Units.mrConstante.cAll);
                             }
