@@ -96,8 +96,8 @@ namespace mrORAConnection
 					while (i != num2);
 				}
 				// Drops from the pending list each field whose upper-cased column name already
-				// appears in the table's index metadata. The name comparison is ordinal, so NomSQL
-				// must already be upper case to match. An empty NomIndex takes the existing index
+				// appears in the table's index metadata. Both names are upper-cased before the
+				// ordinal comparison. An empty NomIndex takes the existing index
 				// name, but no CREATE INDEX is issued for that field.
 				tDAMetaData.First();
 				while (!tDAMetaData.Eof)
@@ -106,7 +106,7 @@ namespace mrORAConnection
 					// visited. The break stops after the first match for each metadata row.
 					for (i = tmrChampBIList.Count - 1; i >= 0; i += -1)
 					{
-						if (System.String.CompareOrdinal(tmrChampBIList[i].NomSQL, SysUtils.UpperCase(tDAMetaData.FieldByName("COLUMN_NAME").AsString)) == 0)
+						if (System.String.CompareOrdinal(SysUtils.UpperCase(tmrChampBIList[i].NomSQL), SysUtils.UpperCase(tDAMetaData.FieldByName("COLUMN_NAME").AsString)) == 0)
 						{
 							if (System.String.IsNullOrEmpty(tmrChampBIList[i].NomIndex))
 							{
@@ -424,9 +424,8 @@ namespace mrORAConnection
 			{
 				if (!aIsToutSupprimer)
 				{
-					// These counters are reset for every metadata row, so the num != num2 test
-					// below sees only the state left by the last row.
-					num = 0;
+					// num counts primary-key index rows over all metadata rows; the num != num2
+					// test below compares it with the key column count.
 					num2 = aModele.CountChampClePrimaire();
 					if (SysUtils.SameText(text, tDAMetaData.FieldByName("INDEX_NAME").AsString))
 					{
