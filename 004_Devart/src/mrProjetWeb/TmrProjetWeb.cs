@@ -362,7 +362,9 @@ namespace mrProjetWeb {
                 string nouveauFichier = mrReporting.TmrReporting.ClassGetFichierReporting(mrReporting.TmrReporting.ReportingFactory.gkd, aProjet, aNomDossier, aNouveauNom);
                 // The rename on disk comes first. Version control then records it as a delete of
                 // the old path plus an add of the new one.
-                Borland.Vcl.Units.SysUtils.RenameFile(ancienFichier, nouveauFichier);
+                if (!Borland.Vcl.Units.SysUtils.RenameFile(ancienFichier, nouveauFichier)) {
+                    return;
+                }
                 if (aProjet.IsSVN) {
                     ((mrProjet.TmrProjet)aProjet).SVNDelete(ancienFichier);
                     ((mrProjet.TmrProjet)aProjet).SVNAdd(nouveauFichier);
@@ -400,7 +402,9 @@ namespace mrProjetWeb {
                 // The file is copied rather than moved so that, under version control, the old
                 // path can be deleted through SVN and the new one added. CopyFile with false
                 // overwrites an existing target.
-                Borland.Vcl.Units.Windows.CopyFile(ancienFichier, nouveauFichier, false);
+                if (!Borland.Vcl.Units.Windows.CopyFile(ancienFichier, nouveauFichier, false)) {
+                    return;
+                }
                 if (aProjet.IsSVN) {
                     ((mrProjet.TmrProjet)aProjet).SVNDelete(ancienFichier);
                     ((mrProjet.TmrProjet)aProjet).SVNAdd(nouveauFichier);
