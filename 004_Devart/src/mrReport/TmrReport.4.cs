@@ -202,10 +202,10 @@ namespace mrReport
                     // FIsAffecterMasque is set.
                     bool isMasque = FIsAffecterMasque && champAAfficherList[i].mrFormatCellule.mrMasque.MasqueNatif != FmrFormatReportArray[Convert.ToInt32(mrFormatReportArray.TmrFormatIndice.fhListing)].mrMasque.MasqueNatif;
                     bool isFormat = (FFormatage == mrConstante.TFormatageType.fAffecter || FFormatage == mrConstante.TFormatageType.fAffecterUneFois) && champAAfficherList[i].mrFormatCellule.IsActif;
-                    // A field column is selected only if it needs a mask, a format, an alert or a
-                    // named zone. The 2007 alert and zone steps below are reached only through
-                    // this test, so a field whose only setting is IsAlerte2007 is skipped.
-                    if (isMasque || isFormat || champAAfficherList[i].IsAlerteActive || champAAfficherList[i].HasZoneListing)
+                    // A field column is selected only if it needs a mask, a format, an alert, a
+                    // 2007 alert or a named zone. The 2007 alert and zone steps below are reached
+                    // only through this test.
+                    if (isMasque || isFormat || champAAfficherList[i].IsAlerteActive || champAAfficherList[i].IsAlerte2007 || champAAfficherList[i].HasZoneListing)
                     {
                         // This selection covers the whole body column including total rows; mask,
                         // format and alerts that include totals use it as it stands.
