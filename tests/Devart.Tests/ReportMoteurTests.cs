@@ -159,6 +159,17 @@ namespace Devart.Tests
         }
 
         [Fact]
+        public void E8_Listing_avec_total_sur_une_requete_sans_ligne()
+        {
+            MoteurTests.CreerBase(FDossier + "Ventes.db", "DELETE FROM Commande");
+            var Listing = Recharger(Report(new mrReport.TmrReport(FProjet, null, "Liste"), TReportType.etListing, "Produit:fListing", "Montant:fListing"));
+            var Tableur1 = Tableur();
+            Listing.Executer(Tableur1, null, false, false);
+            // No record, so no total row either: the listing is its label row.
+            Assert.Equal("Produit|Montant\n.|.", Cellules(Tableur1, 1, 1, 2, 2));
+        }
+
+        [Fact]
         public void E9_Reporting_d_une_page_charge_pour_un_destinataire_sauve_et_recharge()
         {
             // The builder's part: a reporting of one page holding a cross table, given to the session user.

@@ -515,7 +515,7 @@ namespace mrReport
 			c = mrConstante.TAgregationType.aSomme;
 			do
 			{
-				if (r[(int) c - 1])
+				if (r[(int) c - 1] && h.aEnregistrementList.Count > 0)
 				{
 					// Each total row copies the break values from the first record, so that it
 					// carries the same break values as the rows it sums.
