@@ -301,7 +301,10 @@ public partial class TmrReport : mrModele.TmrOwnerFormule
           aTableur.SauvegarderFeuille(vFeuilleDestination, FIsVider);
           vFeuilleDestination.Liberer();
           if (!aTableur.AfficherCombo(this, vMaxColonneCombo, vMaxLigneCombo, aIsMAJ))
+          {
+            FIsComboDansRequete = true;
             return;
+          }
           // Combos were drawn starting at the original cell, so the report starts below them. Each
           // combo takes two lines, capped at FNombreLignePourComboBox, plus one spacer line. For
           // example, 3 combos with a cap of 5 give 3 × 2 + 1 = 7 lines.
