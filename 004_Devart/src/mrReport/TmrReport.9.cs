@@ -634,7 +634,7 @@ namespace mrReport
                 }
                 // Only table, listing and cell reports set champList; for any other type it is
                 // null here.
-                for (int i = 0, stop = champList.Count - 1; i <= stop; i++)
+                for (int i = 0, stop = champList == null ? -1 : champList.Count - 1; i <= stop; i++)
                     if (champList[i].IsChecked)
                     {
                         if (champList[i].Alerte1.IsActif)
