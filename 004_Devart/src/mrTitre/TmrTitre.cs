@@ -30,9 +30,11 @@ namespace mrTitre
                 int p2;
                 do
                 {
-                    // The '>' is searched from the start of the string, not from p, so a '>'
-                    // standing before the first '<' gives a negative or short length to MidStr.
-                    p2 = Borland.Delphi.Units.System.Pos(">", s);
+                    // The '>' is searched from p, so a '>' standing before the first '<' is
+                    // skipped; with no '>' after it, the rest of the text is kept as it is.
+                    p2 = Borland.Vcl.Units.StrUtils.PosEx(">", s, p);
+                    if (p2 == 0)
+                        break;
                     // The replace flags are empty, so only the first occurrence of that exact tag
                     // text is removed per pass. Example: "a<b>c<b>" loses "<b>" at 2, then the
                     // loop finds the second "<b>" on the next pass.
@@ -138,7 +140,9 @@ namespace mrTitre
                 int pos;
                 do
                 {
-                    pos = Borland.Delphi.Units.System.Pos(">", s);
+                    pos = Borland.Vcl.Units.StrUtils.PosEx(">", s, p2);
+                    if (pos == 0)
+                        break;
                     s = Borland.Vcl.Units.SysUtils.StringReplace(s, Borland.Vcl.Units.StrUtils.MidStr(s, p2, (pos - p2) + 1), "", default(Borland.Vcl.TReplaceFlags));
                     p2 = Borland.Delphi.Units.System.Pos("<", s);
                 }
