@@ -405,6 +405,34 @@ namespace Devart.Tests
         }
 
         /// <summary>
+        /// The indexes of a warehouse table checked against the model before a load: a primary key
+        /// over the model's two key fields agrees with it.
+        /// </summary>
+        [Fact]
+        public void E16_Cle_primaire_de_l_entrepot_sur_deux_champs_conforme_au_modele()
+        {
+            var projet = new mrProjetData.TmrProjetData(null, FProjet.mrLogin, null, "Ventes", FDossier);
+            projet.mrUtilisateur = new UtilisateurSession(projet, "Admin");
+            projet.ChargerTout(null, true, false, "", false, null, false);
+            var modele = Definir(projet.mrConnSourceList.GetByNom("Ventes", null), "Ventes.db").mrModeleList[0];
+            modele.VerifierChargement();
+            mrProjet.Units.mrProjet.QuelProduit = TProduitType.pData;
+            CreerBase(FDossier + "Entrepot.db");
+            projet.mrConnDW = new mrConnexion.TmrConnexion(projet, projet.mrConnSourceList, mrConstante.Units.mrConstante.cDatawarehouse, "SQLite", "");
+            Definir(projet.mrConnDW, "Entrepot.db");
+            string table = modele.NomTableSQL(true);
+            modele.mrChampBIList[0].IsClePrimaire = true;
+            modele.mrChampBIList[1].IsClePrimaire = true;
+            string creer = modele.GetRequeteCreerTable();
+            CreerBase(FDossier + "Entrepot.db", creer.Substring(0, creer.LastIndexOf(')')) + ", PRIMARY KEY (" + modele.mrChampBIList[0].NomSQL + ", " + modele.mrChampBIList[1].NomSQL + "))",
+                "CREATE INDEX IX_TTC ON " + table + " (" + modele.mrChampBIList[2].NomSQL + ")");
+
+            Assert.True(projet.mrConnDW.SupprimerIndexBD(table, modele, false));
+            projet.mrConnDW.FermerConnexion();
+            projet.mrConnSourceList.FermerConnexionList();
+        }
+
+        /// <summary>
         /// A model renamed twice, its warehouse table made before each rename as a load makes it:
         /// each rename drops the table of the name before, so neither is left.
         /// </summary>

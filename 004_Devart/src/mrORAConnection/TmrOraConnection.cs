@@ -409,9 +409,9 @@ namespace mrORAConnection
 			TStrings tStrings = new TStringList();
 			TDAMetaData tDAMetaData = new TDAMetaData(this);
 			tDAMetaData.Connection = this.FOraConnection;
-			// Only the first primary-key constraint row is read, and the Constraints query is not
-			// limited to this table.
+			// Only the first primary-key constraint row of this table is read.
 			tDAMetaData.MetaDataKind = "Constraints";
+			tDAMetaData.Restrictions.set_Values("TABLE_NAME", aNomTableBD);
 			tDAMetaData.Restrictions.set_Values("CONSTRAINT_TYPE", "PRIMARY KEY");
 			tDAMetaData.Open();
 			string text = tDAMetaData.FieldByName("CONSTRAINT_NAME").AsString;
@@ -442,16 +442,16 @@ namespace mrORAConnection
 								{
 									break;
 								}
-								if (i == aModele.mrChampBIList.Count)
-								{
-									result = false;
-									tDAMetaData.Close();
-									tDAMetaData.Free();
-									return result;
-								}
 								i++;
 							}
 							while (i != num4);
+						}
+						if (i == aModele.mrChampBIList.Count)
+						{
+							result = false;
+							tDAMetaData.Close();
+							tDAMetaData.Free();
+							return result;
 						}
 					}
 					else

@@ -151,9 +151,9 @@ namespace mrUniDACConnection
           // Any field left in the list afterwards has no index in the database yet.
           for (lIndex = lChampBIList.Count - 1; lIndex >= 0; --lIndex)
           {
-            // The metadata column name is uppercased but NomSQL is not, and the comparison is
-            // case-sensitive. A field matches only when its NomSQL is already uppercase.
-            if (System.String.Compare(lChampBIList[lIndex].NomSQL, SysUtils.UpperCase(
+            // Both the metadata column name and NomSQL are uppercased before the case-sensitive
+            // comparison, so a field matches whatever the case of its NomSQL.
+            if (System.String.Compare(SysUtils.UpperCase(lChampBIList[lIndex].NomSQL), SysUtils.UpperCase(
               lMetaDataIndex.FieldByName("COLUMN_NAME").AsString)) == 0) 
             {
               // A name already kept on the field takes precedence over the one reported by the
@@ -597,8 +597,9 @@ namespace mrUniDACConnection
       lMetaDataIndex = new TDAMetaData(this);
       lMetaDataIndex.Connection = FUniDACConnection;
       lMetaDataIndex.MetaDataKind = "Constraints";
-      // No TABLE_NAME restriction is set for this lookup, so lNomClePrimaire is the first
-      // primary-key constraint returned.
+      // The lookup is restricted to aNomTableBD, so lNomClePrimaire is the first primary-key
+      // constraint returned for that table.
+      lMetaDataIndex.Restrictions.set_Values("TABLE_NAME", aNomTableBD);
       lMetaDataIndex.Restrictions.set_Values("CONSTRAINT_TYPE", "PRIMARY KEY");
       bool lTransaction = FUniDACConnection.InTransaction;
       lMetaDataIndex.Open();
@@ -619,13 +620,13 @@ namespace mrUniDACConnection
       lMetaDataIndex.Restrictions.set_Values("TABLE_NAME", aNomTableBD);
       lTransaction = FUniDACConnection.InTransaction;
       lMetaDataIndex.Open();
+      lClePrimaireCount = 0;
       while (!lMetaDataIndex.Eof)
       {
         if (!aIsToutSupprimer) 
         {
-          // The counter is reset on every metadata row, so at the comparison below it is 1 only if
-          // the last row read belonged to the primary key.
-          lClePrimaireCount = 0;
+          // The counter is set to zero once before the loop, so at the comparison below it holds
+          // the number of metadata rows that belong to the primary key.
           lClePrimaireTotalCount = aModele.CountChampClePrimaire();
           if (SysUtils.SameText(lNomClePrimaire, lMetaDataIndex.FieldByName("INDEX_NAME").AsString)) 
           {
@@ -639,13 +640,13 @@ namespace mrUniDACConnection
               {
                 break;
               }
-              if (lIndex == aModele.mrChampBIList.Count)
-              {
-                lResult = false;
-                lMetaDataIndex.Close();
-                lMetaDataIndex.Free();
-                return lResult;
-              }
+            }
+            if (lIndex == aModele.mrChampBIList.Count)
+            {
+              lResult = false;
+              lMetaDataIndex.Close();
+              lMetaDataIndex.Free();
+              return lResult;
             }
           }
           else
