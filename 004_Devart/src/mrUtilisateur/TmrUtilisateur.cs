@@ -44,7 +44,7 @@ namespace mrUtilisateur
 		{
 			var Result = default(int);
 			Result = 0;
-			for (int i = 1; i < FList.Count; i++)
+			for (int i = 0; i < FList.Count; i++)
 			{
 				if (((TmrUtilisateur)(object)(FList[i])).mrUtilisateurParent == this)
 				{
@@ -1108,7 +1108,7 @@ namespace mrUtilisateur
 		private static void VerifierChargementGroupe(mrFiltre.TmrFiltreGroupe filtreGroupe)
 		{
 			int aDernier = filtreGroupe.mrFiltreList.Count - 1;
-			for (int i = 0; i <= aDernier; i++)
+			for (int i = aDernier; i >= 0; i--)
 			{
 				if ((object)filtreGroupe.mrFiltreList[i] is mrFiltreUtilisateur.TmrFiltreUtilisateur) {
 					((mrFiltreUtilisateur.TmrFiltreUtilisateur)(object)(filtreGroupe.mrFiltreList[i])).VerifierChargement();
@@ -1288,7 +1288,7 @@ namespace mrUtilisateur
 		{
 			mrModeleAutorise.TmrModeleAutorise aModeleAutorise;
 			aModeleAutorise = FmrModeleAutoriseList.ModeleAutorise(aDossierDiffuse, aModele);
-			if (aModeleAutorise.mrChampInterditList.IndexOf(aChamp) != -1) {
+			if (aModeleAutorise != null && aModeleAutorise.mrChampInterditList.IndexOf(aChamp) != -1) {
 				aModeleAutorise.mrChampInterditList.Remove(aChamp);
 			}
 		}
