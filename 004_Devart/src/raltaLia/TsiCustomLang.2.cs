@@ -385,7 +385,8 @@ namespace raltaLia
             FRaiseExc = wasRaiseExc;
             // FTmpStrings is freed and set to null on every path through this block, including
             // after an exception.
-            FTmpStrings.Free();
+            if (FTmpStrings != null)
+              FTmpStrings.Free();
             FTmpStrings = null;
           }
         }
