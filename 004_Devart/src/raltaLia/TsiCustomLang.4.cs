@@ -197,8 +197,8 @@ namespace raltaLia
 
             // With the external-common-strings options, lookups for FDlgsCaptions, FSystem and
             // FStrings are redirected to the first dispatcher component whose matching list is
-            // non-empty. If that component is this one, the recursion still ends, because that
-            // list is then the one searched. With no dispatcher the result is "".
+            // non-empty. If that component is this one, its own list is searched below. With no
+            // dispatcher the result is "".
             if ((FOptions & TsiLangOptions.loUseExtCommonStrings) > 0 && AStrings == FDlgsCaptions)
             {
                 if (this.FLangDispatcher == null)
@@ -207,6 +207,8 @@ namespace raltaLia
                 {
                     if ((FLangDispatcher.FSIComponents.get_Items(i) as TsiCustomLang).FDlgsCaptions.Count > 0)
                     {
+                        if ((FLangDispatcher.FSIComponents.get_Items(i) as TsiCustomLang) == this)
+                            break;
                         return GetTextFrom((FLangDispatcher.FSIComponents.get_Items(i) as TsiCustomLang).FDlgsCaptions, TextID, GetDefault);
                     }
                 }
@@ -219,6 +221,8 @@ namespace raltaLia
                 {
                     if ((FLangDispatcher.FSIComponents.get_Items(i) as TsiCustomLang).FSystem.Count > 0)
                     {
+                        if ((FLangDispatcher.FSIComponents.get_Items(i) as TsiCustomLang) == this)
+                            break;
                         return GetTextFrom((FLangDispatcher.FSIComponents.get_Items(i) as TsiCustomLang).FSystem, TextID, GetDefault);
                     }
                 }
@@ -231,6 +235,8 @@ namespace raltaLia
                 {
                     if ((FLangDispatcher.FSIComponents.get_Items(i) as TsiCustomLang).FStrings.Count > 0)
                     {
+                        if ((FLangDispatcher.FSIComponents.get_Items(i) as TsiCustomLang) == this)
+                            break;
                         return GetTextFrom((FLangDispatcher.FSIComponents.get_Items(i) as TsiCustomLang).FStrings, TextID, GetDefault);
                     }
                 }
@@ -325,6 +331,8 @@ namespace raltaLia
                 {
                     if ((FLangDispatcher.FSIComponents.get_Items(i) as TsiCustomLang).FSystem.Count > 0)
                     {
+                        if ((FLangDispatcher.FSIComponents.get_Items(i) as TsiCustomLang) == this)
+                            break;
                         return GetTextFromByIndex((FLangDispatcher.FSIComponents.get_Items(i) as TsiCustomLang).FSystem, ID, GetDefault);
                     }
                 }
@@ -337,6 +345,8 @@ namespace raltaLia
                 {
                     if ((FLangDispatcher.FSIComponents.get_Items(i) as TsiCustomLang).FDlgsCaptions.Count > 0)
                     {
+                        if ((FLangDispatcher.FSIComponents.get_Items(i) as TsiCustomLang) == this)
+                            break;
                         return GetTextFromByIndex((FLangDispatcher.FSIComponents.get_Items(i) as TsiCustomLang).FDlgsCaptions, ID, GetDefault);
                     }
                 }
