@@ -45,5 +45,42 @@ namespace Devart.Tests
                 File.Delete(file);
             }
         }
+
+        private static string WriteFrenchEnglishFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "traduction_" + System.Guid.NewGuid().ToString("N") + ".sil");
+            File.WriteAllText(file,
+                "[OPTIONS]\r\nDELIMITER=~!@#\r\n" +
+                "[Language names - for internal use only!]\r\nLanguage_1=Francais\r\nLanguage_2=English\r\n" +
+                "[Strings]\r\nTDataModule.strBonjour=Bonjour~!@#Hello\r\n");
+            return file;
+        }
+
+        [Fact]
+        public void SavingAllKeepsEverySection()
+        {
+            string file = WriteFrenchEnglishFile();
+            try
+            {
+                var owner = new TDataModule(null);
+                var dispatcher = new TsiLangDispatcher(owner);
+                dispatcher.FileName = file;
+                var lang = new TsiCustomLang(owner);
+                lang.LangDispatcher = dispatcher;
+
+                var stream = new TMemoryStream();
+                lang.SaveAllToStream(stream, "~!@#");
+                stream.Position = 0;
+                var saved = new TStringList();
+                saved.LoadFromStream(stream);
+
+                Assert.Contains("[Strings]", saved.Text);
+                Assert.Contains("TDataModule.strBonjour=Bonjour~!@#Hello", saved.Text);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }

@@ -161,6 +161,7 @@ namespace raltaLia {
       var TempStream = new TMemoryStream();
       try {
         do {
+          TempStream.Position = 0L;
           SaveToStream(Typ, TempStream, Delimiter);
           Typ++;
         } while (Typ != TStringsType.stProperties);
@@ -477,6 +478,8 @@ namespace raltaLia {
                   }
                   else {
                     raltaLia.Units.raltaLia.siMoveLanguageInList(PropList, i + 1, newPos + 1, FLangDelim);
+                    if (newPos < FileLangNames.Count) FileLangNames.Move(i, newPos);
+                    if (newPos < i) i++;
                   }
                 }
               }
