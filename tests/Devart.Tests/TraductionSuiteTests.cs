@@ -57,6 +57,25 @@ namespace Devart.Tests
         }
 
         [Fact]
+        public void LoadingALanguageTheComponentLacksAddsItsTexts()
+        {
+            string file = WriteFrenchEnglishFile();
+            try
+            {
+                var lang = new TsiCustomLang(new TDataModule(null));
+                lang.LoadLanguageByProp(TStringsType.stStrings, file, "English");
+
+                Assert.Equal(2, lang.NumOfLanguages);
+                lang.ActiveLanguage = 2;
+                Assert.Equal("Hello", lang.GetText("strBonjour"));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void SavingAllKeepsEverySection()
         {
             string file = WriteFrenchEnglishFile();

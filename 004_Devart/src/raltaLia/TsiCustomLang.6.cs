@@ -70,7 +70,7 @@ namespace raltaLia
                         {
                             FNumLang++;
                             FLangNames.Add(LangName);
-                            langNumber = FNumLang + 1;
+                            langNumber = FNumLang;
                         }
                         else
                         {
@@ -161,6 +161,7 @@ namespace raltaLia
                     }
                     catch (Exception)
                     {
+                        throw;
                     }
                     finally
                     {
@@ -214,7 +215,7 @@ namespace raltaLia
                     {
                         FNumLang++;
                         FLangNames.Add(LangName);
-                        k = FNumLang + 1;
+                        k = FNumLang;
                     }
                     else
                     {
@@ -288,6 +289,7 @@ namespace raltaLia
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
                 finally
                 {
