@@ -423,6 +423,7 @@ namespace Borland.Vcl.Units
         // ------------------------------------------------------------ drawing (through TCanvas)
 
         public static IntPtr GetDC(int hWnd) { return new TCanvas().Handle; }
+        public static int ReleaseDC(int hWnd, IntPtr hDC) { TCanvas c = TCanvas.FromHandle(hDC); if (c != null) c.Handle = IntPtr.Zero; return c != null ? 1 : 0; }
         public static int GetSystemMetrics(int nIndex) { return nIndex == SM_CXICON || nIndex == SM_CYICON ? 32 : 0; }
 
         /// <summary>The stock icon IconID (no icon resources here: an empty handle).</summary>

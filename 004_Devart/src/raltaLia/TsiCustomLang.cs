@@ -667,12 +667,13 @@ namespace raltaLia
                         if (FLangDispatcher != null)
                             Percent = FLangDispatcher.FTestModeInfo.FExpandWidthPercent;
                         TCanvas Cnvs = new TCanvas();
+                        var DC = Windows.GetDC(0);
                         try
                         {
                             // Measures with the screen device context and a fixed 8-point Tahoma
                             // font, so the widening depends on that font and not on the target
                             // control's font.
-                            Cnvs.Handle = Windows.GetDC(0);
+                            Cnvs.Handle = DC;
                             Cnvs.Font.Name = "Tahoma";
                             Cnvs.Font.Size = 8;
                             int InsertPos = ((Result != null) ? Result.Length : 0);
@@ -696,6 +697,7 @@ namespace raltaLia
                         finally
                         {
                             Cnvs.Free();
+                            Windows.ReleaseDC(0, DC);
                         }
                     }
                     break;
