@@ -391,6 +391,10 @@ namespace raltaLia
     {
       TComponentHelper.Loaded(this);
       this.SetLangNames(FLangNames);
+      if (!string.IsNullOrEmpty(FLanguage) && FLangNames.IndexOf(FLanguage) >= 0)
+      {
+        ActiveLanguage = FLangNames.IndexOf(FLanguage) + 1;
+      }
     }
 
     void Borland.Vcl.IComponentEvents.Loaded()
