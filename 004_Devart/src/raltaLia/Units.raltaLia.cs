@@ -95,6 +95,11 @@ namespace raltaLia
                         if (string.IsNullOrEmpty(y) && Self.FTranslateType == TTranslateType.ttGetDefault)
                             y = Self.GetTextFromByIndex(AStrings, j, true);
                         CompObj = TComponentHelper.FindComponent(TComponentHelper.get_Owner(Self), s);
+                        if (CompObj == null)
+                        {
+                            AStrings.Delete(j);
+                            continue;
+                        }
                         sProp = TypInfo.GetPropInfo(TObjectHelper.ClassInfo(TObjectHelper.ClassType(CompObj)), x);
                         if (sProp == null)
                         {
