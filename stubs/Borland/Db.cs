@@ -1088,7 +1088,7 @@ namespace Borland.Vcl
 
     // ==================================================================== session bookkeeping of the unit
 
-    /// <summary>A handle the unit keeps for a database session (its class reference is in 004's Db_0x9301.cs).</summary>
+    /// <summary>A handle the unit keeps for a database session (its class reference is in 004's Db_Metaclasses.cs).</summary>
     internal partial class SessionHandle : IDisposable
     {
         public SessionHandle() { }
@@ -1101,7 +1101,7 @@ namespace Borland.Vcl
         }
     }
 
-    /// <summary>A client registered for connection changes: the client and the handler to call (class reference in 004's Db_0x9301.cs).</summary>
+    /// <summary>A client registered for connection changes: the client and the handler to call (class reference in 004's Db_Metaclasses.cs).</summary>
     public partial class TClientEntry
     {
         public object Client;

@@ -1,5 +1,5 @@
 // Stand-in for the rest of the InterBase Express unit Borland.Vcl.IBBlob, whose class reference is in
-// 004_Devart/src/Borland/Vcl/IBSQL_0x9304.cs: TIBBlobStream's stream members. No InterBase client
+// 004_Devart/src/Borland/Vcl/IBSQL_Metaclasses.cs: TIBBlobStream's stream members. No InterBase client
 // library is loaded here, so the blob's content is the stream's own buffer.
 using System;
 

@@ -1,5 +1,5 @@
 // Stand-in for the InterBase Express unit Borland.Vcl.IBIntf: the client library interface that
-// 004_Devart/src/Borland/Vcl/IBSQL_0x9304.cs's GdsLibraryImpl implements, with no member called.
+// 004_Devart/src/Borland/Vcl/IBSQL_Metaclasses.cs's GdsLibraryImpl implements, with no member called.
 // No InterBase client library is loaded here.
 using System;
 using Borland.Delphi;

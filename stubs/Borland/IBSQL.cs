@@ -1,5 +1,5 @@
 // Stand-in for the rest of the InterBase Express unit Borland.Vcl.IBSQL whose class references are in
-// 004_Devart/src/Borland/Vcl (IBSQL_0x9304.cs, TIBXSQLDA.cs): the constructors those references call,
+// 004_Devart/src/Borland/Vcl (IBSQL_Metaclasses.cs, TIBXSQLDA.cs): the constructors those references call,
 // Dispose, and the references' shared instances. No InterBase client library is loaded here: the
 // descriptor areas and variables keep their statement and hold no native buffer.
 using System;

@@ -1,5 +1,5 @@
 // Stand-in for the InterBase Express unit Borland.Vcl.IBSQLMonitor: the monitor hook interface that
-// 004_Devart/src/Borland/Vcl/IBSQL_0x9304.cs's SqlMonitorHook implements (no member called), and the
+// 004_Devart/src/Borland/Vcl/IBSQL_Metaclasses.cs's SqlMonitorHook implements (no member called), and the
 // rest of SqlMonitorHook. No monitor is registered here.
 using System;
 using Borland.Delphi;
