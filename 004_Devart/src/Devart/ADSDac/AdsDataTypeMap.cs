@@ -79,17 +79,17 @@ namespace Devart.ADSDac
 	{
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class RecordSetFactory : TODBCRecordSet.FieldTypeRules
+        public partial class RecordSetFactory : TODBCRecordSet.ODBCRecordSetClass
         {
             public static new RecordSetFactory Instance;
             public RecordSetFactory()
             {
                 FInstanceTypeHandle = typeof(TADSRecordSet).TypeHandle;
-                FClassParent = TODBCRecordSet.FieldTypeRules.Instance;
+                FClassParent = TODBCRecordSet.ODBCRecordSetClass.Instance;
             }
             
             /// <summary>
-            /// RecordSetFactory derives from FieldTypeRules, and FieldTypeRules.Instance is its
+            /// RecordSetFactory derives from ODBCRecordSetClass, and ODBCRecordSetClass.Instance is its
             /// parent.
             /// </summary>
             static RecordSetFactory()

@@ -174,7 +174,7 @@ namespace Devart.ASEDac
 	{
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public partial class ASERecordSetMeta:TODBCRecordSet.FieldTypeRules
+		public partial class ASERecordSetMeta:TODBCRecordSet.ODBCRecordSetClass
 		{
 			public static new ASERecordSetMeta Instance;
 			/// <summary>
@@ -184,7 +184,7 @@ namespace Devart.ASEDac
 			public ASERecordSetMeta()
 			{
 				FInstanceTypeHandle = typeof(TASERecordSet).TypeHandle; 
-				FClassParent = TODBCRecordSet.FieldTypeRules.Instance; 
+				FClassParent = TODBCRecordSet.ODBCRecordSetClass.Instance; 
 			}
 
 			static ASERecordSetMeta()

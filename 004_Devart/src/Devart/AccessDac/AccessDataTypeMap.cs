@@ -89,13 +89,13 @@ namespace Devart.AccessDac
 	{
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class AccessRecordSetFactory : TODBCRecordSet.FieldTypeRules
+        public partial class AccessRecordSetFactory : TODBCRecordSet.ODBCRecordSetClass
         {
             public static new AccessRecordSetFactory Instance;
             public AccessRecordSetFactory()
             {
                 FInstanceTypeHandle = typeof(TAccessRecordSet).TypeHandle;
-                FClassParent = TODBCRecordSet.FieldTypeRules.Instance;
+                FClassParent = TODBCRecordSet.ODBCRecordSetClass.Instance;
             }
             
             static AccessRecordSetFactory()

@@ -114,7 +114,7 @@ namespace Devart.DB2Dac
 	{
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public partial class DB2RecordSetFactory : TODBCRecordSet.FieldTypeRules
+		public partial class DB2RecordSetFactory : TODBCRecordSet.ODBCRecordSetClass
 		{
 			public static new DB2RecordSetFactory Instance;
 			/// <summary>
@@ -123,7 +123,7 @@ namespace Devart.DB2Dac
 			public DB2RecordSetFactory()
 			{
 				this.FInstanceTypeHandle = typeof(TDB2RecordSet).TypeHandle;
-				this.FClassParent = TODBCRecordSet.FieldTypeRules.Instance;
+				this.FClassParent = TODBCRecordSet.ODBCRecordSetClass.Instance;
 			}
 
 			static DB2RecordSetFactory()

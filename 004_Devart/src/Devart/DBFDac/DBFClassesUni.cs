@@ -100,7 +100,7 @@ namespace Devart.DBFDac
 	{
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public partial class DBFRecordSetMeta:TODBCRecordSet.FieldTypeRules
+		public partial class DBFRecordSetMeta:TODBCRecordSet.ODBCRecordSetClass
 		{
 			public static new DBFRecordSetMeta Instance;
 			/// <summary>
@@ -109,7 +109,7 @@ namespace Devart.DBFDac
 			public DBFRecordSetMeta()
 			{
 				FInstanceTypeHandle = typeof(TDBFRecordSet).TypeHandle; 
-				FClassParent = TODBCRecordSet.FieldTypeRules.Instance; 
+				FClassParent = TODBCRecordSet.ODBCRecordSetClass.Instance; 
 			}
 
 			static DBFRecordSetMeta()

@@ -115,7 +115,7 @@ namespace Devart.Dac
 
         public static void AllocPiece(TBlobClass Self, ref PPieceHeader Piece, int Size)
         {
-            TCRBlobData.AllocPiece(TCRBlobData.BlobOwner.Instance, out Piece, Size);
+            TCRBlobData.AllocPiece(TCRBlobData.CRBlobDataClass.Instance, out Piece, Size);
         }
 
         public PPieceHeader FirstPiece()

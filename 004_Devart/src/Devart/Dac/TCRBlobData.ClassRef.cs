@@ -12,21 +12,21 @@ namespace Devart.Dac
         /// </summary>
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
-        public class BlobOwner : TSharedObject.TSharedObjectClass
+        public class CRBlobDataClass : TSharedObject.TSharedObjectClass
         {
             /// <summary>
             /// This hides the base Instance, so read it through this type.
             /// </summary>
-            public static new BlobOwner Instance;
+            public static new CRBlobDataClass Instance;
 
-            static BlobOwner()
+            static CRBlobDataClass()
             {
                 // Instance is published before TCRBlobData's static constructor runs.
-                Instance = new BlobOwner();
+                Instance = new CRBlobDataClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCRBlobData).TypeHandle);
             }
 
-            public BlobOwner()
+            public CRBlobDataClass()
             {
                 FInstanceTypeHandle = typeof(TCRBlobData).TypeHandle;
                 // Reading this field runs TSharedObjectClass's static constructor first.

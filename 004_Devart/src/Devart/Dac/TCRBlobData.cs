@@ -37,7 +37,7 @@ namespace Devart.Dac {
         /// no neighbours) and empty (Used 0), so it must be linked with AppendPiece before list
         /// code sees it.
         /// </summary>
-        public static void AllocPiece(BlobOwner Self, out PPieceHeader Piece, int Size) {
+        public static void AllocPiece(CRBlobDataClass Self, out PPieceHeader Piece, int Size) {
             if (Size <= 0) {
                 Borland.Delphi.Units.System.AssertionFailed("Assertion failure",
                     "D:\\Projects\\Delphi\\Dac\\Common\\Source\\MemData.pas", 9163);
@@ -192,7 +192,7 @@ namespace Devart.Dac {
             } else if (Size < Value) {
                 int SizeNeeded;
                 PPieceHeader Piece;
-                AllocPiece(Borland.Delphi.Units.System.GetClassRef(this) as BlobOwner, out Piece, (int)(Value - Size));
+                AllocPiece(Borland.Delphi.Units.System.GetClassRef(this) as CRBlobDataClass, out Piece, (int)(Value - Size));
                 Piece.Used = (int)(Value - Size);
                 nint pieceAddress = Piece;
                 SizeNeeded = sizeof(TPieceHeader);
@@ -335,9 +335,9 @@ namespace Devart.Dac {
             while (PieceStart < Position + Count) {
                 if (Piece == IntPtr.Zero) {
                     if (Count > (uint)FPieceSize) {
-                        AllocPiece(Borland.Delphi.Units.System.GetClassRef(this) as BlobOwner, out Piece, FPieceSize);
+                        AllocPiece(Borland.Delphi.Units.System.GetClassRef(this) as CRBlobDataClass, out Piece, FPieceSize);
                     } else {
-                        AllocPiece(Borland.Delphi.Units.System.GetClassRef(this) as BlobOwner, out Piece, (int)Count);
+                        AllocPiece(Borland.Delphi.Units.System.GetClassRef(this) as CRBlobDataClass, out Piece, (int)Count);
                     }
                     AppendPiece(Piece);
                 }
@@ -437,7 +437,7 @@ namespace Devart.Dac {
                 var len = (int)GetSize();
                 int size;
                 PPieceHeader Piece;
-                AllocPiece(Borland.Delphi.Units.System.GetClassRef(this) as BlobOwner, out Piece, len);
+                AllocPiece(Borland.Delphi.Units.System.GetClassRef(this) as CRBlobDataClass, out Piece, len);
                 Piece.Used = len;
                 nint pieceAddress = Piece;
                 size = sizeof(TPieceHeader);
@@ -948,9 +948,9 @@ namespace Devart.Dac {
             }
             if (already < Self.FPieceSize / 2) {
                 newPieceSize = already << 1;
-                AllocPiece(Borland.Delphi.Units.System.GetClassRef(Self) as BlobOwner, out buffers.DestPiece, newPieceSize);
+                AllocPiece(Borland.Delphi.Units.System.GetClassRef(Self) as CRBlobDataClass, out buffers.DestPiece, newPieceSize);
             } else {
-                AllocPiece(Borland.Delphi.Units.System.GetClassRef(Self) as BlobOwner, out buffers.DestPiece, Self.FPieceSize);
+                AllocPiece(Borland.Delphi.Units.System.GetClassRef(Self) as CRBlobDataClass, out buffers.DestPiece, Self.FPieceSize);
             }
             nint curPiecePtr = buffers.DestPiece;
             Size = sizeof(TPieceHeader);
@@ -991,9 +991,9 @@ namespace Devart.Dac {
                 buffers.DestPiece.Used = buffers.DestPiece.Size + Size;
             }
             if (already < Self.FPieceSize) {
-                AllocPiece(Borland.Delphi.Units.System.GetClassRef(Self) as BlobOwner, out buffers.DestPiece, already);
+                AllocPiece(Borland.Delphi.Units.System.GetClassRef(Self) as CRBlobDataClass, out buffers.DestPiece, already);
             } else {
-                AllocPiece(Borland.Delphi.Units.System.GetClassRef(Self) as BlobOwner, out buffers.DestPiece, Self.FPieceSize);
+                AllocPiece(Borland.Delphi.Units.System.GetClassRef(Self) as CRBlobDataClass, out buffers.DestPiece, Self.FPieceSize);
             }
             nint curPiecePtr = buffers.DestPiece;
             Size = sizeof(TPieceHeader);
@@ -1031,9 +1031,9 @@ namespace Devart.Dac {
             }
             if (already < Self.FPieceSize / 2) {
                 newPieceSize = already << 1;
-                AllocPiece(Borland.Delphi.Units.System.GetClassRef(Self) as BlobOwner, out buffers.DestPiece, newPieceSize);
+                AllocPiece(Borland.Delphi.Units.System.GetClassRef(Self) as CRBlobDataClass, out buffers.DestPiece, newPieceSize);
             } else {
-                AllocPiece(Borland.Delphi.Units.System.GetClassRef(Self) as BlobOwner, out buffers.DestPiece, Self.FPieceSize);
+                AllocPiece(Borland.Delphi.Units.System.GetClassRef(Self) as CRBlobDataClass, out buffers.DestPiece, Self.FPieceSize);
             }
             nint curPiecePtr = buffers.DestPiece;
             Size = sizeof(TPieceHeader);
@@ -1070,9 +1070,9 @@ namespace Devart.Dac {
                 buffers.DestPiece.Used = buffers.DestPiece.Size + Size;
             }
             if (already < Self.FPieceSize) {
-                AllocPiece(Borland.Delphi.Units.System.GetClassRef(Self) as BlobOwner, out buffers.DestPiece, already);
+                AllocPiece(Borland.Delphi.Units.System.GetClassRef(Self) as CRBlobDataClass, out buffers.DestPiece, already);
             } else {
-                AllocPiece(Borland.Delphi.Units.System.GetClassRef(Self) as BlobOwner, out buffers.DestPiece, Self.FPieceSize);
+                AllocPiece(Borland.Delphi.Units.System.GetClassRef(Self) as CRBlobDataClass, out buffers.DestPiece, Self.FPieceSize);
             }
             nint curPiecePtr = buffers.DestPiece;
             Size = sizeof(TPieceHeader);

@@ -815,7 +815,7 @@ namespace Devart.IbDac
 				// Indicators follow the data area at DataSize + (FieldNo - 1) * 2. A value of -1
 				// means null and 0 means not null.
 				Marshal.WriteInt16(RecBuf, DataSize + (FieldNo - 1 << 1), value);
-				if (Value && (Borland.Delphi.Units.System.GetClassRef(this) as IFieldTypes).IsBlobFieldType(tFieldDesc.DataType))
+				if (Value && (Borland.Delphi.Units.System.GetClassRef(this) as GDSRecordSetClass).IsBlobFieldType(tFieldDesc.DataType))
 				{
 					TBlob tBlob = MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(CRFunctions.PtrOffset(RecBuf, tFieldDesc.Offset))) as TBlob;
 					if (tBlob != null)
@@ -898,17 +898,17 @@ namespace Devart.IbDac
 
 		public bool IsFetchBlockField(ushort DataType)
 		{
-			return IsFetchBlockField(Borland.Delphi.Units.System.GetClassRef(this) as IFieldTypes, DataType);
+			return IsFetchBlockField(Borland.Delphi.Units.System.GetClassRef(this) as GDSRecordSetClass, DataType);
 		}
 
-		public static bool IsFetchBlockField(IFieldTypes Self, ushort DataType)
+		public static bool IsFetchBlockField(GDSRecordSetClass Self, ushort DataType)
 		{
 			bool result = Self.IsComplexFieldType(DataType) || DataType == 25;
 			return result;
 		}
 
 		/// <summary>Values converted after the fetch: date, time, FMTBCD and the fetch-block fields.</summary>
-		public static bool IsProcessFieldType(IFieldTypes Self, ushort DataType)
+		public static bool IsProcessFieldType(GDSRecordSetClass Self, ushort DataType)
 		{
 			return (DataType >= 6 && DataType <= 8) || DataType == 28 || IsFetchBlockField(Self, DataType);
 		}
@@ -924,7 +924,7 @@ namespace Devart.IbDac
 		public override void CreateComplexField(IntPtr RecBuf, int FieldIndex, bool WithBlob)
 		{
 			TFieldDesc fieldDesc = Fields[FieldIndex];
-			if (!fieldDesc.HasParent() && fieldDesc.FieldDescKind != TFieldDescKind.fdkCalculated && (!(Borland.Delphi.Units.System.GetClassRef(this) as IFieldTypes).IsBlobFieldType(fieldDesc.DataType) || WithBlob))
+			if (!fieldDesc.HasParent() && fieldDesc.FieldDescKind != TFieldDescKind.fdkCalculated && (!(Borland.Delphi.Units.System.GetClassRef(this) as GDSRecordSetClass).IsBlobFieldType(fieldDesc.DataType) || WithBlob))
 			{
 				IntPtr intPtr = CRFunctions.PtrOffset(RecBuf, fieldDesc.Offset);
 				ushort dataType = fieldDesc.DataType;
@@ -996,7 +996,7 @@ namespace Devart.IbDac
 			for (i = 0; i <= FieldCount - 1; i++)
 			{
 				fieldDesc = Fields[i];
-				if (!fieldDesc.HasParent() && fieldDesc.FieldDescKind != TFieldDescKind.fdkCalculated && (!(Borland.Delphi.Units.System.GetClassRef(this) as IFieldTypes).IsBlobFieldType(fieldDesc.DataType) || WithBlob) && fieldDesc.DataType == 17)
+				if (!fieldDesc.HasParent() && fieldDesc.FieldDescKind != TFieldDescKind.fdkCalculated && (!(Borland.Delphi.Units.System.GetClassRef(this) as GDSRecordSetClass).IsBlobFieldType(fieldDesc.DataType) || WithBlob) && fieldDesc.DataType == 17)
 				{
 					((TSharedObject)MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(CRFunctions.PtrOffset(RecBuf, fieldDesc.Offset)))).Free();
 				}

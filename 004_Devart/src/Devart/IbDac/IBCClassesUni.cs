@@ -37,8 +37,8 @@ namespace Devart.IbDac
       base.SetDataType(Value);
       // Both flags are derived from the data type whenever it is set, so they never go stale after
       // a type change. They are read-only and have no other setter.
-      FIsFetchBlock = TGDSRecordSet.IsFetchBlockField((TGDSRecordSet.IFieldTypes)TGDSRecordSet.IFieldTypes.Instance, Value);
-      FIsProcess = TGDSRecordSet.IsProcessFieldType((TGDSRecordSet.IFieldTypes)TGDSRecordSet.IFieldTypes.Instance, Value);
+      FIsFetchBlock = TGDSRecordSet.IsFetchBlockField((TGDSRecordSet.GDSRecordSetClass)TGDSRecordSet.GDSRecordSetClass.Instance, Value);
+      FIsProcess = TGDSRecordSet.IsProcessFieldType((TGDSRecordSet.GDSRecordSetClass)TGDSRecordSet.GDSRecordSetClass.Instance, Value);
     }
     
     [BrowsableAttribute(false)]

@@ -79,7 +79,7 @@ namespace Devart.IbDac
 
 	public partial class TIBCFieldDesc
 	{
-		public TIBCFieldDesc() : this(TGDSRecordSet.IFieldTypes.Instance)
+		public TIBCFieldDesc() : this(TGDSRecordSet.GDSRecordSetClass.Instance)
 		{
 		}
 	}

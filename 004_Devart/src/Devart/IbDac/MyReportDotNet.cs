@@ -245,19 +245,19 @@ namespace Devart.IbDac
     public partial class TGDSRecordSet : TCRRecordSet
     {
         [ComVisible(false), CLSCompliant(false)]
-        public partial class IFieldTypes : TCRRecordSet.RecordSetClass
+        public partial class GDSRecordSetClass : TCRRecordSet.RecordSetClass
         {
-            public static new IFieldTypes Instance;
+            public static new GDSRecordSetClass Instance;
 
-            public IFieldTypes()
+            public GDSRecordSetClass()
             {
                 FInstanceTypeHandle = typeof(TGDSRecordSet).TypeHandle;
                 FClassParent = TCRRecordSet.RecordSetClass.Instance;
             }
 
-            static IFieldTypes()
+            static GDSRecordSetClass()
             {
-                Instance = new TGDSRecordSet.IFieldTypes();
+                Instance = new TGDSRecordSet.GDSRecordSetClass();
                 RuntimeHelpers.RunClassConstructor(typeof(TGDSRecordSet).TypeHandle);
             }
 
@@ -957,11 +957,11 @@ namespace Devart.IbDac
 
             /// <summary>
             /// The loader builds its rows through the same record set descriptor used elsewhere, so
-            /// loaded fields follow the complex-type rule in IFieldTypes.IsComplexFieldType.
+            /// loaded fields follow the complex-type rule in GDSRecordSetClass.IsComplexFieldType.
             /// </summary>
             protected internal override TCRRecordSet.RecordSetClass GetRecordSetClass()
             {
-                return TGDSRecordSet.IFieldTypes.Instance;
+                return TGDSRecordSet.GDSRecordSetClass.Instance;
             }
 
             public override object CreateInstance()

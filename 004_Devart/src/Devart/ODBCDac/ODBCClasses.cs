@@ -50,7 +50,7 @@ namespace Devart.ODBCDac
 	{
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public partial class ODBCMetaDataRecordSetFactory : TODBCRecordSet.FieldTypeRules
+		public partial class ODBCMetaDataRecordSetFactory : TODBCRecordSet.ODBCRecordSetClass
 		{
 			public static new ODBCMetaDataRecordSetFactory Instance;
 
@@ -61,7 +61,7 @@ namespace Devart.ODBCDac
 			public ODBCMetaDataRecordSetFactory()
 			{
 				this.FInstanceTypeHandle = typeof(TODBCMetaDataRecordSet).TypeHandle;
-				this.FClassParent = TODBCRecordSet.FieldTypeRules.SharedInstance;
+				this.FClassParent = TODBCRecordSet.ODBCRecordSetClass.SharedInstance;
 			}
 
 			static ODBCMetaDataRecordSetFactory()

@@ -258,19 +258,19 @@ namespace Devart.ODBCDac
         /// </summary>
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class  FieldTypeRules : Devart.Dac.TCRRecordSet.RecordSetClass 
+        public class  ODBCRecordSetClass : Devart.Dac.TCRRecordSet.RecordSetClass 
         {
-            public static FieldTypeRules SharedInstance;
+            public static ODBCRecordSetClass SharedInstance;
             
-            public FieldTypeRules () 
+            public ODBCRecordSetClass () 
             {
                 FInstanceTypeHandle = typeof(TODBCRecordSet).TypeHandle;
                 FClassParent = Devart.Dac.TCRRecordSet.RecordSetClass.Instance;
             }
             
-            static FieldTypeRules ()
+            static ODBCRecordSetClass ()
             {
-                SharedInstance = new TODBCRecordSet.FieldTypeRules();
+                SharedInstance = new TODBCRecordSet.ODBCRecordSetClass();
                 RuntimeHelpers.RunClassConstructor(typeof(TODBCRecordSet).TypeHandle);
             }
             

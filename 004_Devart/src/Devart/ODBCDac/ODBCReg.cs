@@ -36,7 +36,7 @@ namespace Devart.ODBCDac
 			/// </summary>
 			protected internal override TCRRecordSet.RecordSetClass GetRecordSetClass()
 			{
-				TCRRecordSet.RecordSetClass result = TODBCRecordSet.FieldTypeRules.SharedInstance;
+				TCRRecordSet.RecordSetClass result = TODBCRecordSet.ODBCRecordSetClass.SharedInstance;
 				return result;
 			}
 

@@ -307,7 +307,7 @@ namespace Devart.ODBCDac
 
         public virtual TCRRecordSet.RecordSetClass GetRecordSetClass()
         {
-            TCRRecordSet.RecordSetClass Result = TODBCRecordSet.FieldTypeRules.SharedInstance;
+            TCRRecordSet.RecordSetClass Result = TODBCRecordSet.ODBCRecordSetClass.SharedInstance;
             return Result;
         }
 

@@ -357,7 +357,7 @@ namespace Devart.ODBCDac
           IntPtr Pos;
           // Complex and converted types are bound into the staging block, not into the record.
           // ReadFetchBlockField then converts them into the record layout.
-          if ((Borland.Delphi.Units.System.GetClassRef(this) as FieldTypeRules).IsComplexFieldType(F.DataType) || IsConvertedFieldType(F.DataType)) {
+          if ((Borland.Delphi.Units.System.GetClassRef(this) as ODBCRecordSetClass).IsComplexFieldType(F.DataType) || IsConvertedFieldType(F.DataType)) {
             Pos = CRFunctions.PtrOffset(FFetchBlock, FDPtr);
             FDPtr += GetFieldFetchBlockSize(F);
           } else {
@@ -606,7 +606,7 @@ namespace Devart.ODBCDac
       }
       Marshal.WriteIntPtr(RecBuf, DataSize + (FieldNo - 1) * sizeof(IntPtr), (IntPtr)Flag);
       // Setting a blob field to null also empties the blob that its handle points to.
-      if (Value && (Borland.Delphi.Units.System.GetClassRef(this) as FieldTypeRules).IsBlobFieldType(Field.DataType)) {
+      if (Value && (Borland.Delphi.Units.System.GetClassRef(this) as ODBCRecordSetClass).IsBlobFieldType(Field.DataType)) {
         TBlob Blob = MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(RecBuf, Field.Offset)) as TBlob;
         if (Blob != null) {
           Blob.Clear();

@@ -540,7 +540,7 @@ namespace Devart.Odac
         /// </summary>
         protected internal override TCRRecordSet.RecordSetClass GetIRecordSetClass()
         {
-            TCRRecordSet.RecordSetClass Result = TOCIRecordSet.FieldTypeChecker.Instance;
+            TCRRecordSet.RecordSetClass Result = TOCIRecordSet.OCIRecordSetClass.Instance;
             return Result;
         }
 

@@ -38,7 +38,7 @@ namespace Devart.Odac {
       /// same answer for every code.
       /// </summary>
       public override bool IsBlobFieldType(ushort DataType) {
-        bool Result = TOCIRecordSet.FieldTypeChecker.Instance.IsBlobFieldType(DataType);
+        bool Result = TOCIRecordSet.OCIRecordSetClass.Instance.IsBlobFieldType(DataType);
         return Result;
       }
 
@@ -46,7 +46,7 @@ namespace Devart.Odac {
       /// Complex classification is handed over to the same checker as well.
       /// </summary>
       public override bool IsComplexFieldType(ushort DataType) {
-        bool Result = TOCIRecordSet.FieldTypeChecker.Instance.IsComplexFieldType(DataType);
+        bool Result = TOCIRecordSet.OCIRecordSetClass.Instance.IsComplexFieldType(DataType);
         return Result;
       }
     }
@@ -81,7 +81,7 @@ namespace Devart.Odac {
       /// uses.
       /// </summary>
       public override bool IsComplexFieldType(ushort DataType) {
-        bool Result = TOCIRecordSet.FieldTypeChecker.Instance.IsComplexFieldType(DataType);
+        bool Result = TOCIRecordSet.OCIRecordSetClass.Instance.IsComplexFieldType(DataType);
         return Result;
       }
     }

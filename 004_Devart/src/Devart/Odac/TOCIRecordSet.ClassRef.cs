@@ -12,22 +12,22 @@ namespace Devart.Odac
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public new partial class FieldTypeChecker : Devart.Dac.TCRRecordSet.RecordSetClass
+        public new partial class OCIRecordSetClass : Devart.Dac.TCRRecordSet.RecordSetClass
         {
-            public static new FieldTypeChecker Instance;
+            public static new OCIRecordSetClass Instance;
 
             /// <summary>
             /// Record set reference for OCI; the type checks below override the generic ones.
             /// </summary>
-            public FieldTypeChecker()
+            public OCIRecordSetClass()
             {
                 FInstanceTypeHandle = typeof(TOCIRecordSet).TypeHandle;
                 FClassParent = Devart.Dac.TCRRecordSet.RecordSetClass.Instance;
             }
 
-            static FieldTypeChecker()
+            static OCIRecordSetClass()
             {
-                Instance = new Devart.Odac.TOCIRecordSet.FieldTypeChecker();
+                Instance = new Devart.Odac.TOCIRecordSet.OCIRecordSetClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Devart.Odac.TOCIRecordSet)
                                                                                        .TypeHandle);
             }

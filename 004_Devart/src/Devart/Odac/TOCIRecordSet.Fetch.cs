@@ -19,7 +19,7 @@ namespace Devart.Odac
 		/// <summary>The bytes a complex or converted column takes per row in FFetchBlock (as AllocFetchBlock lays them out).</summary>
 		private unsafe int FetchBlockSlotSize(TFieldDesc Field)
 		{
-			FieldTypeChecker Checker = Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as FieldTypeChecker;
+			OCIRecordSetClass Checker = Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as OCIRecordSetClass;
 			int Size;
 			switch (Field.DataType)
 			{
@@ -57,7 +57,7 @@ namespace Devart.Odac
 		/// </summary>
 		protected internal unsafe void DefineColumns(PBlockHeader Block, int ItemSize)
 		{
-			FieldTypeChecker Checker = Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as FieldTypeChecker;
+			OCIRecordSetClass Checker = Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as OCIRecordSetClass;
 			IntPtr RecBuf = CRFunctions.PtrOffset((IntPtr)Block, sizeof(TBlockHeader) + sizeof(TItemHeader));
 			IntPtr Stmt = FFetchCursor != null ? FFetchCursor.OCIStmt : FCommand.FCursorRef.OCIStmt;
 			int SlotOffset = 0;

@@ -131,11 +131,11 @@ internal unsafe void AllocFetchBlock() {
 	I++) {
 		Field = Fields[I];
 		if (!Field.HasParent()) {
-			if ((__nef0726f7190bd53527b35cfc(this) as TOCIRecordSet.FieldTypeChecker).IsComplexFieldType(Field.DataType) || IsConvertedFieldType(Field.DataType)) {
+			if ((__nef0726f7190bd53527b35cfc(this) as TOCIRecordSet.OCIRecordSetClass).IsComplexFieldType(Field.DataType) || IsConvertedFieldType(Field.DataType)) {
 				switch(Field.DataType) {
 					case 14:
 					case 20:
-						if (!(__nef0726f7190bd53527b35cfc(this) as TOCIRecordSet.FieldTypeChecker).IsBlobFieldType(Field.SubDataType)) {
+						if (!(__nef0726f7190bd53527b35cfc(this) as TOCIRecordSet.OCIRecordSetClass).IsBlobFieldType(Field.SubDataType)) {
 							FFetchBlockItemSize = FFetchBlockItemSize + (Field.Length + 1);
 							break;
 						}
@@ -144,7 +144,7 @@ internal unsafe void AllocFetchBlock() {
 						break;
 					case 26:
 					case 30:
-						if (!(__nef0726f7190bd53527b35cfc(this) as TOCIRecordSet.FieldTypeChecker).IsBlobFieldType(Field.SubDataType)) {
+						if (!(__nef0726f7190bd53527b35cfc(this) as TOCIRecordSet.OCIRecordSetClass).IsBlobFieldType(Field.SubDataType)) {
 							FFetchBlockItemSize = FFetchBlockItemSize + ((Field.Length << 1) + 2);
 							break;
 						}
@@ -2106,7 +2106,7 @@ public override void SetNull(ushort FieldNo, System.IntPtr RecBuf, bool Value) {
 		short Indicator = Value ? (short)-1 : (short)0;
 		System.Runtime.InteropServices.Marshal.WriteInt16(RecBuf, DataSize + ((FieldNo - 1) << 1), Indicator);
 		// Setting a blob field to null also empties the blob.
-		if ((Value) && ((__nef0726f7190bd53527b35cfc(this) as TOCIRecordSet.FieldTypeChecker).IsBlobFieldType(Desc.DataType))) {
+		if ((Value) && ((__nef0726f7190bd53527b35cfc(this) as TOCIRecordSet.OCIRecordSetClass).IsBlobFieldType(Desc.DataType))) {
 			TBlob Blob = GetGCHandleTarget(System.Runtime.InteropServices.Marshal.ReadIntPtr(RecBuf, Desc.Offset)) as TBlob;
 			if (Blob != null) {
 				Blob.Clear();
@@ -2418,7 +2418,7 @@ public override void FreeComplexFields(System.IntPtr RecBuf, bool WithBlob) {
 		Field = Fields[I];
 		// Shared objects are freed for each top-level complex field; blob fields are included only
 		// when WithBlob is set.
-		if ((!Field.HasParent()) && ((!(__nef0726f7190bd53527b35cfc(this) as TOCIRecordSet.FieldTypeChecker).IsBlobFieldType(Field.DataType)) || (WithBlob))) {
+		if ((!Field.HasParent()) && ((!(__nef0726f7190bd53527b35cfc(this) as TOCIRecordSet.OCIRecordSetClass).IsBlobFieldType(Field.DataType)) || (WithBlob))) {
 			TSharedObject Obj;
 			switch(Field.DataType) {
 				case 15 :
@@ -2462,7 +2462,7 @@ public override void CopyComplexFields(System.IntPtr Source, System.IntPtr Dest,
 	I <= FieldCount - 1;
 	I++) {
 		Field = Fields[I];
-		if ((!Field.HasParent()) && ((!(__nef0726f7190bd53527b35cfc(this) as TOCIRecordSet.FieldTypeChecker).IsBlobFieldType(Field.DataType)) || (WithBlob)) && ((__nef0726f7190bd53527b35cfc(this) as TOCIRecordSet.FieldTypeChecker).IsComplexFieldType(Field.DataType))) {
+		if ((!Field.HasParent()) && ((!(__nef0726f7190bd53527b35cfc(this) as TOCIRecordSet.OCIRecordSetClass).IsBlobFieldType(Field.DataType)) || (WithBlob)) && ((__nef0726f7190bd53527b35cfc(this) as TOCIRecordSet.OCIRecordSetClass).IsComplexFieldType(Field.DataType))) {
 			System.IntPtr Src = System.Runtime.InteropServices.Marshal.ReadIntPtr(Source, Field.Offset);
 			System.IntPtr Dst = System.Runtime.InteropServices.Marshal.ReadIntPtr(Dest, Field.Offset);
 			switch(Field.DataType) {
@@ -3144,7 +3144,7 @@ private static unsafe void InitFetchBlockItems(TOCIRecordSet Self, ref BlockFetc
 			J++) {
 				FieldDesc = Self.Fields[J];
 				if (!FieldDesc.HasParent()) {
-					if ((__nef0726f7190bd53527b35cfc(Self) as TOCIRecordSet.FieldTypeChecker).IsComplexFieldType(FieldDesc.DataType) || (Self.IsConvertedFieldType(FieldDesc.DataType))) {
+					if ((__nef0726f7190bd53527b35cfc(Self) as TOCIRecordSet.OCIRecordSetClass).IsComplexFieldType(FieldDesc.DataType) || (Self.IsConvertedFieldType(FieldDesc.DataType))) {
 						FieldHandle = System.Runtime.InteropServices.Marshal.ReadIntPtr(RecBuf, FieldDesc.Offset);
 						V = PtrOffset(Self.FFetchBlock, State.ComplexFieldOffset);
 						switch(FieldDesc.DataType) {
@@ -3224,7 +3224,7 @@ private static unsafe void InitFetchBlockItems(TOCIRecordSet Self, ref BlockFetc
 	}
 
 						if ((FieldDesc.DataType == 14) || (FieldDesc.DataType == 20)) {
-							if (!(__nef0726f7190bd53527b35cfc(Self) as TOCIRecordSet.FieldTypeChecker).IsBlobFieldType(FieldDesc.SubDataType)) {
+							if (!(__nef0726f7190bd53527b35cfc(Self) as TOCIRecordSet.OCIRecordSetClass).IsBlobFieldType(FieldDesc.SubDataType)) {
 								State.ComplexFieldOffset = State.ComplexFieldOffset + (FieldDesc.Length + 1);
 							}
 
@@ -3236,7 +3236,7 @@ private static unsafe void InitFetchBlockItems(TOCIRecordSet Self, ref BlockFetc
 
 						else {
 							if ((FieldDesc.DataType == 26) || (FieldDesc.DataType == 30)) {
-								if (!(__nef0726f7190bd53527b35cfc(Self) as TOCIRecordSet.FieldTypeChecker).IsBlobFieldType(FieldDesc.SubDataType)) {
+								if (!(__nef0726f7190bd53527b35cfc(Self) as TOCIRecordSet.OCIRecordSetClass).IsBlobFieldType(FieldDesc.SubDataType)) {
 									State.ComplexFieldOffset = State.ComplexFieldOffset + ((FieldDesc.Length << 1) + 2);
 								}
 
@@ -3319,7 +3319,7 @@ private static unsafe void ReadFetchedItems(TOCIRecordSet Self, ref BlockFetchSt
 			J <= Self.FieldCount - 1;
 			J++) {
 				FieldDesc = Self.Fields[J];
-				if ((!FieldDesc.HasParent()) && ((__nef0726f7190bd53527b35cfc(Self) as TOCIRecordSet.FieldTypeChecker).IsComplexFieldType(FieldDesc.DataType) || (Self.IsConvertedFieldType(FieldDesc.DataType)))) {
+				if ((!FieldDesc.HasParent()) && ((__nef0726f7190bd53527b35cfc(Self) as TOCIRecordSet.OCIRecordSetClass).IsComplexFieldType(FieldDesc.DataType) || (Self.IsConvertedFieldType(FieldDesc.DataType)))) {
 					FieldHandle = System.Runtime.InteropServices.Marshal.ReadIntPtr(RecBuf, FieldDesc.Offset);
 					ValBuf = PtrOffset(Self.FFetchBlock, State.ComplexFieldOffset);
 					switch(FieldDesc.DataType) {
@@ -3466,7 +3466,7 @@ private static unsafe void ReadFetchedItems(TOCIRecordSet Self, ref BlockFetchSt
 	}
 
 					if ((FieldDesc.DataType == 14) || (FieldDesc.DataType == 20)) {
-						if (!(__nef0726f7190bd53527b35cfc(Self) as TOCIRecordSet.FieldTypeChecker).IsBlobFieldType(FieldDesc.SubDataType)) {
+						if (!(__nef0726f7190bd53527b35cfc(Self) as TOCIRecordSet.OCIRecordSetClass).IsBlobFieldType(FieldDesc.SubDataType)) {
 							State.ComplexFieldOffset = State.ComplexFieldOffset + (FieldDesc.Length + 1);
 						}
 
@@ -3478,7 +3478,7 @@ private static unsafe void ReadFetchedItems(TOCIRecordSet Self, ref BlockFetchSt
 
 					else {
 						if ((FieldDesc.DataType == 26) || (FieldDesc.DataType == 30)) {
-							if (!(__nef0726f7190bd53527b35cfc(Self) as TOCIRecordSet.FieldTypeChecker).IsBlobFieldType(FieldDesc.SubDataType)) {
+							if (!(__nef0726f7190bd53527b35cfc(Self) as TOCIRecordSet.OCIRecordSetClass).IsBlobFieldType(FieldDesc.SubDataType)) {
 								State.ComplexFieldOffset = State.ComplexFieldOffset + ((FieldDesc.Length << 1) + 2);
 							}
 

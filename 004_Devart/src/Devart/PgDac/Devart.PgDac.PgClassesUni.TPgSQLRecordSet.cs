@@ -8,15 +8,15 @@ namespace Devart.PgDac
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public partial class ComplexFieldOwner : Devart.Dac.TCRRecordSet.RecordSetClass
+        public partial class PgSQLRecordSetClass : Devart.Dac.TCRRecordSet.RecordSetClass
         {
-            public static new ComplexFieldOwner Instance;
+            public static new PgSQLRecordSetClass Instance;
 
             /// <summary>
             /// The parent link points at the generic record set reference, so the base type checks
             /// below come from TCRRecordSet.
             /// </summary>
-            public ComplexFieldOwner()
+            public PgSQLRecordSetClass()
             {
                 FInstanceTypeHandle = typeof(TPgSQLRecordSet).TypeHandle;
                 FClassParent = Devart.Dac.TCRRecordSet.RecordSetClass.Instance;
@@ -25,9 +25,9 @@ namespace Devart.PgDac
             /// <summary>
             /// Instance is set before TPgSQLRecordSet's static constructor runs.
             /// </summary>
-            static ComplexFieldOwner()
+            static PgSQLRecordSetClass()
             {
-                Instance = new TPgSQLRecordSet.ComplexFieldOwner();
+                Instance = new TPgSQLRecordSet.PgSQLRecordSetClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPgSQLRecordSet).TypeHandle);
             }
 

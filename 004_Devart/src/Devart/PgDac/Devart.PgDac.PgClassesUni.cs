@@ -122,12 +122,12 @@ namespace Devart.PgDac
 
     public partial class TPgSQLRecordSet
     {
-        public partial class ComplexFieldOwner
+        public partial class PgSQLRecordSetClass
         {
             /// <summary>
             /// The shared class reference under the name the object units use.
             /// </summary>
-            public static ComplexFieldOwner fon { get { return Instance; } }
+            public static PgSQLRecordSetClass fon { get { return Instance; } }
         }
     }
 

@@ -373,7 +373,7 @@ namespace Devart.PgDac
             if (FBuffer != IntPtr.Zero)
             {
                 Marshal.WriteByte(AttrBuf, ObjectType.Size + Attr.AttributeNo - 1, bl);
-                if (Value && TPgSQLRecordSet.ComplexFieldOwner.fon.IsBlobFieldType(Attr.DataType))
+                if (Value && TPgSQLRecordSet.PgSQLRecordSetClass.fon.IsBlobFieldType(Attr.DataType))
                 {
                     AttrBuf = CRFunctions.PtrOffset(AttrBuf, Attr.Offset);
                     Blob = MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(AttrBuf)) as TBlob;
@@ -433,7 +433,7 @@ namespace Devart.PgDac
                 do
                 {
                     Attr = ObjectType[loop_var];
-                    TPgSQLRecordSet.InternalCreateComplexField(TPgSQLRecordSet.ComplexFieldOwner.fon, FBuffer, null, true, Attr.Offset, Attr.DataType, Attr.SubDataType, Attr.ObjectType, null, true);
+                    TPgSQLRecordSet.InternalCreateComplexField(TPgSQLRecordSet.PgSQLRecordSetClass.fon, FBuffer, null, true, Attr.Offset, Attr.DataType, Attr.SubDataType, Attr.ObjectType, null, true);
                     loop_var++;
                 }
                 while (loop_var != i);
@@ -540,7 +540,7 @@ namespace Devart.PgDac
             else
             {
                 Attr = GetAttribute(Name, out AttrBuf);
-                if (TPgSQLRecordSet.ComplexFieldOwner.fon.IsComplexFieldType(Attr.DataType))
+                if (TPgSQLRecordSet.PgSQLRecordSetClass.fon.IsComplexFieldType(Attr.DataType))
                 {
                     AttrBuf = CRFunctions.PtrOffset(AttrBuf, Attr.Offset);
                     SharedObject = MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(AttrBuf)) as TSharedObject;
@@ -1239,7 +1239,7 @@ namespace Devart.PgDac
                         Result_ = VariantHelper.op_Implicit(Marshal.PtrToStringUni(Marshal.ReadIntPtr(AttrBuf)));
                         break;
                     default:
-                        if (TPgSQLRecordSet.ComplexFieldOwner.fon.IsComplexFieldType(Attr.DataType))
+                        if (TPgSQLRecordSet.PgSQLRecordSetClass.fon.IsComplexFieldType(Attr.DataType))
                         {
                             SharedObject = MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(AttrBuf)) as TSharedObject;
                             if (AllowObject)

@@ -900,7 +900,7 @@ namespace Devart.PgDac
                                     // Complex server types are copied into the parameter's own
                                     // object, except types 20 and 26, which are read as plain
                                     // values.
-                                    if ((Runtime.GetClassType(TempRecordSet) as TPgSQLRecordSet.ComplexFieldOwner).IsComplexFieldType(TypeOnServer) && TypeOnServer != 20 && TypeOnServer != 26)
+                                    if ((Runtime.GetClassType(TempRecordSet) as TPgSQLRecordSet.PgSQLRecordSetClass).IsComplexFieldType(TypeOnServer) && TypeOnServer != 20 && TypeOnServer != 26)
                                     {
                                         TempObject = TempRecordSet.InternalGetObject((ushort)TempRecordSetFields.ActualFieldNo, Buf);
                                         switch (TypeOnServer)

@@ -41,7 +41,7 @@ namespace Devart.PgDac
             /// </summary>
             protected internal override Devart.Dac.TCRRecordSet.RecordSetClass GetRecordSetClass()
             {
-                Devart.Dac.TCRRecordSet.RecordSetClass result = Devart.PgDac.TPgSQLRecordSet.ComplexFieldOwner.Instance;
+                Devart.Dac.TCRRecordSet.RecordSetClass result = Devart.PgDac.TPgSQLRecordSet.PgSQLRecordSetClass.Instance;
                 return result;
             }
             public override object CreateInstance()

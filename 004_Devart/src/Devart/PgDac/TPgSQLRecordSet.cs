@@ -986,12 +986,12 @@ public partial class TPgSQLRecordSet : TCRRecordSet
 	public override void CreateComplexField(IntPtr RecBuf, int FieldIndex, bool WithBlob)
 	{
 		TFieldDesc FieldDesc = Fields[FieldIndex];
-		InternalCreateComplexField(Borland.Delphi.Units.System.GetMetaFromObject(this) as ComplexFieldOwner, RecBuf, UsedConnection(),
+		InternalCreateComplexField(Borland.Delphi.Units.System.GetMetaFromObject(this) as PgSQLRecordSetClass, RecBuf, UsedConnection(),
 			WithBlob, FieldDesc.Offset, FieldDesc.DataType,
 			FieldDesc.SubDataType, FieldDesc.ObjectType, FCreateFieldObjectFunc, FCacheBlobs);
 	}
 
-	public static void InternalCreateComplexField(ComplexFieldOwner Self, IntPtr RecBuf, TPgSQLConnection Connection,
+	public static void InternalCreateComplexField(PgSQLRecordSetClass Self, IntPtr RecBuf, TPgSQLConnection Connection,
 		bool WithBlob, int Offset, ushort DataType, ushort SubDataType,
 		TObjectType ObjectType, TCreateFieldObjectFunc CreateFieldObjectFunc, bool CacheBlobs)
 	{

@@ -148,7 +148,7 @@ namespace Devart.UniDac.InterBase
     }
     public override Devart.Dac.TCRRecordSet.RecordSetClass GetRecordSetClass()
     {
-      Devart.Dac.TCRRecordSet.RecordSetClass Result = Devart.IbDac.TGDSRecordSet.IFieldTypes.Instance;
+      Devart.Dac.TCRRecordSet.RecordSetClass Result = Devart.IbDac.TGDSRecordSet.GDSRecordSetClass.Instance;
       return Result;
     }
     public override Devart.Dac.TDADataSetService.DataSetServiceFactory GetDataSetServiceClass()
@@ -309,23 +309,23 @@ namespace Devart.UniDac.InterBase
         // Blob and array options are split by target. CacheBlobs, StreamedBlobs and CacheArrays go
         // to the command class; the others go to the record set class.
         FDataSetOptions = new TOptionsList((Borland.Delphi.Units.System.GetMetaFromObject(this) as Devart.UniDac.InterBase.TInterBaseUniProvider.MetaClass).GetProviderName());
-        FDataSetOptions.Add(new TBooleanOption("FetchAll", 22, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.IFieldTypes.Instance }, false, false, null));
-        FDataSetOptions.Add(new TBooleanOption("AutoClose", 1009, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.IFieldTypes.Instance }, false, false, null));
-        FDataSetOptions.Add(new TBooleanOption("FieldsAsString", 50, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.IFieldTypes.Instance }, false, false, null));
-        FDataSetOptions.Add(new TBooleanOption("DeferredBlobRead", 1015, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.IFieldTypes.Instance }, false, false, null));
+        FDataSetOptions.Add(new TBooleanOption("FetchAll", 22, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.GDSRecordSetClass.Instance }, false, false, null));
+        FDataSetOptions.Add(new TBooleanOption("AutoClose", 1009, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.GDSRecordSetClass.Instance }, false, false, null));
+        FDataSetOptions.Add(new TBooleanOption("FieldsAsString", 50, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.GDSRecordSetClass.Instance }, false, false, null));
+        FDataSetOptions.Add(new TBooleanOption("DeferredBlobRead", 1015, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.GDSRecordSetClass.Instance }, false, false, null));
         FDataSetOptions.Add(new TBooleanOption("CacheBlobs", 1017, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSCommand.CommandClassInfo.Instance }, true, false, null));
         FDataSetOptions.Add(new TBooleanOption("StreamedBlobs", 1016, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSCommand.CommandClassInfo.Instance }, false, false, null));
-        FDataSetOptions.Add(new TBooleanOption("ComplexArrayFields", 1018, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.IFieldTypes.Instance }, true, false, null));
-        FDataSetOptions.Add(new TBooleanOption("DeferredArrayRead", 1020, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.IFieldTypes.Instance }, true, false, null));
+        FDataSetOptions.Add(new TBooleanOption("ComplexArrayFields", 1018, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.GDSRecordSetClass.Instance }, true, false, null));
+        FDataSetOptions.Add(new TBooleanOption("DeferredArrayRead", 1020, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.GDSRecordSetClass.Instance }, true, false, null));
         FDataSetOptions.Add(new TBooleanOption("CacheArrays", 1019, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSCommand.CommandClassInfo.Instance }, true, false, null));
         // KeyGenerator, GeneratorMode and GeneratorStep configure the dataset service.
         // GeneratorMode defaults to gmPost and GeneratorStep defaults to 1.
         FDataSetOptions.Add(new TStringOption("KeyGenerator", 101, new Borland.Delphi.TClass[] { Devart.IbDac.TCustomIBCDataSetService.DataSetServiceClassInfo.Instance }, "", false, null));
         FDataSetOptions.Add(new TEnumeratorOption("GeneratorMode", 102, new Borland.Delphi.TClass[] { Devart.IbDac.TCustomIBCDataSetService.DataSetServiceClassInfo.Instance }, Devart.IbDac._TGeneratorMode._gmPost, typeof(Devart.IbDac._TGeneratorMode), false));
         FDataSetOptions.Add(new TStringOption("GeneratorStep", 103, new Borland.Delphi.TClass[] { Devart.IbDac.TCustomIBCDataSetService.DataSetServiceClassInfo.Instance }, 1, false, null));
-        FDataSetOptions.Add(new TBooleanOption("BooleanDomainFields", 1021, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.IFieldTypes.Instance }, true, false, null));
+        FDataSetOptions.Add(new TBooleanOption("BooleanDomainFields", 1021, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.GDSRecordSetClass.Instance }, true, false, null));
         FDataSetOptions.Add(new TBooleanOption("DescribeParams", 54, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSCommand.CommandClassInfo.Instance }, false, false, null));
-        FDataSetOptions.Add(new TBooleanOption("SetDomainNames", 1032, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.IFieldTypes.Instance }, false, false, null));
+        FDataSetOptions.Add(new TBooleanOption("SetDomainNames", 1032, new Borland.Delphi.TClass[] { Devart.IbDac.TGDSRecordSet.GDSRecordSetClass.Instance }, false, false, null));
         // For datasets, AutoCommit defaults to true, unlike the SQL default of false. It has no
         // assign handler and is routed to the dataset service class.
         FDataSetOptions.Add(new TBooleanOption("AutoCommit", 6, new Borland.Delphi.TClass[] { Devart.IbDac.TCustomIBCDataSetService.DataSetServiceClassInfo.Instance }, true, false, null));

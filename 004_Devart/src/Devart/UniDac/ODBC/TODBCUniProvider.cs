@@ -109,7 +109,7 @@ namespace Devart.UniDac.ODBC
 		public override Devart.Dac.TCRRecordSet.RecordSetClass GetRecordSetClass()
 		{
 			Devart.Dac.TCRRecordSet.RecordSetClass Result;
-			Result = Devart.ODBCDac.TODBCRecordSet.FieldTypeRules.SharedInstance;
+			Result = Devart.ODBCDac.TODBCRecordSet.ODBCRecordSetClass.SharedInstance;
 			return Result;
 		}
 
@@ -291,9 +291,9 @@ namespace Devart.UniDac.ODBC
 			if (FDataSetOptions == null)
 			{
 				FDataSetOptions = new TOptionsList(((object)Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as ODBCProviderClass).GetProviderName());
-				FDataSetOptions.Add(new TIntegerOption("CommandTimeout", 1003, new DelphiClassRef[]{Devart.ODBCDac.TODBCRecordSet.FieldTypeRules.SharedInstance}, (object)((sbyte)(0))));
-				FDataSetOptions.Add(new TBooleanOption("ExtendedFieldsInfo", 51, new DelphiClassRef[]{Devart.ODBCDac.TODBCRecordSet.FieldTypeRules.SharedInstance}, (object)((Boolean)(false))));
-				FDataSetOptions.Add(new TBooleanOption("FetchAll", 22, new DelphiClassRef[]{Devart.ODBCDac.TODBCRecordSet.FieldTypeRules.SharedInstance}, (object)((Boolean)(true))));
+				FDataSetOptions.Add(new TIntegerOption("CommandTimeout", 1003, new DelphiClassRef[]{Devart.ODBCDac.TODBCRecordSet.ODBCRecordSetClass.SharedInstance}, (object)((sbyte)(0))));
+				FDataSetOptions.Add(new TBooleanOption("ExtendedFieldsInfo", 51, new DelphiClassRef[]{Devart.ODBCDac.TODBCRecordSet.ODBCRecordSetClass.SharedInstance}, (object)((Boolean)(false))));
+				FDataSetOptions.Add(new TBooleanOption("FetchAll", 22, new DelphiClassRef[]{Devart.ODBCDac.TODBCRecordSet.ODBCRecordSetClass.SharedInstance}, (object)((Boolean)(true))));
 			}
 
 			Result = FDataSetOptions;

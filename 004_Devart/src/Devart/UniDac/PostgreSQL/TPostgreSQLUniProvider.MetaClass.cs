@@ -98,7 +98,7 @@ namespace Devart.UniDac.PostgreSQL
 
     public override TCRRecordSet.RecordSetClass GetRecordSetClass()
     {
-      TCRRecordSet.RecordSetClass Result = TPgSQLRecordSet.ComplexFieldOwner.Instance;
+      TCRRecordSet.RecordSetClass Result = TPgSQLRecordSet.PgSQLRecordSetClass.Instance;
       
       return Result;
     }
@@ -323,21 +323,21 @@ namespace Devart.UniDac.PostgreSQL
       {
         FDataSetOptions = new TOptionsList((Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TPostgreSQLUniProvider.MetaClass).GetProviderName());
         FDataSetOptions.Add(new TBooleanOption("AutoDeleteBlob", 101, new __na21253d601aa31a4612b438b[] { TCustomPgDataSetService.DataSetServiceMeta.Instance }, VariantHelper.op_Implicit(true), false, null));
-        FDataSetOptions.Add(new TBooleanOption("CacheBlobs", 1011, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit(true), false, null));
+        FDataSetOptions.Add(new TBooleanOption("CacheBlobs", 1011, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.PgSQLRecordSetClass.Instance }, VariantHelper.op_Implicit(true), false, null));
         // CommandTimeout, UnpreparedExecute and UseParamTypes share their ids with the SQL
         // options. The only difference is that these target the record set instead of the command.
-        FDataSetOptions.Add(new TIntegerOption("CommandTimeout", 1013, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit((sbyte) 0), false, null));
-        FDataSetOptions.Add(new TBooleanOption("DeferredBlobRead", 1012, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit(false), false, null));
-        FDataSetOptions.Add(new TBooleanOption("ExtendedFieldsInfo", 51, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit(true), false, null));
-        FDataSetOptions.Add(new TBooleanOption("FetchAll", 22, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit(true), false, null));
+        FDataSetOptions.Add(new TIntegerOption("CommandTimeout", 1013, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.PgSQLRecordSetClass.Instance }, VariantHelper.op_Implicit((sbyte) 0), false, null));
+        FDataSetOptions.Add(new TBooleanOption("DeferredBlobRead", 1012, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.PgSQLRecordSetClass.Instance }, VariantHelper.op_Implicit(false), false, null));
+        FDataSetOptions.Add(new TBooleanOption("ExtendedFieldsInfo", 51, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.PgSQLRecordSetClass.Instance }, VariantHelper.op_Implicit(true), false, null));
+        FDataSetOptions.Add(new TBooleanOption("FetchAll", 22, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.PgSQLRecordSetClass.Instance }, VariantHelper.op_Implicit(true), false, null));
         FDataSetOptions.Add(new TStringOption("KeySequence", 102, new __na21253d601aa31a4612b438b[] { TCustomPgDataSetService.DataSetServiceMeta.Instance }, VariantHelper.op_Implicit(""), false, null));
-        FDataSetOptions.Add(new TBooleanOption("OIDAsInt", 1010, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit(false), false, null));
+        FDataSetOptions.Add(new TBooleanOption("OIDAsInt", 1010, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.PgSQLRecordSetClass.Instance }, VariantHelper.op_Implicit(false), false, null));
         // By default a sequence is used when a record is posted.
         FDataSetOptions.Add(new TEnumeratorOption("SequenceMode", 103, new __na21253d601aa31a4612b438b[] { TCustomPgDataSetService.DataSetServiceMeta.Instance }, _TSequenceMode._smPost, typeof(_TSequenceMode), false));
-        FDataSetOptions.Add(new TBooleanOption("UnknownAsString", 1015, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit(false), false, null));
-        FDataSetOptions.Add(new TBooleanOption("UnpreparedExecute", 1009, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit(false), false, null));
-        FDataSetOptions.Add(new TBooleanOption("UseParamTypes", 1027, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit(false), false, null));
-        FDataSetOptions.Add(new TBooleanOption("CursorWithHold", 1028, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit(false), false, null));
+        FDataSetOptions.Add(new TBooleanOption("UnknownAsString", 1015, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.PgSQLRecordSetClass.Instance }, VariantHelper.op_Implicit(false), false, null));
+        FDataSetOptions.Add(new TBooleanOption("UnpreparedExecute", 1009, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.PgSQLRecordSetClass.Instance }, VariantHelper.op_Implicit(false), false, null));
+        FDataSetOptions.Add(new TBooleanOption("UseParamTypes", 1027, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.PgSQLRecordSetClass.Instance }, VariantHelper.op_Implicit(false), false, null));
+        FDataSetOptions.Add(new TBooleanOption("CursorWithHold", 1028, new __na21253d601aa31a4612b438b[] { TPgSQLRecordSet.PgSQLRecordSetClass.Instance }, VariantHelper.op_Implicit(false), false, null));
       }
       
       Result = FDataSetOptions;

@@ -49,7 +49,7 @@ namespace Devart.UniDac.PostgreSQL {
       return Result;
     }
     override public TCRRecordSet.RecordSetClass GetRecordSetClass() {
-      TCRRecordSet.RecordSetClass Result = TPgSQLRecordSet.ComplexFieldOwner.Instance;
+      TCRRecordSet.RecordSetClass Result = TPgSQLRecordSet.PgSQLRecordSetClass.Instance;
       return Result;
     }
     override public TDADataSetService.DataSetServiceFactory GetDataSetServiceClass() {
@@ -204,18 +204,18 @@ namespace Devart.UniDac.PostgreSQL {
       if (FDataSetOptions == null) {
         FDataSetOptions = new TOptionsList((Borland.Delphi.Units.System.GetMetaClass(this) as TPostgreSQLUniProvider.PostgreSqlProviderClass).GetProviderName());
         FDataSetOptions.Add(new TBooleanOption(@"AutoDeleteBlob", 101, new DelphiClassRef[] { TCustomPgDataSetService.DataSetServiceMeta.Instance }, VariantHelper.op_Implicit(true)));
-        FDataSetOptions.Add(new TBooleanOption(@"CacheBlobs", 1011, new DelphiClassRef[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit(true)));
-        FDataSetOptions.Add(new TIntegerOption(@"CommandTimeout", 1013, new DelphiClassRef[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit((sbyte)0)));
-        FDataSetOptions.Add(new TBooleanOption(@"DeferredBlobRead", 1012, new DelphiClassRef[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit(false)));
-        FDataSetOptions.Add(new TBooleanOption(@"ExtendedFieldsInfo", 51, new DelphiClassRef[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit(true)));
-        FDataSetOptions.Add(new TBooleanOption(@"FetchAll", 22, new DelphiClassRef[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit(true)));
+        FDataSetOptions.Add(new TBooleanOption(@"CacheBlobs", 1011, new DelphiClassRef[] { TPgSQLRecordSet.PgSQLRecordSetClass.Instance }, VariantHelper.op_Implicit(true)));
+        FDataSetOptions.Add(new TIntegerOption(@"CommandTimeout", 1013, new DelphiClassRef[] { TPgSQLRecordSet.PgSQLRecordSetClass.Instance }, VariantHelper.op_Implicit((sbyte)0)));
+        FDataSetOptions.Add(new TBooleanOption(@"DeferredBlobRead", 1012, new DelphiClassRef[] { TPgSQLRecordSet.PgSQLRecordSetClass.Instance }, VariantHelper.op_Implicit(false)));
+        FDataSetOptions.Add(new TBooleanOption(@"ExtendedFieldsInfo", 51, new DelphiClassRef[] { TPgSQLRecordSet.PgSQLRecordSetClass.Instance }, VariantHelper.op_Implicit(true)));
+        FDataSetOptions.Add(new TBooleanOption(@"FetchAll", 22, new DelphiClassRef[] { TPgSQLRecordSet.PgSQLRecordSetClass.Instance }, VariantHelper.op_Implicit(true)));
         FDataSetOptions.Add(new TStringOption(@"KeySequence", 102, new DelphiClassRef[] { TCustomPgDataSetService.DataSetServiceMeta.Instance }, VariantHelper.op_Implicit(@"")));
-        FDataSetOptions.Add(new TBooleanOption(@"OIDAsInt", 1010, new DelphiClassRef[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit(false)));
+        FDataSetOptions.Add(new TBooleanOption(@"OIDAsInt", 1010, new DelphiClassRef[] { TPgSQLRecordSet.PgSQLRecordSetClass.Instance }, VariantHelper.op_Implicit(false)));
         FDataSetOptions.Add(new TEnumeratorOption(@"SequenceMode", 103, new DelphiClassRef[] { TCustomPgDataSetService.DataSetServiceMeta.Instance }, _TSequenceMode._smPost, typeof (_TSequenceMode)));
-        FDataSetOptions.Add(new TBooleanOption(@"UnknownAsString", 1015, new DelphiClassRef[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit(false)));
-        FDataSetOptions.Add(new TBooleanOption(@"UnpreparedExecute", 1009, new DelphiClassRef[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit(false)));
-        FDataSetOptions.Add(new TBooleanOption(@"UseParamTypes", 1027, new DelphiClassRef[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit(false)));
-        FDataSetOptions.Add(new TBooleanOption(@"CursorWithHold", 1028, new DelphiClassRef[] { TPgSQLRecordSet.ComplexFieldOwner.Instance }, VariantHelper.op_Implicit(false)));
+        FDataSetOptions.Add(new TBooleanOption(@"UnknownAsString", 1015, new DelphiClassRef[] { TPgSQLRecordSet.PgSQLRecordSetClass.Instance }, VariantHelper.op_Implicit(false)));
+        FDataSetOptions.Add(new TBooleanOption(@"UnpreparedExecute", 1009, new DelphiClassRef[] { TPgSQLRecordSet.PgSQLRecordSetClass.Instance }, VariantHelper.op_Implicit(false)));
+        FDataSetOptions.Add(new TBooleanOption(@"UseParamTypes", 1027, new DelphiClassRef[] { TPgSQLRecordSet.PgSQLRecordSetClass.Instance }, VariantHelper.op_Implicit(false)));
+        FDataSetOptions.Add(new TBooleanOption(@"CursorWithHold", 1028, new DelphiClassRef[] { TPgSQLRecordSet.PgSQLRecordSetClass.Instance }, VariantHelper.op_Implicit(false)));
       }
       Result = FDataSetOptions;
       return Result;
