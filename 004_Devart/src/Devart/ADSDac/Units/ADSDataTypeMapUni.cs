@@ -81,24 +81,24 @@ namespace Devart.ADSDac.Units
 		/// </summary>
 		public static void InitADSTypes()
 		{
-			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(1201, "Character", true, false);
-			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(1202, "NChar", true, false);
-			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(1203, "VarChar", true, false);
-			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(1204, "NVarChar", true, false);
-			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(1207, "ShortInteger", false, false);
-			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(1209, "Integer", false, false);
-			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(1211, "Numeric", false, false);
-			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(1213, "Double", false, false);
-			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(1215, "Money", false, false);
-			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(1217, "Date", false, false);
-			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(1218, "Time", false, false);
-			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(1219, "TimeStamp", false, false);
-			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(1220, "Logical", false, false);
-			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(1221, "Binary", true, false);
-			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(1222, "VarBinary", true, false);
-			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(1223, "Image", false, false);
-			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(1205, "Memo", false, false);
-			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(1206, "NMemo", false, false);
+			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(adsCharacter, "Character", true, false);
+			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(adsNChar, "NChar", true, false);
+			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(adsVarChar, "VarChar", true, false);
+			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(adsNVarChar, "NVarChar", true, false);
+			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(adsShortInteger, "ShortInteger", false, false);
+			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(adsInteger, "Integer", false, false);
+			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(adsNumeric, "Numeric", false, false);
+			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(adsDouble, "Double", false, false);
+			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(adsMoney, "Money", false, false);
+			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(adsDate, "Date", false, false);
+			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(adsTime, "Time", false, false);
+			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(adsTimeStamp, "TimeStamp", false, false);
+			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(adsLogical, "Logical", false, false);
+			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(adsBinary, "Binary", true, false);
+			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(adsVarBinary, "VarBinary", true, false);
+			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(adsImage, "Image", false, false);
+			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(adsMemo, "Memo", false, false);
+			Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(adsNMemo, "NMemo", false, false);
 		}
 		
 		/// <summary>

@@ -51,28 +51,28 @@ public sealed class ASEDataTypeMapUni {
   internal static TASEConverterManager ASEConverterManager;
   public static void InitASETypes() {
     // These literals repeat the ase* constants, so a renumbered constant must be changed here too.
-    CRDataTypeMap.DBTypeInfos.Add(1301, "Char", true, false);
-    CRDataTypeMap.DBTypeInfos.Add(1302, "UniChar", true, false);
-    CRDataTypeMap.DBTypeInfos.Add(1303, "VarChar", true, false);
-    CRDataTypeMap.DBTypeInfos.Add(1304, "UniVarChar", true, false);
-    CRDataTypeMap.DBTypeInfos.Add(1307, "SmallInt", false, false);
-    CRDataTypeMap.DBTypeInfos.Add(1308, "TinyInt", false, false);
-    CRDataTypeMap.DBTypeInfos.Add(1309, "Integer", false, false);
-    CRDataTypeMap.DBTypeInfos.Add(1311, "Decimal", true, true);
-    CRDataTypeMap.DBTypeInfos.Add(1312, "Float", false, false);
-    CRDataTypeMap.DBTypeInfos.Add(1313, "Double", false, false);
+    CRDataTypeMap.DBTypeInfos.Add(aseChar, "Char", true, false);
+    CRDataTypeMap.DBTypeInfos.Add(aseUniChar, "UniChar", true, false);
+    CRDataTypeMap.DBTypeInfos.Add(aseVarchar, "VarChar", true, false);
+    CRDataTypeMap.DBTypeInfos.Add(aseUniVarChar, "UniVarChar", true, false);
+    CRDataTypeMap.DBTypeInfos.Add(aseSmallint, "SmallInt", false, false);
+    CRDataTypeMap.DBTypeInfos.Add(aseTinyInt, "TinyInt", false, false);
+    CRDataTypeMap.DBTypeInfos.Add(aseInteger, "Integer", false, false);
+    CRDataTypeMap.DBTypeInfos.Add(aseDecimal, "Decimal", true, true);
+    CRDataTypeMap.DBTypeInfos.Add(aseFloat, "Float", false, false);
+    CRDataTypeMap.DBTypeInfos.Add(aseDouble, "Double", false, false);
     // Real is flagged true here but false in the DB2 table. Keep this difference when copying rows
     // between units.
-    CRDataTypeMap.DBTypeInfos.Add(1314, "Real", true, false);
-    CRDataTypeMap.DBTypeInfos.Add(1315, "Numeric", true, true);
-    CRDataTypeMap.DBTypeInfos.Add(1317, "Date", false, false);
-    CRDataTypeMap.DBTypeInfos.Add(1318, "Time", false, false);
-    CRDataTypeMap.DBTypeInfos.Add(1319, "DateTime", false, false);
-    CRDataTypeMap.DBTypeInfos.Add(1320, "Bit", false, false);
-    CRDataTypeMap.DBTypeInfos.Add(1321, "Binary", true, false);
-    CRDataTypeMap.DBTypeInfos.Add(1322, "VarBinary", true, false);
-    CRDataTypeMap.DBTypeInfos.Add(1323, "Image", false, false);
-    CRDataTypeMap.DBTypeInfos.Add(1305, "Text", false, false);
+    CRDataTypeMap.DBTypeInfos.Add(aseReal, "Real", true, false);
+    CRDataTypeMap.DBTypeInfos.Add(aseNumeric, "Numeric", true, true);
+    CRDataTypeMap.DBTypeInfos.Add(aseDate, "Date", false, false);
+    CRDataTypeMap.DBTypeInfos.Add(aseTime, "Time", false, false);
+    CRDataTypeMap.DBTypeInfos.Add(aseDateTime, "DateTime", false, false);
+    CRDataTypeMap.DBTypeInfos.Add(aseBit, "Bit", false, false);
+    CRDataTypeMap.DBTypeInfos.Add(aseBinary, "Binary", true, false);
+    CRDataTypeMap.DBTypeInfos.Add(aseVarBinary, "VarBinary", true, false);
+    CRDataTypeMap.DBTypeInfos.Add(aseImage, "Image", false, false);
+    CRDataTypeMap.DBTypeInfos.Add(aseText, "Text", false, false);
   }
   public static void Finalization() {
     try {

@@ -50,23 +50,23 @@ public sealed class DB2DataTypeMapUni {
   internal static TDB2ConverterManager DB2ConverterManager;
   public static void InitDB2Types() {
     // These literals repeat the db2* constants, so a renumbered constant must be changed here too.
-    CRDataTypeMap.DBTypeInfos.Add(1401, "Char", true, false);
-    CRDataTypeMap.DBTypeInfos.Add(1403, "VarChar", true, false);
-    CRDataTypeMap.DBTypeInfos.Add(1407, "SmallInt", false, false);
-    CRDataTypeMap.DBTypeInfos.Add(1409, "Integer", false, false);
-    CRDataTypeMap.DBTypeInfos.Add(1410, "BigInt", false, false);
-    CRDataTypeMap.DBTypeInfos.Add(1411, "Decimal", true, true);
-    CRDataTypeMap.DBTypeInfos.Add(1412, "Float", false, false);
-    CRDataTypeMap.DBTypeInfos.Add(1413, "Double", false, false);
-    CRDataTypeMap.DBTypeInfos.Add(1414, "Real", false, false);
-    CRDataTypeMap.DBTypeInfos.Add(1415, "Numeric", true, true);
-    CRDataTypeMap.DBTypeInfos.Add(1417, "Date", false, false);
-    CRDataTypeMap.DBTypeInfos.Add(1418, "Time", false, false);
-    CRDataTypeMap.DBTypeInfos.Add(1419, "TimeStamp", false, false);
-    CRDataTypeMap.DBTypeInfos.Add(1421, "Binary", true, false);
-    CRDataTypeMap.DBTypeInfos.Add(1422, "VarBinary", true, false);
-    CRDataTypeMap.DBTypeInfos.Add(1423, "Blob", false, false);
-    CRDataTypeMap.DBTypeInfos.Add(1405, "Clob", false, false);
+    CRDataTypeMap.DBTypeInfos.Add(db2Char, "Char", true, false);
+    CRDataTypeMap.DBTypeInfos.Add(db2VarChar, "VarChar", true, false);
+    CRDataTypeMap.DBTypeInfos.Add(db2SmallInt, "SmallInt", false, false);
+    CRDataTypeMap.DBTypeInfos.Add(db2Integer, "Integer", false, false);
+    CRDataTypeMap.DBTypeInfos.Add(db2BigInt, "BigInt", false, false);
+    CRDataTypeMap.DBTypeInfos.Add(db2Decimal, "Decimal", true, true);
+    CRDataTypeMap.DBTypeInfos.Add(db2Float, "Float", false, false);
+    CRDataTypeMap.DBTypeInfos.Add(db2Double, "Double", false, false);
+    CRDataTypeMap.DBTypeInfos.Add(db2Real, "Real", false, false);
+    CRDataTypeMap.DBTypeInfos.Add(db2Numeric, "Numeric", true, true);
+    CRDataTypeMap.DBTypeInfos.Add(db2Date, "Date", false, false);
+    CRDataTypeMap.DBTypeInfos.Add(db2Time, "Time", false, false);
+    CRDataTypeMap.DBTypeInfos.Add(db2TimeStamp, "TimeStamp", false, false);
+    CRDataTypeMap.DBTypeInfos.Add(db2Binary, "Binary", true, false);
+    CRDataTypeMap.DBTypeInfos.Add(db2VarBinary, "VarBinary", true, false);
+    CRDataTypeMap.DBTypeInfos.Add(db2Blob, "Blob", false, false);
+    CRDataTypeMap.DBTypeInfos.Add(db2Clob, "Clob", false, false);
   }
   public static void Finalization() {
     try {

@@ -172,25 +172,25 @@ Devart.IbDac.Units.IBCDataTypeMapUni.IBCConverterManager.Free();
 } finally {}
 }
 internal static void InitIBCTypes() {
-Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(401, "Boolean", false, false);
-Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(402, "Smallint", false, false);
-Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(403, "Integer", false, false);
-Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(404, "Bigint", false, false);
-Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(405, "Float", false, false);
-Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(406, "Double", false, false);
+Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ibcBoolean, "Boolean", false, false);
+Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ibcSmallint, "Smallint", false, false);
+Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ibcInteger, "Integer", false, false);
+Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ibcBigint, "Bigint", false, false);
+Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ibcFloat, "Float", false, false);
+Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ibcDouble, "Double", false, false);
 // Only Decimal and Numeric pass true for both flags. Char, Varchar, Binary and Varbinary pass true
 // only for the first.
-Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(407, "Decimal", true, true);
-Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(408, "Numeric", true, true);
-Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(409, "Date", false, false);
-Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(410, "Time", false, false);
-Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(411, "Timestamp", false, false);
-Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(412, "Char", true, false);
-Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(413, "Varchar", true, false);
-Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(414, "Binary", true, false);
-Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(415, "Varbinary", true, false);
-Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(416, "Blob", false, false);
-Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(417, "Text", false, false);
+Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ibcDecimal, "Decimal", true, true);
+Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ibcNumeric, "Numeric", true, true);
+Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ibcDate, "Date", false, false);
+Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ibcTime, "Time", false, false);
+Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ibcTimestamp, "Timestamp", false, false);
+Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ibcChar, "Char", true, false);
+Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ibcVarchar, "Varchar", true, false);
+Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ibcCharBin, "Binary", true, false);
+Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ibcVarcharBin, "Varbinary", true, false);
+Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ibcBlob, "Blob", false, false);
+Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.Add(ibcText, "Text", false, false);
 }
 public static void InitConverterManager() {
 // Types are registered before the converter manager is created.
