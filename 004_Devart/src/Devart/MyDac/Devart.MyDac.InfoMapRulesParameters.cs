@@ -328,13 +328,7 @@ namespace Devart.MyDac {
                 ((Dest) as TMyConnectionParameters).SSL_Key = SSL_Key;
                 ((Dest) as TMyConnectionParameters).SSL_Cert = SSL_Cert;
                 ((Dest) as TMyConnectionParameters).EmbParams.Assign(EmbParams);
-                ((Dest) as TMyConnectionParameters).HttpOptions.Url = HttpOptions.Url;
-                ((Dest) as TMyConnectionParameters).HttpOptions.Username = HttpOptions.Username;
-                ((Dest) as TMyConnectionParameters).HttpOptions.Password = HttpOptions.Password;
-                ((Dest) as TMyConnectionParameters).HttpOptions.ProxyOptions.Hostname = HttpOptions.ProxyOptions.Hostname;
-                ((Dest) as TMyConnectionParameters).HttpOptions.ProxyOptions.Port = HttpOptions.ProxyOptions.Port;
-                ((Dest) as TMyConnectionParameters).HttpOptions.ProxyOptions.Username = HttpOptions.ProxyOptions.Username;
-                ((Dest) as TMyConnectionParameters).HttpOptions.ProxyOptions.Password = HttpOptions.ProxyOptions.Password;
+                ((Dest) as TMyConnectionParameters).HttpOptions.Assign(HttpOptions);
             }
             // Runs after the MySQL fields, so anything the base class copies that overlaps them is
             // written last.
