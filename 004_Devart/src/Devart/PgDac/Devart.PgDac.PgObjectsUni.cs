@@ -589,6 +589,10 @@ namespace Devart.PgDac
                         case 20:
                             // Types 1 and 20 need no staging buffer, because a temporary ANSI
                             // string is built and passed straight to SetAttributeValue instead.
+                        case 6:
+                        case 7:
+                        case 8:
+                            // Nor do dates and times, which are written straight into their slot.
                             AttrBuf = IntPtr.Zero;
                             break;
                         default:
@@ -634,12 +638,9 @@ namespace Devart.PgDac
                             case 8:
                                 // Date and time values are written straight into the slot as a
                                 // TDateTime double, the form that AttrValueEx reads back.
-                                double TempDouble = (double)VariantHelper.op_Implicit(Value);
                                 GetAttribute(Name, out TempBuf);
-                                Marshal.WriteInt64(CRFunctions.PtrOffset(TempBuf, Attr.Offset), BitConverter.DoubleToInt64Bits(TempDouble));
+                                Marshal.WriteInt64(CRFunctions.PtrOffset(TempBuf, Attr.Offset), BitConverter.DoubleToInt64Bits((double)VariantHelper.op_Implicit(Value)));
                                 Marshal.WriteByte(TempBuf, ObjectType.Size + Attr.AttributeNo - 1, 0);
-                                Marshal.FreeHGlobal(AttrBuf);
-                                AttrBuf = IntPtr.Zero;
                                 break;
                             case 10:
                                 Marshal.WriteByte(AttrBuf, (byte)(VariantHelper.op_Implicit(Value)));
@@ -714,7 +715,7 @@ namespace Devart.PgDac
                             default:
                                 throw new EConvertError(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DAConsts), "Devart.Dac.DAConsts:SCannotConvertType"));
                         };
-                        // AttrBuf is still zero here for the string types, which have already been
+                        // AttrBuf is still zero here for the string, date and time types, already
                         // written above. Only staged scalars are copied now, and the staging
                         // buffer is freed in the finally block even when conversion throws.
                         if (AttrBuf != IntPtr.Zero)
