@@ -642,9 +642,9 @@ namespace mrChamp
 						{
 							if (_TmrOwnerFiltre.IsTenirComptePrecedent)
 							{
-								FRequetePourValeurList+=mrGenerateurSQL.TmrGenerateurSQL.ClassGenererWHERE(mrGenerateurSQL.TmrGenerateurSQL.SqlClauseKind.fyl, _TmrTableDisponibleList, true, _TmrJointureList, _TmrModele.mrFiltreWhere, _TmrOwnerFiltre.mrFiltreWhere, _TmrProjet.mrUtilisateur != null ? _TmrProjet.mrUtilisateur.mrFiltreWhere : null, filtreSupplTemp);
+								FRequetePourValeurList+=mrGenerateurSQL.TmrGenerateurSQL.ClassGenererWHERE(mrGenerateurSQL.TmrGenerateurSQL.SqlClauseKind.fyl, _TmrTableDisponibleList, true, _TmrJointureList, _TmrModele.mrFiltreWhere, _TmrOwnerFiltre.mrFiltreWhere, _TmrProjet.mrUtilisateur?.mrFiltreWhere, filtreSupplTemp);
 							}
-							else FRequetePourValeurList+=mrGenerateurSQL.TmrGenerateurSQL.ClassGenererWHERE(mrGenerateurSQL.TmrGenerateurSQL.SqlClauseKind.fyl, _TmrTableDisponibleList, true, _TmrJointureList, _TmrModele.mrFiltreWhere, null, _TmrProjet.mrUtilisateur != null ? _TmrProjet.mrUtilisateur.mrFiltreWhere : null, filtreSupplTemp);
+							else FRequetePourValeurList+=mrGenerateurSQL.TmrGenerateurSQL.ClassGenererWHERE(mrGenerateurSQL.TmrGenerateurSQL.SqlClauseKind.fyl, _TmrTableDisponibleList, true, _TmrJointureList, _TmrModele.mrFiltreWhere, null, _TmrProjet.mrUtilisateur?.mrFiltreWhere, filtreSupplTemp);
 						}
 						// Some connections order by column index. Otherwise the field's SQL
 						// expression is repeated in ORDER BY.
@@ -685,8 +685,8 @@ namespace mrChamp
 					if (_TmrProjet.mrConnDW.IsAS400()) FRequetePourValeurList+=" "+_TmrConnexion.GetNomElement(_TmrModele.GetAliasSQL());
 					FRequetePourValeurList+="\r\n\r\n";
 					if (_TmrOwnerFiltre!=null && _TmrOwnerFiltre.IsTenirComptePrecedent)
-						FRequetePourValeurList+=mrGenerateurSQL.TmrGenerateurSQL.ClassGenererWHERE(mrGenerateurSQL.TmrGenerateurSQL.SqlClauseKind.fyl, null, true, null, _TmrModele.mrFiltreWhere, _TmrOwnerFiltre.mrFiltreWhere, _TmrProjet.mrUtilisateur != null ? _TmrProjet.mrUtilisateur.mrFiltreWhere : null, filtreSupplTemp);
-					else FRequetePourValeurList+=mrGenerateurSQL.TmrGenerateurSQL.ClassGenererWHERE(mrGenerateurSQL.TmrGenerateurSQL.SqlClauseKind.fyl, null, true, null, _TmrModele.mrFiltreWhere, null, _TmrProjet.mrUtilisateur != null ? _TmrProjet.mrUtilisateur.mrFiltreWhere : null, filtreSupplTemp);
+						FRequetePourValeurList+=mrGenerateurSQL.TmrGenerateurSQL.ClassGenererWHERE(mrGenerateurSQL.TmrGenerateurSQL.SqlClauseKind.fyl, null, true, null, _TmrModele.mrFiltreWhere, _TmrOwnerFiltre.mrFiltreWhere, _TmrProjet.mrUtilisateur?.mrFiltreWhere, filtreSupplTemp);
+					else FRequetePourValeurList+=mrGenerateurSQL.TmrGenerateurSQL.ClassGenererWHERE(mrGenerateurSQL.TmrGenerateurSQL.SqlClauseKind.fyl, null, true, null, _TmrModele.mrFiltreWhere, null, _TmrProjet.mrUtilisateur?.mrFiltreWhere, filtreSupplTemp);
 					if (_TmrConnexion.IsOrderByUtiliseIndex()) FRequetePourValeurList+="ORDER BY 1\r\n\r\n";
 					else FRequetePourValeurList+="ORDER BY \r\n	"+FormuleSQL(false,false,1,null,0)+"\r\n\r\n";
 					SSSDD = _TmrConnexion.SyntaxeSQL;
