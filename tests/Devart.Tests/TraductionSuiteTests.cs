@@ -11,11 +11,7 @@ namespace Devart.Tests
         [Fact]
         public void DispatcherSwitchesTheLanguageOfTheTexts()
         {
-            string file = Path.Combine(Path.GetTempPath(), "traduction_" + System.Guid.NewGuid().ToString("N") + ".sil");
-            File.WriteAllText(file,
-                "[OPTIONS]\r\nDELIMITER=~!@#\r\n" +
-                "[Language names - for internal use only!]\r\nLanguage_1=Francais\r\nLanguage_2=English\r\n" +
-                "[Strings]\r\nTDataModule.strBonjour=Bonjour~!@#Hello\r\nTDataModule.strSeul=Seul~!@#\r\n");
+            string file = WriteFrenchEnglishFile();
             try
             {
                 var owner = new TDataModule(null);
@@ -52,7 +48,7 @@ namespace Devart.Tests
             File.WriteAllText(file,
                 "[OPTIONS]\r\nDELIMITER=~!@#\r\n" +
                 "[Language names - for internal use only!]\r\nLanguage_1=Francais\r\nLanguage_2=English\r\n" +
-                "[Strings]\r\nTDataModule.strBonjour=Bonjour~!@#Hello\r\n");
+                "[Strings]\r\nTDataModule.strBonjour=Bonjour~!@#Hello\r\nTDataModule.strSeul=Seul~!@#\r\n");
             return file;
         }
 
