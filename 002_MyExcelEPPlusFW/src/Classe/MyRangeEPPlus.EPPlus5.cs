@@ -297,6 +297,7 @@ namespace MyExcelEPPlus.FW.Classe
                     var cell = Worksheet.Cells[row, column];
                     cell.Value = valeur;
                     Helper.CleanExcelHelper.Ecart((ExcelRange)currentCell, column + 1, currentCell.Start.Row, 1, (rowEnd - row));
+                    currentCell = Worksheet.Cells[row, column + 1, rowEnd, columnEnd];
                 }
             }
         }
