@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Devart.Dac;
+using Devart.Dac.Units;
 using Devart.ODBCDac;
 using Xunit;
 
@@ -74,6 +75,43 @@ namespace Devart.Tests
                 Assert.Equal(new object[] { 2, "bravo", 2.5, new DateTime(2024, 5, 6, 7, 8, 9) }, Rows[1]);
                 Assert.Equal(3, Rows[2][0]);
                 Assert.Null(Rows[2][2]);
+            }
+            finally
+            {
+                Connection.Disconnect();
+            }
+        }
+
+        [Fact]
+        public void AWideStringFillingItsLengthLeavesTheNextFieldWhole()
+        {
+            TODBCConnection Connection = new TODBCConnection();
+            Connection.SetServer("Driver={PostgreSQL Unicode};Server=127.0.0.1;Port=" + Server.Port + ";Database=postgres");
+            Connection.SetUsername("devart");
+            Connection.SetPassword("devart");
+            Connection.Connect("");
+            try
+            {
+                // The timestamp column makes the fetch go row by row through ReadFetchBlock.
+                Execute(Connection, "CREATE TABLE ODBC_WIDE (NAME VARCHAR(3), ID INTEGER, MADE TIMESTAMP)");
+                Execute(Connection, "INSERT INTO ODBC_WIDE (NAME, ID, MADE) VALUES (:NAME, :ID, :MADE)", "abc", 70007, new DateTime(2024, 5, 6));
+                TODBCRecordSet RecordSet = new TODBCRecordSet();
+                RecordSet.SetConnection(Connection);
+                RecordSet.SetSQL("SELECT NAME, ID, MADE FROM ODBC_WIDE");
+                RecordSet.Open();
+                IntPtr RecBuf;
+                RecordSet.AllocRecBuf(out RecBuf);
+                RecordSet.SetToBegin();
+                RecordSet.GetNextRecord(RecBuf);
+                object Name, Id;
+                RecordSet.GetFieldAsVariant(RecordSet.Fields[0], RecBuf, out Name);
+                RecordSet.GetFieldAsVariant(RecordSet.Fields[1], RecBuf, out Id);
+                Assert.Equal(MemData.dtWideString, RecordSet.Fields[0].DataType);
+                RecordSet.FreeRecBuf(RecBuf);
+                RecordSet.Close();
+                RecordSet.Free();
+                Assert.Equal("abc", Name);
+                Assert.Equal(70007, Id);
             }
             finally
             {

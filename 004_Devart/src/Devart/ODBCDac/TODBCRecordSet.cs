@@ -700,11 +700,11 @@ namespace Devart.ODBCDac
       switch (Field.DataType) {
         case 1:
           // The driver does not add a terminator within Len, so one is written at offset Len. For
-          // wide text, a 4-byte zero is written at byte offset Len.
+          // wide text, a 2-byte zero is written at byte offset Len.
           Marshal.WriteByte(Dest, Len, (byte)0); 
           break;
         case 25:
-          Marshal.WriteInt32(Dest, Len, 0);
+          Marshal.WriteInt16(Dest, Len, 0);
           break;
         case 20: Marshal.WriteIntPtr(Dest, StringHeap.AllocStr(Source, (Field.Fixed && TrimFixedChar), Len)); break;
         case 26: Marshal.WriteIntPtr(Dest, StringHeap.AllocWideStr(Source, Field.Fixed && TrimFixedChar, Len / 2)); break;
