@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Borland.Delphi;
 using Devart.Dac;
 using Devart.Dac.Units;
 using Devart.ODBCDac;
@@ -80,6 +81,15 @@ namespace Devart.Tests
             {
                 Connection.Disconnect();
             }
+        }
+
+        [Fact]
+        public void RecordSetClassesOfTheODBCBasedProvidersHaveTheODBCRecordSetClassAsParent()
+        {
+            foreach (DelphiClassRef C in new DelphiClassRef[] { ADSDac.TADSRecordSet.RecordSetFactory.Instance,
+                AccessDac.TAccessRecordSet.AccessRecordSetFactory.Instance, DBFDac.TDBFRecordSet.DBFRecordSetMeta.Instance,
+                ASEDac.TASERecordSet.ASERecordSetMeta.Instance, DB2Dac.TDB2RecordSet.DB2RecordSetFactory.Instance })
+                Assert.Equal(typeof(TODBCRecordSet), TObjectHelper.ClassParent(C).InstanceType());
         }
 
         [Fact]

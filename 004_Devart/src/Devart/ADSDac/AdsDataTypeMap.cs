@@ -85,12 +85,12 @@ namespace Devart.ADSDac
             public RecordSetFactory()
             {
                 FInstanceTypeHandle = typeof(TADSRecordSet).TypeHandle;
-                FClassParent = TODBCRecordSet.ODBCRecordSetClass.Instance;
+                FClassParent = TODBCRecordSet.ODBCRecordSetClass.SharedInstance;
             }
             
             /// <summary>
-            /// RecordSetFactory derives from ODBCRecordSetClass, and ODBCRecordSetClass.Instance is its
-            /// parent.
+            /// RecordSetFactory derives from ODBCRecordSetClass, and ODBCRecordSetClass.SharedInstance is
+            /// its parent.
             /// </summary>
             static RecordSetFactory()
             {

@@ -184,7 +184,7 @@ namespace Devart.ASEDac
 			public ASERecordSetMeta()
 			{
 				FInstanceTypeHandle = typeof(TASERecordSet).TypeHandle; 
-				FClassParent = TODBCRecordSet.ODBCRecordSetClass.Instance; 
+				FClassParent = TODBCRecordSet.ODBCRecordSetClass.SharedInstance; 
 			}
 
 			static ASERecordSetMeta()

@@ -95,7 +95,7 @@ namespace Devart.AccessDac
             public AccessRecordSetFactory()
             {
                 FInstanceTypeHandle = typeof(TAccessRecordSet).TypeHandle;
-                FClassParent = TODBCRecordSet.ODBCRecordSetClass.Instance;
+                FClassParent = TODBCRecordSet.ODBCRecordSetClass.SharedInstance;
             }
             
             static AccessRecordSetFactory()

@@ -123,7 +123,7 @@ namespace Devart.DB2Dac
 			public DB2RecordSetFactory()
 			{
 				this.FInstanceTypeHandle = typeof(TDB2RecordSet).TypeHandle;
-				this.FClassParent = TODBCRecordSet.ODBCRecordSetClass.Instance;
+				this.FClassParent = TODBCRecordSet.ODBCRecordSetClass.SharedInstance;
 			}
 
 			static DB2RecordSetFactory()

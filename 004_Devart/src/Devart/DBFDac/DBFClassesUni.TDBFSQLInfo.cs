@@ -56,7 +56,7 @@ public class TDBFSQLInfo : TODBCSQLInfo
 		public DBFSQLInfoClass()
 		{
 			FInstanceTypeHandle = typeof(TDBFSQLInfo).TypeHandle;
-			// The parent is ODBCSQLInfoClass.SharedInstance rather than Instance, unlike the other
+			// The parent is ODBCSQLInfoClass.SharedInstance rather than Instance, unlike most other
 			// class references in these files.
 			FClassParent = TODBCSQLInfo.ODBCSQLInfoClass.SharedInstance;
 		}

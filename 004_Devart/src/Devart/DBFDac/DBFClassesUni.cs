@@ -109,7 +109,7 @@ namespace Devart.DBFDac
 			public DBFRecordSetMeta()
 			{
 				FInstanceTypeHandle = typeof(TDBFRecordSet).TypeHandle; 
-				FClassParent = TODBCRecordSet.ODBCRecordSetClass.Instance; 
+				FClassParent = TODBCRecordSet.ODBCRecordSetClass.SharedInstance; 
 			}
 
 			static DBFRecordSetMeta()
