@@ -93,6 +93,14 @@ namespace Devart.Tests
         }
 
         [Fact]
+        public void SybaseAndDB2CommandsGiveTheirOwnSQLInfoAndMapRules()
+        {
+            Assert.Equal(typeof(ASEDac.TASESQLInfo), ASEDac.TASECommand.ASECommandMeta.Instance.GetSQLInfoClass().InstanceType());
+            Assert.Equal(typeof(ASEDac.TASEMapRules), ASEDac.TASECommand.ASECommandMeta.Instance.GetMapRulesClass().InstanceType());
+            Assert.Equal(typeof(DB2Dac.TDB2MapRules), DB2Dac.TDB2Command.DB2CommandFactory.Instance.GetMapRulesClass().InstanceType());
+        }
+
+        [Fact]
         public void AWideStringFillingItsLengthLeavesTheNextFieldWhole()
         {
             TODBCConnection Connection = new TODBCConnection();

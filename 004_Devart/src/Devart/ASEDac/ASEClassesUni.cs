@@ -93,7 +93,7 @@ namespace Devart.ASEDac
 			public override TCRMapRules.MapRulesClass GetMapRulesClass()
 			{
 				TCRMapRules.MapRulesClass la;
-				la = TASEMapRules.ASEMapRulesClass.Instance;
+				la = TASEMapRules.ASEMapRulesClass.SharedInstance;
 				return la;
 			}
 

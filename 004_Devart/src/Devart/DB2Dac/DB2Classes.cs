@@ -67,7 +67,7 @@ namespace Devart.DB2Dac
 			/// </summary>
 			public override TCRMapRules.MapRulesClass GetMapRulesClass()
 			{
-				TCRMapRules.MapRulesClass result = TDB2MapRules.DB2MapRulesClass.Instance;
+				TCRMapRules.MapRulesClass result = TDB2MapRules.DB2MapRulesClass.SharedInstance;
 				return result;
 			}
 
