@@ -156,7 +156,7 @@ namespace Devart.UniDac.ODBC
 				// the connection parameters class. That lets pooled connections whose timeouts
 				// differ be told apart.
 				FConnectionOptions.Add(new TIntegerOption("ConnectionTimeout", 1002, new Borland.Delphi.TClass[] {TODBCConnection.__Type.__ClassType, TODBCConnectionParameters.__Type.__ClassType}, 15, true, null));
-				FConnectionOptions.Add(new TIntegerOption("DefaultStrParamSize", 1005, new Borland.Delphi.TClass[] {TODBCConnection.__Type.__ClassType}, 4000, false, null));
+				FConnectionOptions.Add(new TIntegerOption("DefaultStrParamSize", 1006, new Borland.Delphi.TClass[] {TODBCConnection.__Type.__ClassType}, 4000, false, null));
 				FConnectionOptions.Add(new TBooleanOption("DetectFieldsOnPrepare", 1005, new Borland.Delphi.TClass[] {TODBCConnection.__Type.__ClassType}, true, false, null));
 				// DSNType defaults to TDSNType.ntAuto. Its accepted values are the members of the
 				// TDSNType enum.
