@@ -474,6 +474,20 @@ namespace Devart.Tests
         }
 
         [Fact]
+        public void Modele_dont_le_champ_de_suppression_manque_se_charge()
+        {
+            // The data product's model: its delete-insert field is gone, its values stored in their numeric form.
+            mrProjet.Units.mrProjet.QuelProduit = TProduitType.pData;
+            File.WriteAllText(FDossier + "Suppression.xml", cModele.Replace("<TableList>", "<ChampDeleteInsert>ABSENT</ChampDeleteInsert>"
+                + "<ValeurDeleteInsertBis>46037</ValeurDeleteInsertBis><ValeurDeleteInsert>Pommes</ValeurDeleteInsert><TableList>"));
+            var modele = new mrModele.TmrModele(FConnexion, FConnexion.mrModeleList, "Suppression", false);
+            modele.Charger(mrLogin.Units.mrLogin.CreerChargementInfoFichier(FDossier + "Suppression.xml"), false, null);
+            modele.VerifierChargement();
+            Assert.Null(modele.mrChampDeleteInsert);
+            Assert.Equal("Pommes", modele.ValeurDeleteInsertCommaText);
+        }
+
+        [Fact]
         public void Report_sur_un_modele_charge_sans_entrepot_lit_sa_table()
         {
             var modele = FConnexion.mrModeleList[0];

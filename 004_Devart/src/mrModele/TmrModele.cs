@@ -1000,9 +1000,9 @@ namespace mrModele {
               }
               if (!string.IsNullOrEmpty(lNoeuds[mrConstante.Units.mrConstante.cCleValeurDeleteInsertBis].Text)) {
                 this.FValeurDeleteInsert.CommaText = lNoeuds[mrConstante.Units.mrConstante.cCleValeurDeleteInsertBis].Text;
-                // This uses FmrChampDeleteInsert, which is resolved above and may be null if the
-                // name was not found. When conversion gives null, the older key is read instead.
-                lSL = mrCommun.Units.mrCommun.ConvertirSLNumeriqueToDate(this.FValeurDeleteInsert, this.FmrChampDeleteInsert.TypeChamp);
+                // This uses FmrChampDeleteInsert, which is resolved above. When its name was not
+                // found or conversion gives null, the older key is read instead.
+                lSL = (this.FmrChampDeleteInsert != null) ? mrCommun.Units.mrCommun.ConvertirSLNumeriqueToDate(this.FValeurDeleteInsert, this.FmrChampDeleteInsert.TypeChamp) : null;
                 if (lSL != null) {
                   this.FValeurDeleteInsert.CommaText = lSL.CommaText;
                   lSL.Free();
