@@ -260,6 +260,14 @@ namespace Devart.Tests
             Assert.Equal("Produit|Montant\nCarottes|5\nCarottes|7\nPoires|20\n|32\n.|.\n.|.", Cellules(Tableur1, 2, 2, 7, 2));
         }
 
+        [Fact]
+        public void Champ_sans_assistant_de_transformation_clone()
+        {
+            var Liste = Report(new mrReport.TmrReport(FProjet, null, "Liste"), TReportType.etListing, "Produit:fListing");
+            var Copie = (mrChampReport.TmrChampReport)Liste.mrChampListingList[0].Clone(Liste, "Copie");
+            Assert.Equal(new object[] { "Copie", TFonctionType.fListing, null }, new object[] { Copie.Nom, Copie.Fonction, Copie.mrAssistantTransfo });
+        }
+
         private static string Zone(mrFormatCellule.TmrTableur aTableur, mrFormatCellule.TmrRange aCellule)
         {
             var Zone = aTableur.GetFeuilleEC().GetZoneDepuis(aCellule.GetIndexLigne(), aCellule.GetIndexColonne());

@@ -430,7 +430,7 @@ public partial class TmrChampReport : TmrChampBI
         Self.Alerte2007_Format = Alerte2007_Format;
         Self.IsAlerte2007InclureTotal = FIsAlerte2007InclureTotal;
         Self.AgregationFormule = FAgregationFormule;
-        Self.mrAssistantTransfo = FmrAssistantTransfo.Clone();
+        Self.mrAssistantTransfo = FmrAssistantTransfo?.Clone();
         Self.IsSymbole = FIsSymbole;
         Self.mrChampSymbole = FmrChampSymbole;
         Self.FNomChampSymbole = FNomChampSymbole;
