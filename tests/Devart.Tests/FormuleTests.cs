@@ -156,5 +156,16 @@ namespace Devart.Tests
             Assert.Equal(5, zero.ResultatNumerique(ligne));
             Assert.Equal(4, choix.ResultatNumerique(ligne));
         }
+
+        [Fact]
+        public void A_consolidated_field_without_source_keeps_its_value_once_asked_if_null()
+        {
+            var connexion = new mrConnexion.TmrConnexion(Projet(), null, "Ventes");
+            var modele = new mrModele.TmrModele(connexion, connexion.mrModeleList, "Consolide", false);
+            var conso = new mrChampConso.TmrChampConso(modele) { TypeChamp = TChampType.ftmrNumerique };
+            conso.SetValeurNumerique(12.5);
+            Assert.True(conso.GetIsNull(null));
+            Assert.Equal(12.5, conso.GetValeurNumerique(null));
+        }
     }
 }

@@ -137,11 +137,7 @@ namespace mrChampConso
 		{
 			bool result;
 			if ((mrChampSource == null) && (Formule == null))
-			{
 				result = true;
-				// Clears the stored text so later reads of this unbound field see an empty value.
-				FValueTexte = "";
-			}
 			else 
 				result = base.GetIsNull(aNoLigne);
 			return result;
