@@ -261,6 +261,21 @@ namespace Devart.Tests
         }
 
         [Fact]
+        public void Horodatage_d_un_multi_report_a_la_seconde()
+        {
+            // Two sub-reports over a model whose last good load, as its file stores it, was at 10:07.
+            var Charge = new DateTime(2026, 1, 15, 10, 7, 0);
+            File.WriteAllText(FDossier + "Date.xml", cModele.Replace("<TableList>", "<DateDernierETLOK>" + Charge.ToOADate().ToString(System.Globalization.CultureInfo.InvariantCulture) + "</DateDernierETLOK><TableList>"));
+            var Modele = new mrModele.TmrModele(FConnexion, FConnexion.mrModeleList, "Date", false);
+            Modele.Charger(mrLogin.Units.mrLogin.CreerChargementInfoFichier(FDossier + "Date.xml"), false, null);
+            Modele.VerifierChargement();
+            var Multi = new mrReport.TmrReport(FProjet, null, "Multi") { IsMultiReport = true };
+            for (int i = 0; i < 2; i++)
+                Multi.mrSousReportList.Add(new mrReport.TmrReport(FProjet, Multi.mrSousReportList, "Sous" + i) { mrModele = Modele });
+            Assert.Equal(Borland.Vcl.Units.SysUtils.DateTimeToStr((Borland.Delphi.TDateTime)Charge.ToOADate()), Multi.Horodater());
+        }
+
+        [Fact]
         public void Champ_sans_assistant_de_transformation_clone()
         {
             var Liste = Report(new mrReport.TmrReport(FProjet, null, "Liste"), TReportType.etListing, "Produit:fListing");

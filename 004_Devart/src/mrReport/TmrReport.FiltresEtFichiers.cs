@@ -22,15 +22,15 @@ namespace mrReport
             }
             else
             {
-                // réduction du TDateTime pour éviter les problèmes de résulution des DateTimes
+                // The dates are compared at their full precision, so the one shown keeps its seconds.
                 dtMax = HorodaterModele(ref aCapture, FmrSousReportList[0].mrModele, FIsHorodateMax);
                 // Sub-report 0 seeds dtMax before this loop, so the loop starts at 1; an empty
                 // sub-report list would fail on index 0 before reaching here.
                 for (int i = 1, stop = FmrSousReportList.Count - 1; i <= stop; i++)
                     if (FIsHorodateMax)
-                        dtMax = (TDateTime)(double)Math.Max((float)(double)dtMax, (float)(double)HorodaterModele(ref aCapture, FmrSousReportList[i].mrModele, FIsHorodateMax));
+                        dtMax = (TDateTime)(double)Math.Max((double)dtMax, (double)HorodaterModele(ref aCapture, FmrSousReportList[i].mrModele, FIsHorodateMax));
                     else
-                        dtMax = (TDateTime)(double)Math.Min((float)(double)dtMax, (float)(double)HorodaterModele(ref aCapture, FmrSousReportList[i].mrModele, FIsHorodateMax));
+                        dtMax = (TDateTime)(double)Math.Min((double)dtMax, (double)HorodaterModele(ref aCapture, FmrSousReportList[i].mrModele, FIsHorodateMax));
             }
 
             // When the capture still says real time after every model, the current time is
