@@ -147,6 +147,17 @@ namespace Devart.Tests
         }
 
         [Fact]
+        public void MappingRulesWrittenAsTextAreAddedToAConnectionsRules()
+        {
+            new TSQLiteRecordSet().Free(); // registers the SQLite type names
+            TDAConnectionMapRules Rules = new TDAConnectionMapRules(new TLiteDAConnection());
+            Rules.AddRules("Integer->String(20)");
+            Assert.Equal(Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.FindTypeInfo("Integer", 0).DBType, Rules[0].DBType);
+            Assert.Equal(Borland.Vcl.TFieldType.ftString, Rules[0].FieldType);
+            Assert.Equal(20, Rules[0].FieldLength);
+        }
+
+        [Fact]
         public void ABinaryValueLongerThanItsDeclaredLengthIsCutToIt()
         {
             string FileName = Path.Combine(Path.GetTempPath(), "sqlite-" + Guid.NewGuid().ToString("N") + ".db");

@@ -594,6 +594,7 @@ namespace Devart.Dac.Units
         static DBAccess()
         {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(MemData).TypeHandle);
+            FieldTypeInfos = new TFieldTypeInfos();
         }
 
         public DBAccess()
