@@ -151,10 +151,13 @@ namespace Devart.Tests
         {
             new TSQLiteRecordSet().Free(); // registers the SQLite type names
             TDAConnectionMapRules Rules = new TDAConnectionMapRules(new TLiteDAConnection());
-            Rules.AddRules("Integer->String(20)");
+            // blanks around the mapping symbol are allowed
+            Rules.AddRules("Integer->String(20); Real -> Float");
             Assert.Equal(Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.FindTypeInfo("Integer", 0).DBType, Rules[0].DBType);
             Assert.Equal(Borland.Vcl.TFieldType.ftString, Rules[0].FieldType);
             Assert.Equal(20, Rules[0].FieldLength);
+            Assert.Equal(Devart.Dac.Units.CRDataTypeMap.DBTypeInfos.FindTypeInfo("Real", 0).DBType, Rules[1].DBType);
+            Assert.Equal(Borland.Vcl.TFieldType.ftFloat, Rules[1].FieldType);
         }
 
         [Fact]

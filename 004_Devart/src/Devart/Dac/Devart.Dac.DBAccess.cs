@@ -181,9 +181,9 @@ namespace Devart.Dac
                         CurSymbol = GetNextLexem(ref State, out Lexem);
                     }
                     while (!(CurSymbol == 8 || CurSymbol == 13));
-                    // The name is looked up as written. An unknown name raises
-                    // EInvalidMapRuleExpression, not a silent failure.
-                    DBTypeInfo = CRDataTypeMap.DBTypeInfos.FindTypeInfo(StrDBType, 0);
+                    // The name is looked up as written, less the blanks before the mapping symbol.
+                    // An unknown name raises EInvalidMapRuleExpression, not a silent failure.
+                    DBTypeInfo = CRDataTypeMap.DBTypeInfos.FindTypeInfo(Borland.Vcl.Units.SysUtils.Trim(StrDBType), 0);
                     if (DBTypeInfo == null)
                     {
                         TypeArgs = new object[] {StrDBType};

@@ -153,9 +153,9 @@ namespace Devart.Dac
 					Symbol = GetNextLexem(Parser, out Lexem);
 				} while (!((Symbol == 8) || (Symbol == 13)));
 
-				// The text is looked up exactly as it was joined, so inner spacing is part of the
-				// name being searched for.
-				DBTypeInfo = CRDataTypeMap.DBTypeInfos.FindTypeInfo(S, (ushort)0);
+				// The text is looked up as it was joined, less the blanks before the mapping symbol,
+				// so inner spacing is part of the name being searched for.
+				DBTypeInfo = CRDataTypeMap.DBTypeInfos.FindTypeInfo(SysUtils.Trim(S), (ushort)0);
 
 				if(DBTypeInfo == null)
 				{
