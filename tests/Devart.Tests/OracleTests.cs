@@ -121,6 +121,18 @@ namespace Devart.Tests
         }
 
         [Fact]
+        public void PoolParametersThatDifferInDirectModeOrHomeAreNotEqual()
+        {
+            TOraConnectionParameters A = new TOraConnectionParameters(), B = new TOraConnectionParameters();
+            Assert.True(A.Equals(B));
+            B.Direct = true;
+            Assert.False(A.Equals(B));
+            B.Direct = false;
+            B.HomeName = "OraClient19Home1";
+            Assert.False(A.Equals(B));
+        }
+
+        [Fact]
         public void GroupByIsSetPastTheGroupByOfASubquery()
         {
             // brackets are counted, so the subquery's GROUP BY is not the statement's
