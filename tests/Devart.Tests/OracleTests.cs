@@ -14,8 +14,8 @@ namespace Devart.Tests
     /// on the "Oracle (ODAC)" layer gets the Oracle driver, whose session (Direct mode) reaches for
     /// the listener it names; a Direct session sends a listener its connect descriptor and takes
     /// its refusal; a universal connection on the provider named Oracle goes through the OCI
-    /// client. Each ends in the provider's error (EOraError). The Oracle unit's statement rewriting
-    /// needs no server.
+    /// client. Each ends in the provider's error (EOraError). The Oracle unit's statement rewriting,
+    /// its pool parameters and its pool manager's proxy step need no server.
     /// </summary>
     public class OracleTests
     {
@@ -130,6 +130,34 @@ namespace Devart.Tests
             B.Direct = false;
             B.HomeName = "OraClient19Home1";
             Assert.False(A.Equals(B));
+        }
+
+        // A pool holding one connection, and a manager that uses it.
+        private class OnePool : Devart.Dac.TCRConnectionPool
+        {
+            public TOCIConnection Pooled = new TOCIConnection();
+            public bool Returned;
+            public OnePool(Devart.Dac.TCRConnectionPoolManager M, Devart.Dac.TCRConnectionParameters P) : base(M, P) { }
+            public override Devart.Dac.TCRConnection GetConnection() { Pooled.Pool = this; return Pooled; }
+            public override void PutConnection(Devart.Dac.TCRConnection C) { Returned = C == Pooled; }
+        }
+
+        private class OnePoolManager : TOraConnectionPoolManager
+        {
+            public OnePool Pool;
+            protected override Devart.Dac.TCRConnectionPool CreateCRConnectionPool(Devart.Dac.TCRConnectionParameters P) { return Pool = new OnePool(this, P); }
+            public Devart.Dac.TCRConnection Get(Devart.Dac.TCRConnectionParameters P) { return InternalGetConnection(P); }
+        }
+
+        [Fact]
+        public void APooledConnectionGoesBackToItsPoolWhenItsProxySessionFailsToOpen()
+        {
+            OnePoolManager Manager = new OnePoolManager();
+            TOraConnectionParameters Parameters = new TOraConnectionParameters();
+            Parameters.ProxyUserName = "PROXY";
+            // the proxy session finds no client library
+            Assert.Throws<EOraError>(() => Manager.Get(Parameters));
+            Assert.True(Manager.Pool.Returned);
         }
 
         [Fact]

@@ -44,7 +44,15 @@ namespace Devart.Odac {
                     // The proxy connection takes the pooled connection's pool, which ties it to
                     // the same pool on check-in.
                     connection.Pool = pooledConnection.Pool;
-                    connection.Connect("");
+                    try {
+                        connection.Connect("");
+                    } catch {
+                        // A proxy session that fails to open is freed, and the pooled connection
+                        // goes back to its pool.
+                        connection.Free();
+                        pooledConnection.ReturnToPool();
+                        throw;
+                    }
                 }
             } finally {
                 FLockGet.Leave();
