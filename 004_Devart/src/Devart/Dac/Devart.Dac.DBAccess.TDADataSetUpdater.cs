@@ -1940,12 +1940,13 @@ namespace Devart.Dac
                                 NewBuffer = Self.FDataSet.ActiveBuffer();
                             Self.GetIRecordSet().GetField(IRFD.FieldNo, NewBuffer, Buffer, false, out NotNull);
                             // The shared object held in the current buffer is released before the
-                            // parameter's object replaces it. The new object gets an extra
-                            // reference, so the count stays balanced.
+                            // parameter's object is written in its place. The new object gets an
+                            // extra reference, so the count stays balanced.
                             TSharedObject TempSO = MemUtils.GetGCHandleTarget(Marshal.ReadIntPtr(Buffer)) as TSharedObject;
                             TempSO?.Free();
                             TempSO = Param.ParamObject;
                             TempSO.AddRef();
+                            Marshal.WriteIntPtr(Buffer, TempSO.GCHandle);
                             if (Param.IsNull)
                             {
                                 Self.GetIRecordSet().PutField(IRFD.FieldNo, NewBuffer, Buffer, false, false);
