@@ -1110,6 +1110,7 @@ public sealed partial class OLEDBAccessUni
 				break;
 			case 30:
 			case 14:
+			case 100:
 				FetchBlockOffset = FetchBlockOffset + 8006;
 				break;
 			case 13:
