@@ -33,14 +33,20 @@ namespace Devart.Tests
             Command.Free();
         }
 
-        [Fact]
-        public void RowsInsertedWithParametersAreReadBackThroughTheRecordSet()
+        private TODBCConnection Connect()
         {
             TODBCConnection Connection = new TODBCConnection();
             Connection.SetServer("Driver={PostgreSQL Unicode};Server=127.0.0.1;Port=" + Server.Port + ";Database=postgres");
             Connection.SetUsername("devart");
             Connection.SetPassword("devart");
             Connection.Connect("");
+            return Connection;
+        }
+
+        [Fact]
+        public void RowsInsertedWithParametersAreReadBackThroughTheRecordSet()
+        {
+            TODBCConnection Connection = Connect();
             try
             {
                 Assert.True(Connection.GetConnected());
@@ -103,11 +109,7 @@ namespace Devart.Tests
         [Fact]
         public void AWideStringFillingItsLengthLeavesTheNextFieldWhole()
         {
-            TODBCConnection Connection = new TODBCConnection();
-            Connection.SetServer("Driver={PostgreSQL Unicode};Server=127.0.0.1;Port=" + Server.Port + ";Database=postgres");
-            Connection.SetUsername("devart");
-            Connection.SetPassword("devart");
-            Connection.Connect("");
+            TODBCConnection Connection = Connect();
             try
             {
                 // The timestamp column makes the fetch go row by row through ReadFetchBlock.
