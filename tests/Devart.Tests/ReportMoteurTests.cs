@@ -283,6 +283,18 @@ namespace Devart.Tests
             Assert.Equal(new object[] { "Copie", TFonctionType.fListing, null }, new object[] { Copie.Nom, Copie.Fonction, Copie.mrAssistantTransfo });
         }
 
+        [Fact]
+        public void Champ_renomme_dans_la_formule_d_un_champ_calcule()
+        {
+            var Croise = Report(new mrReport.TmrReport(FProjet, null, "Croise"), TReportType.etTableau, "Categorie:fLigne", "Montant:fIndicateur");
+            var Part = new mrChampReport.TmrChampReport(Croise, Croise.mrChampIndicateurList, "Part", TChampType.ftmrNumerique, "[Montant] * 2", 0, TCalculType.cInterne);
+            var Total = new mrChampReport.TmrChampReport(Croise, Croise.mrChampIndicateurList, "Total", TChampType.ftmrNumerique, "[Part] + [Montant]", 0, TCalculType.cInterne);
+            Croise.mrChampIndicateurList.Add(Part);
+            Croise.mrChampIndicateurList.Add(Total);
+            Part.Nom = "Ratio";
+            Assert.Equal("[Ratio] + [Montant]", Total.TexteFormule);
+        }
+
         private static string Zone(mrFormatCellule.TmrTableur aTableur, mrFormatCellule.TmrRange aCellule)
         {
             var Zone = aTableur.GetFeuilleEC().GetZoneDepuis(aCellule.GetIndexLigne(), aCellule.GetIndexColonne());

@@ -278,7 +278,7 @@ namespace mrChamp
 			FIsAvertissement1000Valeur = true;
 		}
 
-		public TmrChamp(System.ComponentModel.Component aOwner, TmrChampList aList) : base(aOwner)
+		public TmrChamp(System.ComponentModel.Component aOwner, TmrChampList aList) : base(aOwner, aList)
 		{
 			FValeurList = null;
 			FmrChampDestList = new TmrChampList();
