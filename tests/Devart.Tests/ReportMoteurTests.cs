@@ -295,6 +295,29 @@ namespace Devart.Tests
             Assert.Equal("[Ratio] + [Montant]", Total.TexteFormule);
         }
 
+        [Fact]
+        public void Champs_calcules_dont_un_crochet_n_est_pas_ferme()
+        {
+            // A cross table with a calculated indicator and a spreadsheet field whose formulas open a bracket they never close.
+            var Croise = Report(new mrReport.TmrReport(FProjet, null, "Croise"), TReportType.etTableau, "Categorie:fLigne", "Montant:fIndicateur");
+            var Part = new mrChampReport.TmrChampReport(Croise, Croise.mrChampIndicateurList, "Part", TChampType.ftmrNumerique, "[Montant] / ([Montant", 0, TCalculType.cInterne) { Fonction = TFonctionType.fIndicateur };
+            Croise.mrChampIndicateurList.Add(Part);
+            var Ecart = new mrChampReport.TmrChampReport(Croise, Croise.mrChampIndicateurList, "Ecart", TChampType.ftmrNumerique, "R[-1]C + R[1", 0, TCalculType.cTableur);
+            var Noms = new Borland.Vcl.TStringList();
+            var Calcul = System.Threading.Tasks.Task.Run(() =>
+            {
+                Croise.AlignementIndicateurTableau = TAlignementIndicateurType.alColonne;
+                int Ligne = Croise.GetTailleTotalLigne();
+                Croise.AlignementIndicateurTableau = TAlignementIndicateurType.alLigne;
+                Part.RemplirNomChampUtilised(Noms);
+                Ecart.RemplirChampSourceUtilise(new mrChamp.TmrChampList(), false, false);
+                return new object[] { Ligne, Croise.GetTailleTotalColonne(), Part.IsUtilise(Croise.mrChampIndicateurList[0]), Noms.CommaText,
+                    mrChampReport.TmrChampReport.ClassConvertirFormule(mrChampReport.TmrChampReport.AggregateInfo.gjd, Part, Part.TexteFormule, true) };
+            });
+            Assert.True(Calcul.Wait(20000), "the formulas are still being read");
+            Assert.Equal(new object[] { 0, 0, false, "Montant", "[Montant] / ([Montant" }, Calcul.Result);
+        }
+
         private static string Zone(mrFormatCellule.TmrTableur aTableur, mrFormatCellule.TmrRange aCellule)
         {
             var Zone = aTableur.GetFeuilleEC().GetZoneDepuis(aCellule.GetIndexLigne(), aCellule.GetIndexColonne());

@@ -422,7 +422,9 @@ else
       }
        }
       // The reference is removed from the working copy rather than skipped, so each pass finds the
-      // next "[" at the start and the loop ends once no bracket is left.
+      // next "[" at the start and the loop ends once no bracket is left, or at a "[" that no "]"
+      // closes.
+      if( vBoucle < 0 ) break;
       vchaine = SysUtils.StringReplace(   vchaine,  StrUtils.MidStr(vchaine, vLongueur, vBoucle + 2 ), "", ((TReplaceFlags)2));
         vLongueur = mrCommun.Units.mrCommun.PositionCaractere(vchaine, '[' , 1, 0, 1);
       }
@@ -456,6 +458,7 @@ public void RemplirNomChampUtilised( TStringList aNomChampList)
      }
     else
      {
+    if( vBoucle < 0 ) break;
     vNom = StrUtils.MidStr(vchaine, vLongueur, vBoucle + 2 );
     vchaine = SysUtils.StringReplace(  vchaine,  vNom, "", ((TReplaceFlags)2));
     // vNom still holds both brackets; MidStr from 2 with length Length - 2 keeps only the name:

@@ -659,8 +659,10 @@ public partial class TmrChampReport : TmrChampBI
                     }
 
                     // Size is the text between the first '[' and the first ']'; the whole
-                    // bracketed part, brackets included, is replaced case-insensitively.
+                    // bracketed part, brackets included, is replaced case-insensitively. A '['
+                    // that no ']' closes is left as it is.
                     Taille = mrCommun.Units.mrCommun.PositionCaractere(Result, ']', 1, 0, 1) - Position - 1;
+                    if (Taille < 0) break;
                     Result = SysUtils.StringReplace(Result, StrUtils.MidStr(Result, Position, Taille + 2),
                         BuildChampReference(ref Self2, StrUtils.MidStr(Result, Position + 1, Taille)),
                         cIgnorerCasse);

@@ -635,13 +635,15 @@ namespace mrChampReport
 			{
 				TmrChampReport aChampReport = null;
 				string chaine = FTexteFormule;
-				// PositionCaractere returns -1 when no further "[" is found, which ends the scan.
+				// PositionCaractere returns -1 when no further "[" is found, which ends the scan, as
+				// does a "[" that no "]" closes.
 				nestPositionDespues = mrCommun.Units.mrCommun.PositionCaractere(chaine, '[', 1, 0, 1);
 				for (;nestPositionDespues != -1 && !result;)
 				{
 					// This is the length of the name between the brackets, measured from the first
 					// "]" in the remaining text.
 					int posFinCrochet = mrCommun.Units.mrCommun.PositionCaractere(chaine, ']', 1, 0, 1) - nestPositionDespues - 1;
+					if (posFinCrochet < 0) break;
 					string libelleZone = StrUtils.MidStr(chaine, nestPositionDespues + 1, posFinCrochet);
 					aChampReport = ((TmrChampReport) (FList.GetByNom(libelleZone, null, true)));
 					if (aChampReport != null && IsUsingHiddenRowElement(this, aChampReport))
@@ -673,6 +675,7 @@ namespace mrChampReport
 				for (;nestPositionDespues != -1 && !result;)
 				{
 					int posFinCrochet = mrCommun.Units.mrCommun.PositionCaractere(chaine, ']', 1, 0, 1) - nestPositionDespues - 1;
+					if (posFinCrochet < 0) break;
 					string libelleZone = StrUtils.MidStr(chaine, nestPositionDespues + 1, posFinCrochet);
 					aChampReport = ((TmrChampReport) (FList.GetByNom(libelleZone, null, true)));
 					if (aChampReport != null && IsUsingHiddenColumnElement(this, aChampReport))
@@ -708,6 +711,7 @@ namespace mrChampReport
 				for (;nestPositionDespues != -1 && !result;)
 				{
 					posFinCrochet = mrCommun.Units.mrCommun.PositionCaractere(chaine, ']', 1, 0, 1) - nestPositionDespues - 1;
+					if (posFinCrochet < 0) break;
 					string libelleZone = StrUtils.MidStr(chaine, nestPositionDespues + 1, posFinCrochet);
 					// When replacing by the source field, names that resolve to a BI field of the
 					// current report are skipped, not looked up in FList.
